@@ -1,0 +1,23 @@
+using Garvanex.Infrastructure.Extensions;
+using Garvanex.Infrastructure.Validation;
+using Garvanex.Res.Views.Common.ItemListEditor;
+using Garvanex.Views.Grids;
+
+namespace Garvanex.Shell.Views.Common.ItemListEditor
+{
+    /// <summary>
+    /// A plain holder for a list entry, keeping HTML and plain-text forms side by side.
+    /// </summary>
+    public class ItemListEditorGridItem
+    {
+        public object  DataItem { get; set; }
+
+        public bool    IsSelected { get; set; }
+
+        public string HtmlText { get; set; }
+
+        public string PlainText { get; set; }
+
+        public bool IsAvailable { get; set; }
+    }
+}

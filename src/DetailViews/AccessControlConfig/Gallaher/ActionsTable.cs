@@ -1,0 +1,15 @@
+using System.ComponentModel;
+using Garvanex.Views.Grids;
+
+namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
+{
+    /// <summary>
+    /// Grid model of action rows; the item list is optional.
+    /// </summary>
+    public class ActionsTable : BaseGridViewModel<ActionGridItem>
+    {
+        public ActionsTable(BindingList<ActionGridItem> items = null) : base(items)
+        {
+        }
+    }
+}

@@ -1,0 +1,148 @@
+namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.SatelIntegra
+{
+    partial class SatelIntegraConfigView
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SatelIntegraConfigView));
+            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
+            this._controlPanelAddress = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._pollingInterval = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._connectionTimeout = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._port = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
+            this._table.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._host.TextEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._port.TextEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._username.TextEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._password.CheckEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._password.TextEdit1Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._password.TextEdit2Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._connectionTimeout.TextEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._pollingInterval.TextEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._controlPanelAddress.TextEditProperties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // _table
+            // 
+            resources.ApplyResources(this._table, "_table");
+            this._table.BackColor = System.Drawing.Color.Transparent;
+            this._table.Controls.Add(this._controlPanelAddress, 0, 6);
+            this._table.Controls.Add(this._pollingInterval, 0, 5);
+            this._table.Controls.Add(this._connectionTimeout, 0, 4);
+            this._table.Controls.Add(this._host, 0, 0);
+            this._table.Controls.Add(this._port, 0, 1);
+            this._table.Controls.Add(this._username, 0, 2);
+            this._table.Controls.Add(this._password, 0, 3);
+            this._table.LineColor = System.Drawing.Color.Empty;
+            this._table.LineWidth = 0F;
+            this._table.Name = "_table";
+            // 
+            // _host
+            // 
+            resources.ApplyResources(this._host, "_host");
+            this._host.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._host.Name = "_host";
+            // 
+            // _port
+            // 
+            resources.ApplyResources(this._port, "_port");
+            this._port.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._port.Name = "_port";
+            // 
+            // _username
+            // 
+            resources.ApplyResources(this._username, "_username");
+            this._username.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._username.Name = "_username";
+            // 
+            // _password
+            // 
+            resources.ApplyResources(this._password, "_password");
+            this._password.CheckEditProperties.Caption = resources.GetString("_password.CheckEditProperties.Caption");
+            this._password.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._password.IsDescriptionVisible = true;
+            this._password.IsPanelAutoDisabled = false;
+            this._password.IsReenterPasswordEnabled = false;
+            this._password.Name = "_password";
+            this._password.TextEdit1Properties.UseChangedBackColor = true;
+            this._password.TextEdit2Properties.UseChangedBackColor = true;
+            // 
+            // _connectionTimeout
+            // 
+            resources.ApplyResources(this._connectionTimeout, "_connectionTimeout");
+            this._connectionTimeout.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._connectionTimeout.Name = "_connectionTimeout";
+            // 
+            // _pollingInterval
+            // 
+            resources.ApplyResources(this._pollingInterval, "_pollingInterval");
+            this._pollingInterval.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._pollingInterval.Name = "_pollingInterval";
+            // 
+            // _controlPanelAddress
+            // 
+            resources.ApplyResources(this._controlPanelAddress, "_controlPanelAddress");
+            this._controlPanelAddress.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._controlPanelAddress.Name = "_controlPanelAddress";
+            // 
+            // SatelIntegraConfigView
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this._table);
+            this.Name = "SatelIntegraConfigView";
+            this._table.ResumeLayout(false);
+            this._table.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._host.TextEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._port.TextEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._username.TextEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._password.CheckEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._password.TextEdit1Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._password.TextEdit2Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._connectionTimeout.TextEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._pollingInterval.TextEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._controlPanelAddress.TextEditProperties)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _host;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _port;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _username;
+        private Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2 _password;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _connectionTimeout;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _controlPanelAddress;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _pollingInterval;
+    }
+}

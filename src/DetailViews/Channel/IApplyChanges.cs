@@ -1,0 +1,10 @@
+namespace Garvanex.Shell.Views.DetailViews.Channel
+{
+    /// <summary>
+    /// Returns whether the changes were applied.
+    /// </summary>
+    public interface IApplyChanges
+    {
+        bool ApplyChanges();
+    }
+}

@@ -1,0 +1,26 @@
+using AG = Csc.ActiveGuard.Serialization;
+using Garvanex.Shell.Helpers;
+using P = Csc.Resources.Resources;
+using Garvanex.Shell.Views.Common;
+
+namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
+{
+    public sealed class XmlNodeSelectorDialogViewModel : TableSelectorDialogViewModel
+    {
+        public XmlNodeSelectorDialogViewModel(XmlTable table)
+            : base(table)
+        {
+            Caption = "Select node";
+            IconBitmap = ImageHelper.GetImage16(ImageType.MapFileElements);
+        }
+
+        /// <summary>
+        /// The base check runs first, so Current is read only when the base already allows OK. The
+        /// current row must then also be allowed.
+        /// </summary>
+        protected override bool CanExecuteOkCommand()
+        {
+            return base.CanExecuteOkCommand() && ((XmlTable)Table).Current.IsAllowed;
+        }
+    }
+}

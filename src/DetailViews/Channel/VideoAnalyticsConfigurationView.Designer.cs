@@ -1,0 +1,3 @@
+namespace Garvanex.Shell.Views.DetailViews.Channel
+{
+}

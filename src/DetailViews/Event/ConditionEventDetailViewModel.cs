@@ -1,0 +1,281 @@
+using CentralServer;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Tools;
+using Garvanex.Infrastructure.Validation;
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using Garvanex.Resources;
+using Garvanex.Shell.Models.EventTypes;
+using Garvanex.Shell.Properties;
+using Garvanex.Shell.ViewModels.VersionsApi;
+
+namespace Garvanex.Shell.Views.DetailViews.Event
+{
+    /// <summary>
+    /// Edits a condition-triggered event as a variable name, a comparison operator and a value held
+    /// as text. The value is parsed into the selected type only when it is checked and when it is
+    /// saved.
+    /// </summary>
+    public class ConditionEventDetailViewModel : EventDetailViewModel
+    {
+        private readonly BindingList<CentralServer.ConditionData.ConditionOperators> _operators;
+        private readonly BindingList<VariableValueTypes> _valueTypes;
+        [TrackChanges] private CentralServer.ConditionData.ConditionOperators _operator;
+        [TrackChanges] private string _value;
+        [TrackChanges] private VariableValueTypes _valueType;
+        [TrackChanges] private string _variable;
+        private ConditionData _data;
+
+        public ConditionEventDetailViewModel()
+            : base(CentralServer.EventTypes.Condition, UseOption.Optional)
+        {
+            _operators = new BindingList<CentralServer.ConditionData.ConditionOperators>();
+            // Bool and Null are handled in Load and Save but are not offered here. The ValueType
+            // rule rejects any type outside this list.
+            _valueTypes = new BindingList<VariableValueTypes>
+            {
+                VariableValueTypes.Int,
+                VariableValueTypes.Float,
+                VariableValueTypes.String
+            };
+
+            AddValidationRule(() => Variable, this,
+                x => !string.IsNullOrWhiteSpace(Variable),
+                x => string.Format(CultureInfo.CurrentCulture, Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat),
+                ValidationSeverity.Error);
+
+            // Both lambdas below capture this variable. The message lambda reads whatever format
+            // the last ValidateValue call left here.
+            string format = null;
+            AddValidationRule(() => Value, this,
+                x => ValidateValue(out format),
+                x => string.Format(CultureInfo.CurrentCulture, format),
+                ValidationSeverity.Error);
+
+            // Operators is refilled whenever ValueType changes. An operator that was valid for the
+            // old type fails this rule if the new list lacks it.
+            AddValidationRule(() => Operator, this,
+                x => Operators.Contains(Operator),
+                x => string.Format(CultureInfo.CurrentCulture, Properties.Resources.GenericValidation_FieldValueNotInList_ErrorFormat),
+                ValidationSeverity.Error);
+
+            AddValidationRule(() => ValueType, this,
+                x => ValueTypes.Contains(ValueType),
+                x => string.Format(CultureInfo.CurrentCulture, Properties.Resources.GenericValidation_FieldValueNotInList_ErrorFormat),
+                ValidationSeverity.Error);
+        }
+
+        /// <summary>
+        /// Returns true when _value converts to the selected type. Otherwise it sets format to the
+        /// message to show. Conversion exceptions are swallowed by the empty catch and end in the
+        /// "cannot be parsed" message.
+        /// </summary>
+        private bool ValidateValue(out string format)
+        {
+            try
+            {
+                switch (ValueType)
+                {
+                    case VariableValueTypes.Float:
+                        // Uses the current culture, as Save does, so text that passes here also
+                        // converts there. A null string converts to 0 and passes.
+                        Convert.ToDouble(_value);
+                        format = null;
+                        return true;
+                    case VariableValueTypes.String:
+                        if (String.IsNullOrEmpty(_value))
+                        {
+                            format = Properties.Resources.GenericValidation_FieldMustContainValue_ErrorFormat;
+                            return false;
+                        }
+                        format = null;
+                        return true;
+                    case VariableValueTypes.Int:
+                        Convert.ToInt32(_value);
+                        format = null;
+                        return true;
+                    case VariableValueTypes.Bool:
+                        // Bool is held as the integer 0 or 1. Text such as "true" fails to parse
+                        // and gets the parse message, while 2 gets the out-of-range message.
+                        var actualValue = Convert.ToInt32(_value);
+                        if(actualValue != 0 && actualValue != 1)
+                        {
+                            format = Properties.Resources.GenericValidation_FieldOutOfRange_ErrorFormat;
+                            return false;
+                        }
+                        format = null;
+                        return true;
+                    case VariableValueTypes.Null:
+                        // Null never validates: it falls through to the parse message.
+                        break;
+                    default:
+                        // This is thrown inside the try, so the empty catch also turns it into the
+                        // parse message.
+                        throw new ArgumentOutOfRangeException();
+                }
+            }
+            catch
+            {
+            }
+
+            format = Properties.Resources.ConditionEventDetailViewModel_Value_cannot_be_parsed_to_selected_type_Format;
+            return false;
+        }
+
+        [NotifyPropertyChanged(false)]
+        public CentralServer.ConditionData.ConditionOperators Operator
+        {
+            get => _operator;
+            set => SetField2(ref _operator, value);
+        }
+
+        public BindingList<CentralServer.ConditionData.ConditionOperators> Operators => _operators;
+
+        [NotifyPropertyChanged(false)]
+        public string Value
+        {
+            get => _value;
+            set => SetField2(ref _value, value);
+        }
+
+        [NotifyPropertyChanged(false)]
+        public VariableValueTypes ValueType
+        {
+            get => _valueType;
+            set
+            {
+                if (!PropertyChangedNotifier.SetField(ref _valueType, value))
+                {
+                    return;
+                }
+
+                // Materialised before the list is cleared, because it is also read afterwards for
+                // Contains and FirstOrDefault.
+                var newItems = GetOperators(value).ToList();
+
+                // List-changed events stay suspended while the list is emptied and refilled, so
+                // listeners do not see each Clear and Add.
+                using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Operators, true))
+                {
+                    Operators.Clear();
+                    foreach (var item in newItems)
+                    {
+                        Operators.Add(item);
+                    }
+                }
+
+                // Keeps the current operator if it is still offered. Otherwise the first one is
+                // taken, or the enum default if the list is empty.
+                if(!newItems.Contains(Operator))
+                {
+                    Operator = newItems.FirstOrDefault();
+                }
+
+                UpdateState();
+            }
+        }
+
+        public BindingList<VariableValueTypes> ValueTypes => _valueTypes;
+
+        [NotifyPropertyChanged(false)]
+        public string Variable
+        {
+            get => _variable;
+            set => SetField2(ref _variable, value);
+        }
+
+        /// <summary>
+        /// A stored event of another type is ignored. A new resource starts from a default
+        /// ConditionData.
+        /// </summary>
+        public override void Load(ICSObject resource, ObjectResult response)
+        {
+            var evt = (CentralServer.Event)resource;
+            if (!resource.IsNew() && evt.EventType != MyEventType)
+            {
+                return;
+            }
+
+            base.Load(resource, response);
+
+            _data = evt.EventType == MyEventType ? CentralServer.ParameterHelper.DecodeAsConditionData(evt) : new ConditionData();
+            // ValueType must be set before Operator, because setting it rebuilds Operators and may
+            // replace Operator.
+            ValueType = _data.ValueType;
+            Operator = _data.Operator;
+            Variable = _data.VariableName;
+            switch(_valueType)
+            {
+                case VariableValueTypes.Null:
+                    Value = null;
+                    break;
+                case VariableValueTypes.Float:
+                    // Int and Bool both come from IntValue. Null leaves Value null.
+                    Value = Convert.ToString(_data.DoubleValue, CultureInfo.InvariantCulture);
+                    break;
+                case VariableValueTypes.String:
+                    Value = _data.StringValue;
+                    break;
+                case VariableValueTypes.Int:
+                case VariableValueTypes.Bool:
+                    Value = Convert.ToString(_data.IntValue);
+                    break;
+                default:
+                    throw new ArgumentOutOfRangeException();
+            }
+
+            // The loaded values become the baseline, so the form does not open as changed.
+            ResetChanges();
+            UpdateState();
+        }
+
+        /// <summary>
+        /// Converts Value again here. Null leaves every value field at its default.
+        /// </summary>
+        public override void Save(ICSObject resource, UpdateRequest request)
+        {
+            base.Save(resource, request);
+
+            var evt = (CentralServer.Event)resource;
+
+            var conditionData = new ConditionData
+            {
+                VariableName = Variable,
+                Operator = Operator
+                , ValueType = ValueType
+            };
+
+            switch(ValueType)
+            {
+                case VariableValueTypes.Null:
+                    break;
+                case VariableValueTypes.Float:
+                    conditionData.DoubleValue = Convert.ToDouble(Value);
+                    break;
+                case VariableValueTypes.String:
+                    conditionData.StringValue = Value;
+                    break;
+                case VariableValueTypes.Bool:
+                case VariableValueTypes.Int:
+                    conditionData.IntValue = Convert.ToInt32(Value);
+                    break;
+            }
+
+            CentralServer.ParameterHelper.Encode(conditionData, evt);
+        }
+
+        protected override string GenerateTitle()
+        {
+            // GetSource may return null. string.Format then renders the source as empty.
+            var source = GetSource()?.Title;
+            string eventTitle = Garvanex.Data.Localization.Utils.GetDisplayName(MyEventType);
+            return string.Format(CultureInfo.CurrentCulture,
+                Properties.Resources.ConditionEventDetailViewModel_GenerateTitle_Format,
+                source, eventTitle);
+        }
+    }
+}

@@ -1,0 +1,137 @@
+using Garvanex.Controls.Layouts;
+using Garvanex.Controls.UserControls;
+
+namespace Garvanex.Shell.Views.DetailViews.Event
+{
+    partial class DigitalInputEventDetailView
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        #region IDisposable members
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DigitalInputEventDetailView));
+            this.Scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this.Panel = new Garvanex.Controls.Controls.CscPanel();
+            this.Table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._eventType = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._mode = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._input = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this.Scrollable.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
+            this.Panel.SuspendLayout();
+            this.Table.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._source.IconTextEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._title.TextEditProperties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // Scrollable
+            // 
+            this.Scrollable.Panel.Controls.Add(this.Panel);
+            resources.ApplyResources(this.Scrollable, "Scrollable");
+            this.Scrollable.Name = "Scrollable";
+            this.Scrollable.TabStop = false;
+            // 
+            // Panel
+            // 
+            resources.ApplyResources(this.Panel, "Panel");
+            this.Panel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.Panel.ContentImageOffset = new System.Drawing.Point(0, 0);
+            this.Panel.Controls.Add(this.Table);
+            this.Panel.Name = "Panel";
+            // 
+            // Table
+            // 
+            resources.ApplyResources(this.Table, "Table");
+            this.Table.Controls.Add(this._eventType, 0, 0);
+            this.Table.Controls.Add(this._mode, 0, 4);
+            this.Table.Controls.Add(this._source, 0, 2);
+            this.Table.Controls.Add(this._title, 0, 1);
+            this.Table.Controls.Add(this._input, 0, 3);
+            this.Table.Name = "Table";
+            // 
+            // _eventType
+            // 
+            resources.ApplyResources(this._eventType, "_eventType");
+            this._eventType.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._eventType.Name = "_eventType";
+            // 
+            // _mode
+            // 
+            resources.ApplyResources(this._mode, "_mode");
+            this._mode.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._mode.Name = "_mode";
+            // 
+            // _source
+            // 
+            resources.ApplyResources(this._source, "_source");
+            this._source.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._source.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
+            this._source.IconTextEditProperties.Image = null;
+            this._source.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+            this._source.IconTextEditProperties.ReadOnly = true;
+            this._source.IsButtonVisible = true;
+            this._source.Name = "_source";
+            // 
+            // _title
+            // 
+            resources.ApplyResources(this._title, "_title");
+            this._title.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._title.Name = "_title";
+            // 
+            // _input
+            // 
+            resources.ApplyResources(this._input, "_input");
+            this._input.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._input.Name = "_input";
+            // 
+            // DigitalInputEventDetailView
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.Scrollable);
+            this.Name = "DigitalInputEventDetailView";
+            this.Scrollable.ResumeLayout(false);
+            this.Scrollable.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.Panel)).EndInit();
+            this.Panel.ResumeLayout(false);
+            this.Panel.PerformLayout();
+            this.Table.ResumeLayout(false);
+            this.Table.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._source.IconTextEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._title.TextEditProperties)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private Controls.Controls.CscScrollableControl Scrollable;
+        private Controls.Controls.CscPanel Panel;
+        private CscTableLayoutPanel Table;
+        protected CscIconEditBox _eventType;
+        private CscLookupEditBox _mode;
+        private CscIconEditBox _source;
+        private CscTextBox _title;
+        private CscLookupEditBox _input;
+    }
+}

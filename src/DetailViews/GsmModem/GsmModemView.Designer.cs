@@ -1,0 +1,46 @@
+using Garvanex.Shell.Properties;
+
+namespace Garvanex.Shell.Views.DetailViews.GsmModem
+{
+    partial class GsmModemView
+    {
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary> 
+        /// Method required for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GsmModemView));
+            this.SuspendLayout();
+            // 
+            // $this
+            // 
+            resources.ApplyResources(this, "$this");
+            this.Name = "UserView";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garvanex.Shell.Views.DetailViews
+{
+    public interface ITitleProvider
+    {
+        string Title { get; }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Linq;
+using CentralServer;
+using CentralServer.BaseTypes;
+using Csc.Data;
+using Garvanex.Shell.Views.Common;
+using PublicResx = Garvanex.Shell.Properties.Resources;
+using PrivateResx = Garvanex.Shell.Properties.Resources;
+
+namespace Garvanex.Shell.Views.DetailViews.Map.Editors
+{
+    public partial class ResourceIdEditor
+    {
+        /// <summary>
+        /// Accepts triggers, zones, partitions, outputs, variables and doors; unlike the colour
+        /// source editor it takes triggers instead of indicators.
+        /// </summary>
+        public class GeneralLinkedResourceIdEditor : ResourceIdEditor
+        {
+            protected override bool SelectResource(ref int resourceId)
+            {
+                // The None entry is typed as an indicator even though indicators are not in the
+                // list.
+                return Garvanex.Shell.Views.Common.Utils.SelectAddableResource(ref resourceId, PrivateResx.Utils_AssignResource_Caption,
+                    PrivateResx.Utils_TableCaption_AvailableResources, 
+                    () => Globals.CurrentSession.DataReader.GetData<Resource>().Values.Where(x => x.Type == ResourceType.Trigger ||
+                    x.Type == ResourceType.SecurityZone ||
+                    x.Type == ResourceType.SecurityPartition ||
+                    x.Type == ResourceType.SecurityOutput ||
+                    x.Type == ResourceType.Variable ||
+                    x.Type == ResourceType.Door),
+                    new DefaultResource(CSObjectTypes.Indicator, ResourceType.Indicator, PublicResx.None, 0));
+
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Linq;
+using CentralServer;
+using CentralServer.BaseTypes;
+using Csc.Data;
+using Garvanex.Shell.Views.Common;
+using PublicResx = Garvanex.Shell.Properties.Resources;
+using PrivateResx = Garvanex.Shell.Properties.Resources;
+using CommonResx = Csc.Data.Properties.Resources;
+
+namespace Garvanex.Shell.Views.DetailViews.Map.Editors
+{
+    public partial class ResourceIdEditor
+    {
+        /// <summary>
+        /// Limits the choice to security zones; the table caption is the shared plural text.
+        /// </summary>
+        public class SecurityZoneIdEditor : ResourceIdEditor
+        {
+            protected override bool SelectResource(ref int resourceId)
+            {
+                // Id 0 with the None caption means no zone.
+                return Garvanex.Shell.Views.Common.Utils.SelectAddableResource(ref resourceId, PrivateResx.Utils_SelectResource_Caption,
+                    CommonResx.Plurals_Zones, 
+                    () => Globals.CurrentSession.DataReader.GetData<Resource>().Values.Where(x => x.Type == ResourceType.SecurityZone),
+                    new DefaultResource(CSObjectTypes.SecurityZone, ResourceType.SecurityZone, 
+                    PublicResx.None, 0));
+            }
+        }
+    }
+}

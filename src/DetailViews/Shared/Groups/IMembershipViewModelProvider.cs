@@ -1,0 +1,7 @@
+namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
+{
+    public interface IMembershipViewModelProvider
+    {
+        MembershipViewModel MembershipViewModel { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Garvanex.Shell.Views.DetailViews.Tag
+{
+    public partial class TagView : CsObjectView
+    {
+    }
+}

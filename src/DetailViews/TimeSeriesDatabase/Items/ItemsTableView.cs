@@ -1,0 +1,82 @@
+using Garvanex.Controls;
+using Garvanex.Controls.BindingFormatters;
+using Garvanex.Controls.Bindings.GridBinding;
+using Garvanex.Controls.Bindings.UserControlsBinding;
+using Garvanex.Controls.Collections;
+using Garvanex.Controls.Controls;
+using Garvanex.Controls.DxControls.Menus;
+using Garvanex.Controls.Menus.Templating;
+using Garvanex.Controls.UserControls;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Shell.Tools;
+using System;
+using System.Collections.Generic;
+using Garvanex.Infrastructure.Utililities;
+using Garvanex.Shell.Views.TableViews;
+using DevExpress.Utils;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
+{
+  public partial class ItemsTableView : GarvanexXtraView
+  {
+    public ItemsTableView()
+    {
+      InitializeComponent();
+      ViewModelBinding += ElementsTableView_ViewModelBinding;
+      ViewModelUnbinding += ElementsTableView_ViewModelUnbinding;
+
+      _tree.Tree.NodeChanged += Tree_NodeChanged;
+    }
+
+    /// <summary>
+    /// ViewModel must be a DbSchemaViewModel; any other type throws here.
+    /// </summary>
+    private void ElementsTableView_ViewModelBinding(object sender, EventArgs e)
+    {
+      var schema = (DbSchemaViewModel)ViewModel;
+      _tree.ViewModel = schema.ItemsTable;
+
+      // Both menu entries are bound for execution and control visibility, each to its own schema
+      // command.
+      var actions = new List<UserAction>
+      {
+        new UserAction(schema.CreateFieldCommand)
+        {
+          Text = "New field",
+          BindingOption = BindingOptions.ExecutingBinding |
+            BindingOptions.ConrolVisibilityBinding
+        },
+        new UserAction(schema.CreateDetailsTableCommand)
+        {
+          Text = "Add details table",
+          BindingOption = BindingOptions.ExecutingBinding |
+            BindingOptions.ConrolVisibilityBinding
+        }
+      };
+
+      var newGroup = new UserActionGroupHandler(ControlBindings, _new, actions);
+
+      ControlBindings.Register(newGroup);
+
+      // These buttons run the ItemsTable commands, whose CanExecute rules decide when delete, up
+      // and down apply.
+      ControlBindings.AddCommandBinding(_delete, schema.ItemsTable.DeleteCommand);
+      ControlBindings.AddCommandBinding(_up, schema.ItemsTable.MoveUpCommand);
+      ControlBindings.AddCommandBinding(_down, schema.ItemsTable.MoveDownCommand);
+    }
+
+    private void ElementsTableView_ViewModelUnbinding(object sender, EventArgs e)
+    {
+      // Removes every binding made on binding, including the new-item group, so a later schema
+      // does not keep the old commands.
+      ControlBindings.Clear();
+    }
+
+    private void Tree_NodeChanged(object sender, NodeChangedEventArgs e)
+    {
+    }
+  }
+}

@@ -1,0 +1,58 @@
+using CentralServer;
+using Garvanex.Controls.Extensions;
+using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Bindings;
+using Garvanex.Shell.EventHandlers;
+using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Notifications;
+using Garvanex.Shell.Properties;
+using VMSManagedDevices.Utility.Axis;
+using VMSManagedDevices.Utility.Exacq;
+using VMSManagedDevices.Utility.Milestone;
+using VMSManagedDevices.Utility.Pelco;
+using VMSManagedDevices.Utility.Salient;
+using Garvanex.Shell.Session;
+using Csc.Services.EventHandlers;
+using Garvanex.Shell.Views.DetailViews.RecordingScheduleViews;
+using Garvanex.Shell.Views.DetailViews.SystemEvents;
+using Garvanex.Shell.Views.DetailViews.UserTaskViews;
+using VMSTimeSeriesDatabases.Serialization.DataContracts;
+using Csc.Views;
+using Garvanex.Shell.Views.DialogViews.UserTask;
+
+namespace Garvanex.Shell.Views.DetailViews.UserCalendar
+{
+	public partial class UserCalendarView : CsObjectView
+	{
+		public UserCalendarView()
+		{
+			InitializeComponent(); //Set Caption + Image for each ViewInfo here:
+
+			// The detail view gets zero margin so that it sits flush inside its wrapper.
+			ViewInfos.Add(PageViewType.Details, new ViewInfo
+			{
+				Text = Resources.Caption_Details,
+				Image = ImageHelper.GetImage16(ImageType.ExternalDatabase),
+				ViewGenerator = vm => new ViewWrapper { View = new UserCalendarDetailView { Margin = new System.Windows.Forms.Padding(0), ViewModel = vm }, Caption = Resources.Caption_Details },
+				ViewModelGenerator = () => new UserCalendarDetailViewModel()
+			});
+
+			ViewModel = new UserCalendarViewModel();
+		}
+	}
+
+	/// <summary>
+	/// View model for a UserCalendar from the configuration database. It exposes a Details page and
+	/// a page for the calendar's date-to-day list.
+	/// </summary>
+	public class UserCalendarViewModel : ResourceViewModel<CentralServer.UserCalendar>
+	{
+		public UserCalendarViewModel() : base(DatabaseType.ConfigurationDB)
+		{
+			PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
+			// Second page, holding the dates mapped to day numbers, alongside the title on the
+			// Details page.
+			PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.RecordingScheduleDays));
+		}		
+	}
+}

@@ -1,0 +1,39 @@
+using CentralServer;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Logger;
+using Garvanex.Logger.UserLog;
+using Garvanex.Shell.Views.Common;
+using System.Windows.Forms;
+using Garvanex.Controls.UiGlobals;
+using Garvanex.Shell.Views.DetailViews.Shared.Audit;
+using Garvanex.Views;
+
+namespace Garvanex.Shell.Views.TableViews.Audit.Filter
+{
+    #region MultiPageDialog
+
+    /// <summary>
+    /// Display view for <see cref="FilterMultiPageDialogViewModel"/>
+    /// </summary>
+    public partial class FilterMultiPageDialogView
+    {
+    }
+    #endregion
+
+    #region Resources
+
+    /// <summary>
+    /// Entry point for displaying resource selection content.
+    /// </summary>
+    public partial class FilterResourcesPageView { }
+    #endregion
+
+    #region Events
+    /// <summary>
+    /// Entry-point for displaying event selection content.
+    /// </summary>
+    public partial class FilterEventsPageView
+    {
+    }
+    #endregion
+}

@@ -1,0 +1,7 @@
+namespace Garvanex.Shell.Views.TableViews
+{
+    public interface IDataObjectTableItem : ITableItem
+    {
+        object DataObject { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garvanex.Shell.Views.TableViews
+{
+    public interface ITableView
+    {
+        void InitializeSettings(string id, string name, TableSettings settings);
+    }
+}

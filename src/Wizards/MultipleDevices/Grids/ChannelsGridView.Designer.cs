@@ -1,0 +1,74 @@
+namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
+{
+    partial class ChannelsGridView
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Required method for Designer support.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            ((System.ComponentModel.ISupportInitialize)(this._grid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._gridView)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // _grid
+            // 
+            this._grid.Location = new System.Drawing.Point(0, 0);
+            this._grid.Size = new System.Drawing.Size(568, 291);
+            // 
+            // _gridView
+            // 
+            this._gridView.Appearance.FocusedRow.BackColor = System.Drawing.Color.FromArgb(251, 253, 251);
+            this._gridView.Appearance.FocusedRow.Options.UseBackColor = true;
+            this._gridView.Appearance.HeaderPanel.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this._gridView.Appearance.HeaderPanel.ForeColor = System.Drawing.Color.Gray;
+            this._gridView.Appearance.HeaderPanel.Options.UseFont = true;
+            this._gridView.Appearance.HeaderPanel.Options.UseForeColor = true;
+            this._gridView.Appearance.HideSelectionRow.BackColor = System.Drawing.Color.FromArgb(251, 253, 251);
+            this._gridView.Appearance.HideSelectionRow.Options.UseBackColor = true;
+            this._gridView.Appearance.Row.Font = new System.Drawing.Font("Segoe UI", 10.5F);
+            this._gridView.Appearance.Row.Options.UseFont = true;
+            this._gridView.Appearance.SelectedRow.BackColor = System.Drawing.Color.FromArgb(204, 236, 215);
+            this._gridView.Appearance.SelectedRow.Options.UseBackColor = true;
+            this._gridView.OptionsBehavior.Editable = false;
+            this._gridView.OptionsBehavior.ReadOnly = true;
+            this._gridView.OptionsCustomization.AllowColumnMoving = false;
+            this._gridView.OptionsCustomization.AllowFilter = false;
+            this._gridView.OptionsCustomization.AllowGroup = false;
+            this._gridView.OptionsCustomization.AllowQuickHideColumns = false;
+            this._gridView.OptionsDetail.EnableMasterViewMode = false;
+            this._gridView.OptionsFilter.AllowFilterEditor = false;
+            this._gridView.OptionsFind.AllowFindPanel = false;
+            this._gridView.OptionsNavigation.UseTabKey = false;
+            this._gridView.OptionsSelection.EnableAppearanceFocusedCell = false;
+            this._gridView.OptionsSelection.EnableAppearanceHideSelection = false;
+            this._gridView.OptionsView.ShowGroupExpandCollapseButtons = false;
+            this._gridView.OptionsView.ShowGroupPanel = false;
+            this._gridView.OptionsView.ShowHorizontalLines = DevExpress.Utils.DefaultBoolean.False;
+            this._gridView.OptionsView.ShowIndicator = false;
+            this._gridView.OptionsView.ShowVerticalLines = DevExpress.Utils.DefaultBoolean.False;
+            // 
+            // _header
+            // 
+            this._header.IsButtonPanelVisible = false;
+            this._header.Size = new System.Drawing.Size(568, 51);
+            this._header.Text = "New channels";
+            // 
+            // ChannelsGridView
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "ChannelsGridView";
+            this.Size = new System.Drawing.Size(568, 291);
+            ((System.ComponentModel.ISupportInitialize)(this._grid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._gridView)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
