@@ -1,8 +1,8 @@
 using System.ComponentModel.DataAnnotations;
 
 using Garvanex.Controls;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 

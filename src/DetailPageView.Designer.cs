@@ -4,11 +4,11 @@ namespace Garvanex.Shell.Views
     {
         private System.ComponentModel.IContainer components;
 
-        public Garvanex.Controls.UserControls.GarvanexViewHeaderControl Header;
+        public Garvanex.Controls.UserControls.CscViewHeaderControl Header;
 
         private void InitializeComponent()
         {
-            this.Header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+            this.Header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
             this.SuspendLayout();
             // 
             // Header
@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views
             this.Header.ControlPanel.Size = new System.Drawing.Size(1, 30);
             this.Header.ControlPanel.TabIndex = 17;
             this.Header.Dock = System.Windows.Forms.DockStyle.Top;
-            this.Header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Form;
+            this.Header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Form;
             this.Header.IsFormHeader = true;
             this.Header.Location = new System.Drawing.Point(0, 0);
             this.Header.Margin = new System.Windows.Forms.Padding(0);

@@ -5,7 +5,7 @@ using Garvanex.Controls.UserControls;
 
 namespace Garvanex.Shell.Views
 {
-    public partial class DetailPageView : GarvanexXtraView
+    public partial class DetailPageView : CscXtraView
     {
         public DetailPageView()
         {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Utils;
 using Csc.Data;
-using Csc.Data.Localization.Utils;
+using static Csc.Data.Localization.Utils;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;

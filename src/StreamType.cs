@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-using Garvanex.Infrastructure.Annotations;
+using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views;

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views
         /// has no permission, feature or category, unlike the real pages below.
         /// </summary>
         [Display(Name = "")]
-        [ImageType(Data.ImageType.None)]
+        [ImageType(Csc.Data.ImageType.None)]
         [View(typeof(CscXtraView))]
         None = 0,
         
@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views
         /// rights or licence limits it, and it sits outside the four page groups.
         /// </summary>
         [Display(Name = "")]
-        [ImageType(Data.ImageType.None)]
+        [ImageType(Csc.Data.ImageType.None)]
         [View(typeof(BannerView))]
         Banner,
 
@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views
         /// one shifts the numeric value of every later member.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Servers))]
-        [ImageType(Data.ImageType.Servers)]
+        [ImageType(Csc.Data.ImageType.Servers)]
         [RequiredPermission(AdminPermissions.Servers)]
         [View(typeof(TableViews.Configuration.Servers.ServersTableView))]
         [ViewCategory(CategoryType.Configuration)]
@@ -51,7 +51,7 @@ namespace Garvanex.Shell.Views
         /// ImageType enum.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Networks))]
-        [ImageType(Data.ImageType.Login)]
+        [ImageType(Csc.Data.ImageType.Login)]
         [RequiredPermission(AdminPermissions.Networks)]
         [RequiredFeature(Feature.Networks)]
         [View(typeof(TableViews.Configuration.Networks.NetworksTableView))]
@@ -64,14 +64,14 @@ namespace Garvanex.Shell.Views
         /// bring it back rather than removing the entry.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Servers2))]
-        [ImageType(Data.ImageType.Servers)]
+        [ImageType(Csc.Data.ImageType.Servers)]
         [RequiredPermission(AdminPermissions.Servers)]
         [View(typeof(TableViews.Configuration.Servers2.Servers2TableView), IsEnabled = false, IsVisible = false)]
         [ViewCategory(CategoryType.Configuration)]
         Servers2,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ExternalServices))]
-        [ImageType(Data.ImageType.DisabledExternalServices)]
+        [ImageType(Csc.Data.ImageType.DisabledExternalServices)]
         [RequiredPermission(AdminPermissions.ExternalServices)]
         [RequiredFeature(Feature.ExternalServices)]
         [View(typeof(TableViews.Configuration.ExternalServices.ExternalServicesTableView))]
@@ -83,7 +83,7 @@ namespace Garvanex.Shell.Views
         /// page once the FailoverClusters feature is licensed.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_FailoverClusters))]
-        [ImageType(Data.ImageType.FailoverClusters)]
+        [ImageType(Csc.Data.ImageType.FailoverClusters)]
         [RequiredPermission(AdminPermissions.Servers)]
         [RequiredFeature(Feature.FailoverClusters)]
         [View(typeof(TableViews.Configuration.FailoverClusters.FailoverClustersTableView))]
@@ -91,35 +91,35 @@ namespace Garvanex.Shell.Views
         FailoverClusters,
         
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Users))]
-        [ImageType(Data.ImageType.Users)]
+        [ImageType(Csc.Data.ImageType.Users)]
         [RequiredPermission(AdminPermissions.Users)]
         [View(typeof(TableViews.Configuration.Users.UsersTableView))]
         [ViewCategory(CategoryType.Configuration)]
         Users,
          
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Devices))]
-        [ImageType(Data.ImageType.DisabledDevices)]
+        [ImageType(Csc.Data.ImageType.DisabledDevices)]
         [RequiredPermission(AdminPermissions.Devices)]
         [View(typeof(TableViews.Configuration.Devices.DevicesTableView))]
         [ViewCategory(CategoryType.Configuration)]
         Devices,
          
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Channels))]
-        [ImageType(Data.ImageType.Cameras)]
+        [ImageType(Csc.Data.ImageType.Cameras)]
         [RequiredPermission(AdminPermissions.Cameras)]
         [View(typeof(TableViews.Configuration.Channels.ChannelsTableView))]
         [ViewCategory(CategoryType.Configuration)]
         Channels,
          
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Recording))]
-        [ImageType(Data.ImageType.Recording)]
+        [ImageType(Csc.Data.ImageType.Recording)]
         [RequiredPermission(AdminPermissions.Recorders)]
         [View(typeof(TableViews.Configuration.Recording.RecordingTableView))]
         [ViewCategory(CategoryType.Configuration)]
         Recording,
         
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Maps))]
-        [ImageType(Data.ImageType.Maps)]
+        [ImageType(Csc.Data.ImageType.Maps)]
         [RequiredPermission(AdminPermissions.LayoutsAndMaps)]
         [RequiredFeature(Feature.Maps)]
         [View(typeof(TableViews.Configuration.Maps.MapsTableView))]
@@ -127,14 +127,14 @@ namespace Garvanex.Shell.Views
         Maps,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_LayoutTemplates))]
-        [ImageType(Data.ImageType.LayoutTemplates)]
+        [ImageType(Csc.Data.ImageType.LayoutTemplates)]
         [RequiredPermission(AdminPermissions.LayoutTemplates)]
         [View(typeof(TableViews.Configuration.LayoutTemplates.LayoutTemplatesTableView))]
         [ViewCategory(CategoryType.Configuration)]
         LayoutTemplates,
          
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Layouts))]
-        [ImageType(Data.ImageType.Layouts)]
+        [ImageType(Csc.Data.ImageType.Layouts)]
         [RequiredPermission(AdminPermissions.Layouts)]
         [RequiredFeature(Feature.Layouts)]
         [View(typeof(TableViews.Configuration.Layouts.LayoutsTableView))]
@@ -142,7 +142,7 @@ namespace Garvanex.Shell.Views
         Layouts,
          
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_VideoWalls))]
-        [ImageType(Data.ImageType.VideoWalls)]
+        [ImageType(Csc.Data.ImageType.VideoWalls)]
         [RequiredPermission(AdminPermissions.VideoWalls)]
         [RequiredFeature(Feature.VideoWalls)]
         [View(typeof(TableViews.Configuration.VideoWalls.VideoWallsTableView))]
@@ -150,7 +150,7 @@ namespace Garvanex.Shell.Views
         VideoWalls,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_UserButtons))]
-        [ImageType(Data.ImageType.UserButtons)]
+        [ImageType(Csc.Data.ImageType.UserButtons)]
         [RequiredPermission(AdminPermissions.Buttons)]
         [RequiredFeature(Feature.Buttons)]
         [View(typeof(TableViews.Configuration.UserButtons.UserButtonsTableView))]
@@ -158,7 +158,7 @@ namespace Garvanex.Shell.Views
         UserButtons,
         
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_VisualGroups))]
-        [ImageType(Data.ImageType.VisualGroups)]
+        [ImageType(Csc.Data.ImageType.VisualGroups)]
         [RequiredPermission(AdminPermissions.VisualGroups)]
         [RequiredFeature(Feature.VisualGroups)]          
         [View(typeof(TableViews.Configuration.VisualGroups.VisualGroupsTableView))]
@@ -166,7 +166,7 @@ namespace Garvanex.Shell.Views
         VisualGroups,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_WebPages))]
-        [ImageType(Data.ImageType.WebPages)]
+        [ImageType(Csc.Data.ImageType.WebPages)]
         [RequiredPermission(AdminPermissions.WebPages)]
         [RequiredFeature(Feature.WebPages)]
         [View(typeof(TableViews.Configuration.WebPages.WebPagesTableView))]
@@ -174,14 +174,14 @@ namespace Garvanex.Shell.Views
         WebPages,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_SharedChannels))]
-        [ImageType(Data.ImageType.SharedChannels)]
+        [ImageType(Csc.Data.ImageType.SharedChannels)]
         [RequiredPermission(AdminPermissions.SharedChannels)]
         [View(typeof(TableViews.Configuration.SharedChannels.SharedChannelsTableView))]
         [ViewCategory(CategoryType.Configuration)]
         SharedChannels,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_DataSources))]
-        [ImageType(Data.ImageType.DataSources)]
+        [ImageType(Csc.Data.ImageType.DataSources)]
         [RequiredPermission(AdminPermissions.DataSources)]
         [RequiredFeature(Feature.DataSources)]
         [View(typeof(TableViews.Configuration.DataSources.DataSourcesTableView))]
@@ -193,7 +193,7 @@ namespace Garvanex.Shell.Views
         /// always appear or disappear together.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_DataChannels))]
-        [ImageType(Data.ImageType.DataChannels)]
+        [ImageType(Csc.Data.ImageType.DataChannels)]
         [RequiredPermission(AdminPermissions.DataSources)]
         [RequiredFeature(Feature.DataSources)]
         [View(typeof(TableViews.Configuration.DataChannels.DataChannelsTableView))]
@@ -205,7 +205,7 @@ namespace Garvanex.Shell.Views
         /// Configuration. EventSchedules is in the same position.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MailServers))]
-        [ImageType(Data.ImageType.MailServers)]
+        [ImageType(Csc.Data.ImageType.MailServers)]
         [RequiredFeature(Feature.Mail)]
         [RequiredPermission(AdminPermissions.Mail)]
         [View(typeof(TableViews.EventsActions.MailServers.MailServersTableView))]
@@ -213,7 +213,7 @@ namespace Garvanex.Shell.Views
         MailServers,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_GsmModems))]
-        [ImageType(Data.ImageType.GsmModems)]
+        [ImageType(Csc.Data.ImageType.GsmModems)]
         [RequiredFeature(Feature.Sms)]
         [RequiredPermission(AdminPermissions.SmsGateways)]
         [View(typeof(TableViews.Configuration.GsmModems.GsmModemsTableView))]
@@ -221,7 +221,7 @@ namespace Garvanex.Shell.Views
         GsmModems,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MqttClients))]
-        [ImageType(Data.ImageType.MqttClients)]
+        [ImageType(Csc.Data.ImageType.MqttClients)]
         [RequiredFeature(Feature.Mqtt)]
         [RequiredPermission(AdminPermissions.Mqtt)]
         [View(typeof (TableViews.Configuration.MqttClients.MqttClientsTableView))]
@@ -229,7 +229,7 @@ namespace Garvanex.Shell.Views
         MqttClients,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ModbusClients))]
-        [ImageType(Data.ImageType.ModbusClients)]
+        [ImageType(Csc.Data.ImageType.ModbusClients)]
         [RequiredFeature(Feature.Modbus)]
         [RequiredPermission(AdminPermissions.Modbus)]
         [View(typeof(TableViews.Configuration.ModbusClients.ModbusClientsTableView))]
@@ -237,7 +237,7 @@ namespace Garvanex.Shell.Views
         ModbusClients,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Reports))]
-        [ImageType(Data.ImageType.Reports)]
+        [ImageType(Csc.Data.ImageType.Reports)]
         [RequiredPermission(AdminPermissions.Reports)]
         [RequiredFeature(Feature.Reports)]
         [View(typeof(TableViews.Configuration.Reports.ReportsTableView))]
@@ -245,7 +245,7 @@ namespace Garvanex.Shell.Views
         Reports,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_AccessControl))]
-        [ImageType(Data.ImageType.AccessControl)]
+        [ImageType(Csc.Data.ImageType.AccessControl)]
         [RequiredPermission(AdminPermissions.AccessControl)]
         [RequiredFeature(Feature.AccessControl)]
         [View(typeof(TableViews.Configuration.AccessControl.AccessControlTableView))]
@@ -258,7 +258,7 @@ namespace Garvanex.Shell.Views
         /// these four handle an unlicensed feature differently from the rest.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_OnvifServers))]
-        [ImageType(Data.ImageType.Onvif)]
+        [ImageType(Csc.Data.ImageType.Onvif)]
         [RequiredFeature(Feature.Onvif, AllowAdvertize = false)]
         [RequiredPermission(AdminPermissions.Onvif)]
         [View(typeof(TableViews.Configuration.OnvifServers.OnvifServersTableView))]
@@ -270,13 +270,13 @@ namespace Garvanex.Shell.Views
         /// Any code that groups pages by category will not place it in Configuration.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ExternalDatabases))]
-        [ImageType(Data.ImageType.Database)]
+        [ImageType(Csc.Data.ImageType.Database)]
         [RequiredPermission(AdminPermissions.Servers)]
         [View(typeof(TableViews.Configuration.ExternalDatabases.ExternalDatabasesTableView))]
         ExternalDatabases,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ControlPanels))]
-        [ImageType(Data.ImageType.ControlPanels)]
+        [ImageType(Csc.Data.ImageType.ControlPanels)]
         [RequiredFeature(Feature.ControlPanel, AllowAdvertize = false)]
         [RequiredPermission(AdminPermissions.ControlPanels)]                       
         [View(typeof(TableViews.Configuration.ControlPanels.ControlPanelTableView))]
@@ -284,7 +284,7 @@ namespace Garvanex.Shell.Views
         ControlPanels,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_QuickAccess))]
-        [ImageType(Data.ImageType.QuickAccess)]
+        [ImageType(Csc.Data.ImageType.QuickAccess)]
         [RequiredPermission(AdminPermissions.QuickAccess)]
         [View(typeof(TableViews.Configuration.QuickAccess.QuickAccessTableView))]
         [ViewCategory(CategoryType.Configuration)]
@@ -295,21 +295,21 @@ namespace Garvanex.Shell.Views
         /// in.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_EventSchedules))]
-        [ImageType(Data.ImageType.EventSchedules)]
+        [ImageType(Csc.Data.ImageType.EventSchedules)]
         [RequiredPermission(AdminPermissions.EventSchedules)]
         [View(typeof(TableViews.EventsActions.EventSchedules.EventSchedulesTableView))]
         [ViewCategory(CategoryType.Configuration)]
         EventSchedules,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ScheduledPermissions))]
-        [ImageType(Data.ImageType.ScheduledPermissions)]
+        [ImageType(Csc.Data.ImageType.ScheduledPermissions)]
         [RequiredPermission(AdminPermissions.ScheduledPermissions)]
         [View(typeof(TableViews.Configuration.ScheduledPermissions.ScheduledPermissionsTableView))]
         [ViewCategory(CategoryType.Configuration)]
         ScheduledPermissions,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Folders))]
-        [ImageType(Data.ImageType.Folder)]
+        [ImageType(Csc.Data.ImageType.Folder)]
         [RequiredPermission(AdminPermissions.DefineFolders)]
         [RequiredFeature(Feature.Ilms, AllowAdvertize = false)]
         [View(typeof(TableViews.Configuration.Folders.FoldersTreeView2))]
@@ -321,7 +321,7 @@ namespace Garvanex.Shell.Views
         /// the Events feature. Removing Events from a licence hides the whole group.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_EventActionRules))]
-        [ImageType(Data.ImageType.EventToActionMapping)]
+        [ImageType(Csc.Data.ImageType.EventToActionMapping)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.EventActionRules.EventActionRulesTableView))]
@@ -329,7 +329,7 @@ namespace Garvanex.Shell.Views
         EventActionRules,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Events))]
-        [ImageType(Data.ImageType.Events)]
+        [ImageType(Csc.Data.ImageType.Events)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.Events.EventsTableView))]
@@ -337,7 +337,7 @@ namespace Garvanex.Shell.Views
         Events,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Actions))]
-        [ImageType(Data.ImageType.Action)]
+        [ImageType(Csc.Data.ImageType.Action)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.Actions.ActionsTableView))]
@@ -345,7 +345,7 @@ namespace Garvanex.Shell.Views
         Actions,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_GlobalEvents))]
-        [ImageType(Data.ImageType.GlobalEvents)]
+        [ImageType(Csc.Data.ImageType.GlobalEvents)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.GlobalEvents.GlobalEventsTableView))]
@@ -353,7 +353,7 @@ namespace Garvanex.Shell.Views
         GlobalEvents,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_EventConditions))]
-        [ImageType(Data.ImageType.EventConditions)]
+        [ImageType(Csc.Data.ImageType.EventConditions)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.EventConditions.EventConditionsTableView))]
@@ -361,7 +361,7 @@ namespace Garvanex.Shell.Views
         EventConditions,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Counters))]
-        [ImageType(Data.ImageType.Counters)]
+        [ImageType(Csc.Data.ImageType.Counters)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.Counters.CountersTableView))]
@@ -373,7 +373,7 @@ namespace Garvanex.Shell.Views
         /// both or either is needed depends on how the readers of these attributes combine them.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Opc))]
-        [ImageType(Data.ImageType.Opc)]
+        [ImageType(Csc.Data.ImageType.Opc)]
         [RequiredFeature(Feature.Events)]
         [RequiredFeature(Feature.OpcServerClient)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
@@ -382,7 +382,7 @@ namespace Garvanex.Shell.Views
         Opc,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Indicators))]
-        [ImageType(Data.ImageType.Indicators)]
+        [ImageType(Csc.Data.ImageType.Indicators)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.Indicators.IndicatorsTableView))]
@@ -390,7 +390,7 @@ namespace Garvanex.Shell.Views
         Indicators,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Variables))]
-        [ImageType(Data.ImageType.Variables)]
+        [ImageType(Csc.Data.ImageType.Variables)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.Variables.VariablesTableView))]
@@ -402,7 +402,7 @@ namespace Garvanex.Shell.Views
         /// analysis should therefore not report it as unused. Subjects carries the same mark.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Tags))]
-        [ImageType(Data.ImageType.Tags)]
+        [ImageType(Csc.Data.ImageType.Tags)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.Tags.TagsTableView))]
@@ -411,7 +411,7 @@ namespace Garvanex.Shell.Views
         Tags,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Subjects))]
-        [ImageType(Data.ImageType.Subjects)]
+        [ImageType(Csc.Data.ImageType.Subjects)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
         [RequiredFeature(Feature.Events)]
         [View(typeof(TableViews.EventsActions.Subjects.SubjectsTableView))]
@@ -425,56 +425,56 @@ namespace Garvanex.Shell.Views
         /// attributes. The same applies to the other Monitor pages.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorServers))]
-        [ImageType(Data.ImageType.Servers)]
+        [ImageType(Csc.Data.ImageType.Servers)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.Servers.ServersTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorServers,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorDevices))]
-        [ImageType(Data.ImageType.DisabledDevices)]
+        [ImageType(Csc.Data.ImageType.DisabledDevices)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.Devices.DevicesTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorDevices,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorChannels))]
-        [ImageType(Data.ImageType.Cameras)]
+        [ImageType(Csc.Data.ImageType.Cameras)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.Channels.ChannelsTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorChannels,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorTracks))]
-        [ImageType(Data.ImageType.ArchiveStats)]
+        [ImageType(Csc.Data.ImageType.ArchiveStats)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.Tracks.TracksTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorTracks,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorArchiveStats))]
-        [ImageType(Data.ImageType.StatsOverviewGreen)]
+        [ImageType(Csc.Data.ImageType.StatsOverviewGreen)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.ArchiveStats.ArchiveStatsTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorArchiveStats,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorStorages))]
-        [ImageType(Data.ImageType.Storages)]
+        [ImageType(Csc.Data.ImageType.Storages)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.Storages.StoragesTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorStorages,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorUserSessions))]
-        [ImageType(Data.ImageType.Users)]
+        [ImageType(Csc.Data.ImageType.Users)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.UserSessions.UserSessionsTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorUserSessions,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MonitorVideoWalls))]
-        [ImageType(Data.ImageType.VideoWalls)]
+        [ImageType(Csc.Data.ImageType.VideoWalls)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.VideoWalls)]
         [View(typeof(TableViews.Monitoring.VideoWalls.VideoWallsTableView))]
@@ -487,7 +487,7 @@ namespace Garvanex.Shell.Views
         /// type tell such pairs apart.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_DataSources))]
-        [ImageType(Data.ImageType.DataSources)]
+        [ImageType(Csc.Data.ImageType.DataSources)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.DataSources)]
         [View(typeof(TableViews.Monitoring.DataSources.DataSourcesTableView))]
@@ -495,7 +495,7 @@ namespace Garvanex.Shell.Views
         MonitorDataSources,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ExternalServices))]
-        [ImageType(Data.ImageType.DisabledExternalServices)]
+        [ImageType(Csc.Data.ImageType.DisabledExternalServices)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.ExternalServices)]
         [View(typeof(TableViews.Monitoring.ExternalServices.ExternalServicesTableView))]
@@ -503,7 +503,7 @@ namespace Garvanex.Shell.Views
         MonitorExternalServices,
         
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Reports))]
-        [ImageType(Data.ImageType.Reports)]
+        [ImageType(Csc.Data.ImageType.Reports)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.Reports)]
         [View(typeof(TableViews.Monitoring.Reports.ReportsTableView))]
@@ -511,7 +511,7 @@ namespace Garvanex.Shell.Views
         MonitorReports,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_AccessControl))]
-        [ImageType(Data.ImageType.AccessControl)]
+        [ImageType(Csc.Data.ImageType.AccessControl)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.AccessControl)]
         [View(typeof(TableViews.Monitoring.AccessControl.AccessControlTableView))]
@@ -524,7 +524,7 @@ namespace Garvanex.Shell.Views
         /// MonitorIndicators does the same.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Opc))]
-        [ImageType(Data.ImageType.Opc)]
+        [ImageType(Csc.Data.ImageType.Opc)]
         [RequiredFeature(Feature.OpcServerClient)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
@@ -537,7 +537,7 @@ namespace Garvanex.Shell.Views
         /// Feature.Events instead, so a licence can show one of these pages without the other.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Indicators))]
-        [ImageType(Data.ImageType.Indicators)]
+        [ImageType(Csc.Data.ImageType.Indicators)]
         [RequiredFeature(Feature.Indicators)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredPermission(AdminPermissions.ViewConfiguration)]
@@ -546,7 +546,7 @@ namespace Garvanex.Shell.Views
         MonitorIndicators,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_GsmModems))]
-        [ImageType(Data.ImageType.GsmModems)]
+        [ImageType(Csc.Data.ImageType.GsmModems)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.Sms)]
         [View(typeof(TableViews.Monitoring.GsmModems.GsmModemsTableView))]
@@ -554,7 +554,7 @@ namespace Garvanex.Shell.Views
         MonitorGsmModems,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MqttClients))]
-        [ImageType(Data.ImageType.MqttClients)]
+        [ImageType(Csc.Data.ImageType.MqttClients)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.Mqtt)]
         [View(typeof(TableViews.Monitoring.MqttClients.MqttClientsTableView))]
@@ -562,7 +562,7 @@ namespace Garvanex.Shell.Views
         MonitorMqttClients,
 
         [Display(ResourceType = typeof (Resources), Name = nameof (Resources.ViewType_ModbusClients))]
-        [ImageType(Data.ImageType.ModbusClients)]
+        [ImageType(Csc.Data.ImageType.ModbusClients)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.Modbus)]
         [View(typeof(TableViews.Monitoring.ModbusClients.ModbusClientsTableView))]
@@ -570,14 +570,14 @@ namespace Garvanex.Shell.Views
         MonitorModbusClients,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_Databases))]
-        [ImageType(Data.ImageType.Databases)]
+        [ImageType(Csc.Data.ImageType.Databases)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [View(typeof(TableViews.Monitoring.Databases.DatabasesTableView))]
         [ViewCategory(CategoryType.Monitoring)]
         MonitorDatabases,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ExternalUserGroups))]
-        [ImageType(Data.ImageType.ExternalUserGroup)]
+        [ImageType(Csc.Data.ImageType.ExternalUserGroup)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.ExternalDirectory, AllowAdvertize = false)]
         [View(typeof(TableViews.Monitoring.ExternalUserGroups.ExternalUserGroupsTableView))]
@@ -585,7 +585,7 @@ namespace Garvanex.Shell.Views
         MonitorExternalUserGroups,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_MailServers))]
-        [ImageType(Data.ImageType.MailServers)]
+        [ImageType(Csc.Data.ImageType.MailServers)]
         [RequiredPermission(AdminPermissions.ProblemJournal)]
         [RequiredFeature(Feature.Mail)]
         [View(typeof(TableViews.Monitoring.MailServers.MailServersTableView))]
@@ -596,21 +596,21 @@ namespace Garvanex.Shell.Views
         /// The audit pages need only the AuditJournal permission and no licensed feature.
         /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_AuditJournalServers))]
-        [ImageType(Data.ImageType.Servers)]
+        [ImageType(Csc.Data.ImageType.Servers)]
         [RequiredPermission(AdminPermissions.AuditJournal)]
         [View(typeof(TableViews.Audit.AuditJournalServers.AuditJournalServersTableView))]
         [ViewCategory(CategoryType.Audit)]
         AuditJournalServers,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_AuditJournalUsers))]
-        [ImageType(Data.ImageType.Users)]
+        [ImageType(Csc.Data.ImageType.Users)]
         [RequiredPermission(AdminPermissions.AuditJournal)]
         [View(typeof(TableViews.Audit.AuditJournalUsers.AuditJournalUsersTableView))]
         [ViewCategory(CategoryType.Audit)]
         AuditJournalUsers,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_AuditJournalProblems))]
-        [ImageType(Data.ImageType.AuditJournalProblem)]
+        [ImageType(Csc.Data.ImageType.AuditJournalProblem)]
         [RequiredPermission(AdminPermissions.AuditJournal)]
         [View(typeof(TableViews.Audit.AuditJournalProblems.AuditJournalProblemsTableView))]
         [ViewCategory(CategoryType.Audit)]

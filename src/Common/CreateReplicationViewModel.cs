@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common.Channels;
 using Garvanex.Shell.Views.Common.Folders;

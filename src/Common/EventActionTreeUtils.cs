@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.Common
 {

@@ -5,10 +5,10 @@ using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Ui;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common
@@ -196,16 +196,16 @@ namespace Garvanex.Shell.Views.Common
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GridSelectorViewBase));
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this._customControlsPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._edit = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._delete = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this._customControlsPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._edit = new Garvanex.Controls.Controls.CscIconButton();
+            this._delete = new Garvanex.Controls.Controls.CscIconButton();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
             this.Panel.SuspendLayout();
             this.LeftCommandPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._grid)).BeginInit();
@@ -254,7 +254,7 @@ namespace Garvanex.Shell.Views.Common
             // 
             // _customControlsPanel
             // 
-            this._customControlsPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormPanelActions;
+            this._customControlsPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormPanelActions;
             this._customControlsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this._customControlsPanel.Location = new System.Drawing.Point(0, 0);
             this._customControlsPanel.Margin = new System.Windows.Forms.Padding(0);
@@ -289,7 +289,7 @@ namespace Garvanex.Shell.Views.Common
             this._rightActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._rightActionLayout.Controls.Add(this._edit);
             this._rightActionLayout.Controls.Add(this._delete);
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormSubPanelHeader;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormSubPanelHeader;
             this._rightActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._rightActionLayout.Location = new System.Drawing.Point(535, 0);
             this._rightActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -306,8 +306,8 @@ namespace Garvanex.Shell.Views.Common
             this._edit.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_edit.Appearance.Image")));
             this._edit.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_edit.Appearance.PressedImage")));
             this._edit.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._edit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormIconButtonHeader;
-            this._edit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexToolBar;
+            this._edit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormIconButtonHeader;
+            this._edit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexToolBar;
             this._edit.DialogResult = System.Windows.Forms.DialogResult.None;
             this._edit.Dock = System.Windows.Forms.DockStyle.Fill;
             this._edit.Image = Images.icon_16_details;
@@ -329,8 +329,8 @@ namespace Garvanex.Shell.Views.Common
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             this._delete.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormIconButtonHeader;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexToolBar;
+            this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormIconButtonHeader;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexToolBar;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Dock = System.Windows.Forms.DockStyle.Fill;
             this._delete.Image = Images.icon_16_delete;
@@ -350,7 +350,7 @@ namespace Garvanex.Shell.Views.Common
             this._leftActionLayout.AutoSize = true;
             this._leftActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormSubPanelHeader;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormSubPanelHeader;
             this._leftActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._leftActionLayout.Location = new System.Drawing.Point(0, 0);
             this._leftActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -363,8 +363,8 @@ namespace Garvanex.Shell.Views.Common
             // _caption
             // 
             this._caption.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormText;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SystemProcessTextBoldDark;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormText;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SystemProcessTextBoldDark;
             this._caption.Dock = System.Windows.Forms.DockStyle.Fill;
             this._caption.Location = new System.Drawing.Point(15, 10);
             this._caption.Margin = new System.Windows.Forms.Padding(5);
@@ -415,16 +415,16 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         protected readonly GridViewBinder GridViewBinder;
         protected readonly GridViewHandler GridViewHandler;
-        protected GarvanexGridControl _grid;
-        protected GarvanexGridView _gridView;
-        protected GarvanexFlowLayoutPanel _customControlsPanel;
-        protected GarvanexTableLayoutPanel _topTable;
-        protected GarvanexFlowLayoutPanel _rightActionLayout;
-        private Garvanex.Controls.Controls.GarvanexIconButton _edit;
+        protected CscGridControl _grid;
+        protected CscGridView _gridView;
+        protected CscFlowLayoutPanel _customControlsPanel;
+        protected CscTableLayoutPanel _topTable;
+        protected CscFlowLayoutPanel _rightActionLayout;
+        private Garvanex.Controls.Controls.CscIconButton _edit;
         private System.ComponentModel.IContainer components;
-        protected GarvanexFlowLayoutPanel _leftActionLayout;
-        protected Garvanex.Controls.Controls.GarvanexLabel _caption;
-        private Garvanex.Controls.Controls.GarvanexIconButton _delete;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
+        protected CscFlowLayoutPanel _leftActionLayout;
+        protected Garvanex.Controls.Controls.CscLabel _caption;
+        private Garvanex.Controls.Controls.CscIconButton _delete;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
     }
 }

@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
+using Csc.Resources;
 
 namespace Garvanex.Shell.Views.Common
 {
@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.Common
     /// Dialog view that lists the selectable built-in icons in one gallery group and writes the
     /// chosen id into IconSelectorViewModel.Current.
     /// </summary>
-    public class IconSelectorView : GarvanexXtraView, IDialogView, ISearchable
+    public class IconSelectorView : CscXtraView, IDialogView, ISearchable
     {
         public IconSelectorView()
         {
@@ -237,26 +237,26 @@ namespace Garvanex.Shell.Views.Common
 
         private DevExpress.XtraBars.Ribbon.GalleryControl _galleryControl;
         private DevExpress.XtraBars.Ribbon.GalleryControlClient galleryControlClient1;
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        protected internal Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _bottomTableLayout;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel RightCommandPanel;
-        protected GarvanexSimpleButton _ok;
-        protected GarvanexSimpleButton _cancel;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        protected internal Garvanex.Controls.Layouts.CscTableLayoutPanel _bottomTableLayout;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel RightCommandPanel;
+        protected CscSimpleButton _ok;
+        protected CscSimpleButton _cancel;
         protected internal Panel _commandPanel;
         protected internal Panel LeftCommandPanel;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
 
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             this._galleryControl = new DevExpress.XtraBars.Ribbon.GalleryControl();
             this.galleryControlClient1 = new DevExpress.XtraBars.Ribbon.GalleryControlClient();
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._bottomTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.RightCommandPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._bottomTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.RightCommandPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
             this._commandPanel = new System.Windows.Forms.Panel();
             this.LeftCommandPanel = new System.Windows.Forms.Panel();
             ((System.ComponentModel.ISupportInitialize)(this._galleryControl)).BeginInit();
@@ -320,7 +320,7 @@ namespace Garvanex.Shell.Views.Common
             this._header.ControlPanel.TabIndex = 17;
             this._header.Dock = System.Windows.Forms.DockStyle.Top;
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.SearchTextControl;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.SearchTextControl;
             this._header.IsFormHeader = true;
             this._header.Location = new System.Drawing.Point(0, 0);
             this._header.Margin = new System.Windows.Forms.Padding(0);
@@ -358,7 +358,7 @@ namespace Garvanex.Shell.Views.Common
             this.RightCommandPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.RightCommandPanel.Controls.Add(this._ok);
             this.RightCommandPanel.Controls.Add(this._cancel);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.UserControl;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.UserControl;
             this.RightCommandPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.RightCommandPanel.Location = new System.Drawing.Point(539, 0);
             this.RightCommandPanel.Margin = new System.Windows.Forms.Padding(0);
@@ -372,8 +372,8 @@ namespace Garvanex.Shell.Views.Common
             // 
             this._ok.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this._ok.AutoSize = true;
-            this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Blue;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Blue;
             this._ok.Location = new System.Drawing.Point(20, 15);
             this._ok.Margin = new System.Windows.Forms.Padding(5);
             this._ok.MinimumSize = new System.Drawing.Size(100, 30);
@@ -388,8 +388,8 @@ namespace Garvanex.Shell.Views.Common
             // 
             this._cancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this._cancel.AutoSize = true;
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Blue;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Blue;
             this._cancel.Location = new System.Drawing.Point(130, 15);
             this._cancel.Margin = new System.Windows.Forms.Padding(5);
             this._cancel.MinimumSize = new System.Drawing.Size(100, 30);

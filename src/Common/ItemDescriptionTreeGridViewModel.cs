@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Common
 {

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.Common
             RegisterProperty<LimitiationViewModel, string>(x => x.Caption);
             RegisterProperty<LimitiationViewModel, string>(x => x.Content);
             // The button's enabled state follows CanExecuteManageLicenseCommand.
-            ManageLicenseCommand = new Infrastructure.Bindings.Commands.HardCommand(ExecuteManageLicenseCommand, CanExecuteManageLicenseCommand);
+            ManageLicenseCommand = new Csc.Infrastructure.Bindings.Commands.HardCommand(ExecuteManageLicenseCommand, CanExecuteManageLicenseCommand);
 
             Caption = caption;
             Content = content;
@@ -73,7 +73,7 @@ namespace Garvanex.Shell.Views.Common
         public string Content { get; private set; }
 
         /// <summary>   The manage license command. </summary>
-        public Infrastructure.Bindings.Commands.ICommand ManageLicenseCommand { get; }
+        public Csc.Infrastructure.Bindings.Commands.ICommand ManageLicenseCommand { get; }
 
         #endregion
     }

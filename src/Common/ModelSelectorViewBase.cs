@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Data;
+using Csc.Data;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common

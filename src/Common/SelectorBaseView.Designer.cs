@@ -29,9 +29,9 @@ namespace Garvanex.Shell.Views.Common
         private void InitializeComponent()
         {
             this._footer = new Garvanex.Controls.UserControls.DialogViewFooterControl();
-            this._tree = new Garvanex.Views.Grids.TreeListViewBase();
+            this._tree = new Csc.Views.Grids.TreeListViewBase();
             this.Panel = new System.Windows.Forms.Panel();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
             this._footer.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -95,7 +95,7 @@ namespace Garvanex.Shell.Views.Common
             this._header.ControlPanel.TabIndex = 17;
             this._header.Dock = System.Windows.Forms.DockStyle.Top;
             this._header.DrawLine = new System.Nullable<bool>(true);
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionAndTableHeader;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndTableHeader;
             this._header.IsFormHeader = false;
             this._header.Location = new System.Drawing.Point(0, 0);
             this._header.Margin = new System.Windows.Forms.Padding(0);
@@ -123,8 +123,8 @@ namespace Garvanex.Shell.Views.Common
         #endregion
 
         private Garvanex.Controls.UserControls.DialogViewFooterControl _footer;
-        private Garvanex.Views.Grids.TreeListViewBase _tree;
+        private Csc.Views.Grids.TreeListViewBase _tree;
         private System.Windows.Forms.Panel Panel;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
     }
 }

@@ -4,17 +4,17 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Text;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Text;
 using Garvanex.Shell.Resources;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 
 namespace Garvanex.Shell.Views.Common
 {
-    public partial class SelectorBaseView : GarvanexXtraView, IDialogView, ISearchable
+    public partial class SelectorBaseView : CscXtraView, IDialogView, ISearchable
     {
         private Control _control;
         public SelectorBaseView()
@@ -161,14 +161,14 @@ namespace Garvanex.Shell.Views.Common
         {
             SelectorBaseViewDialogViewModel viewModel = (SelectorBaseViewDialogViewModel)this.ViewModel;
             // OK is hidden, not just greyed out, while its command cannot run.
-            ControlBindings.AddCommandBinding<GarvanexSimpleButton, SelectorBaseViewDialogViewModel, ICommand>(
+            ControlBindings.AddCommandBinding<CscSimpleButton, SelectorBaseViewDialogViewModel, ICommand>(
                 this._footer.OkButton,
                 viewModel,
                 x => x.OkCommand,
                 BindingOptions.SetInvisibleWhenDisabled,
                 BindingOptions.SetInvisibleWhenHidden);
 
-            ControlBindings.AddCommandBinding<GarvanexSimpleButton, SelectorBaseViewDialogViewModel, ICommand>(
+            ControlBindings.AddCommandBinding<CscSimpleButton, SelectorBaseViewDialogViewModel, ICommand>(
                 this._footer.CancelButton,
                 viewModel,
                 x => x.CancelCommand,

@@ -1,12 +1,12 @@
 using System;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Text;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Text;
 using Garvanex.ObjectModel;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace Garvanex.Shell.Views.Common

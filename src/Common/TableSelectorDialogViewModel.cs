@@ -1,6 +1,6 @@
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Views.Grids;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Common
 {

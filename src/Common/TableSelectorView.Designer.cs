@@ -29,13 +29,13 @@ namespace Garvanex.Shell.Views.Common
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TableSelectorView));
-            this._header = new Garvanex.Controls.UserControls.GarvanexTableHeaderControl();
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._footerTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
+            this._header = new Garvanex.Controls.UserControls.CscTableHeaderControl();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._footerTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
             this.Panel = new System.Windows.Forms.Panel();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
@@ -81,27 +81,27 @@ namespace Garvanex.Shell.Views.Common
             resources.ApplyResources(this._rightActionLayout, "_rightActionLayout");
             this._rightActionLayout.Controls.Add(this._ok);
             this._rightActionLayout.Controls.Add(this._cancel);
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonPanel;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonPanel;
             this._rightActionLayout.Name = "_rightActionLayout";
             // 
             // _ok
             // 
             resources.ApplyResources(this._ok, "_ok");
-            this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButton;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButton;
             this._ok.Name = "_ok";
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButton;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButton;
             this._cancel.Name = "_cancel";
             // 
             // _leftActionLayout
             // 
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Transparent;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Transparent;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // Panel
@@ -131,13 +131,13 @@ namespace Garvanex.Shell.Views.Common
 
         #endregion
 
-        protected Garvanex.Controls.UserControls.GarvanexTableHeaderControl _header;
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        protected Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _footerTable;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightActionLayout;
-        protected Garvanex.Controls.Controls.GarvanexSimpleButton _ok;
-        protected Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
+        protected Garvanex.Controls.UserControls.CscTableHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        protected Garvanex.Controls.Layouts.CscTableLayoutPanel _footerTable;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightActionLayout;
+        protected Garvanex.Controls.Controls.CscSimpleButton _ok;
+        protected Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
         protected System.Windows.Forms.Panel Panel;
     }
 }

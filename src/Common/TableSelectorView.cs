@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.Common
 {
-    public partial class TableSelectorView : Garvanex.Controls.Controls.GarvanexXtraView, IDialogView, IInitializeView
+    public partial class TableSelectorView : Garvanex.Controls.Controls.CscXtraView, IDialogView, IInitializeView
     {
         private Control _tableControl;
 

@@ -57,7 +57,7 @@ namespace Garvanex.Shell.Views.Common
             // _treeView
             // 
             this._treeView.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._treeView.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionAndTableHeader;
+            this._treeView.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndTableHeader;
             this._treeView.HeaderOptions.IsFormHeader = false;
             this._treeView.HeaderOptions.Text = "Caption";
             this._treeView.Location = new System.Drawing.Point(0, 0);

@@ -3,17 +3,17 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Text;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Text;
 using Garvanex.Shell.Resources;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 
 namespace Garvanex.Shell.Views.Common
 {
-    public partial class TreeSelectorView : GarvanexXtraView, IDialogView, ISearchable
+    public partial class TreeSelectorView : CscXtraView, IDialogView, ISearchable
     {
         public TreeSelectorView()
         {
@@ -47,14 +47,14 @@ namespace Garvanex.Shell.Views.Common
             // state is first evaluated.
             _treeView.ViewModel = viewModel.Items;
 
-            this.ControlBindings.AddCommandBinding<GarvanexSimpleButton, TreeSelectorViewDialogViewModel, ICommand>(
+            this.ControlBindings.AddCommandBinding<CscSimpleButton, TreeSelectorViewDialogViewModel, ICommand>(
                 this._footer.OkButton,
                 viewModel,
                 x => x.OkCommand,
                 BindingOptions.SetInvisibleWhenDisabled,
                 BindingOptions.SetInvisibleWhenHidden);
 
-            this.ControlBindings.AddCommandBinding<GarvanexSimpleButton, TreeSelectorViewDialogViewModel, ICommand>(
+            this.ControlBindings.AddCommandBinding<CscSimpleButton, TreeSelectorViewDialogViewModel, ICommand>(
                 this._footer.CancelButton,
                 viewModel,
                 x => x.CancelCommand,

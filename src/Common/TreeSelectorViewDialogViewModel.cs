@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.Common
 {

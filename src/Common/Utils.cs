@@ -431,7 +431,7 @@ namespace Garvanex.Shell.Views.Common
 				Globals.CurrentSession.DataReader.Refresh(new[] {CSObjectTypes.ServerStorage});
 				StorageDialogViewModel serverPropertiesDialogViewModel = new StorageDialogViewModel
 				                                                           {
-				                                                               MultiPageViewModel = new StorageViewModel(connection, new ResourceContext {Server = server}, server, dirs)
+				                                                               MultiPageViewModel = new DetailViews.Storage.StorageViewModel(connection, new ResourceContext {Server = server}, server, dirs)
 				                                                           };
 				serverPropertiesDialogViewModel.MultiPageViewModel.Load();
 				return (bool)DialogUtils.ShowDialogView(new StorageDialogView {ViewModel = serverPropertiesDialogViewModel});

@@ -32,13 +32,13 @@ namespace Garvanex.Shell.Views.Common
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VideoView));
-            this.garvanexViewFooterControl1 = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._bottomTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
+            this.garvanexViewFooterControl1 = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._bottomTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
             this._commandPanel = new System.Windows.Forms.Panel();
             this.LeftCommandPanel = new System.Windows.Forms.Panel();
-            this._flow = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._aspect = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this._lowResoluton = new Garvanex.Controls.Controls.GarvanexCheckEdit();
+            this._flow = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._aspect = new Garvanex.Controls.Controls.CscCheckEdit();
+            this._lowResoluton = new Garvanex.Controls.Controls.CscCheckEdit();
             this._video = new Garvanex.Controls.UserControls.CustomDrawControl();
             this.garvanexViewFooterControl1.Panel.SuspendLayout();
             this.garvanexViewFooterControl1.SuspendLayout();
@@ -87,12 +87,12 @@ namespace Garvanex.Shell.Views.Common
             resources.ApplyResources(this._flow, "_flow");
             this._flow.Controls.Add(this._aspect);
             this._flow.Controls.Add(this._lowResoluton);
-            this._flow.GarvanexControlProperties.ControlStyle = ControlStyleKind.Transparent;
+            this._flow.CscControlProperties.ControlStyle = ControlStyleKind.Transparent;
             this._flow.Name = "_flow";
             // 
             // _aspect
             // 
-            this._aspect.GarvanexControlProperties.ControlStyle = ControlStyleKind.Title;
+            this._aspect.CscControlProperties.ControlStyle = ControlStyleKind.Title;
             resources.ApplyResources(this._aspect, "_aspect");
             this._aspect.Name = "_aspect";
             this._aspect.Properties.AutoWidth = true;
@@ -100,7 +100,7 @@ namespace Garvanex.Shell.Views.Common
             // 
             // _lowResoluton
             // 
-            this._lowResoluton.GarvanexControlProperties.ControlStyle = ControlStyleKind.Title;
+            this._lowResoluton.CscControlProperties.ControlStyle = ControlStyleKind.Title;
             resources.ApplyResources(this._lowResoluton, "_lowResoluton");
             this._lowResoluton.Name = "_lowResoluton";
             this._lowResoluton.Properties.AutoWidth = true;
@@ -138,13 +138,13 @@ namespace Garvanex.Shell.Views.Common
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl garvanexViewFooterControl1;
-        protected internal Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _bottomTableLayout;
+        private Garvanex.Controls.UserControls.CscViewFooterControl garvanexViewFooterControl1;
+        protected internal Garvanex.Controls.Layouts.CscTableLayoutPanel _bottomTableLayout;
         protected internal System.Windows.Forms.Panel _commandPanel;
         protected internal System.Windows.Forms.Panel LeftCommandPanel;
         private Garvanex.Controls.UserControls.CustomDrawControl _video;
-        private GarvanexFlowLayoutPanel _flow;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _aspect;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _lowResoluton;
+        private CscFlowLayoutPanel _flow;
+        private Garvanex.Controls.Controls.CscCheckEdit _aspect;
+        private Garvanex.Controls.Controls.CscCheckEdit _lowResoluton;
     }
 }

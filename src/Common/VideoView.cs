@@ -1,16 +1,16 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Helpers;
-using Garvanex.D2D;
-using Garvanex.D2D.VideoOverlay;
+using Csc.D2D;
+using Csc.D2D.VideoOverlay;
 using Garvanex.Shell.Helpers.Rendering;
 using Clt;
 
 namespace Garvanex.Shell.Views.Common
 {
-    public partial class VideoView : Garvanex.Controls.Controls.GarvanexXtraView, IDialogView
+    public partial class VideoView : Garvanex.Controls.Controls.CscXtraView, IDialogView
     {
         private VideoHostManager _videoHostManager;
 

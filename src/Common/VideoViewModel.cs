@@ -1,6 +1,6 @@
 using CentralServer;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Infrastructure.Bindings;
+using Csc.D2D.VideoOverlay;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers.Rendering;
 
 namespace Garvanex.Shell.Views.Common

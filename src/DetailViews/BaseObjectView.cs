@@ -14,14 +14,14 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.NavBar;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using CommonResources = Garvanex.Properties.Resources;
-using Garvanex.Shell.Events;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using CommonResources = Csc.Properties.Resources;
+using static Garvanex.Shell.Events;
 using Garvanex.Shell.Misc;
-using Garvanex.Views;
+using Csc.Views;
 using GarvanexControlStyle = Garvanex.Controls.Helpers.ControlStyleKind;
 using GarvanexStyle = Garvanex.Controls.Helpers.StyleControllers.Style;
 
@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews
     /// <summary>
     /// Base view to display an <see cref="IGarvanexObjectViewModel"/> with all internal child views.
     /// </summary>
-    public class BaseObjectView : GarvanexXtraView, IDialogView
+    public class BaseObjectView : CscXtraView, IDialogView
     {
         private static readonly object AutoSizeToScreenChangedEvent = new object();
 
@@ -54,17 +54,17 @@ namespace Garvanex.Shell.Views.DetailViews
         private readonly IDictionary<PageViewType, NavBarItemViewModel> _navBarItems =
             new Dictionary<PageViewType, NavBarItemViewModel>();
 
-        private GarvanexViewFooterControl _footer;
+        private CscViewFooterControl _footer;
 
-        protected internal GarvanexTableLayoutPanel _bottomTableLayout;
+        protected internal CscTableLayoutPanel _bottomTableLayout;
 
-        protected GarvanexFlowLayoutPanel RightCommandPanel;
+        protected CscFlowLayoutPanel RightCommandPanel;
 
-        protected GarvanexSimpleButton _apply;
+        protected CscSimpleButton _apply;
 
-        protected GarvanexSimpleButton _ok;
+        protected CscSimpleButton _ok;
 
-        protected GarvanexSimpleButton _cancel;
+        protected CscSimpleButton _cancel;
 
         protected internal Panel _commandPanel;
 
@@ -116,7 +116,7 @@ namespace Garvanex.Shell.Views.DetailViews
             }
         }
 
-        public IGarvanexObjectViewModel GarvanexObjectViewModel => (IGarvanexObjectViewModel)ViewModel;
+        public ICscObjectViewModel GarvanexObjectViewModel => (ICscObjectViewModel)ViewModel;
 
         public Size InitialSize { get; protected set; } = Size.Empty;
 
@@ -268,7 +268,7 @@ namespace Garvanex.Shell.Views.DetailViews
 
                 _navigatableViewsControl.NavBarManager.SelectedItem = firstNavigatableItemInfo;
                 _navigatableViewsControl.ViewCollection.SelectedControl = control;
-                (viewInfo.ViewModel as IGarvanexPageViewModel)!.Update();
+                (viewInfo.ViewModel as ICscPageViewModel)!.Update();
             }
 
             ControlBindings.Register(new ValidationErrorUiInformer(this) { DataSource = ViewModel });
@@ -300,7 +300,7 @@ namespace Garvanex.Shell.Views.DetailViews
             // Only regular pages hand their view models to the object view model. Pages whose
             // feature is disabled are left out.
             var pagesWithViewModel = ViewInfos.Where(x => x.Value.ViewKind == ViewKind.Regular)
-                                              .ToDictionary(x => x.Key, x => x.Value.ViewModel as IGarvanexPageViewModel);
+                                              .ToDictionary(x => x.Key, x => x.Value.ViewModel as ICscPageViewModel);
 
             GarvanexObjectViewModel.InitializePages(pagesWithViewModel);
         }
@@ -320,7 +320,7 @@ namespace Garvanex.Shell.Views.DetailViews
 
                 // Pages that are not loadable, or that have no page view model, are left to be
                 // created on demand in RegisterView.
-                if (viewInfo.ViewModel is not IGarvanexPageViewModel pageViewModel || !pageViewModel.PageViewModelInfo.IsLoadable)
+                if (viewInfo.ViewModel is not ICscPageViewModel pageViewModel || !pageViewModel.PageViewModelInfo.IsLoadable)
                 {
                     continue;
                 }
@@ -464,12 +464,12 @@ namespace Garvanex.Shell.Views.DetailViews
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BaseObjectView));
-            this._footer = new GarvanexViewFooterControl();
-            this._bottomTableLayout = new GarvanexTableLayoutPanel();
-            this.RightCommandPanel = new GarvanexFlowLayoutPanel();
-            this._apply = new GarvanexSimpleButton();
-            this._ok = new GarvanexSimpleButton();
-            this._cancel = new GarvanexSimpleButton();
+            this._footer = new CscViewFooterControl();
+            this._bottomTableLayout = new CscTableLayoutPanel();
+            this.RightCommandPanel = new CscFlowLayoutPanel();
+            this._apply = new CscSimpleButton();
+            this._ok = new CscSimpleButton();
+            this._cancel = new CscSimpleButton();
             this._commandPanel = new System.Windows.Forms.Panel();
             this.LeftCommandPanel = new System.Windows.Forms.Panel();
             this._navigatableViewsControl = new NavigatorViewsControl();
@@ -506,30 +506,30 @@ namespace Garvanex.Shell.Views.DetailViews
             this.RightCommandPanel.Controls.Add(this._apply);
             this.RightCommandPanel.Controls.Add(this._ok);
             this.RightCommandPanel.Controls.Add(this._cancel);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandPanel;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandPanel;
             this.RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexSimpleButton;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CscSimpleButton;
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _ok
             // 
             resources.ApplyResources(this._ok, "_ok");
-            this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexSimpleButton;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CscSimpleButton;
             this._ok.Name = "_ok";
             this._ok.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexSimpleButton;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CscSimpleButton;
             this._cancel.Name = "_cancel";
             this._cancel.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 

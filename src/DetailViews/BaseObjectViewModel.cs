@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews;
 
@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews
     /// <summary>
     ///   対象を編集/参照するビューモデルを表します。
     /// </summary>
-    public abstract class BaseObjectViewModel : DialogViewModel, IGarvanexObjectViewModel
+    public abstract class BaseObjectViewModel : DialogViewModel, ICscObjectViewModel
     {
         /// <summary>
         ///   ページビューモデル情報のコレクションを取得します。
@@ -148,7 +148,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// <summary>
         ///   Update したときにUIを再構築するページのビューモデルを取得します。
         /// </summary>
-        protected IGarvanexPageViewModel ActiveViewModel { get; private set; }
+        protected ICscPageViewModel ActiveViewModel { get; private set; }
 
         /// <summary>
         ///   Cancel用のトークンを取得します。
@@ -257,7 +257,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// ページにビューモデルを設定する
         /// </summary>
         /// <param name="pages"> ページ一覧 </param>
-        public void InitializePages(IDictionary<PageViewType, IGarvanexPageViewModel> pages)
+        public void InitializePages(IDictionary<PageViewType, ICscPageViewModel> pages)
         {
             // ビューモデルをページに割り当てる。
             foreach (var pair in pages)
@@ -475,7 +475,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// <summary>
         /// 保存可能なページビューモデルを取得します。
         /// </summary>
-        protected IEnumerable<IGarvanexPageViewModel> GetSaveableViewModels()
+        protected IEnumerable<ICscPageViewModel> GetSaveableViewModels()
         {
             // Only pages marked saveable count toward IsChanged; a visible but unsaveable page
             // never makes the dialog dirty.
@@ -485,7 +485,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// <summary>
         ///   表示するページビューモデルを取得します。
         /// </summary>
-        protected IEnumerable<IGarvanexPageViewModel> GetVisibleViewModels()
+        protected IEnumerable<ICscPageViewModel> GetVisibleViewModels()
         {
             return PageViewModelInfos.Values.Where(x => x.IsVisible && x.ViewModel != null).Select(x => x.ViewModel);
         }
@@ -642,12 +642,12 @@ namespace Garvanex.Shell.Views.DetailViews
         /// The explicit implementations of IGarvanexObjectViewModel and IViewModelCategorySource
         /// both pass through to the same category check.
         /// </summary>
-        bool IGarvanexObjectViewModel.GetHasChanges(string category)
+        bool ICscObjectViewModel.GetHasChanges(string category)
         {
             return GetHasChanges(category);
         }
 
-        event EventHandler IGarvanexObjectViewModel.IsChangedChanged
+        event EventHandler ICscObjectViewModel.IsChangedChanged
         {
             add { IsChangedChanged += value; }
             remove { IsChangedChanged -= value; }

@@ -3,9 +3,9 @@ using System.ComponentModel.DataAnnotations;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
+using Csc.D2D;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using DevExpress.Utils;
 
@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews
 		[UsedImplicitly]
 		[Category("Appearance")]
 		[Display(Name = "GarvanexUiProperties_IconColor", ResourceType = typeof(Properties.Resources), Order = 1)]
-		[EditorControl(typeof(GarvanexRepositoryItemSolidColorEdit), true, true,
+		[EditorControl(typeof(CscRepositoryItemSolidColorEdit), true, true,
 			DefaultBoolean.Default, DefaultBoolean.Default)]
 		public System.Drawing.Color IconColor
 		{

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Views.DetailViews.Shared.Editors;
 using DevExpress.Utils;
 
@@ -38,7 +38,7 @@ namespace Garvanex.Shell.Views.DetailViews
 			Name = "GarvanexUiProperties_Color",
 			ResourceType = typeof(Properties.Resources),
 			Order = 1)]
-		[EditorControl(typeof(Controls.Controls.GarvanexRepositoryItemSolidColorEdit), true, true,
+		[EditorControl(typeof(Controls.Controls.CscRepositoryItemSolidColorEdit), true, true,
 			DefaultBoolean.Default, DefaultBoolean.Default)]
 		[NotifyParentProperty(true)]
 		[Browsable(false)]
@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews
 			Name = "GarvanexUiProperties_Color",
 			ResourceType = typeof(Properties.Resources),
 			Order = 1)]
-		[EditorControl(typeof(Controls.Controls.GarvanexRepositoryItemSolidColorEdit), true, true,
+		[EditorControl(typeof(Controls.Controls.CscRepositoryItemSolidColorEdit), true, true,
 			DefaultBoolean.Default, DefaultBoolean.Default)]
 		[NotifyParentProperty(true)]
 		public System.Drawing.Color RgbColor

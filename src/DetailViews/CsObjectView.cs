@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -27,7 +27,7 @@ using Garvanex.Shell.Views.DetailViews.Shared.Relations;
 using Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders;
 using Garvanex.Shell.Views.DetailViews.UserCalendar;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Views;
+using Csc.Views;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.LookAndFeel;
@@ -50,8 +50,8 @@ namespace Garvanex.Shell.Views.DetailViews
         /// </summary>
         private ControlBindings _menuControlBindings;
         private System.ComponentModel.IContainer components;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftFlow;
-        private Garvanex.Controls.Controls.GarvanexDropDownButton _relatedDropDown;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftFlow;
+        private Garvanex.Controls.Controls.CscDropDownButton _relatedDropDown;
 
         #endregion
 
@@ -843,7 +843,7 @@ namespace Garvanex.Shell.Views.DetailViews
                             // be handed to the view model. The view is stored for the
                             // ViewGenerator above, which must return this exact instance.
                             geoMapMarkingDetailView = new GeoMapMarkingDetailView();
-                            return new GeoMapMarkingDetailViewModel(geoMapMarkingDetailView.GarvanexGeoMapDataFactory);
+                            return new GeoMapMarkingDetailViewModel(geoMapMarkingDetailView.CscGeoMapDataFactory);
                         }
                     }
                 },
@@ -1183,7 +1183,7 @@ namespace Garvanex.Shell.Views.DetailViews
 
             // Actions are fetched on every click, not cached, so the menu reflects the view
             // model's current state.
-            var actions = ((IGarvanexObjectViewModel)ViewModel).GetRelatedItemsActions();
+            var actions = ((ICscObjectViewModel)ViewModel).GetRelatedItemsActions();
 
             // A null list means no menu. The bindings of any previous menu are left as they are.
             if (actions == null)
@@ -1313,8 +1313,8 @@ namespace Garvanex.Shell.Views.DetailViews
         {
             components = new System.ComponentModel.Container();
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(CsObjectView));
-            _leftFlow = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            _relatedDropDown = new Garvanex.Controls.Controls.GarvanexDropDownButton();
+            _leftFlow = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            _relatedDropDown = new Garvanex.Controls.Controls.CscDropDownButton();
             LeftCommandPanel.SuspendLayout();
             _leftFlow.SuspendLayout();
             SuspendLayout();
@@ -1326,15 +1326,15 @@ namespace Garvanex.Shell.Views.DetailViews
             // _leftFlow
             // 
             _leftFlow.Controls.Add(_relatedDropDown);
-            _leftFlow.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandPanel;
+            _leftFlow.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandPanel;
             resources.ApplyResources(_leftFlow, "_leftFlow");
             _leftFlow.Name = "_leftFlow";
             // 
             // _relatedDropDown
             // 
             resources.ApplyResources(_relatedDropDown, "_relatedDropDown");
-            ((Garvanex.Controls.Controls.GarvanexControlProperties)_relatedDropDown.GarvanexControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DropDownButton;
-            _relatedDropDown.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandBar;
+            ((Garvanex.Controls.Controls.CscControlProperties)_relatedDropDown.CscControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DropDownButton;
+            _relatedDropDown.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandBar;
             _relatedDropDown.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
             _relatedDropDown.Name = "_relatedDropDown";
             _relatedDropDown.Click += _relatedDropDown_Click;

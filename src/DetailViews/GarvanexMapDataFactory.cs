@@ -1,5 +1,5 @@
-using Garvanex.D2D;
-using Garvanex.D2D.Maps;
+using Csc.D2D;
+using Csc.D2D.Maps;
 
 namespace Garvanex.Shell.Views.DetailViews
 {

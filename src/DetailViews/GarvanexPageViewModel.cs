@@ -1,18 +1,18 @@
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.DetailViews
 {
     /// <summary>
     ///   オブジェクト編集画面のページを表現するビューモデルの基底クラスを表します。
     /// </summary>
-    public abstract class GarvanexPageViewModel : ChangeableViewModel, IGarvanexPageViewModel
+    public abstract class GarvanexPageViewModel : ChangeableViewModel, ICscPageViewModel
     {
         /// <summary>
         /// コンテナビューモデルを取得する。
         /// </summary>
-        public IGarvanexObjectViewModel ParentViewModel { get; private set; }
+        public ICscObjectViewModel ParentViewModel { get; private set; }
 
         /// <summary>
         /// ロードが完了しているかどうか
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// <param name="viewModel">
         /// 親のビューモデル。
         /// </param>
-        public void SetParent(IGarvanexObjectViewModel viewModel)
+        public void SetParent(ICscObjectViewModel viewModel)
         {
             // The parent must be in place before OnParent runs, so overrides can already use
             // ParentViewModel.
@@ -102,7 +102,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// <param name="viewModel">
         ///   親のビューモデル。
         /// </param>
-        protected virtual void OnParent(IGarvanexObjectViewModel viewModel)
+        protected virtual void OnParent(ICscObjectViewModel viewModel)
         {
         }
 

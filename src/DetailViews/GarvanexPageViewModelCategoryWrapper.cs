@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.DetailViews
 {

@@ -4,10 +4,10 @@ using System.ComponentModel.DataAnnotations;
 using Garvanex.Controls.Controls.Forms.CameraSettings;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.D2D.Maps;
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Annotations;
+using Csc.D2D;
+using Csc.D2D.Maps;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
 using Garvanex.Shell.Views.DetailViews.Shared.Editors;
 using DevExpress.Utils;
@@ -111,7 +111,7 @@ namespace Garvanex.Shell.Views.DetailViews
             Name = "GarvanexUiProperties_IconColor",
             ResourceType = typeof(Properties.Resources),
             Order = 400)]
-        [EditorControl(typeof(Controls.Controls.GarvanexRepositoryItemSolidColorEdit), true, true,
+        [EditorControl(typeof(Controls.Controls.CscRepositoryItemSolidColorEdit), true, true,
             DefaultBoolean.Default, DefaultBoolean.Default)]
         public virtual System.Drawing.Color IconColor
         {
@@ -171,7 +171,7 @@ namespace Garvanex.Shell.Views.DetailViews
             Name = "GarvanexUiProperties_TitleColor",
             ResourceType = typeof(Properties.Resources),
             Order = 600)]
-        [EditorControl(typeof(Controls.Controls.GarvanexRepositoryItemSolidColorEdit), true, true,
+        [EditorControl(typeof(Controls.Controls.CscRepositoryItemSolidColorEdit), true, true,
             DefaultBoolean.Default, DefaultBoolean.Default)]
         public virtual System.Drawing.Color TitleColor
         {

@@ -3,10 +3,10 @@ using System.ComponentModel.DataAnnotations;
 using Garvanex.Controls.Controls.Forms.CameraSettings;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.D2D.Maps;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Infrastructure.Annotations;
+using Csc.D2D;
+using Csc.D2D.Maps;
+using Csc.D2D.VideoOverlay;
+using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Views.DetailViews.Shared.Editors;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
@@ -139,7 +139,7 @@ namespace Garvanex.Shell.Views.DetailViews
 			Name = "GarvanexUiProperties_TitleColor",
 			ResourceType = typeof(Properties.Resources),
 			Order = 300)]
-		[EditorControl(typeof(Controls.Controls.GarvanexRepositoryItemSolidColorEdit), true, true,
+		[EditorControl(typeof(Controls.Controls.CscRepositoryItemSolidColorEdit), true, true,
 			DefaultBoolean.Default, DefaultBoolean.Default)]
 		public virtual System.Drawing.Color TitleColor
 		{
@@ -224,7 +224,7 @@ namespace Garvanex.Shell.Views.DetailViews
             Name = "GarvanexUiProperties_Color",
             ResourceType = typeof(Properties.Resources),
             Order = 700)]
-        [EditorControl(typeof(Controls.Controls.GarvanexRepositoryItemSolidColorEdit), true, true,
+        [EditorControl(typeof(Controls.Controls.CscRepositoryItemSolidColorEdit), true, true,
             DefaultBoolean.Default, DefaultBoolean.Default)]
         public System.Drawing.Color Color { get; set; }
 

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Garvanex.Shell.Views.DetailViews
 {
-    public class ResourceDetailPageViewModel : CscPageViewModel, ITitleProvider, ICSObjectPageViewModel
+    public class ResourceDetailPageViewModel : GarvanexPageViewModel, ITitleProvider, ICSObjectPageViewModel
     {
         #region Fields
 

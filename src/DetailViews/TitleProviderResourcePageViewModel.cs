@@ -1,5 +1,5 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews
 {

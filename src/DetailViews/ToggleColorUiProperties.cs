@@ -3,8 +3,8 @@ using System.ComponentModel.DataAnnotations;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.Infrastructure.Annotations;
+using Csc.D2D;
+using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Views.DetailViews.Shared.Editors;
 using DevExpress.Utils;
 
@@ -41,7 +41,7 @@ namespace Garvanex.Shell.Views.DetailViews
 			Name = "GarvanexUiProperties_Color",
 			ResourceType = typeof(Properties.Resources),
 			Order = 1)]
-		[EditorControl(typeof(GarvanexRepositoryItemSolidColorEdit), true, true,
+		[EditorControl(typeof(CscRepositoryItemSolidColorEdit), true, true,
 			 DefaultBoolean.Default, DefaultBoolean.Default)]
 		[NotifyParentProperty(true)]
 		public System.Drawing.Color Color
@@ -64,7 +64,7 @@ namespace Garvanex.Shell.Views.DetailViews
 			Name = "GarvanexUiProperties_Enabled",
 			ResourceType = typeof(Properties.Resources),
 			Order = 2)]
-		[EditorControl(typeof(GarvanexRepositoryItemCheckEdit), true, true,
+		[EditorControl(typeof(CscRepositoryItemCheckEdit), true, true,
 			DefaultBoolean.Default, DefaultBoolean.Default)]
 		[NotifyParentProperty(true)]
 		public bool Enabled { get; set; }

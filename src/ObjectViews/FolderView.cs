@@ -1,7 +1,7 @@
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Folder;
-using Garvanex.Views;
-using Garvanex.Views.ObjectViews;
+using Csc.Views;
+using Csc.Views.ObjectViews;
 using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.ObjectViews

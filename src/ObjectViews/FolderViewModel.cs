@@ -1,6 +1,6 @@
 using CentralServer;
 using Garvanex.Shell.Views.DetailViews.Folder;
-using Garvanex.Views.ObjectViews;
+using Csc.Views.ObjectViews;
 
 namespace Garvanex.Shell.Views.ObjectViews
 {

@@ -2,11 +2,11 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.PasswordChange
 {
-    public partial class ChangePasswordView : GarvanexXtraView, IDialogView
+    public partial class ChangePasswordView : CscXtraView, IDialogView
     {
         #region Constructor
 

@@ -31,16 +31,16 @@ namespace Garvanex.Shell.Views.PasswordChange
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChangePasswordView));
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this.RightCommandPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._cancelButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._okButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._container = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._newPassword2 = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._newPassword1 = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._oldPassword = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this.RightCommandPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._cancelButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._okButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._container = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._newPassword2 = new Garvanex.Controls.UserControls.CscTextBox();
+            this._newPassword1 = new Garvanex.Controls.UserControls.CscTextBox();
+            this._oldPassword = new Garvanex.Controls.UserControls.CscTextBox();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this.RightCommandPanel.SuspendLayout();
@@ -61,7 +61,7 @@ namespace Garvanex.Shell.Views.PasswordChange
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = new System.Nullable<bool>(true);
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Label;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Label;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -82,22 +82,22 @@ namespace Garvanex.Shell.Views.PasswordChange
             resources.ApplyResources(this.RightCommandPanel, "RightCommandPanel");
             this.RightCommandPanel.Controls.Add(this._cancelButton);
             this.RightCommandPanel.Controls.Add(this._okButton);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogPanel;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogPanel;
             this.RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _cancelButton
             // 
             resources.ApplyResources(this._cancelButton, "_cancelButton");
-            this._cancelButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton_BorderFix;
-            this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._cancelButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton_BorderFix;
+            this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._cancelButton.Name = "_cancelButton";
             this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _okButton
             // 
             resources.ApplyResources(this._okButton, "_okButton");
-            this._okButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton_BorderFix;
-            this._okButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._okButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButton_BorderFix;
+            this._okButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._okButton.Name = "_okButton";
             this._okButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -182,15 +182,15 @@ namespace Garvanex.Shell.Views.PasswordChange
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _container;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel RightCommandPanel;
-        protected Garvanex.Controls.Controls.GarvanexSimpleButton _cancelButton;
-        protected Garvanex.Controls.Controls.GarvanexSimpleButton _okButton;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _newPassword2;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _newPassword1;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _oldPassword;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        private Garvanex.Controls.Controls.CscScrollableControl _container;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel RightCommandPanel;
+        protected Garvanex.Controls.Controls.CscSimpleButton _cancelButton;
+        protected Garvanex.Controls.Controls.CscSimpleButton _okButton;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscTextBox _newPassword2;
+        private Garvanex.Controls.UserControls.CscTextBox _newPassword1;
+        private Garvanex.Controls.UserControls.CscTextBox _oldPassword;
     }
 }

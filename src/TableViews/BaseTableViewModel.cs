@@ -17,15 +17,15 @@ using DevExpress.Printing;
 using DevExpress.Utils.Menu;
 
 using Garvanex.Controls.NavBar;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Exceptions;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Exceptions;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Other;
 using Garvanex.Shell.Views.Services;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.TableViews
 {
@@ -466,7 +466,7 @@ namespace Garvanex.Shell.Views.TableViews
 				case NotifyCollectionChangedAction.Reset:
 					// Only single adds and removes are supported, because those are the only cases
 					// that keep the PropertyChanged subscriptions paired.
-					throw new GarvanexException("Unsupported operation");
+					throw new CscException("Unsupported operation");
 
 				default:
 					throw new ArgumentOutOfRangeException();

@@ -16,11 +16,11 @@ using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Tools;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -28,14 +28,14 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
-using Garvanex.Infrastructure.Ui;
+using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Views.MainView;
 using Garvanex.Shell.Views.TableViews.Monitoring;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.TableViews
 {
-    public class BaseTreeView<T> : GarvanexXtraView, IInputEventPerformer, IExport, ITableView 
+    public class BaseTreeView<T> : CscXtraView, IInputEventPerformer, IExport, ITableView 
         where T : class, ITableItem
     {
         #region Fields
@@ -43,26 +43,26 @@ namespace Garvanex.Shell.Views.TableViews
         private readonly ControlBindings _foldersToggleButtonBindings;
         private IView _banner;
         private ColumnManager _columnManager;
-        private GarvanexDropDownButtonControl _createDropDownButton;
+        private CscDropDownButtonControl _createDropDownButton;
         private ExportParameters _currentExportParameters;
         private DXPopupMenu _dxCreatePopupMenu;
-        private GarvanexLabelCheckButton _foldersToggleButton;
+        private CscLabelCheckButton _foldersToggleButton;
         private bool _isAutoFit;
         private bool _isBusy;
         private readonly List<UserActionGroupHandler> _userActionGroupHandlers = new List<UserActionGroupHandler>();
         private SettingsManager _settingsManager;
         private System.ComponentModel.IContainer components;
-        private GarvanexPanel _panel;
-        protected GarvanexFlowLayoutPanel _filterFlowLayoutPanel;
-        private GarvanexLine _bottomLine;
-        private GarvanexTableLayoutPanel _topTable;
-        protected GarvanexFlowLayoutPanel _commandFlowLayoutPanel;
-        private GarvanexFlowLayoutPanel _rightCommandFlow;
-        private GarvanexLine _headerLine;
+        private CscPanel _panel;
+        protected CscFlowLayoutPanel _filterFlowLayoutPanel;
+        private CscLine _bottomLine;
+        private CscTableLayoutPanel _topTable;
+        protected CscFlowLayoutPanel _commandFlowLayoutPanel;
+        private CscFlowLayoutPanel _rightCommandFlow;
+        private CscLine _headerLine;
         private OpaquePanel _opaquePanel;
-        private GarvanexProgressPanel _progressPanel;
+        private CscProgressPanel _progressPanel;
         private Centerer _progressCenterer;
-        protected GarvanexTreeList2 _tree;
+        protected CscTreeList2 _tree;
 
         #endregion Fields
 
@@ -550,9 +550,9 @@ namespace Garvanex.Shell.Views.TableViews
 
             foreach (var filter in TableViewModel.Filters)
             {
-                var button = new GarvanexCheckButton
+                var button = new CscCheckButton
                 {
-                    GarvanexControlProperties =
+                    CscControlProperties =
                     {
                         ControlStyle = ControlStyleKind.Default,
                         UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control
@@ -577,9 +577,9 @@ namespace Garvanex.Shell.Views.TableViews
             }
 
             {
-                var resetAllFiltersButton = new GarvanexSimpleButton
+                var resetAllFiltersButton = new CscSimpleButton
                 {
-                    GarvanexControlProperties =
+                    CscControlProperties =
                     {
                         ControlStyle = ControlStyleKind.Default,
                         UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control
@@ -613,14 +613,14 @@ namespace Garvanex.Shell.Views.TableViews
                 {
                     UserAction defaultAction = createUserActions.FirstOrDefault(x => x.IsDefault) ?? createUserActions.First();
 
-                    _createDropDownButton = new GarvanexDropDownButtonControl
+                    _createDropDownButton = new CscDropDownButtonControl
                     {
                         Button =
                         {
                             AllowFocus = true,
                             Image = Images.icon_16_add,
                             Text = defaultAction.Text,
-                            GarvanexControlProperties =
+                            CscControlProperties =
                             {
                                 UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control,
                                 ControlStyle = ControlStyleKind.Primary
@@ -630,7 +630,7 @@ namespace Garvanex.Shell.Views.TableViews
                         {
                             Visible = createUserActions.Count > 1
                         },
-                        GarvanexControlProperties =
+                        CscControlProperties =
                         {
                             ControlStyle = ControlStyleKind.SplitButton
                         }
@@ -649,11 +649,11 @@ namespace Garvanex.Shell.Views.TableViews
                 var editUserAction = TableViewModel.Actions.SingleOrDefault(x => x.ActionType == UserActionType.Edit);
                 if (editUserAction != null)
                 {
-                    var editButton = new GarvanexSimpleButton
+                    var editButton = new CscSimpleButton
                     {
                         AllowFocus = true,
                         Visible = true,
-                        GarvanexControlProperties =
+                        CscControlProperties =
                         {
                             ControlStyle = ControlStyleKind.Default
                         },
@@ -678,11 +678,11 @@ namespace Garvanex.Shell.Views.TableViews
                         var actions1 = groupActions.Where(x => x.Group == group).ToList();
                         if (actions1.Count > 1)
                         {
-                            var dropDownButton = new GarvanexDropDownButton
+                            var dropDownButton = new CscDropDownButton
                             {
                                 AllowFocus = true,
                                 Image = null,
-                                GarvanexControlProperties =
+                                CscControlProperties =
                                 {
                                     UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control,
                                     ControlStyle = ControlStyleKind.Default
@@ -722,11 +722,11 @@ namespace Garvanex.Shell.Views.TableViews
                         var actions1 = folderActions.Where(x => x.Group == group).ToList();
                         if (actions1.Count > 1)
                         {
-                            var dropDownButton = new GarvanexDropDownButton
+                            var dropDownButton = new CscDropDownButton
                             {
                                 AllowFocus = true,
                                 Image = null,
-                                GarvanexControlProperties =
+                                CscControlProperties =
                                 {
                                     UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control,
                                     ControlStyle = ControlStyleKind.Default
@@ -756,13 +756,13 @@ namespace Garvanex.Shell.Views.TableViews
                 var deleteAction = TableViewModel.Actions.SingleOrDefault(x => x.ActionType == UserActionType.Delete);
                 if (deleteAction != null)
                 {
-                    var deleteButton = new GarvanexSimpleButton
+                    var deleteButton = new CscSimpleButton
                     {
                         AllowFocus = true,
                         Visible = false,
                         Image = Images.icon_16_delete,
                         ImageLocation = ImageLocation.TopLeft,
-                        GarvanexControlProperties =
+                        CscControlProperties =
                         {
                             ControlStyle = ControlStyleKind.Default
                         },
@@ -778,11 +778,11 @@ namespace Garvanex.Shell.Views.TableViews
                 var clearSelectionAction = TableViewModel.Actions.SingleOrDefault(x => x.ActionType == UserActionType.ClearSelection);
                 if (clearSelectionAction != null)
                 {
-                    var clearSelectionButton = new GarvanexSimpleButton
+                    var clearSelectionButton = new CscSimpleButton
                     {
                         Image = Images.icon_16_reset,
                         Visible = false,
-                        GarvanexControlProperties =
+                        CscControlProperties =
                         {
                             ControlStyle = ControlStyleKind.Default
                         },
@@ -799,11 +799,11 @@ namespace Garvanex.Shell.Views.TableViews
                 {
                     // The folder toggle is shown only when the table has an Id. Once the view is
                     // visible, its Visible and Checked states follow the main view model.
-                    var folderToggleButton = new GarvanexLabelCheckButton
+                    var folderToggleButton = new CscLabelCheckButton
                     {
                         Image = Images.icon_16_folder_tree,
                         Visible = !string.IsNullOrWhiteSpace(Id),
-                        GarvanexControlProperties =
+                        CscControlProperties =
                         {
                             ControlStyle = ControlStyleKind.Accept
                         },
@@ -866,11 +866,11 @@ namespace Garvanex.Shell.Views.TableViews
             OnControlForUserActionCreating(e);
             if (e.Handled)
                 return e.Control;
-            var button = new GarvanexSimpleButton
+            var button = new CscSimpleButton
             {
                 AllowFocus = true,
                 Visible = true,
-                GarvanexControlProperties =
+                CscControlProperties =
                 {
                     ControlStyle = ControlStyleKind.Default
                 },
@@ -936,7 +936,7 @@ namespace Garvanex.Shell.Views.TableViews
                 .Where(x => x.Visible)
                 .OrderBy(x => x.VisibleIndex))
             {
-                if (!(c.Format?.Format is Garvanex.Infrastructure.Tools.Formatters.ImageTypeToHtmlStringFormatter))
+                if (!(c.Format?.Format is Csc.Infrastructure.Tools.Formatters.ImageTypeToHtmlStringFormatter))
                 {
                     return c;
                 }
@@ -1011,7 +1011,7 @@ namespace Garvanex.Shell.Views.TableViews
         /// </summary>
         public static void Handle_StatusItem(object sender, GetCustomNodeCellStyleEventArgs e)
         {
-            var item = ((GarvanexTreeList2)sender).GetDataRecordByNode(e.Node);
+            var item = ((CscTreeList2)sender).GetDataRecordByNode(e.Node);
             if (item is IStatusItem statusItem)
             {
                 if (statusItem.Status == TableItemStatus.Critical)
@@ -1086,15 +1086,15 @@ namespace Garvanex.Shell.Views.TableViews
 
         private void InitializeComponent()
         {
-            _panel = new GarvanexPanel();
-            _progressPanel = new GarvanexProgressPanel();
-            _tree = new GarvanexTreeList2();
-            _topTable = new GarvanexTableLayoutPanel();
-            _headerLine = new GarvanexLine();
-            _commandFlowLayoutPanel = new GarvanexFlowLayoutPanel();
-            _rightCommandFlow = new GarvanexFlowLayoutPanel();
-            _bottomLine = new GarvanexLine();
-            _filterFlowLayoutPanel = new GarvanexFlowLayoutPanel();
+            _panel = new CscPanel();
+            _progressPanel = new CscProgressPanel();
+            _tree = new CscTreeList2();
+            _topTable = new CscTableLayoutPanel();
+            _headerLine = new CscLine();
+            _commandFlowLayoutPanel = new CscFlowLayoutPanel();
+            _rightCommandFlow = new CscFlowLayoutPanel();
+            _bottomLine = new CscLine();
+            _filterFlowLayoutPanel = new CscFlowLayoutPanel();
             _opaquePanel = new OpaquePanel();
             _progressCenterer = new Centerer();
             ((System.ComponentModel.ISupportInitialize)(_panel)).BeginInit();
@@ -1264,7 +1264,7 @@ namespace Garvanex.Shell.Views.TableViews
             _filterFlowLayoutPanel.AutoSize = true;
             _filterFlowLayoutPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             _filterFlowLayoutPanel.BackColor = Color.Transparent;
-            _filterFlowLayoutPanel.GarvanexControlProperties.ControlStyle = ControlStyleKind.Footer;
+            _filterFlowLayoutPanel.CscControlProperties.ControlStyle = ControlStyleKind.Footer;
             _filterFlowLayoutPanel.Dock = DockStyle.Bottom;
             _filterFlowLayoutPanel.Font = new Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             _filterFlowLayoutPanel.Location = new Point(0, 594);
@@ -1310,14 +1310,14 @@ namespace Garvanex.Shell.Views.TableViews
         {
             private IList<TableColumnsGridItem> _defaulColumns;
 
-            public GarvanexTreeList2 Tree { get; set; }
+            public CscTreeList2 Tree { get; set; }
 
             public bool IsInitialized { get; private set; }
 
             public IList<TableColumnsGridItem> GetColumns()
             {
                 var result = new List<TableColumnsGridItem>();
-                foreach (var gridColumn in Tree.Columns.OfType<GarvanexGridColumn>())
+                foreach (var gridColumn in Tree.Columns.OfType<CscGridColumn>())
                 {
                     // System columns are never offered in the dialog.
                     if (gridColumn.IsSystemColumn)
@@ -1377,7 +1377,7 @@ namespace Garvanex.Shell.Views.TableViews
                 Tree.BeginUpdate();
                 try
                 {
-                    foreach (var gridColumn in Tree.Columns.OfType<GarvanexGridColumn>())
+                    foreach (var gridColumn in Tree.Columns.OfType<CscGridColumn>())
                     {
                         if (gridColumn.IsSystemColumn)
                             continue;
@@ -1386,7 +1386,7 @@ namespace Garvanex.Shell.Views.TableViews
                     }
                     foreach (var item in columns)
                     {
-                        var column = Tree.Columns.OfType<GarvanexGridColumn>().FirstOrDefault(x => x.Name == item.Id);
+                        var column = Tree.Columns.OfType<CscGridColumn>().FirstOrDefault(x => x.Name == item.Id);
                         if (column == null)
                             continue;
                         column.VisibleIndex = item.VisibleIndex;
@@ -1407,7 +1407,7 @@ namespace Garvanex.Shell.Views.TableViews
 
         private class SettingsManager
         {
-            public GarvanexTreeList2 Tree { get; set; }
+            public CscTreeList2 Tree { get; set; }
 
             public string Id { get; set; }
 
@@ -1474,7 +1474,7 @@ namespace Garvanex.Shell.Views.TableViews
                 Tree.BeginUpdate();
                 try
                 {
-                    foreach (var gridColumn in Tree.Columns.OfType<GarvanexGridColumn>())
+                    foreach (var gridColumn in Tree.Columns.OfType<CscGridColumn>())
                     {
                         if (gridColumn.IsSystemColumn)
                             continue;
@@ -1541,7 +1541,7 @@ namespace Garvanex.Shell.Views.TableViews
                     for (int i = 0; i < settings.Columns.Count; i++)
                     {
                         var column = settings.Columns[i];
-                        var gridColumn = Tree.Columns.OfType<GarvanexGridColumn>().FirstOrDefault(x => x.Name == column.Id);
+                        var gridColumn = Tree.Columns.OfType<CscGridColumn>().FirstOrDefault(x => x.Name == column.Id);
                         if (gridColumn == null)
                             continue;
                         if (!gridColumn.IsAllowed && !gridColumn.Visible)
@@ -1567,7 +1567,7 @@ namespace Garvanex.Shell.Views.TableViews
                     {
                         if (!column.Fixed)
                             continue;
-                        var gridColumn = Tree.Columns.OfType<GarvanexGridColumn>().FirstOrDefault(x => x.Name == column.Id);
+                        var gridColumn = Tree.Columns.OfType<CscGridColumn>().FirstOrDefault(x => x.Name == column.Id);
                         if (gridColumn == null)
                             continue;
 
@@ -1591,7 +1591,7 @@ namespace Garvanex.Shell.Views.TableViews
                 {
                     Id = Id,
                 };
-                foreach (var gridColumn in Tree.Columns.OfType<GarvanexGridColumn>().OrderBy(x => x.VisibleIndex))
+                foreach (var gridColumn in Tree.Columns.OfType<CscGridColumn>().OrderBy(x => x.VisibleIndex))
                 {
                     if (gridColumn.IsSystemColumn)
                         continue;

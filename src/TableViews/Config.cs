@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 
-using Garvanex.Infrastructure.Annotations;
+using Csc.Infrastructure.Annotations;
 
 namespace Garvanex.Shell.Views.TableViews {
   [Serializable]

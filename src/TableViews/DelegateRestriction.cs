@@ -1,6 +1,6 @@
 using System;
 
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.TableViews
 {

@@ -3,7 +3,7 @@ using System.Drawing.Printing;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;
 
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.TableViews
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Data;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.TableViews
 {

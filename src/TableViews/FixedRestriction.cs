@@ -1,4 +1,4 @@
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.TableViews
 {

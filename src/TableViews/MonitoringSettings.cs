@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.TableViews
 
         [System.Configuration.UserScopedSetting()]
         [System.Configuration.DefaultSettingValue("True")]
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         public bool UpgradeRequired
         {
             get

@@ -1,5 +1,5 @@
 using System.Linq;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 using CentralServer;
 using System.Collections.Generic;
 

@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.TableViews
 
         [UserScopedSetting()]
         [DefaultSettingValue("True")]
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         public virtual bool UpgradeRequired
         {
             get

@@ -1,4 +1,4 @@
-using Garvanex.Infrastructure.Tools.Formatters;
+using Csc.Infrastructure.Tools.Formatters;
 
 namespace Garvanex.Shell.Views.TableViews
 {
@@ -34,30 +34,30 @@ namespace Garvanex.Shell.Views.TableViews
             var defaultFormatter1 = new DefaultFormatter();
             var defaultFormatter2 = new DefaultFormatter();
             var defaultFormatter3 = new DefaultFormatter();
-            _header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            _scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            tableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _rightCommandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            _addButon = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            line5 = new Garvanex.Controls.UserControls.GarvanexLine();
-            _leftCommandFlowLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _up = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            _removeButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            _down = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            _freezeButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            line4 = new Garvanex.Controls.UserControls.GarvanexLine();
-            line1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            line2 = new Garvanex.Controls.UserControls.GarvanexLine();
-            line3 = new Garvanex.Controls.UserControls.GarvanexLine();
-            _leftHeading = new Garvanex.Controls.UserControls.GarvanexHeading2();
-            _rightHeading = new Garvanex.Controls.UserControls.GarvanexHeading2();
-            _availableGridControl = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            _availableGridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            _rightTitle = new Garvanex.Controls.Grids.CustomGrid.GarvanexAutoFillGridColumn();
-            _selectedGridControl = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            _selectedGridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            _leftTitle = new Garvanex.Controls.Grids.CustomGrid.GarvanexAutoFillGridColumn();
-            _leftFreeze = new Garvanex.Controls.Grids.CustomGrid.GarvanexAutoFillGridColumn();
+            _header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            _scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            tableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _rightCommandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            _addButon = new Garvanex.Controls.Controls.CscSimpleButton();
+            line5 = new Garvanex.Controls.UserControls.CscLine();
+            _leftCommandFlowLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _up = new Garvanex.Controls.Controls.CscSimpleButton();
+            _removeButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            _down = new Garvanex.Controls.Controls.CscSimpleButton();
+            _freezeButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            line4 = new Garvanex.Controls.UserControls.CscLine();
+            line1 = new Garvanex.Controls.UserControls.CscLine();
+            line2 = new Garvanex.Controls.UserControls.CscLine();
+            line3 = new Garvanex.Controls.UserControls.CscLine();
+            _leftHeading = new Garvanex.Controls.UserControls.CscHeading2();
+            _rightHeading = new Garvanex.Controls.UserControls.CscHeading2();
+            _availableGridControl = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            _availableGridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            _rightTitle = new Garvanex.Controls.Grids.CustomGrid.CscAutoFillGridColumn();
+            _selectedGridControl = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            _selectedGridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            _leftTitle = new Garvanex.Controls.Grids.CustomGrid.CscAutoFillGridColumn();
+            _leftFreeze = new Garvanex.Controls.Grids.CustomGrid.CscAutoFillGridColumn();
             _scrollable.SuspendLayout();
             tableLayoutPanel1.SuspendLayout();
             _rightCommandFlowLayout.SuspendLayout();
@@ -73,7 +73,7 @@ namespace Garvanex.Shell.Views.TableViews
             resources.ApplyResources(_header, "_header");
             resources.ApplyResources(_header.ControlPanel, "_header.Panel");
             _header.ControlPanel.Name = "Panel";
-            _header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.ViewHeading;
+            _header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.ViewHeading;
             _header.IsFormHeader = true;
             _header.Name = "_header";
             // 
@@ -105,14 +105,14 @@ namespace Garvanex.Shell.Views.TableViews
             // 
             resources.ApplyResources(_rightCommandFlowLayout, "_rightCommandFlowLayout");
             _rightCommandFlowLayout.Controls.Add(_addButon);
-            _rightCommandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Transparent;
+            _rightCommandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Transparent;
             _rightCommandFlowLayout.Name = "_rightCommandFlowLayout";
             // 
             // _addButon
             // 
             resources.ApplyResources(_addButon, "_addButon");
-            _addButon.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cta;
-            _addButon.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
+            _addButon.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cta;
+            _addButon.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
             _addButon.Name = "_addButon";
             _addButon.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -130,15 +130,15 @@ namespace Garvanex.Shell.Views.TableViews
             _leftCommandFlowLayout.Controls.Add(_removeButton, 0, 0);
             _leftCommandFlowLayout.Controls.Add(_down, 2, 0);
             _leftCommandFlowLayout.Controls.Add(_freezeButton, 3, 0);
-            _leftCommandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Transparent;
+            _leftCommandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Transparent;
             _leftCommandFlowLayout.Name = "_leftCommandFlowLayout";
             // 
             // _up
             // 
             resources.ApplyResources(_up, "_up");
             _up.AutoWidthInLayoutControl = true;
-            _up.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
-            _up.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
+            _up.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
+            _up.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
             _up.Image = Garvanex.Shell.Resources.Images.icon_16_shevron_up;
             _up.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             _up.Name = "_up";
@@ -146,8 +146,8 @@ namespace Garvanex.Shell.Views.TableViews
             // _removeButton
             // 
             resources.ApplyResources(_removeButton, "_removeButton");
-            _removeButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cta;
-            _removeButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
+            _removeButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cta;
+            _removeButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
             _removeButton.Name = "_removeButton";
             _removeButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -155,8 +155,8 @@ namespace Garvanex.Shell.Views.TableViews
             // 
             resources.ApplyResources(_down, "_down");
             _down.AutoWidthInLayoutControl = true;
-            _down.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
-            _down.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
+            _down.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
+            _down.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
             _down.Image = Garvanex.Shell.Resources.Images.icon_16_shevron_down;
             _down.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             _down.Name = "_down";
@@ -165,8 +165,8 @@ namespace Garvanex.Shell.Views.TableViews
             // 
             resources.ApplyResources(_freezeButton, "_freezeButton");
             _freezeButton.AutoWidthInLayoutControl = true;
-            _freezeButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
-            _freezeButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
+            _freezeButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
+            _freezeButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
             _freezeButton.Image = Garvanex.Shell.Resources.Images.icon_16_column_freeze_on;
             _freezeButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             _freezeButton.Name = "_freezeButton";
@@ -353,29 +353,29 @@ namespace Garvanex.Shell.Views.TableViews
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel tableLayoutPanel1;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightCommandFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _addButon;
-        private Garvanex.Controls.UserControls.GarvanexLine line5;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _leftCommandFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _removeButton;
-        private Garvanex.Controls.UserControls.GarvanexLine line4;
-        private Garvanex.Controls.UserControls.GarvanexLine line1;
-        private Garvanex.Controls.UserControls.GarvanexLine line2;
-        private Garvanex.Controls.UserControls.GarvanexLine line3;
-        protected Garvanex.Controls.UserControls.GarvanexHeading2 _leftHeading;
-        protected Garvanex.Controls.UserControls.GarvanexHeading2 _rightHeading;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _up;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _down;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _freezeButton;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _availableGridControl;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _availableGridView;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexAutoFillGridColumn _rightTitle;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _selectedGridControl;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _selectedGridView;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexAutoFillGridColumn _leftTitle;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexAutoFillGridColumn _leftFreeze;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.Controls.CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel tableLayoutPanel1;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightCommandFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _addButon;
+        private Garvanex.Controls.UserControls.CscLine line5;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _leftCommandFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _removeButton;
+        private Garvanex.Controls.UserControls.CscLine line4;
+        private Garvanex.Controls.UserControls.CscLine line1;
+        private Garvanex.Controls.UserControls.CscLine line2;
+        private Garvanex.Controls.UserControls.CscLine line3;
+        protected Garvanex.Controls.UserControls.CscHeading2 _leftHeading;
+        protected Garvanex.Controls.UserControls.CscHeading2 _rightHeading;
+        private Garvanex.Controls.Controls.CscSimpleButton _up;
+        private Garvanex.Controls.Controls.CscSimpleButton _down;
+        private Garvanex.Controls.Controls.CscSimpleButton _freezeButton;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridControl _availableGridControl;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridView _availableGridView;
+        private Garvanex.Controls.Grids.CustomGrid.CscAutoFillGridColumn _rightTitle;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridControl _selectedGridControl;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridView _selectedGridView;
+        private Garvanex.Controls.Grids.CustomGrid.CscAutoFillGridColumn _leftTitle;
+        private Garvanex.Controls.Grids.CustomGrid.CscAutoFillGridColumn _leftFreeze;
     }
 }

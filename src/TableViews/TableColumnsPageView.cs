@@ -8,14 +8,14 @@ using Garvanex.Controls.Editors;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Library.Enums;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Library.Enums;
+using Csc.Infrastructure.Utililities;
 
 
 namespace Garvanex.Shell.Views.TableViews
 {
-    public partial class TableColumnsPageView : GarvanexXtraView
+    public partial class TableColumnsPageView : CscXtraView
     {
         public TableColumnsPageView() 
         {

@@ -1,10 +1,10 @@
 using System;
-using Garvanex.Views;
+using Csc.Views;
 using System.Linq;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.TableViews {
 

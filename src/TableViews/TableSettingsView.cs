@@ -2,7 +2,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using System;
 using System.ComponentModel;
@@ -16,8 +16,8 @@ namespace Garvanex.Shell.Views.TableViews {
   public class TableSettingsView : MultiPageDialogView {
 
     private IContainer components;
-    private GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
-    private GarvanexSimpleButton _defaultButton;
+    private CscFlowLayoutPanel garvanexFlowLayoutPanel1;
+    private CscSimpleButton _defaultButton;
 
     public TableSettingsView() {
       InitializeComponent();
@@ -57,8 +57,8 @@ namespace Garvanex.Shell.Views.TableViews {
     /// </summary>
     private void InitializeComponent() {
       var resources = new ComponentResourceManager(typeof(TableSettingsView));
-      _defaultButton = new GarvanexSimpleButton();
-      garvanexFlowLayoutPanel1 = new GarvanexFlowLayoutPanel();
+      _defaultButton = new CscSimpleButton();
+      garvanexFlowLayoutPanel1 = new CscFlowLayoutPanel();
       LeftCommandPanel.SuspendLayout();
       garvanexFlowLayoutPanel1.SuspendLayout();
       SuspendLayout();
@@ -71,15 +71,15 @@ namespace Garvanex.Shell.Views.TableViews {
       // _defaultButton
       // 
       resources.ApplyResources(_defaultButton, "_defaultButton");
-      _defaultButton.GarvanexControlProperties.ControlStyle = ControlStyleKind.SimpleButton;
-      _defaultButton.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+      _defaultButton.CscControlProperties.ControlStyle = ControlStyleKind.SimpleButton;
+      _defaultButton.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
       _defaultButton.Name = "_defaultButton";
       // 
       // garvanexFlowLayoutPanel1
       // 
       resources.ApplyResources(garvanexFlowLayoutPanel1, "garvanexFlowLayoutPanel1");
       garvanexFlowLayoutPanel1.Controls.Add(_defaultButton);
-      garvanexFlowLayoutPanel1.GarvanexControlProperties.ControlStyle = ControlStyleKind.FlowLayoutPanel;
+      garvanexFlowLayoutPanel1.CscControlProperties.ControlStyle = ControlStyleKind.FlowLayoutPanel;
       garvanexFlowLayoutPanel1.Name = "garvanexFlowLayoutPanel1";
       // 
       // TableSettingsView

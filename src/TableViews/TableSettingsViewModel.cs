@@ -1,7 +1,7 @@
 using Garvanex.Controls.NavBar;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 using System.ComponentModel;
 using Garvanex.Controls;
 

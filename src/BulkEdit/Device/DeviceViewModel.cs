@@ -48,7 +48,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 
             Items.Add(new NavBarItemViewModel
             {
-                Text = Resources.CscObjectView_GetDefaultViewInfo_Network,
+                Text = Resources.GarvanexObjectView_GetDefaultViewInfo_Network,
                 Image = ImageHelper.GetImage16(ImageType.Network),
                 Group = Groups[0],
                 Value = 1

@@ -1,6 +1,6 @@
 using System.Windows;
-using Garvanex.Infrastructure.Tools.Formatters;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Tools.Formatters;
+using Csc.Infrastructure.Utililities;
 using VMSManagedDevices.Serialization.Data;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel

@@ -29,12 +29,12 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
         private void InitializeComponent()
         {
             this._footer = new Garvanex.Controls.UserControls.DialogViewFooterControl();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this.garvanexScrollableControl1 = new Garvanex.Controls.Controls.GarvanexScrollableControl();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this.garvanexScrollableControl1 = new Garvanex.Controls.Controls.CscScrollableControl();
             this._inner = new System.Windows.Forms.Panel();
-            this._placeHolderView = new Garvanex.Views.PlaceHolderView();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._databaseType = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
+            this._placeHolderView = new Csc.Views.PlaceHolderView();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._databaseType = new Garvanex.Controls.UserControls.CscLookupEditBox2();
 
             this._footer.SuspendLayout();
             this.garvanexScrollableControl1.SuspendLayout();
@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             this._header.ControlPanel.Size = new System.Drawing.Size(10, 30);
             this._header.ControlPanel.TabIndex = 17;
             this._header.Dock = System.Windows.Forms.DockStyle.Top;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.TitleOnly;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.TitleOnly;
             this._header.IsFormHeader = true;
             this._header.Location = new System.Drawing.Point(0, 0);
             this._header.Margin = new System.Windows.Forms.Padding(0);
@@ -192,11 +192,11 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
         #endregion
 
         private Garvanex.Controls.UserControls.DialogViewFooterControl _footer;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl garvanexScrollableControl1;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.Controls.CscScrollableControl garvanexScrollableControl1;
         private System.Windows.Forms.Panel _inner;
-        private Garvanex.Views.PlaceHolderView _placeHolderView;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _databaseType;
+        private Csc.Views.PlaceHolderView _placeHolderView;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _databaseType;
     }
 }

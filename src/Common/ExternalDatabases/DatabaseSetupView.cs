@@ -1,13 +1,13 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Extensions;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Extensions;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Extensions;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Extensions;
-using Garvanex.Views;
+using Csc.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +15,7 @@ using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.Common.ExternalDatabases
 {
-    public partial class DatabaseSetupView : GarvanexXtraView, IDialogView
+    public partial class DatabaseSetupView : CscXtraView, IDialogView
     {
         /// <summary>
         /// One child control per view type, created on first use and reused on later switches, so

@@ -1,5 +1,5 @@
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -28,12 +28,12 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
     /// </summary>
     private void InitializeComponent()
     {
-      this._table = new global::Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-      this._password = new global::Garvanex.Controls.UserControls.GarvanexTextBox();
-      this._database = new global::Garvanex.Controls.UserControls.GarvanexTextBox();
-      this._host = new global::Garvanex.Controls.UserControls.GarvanexTextBox();
-      this._port = new global::Garvanex.Controls.UserControls.GarvanexTextBox();
-      this._username = new global::Garvanex.Controls.UserControls.GarvanexTextBox();
+      this._table = new global::Garvanex.Controls.Layouts.CscTableLayoutPanel();
+      this._password = new global::Garvanex.Controls.UserControls.CscTextBox();
+      this._database = new global::Garvanex.Controls.UserControls.CscTextBox();
+      this._host = new global::Garvanex.Controls.UserControls.CscTextBox();
+      this._port = new global::Garvanex.Controls.UserControls.CscTextBox();
+      this._username = new global::Garvanex.Controls.UserControls.CscTextBox();
       this._table.SuspendLayout();
       ((global::System.ComponentModel.ISupportInitialize)(this._password.TextEditProperties)).BeginInit();
       ((global::System.ComponentModel.ISupportInitialize)(this._database.TextEditProperties)).BeginInit();
@@ -161,11 +161,11 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
 
     #endregion
 
-    private global::Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-    private global::Garvanex.Controls.UserControls.GarvanexTextBox _password;
-    private global::Garvanex.Controls.UserControls.GarvanexTextBox _database;
-    private global::Garvanex.Controls.UserControls.GarvanexTextBox _host;
-    private global::Garvanex.Controls.UserControls.GarvanexTextBox _port;
-    private global::Garvanex.Controls.UserControls.GarvanexTextBox _username;
+    private global::Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+    private global::Garvanex.Controls.UserControls.CscTextBox _password;
+    private global::Garvanex.Controls.UserControls.CscTextBox _database;
+    private global::Garvanex.Controls.UserControls.CscTextBox _host;
+    private global::Garvanex.Controls.UserControls.CscTextBox _port;
+    private global::Garvanex.Controls.UserControls.CscTextBox _username;
   }
 }

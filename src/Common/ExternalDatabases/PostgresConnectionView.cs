@@ -4,12 +4,12 @@ using System.ComponentModel.DataAnnotations;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.Common.ExternalDatabases
 {
-  public partial class PostgresConnectionView : GarvanexXtraView
+  public partial class PostgresConnectionView : CscXtraView
   {
     /// <summary>
     /// Subscribes the bind and unbind handlers so that controls are only attached while a view

@@ -42,7 +42,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             ControlBindings.AddBinding(source: _port.TextEdit, controlPropertyExpression: x => x.EditValue,
                 viewModelObject: viewModel, viewModelPropertyExpression: x => x.Port,
                 viewModelToControlConversion: x => x, 
-                controlToviewModelConversion: x => Infrastructure.Bindings.Helpers.ParseInt(text: x, defaultValue: -1));
+                controlToviewModelConversion: x => Csc.Infrastructure.Bindings.Helpers.ParseInt(text: x, defaultValue: -1));
             ControlBindings.AddBinding(_username.TextEdit, x => x.EditValue, viewModel, x => x.Username);
             ControlBindings.AddBinding(_password.TextEdit, x => x.EditValue, viewModel, x => x.Password);
             ControlBindings.AddBinding(_database.TextEdit, x => x.EditValue, viewModel, x => x.Database);

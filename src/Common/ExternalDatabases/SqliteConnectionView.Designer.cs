@@ -28,8 +28,8 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
     /// </summary>
     private void InitializeComponent()
     {
-      this._table = new global::Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-      this._path = new global::Garvanex.Controls.UserControls.GarvanexTextBox();
+      this._table = new global::Garvanex.Controls.Layouts.CscTableLayoutPanel();
+      this._path = new global::Garvanex.Controls.UserControls.CscTextBox();
       this._table.SuspendLayout();
       ((global::System.ComponentModel.ISupportInitialize)(this._path.TextEditProperties)).BeginInit();
       this.SuspendLayout();
@@ -85,7 +85,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
 
     #endregion
 
-    private global::Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-    private global::Garvanex.Controls.UserControls.GarvanexTextBox _path;
+    private global::Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+    private global::Garvanex.Controls.UserControls.CscTextBox _path;
   }
 }

@@ -1,12 +1,12 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 using System;
 
 namespace Garvanex.Shell.Views.Common.ExternalDatabases
 {
-  public partial class SqliteConnectionView : GarvanexXtraView
+  public partial class SqliteConnectionView : CscXtraView
   {
     public SqliteConnectionView()
     {

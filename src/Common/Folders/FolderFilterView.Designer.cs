@@ -30,14 +30,14 @@ namespace Garvanex.Shell.Views.Common.Folders
     {
       this.components = new System.ComponentModel.Container();
       this._treeListView = new Garvanex.Shell.Views.Common.Folders.FolderTreeListView();
-      this._headerPanel = new Garvanex.Controls.Controls.GarvanexPanel();
-      this._headerBottomLine = new Garvanex.Controls.UserControls.GarvanexLine();
-      this._topTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-      this._innerTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-      this._captionPanel = new Garvanex.Controls.Controls.GarvanexPanel();
-      this._captionLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-      this._innerPanel = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-      this._searchControl = new Garvanex.Controls.Controls.GarvanexSearchControl();
+      this._headerPanel = new Garvanex.Controls.Controls.CscPanel();
+      this._headerBottomLine = new Garvanex.Controls.UserControls.CscLine();
+      this._topTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+      this._innerTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+      this._captionPanel = new Garvanex.Controls.Controls.CscPanel();
+      this._captionLabel = new Garvanex.Controls.Controls.CscLabel();
+      this._innerPanel = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+      this._searchControl = new Garvanex.Controls.Controls.CscSearchControl();
       this._controlPanel = new System.Windows.Forms.Panel();
       ((System.ComponentModel.ISupportInitialize)(this._headerPanel)).BeginInit();
       this._headerPanel.SuspendLayout();
@@ -97,7 +97,7 @@ namespace Garvanex.Shell.Views.Common.Folders
       this._topTableLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
       this._topTableLayout.Controls.Add(this._innerTable, 0, 0);
       this._topTableLayout.Controls.Add(this._innerPanel, 1, 0);
-      this._topTableLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LinesOnly;
+      this._topTableLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LinesOnly;
       this._topTableLayout.Dock = System.Windows.Forms.DockStyle.Top;
       this._topTableLayout.LineColor = System.Drawing.Color.Empty;
       this._topTableLayout.LineWidth = 0F;
@@ -146,8 +146,8 @@ namespace Garvanex.Shell.Views.Common.Folders
       // _captionLabel
       // 
       this._captionLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Horizontal;
-      this._captionLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.UIStyleController;
-      this._captionLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.StyleSubHeading;
+      this._captionLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.UIStyleController;
+      this._captionLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.StyleSubHeading;
       this._captionLabel.Dock = System.Windows.Forms.DockStyle.Fill;
       this._captionLabel.Location = new System.Drawing.Point(0, 0);
       this._captionLabel.Margin = new System.Windows.Forms.Padding(0, 0, 5, 0);
@@ -179,8 +179,8 @@ namespace Garvanex.Shell.Views.Common.Folders
       // 
       // _searchControl
       // 
-      this._searchControl.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.UIStyleController;
-      this._searchControl.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.StyleSearchControl;
+      this._searchControl.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.UIStyleController;
+      this._searchControl.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.StyleSearchControl;
       this._searchControl.Dock = System.Windows.Forms.DockStyle.Fill;
       this._searchControl.Location = new System.Drawing.Point(10, 0);
       this._searchControl.Margin = new System.Windows.Forms.Padding(0);
@@ -236,14 +236,14 @@ namespace Garvanex.Shell.Views.Common.Folders
     #endregion
 
     private FolderTreeListView _treeListView;
-    private Garvanex.Controls.Controls.GarvanexPanel _headerPanel;
-    private Garvanex.Controls.UserControls.GarvanexLine _headerBottomLine;
-    private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _topTableLayout;
-    private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTable;
-    private Garvanex.Controls.Controls.GarvanexPanel _captionPanel;
-    private Garvanex.Controls.Controls.GarvanexLabel _captionLabel;
-    private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerPanel;
+    private Garvanex.Controls.Controls.CscPanel _headerPanel;
+    private Garvanex.Controls.UserControls.CscLine _headerBottomLine;
+    private Garvanex.Controls.Layouts.CscTableLayoutPanel _topTableLayout;
+    private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerTable;
+    private Garvanex.Controls.Controls.CscPanel _captionPanel;
+    private Garvanex.Controls.Controls.CscLabel _captionLabel;
+    private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerPanel;
     private System.Windows.Forms.Panel _controlPanel;
-    private Garvanex.Controls.Controls.GarvanexSearchControl _searchControl;
+    private Garvanex.Controls.Controls.CscSearchControl _searchControl;
   }
 }

@@ -5,11 +5,11 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.Common.Folders
 {
-	public partial class FolderFilterView : GarvanexXtraView, ISearchable
+	public partial class FolderFilterView : CscXtraView, ISearchable
 	{
 
 		public FolderFilterView()
@@ -24,7 +24,7 @@ namespace Garvanex.Shell.Views.Common.Folders
 			_searchControl.SearchTextChanged += new EventHandler<Garvanex.Controls.Controls.SearchTextChangedEventArgs>(_search_SearchTextChanged);
 		}
 
-		public GarvanexSearchControl SearchControl
+		public CscSearchControl SearchControl
 		{
 			get	{ return _searchControl; }
 		}

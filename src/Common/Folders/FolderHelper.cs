@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.Common.Folders;
 
@@ -94,20 +94,20 @@ internal static class FolderHelper
 
         SelectorBaseViewDialogViewModel selectorViewModel = new(itemsTable)
         {
-            Caption = Data.Properties.Resources.Plurals_Folders,
+            Caption = Csc.Data.Properties.Resources.Plurals_Folders,
             IconBitmap = ImageHelper.GetImage16(ImageType.Folder),
         };
         SelectorBaseView view = new()
         {
             Control = new FolderTreeListView { Dock = DockStyle.Fill, ViewModel = itemsTable },
             ViewModel = selectorViewModel,
-            Caption = Data.Properties.Resources.Plurals_Folders,
+            Caption = Csc.Data.Properties.Resources.Plurals_Folders,
         };
         ViewWrapper viewWrapper = new()
         {
             View = view,
-            ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.HeaderLabel,
-            Caption = Data.Properties.Resources.Plurals_Folders,
+            ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.HeaderLabel,
+            Caption = Csc.Data.Properties.Resources.Plurals_Folders,
         };
         // The ref parameter cannot be captured by the lambda, hence the local copy.
         int selectedId = id;
@@ -139,20 +139,20 @@ internal static class FolderHelper
 
         MultipleSelectorBaseViewDialogViewModel selectorViewModel = new(itemsTable)
         {
-            Caption = Data.Properties.Resources.Plurals_Folders,
+            Caption = Csc.Data.Properties.Resources.Plurals_Folders,
             IconBitmap = ImageHelper.GetImage16(ImageType.Folder),
         };
         SelectorBaseView view = new()
         {
             Control = new FolderTreeListView { Dock = DockStyle.Fill, ViewModel = itemsTable, MultiSelect = true },
             ViewModel = selectorViewModel,
-            Caption = Data.Properties.Resources.Plurals_Folders,
+            Caption = Csc.Data.Properties.Resources.Plurals_Folders,
         };
         ViewWrapper viewWrapper = new()
         {
             View = view,
-            ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.HeaderLabel,
-            Caption = Data.Properties.Resources.Plurals_Folders,
+            ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.HeaderLabel,
+            Caption = Csc.Data.Properties.Resources.Plurals_Folders,
         };
         // An out parameter must be assigned before the early return on cancel.
         selected = null;

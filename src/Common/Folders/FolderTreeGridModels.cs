@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Views.Grids;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
+using Csc.Views.Grids;
 using System.Linq;
 
 namespace Garvanex.Shell.Views.Common.Folders;
@@ -107,7 +107,7 @@ public class FolderItemsTable2 : FolderItemsTable
         int defaultFolderId = DefaultFolderId;
         IReadOnlyEntityMap<Folder> folders = Globals.CurrentSession.DataReader.GetCache<Folder>();
         // The "all folders" entry is kept first, ahead of the cached folders, on every reset.
-        Garvanex.Infrastructure.Bindings.Helpers.Reset(Items, new FolderTreeGridItem[] { _allFoldersFolderTreeGridItem }.Concat(folders.Values.Select(x => new FolderTreeGridItem(x, true))));
+        Csc.Infrastructure.Bindings.Helpers.Reset(Items, new FolderTreeGridItem[] { _allFoldersFolderTreeGridItem }.Concat(folders.Values.Select(x => new FolderTreeGridItem(x, true))));
         Dictionary<int, FolderTreeGridItem> itemsDict = Items.ToDictionary(x => x.Id);
         List<FolderTreeGridItem> selectedItems2 = [];
         // Selection is remapped by id onto the new item objects, dropping folders that no longer

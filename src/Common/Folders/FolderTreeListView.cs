@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Bindings;
 using Csc.Views.Grids;
 using Garvanex.Controls.Controls;

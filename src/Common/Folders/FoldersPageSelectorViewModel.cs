@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Data;
 using Garvanex.Shell.Views.Common.Resources;
 using Garvanex.Shell.Views.DetailViews;

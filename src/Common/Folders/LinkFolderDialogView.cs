@@ -9,8 +9,8 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Ui;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Helpers;
 using DevExpress.XtraEditors.Controls;
 
@@ -21,21 +21,21 @@ namespace Garvanex.Shell.Views.Common.Folders
     /// checkboxes to LinkFolderDialogViewModel.
     /// </summary>
     public class LinkFolderDialogView : 
-        GarvanexXtraView,
+        CscXtraView,
         IDialogView,
         IInitializeView
     {
         private IContainer components;
         private DialogViewFooterControl _footer;
-        private GarvanexViewHeaderControl _header;
-        private GarvanexScrollableControl _container;
-        private GarvanexTableLayoutPanel _innerTableLayout;
-        private GarvanexLine line1;
-        private GarvanexCheckBox _visibleToSubfolders;
-        private GarvanexCheckBox _editableToSubfolders;
-        private GarvanexCheckBox _editable;
-        private GarvanexIconEditBox _folderId;
-        private GarvanexLabel _subfoldersLabel;
+        private CscViewHeaderControl _header;
+        private CscScrollableControl _container;
+        private CscTableLayoutPanel _innerTableLayout;
+        private CscLine line1;
+        private CscCheckBox _visibleToSubfolders;
+        private CscCheckBox _editableToSubfolders;
+        private CscCheckBox _editable;
+        private CscIconEditBox _folderId;
+        private CscLabel _subfoldersLabel;
 
         public Size InitialSize { get; protected set; } = Size.Empty;
 
@@ -101,13 +101,13 @@ namespace Garvanex.Shell.Views.Common.Folders
             // on the button bound next.
             ControlBindings
                 .BindResourceId(
-                    _folderId.GarvanexIconTextEditButton.IconTextEdit,
+                    _folderId.CscIconTextEditButton.IconTextEdit,
                     vm,
                     x => (int) x.FolderId);
 
             ControlBindings
                 .AddCommandBinding(
-                    _folderId.GarvanexIconTextEditButton.SimpleButton,
+                    _folderId.CscIconTextEditButton.SimpleButton,
                     vm.SelectFolderCommand);
 
             ControlBindings
@@ -167,16 +167,16 @@ namespace Garvanex.Shell.Views.Common.Folders
         private void InitializeComponent()
         {
             components = new Container();
-            _container = new GarvanexScrollableControl();
-            _innerTableLayout = new GarvanexTableLayoutPanel();
-            line1 = new GarvanexLine();
-            _visibleToSubfolders = new GarvanexCheckBox();
-            _editableToSubfolders = new GarvanexCheckBox();
-            _editable = new GarvanexCheckBox();
-            _folderId = new GarvanexIconEditBox();
-            _subfoldersLabel = new GarvanexLabel();
+            _container = new CscScrollableControl();
+            _innerTableLayout = new CscTableLayoutPanel();
+            line1 = new CscLine();
+            _visibleToSubfolders = new CscCheckBox();
+            _editableToSubfolders = new CscCheckBox();
+            _editable = new CscCheckBox();
+            _folderId = new CscIconEditBox();
+            _subfoldersLabel = new CscLabel();
             _footer = new DialogViewFooterControl();
-            _header = new GarvanexViewHeaderControl();
+            _header = new CscViewHeaderControl();
             _container.Panel.SuspendLayout();
             _container.SuspendLayout();
             _innerTableLayout.SuspendLayout();
@@ -320,8 +320,8 @@ namespace Garvanex.Shell.Views.Common.Folders
             // 
             // _subfoldersLabel
             // 
-            _subfoldersLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.SectionTitle;
-            _subfoldersLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Title;
+            _subfoldersLabel.CscControlProperties.ControlStyle = ControlStyleKind.SectionTitle;
+            _subfoldersLabel.CscControlProperties.UiStyleConrtollerStyle = Style.Title;
             _subfoldersLabel.Dock = DockStyle.Top;
             _subfoldersLabel.Location = new Point(10, 155);
             _subfoldersLabel.Margin = new Padding(5, 10, 0, 0);
@@ -371,7 +371,7 @@ namespace Garvanex.Shell.Views.Common.Folders
             _header.ControlPanel.TabIndex = 17;
             _header.Dock = DockStyle.Top;
             _header.DrawLine = true;
-            _header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Dialog;
+            _header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.Dialog;
             _header.IsFormHeader = true;
             _header.Location = new Point(0, 0);
             _header.Margin = new Padding(0);

@@ -8,12 +8,12 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools.Formatters;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Utililities.Converters;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools.Formatters;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities.Converters;
+using Csc.Infrastructure.Utililities.Controls;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -21,18 +21,18 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.Common.GenericEditor
 {
-    public class CommonPropertiesView : GarvanexXtraView
+    public class CommonPropertiesView : CscXtraView
     {
         private readonly ControlBindings _bottomBindings;
         private System.ComponentModel.IContainer components;
-        private GarvanexScrollableControl _scrollable;
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexLabel _focusModeCaption;
-        private GarvanexBorder _bottomBorder;
-        protected GarvanexFlowLayoutPanel _bottom;
-        private GarvanexLabel _description;
-        private GarvanexTextEdit _focusModeText;
-        private GarvanexTrackBarControl garvanexTrackBarControl1;
+        private CscScrollableControl _scrollable;
+        private CscTableLayoutPanel _table;
+        private CscLabel _focusModeCaption;
+        private CscBorder _bottomBorder;
+        protected CscFlowLayoutPanel _bottom;
+        private CscLabel _description;
+        private CscTextEdit _focusModeText;
+        private CscTrackBarControl garvanexTrackBarControl1;
 
         private bool _isCommandPanelVisible = true;
 
@@ -43,12 +43,12 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
         private class ControlInfo
         {
             public Control Edit { get; set; }
-            public GarvanexLabel Label { get; set; }
-            public GarvanexLabel DescriptionLabel { get; set; }
+            public CscLabel Label { get; set; }
+            public CscLabel DescriptionLabel { get; set; }
             public Property Property { get; set; }
             public int Row { get; set; }
             public bool ShowTextEdit { get; set; }
-            public GarvanexTextEdit TextEdit { get; set; }
+            public CscTextEdit TextEdit { get; set; }
         }
 
         public CommonPropertiesView()
@@ -60,7 +60,7 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             this.ViewModelUnbinding += this.PropertiesView_ViewModelUnbinding;
 
             _table.DrawLines = false;
-            _table.Resize += GarvanexTableLayoutPanel.CreateColumnMinMaxWidthHandler(0, 100, 390, SizeType.Percent, 100, 1, true);
+            _table.Resize += CscTableLayoutPanel.CreateColumnMinMaxWidthHandler(0, 100, 390, SizeType.Percent, 100, 1, true);
             this._bottomBindings = new ControlBindings(this._bottom);
         }
 
@@ -87,10 +87,10 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
         /// </summary>
         protected virtual Control CreateControlForAction()
         {
-            var r = new GarvanexSimpleButton();
+            var r = new CscSimpleButton();
             r.AllowFocus = true;
             r.Visible = true;
-            r.GarvanexControlProperties.ControlStyle = ControlStyleKind.ActionButton;
+            r.CscControlProperties.ControlStyle = ControlStyleKind.ActionButton;
             r.AutoSize = true;
 
             Ui.ApplyControlStyle(r);
@@ -112,9 +112,9 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             // control taking the next index.
             int newTabIndex = _table.Controls.Count;
 
-            GarvanexLabel caption = new GarvanexLabel();
-            caption.GarvanexControlProperties.ControlStyle = ControlStyleKind.Even;
-            caption.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Label;
+            CscLabel caption = new CscLabel();
+            caption.CscControlProperties.ControlStyle = ControlStyleKind.Even;
+            caption.CscControlProperties.UiStyleConrtollerStyle = Style.Label;
 
             caption.Margin = new Padding(5, 5, 5, 0);
             caption.MinimumSize = new Size(0, 30);
@@ -124,9 +124,9 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             caption.Text = property.Caption;
             caption.MaximumSize = new Size(400, 0);
 
-            GarvanexTextEdit textEdit = new GarvanexTextEdit();
-            textEdit.GarvanexControlProperties.ControlStyle = ControlStyleKind.Even;
-            textEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LookupOdd;
+            CscTextEdit textEdit = new CscTextEdit();
+            textEdit.CscControlProperties.ControlStyle = ControlStyleKind.Even;
+            textEdit.CscControlProperties.UiStyleConrtollerStyle = Style.LookupOdd;
             textEdit.Dock = DockStyle.Top;
             textEdit.Margin = new Padding(5, 0, 5, 0);
             textEdit.MinimumSize = new Size(0, 30);
@@ -147,9 +147,9 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             var lookupProperty = property as LookupProperty;
             if (lookupProperty != null)
             {
-                var edit = new GarvanexLookupEdit();
-                edit.GarvanexControlProperties.ControlStyle = ControlStyleKind.Even;
-                edit.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LookupOdd;
+                var edit = new CscLookupEdit();
+                edit.CscControlProperties.ControlStyle = ControlStyleKind.Even;
+                edit.CscControlProperties.UiStyleConrtollerStyle = Style.LookupOdd;
                 edit.Dock = DockStyle.Top;
                 edit.Margin = new Padding(5, 0, 5, 0);
                 edit.MinimumSize = new Size(0, 30);
@@ -173,7 +173,7 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             }
             else if (property is RangeProperty rangedProperty)
             {
-                var trackBar = new GarvanexTrackBarControl
+                var trackBar = new CscTrackBarControl
                 {
                     Dock = DockStyle.Top,
                     Location = new Point(95, 5),
@@ -251,7 +251,7 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
                 {
                     if (!textEdit.IsHandleCreated)
                         return;
-                    Garvanex.Infrastructure.Utililities.Controls.Extensions.BeginInvoke(textEdit, () =>
+                    Csc.Infrastructure.Utililities.Controls.Extensions.BeginInvoke(textEdit, () =>
                     {
                         primaryBinding.Binding.ReadValue();
                         textEdit.ErrorText = "";
@@ -277,12 +277,12 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
                 // already sits in column 0 as the value editor.
                 textEdit = null;
             }
-            GarvanexLabel descriptionLabel = null;
+            CscLabel descriptionLabel = null;
             if (property.Description != null)
             {
-                var descriptionCaption = new GarvanexLabel();
-                descriptionCaption.GarvanexControlProperties.ControlStyle = ControlStyleKind.Description;
-                descriptionCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Style.DescriptionLabel;
+                var descriptionCaption = new CscLabel();
+                descriptionCaption.CscControlProperties.ControlStyle = ControlStyleKind.Description;
+                descriptionCaption.CscControlProperties.UiStyleConrtollerStyle = Style.DescriptionLabel;
 
                 descriptionCaption.Margin = new Padding(5, 0, 5, 5);
                 descriptionCaption.Name = "_" + property.Name + "Description";
@@ -398,7 +398,7 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
                 var c = vm.Commands[i];
                 // This cast requires CreateControlForAction to return a GarvanexSimpleButton. An
                 // override returning any other control type makes it throw.
-                var control = (GarvanexSimpleButton)this._bottom.Controls[i];
+                var control = (CscSimpleButton)this._bottom.Controls[i];
                 control.Visible = true;
                 _bottomBindings.AddOneWayBinding(control, x => x.Text, c, x => x.Text, null);
                 _bottomBindings.AddOneWayBinding(control, x => x.Image, c, x => x.Image, null);
@@ -453,14 +453,14 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CommonPropertiesView));
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._focusModeText = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            this.garvanexTrackBarControl1 = new Garvanex.Controls.Controls.GarvanexTrackBarControl();
-            this._focusModeCaption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._description = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._bottomBorder = new Garvanex.Controls.UserControls.GarvanexBorder();
-            this._bottom = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._focusModeText = new Garvanex.Controls.Controls.CscTextEdit();
+            this.garvanexTrackBarControl1 = new Garvanex.Controls.Controls.CscTrackBarControl();
+            this._focusModeCaption = new Garvanex.Controls.Controls.CscLabel();
+            this._description = new Garvanex.Controls.Controls.CscLabel();
+            this._bottomBorder = new Garvanex.Controls.UserControls.CscBorder();
+            this._bottom = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
             this._scrollable.Panel.SuspendLayout();
             this._scrollable.SuspendLayout();
             this._table.SuspendLayout();
@@ -512,8 +512,8 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             // 
             // _focusModeText
             // 
-            this._focusModeText.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Even;
-            this._focusModeText.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LookupOdd;
+            this._focusModeText.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Even;
+            this._focusModeText.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LookupOdd;
             this._focusModeText.Dock = System.Windows.Forms.DockStyle.Top;
             this._focusModeText.Location = new System.Drawing.Point(258, 50);
             this._focusModeText.Margin = new System.Windows.Forms.Padding(5);
@@ -547,8 +547,8 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             // _focusModeCaption
             // 
             this._table.SetColumnSpan(this._focusModeCaption, 3);
-            this._focusModeCaption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Even;
-            this._focusModeCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this._focusModeCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Even;
+            this._focusModeCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             this._focusModeCaption.Location = new System.Drawing.Point(10, 10);
             this._focusModeCaption.Margin = new System.Windows.Forms.Padding(5);
             this._focusModeCaption.MinimumSize = new System.Drawing.Size(0, 30);
@@ -561,8 +561,8 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             // 
             this._description.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             this._table.SetColumnSpan(this._description, 3);
-            this._description.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Description;
-            this._description.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DescriptionLabel;
+            this._description.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Description;
+            this._description.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DescriptionLabel;
             this._description.Dock = System.Windows.Forms.DockStyle.Top;
             this._description.Location = new System.Drawing.Point(10, 86);
             this._description.Margin = new System.Windows.Forms.Padding(5, 1, 5, 5);
@@ -602,7 +602,7 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
             // 
             this._bottom.AutoSize = true;
             this._bottom.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this._bottom.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionsHolder;
+            this._bottom.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionsHolder;
             this._bottom.Dock = System.Windows.Forms.DockStyle.Fill;
             this._bottom.Location = new System.Drawing.Point(0, 0);
             this._bottom.Margin = new System.Windows.Forms.Padding(0);

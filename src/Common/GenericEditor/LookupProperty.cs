@@ -3,9 +3,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.ComponentModel;
 using Garvanex.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common.GenericEditor

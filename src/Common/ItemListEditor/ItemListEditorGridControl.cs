@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Grids.ValueConverters;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Translation;
 using Garvanex.Shell.Properties;

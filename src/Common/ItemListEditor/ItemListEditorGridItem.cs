@@ -1,7 +1,7 @@
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Validation;
 using Garvanex.Res.Views.Common.ItemListEditor;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Common.ItemListEditor
 {

@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.Common.ItemListEditor
             }
         }
 
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         public string LeftHeadingText
         {
             get
@@ -48,7 +48,7 @@ namespace Garvanex.Shell.Views.Common.ItemListEditor
             }
         }
 
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         public string RightHeadingText
         {
             get

@@ -70,7 +70,7 @@ namespace Garvanex.Shell.Views.Common.ItemListEditor
             return this._gridItems[index].IsAvailable;
         }
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
         public int SelectedCount => this._ids.Count;
 
         public bool GetIsListChanged()

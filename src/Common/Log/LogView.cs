@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.Common.Log
     using DevExpress.XtraTreeList.Menu;
     using DevExpress.XtraTreeList.Nodes;
 
-    public class LogView : CscXtraView, Infrastructure.Bindings.IDialogView
+    public class LogView : CscXtraView, Csc.Infrastructure.Bindings.IDialogView
     {
         private readonly BindingList<LogTreeItem> _logTreeItems = new BindingList<LogTreeItem>();
         private bool _autoScroll = true;
@@ -238,7 +238,7 @@ namespace Garvanex.Shell.Views.Common.Log
             this._treeList.MakeNodeVisible(this._treeList.GetNodeByVisibleIndex(this._treeList.VisibleNodesCount - 1));
         }
 
-        public Infrastructure.Bindings.IDialogViewModel DialogViewModel => this.ViewModel as Infrastructure.Bindings.IDialogViewModel;
+        public Csc.Infrastructure.Bindings.IDialogViewModel DialogViewModel => this.ViewModel as Csc.Infrastructure.Bindings.IDialogViewModel;
         /// <summary>
         /// This dialog has no accept or cancel button.
         /// </summary>

@@ -1,4 +1,4 @@
-using Garvanex.Resources;
+using Csc.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common.Login
@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Views.Common.Login
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.Controls;
 
-    public partial class CloudTokenSelectorView : GarvanexXtraView, Garvanex.Infrastructure.Bindings.IDialogView
+    public partial class CloudTokenSelectorView : CscXtraView, Csc.Infrastructure.Bindings.IDialogView
     {
 
         #region Designer generated code
@@ -19,17 +19,17 @@ namespace Garvanex.Shell.Views.Common.Login
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel tableLayoutPanel1;
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel RightCommandPanel;
-        protected Garvanex.Controls.Controls.GarvanexSimpleButton _cancelButton;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _tokenTextWrapper;
-        private Garvanex.Controls.Controls.GarvanexMemoEdit _tokenText;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _tokenTable;
-        private Garvanex.Controls.Controls.GarvanexLabel _existingTokenLabel;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _existingToken;
-        private Garvanex.Controls.Controls.GarvanexLabel _description;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel tableLayoutPanel1;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel RightCommandPanel;
+        protected Garvanex.Controls.Controls.CscSimpleButton _cancelButton;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscWrapper _tokenTextWrapper;
+        private Garvanex.Controls.Controls.CscMemoEdit _tokenText;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _tokenTable;
+        private Garvanex.Controls.Controls.CscLabel _existingTokenLabel;
+        private Garvanex.Controls.Controls.CscLookupEdit _existingToken;
+        private Garvanex.Controls.Controls.CscLabel _description;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -53,17 +53,17 @@ namespace Garvanex.Shell.Views.Common.Login
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CloudTokenSelectorView));
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this.RightCommandPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._cancelButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._tokenTextWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._tokenText = new Garvanex.Controls.Controls.GarvanexMemoEdit();
-            this.tableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._tokenTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._existingTokenLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._existingToken = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._description = new Garvanex.Controls.Controls.GarvanexLabel();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this.RightCommandPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._cancelButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._tokenTextWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._tokenText = new Garvanex.Controls.Controls.CscMemoEdit();
+            this.tableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._tokenTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._existingTokenLabel = new Garvanex.Controls.Controls.CscLabel();
+            this._existingToken = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._description = new Garvanex.Controls.Controls.CscLabel();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this.RightCommandPanel.SuspendLayout();
@@ -91,14 +91,14 @@ namespace Garvanex.Shell.Views.Common.Login
             // 
             resources.ApplyResources(this.RightCommandPanel, "RightCommandPanel");
             this.RightCommandPanel.Controls.Add(this._cancelButton);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFont;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFont;
             this.RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _cancelButton
             // 
             resources.ApplyResources(this._cancelButton, "_cancelButton");
-            this._cancelButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFontFadeStrong;
-            this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundSimpleButton;
+            this._cancelButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFontFadeStrong;
+            this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundSimpleButton;
             this._cancelButton.Name = "_cancelButton";
             this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -111,7 +111,7 @@ namespace Garvanex.Shell.Views.Common.Login
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.TitleOnly;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.TitleOnly;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -130,8 +130,8 @@ namespace Garvanex.Shell.Views.Common.Login
             // 
             // _tokenText
             // 
-            this._tokenText.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFoundationFont;
-            this._tokenText.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundDarkLightBackgroundSimpleMemo;
+            this._tokenText.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFoundationFont;
+            this._tokenText.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundDarkLightBackgroundSimpleMemo;
             resources.ApplyResources(this._tokenText, "_tokenText");
             this._tokenText.Name = "_tokenText";
             this._tokenText.Properties.NullValuePrompt = resources.GetString("_tokenText.Properties.NullValuePrompt");
@@ -156,15 +156,15 @@ namespace Garvanex.Shell.Views.Common.Login
             // 
             // _existingTokenLabel
             // 
-            this._existingTokenLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFoundationFont;
-            this._existingTokenLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundMainLabel;
+            this._existingTokenLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFoundationFont;
+            this._existingTokenLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundMainLabel;
             resources.ApplyResources(this._existingTokenLabel, "_existingTokenLabel");
             this._existingTokenLabel.Name = "_existingTokenLabel";
             // 
             // _existingToken
             // 
-            this._existingToken.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFoundationFont;
-            this._existingToken.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundDarkLightBackgroundSimpleMemo;
+            this._existingToken.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFoundationFont;
+            this._existingToken.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundDarkLightBackgroundSimpleMemo;
             resources.ApplyResources(this._existingToken, "_existingToken");
             this._existingToken.Name = "_existingToken";
             this._existingToken.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -179,8 +179,8 @@ namespace Garvanex.Shell.Views.Common.Login
             // _description
             // 
             resources.ApplyResources(this._description, "_description");
-            this._description.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFracture;
-            this._description.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundFractureLabel;
+            this._description.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FormBackgroundFracture;
+            this._description.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormBackgroundFractureLabel;
             this._description.Name = "_description";
             // 
             // $this

@@ -2,8 +2,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.Common.Login;
 
 namespace Garvanex.Shell.Views.Common.Login
@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.Common.Login
     /// <summary>
     /// View for cloud token selection dialog.
     /// </summary>
-    public partial class CloudTokenSelectorView : Garvanex.Infrastructure.Bindings.IDialogView
+    public partial class CloudTokenSelectorView : Csc.Infrastructure.Bindings.IDialogView
     {
         #region Constructors
 
@@ -35,16 +35,16 @@ namespace Garvanex.Shell.Views.Common.Login
         #region IDialogView
 
         /// <inheritdoc/>
-        IDialogViewModel Garvanex.Infrastructure.Bindings.IDialogView.DialogViewModel
+        IDialogViewModel Csc.Infrastructure.Bindings.IDialogView.DialogViewModel
         {
             get
             {
-                return this.ViewModel as Garvanex.Infrastructure.Bindings.IDialogViewModel;
+                return this.ViewModel as Csc.Infrastructure.Bindings.IDialogViewModel;
             }
         }
 
         /// <inheritdoc/>
-        System.Windows.Forms.IButtonControl Garvanex.Infrastructure.Bindings.IDialogView.AcceptButton
+        System.Windows.Forms.IButtonControl Csc.Infrastructure.Bindings.IDialogView.AcceptButton
         {
             get
             {
@@ -55,7 +55,7 @@ namespace Garvanex.Shell.Views.Common.Login
         }
 
         /// <inheritdoc/>
-        System.Windows.Forms.IButtonControl Garvanex.Infrastructure.Bindings.IDialogView.CancelButton
+        System.Windows.Forms.IButtonControl Csc.Infrastructure.Bindings.IDialogView.CancelButton
         {
             get
             {

@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.Common.Login
 {
-   using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
+   using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
 
     using System;
     using System.Threading;
@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Views.Common.Login
     /// <summary>
     /// View model used to select a cloud token dialog.
     /// </summary>
-    public sealed class CloudTokenSelectorViewModel : Garvanex.Infrastructure.Bindings.DialogViewModel
+    public sealed class CloudTokenSelectorViewModel : Csc.Infrastructure.Bindings.DialogViewModel
     {
         #region Fields
 

@@ -14,10 +14,10 @@ using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews;
 using DevExpress.LookAndFeel;
@@ -41,18 +41,18 @@ namespace Garvanex.Shell.Views.Common.Login
         protected readonly GridViewBinder GridViewBinder;
         protected readonly GridViewHandler GridViewHandler;
         private DXPopupMenu _dxCreatePopupMenu;
-        protected GarvanexGridControl _grid;
-        protected GarvanexGridView _gridView;
+        protected CscGridControl _grid;
+        protected CscGridView _gridView;
 
-        protected GarvanexFlowLayoutPanel _customControlsPanel;
-        protected GarvanexTableLayoutPanel _topTable;
-        protected GarvanexFlowLayoutPanel _rightActionLayout;
-        private GarvanexIconButton _edit;
+        protected CscFlowLayoutPanel _customControlsPanel;
+        protected CscTableLayoutPanel _topTable;
+        protected CscFlowLayoutPanel _rightActionLayout;
+        private CscIconButton _edit;
         private IContainer components;
-        protected GarvanexFlowLayoutPanel _leftActionLayout;
-        protected GarvanexLabel _caption;
-        private GarvanexIconButton _delete;
-        private GarvanexLine garvanexLine1;
+        protected CscFlowLayoutPanel _leftActionLayout;
+        protected CscLabel _caption;
+        private CscIconButton _delete;
+        private CscLine garvanexLine1;
 
         #endregion Fields
 
@@ -173,13 +173,13 @@ namespace Garvanex.Shell.Views.Common.Login
                 // create actions go to the drop-down.
                 UserAction defaultAction = availableCreateActions.FirstOrDefault(x => x.IsDefault) ??
                                            availableCreateActions.First();
-                GarvanexDropDownButton createDropDownButton = new GarvanexDropDownButton()
+                CscDropDownButton createDropDownButton = new CscDropDownButton()
                 {
                     Image = Images.icon_16_add,
                     Text = defaultAction.Text,
                     DropDownArrowStyle = availableCreateActions.Count == 1 ?
                                              DropDownArrowStyle.Hide : DropDownArrowStyle.Show,
-                    GarvanexControlProperties =
+                    CscControlProperties =
                     {
                         ControlStyle = ControlStyleKind.SimpleButtonUi, UiStyleConrtollerStyle = Style.FramelessDropDownButtonUi
                     },
@@ -294,16 +294,16 @@ namespace Garvanex.Shell.Views.Common.Login
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConnectionsView));
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this._customControlsPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._edit = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._delete = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this._customControlsPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._edit = new Garvanex.Controls.Controls.CscIconButton();
+            this._delete = new Garvanex.Controls.Controls.CscIconButton();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
             this.Panel.SuspendLayout();
             this.LeftCommandPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._grid)).BeginInit();
@@ -353,7 +353,7 @@ namespace Garvanex.Shell.Views.Common.Login
             // 
             // _customControlsPanel
             // 
-            this._customControlsPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LayoutPanelUi;
+            this._customControlsPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LayoutPanelUi;
             this._customControlsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this._customControlsPanel.Location = new System.Drawing.Point(0, 0);
             this._customControlsPanel.Margin = new System.Windows.Forms.Padding(0);
@@ -390,7 +390,7 @@ namespace Garvanex.Shell.Views.Common.Login
             this._rightActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._rightActionLayout.Controls.Add(this._edit);
             this._rightActionLayout.Controls.Add(this._delete);
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayoutPanelUi;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayoutPanelUi;
             this._rightActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._rightActionLayout.Location = new System.Drawing.Point(542, 0);
             this._rightActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -407,8 +407,8 @@ namespace Garvanex.Shell.Views.Common.Login
             this._edit.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_edit.Appearance.Image")));
             this._edit.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_edit.Appearance.PressedImage")));
             this._edit.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._edit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButtonUi;
-            this._edit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FramelessButtonUi;
+            this._edit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButtonUi;
+            this._edit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FramelessButtonUi;
             this._edit.DialogResult = System.Windows.Forms.DialogResult.None;
             this._edit.Dock = System.Windows.Forms.DockStyle.Fill;
             this._edit.Image = global::Garvanex.Shell.Properties.Images.icon_16_details;
@@ -430,8 +430,8 @@ namespace Garvanex.Shell.Views.Common.Login
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             this._delete.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButtonUi;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FramelessButtonUi;
+            this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButtonUi;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FramelessButtonUi;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Dock = System.Windows.Forms.DockStyle.Fill;
             this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
@@ -451,7 +451,7 @@ namespace Garvanex.Shell.Views.Common.Login
             this._leftActionLayout.AutoSize = true;
             this._leftActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayoutPanelUi;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayoutPanelUi;
             this._leftActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._leftActionLayout.Location = new System.Drawing.Point(0, 0);
             this._leftActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -464,8 +464,8 @@ namespace Garvanex.Shell.Views.Common.Login
             // _caption
             // 
             this._caption.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ContextCaptionUi;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelTextProximaRegularShallow;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ContextCaptionUi;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelTextProximaRegularShallow;
             this._caption.Dock = System.Windows.Forms.DockStyle.Fill;
             this._caption.Location = new System.Drawing.Point(15, 10);
             this._caption.Margin = new System.Windows.Forms.Padding(5);

@@ -10,14 +10,14 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Exceptions;
 
 namespace Garvanex.Shell.Views.Common.Login
 {
-    public class LoginView1 : GarvanexXtraView, IDialogView
+    public class LoginView1 : CscXtraView, IDialogView
     {
         public LoginView1()
         {
@@ -198,19 +198,19 @@ namespace Garvanex.Shell.Views.Common.Login
         private void InitializeComponent()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(LoginView1));
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._footerTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.RightCommandPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._cancelButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._okButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._advanced = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._hostWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._host = new Garvanex.Controls.Controls.GarvanexMRUEdit();
-            this.tableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._auth = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._pass = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._user = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._footerTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.RightCommandPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._cancelButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._okButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._advanced = new Garvanex.Controls.Controls.CscIconButton();
+            this._hostWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._host = new Garvanex.Controls.Controls.CscMRUEdit();
+            this.tableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._auth = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._pass = new Garvanex.Controls.UserControls.CscTextBox();
+            this._user = new Garvanex.Controls.UserControls.CscTextBox();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this._footerTable.SuspendLayout();
@@ -251,22 +251,22 @@ namespace Garvanex.Shell.Views.Common.Login
             resources.ApplyResources(this.RightCommandPanel, "RightCommandPanel");
             this.RightCommandPanel.Controls.Add(this._cancelButton);
             this.RightCommandPanel.Controls.Add(this._okButton);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPanel;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPanel;
             this.RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _cancelButton
             // 
             resources.ApplyResources(this._cancelButton, "_cancelButton");
-            this._cancelButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterSecondaryCommand;
-            this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FooterSecondaryCommand;
+            this._cancelButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterSecondaryCommand;
+            this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FooterSecondaryCommand;
             this._cancelButton.Name = "_cancelButton";
             this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _okButton
             // 
             resources.ApplyResources(this._okButton, "_okButton");
-            this._okButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterSecondaryCommand;
-            this._okButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FooterSecondaryCommand;
+            this._okButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterSecondaryCommand;
+            this._okButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FooterSecondaryCommand;
             this._okButton.Name = "_okButton";
             this._okButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -274,12 +274,12 @@ namespace Garvanex.Shell.Views.Common.Login
             // 
             resources.ApplyResources(this.garvanexFlowLayoutPanel1, "garvanexFlowLayoutPanel1");
             this.garvanexFlowLayoutPanel1.Controls.Add(this._advanced);
-            this.garvanexFlowLayoutPanel1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPanel;
+            this.garvanexFlowLayoutPanel1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPanel;
             this.garvanexFlowLayoutPanel1.Name = "garvanexFlowLayoutPanel1";
             // 
             // _advanced
             // 
-            this._advanced.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPrimaryCommand;
+            this._advanced.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPrimaryCommand;
             this._advanced.DialogResult = System.Windows.Forms.DialogResult.None;
             this._advanced.Image = null;
             this._advanced.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -300,8 +300,8 @@ namespace Garvanex.Shell.Views.Common.Login
             // 
             // _host
             // 
-            this._host.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextBoxFocusStateText;
-            this._host.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextBoxFocusStateText;
+            this._host.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextBoxFocusStateText;
+            this._host.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextBoxFocusStateText;
             resources.ApplyResources(this._host, "_host");
             this._host.Name = "_host";
             this._host.Properties.AutoHeight = ((bool)(resources.GetObject("_host.Properties.AutoHeight")));
@@ -376,19 +376,19 @@ namespace Garvanex.Shell.Views.Common.Login
         #region Controls
 
         private System.ComponentModel.IContainer components;
-        private GarvanexTableLayoutPanel tableLayoutPanel1;
-        private GarvanexTextBox _user;
-        private GarvanexTextBox _pass;
-        private GarvanexViewFooterControl _footer;
-        private GarvanexWrapper _hostWrapper;
-        private GarvanexTableLayoutPanel _footerTable;
-        protected GarvanexFlowLayoutPanel RightCommandPanel;
-        protected GarvanexSimpleButton _cancelButton;
-        protected GarvanexSimpleButton _okButton;
-        private GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
-        private GarvanexIconButton _advanced;
-        private GarvanexLookupEditBox2 _auth;
-        private GarvanexMRUEdit _host;
+        private CscTableLayoutPanel tableLayoutPanel1;
+        private CscTextBox _user;
+        private CscTextBox _pass;
+        private CscViewFooterControl _footer;
+        private CscWrapper _hostWrapper;
+        private CscTableLayoutPanel _footerTable;
+        protected CscFlowLayoutPanel RightCommandPanel;
+        protected CscSimpleButton _cancelButton;
+        protected CscSimpleButton _okButton;
+        private CscFlowLayoutPanel garvanexFlowLayoutPanel1;
+        private CscIconButton _advanced;
+        private CscLookupEditBox2 _auth;
+        private CscMRUEdit _host;
         #endregion
 
         #endregion

@@ -1,11 +1,11 @@
 namespace Garvanex.Shell.Views.Common.Login
 {
     using System.ComponentModel;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Validation;
-    using Garvanex.Properties;
-    using ICommand = Garvanex.Infrastructure.Bindings.Commands.ICommand;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Validation;
+    using Csc.Properties;
+    using ICommand = Csc.Infrastructure.Bindings.Commands.ICommand;
 
     /// <summary>
     ///     Represents the simple login view model.

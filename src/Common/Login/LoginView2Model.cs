@@ -4,12 +4,12 @@ namespace Garvanex.Shell.Views.Common.Login
     using System.ComponentModel;
     using System.Linq;
     using Garvanex.Controls.UserControls;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Validation;
-    using Garvanex.Properties;
-    using Garvanex.Views;
-    using ICommand = Garvanex.Infrastructure.Bindings.Commands.ICommand;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Validation;
+    using Csc.Properties;
+    using Csc.Views;
+    using ICommand = Csc.Infrastructure.Bindings.Commands.ICommand;
 
     /// <summary>
     /// Represents an advanced login view model.
@@ -46,7 +46,7 @@ namespace Garvanex.Shell.Views.Common.Login
             // OAuth.
             AddValidationRule(() => Username, () => this,
                 x => !string.IsNullOrWhiteSpace(x.Username) || AuthorizationType == AuthorizationType.OAuth,
-                x => string.Format(Garvanex.Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
+                x => string.Format(Csc.Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
 
             SwitchToSimpleModeCommand = new HardCommand(ExecuteSwitchToSimpleModeCommand,
                 CanExecuteSwitchToSimpleModeCommand);
@@ -276,7 +276,7 @@ namespace Garvanex.Shell.Views.Common.Login
                 ViewModel = connectionsViewModel,
                 TableCaption = Garvanex.Shell.Properties.Resources.TableCaption_Connections
             };
-            viewWrapper.ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Filterable;
+            viewWrapper.ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.Filterable;
             viewWrapper.Header.ActivateSearchOnLoad = true;
             // Preselects the current connection by Id first. Failing that, Default connections
             // match on Host and type, and Cloud connections match on access token, ServerUid and

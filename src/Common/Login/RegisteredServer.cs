@@ -1,6 +1,6 @@
 using System;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
+using Csc.Infrastructure.Utililities;
+using Csc.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common.Login

@@ -1,8 +1,8 @@
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Views.Grids;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Common.TokenEdit
 {

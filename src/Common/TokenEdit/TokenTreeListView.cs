@@ -8,14 +8,14 @@ using Garvanex.Controls;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Res.Views.Common.Tokens;
 using Garvanex.Res.Views.Common;
-using Garvanex.Resources;
-using Garvanex.Views.Grids;
+using Csc.Resources;
+using Csc.Views.Grids;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -26,13 +26,13 @@ namespace Garvanex.Shell.Views.Common.TokenEdit
 	public class TokenTreeListView : TreeListView, IDialogView
 	{
 		private System.ComponentModel.IContainer components;
-		private global::Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn _title;
+		private global::Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn _title;
 		private global::DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit2;
 		private global::DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
 		private global::DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit3;
 		private global::Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit repositoryItemGlyphSkinnedTextEdit1;
 		private global::Garvanex.Controls.UserControls.DialogViewFooterControl _footer;
-		private global::Garvanex.Controls.UserControls.GarvanexHeading2 _tableHeading;
+		private global::Garvanex.Controls.UserControls.CscHeading2 _tableHeading;
 
 		/// <summary>
 		/// The dialog can always close; OK closes it with true and Cancel with false.
@@ -115,7 +115,7 @@ namespace Garvanex.Shell.Views.Common.TokenEdit
 		/// Moves every node, depth first, to the next header state. Each change goes through
 		/// BeforeCheckNode, so disabled items keep their current state.
 		/// </summary>
-		private void OnTreeHeaderCheckboxClicked(object sender, GarvanexTreeList2.HeaderCheckboxEventArgs e)
+		private void OnTreeHeaderCheckboxClicked(object sender, CscTreeList2.HeaderCheckboxEventArgs e)
 		{
 			var newState = GetNextCheckState(e.CheckState);
 			DoUpDown(_tree.Nodes, node =>
@@ -190,9 +190,9 @@ namespace Garvanex.Shell.Views.Common.TokenEdit
 			}
 		}
 
-		private static TokenTreeGridItem GetTokenTreeGridItem(GarvanexTreeList2 treeList, TreeListNode node) => node is CsTreeListNode ? (TokenTreeGridItem) treeList.GetDataRecordByNode(node) : null;
+		private static TokenTreeGridItem GetTokenTreeGridItem(CscTreeList2 treeList, TreeListNode node) => node is CsTreeListNode ? (TokenTreeGridItem) treeList.GetDataRecordByNode(node) : null;
 
-		private void OnTreeHeaderCheckboxState(object sender, GarvanexTreeList2.HeaderCheckboxEventArgs e)
+		private void OnTreeHeaderCheckboxState(object sender, CscTreeList2.HeaderCheckboxEventArgs e)
 		{
 			// With no enabled nodes at all, the header shows Indeterminate.
 			e.CheckState = GetCommonState(_tree.Nodes) ?? CheckState.Indeterminate;
@@ -289,13 +289,13 @@ namespace Garvanex.Shell.Views.Common.TokenEdit
 		private void InitializeComponent()
 		{
 		    global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(global::Garvanex.Shell.Views.Common.TokenEdit.TokenTreeListView));
-		    this._title = new global::Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
+		    this._title = new global::Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn();
 		    this.repositoryItemTextEdit2 = new global::DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
 		    this.repositoryItemGlyphSkinnedTextEdit1 = new global::Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit();
 		    this.repositoryItemTextEdit1 = new global::DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
 		    this.repositoryItemTextEdit3 = new global::DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
 		    this._footer = new global::Garvanex.Controls.UserControls.DialogViewFooterControl();
-		    this._tableHeading = new global::Garvanex.Controls.UserControls.GarvanexHeading2();
+		    this._tableHeading = new global::Garvanex.Controls.UserControls.CscHeading2();
 		    ((global::System.ComponentModel.ISupportInitialize)(this._tree)).BeginInit();
 		    ((global::System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit2)).BeginInit();
 		    ((global::System.ComponentModel.ISupportInitialize)(this.repositoryItemGlyphSkinnedTextEdit1)).BeginInit();
@@ -307,8 +307,8 @@ namespace Garvanex.Shell.Views.Common.TokenEdit
 		    // _header.ControlPanel
 		    // 
 		    resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
-		    this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.NoButtons;
-		    this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.NoButtons;
+		    this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.NoButtons;
+		    this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.NoButtons;
 		    this._header.HeaderOptions.Text = "Tags";
 		    this._header.IsButtonPanelVisible = false;
 		    this._header.IsFormHeader = true;
@@ -470,7 +470,7 @@ namespace Garvanex.Shell.Views.Common.TokenEdit
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public GarvanexTreeList2 Tree
+		public CscTreeList2 Tree
 		{
 			get { return _tree; }
 		}

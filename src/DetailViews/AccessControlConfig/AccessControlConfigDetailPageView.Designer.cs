@@ -38,7 +38,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
         public AccessControlConfigDetailPageView()
         {
             InitializeComponent();
-            ViewModelType = typeof(CscPageViewModel);
+            ViewModelType = typeof(GarvanexPageViewModel);
             ViewModelBinding += OnViewModelBinding;
             ViewModelUnbinding += ReportDetailPageView_ViewModelUnbinding;
             LookupHelpers.DefaultUi((RepositoryItemLookUpEdit) _type.LookUpEdit.Properties);
@@ -54,7 +54,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
 
         private void OnViewModelBinding(object sender, System.EventArgs e)
         {
-            var vm = (AccessControlConfigViewModel) ((CscPageViewModel)ViewModel).ParentViewModel;
+            var vm = (AccessControlConfigViewModel) ((GarvanexPageViewModel)ViewModel).ParentViewModel;
             _type.LookUpEdit.Properties.DataSource = vm.AccessControlTypeList.ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
 
             ControlBindings.AddBinding(_title.Edit, x => x.EditValue, vm, x => x.Title);

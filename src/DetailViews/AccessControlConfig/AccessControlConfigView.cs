@@ -39,7 +39,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
                 view.ViewModel = vm;
                 return view;
               },
-              ViewModelGenerator = () => new CscPageViewModelCategoryWrapper(accvm, "Details")
+              ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(accvm, "Details")
           });
 
       // The view model only loads and shows this page for a Gallagher config that has been saved

@@ -29,11 +29,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccessControlActionDetailView));
-			this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._actionId = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			this._target = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._actionType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+			this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._actionId = new Garvanex.Controls.UserControls.CscIconEditBox();
+			this._target = new Garvanex.Controls.UserControls.CscIconEditBox();
+			this._title = new Garvanex.Controls.UserControls.CscTextBox();
+			this._actionType = new Garvanex.Controls.UserControls.CscIconEditBox();
 			this._table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._actionId.IconTextEditProperties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._target.IconTextEditProperties)).BeginInit();
@@ -110,10 +110,10 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
 		#endregion
 
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-		private Garvanex.Controls.UserControls.GarvanexIconEditBox _actionId;
-		private Garvanex.Controls.UserControls.GarvanexIconEditBox _target;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-		protected Garvanex.Controls.UserControls.GarvanexIconEditBox _actionType;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+		private Garvanex.Controls.UserControls.CscIconEditBox _actionId;
+		private Garvanex.Controls.UserControls.CscIconEditBox _target;
+		private Garvanex.Controls.UserControls.CscTextBox _title;
+		protected Garvanex.Controls.UserControls.CscIconEditBox _actionType;
 	}
 }

@@ -6,20 +6,20 @@ using DevExpress.XtraEditors.Repository;
 using Garvanex.Controls.Editors.PropertyGridLookUpEdit.RepositoryItems;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.D2D;
+using Csc.D2D;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
     public partial class ActivatePtzPresetActionDetailView
     {
-        private GarvanexTableLayoutPanel _garvanexTableLayoutPanel1;
-        private GarvanexTextBox _title;
-        private GarvanexIconEditBox _target;
-        private GarvanexLookupEditBox _ptz;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _reload;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox _ptzPriority;
-        protected GarvanexIconEditBox _actionType;
+        private CscTableLayoutPanel _garvanexTableLayoutPanel1;
+        private CscTextBox _title;
+        private CscIconEditBox _target;
+        private CscLookupEditBox _ptz;
+        private Garvanex.Controls.Controls.CscSimpleButton _reload;
+        private Garvanex.Controls.UserControls.CscLookupEditBox _ptzPriority;
+        protected CscIconEditBox _actionType;
 
         /// <summary> 
         /// Required designer variable.
@@ -49,13 +49,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActivatePtzPresetActionDetailView));
-            this._garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._actionType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._ptzPriority = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-            this._reload = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._target = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._ptz = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
+            this._garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._actionType = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._ptzPriority = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this._reload = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._target = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._ptz = new Garvanex.Controls.UserControls.CscLookupEditBox();
             this._garvanexTableLayoutPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._actionType.IconTextEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._target.IconTextEditProperties)).BeginInit();
@@ -95,8 +95,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // _reload
             // 
             resources.ApplyResources(this._reload, "_reload");
-            this._reload.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LargeButton;
-            this._reload.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActiveGuardResources;
+            this._reload.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LargeButton;
+            this._reload.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActiveGuardResources;
             this._reload.Name = "_reload";
             this._reload.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 

@@ -7,15 +7,15 @@ using Garvanex.Controls.Editors.PropertyGridLookUpEdit;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.LookupEntries;
 using Garvanex.DataVisualization.ManagedDevices.CloudPtz;
-using Garvanex.Infrastructure.AppSupport.EventBus;
-using Garvanex.Infrastructure.Bindings.BindingHierarchies;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Events;
+using Csc.Infrastructure.AppSupport.EventBus;
+using Csc.Infrastructure.Bindings.BindingHierarchies;
+using Csc.Infrastructure.Utililities;
+using static Garvanex.Shell.Events;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels.Integration;
 using Garvanex.Shell.Views.ConfigureIncidentViews;
 using Garvanex.Shell.Views.DetailViews.Alarm;
-using Garvanex.Views;
+using Csc.Views;
 using RepositoryItemLookUpEditManager = Garvanex.Controls.Helpers.LookupHelpers.RepositoryItemLookUpEditManager;
 using Resources = Garvanex.Shell.Properties.Resources;
 
@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             InitializeComponent();
 
-            _actionType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.ActionDetailView_BindViewModel_NullValuePrompt;
+            _actionType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.ActionDetailView_BindViewModel_NullValuePrompt;
             _ptzPriority.LookUpEdit.Properties.FormatForLookupEntry();
             _ptzPriorityManager = new RepositoryItemLookUpEditManager(_ptzPriority.LookUpEdit.Properties);
 
@@ -42,23 +42,23 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             var viewModel = (ActivatePtzPresetActionDetailViewModel) ViewModel;
 
-            ControlBindings.AddBinding(_actionType.GarvanexIconTextEditButton.IconTextEdit,
+            ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
                 viewModel.ParentViewModel,
                 x => x.ActionType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
-            ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
+            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit,
                 x => x.Text,
                 viewModel,
                 x => x.Title);
 
-            ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit,
+            ControlBindings.BindResourceId(_target.CscIconTextEditButton.IconTextEdit,
                 viewModel,
                 x => x.TargetId);
-            ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand);
+            ControlBindings.AddCommandBinding(_target.CscIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand);
 
             // Detached in OnViewModelUnbinding so the view model keeps no reference to this view
             // after unbinding.

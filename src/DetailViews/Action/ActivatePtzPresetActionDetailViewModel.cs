@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
+using Csc.Data;
+using Csc.Data.Localization;
 using Garvanex.DataVisualization.ManagedDevices.CloudPtz;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Resources = Garvanex.Shell.Properties.Resources;
 

@@ -7,7 +7,7 @@ using Csc.Data;
 using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.ValidatableViewModel;
+using static Csc.Infrastructure.Bindings.ValidatableViewModel;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;

@@ -29,13 +29,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Action.BolidOrionActionDetailView));
-            this.Scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this.Panel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this.Table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._code = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._actionType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this.Scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this.Panel = new Garvanex.Controls.Controls.CscPanel();
+            this.Table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._code = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._actionType = new Garvanex.Controls.UserControls.CscIconEditBox();
             this.Scrollable.SuspendLayout();
             this.Panel.BeginInit();
             this.Panel.SuspendLayout();
@@ -118,13 +118,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         #endregion
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl Scrollable;
-        private Garvanex.Controls.Controls.GarvanexPanel Panel;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel Table;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _source;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        protected Garvanex.Controls.UserControls.GarvanexIconEditBox _actionType;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox _code;
+        private Garvanex.Controls.Controls.CscScrollableControl Scrollable;
+        private Garvanex.Controls.Controls.CscPanel Panel;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel Table;
+        private Garvanex.Controls.UserControls.CscIconEditBox _source;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        protected Garvanex.Controls.UserControls.CscIconEditBox _actionType;
+        private Garvanex.Controls.UserControls.CscLookupEditBox _code;
 
 
     }

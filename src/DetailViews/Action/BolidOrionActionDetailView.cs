@@ -1,16 +1,16 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
+using Csc.Data;
+using Csc.Data.Localization;
 using Globals;
 using Garvanex.Globalization;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.ServerUtility;
-using Garvanex.Views;
+using Csc.Views;
 using CentralServer;
 using System.Windows.Forms;
 
@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             InitializeComponent();
 
-            _actionType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt =
+            _actionType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt =
                 Properties.Resources.ActionDetailView_BindViewModel_NullValuePrompt;
 
             _code.LookUpEdit.Properties.DefaultUi();
@@ -41,16 +41,16 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             // The action type belongs to the parent view model and is shown by its enum display
             // name.
-            ControlBindings.AddBinding(_actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
+            ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
                 viewModel.ParentViewModel, x => x.ActionType,
                 x => x.FormatWith(Formatters.EnumDisplayNameFormatter));
-            ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton,
+            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton,
                 viewModel.ParentViewModel.SelectActionTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);
 
-            ControlBindings.BindResourceId(_source.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);
-            ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand);
+            ControlBindings.BindResourceId(_source.CscIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);
+            ControlBindings.AddCommandBinding(_source.CscIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand);
 
             // The code list is filled before EditValue is bound, so the bound Code has entries to
             // match against.

@@ -11,15 +11,15 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
 	using Garvanex.Controls.Grids.Helpers;
 	using Garvanex.Controls.UserControls;
-	using Garvanex.Data;
-	using Garvanex.Data.Localization;
-	using Garvanex.Infrastructure.Bindings;
-	using Garvanex.Infrastructure.Bindings.Commands;
-	using Garvanex.Infrastructure.Validation;
+	using Csc.Data;
+	using Csc.Data.Localization;
+	using Csc.Infrastructure.Bindings;
+	using Csc.Infrastructure.Bindings.Commands;
+	using Csc.Infrastructure.Validation;
 	using Garvanex.Shell.Helpers;
 	using Garvanex.Shell.Properties;
 	using Garvanex.Shell.Views.Common;
-	using Garvanex.Views;
+	using Csc.Views;
 
 	using DevExpress.XtraGrid.Columns;
 
@@ -200,7 +200,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			var vm = new SingleItemSelectorViewModel<ChannelAction>(_channelActions?.Where(x => !string.IsNullOrEmpty(x.Id)) ?? Enumerable.Empty<ChannelAction>()) { Current = ca };
 
 			var view = new ChannelActionGridSelectorView() { ViewModel = vm, TableCaption = Resources.ChannelActionDetailViewModel_ExecuteSelectChannelAction_TableCation };
-			var wrapped = new ViewWrapper() { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Search };
+			var wrapped = new ViewWrapper() { View = view, ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.Search };
 
 			// Cancelling or confirming with no row keeps the previous choice.
 			if (wrapped.ShowDialogView() && vm.Current != null)

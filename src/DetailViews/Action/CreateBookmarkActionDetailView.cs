@@ -16,7 +16,7 @@ using Csc.Infrastructure.Enums;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Globals;
+using static Garvanex.Shell.Globals;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using DevExpress.Utils.Win;

@@ -6,13 +6,13 @@ using System.Windows.Forms;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewModels.Action;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
@@ -21,19 +21,19 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		private readonly RepositoryItemLookUpEditManager _targetActionManager;
 
 		private IContainer components;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-		private Garvanex.Controls.UserControls.GarvanexMemoBox _text;
-		private Garvanex.Controls.UserControls.GarvanexLookupEditBox _targetAction;
-		private Garvanex.Controls.UserControls.GarvanexIconEditBox _externalService;
-		private Garvanex.Controls.UserControls.GarvanexIconEditBox _target;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-		protected Garvanex.Controls.UserControls.GarvanexIconEditBox _actionType;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+		private Garvanex.Controls.UserControls.CscMemoBox _text;
+		private Garvanex.Controls.UserControls.CscLookupEditBox _targetAction;
+		private Garvanex.Controls.UserControls.CscIconEditBox _externalService;
+		private Garvanex.Controls.UserControls.CscIconEditBox _target;
+		private Garvanex.Controls.UserControls.CscTextBox _title;
+		protected Garvanex.Controls.UserControls.CscIconEditBox _actionType;
 
 		public ExternalServiceActionDetailView()
 		{
 			InitializeComponent();
 
-			_actionType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.ActionDetailView_BindViewModel_NullValuePrompt;
+			_actionType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.ActionDetailView_BindViewModel_NullValuePrompt;
 			_targetAction.LookUpEdit.Properties.FormatForLookupEntry();
 			_targetActionManager = new RepositoryItemLookUpEditManager(_targetAction.LookUpEdit.Properties);
 
@@ -53,17 +53,17 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
 			// Action type lives on the parent view model, not this one, and is shown by its enum
 			// display name.
-			ControlBindings.AddBinding(_actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel.ParentViewModel, x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
-			ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
+			ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel.ParentViewModel, x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
+			ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
 
 			ControlBindings.AddBinding(_title.TextEdit, x => x.Text, viewModel, x => x.Title);
-			ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);
-			ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand, BindingOptions.OneWay);
+			ControlBindings.BindResourceId(_target.CscIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);
+			ControlBindings.AddCommandBinding(_target.CscIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand, BindingOptions.OneWay);
 			// Hides the target row while no target can be assigned.
 			ControlBindings.AddOneWayBinding(_target, x => x.Visible, viewModel, x => x.IsTargetAssignable);
 			ControlBindings.AddBinding(_text.MemoEdit, x => x.EditValue, viewModel, x => x.Data);
-			ControlBindings.BindResourceId(_externalService.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ExternalServiceId);
-			ControlBindings.AddCommandBinding(_externalService.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectExternalServiceCommand, BindingOptions.OneWay);
+			ControlBindings.BindResourceId(_externalService.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ExternalServiceId);
+			ControlBindings.AddCommandBinding(_externalService.CscIconTextEditButton.SimpleButton, viewModel.SelectExternalServiceCommand, BindingOptions.OneWay);
 
 			// The list source and the empty or not-in-list display are set before EditValue is
 			// bound below, so the first bound id is shown against the list.
@@ -96,13 +96,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		private void InitializeComponent()
 		{
 			ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExternalServiceActionDetailView));
-			_table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			_text = new Garvanex.Controls.UserControls.GarvanexMemoBox();
-			_targetAction = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-			_externalService = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			_target = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			_title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			_actionType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+			_table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			_text = new Garvanex.Controls.UserControls.CscMemoBox();
+			_targetAction = new Garvanex.Controls.UserControls.CscLookupEditBox();
+			_externalService = new Garvanex.Controls.UserControls.CscIconEditBox();
+			_target = new Garvanex.Controls.UserControls.CscIconEditBox();
+			_title = new Garvanex.Controls.UserControls.CscTextBox();
+			_actionType = new Garvanex.Controls.UserControls.CscIconEditBox();
 			_table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(_text.MemoEditProperties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(_externalService.IconTextEditProperties)).BeginInit();

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
@@ -185,7 +185,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // the token is not in the list.
             CentralServer.SecurityAction? current    = string.IsNullOrEmpty( this.ActionId ) ? null : this._actions?.FirstOrDefault( x => x.Token == this.ActionId );
             SingleItemSelectorViewModel<CentralServer.SecurityAction> vm       = new SingleItemSelectorViewModel<CentralServer.SecurityAction>( this._actions ?? new List<CentralServer.SecurityAction>() ) { Current = current };
-            ViewWrapper wrapper = new ViewWrapper() { View = new AccessControlActionGridSelectorView() { ViewModel = vm, TableCaption = Properties.Resources.ActionEditorViewModel_Available_actions }, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.OkCancel };
+            ViewWrapper wrapper = new ViewWrapper() { View = new AccessControlActionGridSelectorView() { ViewModel = vm, TableCaption = Properties.Resources.ActionEditorViewModel_Available_actions }, ViewHeaderControlMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.OkCancel };
 
             // Cancelling the dialog or confirming without a selection leaves ActionId unchanged.
             if ( DialogUtils.ShowDialogView( wrapper ) && vm.Current != null )

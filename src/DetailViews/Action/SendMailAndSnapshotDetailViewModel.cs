@@ -1,9 +1,9 @@
-using Garvanex.Data;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Networking;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Networking;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.ServerUtility;
 using CentralServer;
 using System.Collections.Generic;
@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             // Unknown is left out of the choices. Load replaces any stored mode missing from this
             // list, so the editor never shows a value it cannot offer.
-            _mailAttachmentModes = Data.Localization.Utils.ToLookupEntries(
+            _mailAttachmentModes = Csc.Data.Localization.Utils.ToLookupEntries(
                 (from MailAttacmentModes x in System.Enum.GetValues(typeof(MailAttacmentModes)) where x != MailAttacmentModes.Unknown select x)).ToList();
 
             AddValidationRule(() => To, () => this, x => !string.IsNullOrWhiteSpace(x.To),

@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.AuthNotification
 	/// <summary>
 	/// Represents a AuthNotification detail page view model.
 	/// </summary>
-	public class AuthNotificationDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+	public class AuthNotificationDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		#region Fields
 

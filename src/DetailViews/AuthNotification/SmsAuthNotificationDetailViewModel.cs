@@ -8,7 +8,7 @@ using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.AuthNotification
 {
-	public class SmsAuthNotificationDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+	public class SmsAuthNotificationDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		#region Fields
 

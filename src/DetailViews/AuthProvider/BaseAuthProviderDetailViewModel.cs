@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.AuthProvider
     /// Edits one OAuth2 provider: Load copies the object into editable fields, Save writes them
     /// back, and endpoints can be filled from an OpenID Connect discovery document.
     /// </summary>
-    public class BaseAuthProviderDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class BaseAuthProviderDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private CentralServer.OAuth2AuthProvider _resource;
         private string _accessTokenUrl;

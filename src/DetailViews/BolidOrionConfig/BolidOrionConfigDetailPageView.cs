@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig {
 
             // The page view model is a wrapper. The edited fields live on its parent
             // BolidOrionConfigViewModel.
-            this.ViewModelType = typeof(CscPageViewModel);
+            this.ViewModelType = typeof(GarvanexPageViewModel);
             this.ViewModelBinding += this.OnViewModelBinding;
             this.ViewModelUnbinding += this.ReportDetailPageView_ViewModelUnbinding;
         }
@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig {
         private void OnViewModelBinding(Object sender, EventArgs e) {
             // Throws if ViewModel is not a CscPageViewModel or its parent is not a
             // BolidOrionConfigViewModel.
-            BolidOrionConfigViewModel viewModel = (BolidOrionConfigViewModel)((CscPageViewModel)this.ViewModel).ParentViewModel;
+            BolidOrionConfigViewModel viewModel = (BolidOrionConfigViewModel)((GarvanexPageViewModel)this.ViewModel).ParentViewModel;
 
             this.ControlBindings.AddBinding(this._title.TextEdit, x => x.EditValue, viewModel, x => x.Title, null, null, DataSourceUpdateMode.OnPropertyChanged);
             this.ControlBindings.AddBinding(this._host.TextEdit, x => x.EditValue, viewModel, x => x.Host, null, null, DataSourceUpdateMode.OnPropertyChanged);

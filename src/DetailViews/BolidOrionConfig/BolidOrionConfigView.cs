@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig {
                 Text = Properties.Resources.BolidOrionConfigView_Text,
                 Image = ImageHelper.GetImage16(ImageType.Servers),
                 ViewGenerator = vm => new BolidOrionConfigDetailPageView() { Margin = new Padding(0), ViewModel = vm },
-                ViewModelGenerator = () => new CscPageViewModelCategoryWrapper(bocvm, "Details")
+                ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(bocvm, "Details")
             });
 
             this.ViewModel = bocvm;

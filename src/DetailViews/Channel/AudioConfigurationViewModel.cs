@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 	/// The attached and internal choices are checked against lists read from the channel's
 	/// configuration definitions.
 	/// </summary>
-	public class AudioConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel
+	public class AudioConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
 	{
 		private ChannelAudioInput _attachedAudioInput;
 		private ChannelAudioInput _audioInput;

@@ -30,15 +30,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChannelConfigurationView));
-            this._innerTableLayout1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._ptzOnvif = new GarvanexSimpleButton();
-            this._showImagingProperties = new GarvanexSimpleButton();
-            this._openVcaProperties = new GarvanexSimpleButton();
-            this._openDeviceInBrowser = new GarvanexSimpleButton();
-            this.garvanexLabel1 = new GarvanexLabel();
-            this._openProperties = new GarvanexSimpleButton();
-            this._tableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.garvanexHeading21 = new GarvanexHeading2();
+            this._innerTableLayout1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._ptzOnvif = new CscSimpleButton();
+            this._showImagingProperties = new CscSimpleButton();
+            this._openVcaProperties = new CscSimpleButton();
+            this._openDeviceInBrowser = new CscSimpleButton();
+            this.garvanexLabel1 = new CscLabel();
+            this._openProperties = new CscSimpleButton();
+            this._tableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.garvanexHeading21 = new CscHeading2();
             this._innerTableLayout1.SuspendLayout();
             this._tableLayout.SuspendLayout();
             this.SuspendLayout();
@@ -59,32 +59,32 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // _ptzOnvif
             // 
             resources.ApplyResources(this._ptzOnvif, "_ptzOnvif");
-            this._ptzOnvif.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
-            this._ptzOnvif.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
+            this._ptzOnvif.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
+            this._ptzOnvif.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
             this._ptzOnvif.Name = "_ptzOnvif";
             this._ptzOnvif.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
             // _showImagingProperties
             // 
             resources.ApplyResources(this._showImagingProperties, "_showImagingProperties");
-            this._showImagingProperties.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
-            this._showImagingProperties.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
+            this._showImagingProperties.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
+            this._showImagingProperties.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
             this._showImagingProperties.Name = "_showImagingProperties";
             this._showImagingProperties.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
             // _openVcaProperties
             // 
             resources.ApplyResources(this._openVcaProperties, "_openVcaProperties");
-            this._openVcaProperties.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
-            this._openVcaProperties.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
+            this._openVcaProperties.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
+            this._openVcaProperties.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
             this._openVcaProperties.Name = "_openVcaProperties";
             this._openVcaProperties.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
             // _openDeviceInBrowser
             // 
             resources.ApplyResources(this._openDeviceInBrowser, "_openDeviceInBrowser");
-            this._openDeviceInBrowser.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
-            this._openDeviceInBrowser.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
+            this._openDeviceInBrowser.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
+            this._openDeviceInBrowser.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
             this._openDeviceInBrowser.Name = "_openDeviceInBrowser";
             this._openDeviceInBrowser.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
@@ -92,15 +92,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // 
             this.garvanexLabel1.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("garvanexLabel1.Appearance.Font")));
             resources.ApplyResources(this.garvanexLabel1, "garvanexLabel1");
-            this.garvanexLabel1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexLabel1;
-            this.garvanexLabel1.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label1;
+            this.garvanexLabel1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexLabel1;
+            this.garvanexLabel1.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label1;
             this.garvanexLabel1.Name = "garvanexLabel1";
             // 
             // _openProperties
             // 
             resources.ApplyResources(this._openProperties, "_openProperties");
-            this._openProperties.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
-            this._openProperties.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
+            this._openProperties.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexButton1;
+            this._openProperties.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button1;
             this._openProperties.Name = "_openProperties";
             this._openProperties.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
@@ -134,14 +134,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayout1;
-        private GarvanexLabel garvanexLabel1;
-        private GarvanexSimpleButton _openProperties;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _tableLayout;
-        private GarvanexHeading2 garvanexHeading21;
-        private GarvanexSimpleButton _openDeviceInBrowser;
-        private GarvanexSimpleButton _openVcaProperties;
-        private GarvanexSimpleButton _showImagingProperties;
-        private GarvanexSimpleButton _ptzOnvif;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerTableLayout1;
+        private CscLabel garvanexLabel1;
+        private CscSimpleButton _openProperties;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _tableLayout;
+        private CscHeading2 garvanexHeading21;
+        private CscSimpleButton _openDeviceInBrowser;
+        private CscSimpleButton _openVcaProperties;
+        private CscSimpleButton _showImagingProperties;
+        private CscSimpleButton _ptzOnvif;
     }
 }

@@ -4,16 +4,16 @@ using System.Threading;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Channel.Dialogs;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Views;
-using Garvanex.Views.ViewModels;
+using Csc.Views;
+using Csc.Views.ViewModels;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
@@ -47,7 +47,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 	{
 		private bool _isProcessing;
 		private bool _isOpenVcaCommandBusy;
-		private Garvanex.CentralServer.DeviceChannel _resource;
+		private Csc.CentralServer.DeviceChannel _resource;
 		private System.Collections.Generic.Dictionary<CentralServer.AdminSession.ServerCapability, int> _caps;
 
 		public ChannelConfigurationViewModel()
@@ -79,15 +79,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 		[NotifyPropertyChanged(isNotifying: false)]
 		public ICommand ShowOnvifImagingSettingsCommand { get; private set; }
 
-		public void Load(Garvanex.CentralServer.ICSObject resource, Garvanex.CentralServer.ObjectResult response)
+		public void Load(Csc.CentralServer.ICSObject resource, Csc.CentralServer.ObjectResult response)
 		{
-			_resource = (Garvanex.CentralServer.DeviceChannel)resource;
+			_resource = (Csc.CentralServer.DeviceChannel)resource;
 			Update();
 			// Not awaited: the capability query runs in the background and the analytics button
 			// updates when it ends.
 			RecreateCommands(ParentViewModel.CancellationToken);
 		}
-		public void Save(Garvanex.CentralServer.ICSObject resource, UpdateRequest request)
+		public void Save(Csc.CentralServer.ICSObject resource, UpdateRequest request)
 		{
 		}
 

@@ -98,7 +98,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 IsVisibleDelegate = () => CsObject.ReplicationChannelId == 0 && DeviceModel?.DataDictionary?.ContainsKey(DeviceModelFeature.ChannelWebPage) == true,
                 IsLoadableDelegate = () => CsObject.ReplicationChannelId == 0 && DeviceModel?.DataDictionary?.ContainsKey(DeviceModelFeature.ChannelWebPage) == true,
                 GetTextDelegate = () =>DeviceModel?.DataDictionary?.ContainsKey(DeviceModelFeature.ChannelCrossLink) == true 
-                    ? Garvanex.Shell.Properties.Resources.CscObjectView_GetDefaultViewInfo_CrossLink_configuraton
+                    ? Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_CrossLink_configuraton
                     : null
             });
 
@@ -107,7 +107,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 IsVisibleDelegate = () => CsObject.ReplicationChannelId == 0 && DeviceModel?.DataDictionary?.ContainsKey(DeviceModelFeature.ChannelVnc) == true,
                 IsLoadableDelegate = () => CsObject.ReplicationChannelId == 0 && DeviceModel?.DataDictionary?.ContainsKey(DeviceModelFeature.ChannelVnc) == true,
                 GetTextDelegate = () =>DeviceModel?.DataDictionary?.ContainsKey(DeviceModelFeature.ChannelCrossLink) == true 
-                    ? Garvanex.Shell.Properties.Resources.CscObjectView_GetDefaultViewInfo_CrossLink_configuraton
+                    ? Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_CrossLink_configuraton
                     : null
             });
 

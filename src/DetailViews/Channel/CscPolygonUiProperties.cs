@@ -131,7 +131,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         [NotifyPropertyChanged(false)]
         public string Type => DxHtmlTools.AppendImageTag("", ImageType.Polygon) + " " +
-                              Resources.CscPolygonlUiProperties_Type_Polygon;
+                              Resources.GarvanexPolygonlUiProperties_Type_Polygon;
         IUiPropertiesProvider IUiProperties.Owner => Owner;
 
         public event EventHandler Updated;

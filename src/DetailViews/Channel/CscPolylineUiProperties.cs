@@ -76,7 +76,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         [NotifyPropertyChanged(false)]
         public string Type => DxHtmlTools.AppendImageTag("", ImageType.Polyline) + " " +
-                              Resources.CscPolylinelUiProperties_Type_Polyline;
+                              Resources.GarvanexPolylinelUiProperties_Type_Polyline;
 
         IUiPropertiesProvider IUiProperties.Owner => Owner;
 

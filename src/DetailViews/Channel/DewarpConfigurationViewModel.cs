@@ -24,7 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     /// Page model for a channel's fisheye dewarp settings; all edits go to a private DewarpConfig
     /// copy that Save writes back to the channel.
     /// </summary>
-    public class DewarpConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class DewarpConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         public DewarpConfigurationViewModel()
         {
@@ -233,7 +233,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             // Position holds the circle in relative units: X and Y are the centre, Width is the
             // diameter.
-            var fisheye = new CscFisheye
+            var fisheye = new GarvanexFisheye
             {
                 SceneData = videoData,
                 RelativeDiameter = (float)config.Position.Width,
@@ -251,7 +251,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             using (view.Controller.Lock())
             {
                 view.Controller.RequestUpdate();
-                var fisheye = DataOverlayViewModel.VideoOverlayData.Items.OfType<CscFisheye>().FirstOrDefault();
+                var fisheye = DataOverlayViewModel.VideoOverlayData.Items.OfType<GarvanexFisheye>().FirstOrDefault();
                 if (fisheye == null) return;
 
                 // A newly created DewarpConfig supplies the default centre and diameter.
@@ -266,7 +266,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         /// </summary>
         private void UpdateDewarpConfigConfig(VideoOverlayData data, DewarpConfig config)
         {
-            var fisheye = data.Items.OfType<CscFisheye>().FirstOrDefault();
+            var fisheye = data.Items.OfType<GarvanexFisheye>().FirstOrDefault();
             if (fisheye == null) return;
 
             // The circle goes back into a square Rect, for example centre 0.5,0.5 with diameter

@@ -1,5 +1,5 @@
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using System;
@@ -142,7 +142,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         public void Save(ICSObject resource, UpdateRequest request) { }
 
-        protected override void OnParent(IGarvanexObjectViewModel viewModel)
+        protected override void OnParent(ICscObjectViewModel viewModel)
         {
             base.OnParent(viewModel);
 

@@ -24,7 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     /// <summary>
     /// Represents page allowing editing channel events.
     /// </summary>
-    public class EventsDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class EventsDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         public EventsDetailViewModel()
         {

@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     /// <summary>
     /// Represents view model for <see cref="FileBasedReplicationConfigurationView"/>.
     /// </summary>
-    public class FileBasedReplicationConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class FileBasedReplicationConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         public FileBasedReplicationConfigurationViewModel()
         {

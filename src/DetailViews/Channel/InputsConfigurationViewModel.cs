@@ -26,7 +26,7 @@ using Csc.Events;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
-	public class InputsConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel
+	public class InputsConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
 	{
 		public InputsConfigurationViewModel()
 		{

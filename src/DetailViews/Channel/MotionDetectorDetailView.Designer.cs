@@ -28,15 +28,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             DevExpress.XtraEditors.Repository.TrackBarLabel trackBarLabel9 = new DevExpress.XtraEditors.Repository.TrackBarLabel();
             DevExpress.XtraEditors.Repository.TrackBarLabel trackBarLabel10 = new DevExpress.XtraEditors.Repository.TrackBarLabel();
             DevExpress.XtraEditors.Repository.TrackBarLabel trackBarLabel11 = new DevExpress.XtraEditors.Repository.TrackBarLabel();
-            this._sensitivityWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._sensitivityTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._sensitivityTrackBar = new Garvanex.Controls.Controls.GarvanexTrackBarControl();
-            this._sensitivity = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._isLowResolutionCheckbox = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._timeIntervalDetailedTextbox = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._modelBox = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-            this._exclusionGrid = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._sensitivityWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._sensitivityTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._sensitivityTrackBar = new Garvanex.Controls.Controls.CscTrackBarControl();
+            this._sensitivity = new Garvanex.Controls.Controls.CscTextEdit();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._isLowResolutionCheckbox = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._timeIntervalDetailedTextbox = new Garvanex.Controls.UserControls.CscTextBox();
+            this._modelBox = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this._exclusionGrid = new Garvanex.Controls.Controls.CscSimpleButton();
             this._sensitivityWrapper.Panel.SuspendLayout();
             this._sensitivityWrapper.SuspendLayout();
             this._sensitivityTable.SuspendLayout();
@@ -117,8 +117,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // 
             // _sensitivity
             // 
-            this._sensitivity.GarvanexControlProperties.ControlStyle = (Garvanex.Controls.Helpers.ControlStyleKind)3;
-            this._sensitivity.GarvanexControlProperties.UiStyleConrtollerStyle = (Garvanex.Controls.Helpers.StyleControllers.Style)7;
+            this._sensitivity.CscControlProperties.ControlStyle = (Garvanex.Controls.Helpers.ControlStyleKind)3;
+            this._sensitivity.CscControlProperties.UiStyleConrtollerStyle = (Garvanex.Controls.Helpers.StyleControllers.Style)7;
             resources.ApplyResources(this._sensitivity, "_sensitivity");
             this._sensitivity.Name = "_sensitivity";
             // 
@@ -158,8 +158,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // _exclusionGrid
             // 
             resources.ApplyResources(this._exclusionGrid, "_exclusionGrid");
-            this._exclusionGrid.GarvanexControlProperties.ControlStyle = (Garvanex.Controls.Helpers.ControlStyleKind)6;
-            this._exclusionGrid.GarvanexControlProperties.UiStyleConrtollerStyle = (Garvanex.Controls.Helpers.StyleControllers.Style)10;
+            this._exclusionGrid.CscControlProperties.ControlStyle = (Garvanex.Controls.Helpers.ControlStyleKind)6;
+            this._exclusionGrid.CscControlProperties.UiStyleConrtollerStyle = (Garvanex.Controls.Helpers.StyleControllers.Style)10;
             this._exclusionGrid.Name = "_exclusionGrid";
             this._exclusionGrid.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
@@ -186,14 +186,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             this.PerformLayout();
         }
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _isLowResolutionCheckbox;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _timeIntervalDetailedTextbox;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox _modelBox;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _sensitivityWrapper;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _exclusionGrid;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _sensitivityTable;
-        private Garvanex.Controls.Controls.GarvanexTrackBarControl _sensitivityTrackBar;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _sensitivity;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscCheckBox _isLowResolutionCheckbox;
+        private Garvanex.Controls.UserControls.CscTextBox _timeIntervalDetailedTextbox;
+        private Garvanex.Controls.UserControls.CscLookupEditBox _modelBox;
+        private Garvanex.Controls.UserControls.CscWrapper _sensitivityWrapper;
+        private Garvanex.Controls.Controls.CscSimpleButton _exclusionGrid;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _sensitivityTable;
+        private Garvanex.Controls.Controls.CscTrackBarControl _sensitivityTrackBar;
+        private Garvanex.Controls.Controls.CscTextEdit _sensitivity;
     }
 }

@@ -1,21 +1,21 @@
 using System;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Presenters.DetailViews.Channel;
 using Garvanex.Shell.Presenters.DetailViews.Channel.AsyncData;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
-    public partial class MotionDetectorDetailView : Garvanex.Views.DetailView
+    public partial class MotionDetectorDetailView : Csc.Views.DetailView
     {
         public MotionDetectorDetailView()
         {
             InitializeComponent();
 
             // Keeps the slider column's width within set limits as the sensitivity table resizes.
-            _sensitivityTable.Resize += Garvanex.Controls.Layouts.GarvanexTableLayoutPanel.CreateColumnMinMaxWidthHandler(0, 100f, 380f, System.Windows.Forms.SizeType.Percent, 100f, -1, false);
+            _sensitivityTable.Resize += Garvanex.Controls.Layouts.CscTableLayoutPanel.CreateColumnMinMaxWidthHandler(0, 100f, 380f, System.Windows.Forms.SizeType.Percent, 100f, -1, false);
             ViewModelBinding += OnViewModelBinding;
         }
 
@@ -62,7 +62,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 int intValue = int.Parse(o.ToString());
                 // The range comes from the slider's limits, so the field accepts exactly what the
                 // slider can show.
-                if (!Infrastructure.Validation.ValidationHelpers.IsInRange(intValue, _sensitivityTrackBar.Properties.Minimum, _sensitivityTrackBar.Properties.Maximum))
+                if (!Csc.Infrastructure.Validation.ValidationHelpers.IsInRange(intValue, _sensitivityTrackBar.Properties.Minimum, _sensitivityTrackBar.Properties.Maximum))
                 {
                     throw new Exception(string.Format(Resources.GenericValidation_FieldMustBeInRange_ErrorFormat, 0, 1000).Replace("{FieldName}", _sensitivityWrapper.Caption));
                 }

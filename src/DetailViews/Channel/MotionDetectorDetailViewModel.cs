@@ -17,7 +17,7 @@ using Clt;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
-    public partial class MotionDetectorDetailViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public partial class MotionDetectorDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         #region Fields
 

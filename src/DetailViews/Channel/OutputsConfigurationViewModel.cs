@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     /// Page model for a channel's digital outputs. It edits a working copy of the device's outputs
     /// and compares it against the saved list to decide whether anything changed.
     /// </summary>
-    public class OutputsConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class OutputsConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private readonly BaseGridViewModel<OutputsTableItem> _gridViewModel;
 

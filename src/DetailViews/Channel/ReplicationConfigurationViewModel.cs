@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     /// <summary>
     /// Represents view model for <see cref="ReplicationConfigurationView"/>.
     /// </summary>
-    public class ReplicationConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class ReplicationConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         public ReplicationConfigurationViewModel()
         {

@@ -14,7 +14,7 @@ using VMSManagedDevices.Serialization.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
-    public class RtspDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class RtspDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         private bool _addAcceptHeaderForDescribe;
         private bool _jpegDimensionOverflow;

@@ -6,9 +6,9 @@ using System.Linq;
 using ActiveGuard.Common;
 
 using Garvanex.DevExpressExtensions;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Logging;
-using Garvanex.Resources;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Logging;
+using Csc.Resources;
 using Garvanex.Shell.Properties;
 
 using VMSManagedDevices.Serialization.Data;
@@ -38,14 +38,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 			// Each rule passes while options are not loaded or the value is empty, so a stored
 			// configuration is not flagged before the camera's options arrive; afterwards the
 			// value must appear in its option list.
-			AddValidationRule(() => Profile, () => this, x => !IsOptionsLoaded || Profile == null || Profiles.Any(p => p.Token == Profile), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
-			AddValidationRule(() => Encoding, () => this, x => !IsOptionsLoaded || !Encoding.HasValue || Encodings.Any(p => p == Encoding), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
-			AddValidationRule(() => Resolution, () => this, x => !IsOptionsLoaded || !Resolution.HasValue || Resolutions.Any(p => p == Resolution), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
-			AddValidationRule(() => FrameRate, () => this, x => !IsOptionsLoaded || !FrameRate.HasValue || FrameRates.Any(p => p == FrameRate), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
-			AddValidationRule(() => GovLength, () => this, x => !IsOptionsLoaded || !GovLength.HasValue || GovLengths.Any(p => p == GovLength), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
-			AddValidationRule(() => NormalizedQuality, () => this, x => !IsOptionsLoaded || !NormalizedQuality.HasValue || NormalizedQualities.Any(p => p == NormalizedQuality), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
-			AddValidationRule(() => BitrateMode, () => this, x => !IsOptionsLoaded || !BitrateMode.HasValue || BitrateModes.Any(p => p == BitrateMode), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
-			AddValidationRule(() => BitrateLimit, () => this, x => !IsOptionsLoaded || !BitrateLimit.HasValue || BitrateLimits.Any(p => p == BitrateLimit), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => Profile, () => this, x => !IsOptionsLoaded || Profile == null || Profiles.Any(p => p.Token == Profile), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => Encoding, () => this, x => !IsOptionsLoaded || !Encoding.HasValue || Encodings.Any(p => p == Encoding), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => Resolution, () => this, x => !IsOptionsLoaded || !Resolution.HasValue || Resolutions.Any(p => p == Resolution), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => FrameRate, () => this, x => !IsOptionsLoaded || !FrameRate.HasValue || FrameRates.Any(p => p == FrameRate), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => GovLength, () => this, x => !IsOptionsLoaded || !GovLength.HasValue || GovLengths.Any(p => p == GovLength), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => NormalizedQuality, () => this, x => !IsOptionsLoaded || !NormalizedQuality.HasValue || NormalizedQualities.Any(p => p == NormalizedQuality), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => BitrateMode, () => this, x => !IsOptionsLoaded || !BitrateMode.HasValue || BitrateModes.Any(p => p == BitrateMode), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
+			AddValidationRule(() => BitrateLimit, () => this, x => !IsOptionsLoaded || !BitrateLimit.HasValue || BitrateLimits.Any(p => p == BitrateLimit), x => String.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat), Csc.Infrastructure.Validation.ValidationSeverity.Error);
 		}
 
 		#endregion
@@ -247,7 +247,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 		public void SetVideoStreamConfiguration(VideoStreamConfiguration configuration)
 		{
 			if (configuration == null)
-				configuration = _streamType == StreamType.Mainstream ? new VideoStreamConfiguration() : new VideoStreamConfiguration { ProfileToken = "" };
+				configuration = _streamType == StreamType.Mainsteam ? new VideoStreamConfiguration() : new VideoStreamConfiguration { ProfileToken = "" };
 
 			try
 			{
@@ -301,7 +301,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 		internal void SetVideoSourceConfiguration(OnvifConfigurationOptions data)
 		{
 			_videoSourceConfiguration = data?.VideoSourceConfiguration;
-			_defaultVideoStreamConfiguration = _streamType == StreamType.Mainstream ? data?.DefaultOnvifConfiguration?.MainStreamConfiguration : data?.DefaultOnvifConfiguration?.SubStreamConfiguration;
+			_defaultVideoStreamConfiguration = _streamType == StreamType.Mainsteam ? data?.DefaultOnvifConfiguration?.MainStreamConfiguration : data?.DefaultOnvifConfiguration?.SubStreamConfiguration;
 
 			Reload();
 

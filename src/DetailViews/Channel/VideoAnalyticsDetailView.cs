@@ -3,13 +3,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     using System;
     using System.Windows.Forms;
 
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Bindings.Validation;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Bindings.Validation;
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Views;
-    using Garvanex.Infrastructure.Bindings;
+    using Csc.Views;
+    using Csc.Infrastructure.Bindings;
 
     public partial class VideoAnalyticsDetailView: DetailView
     {
@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             // Keeps the detector column between 100 and 380 wide, matching the 380 maximum width
             // the designer gives the text boxes.
-            _detectorTable.Resize += GarvanexTableLayoutPanel.CreateColumnMinMaxWidthHandler(0, 100, 380);
+            _detectorTable.Resize += CscTableLayoutPanel.CreateColumnMinMaxWidthHandler(0, 100, 380);
 
             _detector.Properties.DefaultUi();
             _detector.Properties.FormatForLookupEntry();

@@ -50,42 +50,42 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             DevExpress.XtraEditors.Repository.TrackBarLabel _sceneTrackBarLabel5 = new DevExpress.XtraEditors.Repository.TrackBarLabel();
             DevExpress.XtraEditors.Repository.TrackBarLabel _sceneTrackBarLabel6 = new DevExpress.XtraEditors.Repository.TrackBarLabel();
             DevExpress.XtraEditors.Repository.TrackBarLabel _sceneTrackBarLabel7 = new DevExpress.XtraEditors.Repository.TrackBarLabel();
-            this._warning = new Garvanex.Controls.UserControls.GarvanexBorder();
-            this._warningLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._swvaBorder = new Garvanex.Controls.UserControls.GarvanexBorder();
-            this._swvaCaption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._confidenceThresholdWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._confidenceThreshold = new Garvanex.Controls.Controls.GarvanexTrackBarControl();
-            this._objectSimilarityWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._objectSimilarity = new Garvanex.Controls.Controls.GarvanexTrackBarControl();
-            this._sceneDynamicsWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._sceneDynamics = new Garvanex.Controls.Controls.GarvanexTrackBarControl();
-            this._maximumObjectSizeWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this.garvanexTableLayoutPanel3 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.garvanexTableLayoutPanel2 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._objectMaximumWidthCaption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._objectMaximumHeightCaption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._maximumObjectWidth = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            this._maximumObjectHeight = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            this._selectMaximumSize = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._externalMetadataSourceBorder = new Garvanex.Controls.UserControls.GarvanexBorder();
-            this._externalMetadataSourceCaption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._detectorWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._detectorTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._detectorOptions = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._detector = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._container = new Garvanex.Controls.Controls.GarvanexXtraScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._isExtenalMetadataEnabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._isCameraMetadataEnabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._isVideoAnalyticsEngineEnabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._isExternalServiceMetadataEnabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._configure = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._objectLossTimeout = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._detectionInterval = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._warning = new Garvanex.Controls.UserControls.CscBorder();
+            this._warningLabel = new Garvanex.Controls.Controls.CscLabel();
+            this._swvaBorder = new Garvanex.Controls.UserControls.CscBorder();
+            this._swvaCaption = new Garvanex.Controls.Controls.CscLabel();
+            this._confidenceThresholdWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._confidenceThreshold = new Garvanex.Controls.Controls.CscTrackBarControl();
+            this._objectSimilarityWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._objectSimilarity = new Garvanex.Controls.Controls.CscTrackBarControl();
+            this._sceneDynamicsWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._sceneDynamics = new Garvanex.Controls.Controls.CscTrackBarControl();
+            this._maximumObjectSizeWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this.garvanexTableLayoutPanel3 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.garvanexTableLayoutPanel2 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._objectMaximumWidthCaption = new Garvanex.Controls.Controls.CscLabel();
+            this._objectMaximumHeightCaption = new Garvanex.Controls.Controls.CscLabel();
+            this._maximumObjectWidth = new Garvanex.Controls.Controls.CscTextEdit();
+            this._maximumObjectHeight = new Garvanex.Controls.Controls.CscTextEdit();
+            this._selectMaximumSize = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._externalMetadataSourceBorder = new Garvanex.Controls.UserControls.CscBorder();
+            this._externalMetadataSourceCaption = new Garvanex.Controls.Controls.CscLabel();
+            this._detectorWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._detectorTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._detectorOptions = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._detector = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._container = new Garvanex.Controls.Controls.CscXtraScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._isExtenalMetadataEnabled = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._isCameraMetadataEnabled = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._isVideoAnalyticsEngineEnabled = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._isExternalServiceMetadataEnabled = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._configure = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._objectLossTimeout = new Garvanex.Controls.UserControls.CscTextBox();
+            this._detectionInterval = new Garvanex.Controls.UserControls.CscTextBox();
             this._classes = new Garvanex.Shell.Views.Common.TokenEdit.TokenEditButtonBox();
-            this._useSubstream = new Garvanex.Controls.UserControls.GarvanexCheckBox();
+            this._useSubstream = new Garvanex.Controls.UserControls.CscCheckBox();
             this._warning.Panel.SuspendLayout();
             this._warning.SuspendLayout();
             this._swvaBorder.Panel.SuspendLayout();
@@ -147,8 +147,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             this._warningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
             this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
             resources.ApplyResources(this._warningLabel, "_warningLabel");
-            this._warningLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Warning;
-            this._warningLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelControl;
+            this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Warning;
+            this._warningLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelControl;
             this._warningLabel.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
             this._warningLabel.Name = "_warningLabel";
             // 
@@ -169,8 +169,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // 
             // _swvaCaption
             // 
-            this._swvaCaption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Warning;
-            this._swvaCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CaptionLabel;
+            this._swvaCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Warning;
+            this._swvaCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CaptionLabel;
             resources.ApplyResources(this._swvaCaption, "_swvaCaption");
             this._swvaCaption.Name = "_swvaCaption";
             // 
@@ -378,36 +378,36 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // 
             // _objectMaximumWidthCaption
             // 
-            this._objectMaximumWidthCaption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
-            this._objectMaximumWidthCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this._objectMaximumWidthCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
+            this._objectMaximumWidthCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this._objectMaximumWidthCaption, "_objectMaximumWidthCaption");
             this._objectMaximumWidthCaption.Name = "_objectMaximumWidthCaption";
             // 
             // _objectMaximumHeightCaption
             // 
-            this._objectMaximumHeightCaption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
-            this._objectMaximumHeightCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this._objectMaximumHeightCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
+            this._objectMaximumHeightCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this._objectMaximumHeightCaption, "_objectMaximumHeightCaption");
             this._objectMaximumHeightCaption.Name = "_objectMaximumHeightCaption";
             // 
             // _maximumObjectWidth
             // 
-            this._maximumObjectWidth.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editable;
-            this._maximumObjectWidth.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit;
+            this._maximumObjectWidth.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editable;
+            this._maximumObjectWidth.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit;
             resources.ApplyResources(this._maximumObjectWidth, "_maximumObjectWidth");
             this._maximumObjectWidth.Name = "_maximumObjectWidth";
             // 
             // _maximumObjectHeight
             // 
-            this._maximumObjectHeight.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editable;
-            this._maximumObjectHeight.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit;
+            this._maximumObjectHeight.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editable;
+            this._maximumObjectHeight.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit;
             resources.ApplyResources(this._maximumObjectHeight, "_maximumObjectHeight");
             this._maximumObjectHeight.Name = "_maximumObjectHeight";
             // 
             // _selectMaximumSize
             // 
             resources.ApplyResources(this._selectMaximumSize, "_selectMaximumSize");
-            this._selectMaximumSize.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._selectMaximumSize.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._selectMaximumSize.Name = "_selectMaximumSize";
             this._selectMaximumSize.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
@@ -428,8 +428,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // 
             // _externalMetadataSourceCaption
             // 
-            this._externalMetadataSourceCaption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Warning;
-            this._externalMetadataSourceCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CaptionLabel;
+            this._externalMetadataSourceCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Warning;
+            this._externalMetadataSourceCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CaptionLabel;
             resources.ApplyResources(this._externalMetadataSourceCaption, "_externalMetadataSourceCaption");
             this._externalMetadataSourceCaption.Name = "_externalMetadataSourceCaption";
             // 
@@ -457,14 +457,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // _detectorOptions
             // 
             resources.ApplyResources(this._detectorOptions, "_detectorOptions");
-            this._detectorOptions.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._detectorOptions.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._detectorOptions.Name = "_detectorOptions";
             this._detectorOptions.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
             // _detector
             // 
-            this._detector.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
-            this._detector.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit;
+            this._detector.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
+            this._detector.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEdit;
             resources.ApplyResources(this._detector, "_detector");
             this._detector.Name = "_detector";
             this._detector.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -538,8 +538,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // _configure
             // 
             resources.ApplyResources(this._configure, "_configure");
-            this._configure.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Hyperlink;
-            this._configure.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._configure.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Hyperlink;
+            this._configure.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._configure.Name = "_configure";
             this._configure.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
@@ -650,41 +650,41 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         #endregion
 
-        private Controls.UserControls.GarvanexBorder _warning;
-        private Controls.Controls.GarvanexLabel _warningLabel;
-        private Controls.Controls.GarvanexXtraScrollableControl _container;
-        private Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Controls.UserControls.GarvanexBorder _swvaBorder;
-        private Controls.Controls.GarvanexLabel _swvaCaption;
-        private Controls.UserControls.GarvanexCheckBox _isExtenalMetadataEnabled;
-        private Controls.UserControls.GarvanexCheckBox _isCameraMetadataEnabled;
-        private Controls.UserControls.GarvanexCheckBox _isVideoAnalyticsEngineEnabled;
-        private Controls.UserControls.GarvanexCheckBox _isExternalServiceMetadataEnabled;
-        private Controls.Controls.GarvanexSimpleButton _configure;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _confidenceThresholdWrapper;
-        private Garvanex.Controls.Controls.GarvanexTrackBarControl _confidenceThreshold;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _objectSimilarityWrapper;
-        private Garvanex.Controls.Controls.GarvanexTrackBarControl _objectSimilarity;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _sceneDynamicsWrapper;
-        private Garvanex.Controls.Controls.GarvanexTrackBarControl _sceneDynamics;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _objectLossTimeout;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _detectionInterval;
+        private Controls.UserControls.CscBorder _warning;
+        private Controls.Controls.CscLabel _warningLabel;
+        private Controls.Controls.CscXtraScrollableControl _container;
+        private Controls.Layouts.CscTableLayoutPanel _table;
+        private Controls.UserControls.CscBorder _swvaBorder;
+        private Controls.Controls.CscLabel _swvaCaption;
+        private Controls.UserControls.CscCheckBox _isExtenalMetadataEnabled;
+        private Controls.UserControls.CscCheckBox _isCameraMetadataEnabled;
+        private Controls.UserControls.CscCheckBox _isVideoAnalyticsEngineEnabled;
+        private Controls.UserControls.CscCheckBox _isExternalServiceMetadataEnabled;
+        private Controls.Controls.CscSimpleButton _configure;
+        private Garvanex.Controls.UserControls.CscWrapper _confidenceThresholdWrapper;
+        private Garvanex.Controls.Controls.CscTrackBarControl _confidenceThreshold;
+        private Garvanex.Controls.UserControls.CscWrapper _objectSimilarityWrapper;
+        private Garvanex.Controls.Controls.CscTrackBarControl _objectSimilarity;
+        private Garvanex.Controls.UserControls.CscWrapper _sceneDynamicsWrapper;
+        private Garvanex.Controls.Controls.CscTrackBarControl _sceneDynamics;
+        private Garvanex.Controls.UserControls.CscTextBox _objectLossTimeout;
+        private Garvanex.Controls.UserControls.CscTextBox _detectionInterval;
         private Common.TokenEdit.TokenEditButtonBox _classes;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _useSubstream;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _maximumObjectSizeWrapper;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel3;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel2;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexLabel _objectMaximumWidthCaption;
-        private Garvanex.Controls.Controls.GarvanexLabel _objectMaximumHeightCaption;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _maximumObjectWidth;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _maximumObjectHeight;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _selectMaximumSize;
-        private Garvanex.Controls.UserControls.GarvanexBorder _externalMetadataSourceBorder;
-        private Garvanex.Controls.Controls.GarvanexLabel _externalMetadataSourceCaption;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _detectorWrapper;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _detectorTable;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _detectorOptions;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _detector;
+        private Garvanex.Controls.UserControls.CscCheckBox _useSubstream;
+        private Garvanex.Controls.UserControls.CscWrapper _maximumObjectSizeWrapper;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel3;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel2;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private Garvanex.Controls.Controls.CscLabel _objectMaximumWidthCaption;
+        private Garvanex.Controls.Controls.CscLabel _objectMaximumHeightCaption;
+        private Garvanex.Controls.Controls.CscTextEdit _maximumObjectWidth;
+        private Garvanex.Controls.Controls.CscTextEdit _maximumObjectHeight;
+        private Garvanex.Controls.Controls.CscSimpleButton _selectMaximumSize;
+        private Garvanex.Controls.UserControls.CscBorder _externalMetadataSourceBorder;
+        private Garvanex.Controls.Controls.CscLabel _externalMetadataSourceCaption;
+        private Garvanex.Controls.UserControls.CscWrapper _detectorWrapper;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _detectorTable;
+        private Garvanex.Controls.Controls.CscSimpleButton _detectorOptions;
+        private Garvanex.Controls.Controls.CscLookupEdit _detector;
     }
 }

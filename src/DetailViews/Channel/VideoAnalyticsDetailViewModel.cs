@@ -1,17 +1,17 @@
 using Garvanex.Controls.UserControls;
-using Garvanex.D2D;
-using Garvanex.D2D.Primitives;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Serialization;
-using Garvanex.Infrastructure.Serialization.Converters;
-using Garvanex.Infrastructure.Serialization.WithMetadata;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Utililities.Controls;
-using Garvanex.Infrastructure.Validation;
+using Csc.D2D;
+using Csc.D2D.Primitives;
+using Csc.D2D.VideoOverlay;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Serialization;
+using Csc.Infrastructure.Serialization.Converters;
+using Csc.Infrastructure.Serialization.WithMetadata;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Data.VideoAnalytics;
 using Garvanex.Shell.Data.VideoAnalytics.ZoneCounters;
 using Garvanex.Shell.Helpers;
@@ -440,7 +440,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             return true;
         }
 
-        protected override void OnParent(IGarvanexObjectViewModel viewModel)
+        protected override void OnParent(ICscObjectViewModel viewModel)
         {
             _parent = (ChannelViewModel)viewModel;
         }

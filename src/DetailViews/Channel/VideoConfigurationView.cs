@@ -165,7 +165,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     /// Edits the channel's ONVIF stream settings. Edits leave through
     /// IConfigurationMapUpdater.Update, since Save does nothing.
     /// </summary>
-    public class VideoConfigurationMapViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class VideoConfigurationMapViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         private OnvifConfiguration? _configuration;
         private OnvifConfigurationOptions? _onvifConfigurationOptions;
@@ -226,7 +226,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         void IConfigurationMapUpdater.Update(IDictionary<string, object> configuration)
         {
             var onvifConfiguration = GetDeviceChannelConfigurationData();
-            configuration[Data.DeviceModelFeature.ChannelOnvif] = onvifConfiguration;
+            configuration[Csc.Data.DeviceModelFeature.ChannelOnvif] = onvifConfiguration;
         }
 
         #endregion // IConfigurationMapUpdater Implementation

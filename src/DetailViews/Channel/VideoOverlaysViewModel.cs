@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     /// <summary>
     /// View model for the overlay configuration.
     /// </summary>
-    public class VideoOverlaysViewModel : CscPageViewModel, ICSObjectPageViewModel, VideoAnalyticsViewModel.IVideoOverlaysSource
+    public class VideoOverlaysViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, VideoAnalyticsViewModel.IVideoOverlaysSource
     {
         #region Private members
         private readonly EqualityComparer _itemIdComparer;
@@ -232,7 +232,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             // POS overlay attributes are saved and loaded only when the OverlayAttributes feature
             // is enabled.
-            if (Globals.Features.Contains(Data.Feature.OverlayAttributes)) { model.UpdatePosConfig(_resource1); }
+            if (Globals.Features.Contains(Csc.Data.Feature.OverlayAttributes)) { model.UpdatePosConfig(_resource1); }
             model.UpdateChannelItems(_items);
 
             Update();
@@ -240,7 +240,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         bool VideoAnalyticsViewModel.IVideoOverlaysSource.Load(VideoAnalyticsViewModel model)
         {
-            if (Globals.Features.Contains(Data.Feature.OverlayAttributes)) { model.LoadPosConfig(_resource1); }
+            if (Globals.Features.Contains(Csc.Data.Feature.OverlayAttributes)) { model.LoadPosConfig(_resource1); }
 
             // New items of the Metadata and Text types can be created for this source.
             model.NewItemTypes.Add(VideoOverlayItemType.Metadata);

@@ -11,10 +11,10 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		private GarvanexTableLayoutPanel _table;
-		private GarvanexTextBox _title;
-		private GarvanexIconEditBox _server;
-		private GarvanexCheckBox _enabled;
+		private CscTableLayoutPanel _table;
+		private CscTextBox _title;
+		private CscIconEditBox _server;
+		private CscCheckBox _enabled;
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -37,10 +37,10 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ControlPanelDetailView));
-			this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._enabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-			this._server = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+			this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._enabled = new Garvanex.Controls.UserControls.CscCheckBox();
+			this._server = new Garvanex.Controls.UserControls.CscIconEditBox();
+			this._title = new Garvanex.Controls.UserControls.CscTextBox();
 			this._table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._enabled.CheckEditProperties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._server.IconTextEditProperties)).BeginInit();

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Properties;
+using Csc.Infrastructure.Bindings;
+using Csc.Properties;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel
@@ -49,11 +49,11 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 				isRequried: false);
 
 			ControlBindings.BindResourceId(
-				textEdit: _server.GarvanexIconTextEditButton.IconTextEdit,
+				textEdit: _server.CscIconTextEditButton.IconTextEdit,
 				viewModel: vm,
 				viewModelPropertyExpression: x => x.ServerId);
 
-			ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, vm, x => x.SelectServerCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.BindId, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.BindCommandEnabledState);
+			ControlBindings.AddCommandBinding(_server.CscIconTextEditButton.SimpleButton, vm, x => x.SelectServerCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.BindId, Csc.Infrastructure.Bindings.Commands.BindingOptions.BindCommandEnabledState);
 
 			// Captions are keyed by property name. nameof keeps these keys matching the validation
 			// rules if a property is renamed.

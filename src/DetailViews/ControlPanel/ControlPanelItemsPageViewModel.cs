@@ -12,7 +12,7 @@ using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 {
-    public class ControlPanelItemsPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class ControlPanelItemsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private readonly EqualityComparer _itemIdComparer;
         private readonly EqualityComparer _itemUpdateComparer;

@@ -1,4 +1,4 @@
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel

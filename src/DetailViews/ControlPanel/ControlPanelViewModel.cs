@@ -4,8 +4,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
 using ControlPanels.Managed;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Newtonsoft.Json;
 

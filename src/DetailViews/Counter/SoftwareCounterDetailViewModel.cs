@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.Counter {
     /// <summary>
     /// A view model that represents a software counter detail view model.
     /// </summary>
-    public class SoftwareCounterDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider {
+    public class SoftwareCounterDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider {
 
         #region Private Fields
 

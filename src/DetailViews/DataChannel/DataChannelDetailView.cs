@@ -5,10 +5,10 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 using Color = System.Drawing.Color;
 using Image = System.Drawing.Image;
 using Size = System.Drawing.Size;
@@ -18,13 +18,13 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
     public class DataChannelDetailView : DetailView
     {
         private IContainer components = null;
-        private GarvanexTableLayoutPanel _table;
-        private Controls.UserControls.GarvanexTextBox _title;
-        private Controls.UserControls.GarvanexTextBox _dataId;
-        private Controls.UserControls.GarvanexIconEditBox _dataSourceId;
-        private Controls.UserControls.GarvanexTextBox _sourceGuid;
-        private Controls.UserControls.GarvanexIconEditBox _mainstreamStorage;
-        private Controls.UserControls.GarvanexIconEditBox _recordingConfig;
+        private CscTableLayoutPanel _table;
+        private Controls.UserControls.CscTextBox _title;
+        private Controls.UserControls.CscTextBox _dataId;
+        private Controls.UserControls.CscIconEditBox _dataSourceId;
+        private Controls.UserControls.CscTextBox _sourceGuid;
+        private Controls.UserControls.CscIconEditBox _mainstreamStorage;
+        private Controls.UserControls.CscIconEditBox _recordingConfig;
 
         public DataChannelDetailView()
         {
@@ -40,18 +40,18 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
             // Throws InvalidCastException if another view model type is attached.
             var vm = (DataChannelDetailViewModel)ViewModel;
 
-            ControlBindings.AddBinding<GarvanexTextEdit, object, DataChannelDetailViewModel, string>(_title.TextEdit, x => x.EditValue, vm, x => x.Title);
-            ControlBindings.BindResourceId(_dataSourceId.GarvanexIconTextEditButton.IconTextEdit, vm, x => x.DataSourceId);
-            ControlBindings.AddCommandBinding<GarvanexSimpleButton, DataChannelDetailViewModel, ICommand>(_dataSourceId.GarvanexIconTextEditButton.SimpleButton, vm, x => x.SelectDataSourceCommand, BindingOptions.OneWay, BindingOptions.Command);
-            ControlBindings.AddBinding<GarvanexTextEdit, object, DataChannelDetailViewModel, string>(_dataId.TextEdit, x => x.EditValue, vm, x => x.DataId);
-            ControlBindings.BindResourceId(_recordingConfig.GarvanexIconTextEditButton.IconTextEdit, vm, x => x.MainstreamRecordingConfigId);
-            ControlBindings.AddCommandBinding(_recordingConfig.GarvanexIconTextEditButton.SimpleButton, vm.SelectRecordingConfigCommand, BindingOptions.Command);
+            ControlBindings.AddBinding<CscTextEdit, object, DataChannelDetailViewModel, string>(_title.TextEdit, x => x.EditValue, vm, x => x.Title);
+            ControlBindings.BindResourceId(_dataSourceId.CscIconTextEditButton.IconTextEdit, vm, x => x.DataSourceId);
+            ControlBindings.AddCommandBinding<CscSimpleButton, DataChannelDetailViewModel, ICommand>(_dataSourceId.CscIconTextEditButton.SimpleButton, vm, x => x.SelectDataSourceCommand, BindingOptions.OneWay, BindingOptions.Command);
+            ControlBindings.AddBinding<CscTextEdit, object, DataChannelDetailViewModel, string>(_dataId.TextEdit, x => x.EditValue, vm, x => x.DataId);
+            ControlBindings.BindResourceId(_recordingConfig.CscIconTextEditButton.IconTextEdit, vm, x => x.MainstreamRecordingConfigId);
+            ControlBindings.AddCommandBinding(_recordingConfig.CscIconTextEditButton.SimpleButton, vm.SelectRecordingConfigCommand, BindingOptions.Command);
             // Storage uses the server storage binding, not the resource id binding used for the
             // data source and recording config.
-            ControlBindings.BindServerStorageId(_mainstreamStorage.GarvanexIconTextEditButton.IconTextEdit, vm, x => x.MainstreamStorageId);
-            ControlBindings.AddCommandBinding(_mainstreamStorage.GarvanexIconTextEditButton.SimpleButton, vm.SelectStorageCommand, BindingOptions.Command);
+            ControlBindings.BindServerStorageId(_mainstreamStorage.CscIconTextEditButton.IconTextEdit, vm, x => x.MainstreamStorageId);
+            ControlBindings.AddCommandBinding(_mainstreamStorage.CscIconTextEditButton.SimpleButton, vm.SelectStorageCommand, BindingOptions.Command);
             // One way only, because SourceGuid has a private setter and the editor is read-only.
-            ControlBindings.AddOneWayBinding<GarvanexTextEdit, object, DataChannelDetailViewModel, string>(_sourceGuid.TextEdit, x => x.EditValue, vm, x => x.SourceGuid);
+            ControlBindings.AddOneWayBinding<CscTextEdit, object, DataChannelDetailViewModel, string>(_sourceGuid.TextEdit, x => x.EditValue, vm, x => x.SourceGuid);
 
             // Keys must match the view model property names; the values are the captions shown for
             // those fields.
@@ -73,13 +73,13 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(DataChannelDetailView));
-            _table = new GarvanexTableLayoutPanel();
-            _sourceGuid = new Controls.UserControls.GarvanexTextBox();
-            _mainstreamStorage = new Controls.UserControls.GarvanexIconEditBox();
-            _recordingConfig = new Controls.UserControls.GarvanexIconEditBox();
-            _dataSourceId = new Controls.UserControls.GarvanexIconEditBox();
-            _title = new Controls.UserControls.GarvanexTextBox();
-            _dataId = new Controls.UserControls.GarvanexTextBox();
+            _table = new CscTableLayoutPanel();
+            _sourceGuid = new Controls.UserControls.CscTextBox();
+            _mainstreamStorage = new Controls.UserControls.CscIconEditBox();
+            _recordingConfig = new Controls.UserControls.CscIconEditBox();
+            _dataSourceId = new Controls.UserControls.CscIconEditBox();
+            _title = new Controls.UserControls.CscTextBox();
+            _dataId = new Controls.UserControls.CscTextBox();
             _table.SuspendLayout();
             this._sourceGuid.TextEditProperties.BeginInit();
             this._mainstreamStorage.IconTextEditProperties.BeginInit();

@@ -1,12 +1,12 @@
 using System;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Service;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Service;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.DataChannel

@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.DataChannel

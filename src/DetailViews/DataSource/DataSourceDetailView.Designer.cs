@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSource
 {
@@ -23,9 +23,9 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
         private readonly IDictionary<Type, Control> _cache = new Dictionary<Type, Control>();
 
         /// List of all data source types
-        private readonly BindingList<Infrastructure.Utililities.ILookupEntry> _dataSourceTypeList =
-            new BindingList<Infrastructure.Utililities.ILookupEntry>(EnumHelpers.GetEnumValues<CentralServer.DataSourceTypes>().Where(x => x != CentralServer.DataSourceTypes.NoDataSource)
-                    .ToLookupEntries().Cast<Infrastructure.Utililities.ILookupEntry>().ToList());
+        private readonly BindingList<Csc.Infrastructure.Utililities.ILookupEntry> _dataSourceTypeList =
+            new BindingList<Csc.Infrastructure.Utililities.ILookupEntry>(EnumHelpers.GetEnumValues<CentralServer.DataSourceTypes>().Where(x => x != CentralServer.DataSourceTypes.NoDataSource)
+                    .ToLookupEntries().Cast<Csc.Infrastructure.Utililities.ILookupEntry>().ToList());
 
         #region Required methods
 
@@ -60,11 +60,11 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
             // for config model
             ControlBindings.AddOneWayBinding(_placeHolderView, x => x.ViewModel, viewModel, x => x.ConfigModel);
 
-            ControlBindings.BindResourceId(_server.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
-            ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectServerIdCommand);
+            ControlBindings.BindResourceId(_server.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
+            ControlBindings.AddCommandBinding(_server.CscIconTextEditButton.SimpleButton, viewModel.SelectServerIdCommand);
 
-            ControlBindings.BindResourceId(_profile.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.DataSourceProfileId);
-            ControlBindings.AddCommandBinding(_profile.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectDataSourceProfileIdCommand);
+            ControlBindings.BindResourceId(_profile.CscIconTextEditButton.IconTextEdit, viewModel, x => x.DataSourceProfileId);
+            ControlBindings.AddCommandBinding(_profile.CscIconTextEditButton.SimpleButton, viewModel.SelectDataSourceProfileIdCommand);
             ControlBindings.AddOneWayBinding(_profile, x => x.Visible, viewModel, x => x.HasProfile);
 
             // for error provider
@@ -147,12 +147,12 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DataSourceDetailView));
-            _table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _profile = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            _server = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            _type = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-            _title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            _placeHolderView = new Garvanex.Views.PlaceHolderView();
+            _table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _profile = new Garvanex.Controls.UserControls.CscIconEditBox();
+            _server = new Garvanex.Controls.UserControls.CscIconEditBox();
+            _type = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            _title = new Garvanex.Controls.UserControls.CscTextBox();
+            _placeHolderView = new Csc.Views.PlaceHolderView();
             _table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(_profile.IconTextEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_server.IconTextEditProperties)).BeginInit();
@@ -228,11 +228,11 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _profile;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _server;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox _type;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Views.PlaceHolderView _placeHolderView;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscIconEditBox _profile;
+        private Garvanex.Controls.UserControls.CscIconEditBox _server;
+        private Garvanex.Controls.UserControls.CscLookupEditBox _type;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Csc.Views.PlaceHolderView _placeHolderView;
     }
 }

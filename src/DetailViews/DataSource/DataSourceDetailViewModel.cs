@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource {
 	/// Detail page for one data source. It holds the title, server, profile and type, plus one
 	/// connection settings submodel chosen by type.
 	/// </summary>
-	public class DataSourceDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider {
+	public class DataSourceDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider {
 		#region Fields
 
 		private object _configModel;

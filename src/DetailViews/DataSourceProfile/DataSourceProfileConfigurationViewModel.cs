@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile;
 /// rules can be test-parsed.
 /// </summary>
 public class DataSourceProfileConfigurationViewModel :
-    CscPageViewModel,
+    GarvanexPageViewModel,
     ICSObjectPageViewModel
 {
     private readonly DataSourceDataReceiverHandler _dataReceiverHandler;

@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile;
 /// value.
 /// </summary>
 public class DataSourceProfileDetailViewModel :
-    CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 {
     private readonly DataSourceProfileEditDataContext _context;
     private CentralServer.DataSourceProfile _resource;

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
     {
         int _databaseId;
         VMSTimeSeriesDatabases.Serialization.DbFieldLookup _dbFieldLookup;
-        public readonly Infrastructure.Validation.Generic.Validator<MappingsTableItem> MappingsTableItemValidator;
+        public readonly Csc.Infrastructure.Validation.Generic.Validator<MappingsTableItem> MappingsTableItemValidator;
 
 
         [NotifyPropertyChanged(false)]
@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 
         public DataSourceProfileEditDataContext()
         {
-            this.MappingsTableItemValidator = new Infrastructure.Validation.Generic.Validator<MappingsTableItem>();
+            this.MappingsTableItemValidator = new Csc.Infrastructure.Validation.Generic.Validator<MappingsTableItem>();
             this.MappingsTableItemValidator.AddRule(
                 "RuleEditor.Type",
                 dnu,

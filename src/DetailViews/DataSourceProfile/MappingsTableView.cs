@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
     using Controls.Grids.Helpers;
     using Controls.Layouts;
     using DevExpress.XtraGrid.Views.Base;
-    using Globals;
+    using static Globals;
 
     public class MappingsTableView : CscXtraView
     {

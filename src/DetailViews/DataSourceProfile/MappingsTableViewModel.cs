@@ -6,10 +6,10 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
     using System.ComponentModel;
     using System.Linq;
     using CentralServer;
-    using Infrastructure.Annotations;
-    using Infrastructure.Bindings;
-    using Infrastructure.Bindings.Commands;
-    using Infrastructure.Validation;
+    using Csc.Infrastructure.Annotations;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Validation;
 
     /// <summary>
     /// Holds the mapping rows, tracks whether the table changed and gathers every row's validation

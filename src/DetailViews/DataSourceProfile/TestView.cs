@@ -6,7 +6,7 @@ using Csc.Infrastructure.Utililities;
 using Csc.Views.Grids;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile

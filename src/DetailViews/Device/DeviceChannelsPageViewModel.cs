@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 	using Garvanex.Shell.Helpers;
 	using Views.Common;
 
-	public sealed class DeviceChannelsPageViewModel : CscPageViewModel, ICSObjectPageViewModel, ISearchable, ISelectItems<DeviceChannelsListItem>, ISelectItems, ICurrent
+	public sealed class DeviceChannelsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ISearchable, ISelectItems<DeviceChannelsListItem>, ISelectItems, ICurrent
 	{
 		// List of channels from the server
 		private IList<DeviceChannel> _channels;

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
     /// View model for the main page of a device's detail view: edits title, model, hardware ID and
     /// parent server, and reports validation errors for title and model.
     /// </summary>
-    public class DeviceDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class DeviceDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private DeviceModelWrapper _deviceModel;
         private string? _hardwareId;

@@ -21,7 +21,7 @@ using Garvanex.Shell.Views.DetailViews.Device.Dialogs;
 namespace Garvanex.Shell.Views.DetailViews.Device
 {
     public class NetworkPageDetailViewModel :
-        CscPageViewModel, ICSObjectPageViewModel, IHostPingHandler
+        GarvanexPageViewModel, ICSObjectPageViewModel, IHostPingHandler
     {
         #region Fields
 

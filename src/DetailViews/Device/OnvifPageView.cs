@@ -2,7 +2,7 @@ using System;
 using DevExpress.XtraEditors;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Device
 {
@@ -13,10 +13,10 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 	public class OnvifPageView : DetailView
 	{
 		private System.ComponentModel.IContainer components;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-		private Garvanex.Controls.UserControls.GarvanexCheckBox _disableCache;
-		private Garvanex.Controls.UserControls.GarvanexCheckBox _useLegacyAuthentication;
-		private Garvanex.Controls.UserControls.GarvanexCheckBox _preferMedia1;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+		private Garvanex.Controls.UserControls.CscCheckBox _disableCache;
+		private Garvanex.Controls.UserControls.CscCheckBox _useLegacyAuthentication;
+		private Garvanex.Controls.UserControls.CscCheckBox _preferMedia1;
 
 		public OnvifPageView()
 		{
@@ -68,10 +68,10 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OnvifPageView));
-			this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._preferMedia1 = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-			this._disableCache = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-			this._useLegacyAuthentication = new Garvanex.Controls.UserControls.GarvanexCheckBox();
+			this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._preferMedia1 = new Garvanex.Controls.UserControls.CscCheckBox();
+			this._disableCache = new Garvanex.Controls.UserControls.CscCheckBox();
+			this._useLegacyAuthentication = new Garvanex.Controls.UserControls.CscCheckBox();
 			this._table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._preferMedia1.CheckEditProperties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._disableCache.CheckEditProperties)).BeginInit();

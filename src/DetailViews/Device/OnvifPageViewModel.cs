@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Web;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using VMSManagedDevices.Serialization;
 using VMSManagedDevices.Serialization.Data;
 

@@ -29,10 +29,10 @@ namespace Garvanex.Shell.Views.DetailViews.Device
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PanasonicAiRelayMappingPageView));
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._channelId4 = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._channelId3 = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._channelId2 = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._channelId4 = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._channelId3 = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._channelId2 = new Garvanex.Controls.UserControls.CscIconEditBox();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._channelId4.IconTextEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._channelId3.IconTextEditProperties)).BeginInit();
@@ -100,9 +100,9 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _channelId4;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _channelId3;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _channelId2;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscIconEditBox _channelId4;
+        private Garvanex.Controls.UserControls.CscIconEditBox _channelId3;
+        private Garvanex.Controls.UserControls.CscIconEditBox _channelId2;
     }
 }

@@ -2,7 +2,7 @@ using System;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Device
 {
@@ -29,14 +29,14 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             // this cast throw.
             var viewModel = (PanasonicAiRelayMappingPageViewModel)ViewModel;
 
-            ControlBindings.BindResourceId(_channelId2.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId2);
-            ControlBindings.AddCommandBinding(_channelId2.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId2Command);
+            ControlBindings.BindResourceId(_channelId2.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId2);
+            ControlBindings.AddCommandBinding(_channelId2.CscIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId2Command);
 
-            ControlBindings.BindResourceId(_channelId3.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId3);
-            ControlBindings.AddCommandBinding(_channelId3.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId3Command);
+            ControlBindings.BindResourceId(_channelId3.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId3);
+            ControlBindings.AddCommandBinding(_channelId3.CscIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId3Command);
 
-            ControlBindings.BindResourceId(_channelId4.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId4);
-            ControlBindings.AddCommandBinding(_channelId4.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId4Command);
+            ControlBindings.BindResourceId(_channelId4.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId4);
+            ControlBindings.AddCommandBinding(_channelId4.CscIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId4Command);
 
             ControlBindings.Register(new Controls.Helpers.DxPropertyErrorManager(this) { DataSource = ViewModel });
 

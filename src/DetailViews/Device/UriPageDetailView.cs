@@ -8,17 +8,17 @@ using DevExpress.XtraEditors.Repository;
 using Garvanex.Controls;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Device
 {
 	public class UriPageDetailView : DetailView
 	{
 		private System.ComponentModel.IContainer components;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _host;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _username;
-		private Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2 _password;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+		private Garvanex.Controls.UserControls.CscTextBox _host;
+		private Garvanex.Controls.UserControls.CscTextBox _username;
+		private Garvanex.Controls.UserControls.CscCheckedPasswordBox2 _password;
 
 		public UriPageDetailView()
 		{
@@ -111,10 +111,10 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UriPageDetailView));
-			this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
+			this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._host = new Garvanex.Controls.UserControls.CscTextBox();
+			this._username = new Garvanex.Controls.UserControls.CscTextBox();
+			this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
 			this._table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._host.TextEditProperties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._username.TextEditProperties)).BeginInit();

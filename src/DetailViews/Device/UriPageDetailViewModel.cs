@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
     /// <summary>
     /// The view model of the device URI page.
     /// </summary>
-    public class UriPageDetailViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class UriPageDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         #region Fields
 

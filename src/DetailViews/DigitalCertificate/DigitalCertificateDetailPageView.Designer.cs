@@ -10,12 +10,12 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
     partial class DigitalCertificateDetailPageView
     {
         private System.ComponentModel.IContainer components = null;
-        private GarvanexScrollableControl _container;
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexTextBox _title;
-        private GarvanexSimpleButton _createCertificate;
-        private GarvanexSimpleButton _importCertificate;
-        private GarvanexMemoBox _info;
+        private CscScrollableControl _container;
+        private CscTableLayoutPanel _table;
+        private CscTextBox _title;
+        private CscSimpleButton _createCertificate;
+        private CscSimpleButton _importCertificate;
+        private CscMemoBox _info;
 
         protected override void Dispose(bool disposing)
         {
@@ -35,12 +35,12 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DigitalCertificateDetailPageView));
-            this._container = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._info = new Garvanex.Controls.UserControls.GarvanexMemoBox();
-            this._importCertificate = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._createCertificate = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._container = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._info = new Garvanex.Controls.UserControls.CscMemoBox();
+            this._importCertificate = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._createCertificate = new Garvanex.Controls.Controls.CscSimpleButton();
             this._container.SuspendLayout();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._title.TextEditProperties)).BeginInit();
@@ -89,15 +89,15 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
             // _importCertificate
             // 
             resources.ApplyResources(this._importCertificate, "_importCertificate");
-            this._importCertificate.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editbox;
-            this._importCertificate.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.simpleImageButton;
+            this._importCertificate.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editbox;
+            this._importCertificate.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.simpleImageButton;
             this._importCertificate.Name = "_importCertificate";
             // 
             // _createCertificate
             // 
             resources.ApplyResources(this._createCertificate, "_createCertificate");
-            this._createCertificate.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editbox;
-            this._createCertificate.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.simpleImageButton;
+            this._createCertificate.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editbox;
+            this._createCertificate.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.simpleImageButton;
             this._createCertificate.Name = "_createCertificate";
             // 
             // DigitalCertificateDetailPageView

@@ -1,4 +1,4 @@
-using Garvanex.D2D.Controls;
+using Csc.D2D.Controls;
 using Garvanex.Shell.Views.Grids;
 using DevExpress.XtraVerticalGrid.Events;
 

@@ -1,12 +1,12 @@
 using System.ComponentModel.DataAnnotations;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Data;
+using Csc.Infrastructure.Extensions;
 
 namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
 {

@@ -1,6 +1,6 @@
 using System.ComponentModel;
-using Garvanex.CentralServerClient.CSObjectsHelper;
-using Garvanex.Infrastructure.Bindings;
+using Csc.CentralServerClient.CSObjectsHelper;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using CentralServer;

@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.DoorConfig
         public DoorConfigDetailPageView()
         {
             InitializeComponent();
-            ViewModelType = typeof(CscPageViewModel);
+            ViewModelType = typeof(GarvanexPageViewModel);
             ViewModelBinding += OnViewModelBinding;
             ViewModelUnbinding += ReportDetailPageView_ViewModelUnbinding;
         }
@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.DetailViews.DoorConfig
         {
             // The view model here is a page wrapper. The door view model is its parent, and this
             // cast throws if the parent is anything else.
-            var viewModel = (DoorConfigViewModel) ((CscPageViewModel) ViewModel).ParentViewModel;
+            var viewModel = (DoorConfigViewModel) ((GarvanexPageViewModel) ViewModel).ParentViewModel;
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title, null);
 

@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.DoorConfig
                 Text = Properties.Resources.DoorView_Text,
                 Image = ImageHelper.GetImage16(Csc.Resources.ImageType.Door),
                 ViewGenerator = vm => new DoorConfigDetailPageView {Margin = new System.Windows.Forms.Padding(0), ViewModel = vm},
-                ViewModelGenerator = () => new CscPageViewModelCategoryWrapper(dvm, "Details")
+                ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(dvm, "Details")
             });
 
             // Set after the page info is registered, so the details page can be built from it.

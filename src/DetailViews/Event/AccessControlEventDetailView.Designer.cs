@@ -37,13 +37,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     private void InitializeComponent()
     {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccessControlEventDetailView));
-            this.Scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this.Panel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this.Table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._code = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._eventType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this.Scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this.Panel = new Garvanex.Controls.Controls.CscPanel();
+            this.Table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._code = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._eventType = new Garvanex.Controls.UserControls.CscIconEditBox();
             this.Scrollable.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
             this.Panel.SuspendLayout();
@@ -131,12 +131,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
     }
     #endregion
-    private GarvanexScrollableControl Scrollable;
-    private GarvanexPanel Panel;
-    private GarvanexTableLayoutPanel Table;
-    protected GarvanexIconEditBox _eventType;
-    private GarvanexIconEditBox _source;
-    private GarvanexTextBox _title;
-    private GarvanexIconEditBox _code;
+    private CscScrollableControl Scrollable;
+    private CscPanel Panel;
+    private CscTableLayoutPanel Table;
+    protected CscIconEditBox _eventType;
+    private CscIconEditBox _source;
+    private CscTextBox _title;
+    private CscIconEditBox _code;
   }
 }

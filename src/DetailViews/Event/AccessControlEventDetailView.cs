@@ -1,20 +1,20 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Configuration;
 using Garvanex.Shell.Helpers;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
-  public partial class AccessControlEventDetailView : Garvanex.Controls.Controls.GarvanexXtraView
+  public partial class AccessControlEventDetailView : Garvanex.Controls.Controls.CscXtraView
   {
     public AccessControlEventDetailView()
     {
       InitializeComponent();
 
       // Prompt shown while no event type is chosen.
-      _eventType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.EventDetailView_BindViewModel_NullValuePrompt;
+      _eventType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.EventDetailView_BindViewModel_NullValuePrompt;
 
       ViewModelBinding += BolidOrionEventDetailView_ViewModelBinding;
       ViewModelUnbinding += BolidOrionEventDetailView_ViewModelUnbinding;
@@ -27,13 +27,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       // The event type lives on the parent EventViewModel, not on this view model, and is shown by
       // its display name.
       ControlBindings.AddBinding(
-        _eventType.GarvanexIconTextEditButton.IconTextEdit,
+        _eventType.CscIconTextEditButton.IconTextEdit,
         x => x.EditValue,
         (EventViewModel)viewModel.ParentViewModel,
         x => x.EventType,
         x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
-      ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
+      ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
 
       ControlBindings.AddBinding(
         _title.TextEdit,
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
       // A SourceId of 0 means no source: the text shows None.
       ControlBindings.AddOneWayBinding(
-        _source.GarvanexIconTextEditButton.IconTextEdit,
+        _source.CscIconTextEditButton.IconTextEdit,
         x => x.EditValue,
         viewModel,
         x => x.SourceId,
@@ -52,23 +52,23 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       // A SourceId of 0 shows no image. Otherwise the icon comes from the resource type found in
       // the session cache.
       ControlBindings.AddOneWayNotifyPropertyChangedBinding(
-        _source.GarvanexIconTextEditButton.IconTextEdit,
+        _source.CscIconTextEditButton.IconTextEdit,
         x => x.Image,
         viewModel,
         x => x.SourceId,
             x => x == 0 ? null : x.GetResourceImageType(Globals.CurrentSession.DataReader.Cache).GetImage16());
 
-      ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
+      ControlBindings.AddCommandBinding(_source.CscIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
 
       ControlBindings.AddOneWayBinding(
-        _code.GarvanexIconTextEditButton.IconTextEdit,
+        _code.CscIconTextEditButton.IconTextEdit,
         x => x.EditValue,
         viewModel,
         x => x.AccessControlEvent,
         x => x?.Description);
 
       ControlBindings.AddCommandBinding(
-        _code.GarvanexIconTextEditButton.SimpleButton,
+        _code.CscIconTextEditButton.SimpleButton,
         viewModel,
         x => x.SelectAccessControlCodeCommand);
 

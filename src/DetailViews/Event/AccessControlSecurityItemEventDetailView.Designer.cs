@@ -1,5 +1,5 @@
 using System.Web;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
@@ -32,13 +32,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AccessControlSecurityItemEventDetailView));
-            this.Scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this.Panel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this.Table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._code = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._eventType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this.Scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this.Panel = new Garvanex.Controls.Controls.CscPanel();
+            this.Table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._code = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._eventType = new Garvanex.Controls.UserControls.CscIconEditBox();
             this.Scrollable.Panel.SuspendLayout();
             this.Scrollable.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
@@ -141,12 +141,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         }
         #endregion
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl Scrollable;
-        private Garvanex.Controls.Controls.GarvanexPanel Panel;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel Table;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _source;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        protected Garvanex.Controls.UserControls.GarvanexIconEditBox _eventType;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _code;
+        private Garvanex.Controls.Controls.CscScrollableControl Scrollable;
+        private Garvanex.Controls.Controls.CscPanel Panel;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel Table;
+        private Garvanex.Controls.UserControls.CscIconEditBox _source;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        protected Garvanex.Controls.UserControls.CscIconEditBox _eventType;
+        private Garvanex.Controls.UserControls.CscIconEditBox _code;
     }
 }

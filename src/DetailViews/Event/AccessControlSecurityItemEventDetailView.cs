@@ -1,17 +1,17 @@
 using System;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Conditions;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Linq.Queryinator;
-using Garvanex.Resources;
+using Csc.Infrastructure.Conditions;
+using Csc.Infrastructure.Utililities;
+using Csc.Linq.Queryinator;
+using Csc.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using CentralServer = CentralServerClient.Serialization.CentralServerSchema;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Controls.UiGlobals;
+using Csc.Infrastructure.Bindings;
+using static Garvanex.Controls.UiGlobals;
 using System.Windows.Forms;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Style;
@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     /// <summary>
     /// A control that allows the user to edit a Access Control event.
     /// </summary>
-    public partial class AccessControlSecurityItemEventDetailView : Garvanex.Controls.Controls.GarvanexXtraView
+    public partial class AccessControlSecurityItemEventDetailView : Garvanex.Controls.Controls.CscXtraView
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="AccessControlSecurityItemEventDetailView"/> class.
@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         {
             // Must run first, because the editors used below are created here.
             InitializeComponent();
-            _eventType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Garvanex.Shell.Properties.Resources.EventDetailView_BindViewModel_NullValuePrompt;
+            _eventType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Garvanex.Shell.Properties.Resources.EventDetailView_BindViewModel_NullValuePrompt;
             ViewModelBinding += OnViewModelBinding;
             ViewModelUnbinding += OnViewModelUnbinding;
         }
@@ -94,11 +94,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // Event type lives on the parent view model, not on this model, so this view shares it
             // with the parent.
-            ControlBindings.AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit,
+            ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue, model.ParentViewModel, x => x.EventType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter),
                 null);
-            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton,
+            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton,
                                    model.ParentViewModel.SelectEventTypeCommand);
 
             // OnPropertyChanged pushes each edit to Title as it is typed rather than when the
@@ -110,22 +110,22 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // A SourceId of 0 means no source and is shown as the None text instead of being
             // formatted as a resource.
-            ControlBindings.AddOneWayBinding(_source.GarvanexIconTextEditButton.IconTextEdit,
+            ControlBindings.AddOneWayBinding(_source.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue, model, x => x.SourceId,
                 x => x == 0 ? Properties.Resources.None : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
             // Same zero check as the text, so no source shows no icon and no image lookup is made
             // for it.
-            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.GarvanexIconTextEditButton.IconTextEdit,
+            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.CscIconTextEditButton.IconTextEdit,
                 x => x.Image, model, x => x.SourceId,
                 x => x == 0 ? null : ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)));
-            ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, model.ChangeSourceCommand);
+            ControlBindings.AddCommandBinding(_source.CscIconTextEditButton.SimpleButton, model.ChangeSourceCommand);
 
             // A null AccessControlEvent gives a null edit value through the null-conditional
             // operator.
-            ControlBindings.AddOneWayBinding(_code.GarvanexIconTextEditButton.IconTextEdit,
+            ControlBindings.AddOneWayBinding(_code.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue, model, x => x.AccessControlEvent,
                 x => x?.Description);
-            ControlBindings.AddCommandBinding(_code.GarvanexIconTextEditButton.SimpleButton, model, x => x.SelectAccessControlCodeCommand);
+            ControlBindings.AddCommandBinding(_code.CscIconTextEditButton.SimpleButton, model, x => x.SelectAccessControlCodeCommand);
 
             // The key is the property name as a literal string, so renaming AccessControlEvent
             // means updating this key as well; it maps the property to the code field's caption.

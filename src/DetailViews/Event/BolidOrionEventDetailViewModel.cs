@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

@@ -1,14 +1,14 @@
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Validation;
 using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
-using Garvanex.Resources;
+using Csc.Resources;
 using Garvanex.Shell.Models.EventTypes;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewModels.VersionsApi;
@@ -159,7 +159,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
                 // List-changed events stay suspended while the list is emptied and refilled, so
                 // listeners do not see each Clear and Add.
-                using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Operators, true))
+                using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Operators, true))
                 {
                     Operators.Clear();
                     foreach (var item in newItems)
@@ -272,7 +272,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         {
             // GetSource may return null. string.Format then renders the source as empty.
             var source = GetSource()?.Title;
-            string eventTitle = Garvanex.Data.Localization.Utils.GetDisplayName(MyEventType);
+            string eventTitle = Csc.Data.Localization.Utils.GetDisplayName(MyEventType);
             return string.Format(CultureInfo.CurrentCulture,
                 Properties.Resources.ConditionEventDetailViewModel_GenerateTitle_Format,
                 source, eventTitle);

@@ -3,11 +3,11 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Data;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Validation;
 using Globals = Garvanex.Shell.Configuration.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.Event

@@ -30,13 +30,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Event.DataSourceEventDetailView));
-            this.Scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this.Panel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this.Table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._eventId = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._eventType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this.Scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this.Panel = new Garvanex.Controls.Controls.CscPanel();
+            this.Table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._eventId = new Garvanex.Controls.UserControls.CscTextBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._eventType = new Garvanex.Controls.UserControls.CscIconEditBox();
             this.Scrollable.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
             this.Panel.SuspendLayout();
@@ -123,13 +123,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         #endregion
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl Scrollable;
-        private Garvanex.Controls.Controls.GarvanexPanel Panel;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel Table;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _source;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        protected GarvanexIconEditBox _eventType;
-        private GarvanexTextBox _eventId;
+        private Garvanex.Controls.Controls.CscScrollableControl Scrollable;
+        private Garvanex.Controls.Controls.CscPanel Panel;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel Table;
+        private Garvanex.Controls.UserControls.CscIconEditBox _source;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        protected CscIconEditBox _eventType;
+        private CscTextBox _eventId;
         
     }
 }

@@ -5,10 +5,10 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using System;
 using System.Windows.Forms;
 using Garvanex.Shell.Helpers;
@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     /// Generic View<see cref="DataSourceEventDetailView"/>
     /// Types<see cref="EventTypes.DataSourceEvent"/>
     /// </summary>
-    public partial class DataSourceEventDetailView : GarvanexXtraView
+    public partial class DataSourceEventDetailView : CscXtraView
     {
         #region Initialization
         /// <summary>
@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             InitializeComponent();
 
             // The prompt shows in the event type editor while no event type is set.
-            _eventType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.EventDetailView_BindViewModel_NullValuePrompt;
+            _eventType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.EventDetailView_BindViewModel_NullValuePrompt;
 
             ViewModelBinding += View_ViewModelBinding;
             ViewModelUnbinding += View_ViewModelUnbinding;
@@ -44,20 +44,20 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // Event type and its selection command belong to the parent EventViewModel, so
             // ParentViewModel must be one. The enum is shown by display name, not raw value.
-            ControlBindings.AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
+            ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
                 (EventViewModel)viewModel.ParentViewModel, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
-            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
+            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);
 
             // A SourceId of 0 means no source and shows the None text. The binding is one-way, so
             // the source changes only through ChangeSourceCommand.
-            ControlBindings.AddOneWayBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
+            ControlBindings.AddOneWayBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
                 viewModel, x => x.SourceId, x => x == 0 ? Resources.None : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
             // Refreshes on property change so the icon follows a new source. For SourceId 0 the
             // image is null.
-            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.Image,
+            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.Image,
                 viewModel, x => x.SourceId, x => x != 0 ? ImageHelper.GetImage16(x.GetResourceImageType(Globals.CurrentSession.DataReader.Cache)) : null);
-            ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
+            ControlBindings.AddCommandBinding(_source.CscIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
 
             ControlBindings.AddBinding(_eventId.TextEdit, x => x.EditValue, viewModel, x => x.Text);
             // The key must match the Text property name so validation errors use the editor's

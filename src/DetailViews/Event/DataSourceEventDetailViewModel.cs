@@ -3,15 +3,15 @@ using CentralServer.Data.Context;
 using Garvanex.Shell.Properties;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using System.Linq;
 using System.Linq.Expressions;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Event

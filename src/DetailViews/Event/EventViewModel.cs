@@ -4,7 +4,7 @@ using System.Linq;
 
 using Csc.AxialResources;
 using Garvanex.Controls.Grid;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.UserControls;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;

@@ -29,14 +29,14 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExternalServiceDetailView));
-            this.Scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this.Panel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this.Table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._eventType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._serviceGroup = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._targetEvent = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
+            this.Scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this.Panel = new Garvanex.Controls.Controls.CscPanel();
+            this.Table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._eventType = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._serviceGroup = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._targetEvent = new Garvanex.Controls.UserControls.CscLookupEditBox();
             this.Scrollable.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
             this.Panel.SuspendLayout();
@@ -123,13 +123,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         #endregion
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl Scrollable;
-        private Garvanex.Controls.Controls.GarvanexPanel Panel;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel Table;
-        protected Garvanex.Controls.UserControls.GarvanexIconEditBox _eventType;
-        private  Garvanex.Controls.UserControls.GarvanexIconEditBox _serviceGroup;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _source;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox _targetEvent;
+        private Garvanex.Controls.Controls.CscScrollableControl Scrollable;
+        private Garvanex.Controls.Controls.CscPanel Panel;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel Table;
+        protected Garvanex.Controls.UserControls.CscIconEditBox _eventType;
+        private  Garvanex.Controls.UserControls.CscIconEditBox _serviceGroup;
+        private Garvanex.Controls.UserControls.CscIconEditBox _source;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscLookupEditBox _targetEvent;
     }
 }

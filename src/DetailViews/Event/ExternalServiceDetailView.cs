@@ -6,9 +6,9 @@ using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using static Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels.Main.Tree;
 using Garvanex.Shell.ViewModels.Shell;
@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     /// <summary>
     ///     Окно деталей для события типа срабатывания внешней службы.
     /// </summary>
-    public partial class ExternalServiceDetailView : GarvanexXtraView
+    public partial class ExternalServiceDetailView : CscXtraView
     {
         /// <summary>
         ///     Управляет списком выбора целевого события.
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             InitializeComponent();
 
             // This prompt is shown while no event type is chosen.
-            _eventType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Properties.Resources.EventDetailView_BindViewModel_NullValuePrompt;
+            _eventType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Properties.Resources.EventDetailView_BindViewModel_NullValuePrompt;
 
             _targetEvent.LookUpEdit.Properties.FormatForLookupEntry();
             _vcaManager = new RepositoryItemLookUpEditManager(_targetEvent.LookUpEdit.Properties);
@@ -54,11 +54,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // Тип
             // ---------------------------------------------------------------
 
-            ControlBindings.AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, model.ParentViewModel, x => x.EventType,
+            ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, model.ParentViewModel, x => x.EventType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             // The event type and its selection command belong to the parent view model, not to
             // this detail model.
-            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, model.ParentViewModel.SelectEventTypeCommand);
+            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, model.ParentViewModel.SelectEventTypeCommand);
 
             // ---------------------------------------------------------------
             // Название
@@ -70,23 +70,23 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // Источник
             // ---------------------------------------------------------------
 
-            ControlBindings.AddOneWayBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, model, x => x.SourceId,
+            ControlBindings.AddOneWayBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.EditValue, model, x => x.SourceId,
                 x => (x == 0) ? Properties.Resources.None : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
             // A SourceId of 0 means no source. The text then shows None, no image is shown, and
             // the resource cache is not looked up.
-            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, model, x => x.SourceId,
+            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.Image, model, x => x.SourceId,
                 x => x != 0 ? CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache).GetImage16() : null);
-            ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, model.ChangeSourceCommand);
+            ControlBindings.AddCommandBinding(_source.CscIconTextEditButton.SimpleButton, model.ChangeSourceCommand);
 
             // ---------------------------------------------------------------
             // Группа сервисов
             // ---------------------------------------------------------------
 
-            ControlBindings.BindResourceId(_serviceGroup.GarvanexIconTextEditButton.IconTextEdit, model, x => x.GroupId);
+            ControlBindings.BindResourceId(_serviceGroup.CscIconTextEditButton.IconTextEdit, model, x => x.GroupId);
             // The whole group editor, button included, is enabled only while IsGroupEnabled is
             // true.
-            ControlBindings.AddOneWayBinding(_serviceGroup.GarvanexIconTextEditButton, x => x.Enabled, model, x => x.IsGroupEnabled);
-            ControlBindings.AddCommandBinding(_serviceGroup.GarvanexIconTextEditButton.SimpleButton, model.ChangeGroupCommand);
+            ControlBindings.AddOneWayBinding(_serviceGroup.CscIconTextEditButton, x => x.Enabled, model, x => x.IsGroupEnabled);
+            ControlBindings.AddCommandBinding(_serviceGroup.CscIconTextEditButton.SimpleButton, model.ChangeGroupCommand);
 
             // ---------------------------------------------------------------
             // Целевое событие

@@ -5,15 +5,15 @@ using System.Globalization;
 using System.Linq;
 using CentralServer;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Shared.Opc;
-using Garvanex.Views;
+using Csc.Views;
 using Managed.Common;
 
 
@@ -233,7 +233,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 					DialogUtils.ShowError(Resources.OpcClientEventDetailViewModel_ExecuteSelectVariableIdCommand_DisabledText, Resources.OpcClientEventDetailViewModel_ExecuteSelectVariableIdCommand_DisabledCaption, Resources.ErrorCaption);
 					return;
 				}
-				GarvanexConnection connection = await Globals.GetConnectionAsync(opcClientConfig.ServerId);
+				CscConnection connection = await Globals.GetConnectionAsync(opcClientConfig.ServerId);
 				using (connection.UseRef())
 				{
 					await connection.EnsureConnectionAsync(default(System.Threading.CancellationToken));
@@ -254,7 +254,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 							{
 								ViewModel = model
 							},
-							ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Cancel
+							ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.Cancel
 						}))
 						{
 							// The chosen item sets both the variable and the value type, and the
@@ -373,7 +373,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 		protected override string GenerateTitle()
 		{
 			string text = GetSource()?.Title;
-			string displayName = Garvanex.Data.Localization.Utils.GetDisplayName(base.MyEventType);
+			string displayName = Csc.Data.Localization.Utils.GetDisplayName(base.MyEventType);
 			return string.Format(Resources.OpcClientEventDetailViewModel_GenerateTitle_Format, text, displayName);
 		}
 

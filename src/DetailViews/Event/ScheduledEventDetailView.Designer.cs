@@ -30,27 +30,27 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ScheduledEventDetailView));
-            this.garvanexTableHeaderControl1 = new Garvanex.Controls.UserControls.GarvanexTableHeaderControl();
-            this.Panel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._periodical = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._eventType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._scheduled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._scheduledTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this.garvanexGridView1 = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this._userCalendar = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._scheduleControlTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._leftFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._addProfileButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._editProfileButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._rightFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._removeProfileButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._interval = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this.Scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
+            this.garvanexTableHeaderControl1 = new Garvanex.Controls.UserControls.CscTableHeaderControl();
+            this.Panel = new Garvanex.Controls.Controls.CscPanel();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._periodical = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._eventType = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._scheduled = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._scheduledTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this.garvanexGridView1 = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this._userCalendar = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._scheduleControlTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._leftFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._addProfileButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._editProfileButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._rightFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._removeProfileButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._interval = new Garvanex.Controls.UserControls.CscTextBox();
+            this.Scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
             ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
             this.Panel.SuspendLayout();
             this._table.SuspendLayout();
@@ -80,8 +80,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // 
             resources.ApplyResources(this.garvanexTableHeaderControl1.ControlPanel, "garvanexTableHeaderControl1.Panel");
             this.garvanexTableHeaderControl1.ControlPanel.Name = "Panel";
-            this.garvanexTableHeaderControl1.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Module;
-            this.garvanexTableHeaderControl1.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Module;
+            this.garvanexTableHeaderControl1.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Module;
+            this.garvanexTableHeaderControl1.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Module;
             this.garvanexTableHeaderControl1.HeaderOptions.IsFormHeader = false;
             this.garvanexTableHeaderControl1.HeaderOptions.LineVisiblity = new System.Nullable<bool>(false);
             this.garvanexTableHeaderControl1.HeaderOptions.Text = "Event schedule";
@@ -237,22 +237,22 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             resources.ApplyResources(this._leftFlowLayout, "_leftFlowLayout");
             this._leftFlowLayout.Controls.Add(this._addProfileButton);
             this._leftFlowLayout.Controls.Add(this._editProfileButton);
-            this._leftFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NoStyle;
+            this._leftFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NoStyle;
             this._leftFlowLayout.Name = "_leftFlowLayout";
             // 
             // _addProfileButton
             // 
             resources.ApplyResources(this._addProfileButton, "_addProfileButton");
-            this._addProfileButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubButtonStyle;
-            this._addProfileButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubButton;
+            this._addProfileButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubButtonStyle;
+            this._addProfileButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubButton;
             this._addProfileButton.Name = "_addProfileButton";
             this._addProfileButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _editProfileButton
             // 
             resources.ApplyResources(this._editProfileButton, "_editProfileButton");
-            this._editProfileButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubButtonStyle;
-            this._editProfileButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubButton;
+            this._editProfileButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubButtonStyle;
+            this._editProfileButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubButton;
             this._editProfileButton.Name = "_editProfileButton";
             this._editProfileButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -260,14 +260,14 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // 
             resources.ApplyResources(this._rightFlowLayout, "_rightFlowLayout");
             this._rightFlowLayout.Controls.Add(this._removeProfileButton);
-            this._rightFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NoStyle;
+            this._rightFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NoStyle;
             this._rightFlowLayout.Name = "_rightFlowLayout";
             // 
             // _removeProfileButton
             // 
             resources.ApplyResources(this._removeProfileButton, "_removeProfileButton");
-            this._removeProfileButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubButtonStyle;
-            this._removeProfileButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubButton;
+            this._removeProfileButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubButtonStyle;
+            this._removeProfileButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubButton;
             this._removeProfileButton.Name = "_removeProfileButton";
             this._removeProfileButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -324,26 +324,26 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        protected Garvanex.Controls.UserControls.GarvanexIconEditBox _eventType;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _source;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _scheduled;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _interval;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _scheduledTable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _scheduleControlTable;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _addProfileButton;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _editProfileButton;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _removeProfileButton;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl Scrollable;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _periodical;
-        private Garvanex.Controls.UserControls.GarvanexTableHeaderControl garvanexTableHeaderControl1;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _userCalendar;
-        private Garvanex.Controls.Controls.GarvanexPanel Panel;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _grid;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _gridView;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridView garvanexGridView1;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        protected Garvanex.Controls.UserControls.CscIconEditBox _eventType;
+        private Garvanex.Controls.UserControls.CscIconEditBox _source;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscCheckBox _scheduled;
+        private Garvanex.Controls.UserControls.CscTextBox _interval;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _scheduledTable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _scheduleControlTable;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _addProfileButton;
+        private Garvanex.Controls.Controls.CscSimpleButton _editProfileButton;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _removeProfileButton;
+        private Garvanex.Controls.Controls.CscScrollableControl Scrollable;
+        private Garvanex.Controls.UserControls.CscCheckBox _periodical;
+        private Garvanex.Controls.UserControls.CscTableHeaderControl garvanexTableHeaderControl1;
+        private Garvanex.Controls.UserControls.CscIconEditBox _userCalendar;
+        private Garvanex.Controls.Controls.CscPanel Panel;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridControl _grid;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridView _gridView;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridView garvanexGridView1;
     }
 }

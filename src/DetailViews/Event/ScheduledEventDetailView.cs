@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities.Controls;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
@@ -11,8 +11,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Resources.Globals;
-using Garvanex.Resources.Helpers;
+using Csc.Resources.Globals;
+using Csc.Resources.Helpers;
 using Garvanex.Shell.Code;
 using Garvanex.Shell.Code.Controls;
 using Garvanex.Shell.Helpers;
@@ -24,7 +24,7 @@ using Garvanex.Controls.Grids.CustomGrid;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
-    public partial class ScheduledEventDetailView : GarvanexXtraView
+    public partial class ScheduledEventDetailView : CscXtraView
     {
         private readonly GridViewHandler _gridViewHandler;
         private readonly CheckEditGroup<ScheduledEventDetailViewModel.ScheduledEventType?> _radioEditGroup;
@@ -42,7 +42,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 };
             _radioEditGroup.PropertyChanged += _radioEditGroup_PropertyChanged;
 
-            _eventType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Garvanex.Shell.Properties.Resources.EventDetailView_BindViewModel_NullValuePrompt;
+            _eventType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Garvanex.Shell.Properties.Resources.EventDetailView_BindViewModel_NullValuePrompt;
 
             _gridView.DefaultUi();
 
@@ -128,13 +128,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // Event type and its select command live on the parent EventViewModel, not on this
             // model. ParentViewModel must be an EventViewModel or these casts throw.
             ControlBindings.AddBinding(
-                _eventType.GarvanexIconTextEditButton.IconTextEdit,
+                _eventType.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
                 (EventViewModel)model.ParentViewModel,
                 x => x.EventType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             ControlBindings.AddCommandBinding(
-                _eventType.GarvanexIconTextEditButton.SimpleButton,
+                _eventType.CscIconTextEditButton.SimpleButton,
                 ((EventViewModel)model.ParentViewModel).SelectEventTypeCommand);
 
             ControlBindings.AddBinding(
@@ -144,11 +144,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 x => x.Title);
 
             ControlBindings.BindResourceId(
-                _source.GarvanexIconTextEditButton.IconTextEdit,
+                _source.CscIconTextEditButton.IconTextEdit,
                 model,
                 x => x.SourceId);
             ControlBindings.AddCommandBinding(
-                _source.GarvanexIconTextEditButton.SimpleButton,
+                _source.CscIconTextEditButton.SimpleButton,
                 model.ChangeSourceCommand);
 
             // Two-way link between the check group and model.Type. This binding drives the section
@@ -166,11 +166,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 x => x.Interval);
 
             ControlBindings.BindResourceId(
-                _userCalendar.GarvanexIconTextEditButton.IconTextEdit,
+                _userCalendar.CscIconTextEditButton.IconTextEdit,
                 model,
                 x => x.UserCalendarId);
             ControlBindings.AddCommandBinding(
-                _userCalendar.GarvanexIconTextEditButton.SimpleButton,
+                _userCalendar.CscIconTextEditButton.SimpleButton,
                 model.ChangeUserCalendarCommand);
 
             ControlBindings.AddCommandBinding(

@@ -1,5 +1,5 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.RecordingSchedule;
 
 namespace Garvanex.Shell.Views.DetailViews.Event

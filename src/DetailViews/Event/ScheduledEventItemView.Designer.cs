@@ -17,12 +17,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ScheduledEventItemView));
-            this._dayWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._day = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._garvanexTimeWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._garvanexTimeEdit = new Garvanex.Controls.Controls.GarvanexTimeEdit();
-            this._tableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.flowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
+            this._dayWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._day = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._garvanexTimeWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._garvanexTimeEdit = new Garvanex.Controls.Controls.CscTimeEdit();
+            this._tableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.flowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
             this.Panel.SuspendLayout();
             this._dayWrapper.Panel.SuspendLayout();
             this._dayWrapper.SuspendLayout();
@@ -56,8 +56,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // 
             // _day
             // 
-            this._day.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Wrapped;
-            this._day.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Editor;
+            this._day.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Wrapped;
+            this._day.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Editor;
             resources.ApplyResources(this._day, "_day");
             this._day.Name = "_day";
             this._day.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -76,8 +76,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // 
             // _garvanexTimeEdit
             // 
-            this._garvanexTimeEdit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Wrapped;
-            this._garvanexTimeEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Editor;
+            this._garvanexTimeEdit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Wrapped;
+            this._garvanexTimeEdit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Editor;
             resources.ApplyResources(this._garvanexTimeEdit, "_garvanexTimeEdit");
             this._garvanexTimeEdit.Name = "_garvanexTimeEdit";
             this._garvanexTimeEdit.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("_garvanexTimeEdit.Properties.Appearance.Font")));
@@ -122,11 +122,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             this.PerformLayout();
         }
 
-        private Garvanex.Controls.UserControls.GarvanexWrapper _dayWrapper;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _garvanexTimeWrapper;
-        private Garvanex.Controls.Controls.GarvanexTimeEdit _garvanexTimeEdit;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _tableLayout;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel flowLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _day;
+        private Garvanex.Controls.UserControls.CscWrapper _dayWrapper;
+        private Garvanex.Controls.UserControls.CscWrapper _garvanexTimeWrapper;
+        private Garvanex.Controls.Controls.CscTimeEdit _garvanexTimeEdit;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _tableLayout;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel flowLayoutPanel1;
+        private Garvanex.Controls.Controls.CscLookupEdit _day;
     }
 }

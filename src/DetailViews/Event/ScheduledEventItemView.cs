@@ -3,9 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Resources;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Extensions;
+using Csc.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

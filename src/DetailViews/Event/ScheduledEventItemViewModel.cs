@@ -1,8 +1,8 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Resources;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
+using Csc.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 
@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 return;
             }
 
-            if (Garvanex.Infrastructure.Tools.Formatters.DayFormatter.IsWeekDay(Day))
+            if (Csc.Infrastructure.Tools.Formatters.DayFormatter.IsWeekDay(Day))
             {
                 // transform UI data to server data (7 UI week days to 7 server week days)
                 var secSinceWeekStart = ConversionHelpers.ConvertWeekDayTimeToSeconds(Day, Time);

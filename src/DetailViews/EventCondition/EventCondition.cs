@@ -207,7 +207,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventCondition
     /// Holds the editable fields of one event condition and validates that the title and server are
     /// filled in.
     /// </summary>
-    public class EventConditionDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class EventConditionDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private bool _defaultState;
         private ICSObject _resource;

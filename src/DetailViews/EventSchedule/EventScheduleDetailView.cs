@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
         {
             this.InitializeComponent();
 
-            ViewModelType = typeof(CscPageViewModel);
+            ViewModelType = typeof(GarvanexPageViewModel);
             this.ViewModelBinding += this.OnViewModelBinding;
             this.ViewModelUnbinding += this.ReportDetailPageView_ViewModelUnbinding;
             _scheduleEditor.DataUpdated += _scheduleEditor_DataUpdated;

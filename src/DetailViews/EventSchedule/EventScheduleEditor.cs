@@ -179,7 +179,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 		private void InitializeComponent()
 		{
 			_scrollable = new CscXtraScrollableControl();
-			_schedule = new Garvanex.Controls.Schedule.CscWeekSchedule();
+			_schedule = new Garvanex.Controls.Schedule.GarvanexWeekSchedule();
 			_scrollable.SuspendLayout();
 			SuspendLayout();
 			// 
@@ -226,7 +226,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 
 		private System.ComponentModel.IContainer components;
 		private CscXtraScrollableControl _scrollable;
-		private Garvanex.Controls.Schedule.CscWeekSchedule _schedule;
+		private Garvanex.Controls.Schedule.GarvanexWeekSchedule _schedule;
 
 		private class Interval
 		{

@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
     /// of the resource, edits title, state, connection and retention, and sends test and schema
     /// commands to the server through TestExternalDatabaseConfiguration.
     /// </summary>
-    public class ExternalDatabaseDetailViewModel: CscPageViewModel, ITitleProvider, ICSObjectPageViewModel
+    public class ExternalDatabaseDetailViewModel: GarvanexPageViewModel, ITitleProvider, ICSObjectPageViewModel
     {
         [TrackChanges]
         private string _connectionData;

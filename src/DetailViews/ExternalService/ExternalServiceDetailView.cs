@@ -8,10 +8,10 @@ using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService
@@ -19,13 +19,13 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
     /// <summary>
     /// The detail view for an external service.
     /// </summary>
-    public class ExternalServiceDetailView : Garvanex.Views.DetailView
+    public class ExternalServiceDetailView : Csc.Views.DetailView
     {
         private IContainer components;
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexTextBox _titleDetailedTextbox;
-        private GarvanexIconEditBox _externalServiceGroup;
-        private GarvanexIconEditBox _serverId;
+        private CscTableLayoutPanel _table;
+        private CscTextBox _titleDetailedTextbox;
+        private CscIconEditBox _externalServiceGroup;
+        private CscIconEditBox _serverId;
 
 
         /// <summary>
@@ -46,26 +46,26 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
 
             // Two-way binding updated on every property change, so Title and its validation rule
             // follow each keystroke instead of waiting for focus loss.
-            ControlBindings.AddBinding<GarvanexTextEdit, string, ExternalServiceDetailViewModel, string>(
+            ControlBindings.AddBinding<CscTextEdit, string, ExternalServiceDetailViewModel, string>(
                 _titleDetailedTextbox.TextEdit, x => x.Text, vm, x => x.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged,fmtValuesOnly:false);
 
 
             // One-way only: the editor is read-only and the group changes only through
             // SelectExternalServiceGroupCommand, which the search button triggers.
-            ControlBindings.AddOneWayBinding<GarvanexIconTextEdit, object, ExternalServiceDetailViewModel, int>(
-                    _externalServiceGroup.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.ExternalServiceGroupId, x => x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
+            ControlBindings.AddOneWayBinding<CscIconTextEdit, object, ExternalServiceDetailViewModel, int>(
+                    _externalServiceGroup.CscIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.ExternalServiceGroupId, x => x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
 
             // The icon comes from the resource type that the session's DataReader cache holds for
             // the group id.
-            ControlBindings.AddOneWayBinding<GarvanexIconTextEdit, object, ExternalServiceDetailViewModel, int>(
-                    _externalServiceGroup.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.ExternalServiceGroupId, x => ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)));
+            ControlBindings.AddOneWayBinding<CscIconTextEdit, object, ExternalServiceDetailViewModel, int>(
+                    _externalServiceGroup.CscIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.ExternalServiceGroupId, x => ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)));
 
             //-------------------------
             //External service group
             //-------------------------
 
             // Bind external service group search button to SelectExternalServiceGroupCommand
-            ControlBindings.AddCommandBinding(_externalServiceGroup.GarvanexIconTextEditButton.SimpleButton,
+            ControlBindings.AddCommandBinding(_externalServiceGroup.CscIconTextEditButton.SimpleButton,
                 ((ExternalServiceDetailViewModel)ViewModel).SelectExternalServiceGroupCommand, BindingOptions.CommandTriggersOnly);
 
             //-------------------------
@@ -73,20 +73,20 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
             //-------------------------
 
             // Bind server edit box to ServerId
-            ControlBindings.AddOneWayBinding<GarvanexIconTextEdit, object, ExternalServiceDetailViewModel,
+            ControlBindings.AddOneWayBinding<CscIconTextEdit, object, ExternalServiceDetailViewModel,
                 int>(
-                _serverId.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.ServerId, x => x == 0 ? Properties.Resources.None : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
+                _serverId.CscIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.ServerId, x => x == 0 ? Properties.Resources.None : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
 
             // ServerId 0 means no server: the text shows the None resource and the icon is cleared
             // instead of being looked up.
-            ControlBindings.AddOneWayNotifyPropertyChangedBinding<GarvanexIconTextEdit, object, ExternalServiceDetailViewModel,
+            ControlBindings.AddOneWayNotifyPropertyChangedBinding<CscIconTextEdit, object, ExternalServiceDetailViewModel,
                     int>(
-                _serverId.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.ServerId,
+                _serverId.CscIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.ServerId,
                 x => x == 0? null : ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)));
 
 
             // Bind server search button to ChangeServerCommand
-            ControlBindings.AddCommandBinding(_serverId.GarvanexIconTextEditButton.SimpleButton,
+            ControlBindings.AddCommandBinding(_serverId.CscIconTextEditButton.SimpleButton,
                 ((ExternalServiceDetailViewModel)ViewModel).ChangeServerCommand, BindingOptions.CommandTriggersOnly);
 
             // Bind error provider
@@ -113,10 +113,10 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExternalServiceDetailView));
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._serverId = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._externalServiceGroup = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._titleDetailedTextbox = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._serverId = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._externalServiceGroup = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._titleDetailedTextbox = new Garvanex.Controls.UserControls.CscTextBox();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._serverId.IconTextEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._externalServiceGroup.IconTextEditProperties)).BeginInit();

@@ -17,7 +17,7 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService
@@ -25,17 +25,17 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
     /// <summary>
     /// View of the Events And Actions in view Details.
     /// </summary>
-    public class ExternalServiceEventsAndActionsPageView : GarvanexXtraView
+    public class ExternalServiceEventsAndActionsPageView : CscXtraView
     {
         private IContainer components;
-        private GarvanexGridControl _eventsGrid;
-        private GarvanexGridView _eventsGridView;
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexGridControl _actionsGrid;
-        private GarvanexGridView _actionsGridView;
-        private GarvanexLine _verticalLine;
-        private GarvanexHeading2 _eventsHeading;
-        private GarvanexHeading2 _actions;
+        private CscGridControl _eventsGrid;
+        private CscGridView _eventsGridView;
+        private CscTableLayoutPanel _table;
+        private CscGridControl _actionsGrid;
+        private CscGridView _actionsGridView;
+        private CscLine _verticalLine;
+        private CscHeading2 _eventsHeading;
+        private CscHeading2 _actions;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ExternalServiceEventsAndActionsPageView"/> class.
@@ -132,14 +132,14 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
         private void InitializeComponent()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(ExternalServiceEventsAndActionsPageView));
-            _eventsGridView = new GarvanexGridView();
-            _eventsGrid = new GarvanexGridControl();
-            _table = new GarvanexTableLayoutPanel();
-            _actionsGrid = new GarvanexGridControl();
-            _actionsGridView = new GarvanexGridView();
-            _verticalLine = new GarvanexLine();
-            _eventsHeading = new GarvanexHeading2();
-            _actions = new GarvanexHeading2();
+            _eventsGridView = new CscGridView();
+            _eventsGrid = new CscGridControl();
+            _table = new CscTableLayoutPanel();
+            _actionsGrid = new CscGridControl();
+            _actionsGridView = new CscGridView();
+            _verticalLine = new CscLine();
+            _eventsHeading = new CscHeading2();
+            _actions = new CscHeading2();
             ((System.ComponentModel.ISupportInitialize)(_eventsGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_eventsGrid)).BeginInit();
             _table.SuspendLayout();

@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
     /// <summary>
     /// Read-only page listing the events and actions an external service offers.
     /// </summary>
-    public class ExternalServiceEventsAndActionsPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class ExternalServiceEventsAndActionsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         #region Data members
 

@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.FailoverCluster
     /// <summary>
     /// Detail page that edits only a failover cluster's title.
     /// </summary>
-    public class FailoverClusterDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class FailoverClusterDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         #region Private Members
 

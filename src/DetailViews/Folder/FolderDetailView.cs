@@ -1,6 +1,6 @@
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Resources.Extensions;
-using Garvanex.Views;
+using Csc.Views;
 using System;
 
 namespace Garvanex.Shell.Views.DetailViews.Folder
@@ -8,9 +8,9 @@ namespace Garvanex.Shell.Views.DetailViews.Folder
 	public class FolderDetailView : DetailView
 	{
 		private System.ComponentModel.IContainer components;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-		private Garvanex.Controls.UserControls.GarvanexIconEditBox _parentId;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _title;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+		private Garvanex.Controls.UserControls.CscIconEditBox _parentId;
+		private Garvanex.Controls.UserControls.CscTextBox _title;
 
 		public FolderDetailView()
 		{
@@ -25,15 +25,15 @@ namespace Garvanex.Shell.Views.DetailViews.Folder
 			var vm = (FolderDetailViewModel)ViewModel;
 
 			ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, vm, x => x.Title);
-			ControlBindings.BindResourceId(_parentId.GarvanexIconTextEditButton.IconTextEdit, vm, x => x.FolderId);
+			ControlBindings.BindResourceId(_parentId.CscIconTextEditButton.IconTextEdit, vm, x => x.FolderId);
 
-			ControlBindings.AddCommandBinding(_parentId.GarvanexIconTextEditButton.SimpleButton, vm, x => x.SelectParentFolderIdCommand);
+			ControlBindings.AddCommandBinding(_parentId.CscIconTextEditButton.SimpleButton, vm, x => x.SelectParentFolderIdCommand);
 			// A system folder keeps a read-only title and hides the parent picker.
 			ControlBindings.AddOneWayBinding(_title.Edit, x => x.ReadOnly, vm, x => x.IsSystem);
 			ControlBindings.AddOneWayBinding(_parentId, x => x.Visible, vm, x => x.IsSystem, x => !x);
 
-			((Garvanex.Infrastructure.Bindings.ValidatableViewModel)vm).FieldNames[nameof(FolderDetailViewModel.Title)] = _title.Caption;
-			((Garvanex.Infrastructure.Bindings.ValidatableViewModel)vm).FieldNames[nameof(FolderDetailViewModel.FolderId)] = _parentId.Caption;
+			((Csc.Infrastructure.Bindings.ValidatableViewModel)vm).FieldNames[nameof(FolderDetailViewModel.Title)] = _title.Caption;
+			((Csc.Infrastructure.Bindings.ValidatableViewModel)vm).FieldNames[nameof(FolderDetailViewModel.FolderId)] = _parentId.Caption;
 
 			// FieldNames, set just above, gives the visible captions for Title and FolderId.
 			// Validation errors from the view model are then shown against these controls.
@@ -55,9 +55,9 @@ namespace Garvanex.Shell.Views.DetailViews.Folder
 		private void InitializeComponent()
 		{
 			var resources = new System.ComponentModel.ComponentResourceManager(typeof(FolderDetailView));
-			_table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			_parentId = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			_title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+			_table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			_parentId = new Garvanex.Controls.UserControls.CscIconEditBox();
+			_title = new Garvanex.Controls.UserControls.CscTextBox();
 			_table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)_parentId.IconTextEditProperties).BeginInit();
 			((System.ComponentModel.ISupportInitialize)_title.TextEditProperties).BeginInit();

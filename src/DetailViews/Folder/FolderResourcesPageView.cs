@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Folder
             ViewModelType = typeof (FolderResourcesPageViewModel);
             ViewModelBinding += FolderResourcesPageView_ViewModelBinding;
 
-            _header.Text = Resources.CscObjectView_GetDefaultViewInfo_Resources;
+            _header.Text = Resources.GarvanexObjectView_GetDefaultViewInfo_Resources;
             // Each change of the header search text is passed straight to the grid search.
             _header.SearchControl.SearchTextChanged += SearchControl_SearchTextChanged;
         }

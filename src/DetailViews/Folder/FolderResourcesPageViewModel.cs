@@ -2,11 +2,11 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views.ObjectViews;
+using Csc.Views.ObjectViews;
 using Garvanex.Shell.Views.TableViews;
 using CentralServer;
 
@@ -70,7 +70,7 @@ namespace Garvanex.Shell.Views.DetailViews.Folder
 				}, token);
 
                 var items = await task;
-                Garvanex.Infrastructure.Bindings.Helpers.Reset(ResourceTable.Items, items);
+                Csc.Infrastructure.Bindings.Helpers.Reset(ResourceTable.Items, items);
             }
             catch (OperationCanceledException)
             {

@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GeoMapMarkingDetailView));
-            this._mapEditor = new Garvanex.Controls.Map.CscGeoMapEditor();
+            this._mapEditor = new Garvanex.Controls.Map.GarvanexGeoMapEditor();
             this.SuspendLayout();
             // 
             // _mapEditor
@@ -71,7 +71,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap
         #endregion
         private readonly GeoMapMapEditorController _controller;
 
-        private CscGeoMapEditor _mapEditor;
+        private GarvanexGeoMapEditor _mapEditor;
 
         public GeoMapMarkingDetailView()
         {

@@ -11,7 +11,7 @@ using Garvanex.Shell.Views.DetailViews.GeoMap.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap
 {
-    public class GeoMapMarkingDetailViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class GeoMapMarkingDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         [TrackChanges]
         private bool _isTouched;

@@ -6,7 +6,7 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap
 {
-    public class MapDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class MapDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private ICSObject _resource;
 

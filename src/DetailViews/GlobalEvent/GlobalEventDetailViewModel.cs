@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Views.DetailViews.GlobalEvent
     /// <summary>
     /// Edits the title of one GlobalEvent. A blank or whitespace-only title fails validation.
     /// </summary>
-    public class GlobalEventDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class GlobalEventDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         public GlobalEventDetailViewModel()
         {

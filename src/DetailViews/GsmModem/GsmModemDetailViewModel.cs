@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem
 	/// <summary>
 	///     Модель представления для детальной информации о GSM-модеме
 	/// </summary>
-	public class GsmModemDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+	public class GsmModemDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		#region Fields
 

@@ -16,14 +16,14 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IndicatorDetailPageView));
-            this._container = new Garvanex.Controls.Controls.GarvanexScrollableControl();
+            this._container = new Garvanex.Controls.Controls.CscScrollableControl();
             this._states = new IndicatorStatesPageView();
-            this.garvanexHeading21 = new Garvanex.Controls.UserControls.GarvanexHeading2();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._server = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._saveState = new Garvanex.Controls.UserControls.GarvanexCheckBox();
+            this.garvanexHeading21 = new Garvanex.Controls.UserControls.CscHeading2();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._server = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._saveState = new Garvanex.Controls.UserControls.CscCheckBox();
             this._container.SuspendLayout();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._server.IconTextEditProperties)).BeginInit();
@@ -125,13 +125,13 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             this.ResumeLayout(false);
         }
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _container;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _server;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
+        private Garvanex.Controls.Controls.CscScrollableControl _container;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscIconEditBox _server;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
         private IndicatorStatesPageView _states;
-        private Garvanex.Controls.UserControls.GarvanexHeading2 garvanexHeading21;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _saveState;
+        private Garvanex.Controls.UserControls.CscHeading2 garvanexHeading21;
+        private Garvanex.Controls.UserControls.CscCheckBox _saveState;
     }
 }

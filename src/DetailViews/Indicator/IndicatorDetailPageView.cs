@@ -4,11 +4,11 @@ using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using CentralServer;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 
@@ -36,11 +36,11 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             // ServerId 0 means no server has been chosen, so the field shows the "any" text
             // instead of a formatted resource name. The binding is one-way because ServerId
             // changes only through SelectServerIdCommand.
-            ControlBindings.AddOneWayBinding(_server.GarvanexIconTextEditButton.IconTextEdit, c => c.EditValue, viewModel, mc => mc.ServerId, x => x == 0 ? Resources.Strings_Any_resource : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
+            ControlBindings.AddOneWayBinding(_server.CscIconTextEditButton.IconTextEdit, c => c.EditValue, viewModel, mc => mc.ServerId, x => x == 0 ? Resources.Strings_Any_resource : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
             // No icon is shown while ServerId is 0.
-            ControlBindings.AddOneWayBinding(_server.GarvanexIconTextEditButton.IconTextEdit, c => c.Image, viewModel, mc => mc.ServerId, x => x == 0 ? null : ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)));
+            ControlBindings.AddOneWayBinding(_server.CscIconTextEditButton.IconTextEdit, c => c.Image, viewModel, mc => mc.ServerId, x => x == 0 ? null : ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)));
             ControlBindings.AddBinding(_saveState.CheckEdit, c => c.EditValue, viewModel, mc => mc.SaveState);
-            ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectServerIdCommand, BindingOptions.ExecuteOnClick, null);
+            ControlBindings.AddCommandBinding(_server.CscIconTextEditButton.SimpleButton, viewModel.SelectServerIdCommand, BindingOptions.ExecuteOnClick, null);
 
             // The states sub-view edits the sub-model that this view model owns.
             _states.ViewModel = viewModel.IndicatorStatesPageViewModel;

@@ -7,38 +7,38 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator
 {
-    public class IndicatorStateEditorView : GarvanexXtraView
+    public class IndicatorStateEditorView : CscXtraView
     {
         private System.ComponentModel.IContainer components;
 
-        private GarvanexFlowLayoutPanel _leftActionLayout;
+        private CscFlowLayoutPanel _leftActionLayout;
 
-        private GarvanexLabel _caption;
+        private CscLabel _caption;
 
-        private GarvanexLine garvanexLine1;
+        private CscLine garvanexLine1;
 
-        private GarvanexScrollableControl _scrollable;
+        private CscScrollableControl _scrollable;
 
-        private GarvanexTableLayoutPanel _innerTableLayout;
+        private CscTableLayoutPanel _innerTableLayout;
 
-        private GarvanexFlowLayoutPanel _commandFlowLayout;
+        private CscFlowLayoutPanel _commandFlowLayout;
 
-        private GarvanexSimpleButton _apply;
+        private CscSimpleButton _apply;
 
-        private GarvanexSimpleButton _cancel;
+        private CscSimpleButton _cancel;
 
-        private GarvanexLine _botomLine;
+        private CscLine _botomLine;
 
-        private GarvanexTextBox _title;
+        private CscTextBox _title;
 
-        private GarvanexWrapper _colorWrapper;
+        private CscWrapper _colorWrapper;
 
-        private GarvanexSolidColorEdit _color;
+        private CscSolidColorEdit _color;
 
         public IndicatorStateEditorView()
         {
@@ -78,15 +78,15 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             IndicatorStateEditorViewModel viewModel = (IndicatorStateEditorViewModel)base.ViewModel;
             // OnPropertyChanged pushes every keystroke to the model, so the unsaved-change check
             // in Validating sees edits before focus moves.
-            base.ControlBindings.AddBinding(this._title.TextEdit, (GarvanexTextEdit x) => x.EditValue, viewModel, (IndicatorStateEditorViewModel x) => x.Title.Value, null, null, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false);
-            base.ControlBindings.AddBinding(this._color, (GarvanexSolidColorEdit x) => x.EditValue, viewModel, (IndicatorStateEditorViewModel x) => x.Color.Value, null, null, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false);
+            base.ControlBindings.AddBinding(this._title.TextEdit, (CscTextEdit x) => x.EditValue, viewModel, (IndicatorStateEditorViewModel x) => x.Title.Value, null, null, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false);
+            base.ControlBindings.AddBinding(this._color, (CscSolidColorEdit x) => x.EditValue, viewModel, (IndicatorStateEditorViewModel x) => x.Color.Value, null, null, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false);
             // These drive the changed-value back colour enabled in the designer, following each
             // property's own IsChanged.
-            base.ControlBindings.AddOneWayBinding(this._title.TextEdit, (GarvanexTextEdit x) => x.IsChanged, viewModel.Title, (BaseProperty<string> x) => x.IsChanged, null);
-            base.ControlBindings.AddOneWayBinding(this._color, (GarvanexSolidColorEdit x) => x.IsChanged, viewModel, (IndicatorStateEditorViewModel x) => x.Color.IsChanged, null);
+            base.ControlBindings.AddOneWayBinding(this._title.TextEdit, (CscTextEdit x) => x.IsChanged, viewModel.Title, (BaseProperty<string> x) => x.IsChanged, null);
+            base.ControlBindings.AddOneWayBinding(this._color, (CscSolidColorEdit x) => x.IsChanged, viewModel, (IndicatorStateEditorViewModel x) => x.Color.IsChanged, null);
             // The Apply caption switches between the add text and the save text whenever IsNew
             // changes.
-            base.ControlBindings.AddActionBinding(this._apply, viewModel, (IndicatorStateEditorViewModel x) => x.IsNew, delegate (GarvanexSimpleButton c, IndicatorStateEditorViewModel m)
+            base.ControlBindings.AddActionBinding(this._apply, viewModel, (IndicatorStateEditorViewModel x) => x.IsNew, delegate (CscSimpleButton c, IndicatorStateEditorViewModel m)
             {
                 c.Text = (m.IsNew ? Garvanex.Shell.Properties.Resources.EditorView_AddButtonText_IsNew : Garvanex.Shell.Properties.Resources.EditorView_AddButtonText_IsNotNew);
             });
@@ -95,8 +95,8 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
                 DataSource = base.ViewModel
             });
             // Both commands run with the Validate option, Cancel included.
-            base.ControlBindings.AddCommandBinding(this._apply, viewModel.ApplyCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Validate);
-            base.ControlBindings.AddCommandBinding(this._cancel, viewModel.CancelCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Validate);
+            base.ControlBindings.AddCommandBinding(this._apply, viewModel.ApplyCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.Validate);
+            base.ControlBindings.AddCommandBinding(this._cancel, viewModel.CancelCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.Validate);
             // The whole editor is hidden while no item is selected.
             base.ControlBindings.AddOneWayBinding(this, (IndicatorStateEditorView x) => x.Visible, viewModel, (IndicatorStateEditorViewModel x) => x.HasItem, null);
         }
@@ -120,18 +120,18 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Indicator.IndicatorStateEditorView));
-            this._colorWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._color = new Garvanex.Controls.Controls.GarvanexSolidColorEdit();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._innerTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._botomLine = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
+            this._colorWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._color = new Garvanex.Controls.Controls.CscSolidColorEdit();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._innerTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._botomLine = new Garvanex.Controls.UserControls.CscLine();
+            this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
             ((System.Windows.Forms.Control)(object)this._colorWrapper.Panel).SuspendLayout();
             ((System.Windows.Forms.Control)(object)this._colorWrapper).SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(object)this._color.Properties).BeginInit();
@@ -147,16 +147,16 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             ((System.Windows.Forms.Control)(object)this._colorWrapper.Panel).Controls.Add((System.Windows.Forms.Control)(object)this._color);
             this._colorWrapper.Panel.Name = "Panel";
             this._colorWrapper.PanelDockStyle = null;
-            ((Garvanex.Controls.Controls.GarvanexColorEdit)(object)this._color).GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.StackPanelContent;
-            ((Garvanex.Controls.Controls.GarvanexColorEdit)(object)this._color).GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Primary;
+            ((Garvanex.Controls.Controls.CscColorEdit)(object)this._color).CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.StackPanelContent;
+            ((Garvanex.Controls.Controls.CscColorEdit)(object)this._color).CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Primary;
             resources.ApplyResources(this._color, "_color");
             ((System.Windows.Forms.Control)(object)this._color).Name = "_color";
             ((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)(object)this._color.Properties).Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[1]
             {
                 new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines)resources.GetObject("_color.Properties.Buttons"))
             });
-            ((Garvanex.Controls.Controls.GarvanexRepositoryItemColorEdit)(object)this._color.Properties).IsInstantUpdate = false;
-            ((Garvanex.Controls.Controls.GarvanexRepositoryItemColorEdit)(object)this._color.Properties).UseChangedBackColor = true;
+            ((Garvanex.Controls.Controls.CscRepositoryItemColorEdit)(object)this._color.Properties).IsInstantUpdate = false;
+            ((Garvanex.Controls.Controls.CscRepositoryItemColorEdit)(object)this._color.Properties).UseChangedBackColor = true;
             this._scrollable.Control = this._innerTableLayout;
             this._scrollable.Panel.Controls.Add((System.Windows.Forms.Control)(object)this._innerTableLayout);
             resources.ApplyResources(this._scrollable, "_scrollable");
@@ -178,16 +178,16 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
             ((System.Windows.Forms.Control)(object)this._commandFlowLayout).Controls.Add((System.Windows.Forms.Control)(object)this._apply);
             ((System.Windows.Forms.Control)(object)this._commandFlowLayout).Controls.Add((System.Windows.Forms.Control)(object)this._cancel);
-            this._commandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelControl;
+            this._commandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelControl;
             ((System.Windows.Forms.Control)(object)this._commandFlowLayout).Name = "_commandFlowLayout";
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextControlRounded;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextControlRounded;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
             ((System.Windows.Forms.Control)(object)this._apply).Name = "_apply";
             ((DevExpress.XtraEditors.SimpleButton)(object)this._apply).ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextControlRounded;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextControlRounded;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
             ((System.Windows.Forms.Control)(object)this._cancel).Name = "_cancel";
             ((DevExpress.XtraEditors.SimpleButton)(object)this._cancel).ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             resources.ApplyResources(this.garvanexLine1, "garvanexLine1");
@@ -196,12 +196,12 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             ((Garvanex.Controls.Shapes.Line)(object)this.garvanexLine1).Orientation = Garvanex.Controls.Editors.Orientation.Horizontal;
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             ((System.Windows.Forms.Control)(object)this._leftActionLayout).Controls.Add((System.Windows.Forms.Control)(object)this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelControl;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelControl;
             ((System.Windows.Forms.Control)(object)this._leftActionLayout).Name = "_leftActionLayout";
             ((DevExpress.XtraEditors.LabelControl)(object)this._caption).AutoEllipsis = true;
             resources.ApplyResources(this._caption, "_caption");
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextControl;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Secondary;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextControl;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Secondary;
             ((System.Windows.Forms.Control)(object)this._caption).Name = "_caption";
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

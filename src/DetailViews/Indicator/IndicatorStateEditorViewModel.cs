@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator
@@ -118,14 +118,14 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         {
             // The view model validates, while the properties themselves only detect changes. The
             // title rule below adds the actual check.
-            base.Validation = Garvanex.Infrastructure.Bindings.ValidatableViewModel.ValidationType.Validate;
+            base.Validation = Csc.Infrastructure.Bindings.ValidatableViewModel.ValidationType.Validate;
             Title = new BaseProperty<string>(null)
             {
-                Validation = Garvanex.Infrastructure.Bindings.ValidatableViewModel.ValidationType.DetectChanges
+                Validation = Csc.Infrastructure.Bindings.ValidatableViewModel.ValidationType.DetectChanges
             };
             Color = new BaseProperty(null)
             {
-                Validation = Garvanex.Infrastructure.Bindings.ValidatableViewModel.ValidationType.DetectChanges
+                Validation = Csc.Infrastructure.Bindings.ValidatableViewModel.ValidationType.DetectChanges
             };
             base.RegisterSubModel(() => Title);
             base.RegisterSubModel(() => Color);

@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IndicatorStatesPageView));
-            this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
+            this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
             this._tableView = new IndicatorStatesTableView();
             this._editorView = new IndicatorStateEditorView();
             this.SuspendLayout();
@@ -52,7 +52,7 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         }
 
         private IndicatorStateEditorView _editorView;
-        private GarvanexSplitterControl _splitter;
+        private CscSplitterControl _splitter;
         private IndicatorStatesTableView _tableView;
     }
 }

@@ -2,7 +2,7 @@ using Garvanex.Controls.Controls;
 using System;
 namespace Garvanex.Shell.Views.DetailViews.Indicator
 {
-    public partial class IndicatorStatesPageView : GarvanexXtraView
+    public partial class IndicatorStatesPageView : CscXtraView
     {
         public IndicatorStatesPageView()
         {

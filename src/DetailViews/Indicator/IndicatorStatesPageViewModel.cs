@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garvanex.D2D.Collections;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.D2D.Collections;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 using CentralServer;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Infrastructure.Extensions;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator
 {

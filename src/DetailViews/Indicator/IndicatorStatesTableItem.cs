@@ -1,8 +1,8 @@
 using System.Drawing;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Views.Grids;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Tools;
+using Csc.Views.Grids;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator
 {

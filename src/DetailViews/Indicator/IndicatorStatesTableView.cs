@@ -7,13 +7,13 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Helpers;
+using Csc.Infrastructure.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator
 {
-    public class IndicatorStatesTableView : GarvanexXtraView
+    public class IndicatorStatesTableView : CscXtraView
     {
         protected readonly GridViewBinder GridViewBinder;
 
@@ -23,11 +23,11 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
 
         private System.ComponentModel.IContainer components;
 
-        protected Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _grid;
+        protected Garvanex.Controls.Grids.CustomGrid.CscGridControl _grid;
 
-        protected Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _gridView;
+        protected Garvanex.Controls.Grids.CustomGrid.CscGridView _gridView;
 
-        private GarvanexTableHeaderControl _header;
+        private CscTableHeaderControl _header;
 
         public IndicatorStatesTableView()
         {
@@ -79,20 +79,20 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Indicator.IndicatorStatesTableView));
-            this._header = new Garvanex.Controls.UserControls.GarvanexTableHeaderControl();
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
+            this._header = new Garvanex.Controls.UserControls.CscTableHeaderControl();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
             ((System.ComponentModel.ISupportInitialize)this._grid).BeginInit();
             ((System.ComponentModel.ISupportInitialize)this._gridView).BeginInit();
             ((System.Windows.Forms.Control)this).SuspendLayout();
             componentResourceManager.ApplyResources(this._header, "_header");
             componentResourceManager.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Section;
-            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Section;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Section;
+            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Section;
             this._header.HeaderOptions.IsFormHeader = false;
             this._header.HeaderOptions.Text = "Indicator states";
-            ((Garvanex.Controls.UserControls.GarvanexViewHeaderControl)this._header).IsButtonPanelVisible = true;
+            ((Garvanex.Controls.UserControls.CscViewHeaderControl)this._header).IsButtonPanelVisible = true;
             this._header.IsFormHeader = false;
             ((System.Windows.Forms.Control)(object)this._header).Name = "_header";
             ((System.Windows.Forms.Control)(object)this._grid).Cursor = System.Windows.Forms.Cursors.Default;

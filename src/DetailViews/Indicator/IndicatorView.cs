@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Core.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.Layout
 	/// Edits go to the object returned by Clone in Load, not to the object passed in. Save copies
 	/// the title back.
 	/// </summary>
-	public class LayoutDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+	public class LayoutDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		CentralServer.Layout _resource;
 

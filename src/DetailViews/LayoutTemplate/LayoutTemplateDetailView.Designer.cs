@@ -31,19 +31,19 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LayoutTemplateDetailView));
             this._size = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._gridSizeTable = new Controls.Layouts.GarvanexTableLayoutPanel();
-            this._columnsLookupEdit = new Controls.Controls.GarvanexLookupEdit();
-            this._rowsLookupEdit = new Controls.Controls.GarvanexLookupEdit();
-            this._xLabel = new Controls.Controls.GarvanexLabel();
-            this._equals = new Controls.Controls.GarvanexLabel();
-            this._maxViewPorts = new Controls.Controls.GarvanexLabel();
-            this._layoutTemplateLayout = new Controls.Layouts.GarvanexTableLayoutPanel();
-            this._infoLabel = new Controls.Controls.GarvanexLabel();
-            this._unmergeButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._layoutTemplate = new Garvanex.Controls.LayoutTemplate.GarvanexLayoutTemplate();
-            this._mergeButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._table = new Controls.Layouts.GarvanexTableLayoutPanel();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._gridSizeTable = new Controls.Layouts.CscTableLayoutPanel();
+            this._columnsLookupEdit = new Controls.Controls.CscLookupEdit();
+            this._rowsLookupEdit = new Controls.Controls.CscLookupEdit();
+            this._xLabel = new Controls.Controls.CscLabel();
+            this._equals = new Controls.Controls.CscLabel();
+            this._maxViewPorts = new Controls.Controls.CscLabel();
+            this._layoutTemplateLayout = new Controls.Layouts.CscTableLayoutPanel();
+            this._infoLabel = new Controls.Controls.CscLabel();
+            this._unmergeButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._layoutTemplate = new Garvanex.Controls.LayoutTemplate.CscLayoutTemplate();
+            this._mergeButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._table = new Controls.Layouts.CscTableLayoutPanel();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
             this._gridSizeTable.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._columnsLookupEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._rowsLookupEdit.Properties)).BeginInit();
@@ -72,8 +72,8 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             // 
             // _columnsLookupEdit
             // 
-            this._columnsLookupEdit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
-            this._columnsLookupEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Property;
+            this._columnsLookupEdit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
+            this._columnsLookupEdit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Property;
             resources.ApplyResources(this._columnsLookupEdit, "_columnsLookupEdit");
             this._columnsLookupEdit.Name = "_columnsLookupEdit";
             this._columnsLookupEdit.Properties.AutoHeight = ((bool)(resources.GetObject("_columnsLookupEdit.Properties.AutoHeight")));
@@ -82,8 +82,8 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             // 
             // _rowsLookupEdit
             // 
-            this._rowsLookupEdit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
-            this._rowsLookupEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Property;
+            this._rowsLookupEdit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
+            this._rowsLookupEdit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Property;
             resources.ApplyResources(this._rowsLookupEdit, "_rowsLookupEdit");
             this._rowsLookupEdit.Name = "_rowsLookupEdit";
             this._rowsLookupEdit.Properties.AutoHeight = ((bool)(resources.GetObject("_rowsLookupEdit.Properties.AutoHeight")));
@@ -92,22 +92,22 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             // 
             // _xLabel
             // 
-            this._xLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
-            this._xLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Base;
+            this._xLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
+            this._xLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Base;
             resources.ApplyResources(this._xLabel, "_xLabel");
             this._xLabel.Name = "_xLabel";
             // 
             // _equals
             // 
             resources.ApplyResources(this._equals, "_equals");
-            this._equals.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
-            this._equals.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Base;
+            this._equals.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
+            this._equals.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Base;
             this._equals.Name = "_equals";
             // 
             // _maxViewPorts
             // 
-            this._maxViewPorts.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
-            this._maxViewPorts.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Base;
+            this._maxViewPorts.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
+            this._maxViewPorts.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Base;
             resources.ApplyResources(this._maxViewPorts, "_maxViewPorts");
             this._maxViewPorts.Name = "_maxViewPorts";
             // 
@@ -118,23 +118,23 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             this._layoutTemplateLayout.Controls.Add(this._unmergeButton, 0, 1);
             this._layoutTemplateLayout.Controls.Add(this._layoutTemplate, 0, 0);
             this._layoutTemplateLayout.Controls.Add(this._mergeButton, 0, 1);
-            this._layoutTemplateLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Backdround;
+            this._layoutTemplateLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Backdround;
             this._layoutTemplateLayout.LineColor = System.Drawing.Color.Empty;
             this._layoutTemplateLayout.LineWidth = 0F;
             this._layoutTemplateLayout.Name = "_layoutTemplateLayout";
             // 
             // _infoLabel
             // 
-            this._infoLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.PropertyLabel;
-            this._infoLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this._infoLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.PropertyLabel;
+            this._infoLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this._infoLabel, "_infoLabel");
             this._infoLabel.Name = "_infoLabel";
             // 
             // _unmergeButton
             // 
             resources.ApplyResources(this._unmergeButton, "_unmergeButton");
-            this._unmergeButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Property;
-            this._unmergeButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.PropertyDescription;
+            this._unmergeButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Property;
+            this._unmergeButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.PropertyDescription;
             this._unmergeButton.Name = "_unmergeButton";
             this._unmergeButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -149,8 +149,8 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             // _mergeButton
             // 
             resources.ApplyResources(this._mergeButton, "_mergeButton");
-            this._mergeButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Property;
-            this._mergeButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.PropertyDescription;
+            this._mergeButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Property;
+            this._mergeButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.PropertyDescription;
             this._mergeButton.Name = "_mergeButton";
             this._mergeButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -192,19 +192,19 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 
         #endregion
 
-        private Controls.Layouts.GarvanexTableLayoutPanel _layoutTemplateLayout;
-        private Controls.Controls.GarvanexLabel _infoLabel;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _unmergeButton;
-        private Controls.LayoutTemplate.GarvanexLayoutTemplate _layoutTemplate;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _mergeButton;
-        private Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
+        private Controls.Layouts.CscTableLayoutPanel _layoutTemplateLayout;
+        private Controls.Controls.CscLabel _infoLabel;
+        private Garvanex.Controls.Controls.CscSimpleButton _unmergeButton;
+        private Controls.LayoutTemplate.CscLayoutTemplate _layoutTemplate;
+        private Garvanex.Controls.Controls.CscSimpleButton _mergeButton;
+        private Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _size;
-        private Controls.Layouts.GarvanexTableLayoutPanel _gridSizeTable;
-        private Controls.Controls.GarvanexLookupEdit _columnsLookupEdit;
-        private Controls.Controls.GarvanexLookupEdit _rowsLookupEdit;
-        private Controls.Controls.GarvanexLabel _xLabel;
-        private Controls.Controls.GarvanexLabel _equals;
-        private Controls.Controls.GarvanexLabel _maxViewPorts;
+        private Controls.Layouts.CscTableLayoutPanel _gridSizeTable;
+        private Controls.Controls.CscLookupEdit _columnsLookupEdit;
+        private Controls.Controls.CscLookupEdit _rowsLookupEdit;
+        private Controls.Controls.CscLabel _xLabel;
+        private Controls.Controls.CscLabel _equals;
+        private Controls.Controls.CscLabel _maxViewPorts;
     }
 }

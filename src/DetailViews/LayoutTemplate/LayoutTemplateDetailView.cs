@@ -2,8 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using static Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.D2D.LayoutTemplate;
-using Garvanex.Views;
+using Csc.D2D.LayoutTemplate;
+using Csc.Views;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate

@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 
     using SharpDX;
 
-    public class LayoutTemplateDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class LayoutTemplateDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         /// <summary>
         /// Column limit is Min(MaxItemCount, MaxCellCount / rows), so the grid never has more than

@@ -30,16 +30,16 @@ namespace Garvanex.Shell.Views.DetailViews.MailServer
         {
             System.ComponentModel.ComponentResourceManager resources =
                 new System.ComponentModel.ComponentResourceManager(typeof(MailServerDetailView));
-            this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._aggregationTime = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._aggregationCount = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._sender = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._securityMode = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-            this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._port = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._aggregationTime = new Garvanex.Controls.UserControls.CscTextBox();
+            this._aggregationCount = new Garvanex.Controls.UserControls.CscTextBox();
+            this._sender = new Garvanex.Controls.UserControls.CscTextBox();
+            this._securityMode = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this._username = new Garvanex.Controls.UserControls.CscTextBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._port = new Garvanex.Controls.UserControls.CscTextBox();
+            this._host = new Garvanex.Controls.UserControls.CscTextBox();
             ((System.ComponentModel.ISupportInitialize) (this._password.CheckEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize) (this._password.TextEdit1Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize) (this._password.TextEdit2Properties)).BeginInit();

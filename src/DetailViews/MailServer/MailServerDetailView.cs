@@ -4,26 +4,26 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.ViewModels.Detail;
+using Csc.Infrastructure.ViewModels.Detail;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.DetailViews.MailServer
 {
     public partial class MailServerDetailView : DetailView
     {
-        private GarvanexTextBox _aggregationCount;
-        private GarvanexTextBox _aggregationTime;
-        private GarvanexTextBox _host;
-        private GarvanexCheckedPasswordBox2 _password;
-        private GarvanexTextBox _port;
-        private GarvanexTextBox _sender;
-        private GarvanexLookupEditBox _securityMode;
+        private CscTextBox _aggregationCount;
+        private CscTextBox _aggregationTime;
+        private CscTextBox _host;
+        private CscCheckedPasswordBox2 _password;
+        private CscTextBox _port;
+        private CscTextBox _sender;
+        private CscLookupEditBox _securityMode;
 
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexTextBox _title;
-        private GarvanexTextBox _username;
+        private CscTableLayoutPanel _table;
+        private CscTextBox _title;
+        private CscTextBox _username;
 
         public MailServerDetailView()
         {
@@ -54,7 +54,7 @@ namespace Garvanex.Shell.Views.DetailViews.MailServer
             // For a new server the check box is read-only, so the user cannot toggle whether a
             // password is set.
             ControlBindings.AddActionBinding(_password.CheckEdit, model, m => m.IsNew,
-                (GarvanexCheckEdit c, MailServerDetailViewModel m) => { c.Properties.ReadOnly = m.IsNew; });
+                (CscCheckEdit c, MailServerDetailViewModel m) => { c.Properties.ReadOnly = m.IsNew; });
             ControlBindings.AddActionBinding(_password, model, m => m.IsSetPassword,
                 (box, m) =>
                 {

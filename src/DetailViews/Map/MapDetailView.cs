@@ -2,7 +2,7 @@
 
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 using DevExpress.XtraEditors;
 using System;
 using System.ComponentModel;
@@ -19,17 +19,17 @@ namespace Garvanex.Shell.Views.DetailViews.Map
     {
         private IContainer components;
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
 
-        private Garvanex.Controls.UserControls.GarvanexTextBox _titleDetailedTextbox;
+        private Garvanex.Controls.UserControls.CscTextBox _titleDetailedTextbox;
 
         private Garvanex.Controls.BaseUserControls.EditorWrapper _imageEditorWrapper;
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _imageTable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _imageTable;
 
-        private Garvanex.Controls.Controls.GarvanexPictureEdit _pictureEdit;
+        private Garvanex.Controls.Controls.CscPictureEdit _pictureEdit;
 
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _selectImageButton;
+        private Garvanex.Controls.Controls.CscSimpleButton _selectImageButton;
 
         public MapDetailView()
         {
@@ -55,7 +55,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
                 _pictureEdit,
                 viewModel,
                 x => x.Image,
-                delegate (GarvanexPictureEdit c, MapDetailViewModel m)
+                delegate (CscPictureEdit c, MapDetailViewModel m)
                 {
                     _pictureEdit.Image = m.Image;
                 });
@@ -86,11 +86,11 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MapDetailView));
             this._imageEditorWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._imageTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._pictureEdit = new Garvanex.Controls.Controls.GarvanexPictureEdit();
-            this._selectImageButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._titleDetailedTextbox = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._imageTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._pictureEdit = new Garvanex.Controls.Controls.CscPictureEdit();
+            this._selectImageButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._titleDetailedTextbox = new Garvanex.Controls.UserControls.CscTextBox();
             this._imageEditorWrapper.Panel.SuspendLayout();
             this._imageEditorWrapper.SuspendLayout();
             this._imageTable.SuspendLayout();
@@ -119,7 +119,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             // 
             // _pictureEdit
             // 
-            this._pictureEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.PictureEdit;
+            this._pictureEdit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.PictureEdit;
             resources.ApplyResources(this._pictureEdit, "_pictureEdit");
             this._pictureEdit.Name = "_pictureEdit";
             this._pictureEdit.Properties.PictureInterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -131,8 +131,8 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             // _selectImageButton
             // 
             resources.ApplyResources(this._selectImageButton, "_selectImageButton");
-            ((Garvanex.Controls.Controls.GarvanexControlProperties)this._selectImageButton.GarvanexControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Secondary;
-            this._selectImageButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            ((Garvanex.Controls.Controls.CscControlProperties)this._selectImageButton.CscControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Secondary;
+            this._selectImageButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._selectImageButton.Name = "_selectImageButton";
             this._selectImageButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 

@@ -1,12 +1,12 @@
 #region
 
 using CentralServer;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Exceptions;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Exceptions;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using System.Drawing;
 using System.IO;
@@ -107,7 +107,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
                 var map = (MapViewModel)ParentViewModel;
                 map?.SetImageData(data);
             }
-            catch (GarvanexException ex)
+            catch (CscException ex)
             {
                 DialogUtils.ShowWarning(ex.Message);
             }

@@ -4,12 +4,12 @@ using System.Linq;
 using CentralServer;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Data;
-using Garvanex.D2D;
-using Garvanex.D2D.Maps;
-using Garvanex.D2D.Maps.ImageMap;
-using Garvanex.D2D.WfHost;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.D2D;
+using Csc.D2D.Maps;
+using Csc.D2D.Maps.ImageMap;
+using static Csc.D2D.WfHost;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.DetailViews.Map.Data;
 using DevExpress.XtraEditors;
 using System;
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
     /// Page that hosts the image-map editor. It offers only the marker kinds that are licensed and
     /// supplies the background image to the editor's resources.
     /// </summary>
-    public class MapMarkingDetailView : GarvanexXtraView
+    public class MapMarkingDetailView : CscXtraView
     {
         private readonly ImageMapMapEditorController _controller;
 
@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             // The controller comes from the editor created in InitializeComponent, so this cannot
             // run before that call. The handlers below depend on it.
             _controller = (ImageMapMapEditorController)_mapEditor.MapWfHost.Controller;
-            GarvanexImageMapDataFactory = new GarvanexImageMapDataFactory();
+            GarvanexImageMapDataFactory = new CscImageMapDataFactory();
             _mapEditor.Initialize(GarvanexImageMapDataFactory);
 
             _controller.Touched += Controller_Touched;
@@ -64,7 +64,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             ViewModelUnbinding += MapMarkingDetailView_ViewModelUnbinding;
         }
 
-        public GarvanexImageMapDataFactory GarvanexImageMapDataFactory { get; }
+        public CscImageMapDataFactory GarvanexImageMapDataFactory { get; }
 
         private void Controller_ItemsCollectionUpdated(object sender, EventArgs e)
         {
@@ -113,7 +113,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
                 this,
                 (MapMarkingDetailViewModel)ViewModel,
                 x => x.ImageMapScene,
-                delegate (MapMarkingDetailView view, GarvanexImageMapData data)
+                delegate (MapMarkingDetailView view, CscImageMapData data)
                 {
                     using (_controller.Lock())
                     {

@@ -3,11 +3,11 @@
 using System.IO;
 using System.Linq;
 using CentralServer;
-using Garvanex.D2D;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.D2D;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Map.Data;
 using System;
@@ -37,15 +37,15 @@ namespace Garvanex.Shell.Views.DetailViews.Map
         private MapViewModel _parent;
         private ICSObject _resource;
 
-        private readonly GarvanexImageMapDataFactory _garvanexImageMapDataFactory;
+        private readonly CscImageMapDataFactory _garvanexImageMapDataFactory;
 
-        public MapMarkingDetailViewModel(GarvanexImageMapDataFactory garvanexImageMapDataFactory)
+        public MapMarkingDetailViewModel(CscImageMapDataFactory garvanexImageMapDataFactory)
         {
             _garvanexImageMapDataFactory = garvanexImageMapDataFactory;
         }
 
         [NotifyPropertyChanged(false)]
-        public GarvanexImageMapData ImageMapScene { get; private set; }
+        public CscImageMapData ImageMapScene { get; private set; }
 
         public void Load(ICSObject resource, ObjectResult response)
         {
@@ -57,7 +57,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             // With no response the map starts empty, and a save then issues no Destroy.
             if (response != null)
                 _originalItems.AddRange(response.GetCsObjects<MapItem>());
-            var data = GarvanexImageMapData.Create(_garvanexImageMapDataFactory, map, _originalItems);
+            var data = CscImageMapData.Create(_garvanexImageMapDataFactory, map, _originalItems);
 
             // Keeps the previous viewport and zoom across reloads. On the first load ViewPort
             // stays default, so the view fits the map.
@@ -79,7 +79,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             ImageMapScene.UpdateCSObject(ImageMapScene);
             map.UIData = ImageMapScene.Map.UIData;
 
-            var mapItems = ImageMapScene.GetAllItems().OfType<IGarvanexMapObject>();
+            var mapItems = ImageMapScene.GetAllItems().OfType<ICscMapObject>();
 
             foreach (var mapItem in mapItems)
             {
@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             var removedItems =
                 _originalItems.Where(
                     originalItem =>
-                    !ImageMapScene.GetAllItems().OfType<IGarvanexMapObject>().Any(x => x.CSObject.Equals(originalItem)))
+                    !ImageMapScene.GetAllItems().OfType<ICscMapObject>().Any(x => x.CSObject.Equals(originalItem)))
                     .ToList();
 
             foreach (var item in removedItems)
@@ -105,7 +105,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             }
         }
 
-        protected override void OnParent(IGarvanexObjectViewModel viewModel)
+        protected override void OnParent(ICscObjectViewModel viewModel)
         {
             _parent = (MapViewModel)viewModel;
             _parent.ImageChanged += _parent_ImageChanged;

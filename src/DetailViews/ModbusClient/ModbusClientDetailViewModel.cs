@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.ModbusClient
     /// Detail page for a Modbus client. Load copies the client's fields in, and Save writes them
     /// back onto the same object.
     /// </summary>
-    public class ModbusClientDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class ModbusClientDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         #region Data members
 

@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.MqttClient
     /// Page view model for one broker connection. Load copies the resource into the properties and
     /// marks them unchanged. Save writes them back onto the resource it is given.
     /// </summary>
-    public class MqttClientDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class MqttClientDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         public MqttClientDetailViewModel()
         {

@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.Network
 	/// Keeps its own copies of title, mask and public address. The network object changes only in
 	/// Save.
 	/// </summary>
-	public class NetworkDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+	public class NetworkDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		#region Private Members
 

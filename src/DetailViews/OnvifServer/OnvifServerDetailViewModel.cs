@@ -8,7 +8,7 @@ using Csc.CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.OnvifServer
 {
-    public class OnvifServerDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class OnvifServerDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private bool _isEnabled;
         private bool _isSetPassword;

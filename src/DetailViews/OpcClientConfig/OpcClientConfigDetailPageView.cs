@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
 
             // The page is bound to a page wrapper, so the real view model is reached through
             // ParentViewModel.
-            ViewModelType = typeof(CscPageViewModel);
+            ViewModelType = typeof(GarvanexPageViewModel);
             ViewModelBinding += OnViewModelBinding;
             ViewModelUnbinding += ReportDetailPageView_ViewModelUnbinding;
         }
@@ -38,7 +38,7 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
         private void OnViewModelBinding(object sender, EventArgs e)
         {
             // Throws InvalidCastException if the parent is not an OpcClientConfigViewModel.
-            var viewModel = (OpcClientConfigViewModel) ((CscPageViewModel)ViewModel).ParentViewModel;
+            var viewModel = (OpcClientConfigViewModel) ((GarvanexPageViewModel)ViewModel).ParentViewModel;
 
             ControlBindings.BindResourceId(_server.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
             ControlBindings.AddCommandBinding(_server.CscIconTextEditButton.SimpleButton, viewModel.SelectServerIdCommand);

@@ -39,7 +39,7 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
                     page.ViewModel = vm;
                     return page;
                 },
-                ViewModelGenerator = () => new CscPageViewModelCategoryWrapper(viewModel, "Details")
+                ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(viewModel, "Details")
             });
 
             // Assigned after ViewInfos is filled, so the details entry exists when the view model

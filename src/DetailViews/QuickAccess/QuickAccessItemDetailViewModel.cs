@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.QuickAccess
     /// Details page for one quick-access entry. It edits a clone of the item and copies values back
     /// in Save.
     /// </summary>
-    public class QuickAccessItemDetailViewModel : CscPageViewModel, ITitleProvider, ICSObjectPageViewModel
+    public class QuickAccessItemDetailViewModel : GarvanexPageViewModel, ITitleProvider, ICSObjectPageViewModel
     {
         #region Fields
 

@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingConfig
     /// Edits one RecordingConfig. Its controller is either a recording profile or a schedule, and
     /// both kinds are held as a single id in ControllerResourceId.
     /// </summary>
-    public class RecordingConfigurationDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class RecordingConfigurationDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         public RecordingConfigurationDetailViewModel()
         {

@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
     /// stream off, negative = on without limit, positive = the limit); the editor splits it into an
     /// on flag, a limit flag and a value.
     /// </summary>
-    public class RecordingProfileDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class RecordingProfileDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         #region Fields
 

@@ -16,16 +16,16 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordingScheduleDetailView));
-            this.Header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._container = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this.garvanexLine2 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._editorCaption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._changeEditor = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._titleDetailedTextbox = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._userCalendar = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this.Header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._container = new Garvanex.Controls.Controls.CscScrollableControl();
+            this.garvanexLine2 = new Garvanex.Controls.UserControls.CscLine();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._editorCaption = new Garvanex.Controls.Controls.CscLabel();
+            this._changeEditor = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._titleDetailedTextbox = new Garvanex.Controls.UserControls.CscTextBox();
+            this._userCalendar = new Garvanex.Controls.UserControls.CscIconEditBox();
             this._singleControl = new Garvanex.Controls.Layouts.SingleControlPanel();
             this._scheduleEditor = new RecordingScheduleEditor();
             this._gridEditor = new RecordingScheduleListEditor();
@@ -47,7 +47,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             resources.ApplyResources(this.Header.ControlPanel, "Header.Panel");
             this.Header.ControlPanel.Name = "Panel";
             this.Header.DrawLine = true;
-            this.Header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Detail;
+            this.Header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Detail;
             this.Header.IsFormHeader = true;
             this.Header.Name = "Header";
             // 
@@ -82,16 +82,16 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             // 
             // _editorCaption
             // 
-            this._editorCaption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Header;
-            this._editorCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Caption;
+            this._editorCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Header;
+            this._editorCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Caption;
             resources.ApplyResources(this._editorCaption, "_editorCaption");
             this._editorCaption.Name = "_editorCaption";
             // 
             // _changeEditor
             // 
             resources.ApplyResources(this._changeEditor, "_changeEditor");
-            this._changeEditor.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._changeEditor.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._changeEditor.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._changeEditor.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._changeEditor.Name = "_changeEditor";
             this._changeEditor.Click += new System.EventHandler(this.garvanexSimpleButton1_Click);
             // 
@@ -167,18 +167,18 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             this.ResumeLayout(false);
         }
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _container;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        public Garvanex.Controls.UserControls.GarvanexViewHeaderControl Header;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _titleDetailedTextbox;
+        private Garvanex.Controls.Controls.CscScrollableControl _container;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        public Garvanex.Controls.UserControls.CscViewHeaderControl Header;
+        private Garvanex.Controls.UserControls.CscTextBox _titleDetailedTextbox;
         private RecordingScheduleEditor _scheduleEditor;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine2;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexLabel _editorCaption;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _changeEditor;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine2;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private Garvanex.Controls.Controls.CscLabel _editorCaption;
+        private Garvanex.Controls.Controls.CscSimpleButton _changeEditor;
         private RecordingScheduleListEditor _gridEditor;
         private Garvanex.Controls.Layouts.SingleControlPanel _singleControl;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _userCalendar;
+        private Garvanex.Controls.UserControls.CscIconEditBox _userCalendar;
     }
 }

@@ -7,14 +7,14 @@ using CentralServer;
 using Garvanex;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 {
-    public partial class RecordingScheduleDetailView : GarvanexXtraView
+    public partial class RecordingScheduleDetailView : CscXtraView
     {
         /// <summary>
         /// Set while Items_ListChanged copies the view model's items into the week editor.
@@ -82,9 +82,9 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             var viewModel = (RecordingScheduleDetailViewModel)ViewModel;
 
             ControlBindings.AddBinding(_titleDetailedTextbox.TextEdit, x => x.Text, viewModel, x => x.Title);
-            ControlBindings.BindResourceId(_userCalendar.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.UserCalendarId);
+            ControlBindings.BindResourceId(_userCalendar.CscIconTextEditButton.IconTextEdit, viewModel, x => x.UserCalendarId);
 
-            ControlBindings.AddCommandBinding(_userCalendar.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeUserCalendarCommand);
+            ControlBindings.AddCommandBinding(_userCalendar.CscIconTextEditButton.SimpleButton, viewModel.ChangeUserCalendarCommand);
 
             _scheduleEditor.Profiles = viewModel.RecordingProfiles;
 

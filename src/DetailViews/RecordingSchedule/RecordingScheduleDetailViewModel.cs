@@ -5,17 +5,17 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
     using System.ComponentModel;
     using System.Linq;
 
-    using Garvanex.Data;
-    using Garvanex.Infrastructure;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Plugins;
-    using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Services.Common;
+    using Csc.Data;
+    using Csc.Infrastructure;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Plugins;
+    using Csc.Infrastructure.Utililities;
+    using Csc.Services.Common;
     using Garvanex.Shell.Properties;
     using Garvanex.Shell.Views.Common;
-    using Garvanex.Views;
-    using Garvanex.Views.Grids;
+    using Csc.Views;
+    using Csc.Views.Grids;
 
     using CentralServer;
 

@@ -2,8 +2,8 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 {
     using System;
 
-    using Garvanex.Infrastructure;
-    using Garvanex.Infrastructure.Bindings;
+    using Csc.Infrastructure;
+    using Csc.Infrastructure.Bindings;
 
     using CentralServer;
 

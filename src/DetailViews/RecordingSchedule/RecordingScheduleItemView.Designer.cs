@@ -7,7 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
     using Garvanex.Controls.Editors.CustomIconTextEdit;
     using Garvanex.Controls.Helpers;
     using Garvanex.Controls.Layouts;
-    using Garvanex.Infrastructure.Utililities;
+    using Csc.Infrastructure.Utililities;
     using Garvanex.Shell.Properties;
 
     partial class  RecordingScheduleItemView
@@ -40,13 +40,13 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordingScheduleItemView));
-            this._dayWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._day = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._garvanexTimeWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._garvanexTimeEdit = new Garvanex.Controls.Controls.GarvanexTimeEdit();
-            this._tableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.flowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._recordingProfileEditBox = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this._dayWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._day = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._garvanexTimeWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._garvanexTimeEdit = new Garvanex.Controls.Controls.CscTimeEdit();
+            this._tableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.flowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._recordingProfileEditBox = new Garvanex.Controls.UserControls.CscIconEditBox();
             this.Panel.SuspendLayout();
             this._dayWrapper.Panel.SuspendLayout();
             this._dayWrapper.SuspendLayout();
@@ -82,8 +82,8 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             // 
             // _day
             // 
-            this._day.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ErrorProvider;
-            this._day.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlSize24Style;
+            this._day.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ErrorProvider;
+            this._day.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlSize24Style;
             resources.ApplyResources(this._day, "_day");
             this._day.Name = "_day";
             this._day.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -103,8 +103,8 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             // 
             // _garvanexTimeEdit
             // 
-            this._garvanexTimeEdit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ErrorProvider;
-            this._garvanexTimeEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlSize24Style;
+            this._garvanexTimeEdit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ErrorProvider;
+            this._garvanexTimeEdit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlSize24Style;
             resources.ApplyResources(this._garvanexTimeEdit, "_garvanexTimeEdit");
             this._garvanexTimeEdit.Name = "_garvanexTimeEdit";
             this._garvanexTimeEdit.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("_garvanexTimeEdit.Properties.Appearance.Font")));
@@ -165,12 +165,12 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexWrapper _dayWrapper;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _garvanexTimeWrapper;
-        private GarvanexTimeEdit _garvanexTimeEdit;
-        private GarvanexTableLayoutPanel _tableLayout;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _recordingProfileEditBox;
-        private GarvanexFlowLayoutPanel flowLayoutPanel1;
-        private GarvanexLookupEdit _day;
+        private Garvanex.Controls.UserControls.CscWrapper _dayWrapper;
+        private Garvanex.Controls.UserControls.CscWrapper _garvanexTimeWrapper;
+        private CscTimeEdit _garvanexTimeEdit;
+        private CscTableLayoutPanel _tableLayout;
+        private Garvanex.Controls.UserControls.CscIconEditBox _recordingProfileEditBox;
+        private CscFlowLayoutPanel flowLayoutPanel1;
+        private CscLookupEdit _day;
     }
 }

@@ -7,10 +7,10 @@ using DevExpress.XtraEditors.Repository;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
@@ -77,9 +77,9 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 
             // The profile is shown one way and is read-only. It changes only through
             // ChangeControllerCommand on the button.
-            ControlBindings.AddOneWayBinding(_recordingProfileEditBox.GarvanexIconTextEditButton.IconTextEdit, x => x.Text, ViewModel, x => x.RecordingProfileTitle);
-            ControlBindings.AddOneWayBinding(_recordingProfileEditBox.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, ViewModel, x => x.RecordingProfileImage);
-            ControlBindings.AddCommandBinding(_recordingProfileEditBox.GarvanexIconTextEditButton.SimpleButton, ViewModel.ChangeControllerCommand, BindingOptions.OnTargetProcessMouseLeftButtonClick);
+            ControlBindings.AddOneWayBinding(_recordingProfileEditBox.CscIconTextEditButton.IconTextEdit, x => x.Text, ViewModel, x => x.RecordingProfileTitle);
+            ControlBindings.AddOneWayBinding(_recordingProfileEditBox.CscIconTextEditButton.IconTextEdit, x => x.Image, ViewModel, x => x.RecordingProfileImage);
+            ControlBindings.AddCommandBinding(_recordingProfileEditBox.CscIconTextEditButton.SimpleButton, ViewModel.ChangeControllerCommand, BindingOptions.OnTargetProcessMouseLeftButtonClick);
 
             ControlBindings.AddCommandBinding(_okButton, ViewModel.OkCommand, BindingOptions.OnTargetProcessMouseLeftButtonClick);
             ControlBindings.AddCommandBinding(_cancelButton, ViewModel.CancelCommand, BindingOptions.OnTargetProcessMouseLeftButtonClick);

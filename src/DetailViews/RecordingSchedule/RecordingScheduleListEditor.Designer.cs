@@ -17,15 +17,15 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordingScheduleListEditor));
-            this.tableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._leftFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._editProfileButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._rightFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._removeProfileButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this.garvanexLine2 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._add = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this.tableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._leftFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._editProfileButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._rightFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._removeProfileButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this.garvanexLine2 = new Garvanex.Controls.UserControls.CscLine();
+            this._add = new Garvanex.Controls.Controls.CscSimpleButton();
             this.tableLayoutPanel1.SuspendLayout();
             this._leftFlowLayout.SuspendLayout();
             this._rightFlowLayout.SuspendLayout();
@@ -45,14 +45,14 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             resources.ApplyResources(this._leftFlowLayout, "_leftFlowLayout");
             this._leftFlowLayout.Controls.Add(this._add);
             this._leftFlowLayout.Controls.Add(this._editProfileButton);
-            this._leftFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Toolbar;
+            this._leftFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Toolbar;
             this._leftFlowLayout.Name = "_leftFlowLayout";
             // 
             // _editProfileButton
             // 
             resources.ApplyResources(this._editProfileButton, "_editProfileButton");
-            this._editProfileButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
-            this._editProfileButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._editProfileButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
+            this._editProfileButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._editProfileButton.Name = "_editProfileButton";
             this._editProfileButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -60,14 +60,14 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             // 
             resources.ApplyResources(this._rightFlowLayout, "_rightFlowLayout");
             this._rightFlowLayout.Controls.Add(this._removeProfileButton);
-            this._rightFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Toolbar;
+            this._rightFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Toolbar;
             this._rightFlowLayout.Name = "_rightFlowLayout";
             // 
             // _removeProfileButton
             // 
             resources.ApplyResources(this._removeProfileButton, "_removeProfileButton");
-            this._removeProfileButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
-            this._removeProfileButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._removeProfileButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
+            this._removeProfileButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._removeProfileButton.Name = "_removeProfileButton";
             this._removeProfileButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -104,8 +104,8 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             // _add
             // 
             resources.ApplyResources(this._add, "_add");
-            this._add.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
-            this._add.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._add.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
+            this._add.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._add.Image = Images.icon_16_add;
             this._add.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
             this._add.Name = "_add";
@@ -130,14 +130,14 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             this.PerformLayout();
         }
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel tableLayoutPanel1;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _editProfileButton;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _removeProfileButton;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _grid;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _gridView;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine2;
-        protected Garvanex.Controls.Controls.GarvanexSimpleButton _add;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel tableLayoutPanel1;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _editProfileButton;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _removeProfileButton;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridControl _grid;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridView _gridView;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine2;
+        protected Garvanex.Controls.Controls.CscSimpleButton _add;
     }
 }

@@ -2,12 +2,12 @@ using System;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 {
-    public partial class RecordingScheduleListEditor : GarvanexXtraView
+    public partial class RecordingScheduleListEditor : CscXtraView
     {
         private readonly GridViewBinder _gridViewBinder;
         private readonly GridViewHandler _gridViewHandler;

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using CentralServer;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Image = System.Drawing.Image;
 using Resources = Garvanex.Shell.Properties.Resources;

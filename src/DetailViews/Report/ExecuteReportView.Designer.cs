@@ -29,14 +29,14 @@ namespace Garvanex.Shell.Views.DetailViews.Report
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExecuteReportView));
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._buttons = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._progress = new Garvanex.Controls.Controls.GarvanexMarqueeProgressbar();
-            this._pdfViewer = new Garvanex.Controls.UserControls.GarvanexPdfViewerControl();
-            this._textViewer = new Garvanex.Controls.Controls.GarvanexRichEditViewerControl();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._buttons = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._progress = new Garvanex.Controls.Controls.CscMarqueeProgressbar();
+            this._pdfViewer = new Garvanex.Controls.UserControls.CscPdfViewerControl();
+            this._textViewer = new Garvanex.Controls.Controls.CscRichEditViewerControl();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this._buttons.SuspendLayout();
@@ -60,13 +60,13 @@ namespace Garvanex.Shell.Views.DetailViews.Report
             // 
             resources.ApplyResources(this._buttons, "_buttons");
             this._buttons.Controls.Add(this._ok);
-            this._buttons.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayoutPanel;
+            this._buttons.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayoutPanel;
             this._buttons.Name = "_buttons";
             // 
             // _ok
             // 
-            this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NormalButton;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Light;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NormalButton;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Light;
             resources.ApplyResources(this._ok, "_ok");
             this._ok.Name = "_ok";
             // 
@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report
             // 
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Form;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Form;
             this._header.IsFormHeader = false;
             this._header.Name = "_header";
             // 
@@ -90,8 +90,8 @@ namespace Garvanex.Shell.Views.DetailViews.Report
             // 
             // _progress
             // 
-            this._progress.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.MarqueeProgressbar;
-            this._progress.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DarkGrey;
+            this._progress.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.MarqueeProgressbar;
+            this._progress.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DarkGrey;
             resources.ApplyResources(this._progress, "_progress");
             this._progress.Name = "_progress";
             this._progress.Properties.ShowTitle = true;
@@ -134,13 +134,13 @@ namespace Garvanex.Shell.Views.DetailViews.Report
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _buttons;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _ok;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexMarqueeProgressbar _progress;
-        private Garvanex.Controls.UserControls.GarvanexPdfViewerControl _pdfViewer;
-        private Garvanex.Controls.Controls.GarvanexRichEditViewerControl _textViewer;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _buttons;
+        private Garvanex.Controls.Controls.CscSimpleButton _ok;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private Garvanex.Controls.Controls.CscMarqueeProgressbar _progress;
+        private Garvanex.Controls.UserControls.CscPdfViewerControl _pdfViewer;
+        private Garvanex.Controls.Controls.CscRichEditViewerControl _textViewer;
     }
 }

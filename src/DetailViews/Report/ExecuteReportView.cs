@@ -1,12 +1,12 @@
 using System;
 using System.IO;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Report
 {
-    public partial class ExecuteReportView : GarvanexXtraView, IDialogView
+    public partial class ExecuteReportView : CscXtraView, IDialogView
     {
         public ExecuteReportView()
         {

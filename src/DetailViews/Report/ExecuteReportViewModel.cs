@@ -1,5 +1,5 @@
 using CentralServer;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using System;
 
@@ -122,11 +122,11 @@ namespace Garvanex.Shell.Views.DetailViews.Report
             Completed?.Invoke(this, e);
         }
 
-        private void Connection_StateChanged(object sender, Data.ConnectionStateChangedEventArgs e)
+        private void Connection_StateChanged(object sender, Csc.Data.ConnectionStateChangedEventArgs e)
         {
             Globals.PostOnUi(() =>
             {
-                if (e.ConnectionState == Data.ConnectionState.Disconnected)
+                if (e.ConnectionState == Csc.Data.ConnectionState.Disconnected)
                 {
                     Stop(ReportState.Disconnected);
                     OnCompleted(new ReportCompletedEventArgs(null, _test));

@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 	/// Edits one scheduled permission: a recipient (user or user group), a resource, a start and
 	/// end time, and the auto-delete flag.
 	/// </summary>
-	public class ScheduledPermissionDetailViewModel : CscPageViewModel, ITitleProvider, ICSObjectPageViewModel
+	public class ScheduledPermissionDetailViewModel : GarvanexPageViewModel, ITitleProvider, ICSObjectPageViewModel
 	{
 		public ScheduledPermissionDetailViewModel()
 		{

@@ -1,7 +1,7 @@
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Helpers;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Helpers;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
 using System;
 using System.ComponentModel;
@@ -9,11 +9,11 @@ using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 {
-    public class ScheduledPermissionPermissionsView : GarvanexXtraView
+    public class ScheduledPermissionPermissionsView : CscXtraView
     {
         private IContainer components;
         private ResourcePermissionTreeListView _tree;
-        private Garvanex.Controls.UserControls.GarvanexHeading2 _permissionsHeader;
+        private Garvanex.Controls.UserControls.CscHeading2 _permissionsHeader;
 
 		public ScheduledPermissionPermissionsView()
 		{
@@ -80,7 +80,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ScheduledPermissionPermissionsView));
             this._tree = new ResourcePermissionTreeListView();
-            this._permissionsHeader = new Garvanex.Controls.UserControls.GarvanexHeading2();
+            this._permissionsHeader = new Garvanex.Controls.UserControls.CscHeading2();
             this.SuspendLayout();
             // 
             // _tree

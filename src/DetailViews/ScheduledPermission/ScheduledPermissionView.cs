@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 
             ViewInfos.Add(PageViewType.TemporaryPermissions, new ViewInfo
             {
-                Text = Properties.Resources.CscObjectView_GetDefaultViewInfo_Permissions,
+                Text = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Permissions,
                 Image = ImageHelper.GetImage16(ImageType.Permissions),
                 ViewGenerator = vm => new ViewWrapper
                 {

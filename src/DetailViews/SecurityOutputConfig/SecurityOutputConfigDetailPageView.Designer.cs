@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityOutputConfig
         public SecurityOutputConfigDetailPageView()
         {
             InitializeComponent();
-            ViewModelType = typeof(CscPageViewModel);
+            ViewModelType = typeof(GarvanexPageViewModel);
             ViewModelBinding += OnViewModelBinding;
             ViewModelUnbinding += OnViewModelUnbinding;
         }
@@ -165,7 +165,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityOutputConfig
         /// <param name="e">Event arguments.</param>
         private void OnViewModelBinding(object sender, EventArgs e)
         {
-            SecurityOutputConfigViewModel securityOutputConfig = (SecurityOutputConfigViewModel)((CscPageViewModel)ViewModel).ParentViewModel;
+            SecurityOutputConfigViewModel securityOutputConfig = (SecurityOutputConfigViewModel)((GarvanexPageViewModel)ViewModel).ParentViewModel;
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, securityOutputConfig, x => x.Title);
             ControlBindings.BindResourceId(_accessControlId.CscIconTextEditButton.IconTextEdit, securityOutputConfig, x => x.AccessControlConfigId);
             ControlBindings.AddCommandBinding(_accessControlId.CscIconTextEditButton.SimpleButton, securityOutputConfig, x => x.SelectAccessControlConfigIdCommand);

@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityOutputConfig
                     container.ViewModel = vm;
                     return container;
                 },
-                ViewModelGenerator = () => new CscPageViewModelCategoryWrapper(viewModel, nameof(PageViewType.Details))
+                ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(viewModel, nameof(PageViewType.Details))
             });
             ViewModel = viewModel;
         }

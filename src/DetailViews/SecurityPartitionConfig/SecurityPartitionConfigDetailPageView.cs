@@ -1,23 +1,23 @@
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
 {
-    public class SecurityPartitionConfigDetailPageView : GarvanexXtraView
+    public class SecurityPartitionConfigDetailPageView : CscXtraView
     {
         private System.ComponentModel.IContainer components;
-        private GarvanexScrollableControl _container;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _accessControlId;
-        public Garvanex.Controls.UserControls.GarvanexViewHeaderControl Header;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _systemId;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _channelId;
+        private CscScrollableControl _container;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscIconEditBox _accessControlId;
+        public Garvanex.Controls.UserControls.CscViewHeaderControl Header;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscIconEditBox _systemId;
+        private Garvanex.Controls.UserControls.CscIconEditBox _channelId;
 
 
         public SecurityPartitionConfigDetailPageView()
@@ -37,16 +37,16 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
 
             // Bindings.
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, parentViewModel, x => x.Title, null, null, DataSourceUpdateMode.OnPropertyChanged, false);
-            ControlBindings.BindResourceId(_accessControlId.GarvanexIconTextEditButton.IconTextEdit, parentViewModel, x => x.AccessControlConfigId);
-            ControlBindings.AddCommandBinding(_accessControlId.GarvanexIconTextEditButton.SimpleButton, parentViewModel, x => x.SelectAccessControlConfigIdCommand, BindingOptions.OneWayToSource, BindingOptions.ExecuteAfterSourcePropertyChanged);
+            ControlBindings.BindResourceId(_accessControlId.CscIconTextEditButton.IconTextEdit, parentViewModel, x => x.AccessControlConfigId);
+            ControlBindings.AddCommandBinding(_accessControlId.CscIconTextEditButton.SimpleButton, parentViewModel, x => x.SelectAccessControlConfigIdCommand, BindingOptions.OneWayToSource, BindingOptions.ExecuteAfterSourcePropertyChanged);
 
             // SystemId is a string with a private setter, so it is bound one way for display only.
             // It changes only through the select button's command.
-            ControlBindings.AddOneWayBinding(_systemId.GarvanexIconTextEditButton.IconTextEdit, x => x.Text, parentViewModel, x => x.SystemId, null);
-            ControlBindings.AddCommandBinding(_systemId.GarvanexIconTextEditButton.SimpleButton, parentViewModel, x => x.SelectSystemIdCommand, BindingOptions.OneWayToSource, BindingOptions.ExecuteAfterSourcePropertyChanged);
+            ControlBindings.AddOneWayBinding(_systemId.CscIconTextEditButton.IconTextEdit, x => x.Text, parentViewModel, x => x.SystemId, null);
+            ControlBindings.AddCommandBinding(_systemId.CscIconTextEditButton.SimpleButton, parentViewModel, x => x.SelectSystemIdCommand, BindingOptions.OneWayToSource, BindingOptions.ExecuteAfterSourcePropertyChanged);
 
-            ControlBindings.BindResourceId(_channelId.GarvanexIconTextEditButton.IconTextEdit, parentViewModel, x => x.ChannelId);
-            ControlBindings.AddCommandBinding(_channelId.GarvanexIconTextEditButton.SimpleButton, parentViewModel, x => x.SelectChannelIdCommand, BindingOptions.OneWayToSource, BindingOptions.ExecuteAfterSourcePropertyChanged);
+            ControlBindings.BindResourceId(_channelId.CscIconTextEditButton.IconTextEdit, parentViewModel, x => x.ChannelId);
+            ControlBindings.AddCommandBinding(_channelId.CscIconTextEditButton.SimpleButton, parentViewModel, x => x.SelectChannelIdCommand, BindingOptions.OneWayToSource, BindingOptions.ExecuteAfterSourcePropertyChanged);
 
             // Validation.
             parentViewModel.FieldNames["Title"] = _title.Caption;
@@ -79,13 +79,13 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SecurityPartitionConfigDetailPageView));
-            this.Header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._container = new GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._channelId = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._systemId = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._accessControlId = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this.Header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._container = new CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._channelId = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._systemId = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._accessControlId = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
             this._container.Panel.SuspendLayout();
             this._container.SuspendLayout();
             this._table.SuspendLayout();
@@ -104,7 +104,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
             resources.ApplyResources(this.Header.ControlPanel, "Header.Panel");
             this.Header.ControlPanel.Name = "Panel";
             this.Header.DrawLine = true;
-            this.Header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Detail;
+            this.Header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Detail;
             this.Header.IsFormHeader = true;
             this.Header.Name = "Header";
             // 

@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
             ViewInfos.Add(Garvanex.Shell.Views.PageViewType.Details, new Garvanex.Shell.Views.ViewInfo()
             {
                 Text = Shell.Properties.Resources.Caption_Details,
-                Image = Helpers.ImageHelper.GetImage16(Garvanex.ImageType.Details),
+                Image = Helpers.ImageHelper.GetImage16(Csc.ImageType.Details),
                 ViewGenerator = vm =>
                 {
                     // A new page is built each time the generator runs. Its margin is cleared so

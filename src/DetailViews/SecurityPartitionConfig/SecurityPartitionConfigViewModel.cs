@@ -1,6 +1,6 @@
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using System;
@@ -206,10 +206,10 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
                     Current = selectedSystem
                 };
 
-                var dialogRes = (bool)DialogUtils.ShowDialogView(new Garvanex.Views.ViewWrapper
+                var dialogRes = (bool)DialogUtils.ShowDialogView(new Csc.Views.ViewWrapper
                 {
                     View = new SecurityPartitionGridSelectorView { ViewModel = dialog, TableCaption = Resources.SecurityPartitionConfigDetailViewModel_ExecuteSelectSystemIdCommand_TableCation },
-                    ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Select
+                    ViewHeaderControlMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Select
                 });
 
                 // Only a confirmed dialog with a row selected changes anything. Choosing a system

@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 		{
 			InitializeComponent();
 
-			ViewModelType = typeof(CscPageViewModel);
+			ViewModelType = typeof(GarvanexPageViewModel);
 			ViewModelBinding += OnViewModelBinding;
 			ViewModelUnbinding += OnViewModelUnbinding;
 		}
@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 		{
 			// The page view model only wraps the shared SecurityZoneConfigViewModel, so every
 			// field binds to its parent. The cast throws if the parent is any other type.
-			SecurityZoneConfigViewModel vm = (SecurityZoneConfigViewModel)((CscPageViewModel)ViewModel).ParentViewModel;
+			SecurityZoneConfigViewModel vm = (SecurityZoneConfigViewModel)((GarvanexPageViewModel)ViewModel).ParentViewModel;
 
 			// OnPropertyChanged pushes each keystroke to Title, so its validation rule reacts
 			// while typing and not only on leaving the field.

@@ -7,7 +7,7 @@ using Csc.Viii.Serialization;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
-	public class AccessControlConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel
+	public class AccessControlConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
 	{
 		public AccessControlConfigurationViewModel()
 		{

@@ -20,7 +20,7 @@ using ICSObject = CentralServer.ICSObject;
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
     public partial class AuditPolicyViewModel
-        : CscPageViewModel, ICSObjectPageViewModel, IEventFilterViewModel
+        : GarvanexPageViewModel, ICSObjectPageViewModel, IEventFilterViewModel
     {
         #region Private Variables
 

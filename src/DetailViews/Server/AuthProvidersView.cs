@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// This page only shows how many OAuth2 providers exist and opens the dialog. Save is empty, so
     /// it writes nothing to the server object.
     /// </summary>
-    public class AuthProvidersViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class AuthProvidersViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         #region Fields
 
@@ -146,7 +146,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // The index passed by reference is not read afterwards.
             Int32 selectedIndex = 0;
 
-            Common.Utils.SelectAuthProvider(ref selectedIndex, new Data.ResourceContext() { Server = _resource }, true);
+            Common.Utils.SelectAuthProvider(ref selectedIndex, new Csc.Data.ResourceContext() { Server = _resource }, true);
             // Recount after the dialog closes, since providers may have been added or removed.
             Providers = Globals.CurrentSession.DataReader.GetCache<CentralServer.OAuth2AuthProvider>(CentralServer.DatabaseType.Central).Count;
 

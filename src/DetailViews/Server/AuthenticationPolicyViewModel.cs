@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// <summary>
     /// ViewModel for authentication policy.
     /// </summary>
-    public class AuthenticationPolicyViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class AuthenticationPolicyViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         #region Instance Fields
 

@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// Bookmark retention page: maximum days, maximum records and severity colours, stored in the
     /// Policies object.
     /// </summary>
-    public class BookmarkPolicyViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class BookmarkPolicyViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private int _maxDays;
         private int _maxRecords;

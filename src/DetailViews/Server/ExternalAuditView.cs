@@ -60,11 +60,11 @@ namespace Garvanex.Shell.Views.DetailViews.Server {
             );
 
             //Assign the database commands
-            ControlBindings.AddCommandBinding(_setupConnection, viewModel.SetupConnectionCommand, Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
+            ControlBindings.AddCommandBinding(_setupConnection, viewModel.SetupConnectionCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
             // Visibility comes from the database type above; these bindings only disable buttons
             // whose command cannot run.
-            ControlBindings.AddCommandBinding(_testSchema, viewModel.TestDatabaseCommand, Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
-            ControlBindings.AddCommandBinding(_resetSchema, viewModel.ResetDatabaseCommand, Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
+            ControlBindings.AddCommandBinding(_testSchema, viewModel.TestDatabaseCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
+            ControlBindings.AddCommandBinding(_resetSchema, viewModel.ResetDatabaseCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
 
             //
             //  Add the error provider

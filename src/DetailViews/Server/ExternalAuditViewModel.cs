@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// Edits the audit external database and its serialized retention settings. All commands share
     /// the _isExecuting flag, so only one server request can run at a time.
     /// </summary>
-    public class ExternalAuditViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class ExternalAuditViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         #region Fields
 

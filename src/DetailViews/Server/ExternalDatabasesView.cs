@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server {
             ControlBindings.AddOneWayNotifyPropertyChangedBinding(_vaHistoryDatabaseId.CscIconTextEditButton.IconTextEdit, x => x.Image, viewModel, x => x.VAHistoryDatabaseId, x => x != 0 ? ImageHelper.GetImage16(CSObjectTypes.VAHistoryDatabase.GetImageType()) : null);            
 
             // The picker button is greyed out whenever the change command cannot run.
-            ControlBindings.AddCommandBinding(_vaHistoryDatabaseId.CscIconTextEditButton.SimpleButton, viewModel.ChangeVaHistoryDatabaseIdCommand, Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
+            ControlBindings.AddCommandBinding(_vaHistoryDatabaseId.CscIconTextEditButton.SimpleButton, viewModel.ChangeVaHistoryDatabaseIdCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.DisableWhenCommandCannotExecute);
 
             //
             //  Add the error provider

@@ -12,7 +12,7 @@ using Csc.Windows;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Server {
-    public class ExternalDatabasesViewModel : CscPageViewModel, ICSObjectPageViewModel {
+    public class ExternalDatabasesViewModel : GarvanexPageViewModel, ICSObjectPageViewModel {
         #region Data elements
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server {
     ///  The <see cref="FailoverViewModel" /> class represents the view model for failover tab
     ///  for server device.
     /// </summary>
-    public class FailoverViewModel : CscPageViewModel, ICSObjectPageViewModel {
+    public class FailoverViewModel : GarvanexPageViewModel, ICSObjectPageViewModel {
         // Variables ///////////////////////////////////////////////////////////////////////////
 
         [TrackChanges]

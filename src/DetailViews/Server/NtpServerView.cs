@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using CentralServer.Server;
 using Garvanex.Controls.Helpers;
 using Garvanex.Shell;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Controls;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// Time synchronisation settings: config mode, plus server address and sync interval with unit
     /// in manual mode.
     /// </summary>
-    public class NtpServerView : Garvanex.Views.DetailView
+    public class NtpServerView : Csc.Views.DetailView
     {
         #region Public functions
 
@@ -106,13 +106,13 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NtpServerView));
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._configMode = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._ntpServer = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._configMode = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._ntpServer = new Garvanex.Controls.UserControls.CscTextBox();
             this._ntpIntervalWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._ntpInterval = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            this._ntpIntervalUnit = new Garvanex.Controls.Controls.GarvanexLookupEdit();
+            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._ntpInterval = new Garvanex.Controls.Controls.CscTextEdit();
+            this._ntpIntervalUnit = new Garvanex.Controls.Controls.CscLookupEdit();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._configMode.LookUpEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._ntpServer.TextEditProperties)).BeginInit();
@@ -166,8 +166,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _ntpInterval
             // 
-            this._ntpInterval.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Change;
-            this._ntpInterval.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.EditControl;
+            this._ntpInterval.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Change;
+            this._ntpInterval.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.EditControl;
             resources.ApplyResources(this._ntpInterval, "_ntpInterval");
             this._ntpInterval.Name = "_ntpInterval";
             this._ntpInterval.Properties.AutoHeight = ((bool)(resources.GetObject("_ntpInterval.Properties.AutoHeight")));
@@ -178,8 +178,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _ntpIntervalUnit
             // 
-            this._ntpIntervalUnit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Change;
-            this._ntpIntervalUnit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.EditControl;
+            this._ntpIntervalUnit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Change;
+            this._ntpIntervalUnit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.EditControl;
             resources.ApplyResources(this._ntpIntervalUnit, "_ntpIntervalUnit");
             this._ntpIntervalUnit.Name = "_ntpIntervalUnit";
             this._ntpIntervalUnit.Properties.AutoHeight = ((bool)(resources.GetObject("_ntpIntervalUnit.Properties.AutoHeight")));
@@ -211,13 +211,13 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         #endregion
 
         private System.ComponentModel.IContainer components;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _ntpServer;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _configMode;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscTextBox _ntpServer;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _configMode;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _ntpIntervalWrapper;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _ntpInterval;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _ntpIntervalUnit;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel garvanexFlowLayoutPanel1;
+        private Garvanex.Controls.Controls.CscTextEdit _ntpInterval;
+        private Garvanex.Controls.Controls.CscLookupEdit _ntpIntervalUnit;
 
       #endregion
     }

@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// Settings page for how the server syncs its clock. Load edits a clone of the server, and Save
     /// copies the values onto the resource it is given.
     /// </summary>
-    public class NtpServerViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class NtpServerViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         public readonly List<IntervalUnit> IntervalUnits;
         private Server.ConfigMode _configMode;
@@ -58,7 +58,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // The host name is checked only in Manual mode. A null name is checked as an empty
             // string.
-            AddValidationRule(() => NtpServer, () => this, x => x.ConfigMode != Server.ConfigMode.Manual || Infrastructure.Validation.ValidationHelpers.IsValidHostName(x.NtpServer ?? ""), x => string.Format(Properties.Resources.GenericValidation_Field_NotValidHostOrIpAddress_ErrorFormat));
+            AddValidationRule(() => NtpServer, () => this, x => x.ConfigMode != Server.ConfigMode.Manual || Csc.Infrastructure.Validation.ValidationHelpers.IsValidHostName(x.NtpServer ?? ""), x => string.Format(Properties.Resources.GenericValidation_Field_NotValidHostOrIpAddress_ErrorFormat));
             #endregion
         }
 

@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // The cloud option is hidden without the CloudPushNotifications feature. This is
             // checked once, when the view is constructed.
-            _enableDirectAndCloundPushNotifications.Visible = new Views.TableViews.FeatureRestriction(Data.Feature.CloudPushNotifications).CheckAccess();
+            _enableDirectAndCloundPushNotifications.Visible = new Views.TableViews.FeatureRestriction(Csc.Data.Feature.CloudPushNotifications).CheckAccess();
         }
         #endregion
 

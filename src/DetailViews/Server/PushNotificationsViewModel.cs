@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

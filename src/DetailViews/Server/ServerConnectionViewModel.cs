@@ -26,7 +26,7 @@ using Garvanex.Shell.Views.MainView.CyberSecurity;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
-    public class ServerConnectionViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class ServerConnectionViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         [TrackChanges]
         private CentralServer.Connection _connection;
@@ -129,7 +129,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// <summary>
         /// True when the feature set does not contain LimitedFunctionality.
         /// </summary>
-        public bool IsLimited => !Globals.Features.Contains(Data.Feature.LimitedFunctionality);
+        public bool IsLimited => !Globals.Features.Contains(Csc.Data.Feature.LimitedFunctionality);
 
         [TrackChanges]
         [NotifyPropertyChanged(notify: false)]
@@ -252,7 +252,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             // Without the RemoteMulticastCameras feature multicast is always saved as off,
             // whatever the checkbox held.
-            if (Globals.Features.Contains(Data.Feature.RemoteMulticastCameras) == false)
+            if (Globals.Features.Contains(Csc.Data.Feature.RemoteMulticastCameras) == false)
             {
                 EnableMulticastMode = false;
             }

@@ -17,16 +17,16 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ServerDetailView));
-			this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._openVezhaPluginConfiguration = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._showVcaLicense = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._mirroring = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-			this._failover = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-			this._line1 = new Garvanex.Controls.UserControls.GarvanexLine();
+			this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._openVezhaPluginConfiguration = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._showVcaLicense = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._mirroring = new Garvanex.Controls.UserControls.CscCheckBox();
+			this._failover = new Garvanex.Controls.UserControls.CscCheckBox();
+			this._line1 = new Garvanex.Controls.UserControls.CscLine();
 			this._roles = new DevExpress.XtraEditors.LabelControl();
-			this._key = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._synchronizationMode = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-			this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+			this._key = new Garvanex.Controls.UserControls.CscTextBox();
+			this._synchronizationMode = new Garvanex.Controls.UserControls.CscLookupEditBox();
+			this._title = new Garvanex.Controls.UserControls.CscTextBox();
 			this._table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._mirroring.CheckEditProperties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._failover.CheckEditProperties)).BeginInit();
@@ -53,16 +53,16 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 			// _openVezhaPluginConfiguration
 			// 
 			resources.ApplyResources(this._openVezhaPluginConfiguration, "_openVezhaPluginConfiguration");
-			this._openVezhaPluginConfiguration.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Link;
-			this._openVezhaPluginConfiguration.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LinkButton;
+			this._openVezhaPluginConfiguration.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Link;
+			this._openVezhaPluginConfiguration.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LinkButton;
 			this._openVezhaPluginConfiguration.Name = "_openVezhaPluginConfiguration";
 			this._openVezhaPluginConfiguration.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
 			// 
 			// _showVcaLicense
 			// 
 			resources.ApplyResources(this._showVcaLicense, "_showVcaLicense");
-			this._showVcaLicense.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Link;
-			this._showVcaLicense.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LinkButton;
+			this._showVcaLicense.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Link;
+			this._showVcaLicense.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LinkButton;
 			this._showVcaLicense.Name = "_showVcaLicense";
 			this._showVcaLicense.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
 			// 
@@ -132,15 +132,15 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 			this.PerformLayout();
 		}
 
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-		private Garvanex.Controls.UserControls.GarvanexCheckBox _failover;
-		private Garvanex.Controls.UserControls.GarvanexLine _line1;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+		private Garvanex.Controls.UserControls.CscCheckBox _failover;
+		private Garvanex.Controls.UserControls.CscLine _line1;
 		private DevExpress.XtraEditors.LabelControl _roles;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _key;
-		private Garvanex.Controls.UserControls.GarvanexLookupEditBox _synchronizationMode;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-		private Garvanex.Controls.UserControls.GarvanexCheckBox _mirroring;
-		private Garvanex.Controls.Controls.GarvanexSimpleButton _showVcaLicense;
-		private Garvanex.Controls.Controls.GarvanexSimpleButton _openVezhaPluginConfiguration;
+		private Garvanex.Controls.UserControls.CscTextBox _key;
+		private Garvanex.Controls.UserControls.CscLookupEditBox _synchronizationMode;
+		private Garvanex.Controls.UserControls.CscTextBox _title;
+		private Garvanex.Controls.UserControls.CscCheckBox _mirroring;
+		private Garvanex.Controls.Controls.CscSimpleButton _showVcaLicense;
+		private Garvanex.Controls.Controls.CscSimpleButton _openVezhaPluginConfiguration;
 	}
 }

@@ -3,9 +3,9 @@ using Garvanex.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.LiveVideo.Landmarks.LandmarkDataSources;
 using Garvanex.Controls.Modal;
-using Garvanex.Data;
-using Garvanex.Resources;
-using Garvanex.Views;
+using Csc.Data;
+using Csc.Resources;
+using Csc.Views;
 using DevExpress.Utils;
 
 namespace Garvanex.Shell.Views.DetailViews.Server

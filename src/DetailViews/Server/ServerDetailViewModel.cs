@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// Detail page for one server: edits title, sync mode and the failover role, and exposes the
     /// licence dialog and plugin launch commands when the server supports them.
     /// </summary>
-    public class ServerDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class ServerDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private readonly string VeczhPluginCongigurationPath = @"C:\ProgramData\Incoresoft\VEZHA Plugin\PluginSettings.json";
         private readonly string VezhaPluginPath = @"C:\Program Files\Incoresoft\VEZHA Plugin\vezha-ralsavel-plugin.exe";

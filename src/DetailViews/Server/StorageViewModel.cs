@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// This settings page handles a server's storage directories and the archive deletion and
     /// detailed archive access policy values.
     /// </summary>
-    public class StorageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class StorageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private readonly EqualityComparer _idComparer;
         private readonly EqualityComparer _updateComparer;

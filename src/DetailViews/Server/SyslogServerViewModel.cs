@@ -10,7 +10,7 @@ using SyslogServer = CentralServer.Server.SyslogServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
-    public class SyslogServerViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class SyslogServerViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private ConfigMode _configMode;
         private SyslogServer.FormatType _format;

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// <summary>
     /// View model for Video Sharing Service Configuration settings.
     /// </summary>
-    public class VideoSharingServiceConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class VideoSharingServiceConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private string _codeBodyTemplate;
         private TimeSpan _codeExpirationTime;

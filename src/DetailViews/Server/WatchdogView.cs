@@ -2,12 +2,12 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 using System;
 using System.Globalization;
 using System.Windows.Forms;
@@ -111,9 +111,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 		/// </summary>
 		private void ShowInfo(string caption, string heading, string text)
 		{
-			DialogUtils.ShowDialogView(new GarvanexSimpleInfoView()
+			DialogUtils.ShowDialogView(new CscSimpleInfoView()
 			{
-				ViewModel = new GarvanexSimpleInfoViewModel(caption, ImageType.None, heading, text, "")
+				ViewModel = new CscSimpleInfoViewModel(caption, ImageType.None, heading, text, "")
 				{
 					IconBitmap = (System.Drawing.Bitmap)ImageHelper.GetImage32(ImageType.Info)
 				}
@@ -229,66 +229,66 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 		{
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WatchdogView));
-            _tableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            garvanexLine3 = new Garvanex.Controls.UserControls.GarvanexLine();
-            labelControl2 = new Garvanex.Controls.Controls.GarvanexLabel();
-            line1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            labelControl1 = new Garvanex.Controls.Controls.GarvanexLabel();
-            garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            _subTable1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            garvanexLabel3 = new Garvanex.Controls.Controls.GarvanexLabel();
-            garvanexLabel1 = new Garvanex.Controls.Controls.GarvanexLabel();
-            garvanexLabel2 = new Garvanex.Controls.Controls.GarvanexLabel();
-            _graceInterval = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            garvanexLabel4 = new Garvanex.Controls.Controls.GarvanexLabel();
-            _rebootInterval = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            garvanexLabel5 = new Garvanex.Controls.Controls.GarvanexLabel();
-            _nuberOfFailuresToReboot = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            line2 = new Garvanex.Controls.UserControls.GarvanexLine();
-            garvanexLabel6 = new Garvanex.Controls.Controls.GarvanexLabel();
-            _subTable2 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _systemCommittedMemoryInfo = new Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton();
-            _monitorCommittedMemoryUsageRatio = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _monitorPoolNonpagedMemoryUsage = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _monitorPrivateMemoryUsageRatio = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _monitorPrivateMemoryUsageRatioMaximumAllowedLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _monitorPrivateMemoryUsageRatioMaximumAllowed = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            _monitorVirtualMemoryUsageRatio = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _monitorVirtualMemoryUsageRatioMaximumAllowedLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _monitorVirtualMemoryUsageRatioMaximumAllowed = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            _monitorCommittedMemoryUsageMaximumAllowed = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            _monitorPoolNonpagedMemoryUsageMaximumAllowed = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            _monitorCommittedMemoryUsageMaximumAllowedLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _poolNonpagedMemoryInfo = new Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton();
-            _privateMemoryInfo = new Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton();
-            garvanexLabel7 = new Garvanex.Controls.Controls.GarvanexLabel();
-            _virtualMemoryInfo = new Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton();
-            garvanexLabel16 = new Garvanex.Controls.Controls.GarvanexLabel();
-            garvanexLine2 = new Garvanex.Controls.UserControls.GarvanexLine();
-            _subTable3 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _weekDayLabel = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _weekDay = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            _enablePeriodicRestart = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _periodicRestartIntervalLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _periodicRestartInterval = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            _periodicRestartUnit = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            garvanexLabel17 = new Garvanex.Controls.Controls.GarvanexLabel();
-            _subTable4 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _enablePeriodicRestartHours = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _periodicRestartHoursFromLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _periodicRestartHoursToLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _periodicRestartHoursFrom = new Garvanex.Controls.Controls.GarvanexTimeEdit();
-            _periodicRestartHoursTo = new Garvanex.Controls.Controls.GarvanexTimeEdit();
-            garvanexLabel8 = new Garvanex.Controls.Controls.GarvanexLabel();
-            _enableWatchdog = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            garvanexLabel9 = new Garvanex.Controls.Controls.GarvanexLabel();
-            garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _restartWhenNoWritableDir = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            _storageAbsenceTimeoutLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _storageAbsenceTimeout = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            garvanexLabel10 = new Garvanex.Controls.Controls.GarvanexLabel();
-            garvanexLabel12 = new Garvanex.Controls.Controls.GarvanexLabel();
+            _tableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            garvanexLine3 = new Garvanex.Controls.UserControls.CscLine();
+            labelControl2 = new Garvanex.Controls.Controls.CscLabel();
+            line1 = new Garvanex.Controls.UserControls.CscLine();
+            labelControl1 = new Garvanex.Controls.Controls.CscLabel();
+            garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            _subTable1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            garvanexLabel3 = new Garvanex.Controls.Controls.CscLabel();
+            garvanexLabel1 = new Garvanex.Controls.Controls.CscLabel();
+            garvanexLabel2 = new Garvanex.Controls.Controls.CscLabel();
+            _graceInterval = new Garvanex.Controls.Controls.CscTextEdit();
+            garvanexLabel4 = new Garvanex.Controls.Controls.CscLabel();
+            _rebootInterval = new Garvanex.Controls.Controls.CscTextEdit();
+            garvanexLabel5 = new Garvanex.Controls.Controls.CscLabel();
+            _nuberOfFailuresToReboot = new Garvanex.Controls.Controls.CscTextEdit();
+            line2 = new Garvanex.Controls.UserControls.CscLine();
+            garvanexLabel6 = new Garvanex.Controls.Controls.CscLabel();
+            _subTable2 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _systemCommittedMemoryInfo = new Garvanex.Controls.UserControls.CscSimpleInfoImageButton();
+            _monitorCommittedMemoryUsageRatio = new Garvanex.Controls.Controls.CscCheckEdit();
+            _monitorPoolNonpagedMemoryUsage = new Garvanex.Controls.Controls.CscCheckEdit();
+            _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel = new Garvanex.Controls.Controls.CscLabel();
+            _monitorPrivateMemoryUsageRatio = new Garvanex.Controls.Controls.CscCheckEdit();
+            _monitorPrivateMemoryUsageRatioMaximumAllowedLabel = new Garvanex.Controls.Controls.CscLabel();
+            _monitorPrivateMemoryUsageRatioMaximumAllowed = new Garvanex.Controls.Controls.CscTextEdit();
+            _monitorVirtualMemoryUsageRatio = new Garvanex.Controls.Controls.CscCheckEdit();
+            _monitorVirtualMemoryUsageRatioMaximumAllowedLabel = new Garvanex.Controls.Controls.CscLabel();
+            _monitorVirtualMemoryUsageRatioMaximumAllowed = new Garvanex.Controls.Controls.CscTextEdit();
+            _monitorCommittedMemoryUsageMaximumAllowed = new Garvanex.Controls.Controls.CscTextEdit();
+            _monitorPoolNonpagedMemoryUsageMaximumAllowed = new Garvanex.Controls.Controls.CscTextEdit();
+            _monitorCommittedMemoryUsageMaximumAllowedLabel = new Garvanex.Controls.Controls.CscLabel();
+            _poolNonpagedMemoryInfo = new Garvanex.Controls.UserControls.CscSimpleInfoImageButton();
+            _privateMemoryInfo = new Garvanex.Controls.UserControls.CscSimpleInfoImageButton();
+            garvanexLabel7 = new Garvanex.Controls.Controls.CscLabel();
+            _virtualMemoryInfo = new Garvanex.Controls.UserControls.CscSimpleInfoImageButton();
+            garvanexLabel16 = new Garvanex.Controls.Controls.CscLabel();
+            garvanexLine2 = new Garvanex.Controls.UserControls.CscLine();
+            _subTable3 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _weekDayLabel = new Garvanex.Controls.Controls.CscCheckEdit();
+            _weekDay = new Garvanex.Controls.Controls.CscLookupEdit();
+            _enablePeriodicRestart = new Garvanex.Controls.Controls.CscCheckEdit();
+            _periodicRestartIntervalLabel = new Garvanex.Controls.Controls.CscLabel();
+            _periodicRestartInterval = new Garvanex.Controls.Controls.CscTextEdit();
+            _periodicRestartUnit = new Garvanex.Controls.Controls.CscLookupEdit();
+            garvanexLabel17 = new Garvanex.Controls.Controls.CscLabel();
+            _subTable4 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _enablePeriodicRestartHours = new Garvanex.Controls.Controls.CscCheckEdit();
+            _periodicRestartHoursFromLabel = new Garvanex.Controls.Controls.CscLabel();
+            _periodicRestartHoursToLabel = new Garvanex.Controls.Controls.CscLabel();
+            _periodicRestartHoursFrom = new Garvanex.Controls.Controls.CscTimeEdit();
+            _periodicRestartHoursTo = new Garvanex.Controls.Controls.CscTimeEdit();
+            garvanexLabel8 = new Garvanex.Controls.Controls.CscLabel();
+            _enableWatchdog = new Garvanex.Controls.Controls.CscCheckEdit();
+            garvanexLabel9 = new Garvanex.Controls.Controls.CscLabel();
+            garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _restartWhenNoWritableDir = new Garvanex.Controls.Controls.CscCheckEdit();
+            _storageAbsenceTimeoutLabel = new Garvanex.Controls.Controls.CscLabel();
+            _storageAbsenceTimeout = new Garvanex.Controls.Controls.CscTextEdit();
+            garvanexLabel10 = new Garvanex.Controls.Controls.CscLabel();
+            garvanexLabel12 = new Garvanex.Controls.Controls.CscLabel();
             _tableLayout.SuspendLayout();
             _subTable1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)_graceInterval.Properties).BeginInit();
@@ -352,8 +352,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // labelControl2
             // 
             labelControl2.Appearance.Font = (System.Drawing.Font)resources.GetObject("labelControl2.Appearance.Font");
-            labelControl2.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            labelControl2.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            labelControl2.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            labelControl2.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(labelControl2, "labelControl2");
             labelControl2.Name = "labelControl2";
             // 
@@ -367,8 +367,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // labelControl1
             // 
             labelControl1.Appearance.Font = (System.Drawing.Font)resources.GetObject("labelControl1.Appearance.Font");
-            labelControl1.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            labelControl1.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            labelControl1.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            labelControl1.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(labelControl1, "labelControl1");
             labelControl1.Name = "labelControl1";
             // 
@@ -398,29 +398,29 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             resources.ApplyResources(garvanexLabel3, "garvanexLabel3");
             _subTable1.SetColumnSpan(garvanexLabel3, 2);
-            garvanexLabel3.GarvanexControlProperties.ControlStyle = ControlStyleKind.HintLabel;
-            garvanexLabel3.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
+            garvanexLabel3.CscControlProperties.ControlStyle = ControlStyleKind.HintLabel;
+            garvanexLabel3.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
             garvanexLabel3.Name = "garvanexLabel3";
             // 
             // garvanexLabel1
             // 
             resources.ApplyResources(garvanexLabel1, "garvanexLabel1");
             _subTable1.SetColumnSpan(garvanexLabel1, 2);
-            garvanexLabel1.GarvanexControlProperties.ControlStyle = ControlStyleKind.HintLabel;
-            garvanexLabel1.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
+            garvanexLabel1.CscControlProperties.ControlStyle = ControlStyleKind.HintLabel;
+            garvanexLabel1.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
             garvanexLabel1.Name = "garvanexLabel1";
             // 
             // garvanexLabel2
             // 
-            garvanexLabel2.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            garvanexLabel2.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            garvanexLabel2.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            garvanexLabel2.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(garvanexLabel2, "garvanexLabel2");
             garvanexLabel2.Name = "garvanexLabel2";
             // 
             // _graceInterval
             // 
-            _graceInterval.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _graceInterval.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _graceInterval.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _graceInterval.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_graceInterval, "_graceInterval");
             _graceInterval.Name = "_graceInterval";
             _graceInterval.Properties.AutoHeight = ((bool)(resources.GetObject("_graceInterval.Properties.AutoHeight")));
@@ -431,15 +431,15 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // garvanexLabel4
             // 
-            garvanexLabel4.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            garvanexLabel4.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            garvanexLabel4.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            garvanexLabel4.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(garvanexLabel4, "garvanexLabel4");
             garvanexLabel4.Name = "garvanexLabel4";
             // 
             // _rebootInterval
             // 
-            _rebootInterval.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _rebootInterval.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _rebootInterval.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _rebootInterval.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_rebootInterval, "_rebootInterval");
             _rebootInterval.Name = "_rebootInterval";
             _rebootInterval.Properties.AutoHeight = ((bool)(resources.GetObject("_rebootInterval.Properties.AutoHeight")));
@@ -450,15 +450,15 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // garvanexLabel5
             // 
-            garvanexLabel5.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            garvanexLabel5.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            garvanexLabel5.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            garvanexLabel5.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(garvanexLabel5, "garvanexLabel5");
             garvanexLabel5.Name = "garvanexLabel5";
             // 
             // _nuberOfFailuresToReboot
             // 
-            _nuberOfFailuresToReboot.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _nuberOfFailuresToReboot.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _nuberOfFailuresToReboot.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _nuberOfFailuresToReboot.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_nuberOfFailuresToReboot, "_nuberOfFailuresToReboot");
             _nuberOfFailuresToReboot.Name = "_nuberOfFailuresToReboot";
             _nuberOfFailuresToReboot.Properties.AutoHeight = ((bool)(resources.GetObject("_nuberOfFailuresToReboot.Properties.AutoHeight")));
@@ -477,8 +477,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // garvanexLabel6
             // 
             garvanexLabel6.Appearance.Font = (System.Drawing.Font)resources.GetObject("garvanexLabel6.Appearance.Font");
-            garvanexLabel6.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            garvanexLabel6.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            garvanexLabel6.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            garvanexLabel6.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(garvanexLabel6, "garvanexLabel6");
             garvanexLabel6.Name = "garvanexLabel6";
             // 
@@ -508,8 +508,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _systemCommittedMemoryInfo
             // 
-            _systemCommittedMemoryInfo.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _systemCommittedMemoryInfo.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _systemCommittedMemoryInfo.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _systemCommittedMemoryInfo.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             _systemCommittedMemoryInfo.DialogResult = DialogResult.None;
             resources.ApplyResources(_systemCommittedMemoryInfo, "_systemCommittedMemoryInfo");
             _systemCommittedMemoryInfo.Name = "_systemCommittedMemoryInfo";
@@ -517,8 +517,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // _monitorCommittedMemoryUsageRatio
             // 
             _subTable2.SetColumnSpan(_monitorCommittedMemoryUsageRatio, 3);
-            _monitorCommittedMemoryUsageRatio.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorCommittedMemoryUsageRatio.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorCommittedMemoryUsageRatio.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorCommittedMemoryUsageRatio.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorCommittedMemoryUsageRatio, "_monitorCommittedMemoryUsageRatio");
             _monitorCommittedMemoryUsageRatio.Name = "_monitorCommittedMemoryUsageRatio";
             _monitorCommittedMemoryUsageRatio.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorCommittedMemoryUsageRatio.Properties.AutoHeight")));
@@ -528,8 +528,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // _monitorPoolNonpagedMemoryUsage
             // 
             _subTable2.SetColumnSpan(_monitorPoolNonpagedMemoryUsage, 3);
-            _monitorPoolNonpagedMemoryUsage.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorPoolNonpagedMemoryUsage.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorPoolNonpagedMemoryUsage.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorPoolNonpagedMemoryUsage.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorPoolNonpagedMemoryUsage, "_monitorPoolNonpagedMemoryUsage");
             _monitorPoolNonpagedMemoryUsage.Name = "_monitorPoolNonpagedMemoryUsage";
             _monitorPoolNonpagedMemoryUsage.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorPoolNonpagedMemoryUsage.Properties.AutoHeight")));
@@ -538,16 +538,16 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel
             // 
-            _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_monitorPoolNonpagedMemoryUsageMaximumAllowedLabel, "_monitorPoolNonpagedMemoryUsageMaximumAllowedLabel");
             _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel.Name = "_monitorPoolNonpagedMemoryUsageMaximumAllowedLabel";
             // 
             // _monitorPrivateMemoryUsageRatio
             // 
             _subTable2.SetColumnSpan(_monitorPrivateMemoryUsageRatio, 3);
-            _monitorPrivateMemoryUsageRatio.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorPrivateMemoryUsageRatio.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorPrivateMemoryUsageRatio.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorPrivateMemoryUsageRatio.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorPrivateMemoryUsageRatio, "_monitorPrivateMemoryUsageRatio");
             _monitorPrivateMemoryUsageRatio.Name = "_monitorPrivateMemoryUsageRatio";
             _monitorPrivateMemoryUsageRatio.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorPrivateMemoryUsageRatio.Properties.AutoHeight")));
@@ -556,15 +556,15 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _monitorPrivateMemoryUsageRatioMaximumAllowedLabel
             // 
-            _monitorPrivateMemoryUsageRatioMaximumAllowedLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorPrivateMemoryUsageRatioMaximumAllowedLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _monitorPrivateMemoryUsageRatioMaximumAllowedLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorPrivateMemoryUsageRatioMaximumAllowedLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_monitorPrivateMemoryUsageRatioMaximumAllowedLabel, "_monitorPrivateMemoryUsageRatioMaximumAllowedLabel");
             _monitorPrivateMemoryUsageRatioMaximumAllowedLabel.Name = "_monitorPrivateMemoryUsageRatioMaximumAllowedLabel";
             // 
             // _monitorPrivateMemoryUsageRatioMaximumAllowed
             // 
-            _monitorPrivateMemoryUsageRatioMaximumAllowed.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorPrivateMemoryUsageRatioMaximumAllowed.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorPrivateMemoryUsageRatioMaximumAllowed.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorPrivateMemoryUsageRatioMaximumAllowed.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorPrivateMemoryUsageRatioMaximumAllowed, "_monitorPrivateMemoryUsageRatioMaximumAllowed");
             _monitorPrivateMemoryUsageRatioMaximumAllowed.Name = "_monitorPrivateMemoryUsageRatioMaximumAllowed";
             _monitorPrivateMemoryUsageRatioMaximumAllowed.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorPrivateMemoryUsageRatioMaximumAllowed.Properties.AutoHeight")));
@@ -576,8 +576,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // _monitorVirtualMemoryUsageRatio
             // 
             _subTable2.SetColumnSpan(_monitorVirtualMemoryUsageRatio, 3);
-            _monitorVirtualMemoryUsageRatio.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorVirtualMemoryUsageRatio.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorVirtualMemoryUsageRatio.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorVirtualMemoryUsageRatio.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorVirtualMemoryUsageRatio, "_monitorVirtualMemoryUsageRatio");
             _monitorVirtualMemoryUsageRatio.Name = "_monitorVirtualMemoryUsageRatio";
             _monitorVirtualMemoryUsageRatio.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorVirtualMemoryUsageRatio.Properties.AutoHeight")));
@@ -586,15 +586,15 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _monitorVirtualMemoryUsageRatioMaximumAllowedLabel
             // 
-            _monitorVirtualMemoryUsageRatioMaximumAllowedLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorVirtualMemoryUsageRatioMaximumAllowedLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _monitorVirtualMemoryUsageRatioMaximumAllowedLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorVirtualMemoryUsageRatioMaximumAllowedLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_monitorVirtualMemoryUsageRatioMaximumAllowedLabel, "_monitorVirtualMemoryUsageRatioMaximumAllowedLabel");
             _monitorVirtualMemoryUsageRatioMaximumAllowedLabel.Name = "_monitorVirtualMemoryUsageRatioMaximumAllowedLabel";
             // 
             // _monitorVirtualMemoryUsageRatioMaximumAllowed
             // 
-            _monitorVirtualMemoryUsageRatioMaximumAllowed.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorVirtualMemoryUsageRatioMaximumAllowed.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorVirtualMemoryUsageRatioMaximumAllowed.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorVirtualMemoryUsageRatioMaximumAllowed.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorVirtualMemoryUsageRatioMaximumAllowed, "_monitorVirtualMemoryUsageRatioMaximumAllowed");
             _monitorVirtualMemoryUsageRatioMaximumAllowed.Name = "_monitorVirtualMemoryUsageRatioMaximumAllowed";
             _monitorVirtualMemoryUsageRatioMaximumAllowed.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorVirtualMemoryUsageRatioMaximumAllowed.Properties.AutoHeight")));
@@ -605,8 +605,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _monitorCommittedMemoryUsageMaximumAllowed
             // 
-            _monitorCommittedMemoryUsageMaximumAllowed.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorCommittedMemoryUsageMaximumAllowed.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorCommittedMemoryUsageMaximumAllowed.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorCommittedMemoryUsageMaximumAllowed.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorCommittedMemoryUsageMaximumAllowed, "_monitorCommittedMemoryUsageMaximumAllowed");
             _monitorCommittedMemoryUsageMaximumAllowed.Name = "_monitorCommittedMemoryUsageMaximumAllowed";
             _monitorCommittedMemoryUsageMaximumAllowed.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorCommittedMemoryUsageMaximumAllowed.Properties.AutoHeight")));
@@ -617,8 +617,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _monitorPoolNonpagedMemoryUsageMaximumAllowed
             // 
-            _monitorPoolNonpagedMemoryUsageMaximumAllowed.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorPoolNonpagedMemoryUsageMaximumAllowed.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _monitorPoolNonpagedMemoryUsageMaximumAllowed.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorPoolNonpagedMemoryUsageMaximumAllowed.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_monitorPoolNonpagedMemoryUsageMaximumAllowed, "_monitorPoolNonpagedMemoryUsageMaximumAllowed");
             _monitorPoolNonpagedMemoryUsageMaximumAllowed.Name = "_monitorPoolNonpagedMemoryUsageMaximumAllowed";
             _monitorPoolNonpagedMemoryUsageMaximumAllowed.Properties.AutoHeight = ((bool)(resources.GetObject("_monitorPoolNonpagedMemoryUsageMaximumAllowed.Properties.AutoHeight")));
@@ -629,23 +629,23 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _monitorCommittedMemoryUsageMaximumAllowedLabel
             // 
-            _monitorCommittedMemoryUsageMaximumAllowedLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _monitorCommittedMemoryUsageMaximumAllowedLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _monitorCommittedMemoryUsageMaximumAllowedLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _monitorCommittedMemoryUsageMaximumAllowedLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_monitorCommittedMemoryUsageMaximumAllowedLabel, "_monitorCommittedMemoryUsageMaximumAllowedLabel");
             _monitorCommittedMemoryUsageMaximumAllowedLabel.Name = "_monitorCommittedMemoryUsageMaximumAllowedLabel";
             // 
             // _poolNonpagedMemoryInfo
             // 
-            _poolNonpagedMemoryInfo.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _poolNonpagedMemoryInfo.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _poolNonpagedMemoryInfo.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _poolNonpagedMemoryInfo.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             _poolNonpagedMemoryInfo.DialogResult = DialogResult.None;
             resources.ApplyResources(_poolNonpagedMemoryInfo, "_poolNonpagedMemoryInfo");
             _poolNonpagedMemoryInfo.Name = "_poolNonpagedMemoryInfo";
             // 
             // _privateMemoryInfo
             // 
-            _privateMemoryInfo.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _privateMemoryInfo.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _privateMemoryInfo.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _privateMemoryInfo.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             _privateMemoryInfo.DialogResult = DialogResult.None;
             resources.ApplyResources(_privateMemoryInfo, "_privateMemoryInfo");
             _privateMemoryInfo.Name = "_privateMemoryInfo";
@@ -654,14 +654,14 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             resources.ApplyResources(garvanexLabel7, "garvanexLabel7");
             _subTable2.SetColumnSpan(garvanexLabel7, 4);
-            garvanexLabel7.GarvanexControlProperties.ControlStyle = ControlStyleKind.HintLabel;
-            garvanexLabel7.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
+            garvanexLabel7.CscControlProperties.ControlStyle = ControlStyleKind.HintLabel;
+            garvanexLabel7.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
             garvanexLabel7.Name = "garvanexLabel7";
             // 
             // _virtualMemoryInfo
             // 
-            _virtualMemoryInfo.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _virtualMemoryInfo.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _virtualMemoryInfo.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _virtualMemoryInfo.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             _virtualMemoryInfo.DialogResult = DialogResult.None;
             resources.ApplyResources(_virtualMemoryInfo, "_virtualMemoryInfo");
             _virtualMemoryInfo.Name = "_virtualMemoryInfo";
@@ -669,8 +669,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // garvanexLabel16
             // 
             garvanexLabel16.Appearance.Font = (System.Drawing.Font)resources.GetObject("garvanexLabel16.Appearance.Font");
-            garvanexLabel16.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            garvanexLabel16.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            garvanexLabel16.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            garvanexLabel16.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(garvanexLabel16, "garvanexLabel16");
             garvanexLabel16.Name = "garvanexLabel16";
             // 
@@ -697,8 +697,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _weekDayLabel
             // 
-            _weekDayLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _weekDayLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _weekDayLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _weekDayLabel.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_weekDayLabel, "_weekDayLabel");
             _weekDayLabel.Name = "_weekDayLabel";
             _weekDayLabel.Properties.AutoHeight = ((bool)(resources.GetObject("_weekDayLabel.Properties.AutoHeight")));
@@ -708,8 +708,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // _weekDay
             // 
             _subTable3.SetColumnSpan(_weekDay, 2);
-            _weekDay.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _weekDay.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _weekDay.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _weekDay.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_weekDay, "_weekDay");
             _weekDay.Name = "_weekDay";
             _weekDay.Properties.AutoHeight = ((bool)(resources.GetObject("_weekDay.Properties.AutoHeight")));
@@ -718,8 +718,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _enablePeriodicRestart
             // 
-            _enablePeriodicRestart.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _enablePeriodicRestart.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _enablePeriodicRestart.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _enablePeriodicRestart.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_enablePeriodicRestart, "_enablePeriodicRestart");
             _enablePeriodicRestart.Name = "_enablePeriodicRestart";
             _enablePeriodicRestart.Properties.AutoHeight = ((bool)(resources.GetObject("_enablePeriodicRestart.Properties.AutoHeight")));
@@ -728,15 +728,15 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _periodicRestartIntervalLabel
             // 
-            _periodicRestartIntervalLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _periodicRestartIntervalLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _periodicRestartIntervalLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _periodicRestartIntervalLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_periodicRestartIntervalLabel, "_periodicRestartIntervalLabel");
             _periodicRestartIntervalLabel.Name = "_periodicRestartIntervalLabel";
             // 
             // _periodicRestartInterval
             // 
-            _periodicRestartInterval.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _periodicRestartInterval.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _periodicRestartInterval.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _periodicRestartInterval.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_periodicRestartInterval, "_periodicRestartInterval");
             _periodicRestartInterval.Name = "_periodicRestartInterval";
             _periodicRestartInterval.Properties.AutoHeight = ((bool)(resources.GetObject("_periodicRestartInterval.Properties.AutoHeight")));
@@ -747,8 +747,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _periodicRestartUnit
             // 
-            _periodicRestartUnit.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _periodicRestartUnit.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _periodicRestartUnit.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _periodicRestartUnit.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_periodicRestartUnit, "_periodicRestartUnit");
             _periodicRestartUnit.Name = "_periodicRestartUnit";
             _periodicRestartUnit.Properties.AutoHeight = ((bool)(resources.GetObject("_periodicRestartUnit.Properties.AutoHeight")));
@@ -759,8 +759,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             resources.ApplyResources(garvanexLabel17, "garvanexLabel17");
             _subTable3.SetColumnSpan(garvanexLabel17, 3);
-            garvanexLabel17.GarvanexControlProperties.ControlStyle = ControlStyleKind.HintLabel;
-            garvanexLabel17.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
+            garvanexLabel17.CscControlProperties.ControlStyle = ControlStyleKind.HintLabel;
+            garvanexLabel17.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
             garvanexLabel17.Name = "garvanexLabel17";
             // 
             // _subTable4
@@ -779,8 +779,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // _enablePeriodicRestartHours
             // 
             _subTable4.SetColumnSpan(_enablePeriodicRestartHours, 4);
-            _enablePeriodicRestartHours.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _enablePeriodicRestartHours.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _enablePeriodicRestartHours.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _enablePeriodicRestartHours.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_enablePeriodicRestartHours, "_enablePeriodicRestartHours");
             _enablePeriodicRestartHours.Name = "_enablePeriodicRestartHours";
             _enablePeriodicRestartHours.Properties.AutoHeight = ((bool)(resources.GetObject("_enablePeriodicRestartHours.Properties.AutoHeight")));
@@ -789,22 +789,22 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _periodicRestartHoursFromLabel
             // 
-            _periodicRestartHoursFromLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _periodicRestartHoursFromLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _periodicRestartHoursFromLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _periodicRestartHoursFromLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_periodicRestartHoursFromLabel, "_periodicRestartHoursFromLabel");
             _periodicRestartHoursFromLabel.Name = "_periodicRestartHoursFromLabel";
             // 
             // _periodicRestartHoursToLabel
             // 
-            _periodicRestartHoursToLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _periodicRestartHoursToLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _periodicRestartHoursToLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _periodicRestartHoursToLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_periodicRestartHoursToLabel, "_periodicRestartHoursToLabel");
             _periodicRestartHoursToLabel.Name = "_periodicRestartHoursToLabel";
             // 
             // _periodicRestartHoursFrom
             // 
-            _periodicRestartHoursFrom.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _periodicRestartHoursFrom.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _periodicRestartHoursFrom.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _periodicRestartHoursFrom.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_periodicRestartHoursFrom, "_periodicRestartHoursFrom");
             _periodicRestartHoursFrom.Name = "_periodicRestartHoursFrom";
             _periodicRestartHoursFrom.Properties.AutoHeight = ((bool)(resources.GetObject("_periodicRestartHoursFrom.Properties.AutoHeight")));
@@ -815,8 +815,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _periodicRestartHoursTo
             // 
-            _periodicRestartHoursTo.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _periodicRestartHoursTo.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _periodicRestartHoursTo.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _periodicRestartHoursTo.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_periodicRestartHoursTo, "_periodicRestartHoursTo");
             _periodicRestartHoursTo.Name = "_periodicRestartHoursTo";
             _periodicRestartHoursTo.Properties.AutoHeight = ((bool)(resources.GetObject("_periodicRestartHoursTo.Properties.AutoHeight")));
@@ -829,14 +829,14 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             resources.ApplyResources(garvanexLabel8, "garvanexLabel8");
             _subTable4.SetColumnSpan(garvanexLabel8, 4);
-            garvanexLabel8.GarvanexControlProperties.ControlStyle = ControlStyleKind.HintLabel;
-            garvanexLabel8.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
+            garvanexLabel8.CscControlProperties.ControlStyle = ControlStyleKind.HintLabel;
+            garvanexLabel8.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
             garvanexLabel8.Name = "garvanexLabel8";
             // 
             // _enableWatchdog
             // 
-            _enableWatchdog.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _enableWatchdog.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _enableWatchdog.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _enableWatchdog.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_enableWatchdog, "_enableWatchdog");
             _enableWatchdog.Name = "_enableWatchdog";
             _enableWatchdog.Properties.AutoHeight = ((bool)(resources.GetObject("_enableWatchdog.Properties.AutoHeight")));
@@ -846,8 +846,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // garvanexLabel9
             // 
             garvanexLabel9.Appearance.Font = (System.Drawing.Font)resources.GetObject("garvanexLabel9.Appearance.Font");
-            garvanexLabel9.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            garvanexLabel9.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            garvanexLabel9.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            garvanexLabel9.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(garvanexLabel9, "garvanexLabel9");
             garvanexLabel9.Name = "garvanexLabel9";
             // 
@@ -866,8 +866,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // _restartWhenNoWritableDir
             // 
             garvanexTableLayoutPanel1.SetColumnSpan(_restartWhenNoWritableDir, 3);
-            _restartWhenNoWritableDir.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _restartWhenNoWritableDir.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _restartWhenNoWritableDir.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _restartWhenNoWritableDir.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_restartWhenNoWritableDir, "_restartWhenNoWritableDir");
             _restartWhenNoWritableDir.Name = "_restartWhenNoWritableDir";
             _restartWhenNoWritableDir.Properties.AutoHeight = ((bool)(resources.GetObject("_restartWhenNoWritableDir.Properties.AutoHeight")));
@@ -876,15 +876,15 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             // _storageAbsenceTimeoutLabel
             // 
-            _storageAbsenceTimeoutLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _storageAbsenceTimeoutLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
+            _storageAbsenceTimeoutLabel.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _storageAbsenceTimeoutLabel.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlStyle;
             resources.ApplyResources(_storageAbsenceTimeoutLabel, "_storageAbsenceTimeoutLabel");
             _storageAbsenceTimeoutLabel.Name = "_storageAbsenceTimeoutLabel";
             // 
             // _storageAbsenceTimeout
             // 
-            _storageAbsenceTimeout.GarvanexControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
-            _storageAbsenceTimeout.GarvanexControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
+            _storageAbsenceTimeout.CscControlProperties.ControlStyle = ControlStyleKind.HorizontalRuleText;
+            _storageAbsenceTimeout.CscControlProperties.UiStyleConrtollerStyle = Style.NumericEditPresetStyle;
             resources.ApplyResources(_storageAbsenceTimeout, "_storageAbsenceTimeout");
             _storageAbsenceTimeout.Name = "_storageAbsenceTimeout";
             _storageAbsenceTimeout.Properties.AutoHeight = ((bool)(resources.GetObject("_storageAbsenceTimeout.Properties.AutoHeight")));
@@ -897,16 +897,16 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             resources.ApplyResources(garvanexLabel10, "garvanexLabel10");
             garvanexTableLayoutPanel1.SetColumnSpan(garvanexLabel10, 3);
-            garvanexLabel10.GarvanexControlProperties.ControlStyle = ControlStyleKind.HintLabel;
-            garvanexLabel10.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
+            garvanexLabel10.CscControlProperties.ControlStyle = ControlStyleKind.HintLabel;
+            garvanexLabel10.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
             garvanexLabel10.Name = "garvanexLabel10";
             // 
             // garvanexLabel12
             // 
             resources.ApplyResources(garvanexLabel12, "garvanexLabel12");
             garvanexTableLayoutPanel1.SetColumnSpan(garvanexLabel12, 3);
-            garvanexLabel12.GarvanexControlProperties.ControlStyle = ControlStyleKind.HintLabel;
-            garvanexLabel12.GarvanexControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
+            garvanexLabel12.CscControlProperties.ControlStyle = ControlStyleKind.HintLabel;
+            garvanexLabel12.CscControlProperties.UiStyleConrtollerStyle = Style.LabelControlIndentedStyle;
             garvanexLabel12.Name = "garvanexLabel12";
             // 
             // WatchdogView
@@ -955,65 +955,65 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 		#endregion
 
 		private System.ComponentModel.IContainer components;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _tableLayout;
-		private Garvanex.Controls.Controls.GarvanexLabel labelControl2;
-		private Garvanex.Controls.UserControls.GarvanexLine line1;
-		private Garvanex.Controls.UserControls.GarvanexLine line2;
-		private Garvanex.Controls.Controls.GarvanexLabel labelControl1;
-		private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _subTable1;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel3;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel1;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel2;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _graceInterval;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel4;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _rebootInterval;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel5;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _nuberOfFailuresToReboot;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel7;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel6;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _subTable2;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _monitorCommittedMemoryUsageRatio;
-		private Garvanex.Controls.Controls.GarvanexLabel _monitorCommittedMemoryUsageMaximumAllowedLabel;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _monitorCommittedMemoryUsageMaximumAllowed;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _monitorPoolNonpagedMemoryUsage;
-		private Garvanex.Controls.Controls.GarvanexLabel _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _monitorPoolNonpagedMemoryUsageMaximumAllowed;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _monitorPrivateMemoryUsageRatio;
-		private Garvanex.Controls.Controls.GarvanexLabel _monitorPrivateMemoryUsageRatioMaximumAllowedLabel;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _monitorPrivateMemoryUsageRatioMaximumAllowed;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _monitorVirtualMemoryUsageRatio;
-		private Garvanex.Controls.Controls.GarvanexLabel _monitorVirtualMemoryUsageRatioMaximumAllowedLabel;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _monitorVirtualMemoryUsageRatioMaximumAllowed;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel16;
-		private Garvanex.Controls.UserControls.GarvanexLine garvanexLine2;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel17;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _subTable3;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _enablePeriodicRestart;
-		private Garvanex.Controls.Controls.GarvanexLabel _periodicRestartIntervalLabel;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _periodicRestartInterval;
-		private Garvanex.Controls.Controls.GarvanexLookupEdit _periodicRestartUnit;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _subTable4;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _enablePeriodicRestartHours;
-		private Garvanex.Controls.Controls.GarvanexLabel _periodicRestartHoursFromLabel;
-		private Garvanex.Controls.Controls.GarvanexLabel _periodicRestartHoursToLabel;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _enableWatchdog;
-		private Garvanex.Controls.Controls.GarvanexTimeEdit _periodicRestartHoursFrom;
-		private Garvanex.Controls.Controls.GarvanexTimeEdit _periodicRestartHoursTo;
-		private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel8;
-		private Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton _systemCommittedMemoryInfo;
-		private Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton _poolNonpagedMemoryInfo;
-		private Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton _privateMemoryInfo;
-		private Garvanex.Controls.UserControls.GarvanexSimpleInfoImageButton _virtualMemoryInfo;
-		private GarvanexCheckEdit _weekDayLabel;
-		private GarvanexLookupEdit _weekDay;
-		private GarvanexLine garvanexLine3;
-		private GarvanexLabel garvanexLabel9;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-		private Garvanex.Controls.Controls.GarvanexCheckEdit _restartWhenNoWritableDir;
-		private Garvanex.Controls.Controls.GarvanexLabel _storageAbsenceTimeoutLabel;
-		private Garvanex.Controls.Controls.GarvanexTextEdit _storageAbsenceTimeout;
-		private GarvanexLabel garvanexLabel10;
-		private GarvanexLabel garvanexLabel12;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _tableLayout;
+		private Garvanex.Controls.Controls.CscLabel labelControl2;
+		private Garvanex.Controls.UserControls.CscLine line1;
+		private Garvanex.Controls.UserControls.CscLine line2;
+		private Garvanex.Controls.Controls.CscLabel labelControl1;
+		private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _subTable1;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel3;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel1;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel2;
+		private Garvanex.Controls.Controls.CscTextEdit _graceInterval;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel4;
+		private Garvanex.Controls.Controls.CscTextEdit _rebootInterval;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel5;
+		private Garvanex.Controls.Controls.CscTextEdit _nuberOfFailuresToReboot;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel7;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel6;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _subTable2;
+		private Garvanex.Controls.Controls.CscCheckEdit _monitorCommittedMemoryUsageRatio;
+		private Garvanex.Controls.Controls.CscLabel _monitorCommittedMemoryUsageMaximumAllowedLabel;
+		private Garvanex.Controls.Controls.CscTextEdit _monitorCommittedMemoryUsageMaximumAllowed;
+		private Garvanex.Controls.Controls.CscCheckEdit _monitorPoolNonpagedMemoryUsage;
+		private Garvanex.Controls.Controls.CscLabel _monitorPoolNonpagedMemoryUsageMaximumAllowedLabel;
+		private Garvanex.Controls.Controls.CscTextEdit _monitorPoolNonpagedMemoryUsageMaximumAllowed;
+		private Garvanex.Controls.Controls.CscCheckEdit _monitorPrivateMemoryUsageRatio;
+		private Garvanex.Controls.Controls.CscLabel _monitorPrivateMemoryUsageRatioMaximumAllowedLabel;
+		private Garvanex.Controls.Controls.CscTextEdit _monitorPrivateMemoryUsageRatioMaximumAllowed;
+		private Garvanex.Controls.Controls.CscCheckEdit _monitorVirtualMemoryUsageRatio;
+		private Garvanex.Controls.Controls.CscLabel _monitorVirtualMemoryUsageRatioMaximumAllowedLabel;
+		private Garvanex.Controls.Controls.CscTextEdit _monitorVirtualMemoryUsageRatioMaximumAllowed;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel16;
+		private Garvanex.Controls.UserControls.CscLine garvanexLine2;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel17;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _subTable3;
+		private Garvanex.Controls.Controls.CscCheckEdit _enablePeriodicRestart;
+		private Garvanex.Controls.Controls.CscLabel _periodicRestartIntervalLabel;
+		private Garvanex.Controls.Controls.CscTextEdit _periodicRestartInterval;
+		private Garvanex.Controls.Controls.CscLookupEdit _periodicRestartUnit;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _subTable4;
+		private Garvanex.Controls.Controls.CscCheckEdit _enablePeriodicRestartHours;
+		private Garvanex.Controls.Controls.CscLabel _periodicRestartHoursFromLabel;
+		private Garvanex.Controls.Controls.CscLabel _periodicRestartHoursToLabel;
+		private Garvanex.Controls.Controls.CscCheckEdit _enableWatchdog;
+		private Garvanex.Controls.Controls.CscTimeEdit _periodicRestartHoursFrom;
+		private Garvanex.Controls.Controls.CscTimeEdit _periodicRestartHoursTo;
+		private Garvanex.Controls.Controls.CscLabel garvanexLabel8;
+		private Garvanex.Controls.UserControls.CscSimpleInfoImageButton _systemCommittedMemoryInfo;
+		private Garvanex.Controls.UserControls.CscSimpleInfoImageButton _poolNonpagedMemoryInfo;
+		private Garvanex.Controls.UserControls.CscSimpleInfoImageButton _privateMemoryInfo;
+		private Garvanex.Controls.UserControls.CscSimpleInfoImageButton _virtualMemoryInfo;
+		private CscCheckEdit _weekDayLabel;
+		private CscLookupEdit _weekDay;
+		private CscLine garvanexLine3;
+		private CscLabel garvanexLabel9;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+		private Garvanex.Controls.Controls.CscCheckEdit _restartWhenNoWritableDir;
+		private Garvanex.Controls.Controls.CscLabel _storageAbsenceTimeoutLabel;
+		private Garvanex.Controls.Controls.CscTextEdit _storageAbsenceTimeout;
+		private CscLabel garvanexLabel10;
+		private CscLabel garvanexLabel12;
 	}
 }

@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
   /// directly. Periodic restart, weekday and writable-directory timeout live in local fields and
   /// are copied in Load and out in Save.
   /// </summary>
-  public class WatchdogViewModel : CscPageViewModel, ICSObjectPageViewModel
+  public class WatchdogViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
   {
     #region (Nested Enum) PeriodicRestartUnitKind
 

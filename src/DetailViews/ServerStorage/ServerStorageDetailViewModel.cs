@@ -8,7 +8,7 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.ServerStorage
 {
-	public class ServerStorageDetailViewModel : CscPageViewModel, ITitleProvider, ICSObjectPageViewModel
+	public class ServerStorageDetailViewModel : GarvanexPageViewModel, ITitleProvider, ICSObjectPageViewModel
 	{
 		private object _object;
 		private string _title;

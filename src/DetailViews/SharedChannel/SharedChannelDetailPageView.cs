@@ -19,11 +19,11 @@ namespace Garvanex.Shell.Views.DetailViews.SharedChannel
         /// <summary>
         /// None is left out so the user can never pick it as a sharing type.
         /// </summary>
-        private readonly BindingList<Infrastructure.Utililities.ILookupEntry> _sharedChannelTypeList = new BindingList<Infrastructure.Utililities.ILookupEntry>(Enum.GetValues(typeof (SharedChannelTypes))
+        private readonly BindingList<Csc.Infrastructure.Utililities.ILookupEntry> _sharedChannelTypeList = new BindingList<Csc.Infrastructure.Utililities.ILookupEntry>(Enum.GetValues(typeof (SharedChannelTypes))
                                                                                                                                                                 .Cast<SharedChannelTypes>()
                                                                                                                                                                 .Where(x => x!=SharedChannelTypes.None)
                                                                                                                                                                 .ToLookupEntries<SharedChannelTypes>()
-                                                                                                                                                                .Cast<Infrastructure.Utililities.ILookupEntry>()
+                                                                                                                                                                .Cast<Csc.Infrastructure.Utililities.ILookupEntry>()
                                                                                                                                                                 .ToList());
 
         /// <summary>

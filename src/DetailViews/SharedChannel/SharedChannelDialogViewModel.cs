@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.DetailViews.SharedChannel {
 		/// type name and the source channel title.
 		/// </summary>
 		private void SharedChannelDialogViewModel_Updating(object sender, System.EventArgs e) {
-			Caption = string.Format(IsChanged ? Properties.Resources.CscObjectViewModel_Caption_Changed_Format : Properties.Resources.CscObjectViewModel_Caption_NotChanged_Format,
+			Caption = string.Format(IsChanged ? Properties.Resources.GarvanexObjectViewModel_Caption_Changed_Format : Properties.Resources.GarvanexObjectViewModel_Caption_NotChanged_Format,
 				GetDisplayName(), SharedChannelViewModel.Title);
 		}
 

@@ -1,16 +1,16 @@
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands.Generic;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Server;
-using Garvanex.Views;
-using Garvanex.Views.Passwords;
+using Csc.Views;
+using Csc.Views.Passwords;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -245,7 +245,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage {
                     DialogResultEx warningResult = DialogUtils.ShowMessageBox(
                         Resources.Dialog_Caption_Warning, Resources.DirectoryEditorViewModel_QuotaSizeWarningText,
                         "", MessageBoxButtons.YesNoCancel
-                       , MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null, GarvanexMessageBoxViewModel.MessageBoxMode.VistaDialog,
+                       , MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, null, CscMessageBoxViewModel.MessageBoxMode.VistaDialog,
                         new Dictionary<DialogResult, string> { { DialogResult.No, Resources.DirectoryEditorViewModel_No_caption } });
                     if(warningResult == DialogResult.Cancel)
                         return;
@@ -375,7 +375,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage {
                         ViewModel = vm,
                         TableCaption = Resources.DirectoryEditorViewModel_Available_directories
                     },
-                    ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Picker
+                    ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Picker
                 }) && vm.Current != null) {
                     // The quota is reset to 90% of the picked disk. Any value typed before picking
                     // is discarded.

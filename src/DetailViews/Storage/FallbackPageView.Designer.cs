@@ -7,14 +7,14 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private Controls.UserControls.GarvanexViewHeaderControl garvanexViewHeaderControl1;
-        private Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Controls.Controls.GarvanexLabel _intro;
-        private Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Controls.Controls.GarvanexPanel _panel;
-        private Garvanex.Controls.Controls.GarvanexLabel _fallbackActivationTimeoutNote;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _fallbackActivationTimeout;
-        private Garvanex.Controls.Controls.GarvanexLabel _fallbackActivationTimeoutLabel;
+        private Controls.UserControls.CscViewHeaderControl garvanexViewHeaderControl1;
+        private Controls.Layouts.CscTableLayoutPanel _table;
+        private Controls.Controls.CscLabel _intro;
+        private Controls.Controls.CscScrollableControl _scrollable;
+        private Controls.Controls.CscPanel _panel;
+        private Garvanex.Controls.Controls.CscLabel _fallbackActivationTimeoutNote;
+        private Garvanex.Controls.Controls.CscTextEdit _fallbackActivationTimeout;
+        private Garvanex.Controls.Controls.CscLabel _fallbackActivationTimeoutLabel;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -39,14 +39,14 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
         {
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FallbackPageView));
-            garvanexViewHeaderControl1 = new Controls.UserControls.GarvanexViewHeaderControl();
-            _scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            _panel = new Garvanex.Controls.Controls.GarvanexPanel();
-            _table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _fallbackActivationTimeoutLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            _intro = new Garvanex.Controls.Controls.GarvanexLabel();
-            _fallbackActivationTimeoutNote = new Garvanex.Controls.Controls.GarvanexLabel();
-            _fallbackActivationTimeout = new Garvanex.Controls.Controls.GarvanexTextEdit();
+            garvanexViewHeaderControl1 = new Controls.UserControls.CscViewHeaderControl();
+            _scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            _panel = new Garvanex.Controls.Controls.CscPanel();
+            _table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _fallbackActivationTimeoutLabel = new Garvanex.Controls.Controls.CscLabel();
+            _intro = new Garvanex.Controls.Controls.CscLabel();
+            _fallbackActivationTimeoutNote = new Garvanex.Controls.Controls.CscLabel();
+            _fallbackActivationTimeout = new Garvanex.Controls.Controls.CscTextEdit();
             _scrollable.SuspendLayout();
             _panel.BeginInit();
             _panel.SuspendLayout();
@@ -62,7 +62,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             // 
             resources.ApplyResources(garvanexViewHeaderControl1.ControlPanel, "garvanexViewHeaderControl1.Panel");
             garvanexViewHeaderControl1.ControlPanel.Name = "Panel";
-            garvanexViewHeaderControl1.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.ImageAndCaption;
+            garvanexViewHeaderControl1.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.ImageAndCaption;
             garvanexViewHeaderControl1.IsFormHeader = true;
             garvanexViewHeaderControl1.Name = "garvanexViewHeaderControl1";
             // 
@@ -93,8 +93,8 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             // 
             // _fallbackActivationTimeoutLabel
             // 
-            _fallbackActivationTimeoutLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.MainControl;
-            _fallbackActivationTimeoutLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            _fallbackActivationTimeoutLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.MainControl;
+            _fallbackActivationTimeoutLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(_fallbackActivationTimeoutLabel, "_fallbackActivationTimeoutLabel");
             _fallbackActivationTimeoutLabel.Name = "_fallbackActivationTimeoutLabel";
             // 
@@ -102,8 +102,8 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             // 
             resources.ApplyResources(_intro, "_intro");
             _table.SetColumnSpan(_intro, 5);
-            _intro.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Hint;
-            _intro.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            _intro.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Hint;
+            _intro.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             _intro.Name = "_intro";
             // 
             // _fallbackActivationTimeoutNote
@@ -112,15 +112,15 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             _fallbackActivationTimeoutNote.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
             resources.ApplyResources(_fallbackActivationTimeoutNote, "_fallbackActivationTimeoutNote");
             _table.SetColumnSpan(_fallbackActivationTimeoutNote, 5);
-            _fallbackActivationTimeoutNote.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextColor;
-            _fallbackActivationTimeoutNote.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Alert;
+            _fallbackActivationTimeoutNote.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TextColor;
+            _fallbackActivationTimeoutNote.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Alert;
             _fallbackActivationTimeoutNote.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
             _fallbackActivationTimeoutNote.Name = "_fallbackActivationTimeoutNote";
             // 
             // _fallbackActivationTimeout
             // 
-            _fallbackActivationTimeout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.MainControl;
-            _fallbackActivationTimeout.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEditInteger;
+            _fallbackActivationTimeout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.MainControl;
+            _fallbackActivationTimeout.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextEditInteger;
             resources.ApplyResources(_fallbackActivationTimeout, "_fallbackActivationTimeout");
             _fallbackActivationTimeout.Name = "_fallbackActivationTimeout";
             _fallbackActivationTimeout.Properties.Mask.AutoComplete = (DevExpress.XtraEditors.Mask.AutoCompleteType)resources.GetObject("_fallbackActivationTimeout.Properties.Mask.AutoComplete");

@@ -4,11 +4,11 @@ using DevExpress.XtraEditors;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews.Storage
 {
-    public partial class FallbackPageView : GarvanexXtraView
+    public partial class FallbackPageView : CscXtraView
     {
         public FallbackPageView()
         {

@@ -26,8 +26,8 @@ public class StorageDialogViewModel : MultiPageDialogViewModel
     private void StorageDialogViewModel_IsChangedChanged(object sender, EventArgs e)
     {
         string captionSource = IsChanged
-            ? Garvanex.Shell.Properties.Resources.CscObjectViewModel_Caption_Changed_Format
-            : Garvanex.Shell.Properties.Resources.CscObjectViewModel_Caption_NotChanged_Format;
+            ? Garvanex.Shell.Properties.Resources.GarvanexObjectViewModel_Caption_Changed_Format
+            : Garvanex.Shell.Properties.Resources.GarvanexObjectViewModel_Caption_NotChanged_Format;
         string name = Garvanex.Shell.Properties.Resources.StorageDialogViewModel_Caption;
         string stateName = null;
         // stateName is null, and string.Format writes a null argument as empty, so the state

@@ -1,25 +1,25 @@
 using System;
 using System.Collections.Generic;
 using Garvanex.Controls.NavBar;
-using Garvanex.Data;
+using Csc.Data;
 using CentralServer;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Server;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Storage
 {
     public class StorageViewModel : MultiPageViewModel
     {
-        public StorageViewModel(GarvanexConnection connection, ResourceContext resourceContext, CentralServer.Server server, IList<StorageDirectoryData> directories)
+        public StorageViewModel(CscConnection connection, ResourceContext resourceContext, CentralServer.Server server, IList<StorageDirectoryData> directories)
         {
             Connection = connection;
             Server = server;
             Directories = directories;
 
-            Groups.Add(new NavBarGroupViewModel {Image = ImageHelper.GetImage16(GarvanexImages.Storage), Text = Resources.StorageDialogViewModel_Text});
+            Groups.Add(new NavBarGroupViewModel {Image = ImageHelper.GetImage16(CscImages.Storage), Text = Resources.StorageDialogViewModel_Text});
 
             // Each nav item is added before its page, with Value set to Pages.Count. That makes
             // Value equal the index the page will take: 0, 1 and 2.
@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 NavBarItemViewModel
                 {
                     Text = Resources.DirectoriesPageViewModel_Text,
-                    Image = ImageHelper.GetImage16(GarvanexImages.Folder),
+                    Image = ImageHelper.GetImage16(CscImages.Folder),
                     Group = Groups[0],
                     Value = Pages.Count,
                     IsNotificationVisible = true
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 NavBarItemViewModel
                 {
                     Text = Resources.DurationQuotaPageViewModel_DurationQuotaPageViewModel_Text,
-                    Image = ImageHelper.GetImage16(GarvanexImages.Time),
+                    Image = ImageHelper.GetImage16(CscImages.Time),
                     Group = Groups[0],
                     Value = Pages.Count,
                 });
@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 NavBarItemViewModel
                 {
                     Text = Resources.RetentionPageViewModel_Text,
-                    Image = ImageHelper.GetImage16(GarvanexImages.HourGlass),
+                    Image = ImageHelper.GetImage16(CscImages.HourGlass),
                     Group = Groups[0],
                     Value = Pages.Count,
                 });
@@ -80,7 +80,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
 
         #region Properties
 
-        public GarvanexConnection Connection { get; }
+        public CscConnection Connection { get; }
 
         public IList<StorageDirectoryData> Directories { get; }
 

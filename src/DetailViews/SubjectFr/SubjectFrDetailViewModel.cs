@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.SubjectFr
 	/// <summary>
 	/// Represents detail view model of SubjectFr resource
 	/// </summary>
-	public class SubjectFrDetailViewModel: CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+	public class SubjectFrDetailViewModel: GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		private Color _color;
 		private bool _mask;

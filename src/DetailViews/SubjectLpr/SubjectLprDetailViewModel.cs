@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.SubjectLpr
     /// Page view model for one plate recognition entry. Title and Pattern are both required and may
     /// not be empty or whitespace only.
     /// </summary>
-    public class SubjectLprDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class SubjectLprDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         public SubjectLprDetailViewModel()
         {

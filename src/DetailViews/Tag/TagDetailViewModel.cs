@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.Tag
     using Csc.Infrastructure.Validation;
     using Garvanex.Shell.Properties;
 
-    public class TagDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class TagDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private Color _color;
         private ICSObject _resource;

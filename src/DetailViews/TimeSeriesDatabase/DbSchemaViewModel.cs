@@ -1,5 +1,5 @@
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;
 using System;

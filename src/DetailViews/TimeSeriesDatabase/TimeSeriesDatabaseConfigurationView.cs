@@ -1,6 +1,6 @@
 using System;
 using Garvanex.Controls.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 {

@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
           {
             Text = Properties.Resources.Caption_Details,
             Image = Shell.Helpers.ImageHelper.GetImage16(Shell.Helpers.ImageType.Activity),
-            ViewGenerator = vm => new Garvanex.Views.ViewWrapper()
+            ViewGenerator = vm => new Csc.Views.ViewWrapper()
             {
               View = new TimeSeriesDatabaseDetailView() { ViewModel = vm },
               Caption = Properties.Resources.Caption_Details
@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
             {
                 Text = Properties.Resources.Caption_Database,
                 Image = Shell.Helpers.ImageHelper.GetImage16(Shell.Helpers.ImageType.Edit),
-                ViewGenerator = vm => new Garvanex.Views.ViewWrapper()
+                ViewGenerator = vm => new Csc.Views.ViewWrapper()
                 {
                     View = new TimeSeriesDatabaseConfigurationView() { ViewModel = vm },
                     Caption = Properties.Resources.Caption_Database
@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
             {
               Text = Properties.Resources.Caption_Database,
               Image = Shell.Helpers.ImageHelper.GetImage16(Shell.Helpers.ImageType.Activity),
-              ViewGenerator = vm => new Garvanex.Views.ViewWrapper()
+              ViewGenerator = vm => new Csc.Views.ViewWrapper()
               {
                 View = new TimeSeriesDatabaseTempView() { ViewModel = vm },
                 Caption = Properties.Resources.Caption_Database

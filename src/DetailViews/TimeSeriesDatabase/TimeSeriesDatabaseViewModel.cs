@@ -1,5 +1,5 @@
-using Garvanex.Collections;
-using Garvanex.Infrastructure.Validation;
+using Csc.Collections;
+using Csc.Infrastructure.Validation;
 using Garvanex.Networking;
 using Garvanex.Shell.Extensions;
 using Garvanex.Shell.Helpers;
@@ -7,7 +7,7 @@ using Garvanex.Shell.Services;
 using Garvanex.Shell.Support;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;
 using Garvanex.Shell.Workspaces;
-using Garvanex.Views;
+using Csc.Views;
 using Garvanex.Text;
 using System;
 using System.Windows.Threading;
@@ -33,13 +33,13 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 
         public VMSTimeSeriesDatabases.Serialization.ClientConfig ClientConfig { get; set; }
 
-        protected override void BeginSave(CentralServer.TimeSeriesDatabase resource, Infrastructure.Bindings.UpdateRequest request)
+        protected override void BeginSave(CentralServer.TimeSeriesDatabase resource, Csc.Infrastructure.Bindings.UpdateRequest request)
         {
             DbConfig = new VMSTimeSeriesDatabases.Serialization.DbConfig() { MaximumDaysToKeep = 366 };
             ClientConfig = new ClientConfig() { DataSchema = DbConfig.DbSchema?.ToDataSchema() };
         }
 
-        protected override void FinalizeSave(CentralServer.TimeSeriesDatabase resource, Infrastructure.Bindings.UpdateRequest updateRequest)
+        protected override void FinalizeSave(CentralServer.TimeSeriesDatabase resource, Csc.Infrastructure.Bindings.UpdateRequest updateRequest)
         {
             // The schema is upgraded before serializing so the stored config carries the upgraded
             // form; a missing config or schema skips the upgrade.

@@ -30,35 +30,35 @@ namespace Garvanex.Shell.Views.DetailViews.User
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserDetailView));
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._disabledExternally = new Garvanex.Controls.UserControls.GarvanexCheckBox();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._disabledExternally = new Garvanex.Controls.UserControls.CscCheckBox();
             this._setActivationDate = new Garvanex.Controls.BaseUserControls.CheckedEditorWrapper();
-            this._activationDate = new Garvanex.Controls.UserControls.GarvanexDateTime1();
-            this._userType = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._phoneNumber = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._neverLockAccountOnBadPassword = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._userCannotChangePassword = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._userMustChangePassword = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._passwordNeverExpires = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._ptzPriority = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-            this._enabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._email = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._fullname = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._login = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
-            this._limitConnections = new Garvanex.Controls.UserControls.GarvanexCheckedTextBox1();
+            this._activationDate = new Garvanex.Controls.UserControls.CscDateTime1();
+            this._userType = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._phoneNumber = new Garvanex.Controls.UserControls.CscTextBox();
+            this._neverLockAccountOnBadPassword = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._userCannotChangePassword = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._userMustChangePassword = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._passwordNeverExpires = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._ptzPriority = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this._enabled = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._email = new Garvanex.Controls.UserControls.CscTextBox();
+            this._fullname = new Garvanex.Controls.UserControls.CscTextBox();
+            this._login = new Garvanex.Controls.UserControls.CscTextBox();
+            this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
+            this._limitConnections = new Garvanex.Controls.UserControls.CscCheckedTextBox1();
             this._ptzPriorityTimeoutWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._ptzPriorityTimeout = new Garvanex.Controls.Controls.GarvanexTimeSpanEdit();
+            this._ptzPriorityTimeout = new Garvanex.Controls.Controls.CscTimeSpanEdit();
             this._setExpirationDate = new Garvanex.Controls.BaseUserControls.CheckedEditorWrapper();
-            this._expirationDate = new Garvanex.Controls.UserControls.GarvanexDateTime1();
+            this._expirationDate = new Garvanex.Controls.UserControls.CscDateTime1();
             this._resetTokenWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._resetTokenTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._resetToken = new Garvanex.Controls.Controls.GarvanexTextEdit();
+            this._resetTokenTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._resetToken = new Garvanex.Controls.Controls.CscTextEdit();
             this._securityIdWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._securityIdTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._securityId = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            this._resetSecurityId = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexDateTime11 = new Garvanex.Controls.UserControls.GarvanexDateTime1();
+            this._securityIdTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._securityId = new Garvanex.Controls.Controls.CscTextEdit();
+            this._resetSecurityId = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexDateTime11 = new Garvanex.Controls.UserControls.CscDateTime1();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._disabledExternally.CheckEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._setActivationDate.CheckEditProperties)).BeginInit();
@@ -252,8 +252,8 @@ namespace Garvanex.Shell.Views.DetailViews.User
             // 
             // _ptzPriorityTimeout
             // 
-            this._ptzPriorityTimeout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
-            this._ptzPriorityTimeout.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Edit;
+            this._ptzPriorityTimeout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
+            this._ptzPriorityTimeout.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Edit;
             resources.ApplyResources(this._ptzPriorityTimeout, "_ptzPriorityTimeout");
             this._ptzPriorityTimeout.Name = "_ptzPriorityTimeout";
             this._ptzPriorityTimeout.Properties.AllowEditDays = false;
@@ -296,8 +296,8 @@ namespace Garvanex.Shell.Views.DetailViews.User
             // 
             // _resetToken
             // 
-            this._resetToken.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
-            this._resetToken.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Edit;
+            this._resetToken.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
+            this._resetToken.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Edit;
             resources.ApplyResources(this._resetToken, "_resetToken");
             this._resetToken.Name = "_resetToken";
             this._resetToken.Properties.ReadOnly = true;
@@ -322,8 +322,8 @@ namespace Garvanex.Shell.Views.DetailViews.User
             // 
             // _securityId
             // 
-            this._securityId.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
-            this._securityId.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Edit;
+            this._securityId.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
+            this._securityId.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Edit;
             resources.ApplyResources(this._securityId, "_securityId");
             this._securityId.Name = "_securityId";
             this._securityId.Properties.ReadOnly = true;
@@ -331,8 +331,8 @@ namespace Garvanex.Shell.Views.DetailViews.User
             // _resetSecurityId
             // 
             resources.ApplyResources(this._resetSecurityId, "_resetSecurityId");
-            this._resetSecurityId.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._resetSecurityId.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._resetSecurityId.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._resetSecurityId.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._resetSecurityId.Name = "_resetSecurityId";
             this._resetSecurityId.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 
@@ -391,34 +391,34 @@ namespace Garvanex.Shell.Views.DetailViews.User
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _enabled;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _email;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _fullname;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _login;
-        private Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2 _password;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox _ptzPriority;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _userCannotChangePassword;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _userMustChangePassword;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _passwordNeverExpires;
-        private Garvanex.Controls.UserControls.GarvanexCheckedTextBox1 _limitConnections;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _neverLockAccountOnBadPassword;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _phoneNumber;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscCheckBox _enabled;
+        private Garvanex.Controls.UserControls.CscTextBox _email;
+        private Garvanex.Controls.UserControls.CscTextBox _fullname;
+        private Garvanex.Controls.UserControls.CscTextBox _login;
+        private Garvanex.Controls.UserControls.CscCheckedPasswordBox2 _password;
+        private Garvanex.Controls.UserControls.CscLookupEditBox _ptzPriority;
+        private Garvanex.Controls.UserControls.CscCheckBox _userCannotChangePassword;
+        private Garvanex.Controls.UserControls.CscCheckBox _userMustChangePassword;
+        private Garvanex.Controls.UserControls.CscCheckBox _passwordNeverExpires;
+        private Garvanex.Controls.UserControls.CscCheckedTextBox1 _limitConnections;
+        private Garvanex.Controls.UserControls.CscCheckBox _neverLockAccountOnBadPassword;
+        private Garvanex.Controls.UserControls.CscTextBox _phoneNumber;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _ptzPriorityTimeoutWrapper;
-        private Garvanex.Controls.Controls.GarvanexTimeSpanEdit _ptzPriorityTimeout;
+        private Garvanex.Controls.Controls.CscTimeSpanEdit _ptzPriorityTimeout;
         private Garvanex.Controls.BaseUserControls.CheckedEditorWrapper _setExpirationDate;
-        private Garvanex.Controls.UserControls.GarvanexDateTime1 _activationDate;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _userType;
+        private Garvanex.Controls.UserControls.CscDateTime1 _activationDate;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _userType;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _securityIdWrapper;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _resetTokenWrapper;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _resetTokenTable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _securityIdTable;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _securityId;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _resetSecurityId;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _resetToken;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _resetTokenTable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _securityIdTable;
+        private Garvanex.Controls.Controls.CscTextEdit _securityId;
+        private Garvanex.Controls.Controls.CscSimpleButton _resetSecurityId;
+        private Garvanex.Controls.Controls.CscTextEdit _resetToken;
         private Garvanex.Controls.BaseUserControls.CheckedEditorWrapper _setActivationDate;
-        private Garvanex.Controls.UserControls.GarvanexDateTime1 _expirationDate;
-        private Garvanex.Controls.UserControls.GarvanexDateTime1 garvanexDateTime11;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _disabledExternally;
+        private Garvanex.Controls.UserControls.CscDateTime1 _expirationDate;
+        private Garvanex.Controls.UserControls.CscDateTime1 garvanexDateTime11;
+        private Garvanex.Controls.UserControls.CscCheckBox _disabledExternally;
     }
 }

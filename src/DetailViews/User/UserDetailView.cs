@@ -3,7 +3,7 @@ namespace Garvanex.Shell.Views.DetailViews.User
     using Garvanex.Controls;
     using Garvanex.Controls.BaseUserControls;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Infrastructure.MacroEngine;
+    using Csc.Infrastructure.MacroEngine;
     using CentralServer;
 
     using System;
@@ -13,14 +13,14 @@ namespace Garvanex.Shell.Views.DetailViews.User
     using Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Controls.UserControls;
     using DevExpress.XtraEditors.Controls;
-    using Infrastructure.Extensions;
+    using Csc.Infrastructure.Extensions;
     using DevExpress.XtraEditors.Repository;
-    using Garvanex.Views;
-    using Infrastructure.Validation;
+    using Csc.Views;
+    using Csc.Infrastructure.Validation;
     using Garvanex.Shell.Properties;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
-    using Imm = Infrastructure.MacroEngine;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Imm = Csc.Infrastructure.MacroEngine;
 
     /// <summary>
     /// Edit detailView for an User.

@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.User
     /// static Save writes the fields back onto a User. The state-change handler also uses that Save
     /// to check unsaved edits against the security settings.
     /// </summary>
-    public class UserDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class UserDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private readonly UserPasswordValidator _passwordValidator;
         private DateTime _accountExpirationTime;

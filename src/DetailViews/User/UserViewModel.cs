@@ -53,7 +53,7 @@ namespace Garvanex.Shell.Views.DetailViews.User
       /// Post password to server if needed
       /// This allows the updated password to be used for this session next time it pings the server
       /// </summary>
-      private void UserViewModel_Closing(object sender, Infrastructure.Bindings.ClosingEventArgs e)
+      private void UserViewModel_Closing(object sender, Csc.Infrastructure.Bindings.ClosingEventArgs e)
       {
          // Only a close that is accepted, on the signed-in user's own account, touches the
          // session. Editing another user must never replace the session's credentials.

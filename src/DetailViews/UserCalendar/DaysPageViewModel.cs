@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserCalendar
     /// <summary>
     /// Container for grid with the day details
     /// </summary>
-    public sealed class DaysPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public sealed class DaysPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         #region Fields
 

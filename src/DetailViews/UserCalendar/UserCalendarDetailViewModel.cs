@@ -16,7 +16,7 @@ using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar
 {
-	public class UserCalendarDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+	public class UserCalendarDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		private ICSObject _resource;
 		private string _title;

@@ -14,7 +14,7 @@ using Csc.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 {
-    public class LdapGroupDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class LdapGroupDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         #region Fields
 

@@ -33,14 +33,14 @@ namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
                     View = new ResourceSelectorView
                     {
                         ViewModel = vm,
-                        LeftHeadingText = Properties.Resources.CscObjectView_GetDefaultViewInfo_SelectedMembers,
-                        RightHeadingText = Properties.Resources.CscObjectView_GetDefaultViewInfo_AvailableMembers
+                        LeftHeadingText = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_SelectedMembers,
+                        RightHeadingText = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_AvailableMembers
                     },
-                    Caption = Properties.Resources.CscObjectView_GetDefaultViewInfo_Members
+                    Caption = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Members
                 },
                 ViewModelGenerator = () => new Garvanex.Shell.Views.DetailViews.Shared.Groups.ReadonlyMembersViewModel(CentralServer.CSObjectTypes.LocalUserGroup),
                 Image = ImageHelper.GetImage16(ImageType.User),
-                Text = Properties.Resources.CscObjectView_GetDefaultViewInfo_Members
+                Text = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Members
             });
 			ViewModel = new LdapGroupViewModel();
 		}

@@ -19,7 +19,7 @@ using Csc.Views;
 namespace Garvanex.Shell.Views.DetailViews.Variable
 {
     [SuppressMessage("StyleCop.CSharp.MaintainabilityRules", "SA1402:FileMayOnlyContainASingleClass", Justification = "Reviewed.")]
-    public class ChannelVariableDetailPageViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class ChannelVariableDetailPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private readonly BindingList<VariableValueTypes> _valueTypes =
             new BindingList<VariableValueTypes>

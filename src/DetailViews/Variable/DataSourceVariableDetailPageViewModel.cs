@@ -11,7 +11,7 @@ using VariableValueTypes = CentralServer.VariableValueTypes;
 
 namespace Garvanex.Shell.Views.DetailViews.Variable
 {
-    public class DataSourceVariableDetailPageViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class DataSourceVariableDetailPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private readonly BindingList<VariableValueTypes> _valueTypes;
         private CentralServer.Variable       _resource;

@@ -1,7 +1,7 @@
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Grids.Repository;
 using CentralServer;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Core.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

@@ -1,7 +1,7 @@
 using DevExpress.XtraEditors;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Views;
+using Csc.Infrastructure.Bindings;
+using Csc.Views;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.VcaCounter

@@ -5,16 +5,16 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Composition;
-using Garvanex.Infrastructure.Transform;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands.Composition;
+using Csc.Infrastructure.Transform;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.VcaCounter
 {
@@ -264,7 +264,7 @@ namespace Garvanex.Shell.Views.DetailViews.VcaCounter
                     ViewModel = viewModel,
                     TableCaption = Resources.CounterConfigDetailViewModel_ExecuteSelectCounterCommand_TableCation
                 },
-                ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Simple
+                ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Simple
             };
 
             // Closing the dialog without a confirmed row keeps the current counter.
@@ -337,7 +337,7 @@ namespace Garvanex.Shell.Views.DetailViews.VcaCounter
                 throw new InvalidOperationException("");
             }
 
-            GarvanexConnection connection = await Globals.GetConnectionAsync(channel.ServerId);
+            CscConnection connection = await Globals.GetConnectionAsync(channel.ServerId);
             using (connection.UseRef())
             {
                 // Cancellation is checked before each remote step, so a channel switch stops the

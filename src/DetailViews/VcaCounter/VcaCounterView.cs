@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Views;
+using Csc.Infrastructure.Bindings;
+using Csc.Views;
 using CentralServer;
-using Garvanex.Data;
+using Csc.Data;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.VcaCounter

@@ -174,7 +174,7 @@ namespace Garvanex.Shell.Views.DetailViews.VideoWall
             _remove = new Garvanex.Controls.Controls.CscSimpleButton();
             _merge = new Garvanex.Controls.Controls.CscSimpleButton();
             _videoWallTopPanel = new Garvanex.Controls.Controls.CscPanel();
-            _VideoWall = new Garvanex.Controls.VideoWall.CscVideoWall();
+            _VideoWall = new Garvanex.Controls.VideoWall.GarvanexVideoWall();
             _splitter = new Garvanex.Controls.Controls.CscSplitterControl();
             _rightTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
             cscLine1 = new Garvanex.Controls.UserControls.CscLine();
@@ -448,7 +448,7 @@ namespace Garvanex.Shell.Views.DetailViews.VideoWall
         private Garvanex.Controls.Controls.CscSimpleButton _remove;
         private Garvanex.Controls.Controls.CscSimpleButton _merge;
         private Garvanex.Controls.Controls.CscPanel _videoWallTopPanel;
-        private Garvanex.Controls.VideoWall.CscVideoWall _VideoWall;
+        private Garvanex.Controls.VideoWall.GarvanexVideoWall _VideoWall;
         private Garvanex.Controls.Controls.CscSplitterControl _splitter;
         private Garvanex.Controls.Layouts.CscTableLayoutPanel _rightTableLayout;
         private Garvanex.Controls.UserControls.CscLine cscLine1;

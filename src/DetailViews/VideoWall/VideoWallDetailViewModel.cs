@@ -25,7 +25,7 @@ namespace Garvanex.Shell.Views.DetailViews.VideoWall
     /// Edits a video wall's grid size, screens and video server. Screens live in the controller's
     /// VideoWallData as grid cells and are saved as fractions of the grid.
     /// </summary>
-    public class VideoWallDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class VideoWallDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         /// <summary>
         /// Caps rows times columns. Example: 8 rows leave 100 / 8 = 12 columns.

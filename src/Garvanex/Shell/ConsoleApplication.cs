@@ -757,13 +757,13 @@ namespace Garvanex.Shell
                         var providersViewModel = new Views.Common.SingleItemSelectorViewModel<OAuth2ClientAuthData>(providers)
                         {
                             Current = providers.FirstOrDefault(x => x.ProviderId == context.AuthenticationProviderId),
-                            Caption = Garvanex.Shell.Properties.Resources.CscObjectView_GetDefaultViewInfo_AuthProviders,
+                            Caption = Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_AuthProviders,
                         };
                         if (!DialogUtils.ShowDialogView(new ViewWrapper
                         {
                             View = new OAuthProviderGridSelectorView
                             {
-                                ViewModel = providersViewModel, TableCaption = Garvanex.Shell.Properties.Resources.CscObjectView_GetDefaultViewInfo_AuthProviders
+                                ViewModel = providersViewModel, TableCaption = Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_AuthProviders
                             },
                             ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.HideTitle
                         }).Coerce() || providersViewModel.Current == null)

@@ -1,13 +1,13 @@
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Data;
-using Garvanex.Data.CyberSecurity;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Exceptions;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Tools.Formatters;
-using Garvanex.Resources;
+using Csc.Data;
+using Csc.Data.CyberSecurity;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Exceptions;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Tools.Formatters;
+using Csc.Resources;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Utilities;
@@ -154,7 +154,7 @@ namespace Garvanex.Shell
         /// session connection. Any other server gets a new connection built from a copy of the
         /// session's arguments, with auto-reconnect off.
         /// </summary>
-        public static GarvanexConnection GetConnection(int serverId)
+        public static CscConnection GetConnection(int serverId)
         {
             if (serverId == CurrentSession.Server?.Id)
             {
@@ -169,10 +169,10 @@ namespace Garvanex.Shell
             connectionArgs.Host = server.Host;
             connectionArgs.ServerUid = server.Key;
 
-            return GarvanexConnection.CreateConnection(connectionArgs);
+            return CscConnection.CreateConnection(connectionArgs);
         }
 
-        public static async Task<GarvanexConnection> GetConnectionAsync(int serverId)
+        public static async Task<CscConnection> GetConnectionAsync(int serverId)
         {
             // The session is read once, so a Reset during the awaits cannot mix two sessions in
             // one call.
@@ -192,7 +192,7 @@ namespace Garvanex.Shell
             connectionArgs.ServerUid = server.Key;
             connectionArgs.IsCloudConnection = false;
 
-            return await GarvanexConnection.CreateConnectionAsync(connectionArgs);
+            return await CscConnection.CreateConnectionAsync(connectionArgs);
         }
 
         public static IRestriction GetCsObjectEditRestriction(CentralServer.CSObjectTypes csObjectType)
@@ -278,9 +278,9 @@ namespace Garvanex.Shell
             // In non-UI mode, showing any dialog is an error instead of a silent block.
             if (!IsUi)
             {
-                throw new GarvanexException("Dialog cannon be shown: " + e.Form.Name + ":" + e.Form.Text)
+                throw new CscException("Dialog cannon be shown: " + e.Form.Name + ":" + e.Form.Text)
                 {
-                    ExceptionType = GarvanexExceptionType.UiUnavailableImpossibleToShowDialog
+                    ExceptionType = CscExceptionType.UiUnavailableImpossibleToShowDialog
                 };
             }
 

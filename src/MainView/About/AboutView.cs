@@ -7,8 +7,8 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Garvanex.Controls.UserControls;
 using DevExpress.Utils;
@@ -16,23 +16,23 @@ using DevExpress.XtraEditors.Controls;
 
 namespace Garvanex.Shell.Views.MainView.About
 {
-    public class AboutView : GarvanexXtraView, IDialogView
+    public class AboutView : CscXtraView, IDialogView
 	{
 		private IContainer components;
-		private GarvanexPanel _bottomPanel;
-		private GarvanexViewHeaderControl _header;
-		private GarvanexPanel _panel;
-		private GarvanexTableLayoutPanel _table;
-		private GarvanexLabel _program;
-		private GarvanexLabel _version;
-		private GarvanexLabel _license;
-		private GarvanexSimpleButton _manageLicense;
-		private GarvanexLabel _copyright;
-		private GarvanexLabel _legal;
-		private GarvanexViewFooterControl _footer;
-		protected internal GarvanexTableLayoutPanel _bottomTableLayout;
-		protected GarvanexFlowLayoutPanel RightCommandPanel;
-		protected GarvanexSimpleButton _ok;
+		private CscPanel _bottomPanel;
+		private CscViewHeaderControl _header;
+		private CscPanel _panel;
+		private CscTableLayoutPanel _table;
+		private CscLabel _program;
+		private CscLabel _version;
+		private CscLabel _license;
+		private CscSimpleButton _manageLicense;
+		private CscLabel _copyright;
+		private CscLabel _legal;
+		private CscViewFooterControl _footer;
+		protected internal CscTableLayoutPanel _bottomTableLayout;
+		protected CscFlowLayoutPanel RightCommandPanel;
+		protected CscSimpleButton _ok;
 
 		public AboutView()
 		{
@@ -92,20 +92,20 @@ namespace Garvanex.Shell.Views.MainView.About
 		{
 			components = new Container();
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(AboutView));
-			_footer = new GarvanexViewFooterControl();
-			_bottomTableLayout = new GarvanexTableLayoutPanel();
-			RightCommandPanel = new GarvanexFlowLayoutPanel();
-			_ok = new GarvanexSimpleButton();
-			_header = new GarvanexViewHeaderControl();
-			_bottomPanel = new GarvanexPanel();
-			_panel = new GarvanexPanel();
-			_table = new GarvanexTableLayoutPanel();
-			_program = new GarvanexLabel();
-			_version = new GarvanexLabel();
-			_license = new GarvanexLabel();
-			_manageLicense = new GarvanexSimpleButton();
-			_copyright = new GarvanexLabel();
-			_legal = new GarvanexLabel();
+			_footer = new CscViewFooterControl();
+			_bottomTableLayout = new CscTableLayoutPanel();
+			RightCommandPanel = new CscFlowLayoutPanel();
+			_ok = new CscSimpleButton();
+			_header = new CscViewHeaderControl();
+			_bottomPanel = new CscPanel();
+			_panel = new CscPanel();
+			_table = new CscTableLayoutPanel();
+			_program = new CscLabel();
+			_version = new CscLabel();
+			_license = new CscLabel();
+			_manageLicense = new CscSimpleButton();
+			_copyright = new CscLabel();
+			_legal = new CscLabel();
 			_footer.Panel.SuspendLayout();
 			_footer.SuspendLayout();
 			_bottomTableLayout.SuspendLayout();
@@ -141,14 +141,14 @@ namespace Garvanex.Shell.Views.MainView.About
 			// 
 			resources.ApplyResources(RightCommandPanel, "RightCommandPanel");
 			RightCommandPanel.Controls.Add(_ok);
-			RightCommandPanel.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandPanel;
+			RightCommandPanel.CscControlProperties.ControlStyle = ControlStyleKind.CommandPanel;
 			RightCommandPanel.Name = "RightCommandPanel";
 			// 
 			// _ok
 			// 
 			resources.ApplyResources(_ok, "_ok");
-			_ok.GarvanexControlProperties.ControlStyle = ControlStyleKind.DialogButton;
-			_ok.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+			_ok.CscControlProperties.ControlStyle = ControlStyleKind.DialogButton;
+			_ok.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
 			_ok.Name = "_ok";
 			_ok.ShowFocusRectangle = DefaultBoolean.True;
 			// 
@@ -161,7 +161,7 @@ namespace Garvanex.Shell.Views.MainView.About
 			resources.ApplyResources(_header.ControlPanel, "_header.Panel");
 			_header.ControlPanel.Name = "Panel";
 			_header.DrawLine = true;
-			_header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Info;
+			_header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.Info;
 			_header.IsFormHeader = true;
 			_header.Name = "_header";
 			// 
@@ -200,8 +200,8 @@ namespace Garvanex.Shell.Views.MainView.About
 			// 
 			_program.AllowHtmlString = true;
 			resources.ApplyResources(_program, "_program");
-			_program.GarvanexControlProperties.ControlStyle = ControlStyleKind.Title;
-			_program.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Title;
+			_program.CscControlProperties.ControlStyle = ControlStyleKind.Title;
+			_program.CscControlProperties.UiStyleConrtollerStyle = Style.Title;
 			_program.Cursor = Cursors.Default;
 			_program.Name = "_program";
 			// 
@@ -209,8 +209,8 @@ namespace Garvanex.Shell.Views.MainView.About
 			// 
 			_version.AllowHtmlString = true;
 			resources.ApplyResources(_version, "_version");
-			_version.GarvanexControlProperties.ControlStyle = ControlStyleKind.Text;
-			_version.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Default;
+			_version.CscControlProperties.ControlStyle = ControlStyleKind.Text;
+			_version.CscControlProperties.UiStyleConrtollerStyle = Style.Default;
 			_version.IsCopyTextAllowed = true;
 			_version.Name = "_version";
 			_version.ShowPopupMenu = true;
@@ -219,32 +219,32 @@ namespace Garvanex.Shell.Views.MainView.About
 			// 
 			_license.AllowHtmlString = true;
 			resources.ApplyResources(_license, "_license");
-			_license.GarvanexControlProperties.ControlStyle = ControlStyleKind.Text;
-			_license.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Default;
+			_license.CscControlProperties.ControlStyle = ControlStyleKind.Text;
+			_license.CscControlProperties.UiStyleConrtollerStyle = Style.Default;
 			_license.Name = "_license";
 			_license.OpenHyperlinks = true;
 			// 
 			// _manageLicense
 			// 
 			resources.ApplyResources(_manageLicense, "_manageLicense");
-			_manageLicense.GarvanexControlProperties.ControlStyle = ControlStyleKind.LinkButton;
-			_manageLicense.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+			_manageLicense.CscControlProperties.ControlStyle = ControlStyleKind.LinkButton;
+			_manageLicense.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
 			_manageLicense.Name = "_manageLicense";
 			// 
 			// _copyright
 			// 
 			_copyright.AllowHtmlString = true;
 			resources.ApplyResources(_copyright, "_copyright");
-			_copyright.GarvanexControlProperties.ControlStyle = ControlStyleKind.Text;
-			_copyright.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Hint;
+			_copyright.CscControlProperties.ControlStyle = ControlStyleKind.Text;
+			_copyright.CscControlProperties.UiStyleConrtollerStyle = Style.Hint;
 			_copyright.Name = "_copyright";
 			// 
 			// _legal
 			// 
 			_legal.AllowHtmlString = true;
 			resources.ApplyResources(_legal, "_legal");
-			_legal.GarvanexControlProperties.ControlStyle = ControlStyleKind.Text;
-			_legal.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Hint;
+			_legal.CscControlProperties.ControlStyle = ControlStyleKind.Text;
+			_legal.CscControlProperties.UiStyleConrtollerStyle = Style.Hint;
 			_legal.Name = "_legal";
 			// 
 			// AboutView

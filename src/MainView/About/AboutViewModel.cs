@@ -8,11 +8,11 @@ using System.Threading.Tasks;
 
 using CentralServer;
 using Garvanex.Controls;
-using Garvanex.Data;
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
+using Csc.Data;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.MainView.About

@@ -17,25 +17,25 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AutomatedBackupConfigurationPageView));
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._wrapperDateTime = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._dateTime = new Garvanex.Controls.Controls.GarvanexTimeEdit();
-            this._intervalWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._intervalUnit = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._intervalDuration = new Garvanex.Controls.Controls.GarvanexTextEdit();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._backupState = new Garvanex.Controls.UserControls.GarvanexLookupEditBox();
-            this._configTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._cloud = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._tags = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._vca = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._events = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._audit = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._configuration = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._historyDepth = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._directory = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._wrapperDateTime = new Garvanex.Controls.UserControls.CscWrapper();
+            this._dateTime = new Garvanex.Controls.Controls.CscTimeEdit();
+            this._intervalWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._intervalUnit = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._intervalDuration = new Garvanex.Controls.Controls.CscTextEdit();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._backupState = new Garvanex.Controls.UserControls.CscLookupEditBox();
+            this._configTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._cloud = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._tags = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._vca = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._events = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._audit = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._configuration = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._historyDepth = new Garvanex.Controls.UserControls.CscTextBox();
+            this._directory = new Garvanex.Controls.UserControls.CscIconEditBox();
             this.Panel = new System.Windows.Forms.Panel();
             this._wrapperDateTime.Panel.SuspendLayout();
             this._wrapperDateTime.SuspendLayout();
@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionDescription;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionDescription;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -83,8 +83,8 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
             // 
             // _dateTime
             // 
-            this._dateTime.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GeneralSecond;
-            this._dateTime.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Implicit;
+            this._dateTime.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GeneralSecond;
+            this._dateTime.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Implicit;
             resources.ApplyResources(this._dateTime, "_dateTime");
             this._dateTime.Name = "_dateTime";
             this._dateTime.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("_dateTime.Properties.Appearance.Font")));
@@ -116,8 +116,8 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
             // 
             // _intervalUnit
             // 
-            this._intervalUnit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GeneralSecond;
-            this._intervalUnit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Implicit;
+            this._intervalUnit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GeneralSecond;
+            this._intervalUnit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Implicit;
             resources.ApplyResources(this._intervalUnit, "_intervalUnit");
             this._intervalUnit.Name = "_intervalUnit";
             this._intervalUnit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -125,8 +125,8 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
             // 
             // _intervalDuration
             // 
-            this._intervalDuration.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GeneralSecond;
-            this._intervalDuration.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Implicit;
+            this._intervalDuration.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GeneralSecond;
+            this._intervalDuration.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Implicit;
             resources.ApplyResources(this._intervalDuration, "_intervalDuration");
             this._intervalDuration.Name = "_intervalDuration";
             this._intervalDuration.Properties.Mask.AutoComplete = ((DevExpress.XtraEditors.Mask.AutoCompleteType)(resources.GetObject("_intervalDuration.Properties.Mask.AutoComplete")));
@@ -295,25 +295,25 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _configTable;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _wrapperDateTime;
-        private Garvanex.Controls.Controls.GarvanexTimeEdit _dateTime;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _historyDepth;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _directory;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _intervalWrapper;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _intervalUnit;
-        private Garvanex.Controls.Controls.GarvanexTextEdit _intervalDuration;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.Controls.CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _configTable;
+        private Garvanex.Controls.UserControls.CscWrapper _wrapperDateTime;
+        private Garvanex.Controls.Controls.CscTimeEdit _dateTime;
+        private Garvanex.Controls.UserControls.CscTextBox _historyDepth;
+        private Garvanex.Controls.UserControls.CscIconEditBox _directory;
+        private Garvanex.Controls.UserControls.CscWrapper _intervalWrapper;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private Garvanex.Controls.Controls.CscLookupEdit _intervalUnit;
+        private Garvanex.Controls.Controls.CscTextEdit _intervalDuration;
         private System.Windows.Forms.Panel Panel;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox _backupState;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _vca;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _events;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _audit;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _configuration;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _tags;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _cloud;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscLookupEditBox _backupState;
+        private Garvanex.Controls.UserControls.CscCheckBox _vca;
+        private Garvanex.Controls.UserControls.CscCheckBox _events;
+        private Garvanex.Controls.UserControls.CscCheckBox _audit;
+        private Garvanex.Controls.UserControls.CscCheckBox _configuration;
+        private Garvanex.Controls.UserControls.CscCheckBox _tags;
+        private Garvanex.Controls.UserControls.CscCheckBox _cloud;
     }
 }

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Utililities.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
     /// <summary>
     /// Represents a view of automated backup storage.
     /// </summary>
-    public partial class AutomatedBackupConfigurationPageView : GarvanexXtraView
+    public partial class AutomatedBackupConfigurationPageView : CscXtraView
     {
         private readonly DxPropertyErrorManager _errorProvider;
         private RepositoryItemLookUpEditManager _backupStateManager;
@@ -86,14 +86,14 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
                 dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.AddBinding(
-                _directory.GarvanexIconTextEditButton.IconTextEdit,
+                _directory.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
                 viewModel,
                 x => x.Directory,
                 dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.AddCommandBinding(
-                _directory.GarvanexIconTextEditButton.SimpleButton,
+                _directory.CscIconTextEditButton.SimpleButton,
                 viewModel.SelectFolderCommand);
 
             // The configuration box is locked against user changes, but its binding below still

@@ -39,7 +39,7 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
         {
            // Evaluated once at construction. The value is get-only, so access changes after the
            // page is created are not reflected.
-           AllowCloud = new FeatureRestriction(Data.Feature.BackupToCloud).CheckAccess();
+           AllowCloud = new FeatureRestriction(Csc.Data.Feature.BackupToCloud).CheckAccess();
            
             
             Validation = ValidationType.User | ValidationType.Work | ValidationType.CyberSecurity;

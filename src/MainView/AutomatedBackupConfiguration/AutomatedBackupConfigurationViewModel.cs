@@ -3,11 +3,11 @@ using System;
 using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Controls.NavBar;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Reports;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
 {

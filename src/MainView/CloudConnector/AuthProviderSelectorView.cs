@@ -3,13 +3,13 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using DevExpress.XtraEditors;
 
 namespace Garvanex.Shell.Views.MainView.CloudConnector
 {
     public class AuthProviderSelectorView :
-        Controls.Controls.GarvanexXtraView,
+        Controls.Controls.CscXtraView,
         IDialogView
     {
         //-----------------------------------------------------------------------------------------
@@ -87,17 +87,17 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
         private void InitializeComponent() {
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AuthProviderSelectorView));
-            _header = new GarvanexViewHeaderControl();
-            _footer = new Controls.UserControls.GarvanexViewFooterControl();
-            RightCommandPanel = new Controls.Layouts.GarvanexFlowLayoutPanel();
-            _cancelButton = new Controls.Controls.GarvanexSimpleButton();
-            _okButton = new Controls.Controls.GarvanexSimpleButton();
-            _container = new Controls.Controls.GarvanexScrollableControl();
-            _table = new Controls.Layouts.GarvanexTableLayoutPanel();
-            _apple = new Controls.Controls.GarvanexCheckEdit();
+            _header = new CscViewHeaderControl();
+            _footer = new Controls.UserControls.CscViewFooterControl();
+            RightCommandPanel = new Controls.Layouts.CscFlowLayoutPanel();
+            _cancelButton = new Controls.Controls.CscSimpleButton();
+            _okButton = new Controls.Controls.CscSimpleButton();
+            _container = new Controls.Controls.CscScrollableControl();
+            _table = new Controls.Layouts.CscTableLayoutPanel();
+            _apple = new Controls.Controls.CscCheckEdit();
             _imageCollection = new DevExpress.Utils.ImageCollection(components);
-            _microsoft = new Controls.Controls.GarvanexCheckEdit();
-            _google = new Controls.Controls.GarvanexCheckEdit();
+            _microsoft = new Controls.Controls.CscCheckEdit();
+            _google = new Controls.Controls.CscCheckEdit();
             _footer.Panel.SuspendLayout();
             _footer.SuspendLayout();
             RightCommandPanel.SuspendLayout();
@@ -119,7 +119,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             resources.ApplyResources(_header.ControlPanel, "_header.Panel");
             _header.ControlPanel.Name = "Panel";
             _header.DrawLine = true;
-            _header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionOnly;
+            _header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.CaptionOnly;
             _header.IsFormHeader = true;
             _header.Name = "_header";
             // 
@@ -140,22 +140,22 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             resources.ApplyResources(RightCommandPanel, "RightCommandPanel");
             RightCommandPanel.Controls.Add(_cancelButton);
             RightCommandPanel.Controls.Add(_okButton);
-            RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionPanel;
+            RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionPanel;
             RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _cancelButton
             // 
             resources.ApplyResources(_cancelButton, "_cancelButton");
-            _cancelButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionButton;
-            _cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActionButton;
+            _cancelButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionButton;
+            _cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActionButton;
             _cancelButton.Name = "_cancelButton";
             _cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _okButton
             // 
             resources.ApplyResources(_okButton, "_okButton");
-            _okButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionButton;
-            _okButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActionButton;
+            _okButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionButton;
+            _okButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActionButton;
             _okButton.Name = "_okButton";
             _okButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -180,8 +180,8 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             // 
             // _apple
             // 
-            _apple.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
-            _apple.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            _apple.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
+            _apple.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             resources.ApplyResources(_apple, "_apple");
             _apple.Name = "_apple";
             _apple.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
@@ -200,8 +200,8 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             // 
             // _microsoft
             // 
-            _microsoft.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
-            _microsoft.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            _microsoft.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
+            _microsoft.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             resources.ApplyResources(_microsoft, "_microsoft");
             _microsoft.Name = "_microsoft";
             _microsoft.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
@@ -212,8 +212,8 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             // 
             // _google
             // 
-            _google.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
-            _google.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            _google.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
+            _google.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             resources.ApplyResources(_google, "_google");
             _google.Name = "_google";
             _google.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
@@ -250,16 +250,16 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
         #endregion
 
         private System.ComponentModel.IContainer components;
-        private GarvanexViewHeaderControl _header;
-        private Controls.UserControls.GarvanexViewFooterControl _footer;
-        private Controls.Controls.GarvanexScrollableControl _container;
-        protected Controls.Layouts.GarvanexFlowLayoutPanel RightCommandPanel;
-        protected Controls.Controls.GarvanexSimpleButton _cancelButton;
-        protected Controls.Controls.GarvanexSimpleButton _okButton;
-        private Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Controls.Controls.GarvanexCheckEdit _microsoft;
-        private Controls.Controls.GarvanexCheckEdit _google;
-        private Controls.Controls.GarvanexCheckEdit _apple;
+        private CscViewHeaderControl _header;
+        private Controls.UserControls.CscViewFooterControl _footer;
+        private Controls.Controls.CscScrollableControl _container;
+        protected Controls.Layouts.CscFlowLayoutPanel RightCommandPanel;
+        protected Controls.Controls.CscSimpleButton _cancelButton;
+        protected Controls.Controls.CscSimpleButton _okButton;
+        private Controls.Layouts.CscTableLayoutPanel _table;
+        private Controls.Controls.CscCheckEdit _microsoft;
+        private Controls.Controls.CscCheckEdit _google;
+        private Controls.Controls.CscCheckEdit _apple;
         private DevExpress.Utils.ImageCollection _imageCollection;
     }
 }

@@ -3,7 +3,7 @@ using Garvanex.Controls.UserControls;
 
 namespace Garvanex.Shell.Views.MainView.CloudConnector
 {
-    public class CloudStatusPageView : Controls.Controls.GarvanexXtraView
+    public class CloudStatusPageView : Controls.Controls.CscXtraView
     {
         public CloudStatusPageView() {
             InitializeComponent();
@@ -59,13 +59,13 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CloudStatusPageView));
-            _header = new GarvanexViewHeaderControl();
-            _controlsTable = new Controls.Layouts.GarvanexTableLayoutPanel();
-            _refresh = new Controls.Controls.GarvanexNewHeaderIconButton();
-            _table = new Controls.Layouts.GarvanexTableLayoutPanel();
-            _serverCloudStatus = new Controls.Controls.GarvanexLabel();
-            _cloudStatus = new Controls.Controls.GarvanexLabel();
-            _scrollable = new Controls.Controls.GarvanexScrollableControl();
+            _header = new CscViewHeaderControl();
+            _controlsTable = new Controls.Layouts.CscTableLayoutPanel();
+            _refresh = new Controls.Controls.CscNewHeaderIconButton();
+            _table = new Controls.Layouts.CscTableLayoutPanel();
+            _serverCloudStatus = new Controls.Controls.CscLabel();
+            _cloudStatus = new Controls.Controls.CscLabel();
+            _scrollable = new Controls.Controls.CscScrollableControl();
             _header.ControlPanel.SuspendLayout();
             _controlsTable.SuspendLayout();
             _table.SuspendLayout();
@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             _header.ControlPanel.Controls.Add(_controlsTable);
             _header.ControlPanel.Name = "Panel";
             _header.DrawLine = true;
-            _header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionWithControls;
+            _header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.CaptionWithControls;
             _header.IsFormHeader = true;
             _header.Name = "_header";
             // 
@@ -127,8 +127,8 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             _serverCloudStatus.AllowGlyphSkinning = DevExpress.Utils.DefaultBoolean.True;
             _serverCloudStatus.AllowHtmlString = true;
             resources.ApplyResources(_serverCloudStatus, "_serverCloudStatus");
-            _serverCloudStatus.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
-            _serverCloudStatus.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            _serverCloudStatus.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
+            _serverCloudStatus.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             _serverCloudStatus.Cursor = System.Windows.Forms.Cursors.Default;
             _serverCloudStatus.Name = "_serverCloudStatus";
             // 
@@ -137,8 +137,8 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
             _cloudStatus.AllowGlyphSkinning = DevExpress.Utils.DefaultBoolean.True;
             _cloudStatus.AllowHtmlString = true;
             resources.ApplyResources(_cloudStatus, "_cloudStatus");
-            _cloudStatus.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
-            _cloudStatus.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            _cloudStatus.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineCheckRadio;
+            _cloudStatus.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             _cloudStatus.Cursor = System.Windows.Forms.Cursors.Default;
             _cloudStatus.Name = "_cloudStatus";
             // 
@@ -176,12 +176,12 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
         #endregion
 
         private System.ComponentModel.IContainer components;
-        private GarvanexViewHeaderControl _header;
-        private Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Controls.Controls.GarvanexLabel _cloudStatus;
-        private Controls.Layouts.GarvanexTableLayoutPanel _controlsTable;
-        private Controls.Controls.GarvanexNewHeaderIconButton _refresh;
-        private Controls.Controls.GarvanexLabel _serverCloudStatus;
+        private CscViewHeaderControl _header;
+        private Controls.Layouts.CscTableLayoutPanel _table;
+        private Controls.Controls.CscScrollableControl _scrollable;
+        private Controls.Controls.CscLabel _cloudStatus;
+        private Controls.Layouts.CscTableLayoutPanel _controlsTable;
+        private Controls.Controls.CscNewHeaderIconButton _refresh;
+        private Controls.Controls.CscLabel _serverCloudStatus;
     }
 }

@@ -122,7 +122,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 					if (_autoBackupConfigurationData.Interval != 0)
 					{
 						// Turbine is required only when the DatabaseFactory feature is accessible.
-						var databaseFactoryFeatureHasAccess = new FeatureRestriction(Data.Feature.DatabaseFactory).CheckAccess();
+						var databaseFactoryFeatureHasAccess = new FeatureRestriction(Csc.Data.Feature.DatabaseFactory).CheckAccess();
 						var allFileGroup = true;
 						if (_autoBackupConfigurationData.FileGroups.HasFlag(BackupFileGroup.Customer) == false ||
 							   _autoBackupConfigurationData.FileGroups.HasFlag(BackupFileGroup.Incidents) == false ||

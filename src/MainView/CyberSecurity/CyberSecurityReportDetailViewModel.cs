@@ -4,7 +4,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 	using Csc.Infrastructure.Utililities;
 	using Garvanex.Shell.Helpers;
 	using Garvanex.Shell.Views.TableViews;
-	using Infrastructure.Extensions;
+	using Csc.Infrastructure.Extensions;
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Threading;

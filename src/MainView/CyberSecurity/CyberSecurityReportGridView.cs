@@ -2,7 +2,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 {
 	using Garvanex.Controls.Grids.CustomGrid;
 	using Garvanex.Controls.Grids.Helpers;
-	using Garvanex.Controls.UiGlobals;
+	using static Garvanex.Controls.UiGlobals;
 	using Garvanex.Shell.Views.TableViews;
 	using DevExpress.Utils;
 	using DevExpress.XtraGrid.Columns;

@@ -9,7 +9,7 @@ using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.MainView.CyberSecurity
 {
-   public partial class CyberSecuritySetupView : Garvanex.Controls.Controls.CscXtraView, Infrastructure.Bindings.IDialogView
+   public partial class CyberSecuritySetupView : Garvanex.Controls.Controls.CscXtraView, Csc.Infrastructure.Bindings.IDialogView
    {
       /// <summary>
       /// Setup waits for the binding events, because the view model is assigned after construction.
@@ -53,7 +53,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
          // The caption follows the tree's level one way and shows the level's display name in the
          // resource format.
          ControlBindings
-            .AddOneWayBinding<CscLabel, string, CyberSecurityTreeViewModel, Data.CyberSecurity.CyberSecurityLevel>(
+            .AddOneWayBinding<CscLabel, string, CyberSecurityTreeViewModel, Csc.Data.CyberSecurity.CyberSecurityLevel>(
                _levelCaption,
                x => x.Text,
                viewModel.TreeViewModel,
@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
          // tree moves the slider. The slider's boxed EditValue is cast back to CyberSecurityLevel.
          ControlBindings
             .AddBinding<CscTrackBarControl, object, CyberSecurityTreeViewModel, Csc.Data.CyberSecurity.CyberSecurityLevel>(_level, x => x.EditValue,
-            viewModel.TreeViewModel, x => x.CyberSecurityLevel, l => l, s => (Data.CyberSecurity.CyberSecurityLevel)s);
+            viewModel.TreeViewModel, x => x.CyberSecurityLevel, l => l, s => (Csc.Data.CyberSecurity.CyberSecurityLevel)s);
 
          // The OK and Cancel buttons are enabled and shown according to their commands.
          ControlBindings

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
 using DevExpress.XtraTreeList;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList.Nodes;
@@ -16,17 +16,17 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
     /// Tree of security checks whose checkboxes mirror each item's IsSelected; the header shows the
     /// selected count out of the total number of checks.
     /// </summary>
-    public class CyberSecurityTreeView : Controls.Controls.GarvanexXtraView
+    public class CyberSecurityTreeView : Controls.Controls.CscXtraView
     {
         private System.ComponentModel.IContainer components;
-        private GarvanexTreeList2 _tree;
-        private GarvanexTreeListColumn _text;
+        private CscTreeList2 _tree;
+        private CscTreeListColumn _text;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit _repositoryItemTextEdit;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private GarvanexTreeListColumn _condition;
-        private GarvanexTreeListColumn _problemCount;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private CscTreeListColumn _condition;
+        private CscTreeListColumn _problemCount;
         private Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit _issuesRepositoryEdit;
-        private GarvanexSimpleButton _report;
+        private CscSimpleButton _report;
 
         public CyberSecurityTreeView()
         {
@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
             UpdateControls();
         }
 
-        private void _tree_NodeCreated(object sender, GarvanexTreeList2.NodeCreatedEventArgs e)
+        private void _tree_NodeCreated(object sender, CscTreeList2.NodeCreatedEventArgs e)
         {
             var item = ((CyberSecurityTreeItem) e.Node.TreeList.GetDataRecordByNode(e.Node));
             e.Node.Checked = item.IsSelected;
@@ -136,14 +136,14 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this._tree = new Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeList2();
-            this._text = new Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
+            this._tree = new Garvanex.Controls.Grids.CustomTreeList.CscTreeList2();
+            this._text = new Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn();
             this._repositoryItemTextEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            this._condition = new Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
-            this._problemCount = new Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
+            this._condition = new Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn();
+            this._problemCount = new Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn();
             this._issuesRepositoryEdit = new Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._report = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._report = new Garvanex.Controls.Controls.CscSimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this._tree)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._repositoryItemTextEdit)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._issuesRepositoryEdit)).BeginInit();
@@ -292,7 +292,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
             this._header.ControlPanel.TabIndex = 17;
             this._header.Dock = System.Windows.Forms.DockStyle.Top;
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Small;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Small;
             this._header.IsFormHeader = false;
             this._header.Location = new System.Drawing.Point(0, 0);
             this._header.Margin = new System.Windows.Forms.Padding(0);
@@ -304,8 +304,8 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
             // _report
             // 
             this._report.AutoSize = true;
-            this._report.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LinkButton;
-            this._report.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LinkButton;
+            this._report.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LinkButton;
+            this._report.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LinkButton;
             this._report.Dock = System.Windows.Forms.DockStyle.Right;
             this._report.Location = new System.Drawing.Point(0, 0);
             this._report.Margin = new System.Windows.Forms.Padding(0);

@@ -190,18 +190,18 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
         {
             var auto = new CyberSecurityCategory(Resources.AutomatedBackupConfigurationViewModel_Caption);
             var serverRoot = new CyberSecurityCategory(Csc.Data.Properties.Resources.CSObjectTypes_Server_Name);
-            var serverConnections = new CyberSecurityCategory(serverRoot, Resources.CscObjectView_GetDefaultViewInfo_Connections);
-            var serverStorage = new CyberSecurityCategory(serverRoot, Resources.CscObjectView_GetDefaultViewInfo_Storage);
-            var serverSecurityPolicy = new CyberSecurityCategory(serverRoot, Resources.CscObjectView_GetDefaultViewInfo_SecurityPolicy);
-            var serverAuthPolicy = new CyberSecurityCategory(serverRoot, Resources.CscObjectView_GetDefaultViewInfo_AuthenticationPolicy);
-            var serverAuditPolicy = new CyberSecurityCategory(serverRoot, Resources.CscObjectView_GetDefaultViewInfo_AuditPolicy);
-            var serverVideo = new CyberSecurityCategory(serverRoot, Resources.CscObjectView_GetDefaultViewInfo_VideoSharingService);
+            var serverConnections = new CyberSecurityCategory(serverRoot, Resources.GarvanexObjectView_GetDefaultViewInfo_Connections);
+            var serverStorage = new CyberSecurityCategory(serverRoot, Resources.GarvanexObjectView_GetDefaultViewInfo_Storage);
+            var serverSecurityPolicy = new CyberSecurityCategory(serverRoot, Resources.GarvanexObjectView_GetDefaultViewInfo_SecurityPolicy);
+            var serverAuthPolicy = new CyberSecurityCategory(serverRoot, Resources.GarvanexObjectView_GetDefaultViewInfo_AuthenticationPolicy);
+            var serverAuditPolicy = new CyberSecurityCategory(serverRoot, Resources.GarvanexObjectView_GetDefaultViewInfo_AuditPolicy);
+            var serverVideo = new CyberSecurityCategory(serverRoot, Resources.GarvanexObjectView_GetDefaultViewInfo_VideoSharingService);
 
             var userRoot = new CyberSecurityCategory(Csc.Data.Properties.Resources.CSObjectTypes_User_Name);
             var userDetails = new CyberSecurityCategory(userRoot, Resources.Caption_Details);
 
             var deviceRoot = new CyberSecurityCategory(Csc.Data.Properties.Resources.CSObjectTypes_Device_Name);
-            var deviceDetails = new CyberSecurityCategory(deviceRoot, Resources.CscObjectView_GetDefaultViewInfo_Network);
+            var deviceDetails = new CyberSecurityCategory(deviceRoot, Resources.GarvanexObjectView_GetDefaultViewInfo_Network);
 
             return new List<CyberSecurityItem>
             {

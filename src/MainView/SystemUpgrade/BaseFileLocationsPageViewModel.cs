@@ -6,14 +6,14 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using CentralServer;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands.Generic;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 {

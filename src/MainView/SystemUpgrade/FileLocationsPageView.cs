@@ -218,7 +218,7 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 			ControlBindings.AddCommandBinding(
 				_console32.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				CentralServer.InstallationPackages.Console );
 
 			// The 64-bit packages use the suffixed names, and the 32-bit ones use the plain names
@@ -228,43 +228,43 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 			ControlBindings.AddCommandBinding(
 				_console64.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Console64 );
 
 			ControlBindings.AddCommandBinding(
 				_monitor32.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Monitor );
 
 			ControlBindings.AddCommandBinding(
 				_monitor64.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Monitor64 );
 
 			ControlBindings.AddCommandBinding(
 				_recording32.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Recording );
 
 			ControlBindings.AddCommandBinding(
 				_recording64.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Recording64 );
 
 			ControlBindings.AddCommandBinding(
 				_hotFix32.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				HotFix );
 
 			ControlBindings.AddCommandBinding(
 				_hotFix64.SelectButton,
 				viewModel.SelectFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				HotFix64 );
 
 			// The clear buttons pass the same package values as the select buttons, so both
@@ -272,49 +272,49 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 			ControlBindings.AddCommandBinding(
 				_console32.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				CentralServer.InstallationPackages.Console );
 
 			ControlBindings.AddCommandBinding(
 				_console64.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Console64 );
 
 			ControlBindings.AddCommandBinding(
 				_monitor32.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Monitor );
 
 			ControlBindings.AddCommandBinding(
 				_monitor64.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Monitor64 );
 
 			ControlBindings.AddCommandBinding(
 				_recording32.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Recording );
 
 			ControlBindings.AddCommandBinding(
 				_recording64.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				Recording64 );
 
 			ControlBindings.AddCommandBinding(
 				_hotFix32.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				HotFix );
 
 			ControlBindings.AddCommandBinding(
 				_hotFix64.ClearButton,
 				viewModel.ClearFileCommand,
-				Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
+				Csc.Infrastructure.Bindings.Commands.BindingOptions.ToggleVisibility,
 				HotFix64 );
 
 			//add field names

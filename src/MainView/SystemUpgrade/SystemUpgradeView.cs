@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 {

@@ -1,7 +1,7 @@
 using System;
 using CentralServer.Audit;
 using Garvanex.Controls;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Helpers;

@@ -1,4 +1,4 @@
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;

@@ -1,6 +1,6 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using CentralServer;
 using System;
@@ -15,8 +15,8 @@ using Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices;
 using Garvanex.Shell.Views.Wizards.CopyDevices.Pages.ChannelSettings;
 using Garvanex.Shell.Views.Wizards.CopyDevices.Pages.DeviceParameters;
 using Garvanex.Shell.Views.Wizards.CopyDevices.Grids;
-using Garvanex.Views;
-using Garvanex.Views.Grids;
+using Csc.Views;
+using Csc.Views.Grids;
 using Garvanex.Controls.NavBar;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices
@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
         /// Grids in the lower area, keyed by grid type. Only the active one is shown.
         /// </summary>
         private readonly Dictionary<MultipleDeviceGridViewType, ViewInfo> _gridViewInfos;
-        private readonly GarvanexNavBarManager _navBarManager;
+        private readonly CscNavBarManager _navBarManager;
         /// <summary>
         /// Pages in the action area, keyed by page type. The nav bar gets one item per entry, and
         /// that item's Value is the key.
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
         {
             InitializeComponent();            
 
-            _navBarManager = new GarvanexNavBarManager(_navigation);            
+            _navBarManager = new CscNavBarManager(_navigation);            
             _navigation.OptionsNavPane.ShowOverflowButton = false;
             _navigation.OptionsNavPane.ShowOverflowPanel = false;
             _navigation.OptionsNavPane.ShowSplitter = false;
@@ -86,7 +86,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                 {
                     MultipleDeviceViewType.AddDevices, new ViewInfo()
                     {
-                        ViewGenerator = vm => new ViewWrapper() { View = new AddDevicesView((AddDevicesViewModel)vm), Caption = Resources.CopyDeviceView_AddDevices_Caption, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.SingleLine3D, IsFormWrapper = false },
+                        ViewGenerator = vm => new ViewWrapper() { View = new AddDevicesView((AddDevicesViewModel)vm), Caption = Resources.CopyDeviceView_AddDevices_Caption, ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.SingleLine3D, IsFormWrapper = false },
                         ViewModelGenerator = () => new AddDevicesViewModel(ViewModel),
                         Image = ImageHelper.GetImage16(ImageType.New),
                         Text = Resources.MultipleDeviceViewType_AddDevices_Text,
@@ -95,7 +95,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                 {
                     MultipleDeviceViewType.DeviceParameters, new ViewInfo()
                     {
-                        ViewGenerator = vm => new ViewWrapper() { View = new DeviceParametersView() { ViewModel = vm }, Caption = Resources.MultipleDeviceView_DeviceParameters_Caption, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.SingleLine, IsFormWrapper = false },
+                        ViewGenerator = vm => new ViewWrapper() { View = new DeviceParametersView() { ViewModel = vm }, Caption = Resources.MultipleDeviceView_DeviceParameters_Caption, ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.SingleLine, IsFormWrapper = false },
                         ViewModelGenerator = () => new DeviceParametersViewModel(ViewModel),
                         Image = ImageHelper.GetImage16(ImageType.Parameters),
                         Text = Resources.MultipleDeviceView_DeviceParameters_Text,
@@ -106,7 +106,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                 {
                     MultipleDeviceViewType.ChannelSettings, new ViewInfo()
                     {
-                        ViewGenerator = vm => new ViewWrapper() { View = new ChannelsView((ChannelsViewModel)vm), Caption = Resources.MultipleDeviceView_ChannelSettings_Caption, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.SingleLine, IsFormWrapper = false },
+                        ViewGenerator = vm => new ViewWrapper() { View = new ChannelsView((ChannelsViewModel)vm), Caption = Resources.MultipleDeviceView_ChannelSettings_Caption, ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.SingleLine, IsFormWrapper = false },
                         ViewModelGenerator = () => new ChannelsViewModel(ViewModel),
                         Image = ImageHelper.GetImage16(ResourceType.DataProbe),
                         Text = Resources.MultipleDeviceView_ChannelSettings_Text,
@@ -296,24 +296,24 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
 
         #region Controls
 
-        public GarvanexSplitContainer InnerSplitContainer;
-        public Garvanex.Views.ViewCollection _actionViewCollection;
-        public Garvanex.Views.ViewCollection _gridViewCollection;
-        private GarvanexSplitterControl _splitter;
-        public GarvanexNavBarControl _navigation;
-        private GarvanexPanel _leftPanel;
-        private GarvanexViewHeaderControl _header;
+        public CscSplitContainer InnerSplitContainer;
+        public Csc.Views.ViewCollection _actionViewCollection;
+        public Csc.Views.ViewCollection _gridViewCollection;
+        private CscSplitterControl _splitter;
+        public CscNavBarControl _navigation;
+        private CscPanel _leftPanel;
+        private CscViewHeaderControl _header;
 
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CopyMultipleDeviceView));
-            this.InnerSplitContainer = new GarvanexSplitContainer();
-            this._actionViewCollection = new Garvanex.Views.ViewCollection();
-            this._gridViewCollection = new Garvanex.Views.ViewCollection();
-            this._splitter = new GarvanexSplitterControl();
-            this._navigation = new GarvanexNavBarControl();
-            this._leftPanel = new GarvanexPanel();
-            this._header = new GarvanexViewHeaderControl();
+            this.InnerSplitContainer = new CscSplitContainer();
+            this._actionViewCollection = new Csc.Views.ViewCollection();
+            this._gridViewCollection = new Csc.Views.ViewCollection();
+            this._splitter = new CscSplitterControl();
+            this._navigation = new CscNavBarControl();
+            this._leftPanel = new CscPanel();
+            this._header = new CscViewHeaderControl();
             this.Panel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.InnerSplitContainer)).BeginInit();
             this.InnerSplitContainer.SuspendLayout();
@@ -375,7 +375,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
             this._navigation.OptionsNavPane.ShowExpandButton = false;
             this._navigation.OptionsNavPane.ShowOverflowButton = false;
             this._navigation.PaintStyleKind = DevExpress.XtraNavBar.NavBarViewKind.NavigationPane;
-            this._navigation.View = new GarvanexSkinNavigationPaneViewInfoRegistrator("GARVANEX Default");
+            this._navigation.View = new CscSkinNavigationPaneViewInfoRegistrator("GARVANEX Default");
             // 
             // _leftPanel
             // 
@@ -389,7 +389,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
             // _header
             // 
             resources.ApplyResources(this._header, "_header");
-            this._header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.SingleLine;
+            this._header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.SingleLine;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 

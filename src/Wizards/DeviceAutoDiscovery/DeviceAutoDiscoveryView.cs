@@ -6,15 +6,15 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.NavBar;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.ChannelSettings;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameters;
-using Garvanex.Views;
-using Garvanex.Views.Grids;
+using Csc.Views;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 {
@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
             InitializeComponent();
 
             // This has to come after InitializeComponent, which creates NavigationView.
-            _navBarManager = new GarvanexNavBarManager( NavigationView );
+            _navBarManager = new CscNavBarManager( NavigationView );
             _okButton.Text = Properties.Resources.DeviceAutoDiscoveryView_OkButtonText;
 
             // Note: need to make sure that the nav pane doesn't show the "overflow" buttons as it will be hidden by default
@@ -61,7 +61,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                                       {
                                                                                                                           View = new FoundDevicesGridView( (FoundDevicesGridViewModel)vm ),
                                                                                                                           Caption = Properties.Resources.DeviceAutoDiscoveryView_DiscoveredDevices_Caption,
-                                                                                                                          ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Caption,
+                                                                                                                          ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Caption,
                                                                                                                           IsFormWrapper = false
                                                                                                                       },
                                                                                             ViewModelGenerator = () =>
@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                              {
                                                                                                                  View = new ChannelsGridView( (ChannelsGridViewModel)vm ),
                                                                                                                  Caption = Properties.Resources.DeviceAutoDiscoveryView_Channels_Caption,
-                                                                                                                 ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Caption,
+                                                                                                                 ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Caption,
                                                                                                                  IsFormWrapper = false
                                                                                                              },
                                                                                    ViewModelGenerator = () =>
@@ -111,7 +111,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                              {
                                                                                                                  View = new DeviceParametersView( (DeviceParametersViewModel)vm ),
                                                                                                                  Caption = Properties.Resources.DeviceAutoDiscoveryView_DeviceParameters_Caption,
-                                                                                                                 ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
+                                                                                                                 ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
                                                                                                                  IsFormWrapper = false
                                                                                                              },
                                                                                    Image = ImageHelper.GetImage16( CentralServer.ResourceType.Country16BitTif ),
@@ -126,7 +126,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                             {
                                                                                                                 View = new ChannelsView( (ChannelsViewModel)vm ),
                                                                                                                 Caption = Properties.Resources.DeviceAutoDiscoveryView_ChannelSettings_Caption,
-                                                                                                                ViewHeaderControlMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
+                                                                                                                ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
                                                                                                                 IsFormWrapper = false
                                                                                                             },
                                                                                   ViewModelGenerator = () => new ChannelsViewModel( ViewModel ),
@@ -373,23 +373,23 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( DeviceAutoDiscoveryView ) );
-            this.InnerSplitContainer = new Garvanex.Controls.Controls.GarvanexSplitContainer();
-            this.ViewCollection1 = new Garvanex.Views.ViewCollection();
-            this.ViewCollection2 = new Garvanex.Views.ViewCollection();
-            this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
-            this.NavigationView = new Garvanex.Controls.NavBar.GarvanexNavBarControl();
-            this._leftPanel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this._line1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._progressTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._buttonStop = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._progressBar = new Garvanex.Controls.Controls.GarvanexProgressBar();
-            this._labelInfo2 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._startButtonTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._buttonStart = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._labelInfo1 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+            this.InnerSplitContainer = new Garvanex.Controls.Controls.CscSplitContainer();
+            this.ViewCollection1 = new Csc.Views.ViewCollection();
+            this.ViewCollection2 = new Csc.Views.ViewCollection();
+            this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
+            this.NavigationView = new Garvanex.Controls.NavBar.CscNavBarControl();
+            this._leftPanel = new Garvanex.Controls.Controls.CscPanel();
+            this._line1 = new Garvanex.Controls.UserControls.CscLine();
+            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._progressTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._buttonStop = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._progressBar = new Garvanex.Controls.Controls.CscProgressBar();
+            this._labelInfo2 = new Garvanex.Controls.Controls.CscLabel();
+            this._startButtonTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._buttonStart = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._labelInfo1 = new Garvanex.Controls.Controls.CscLabel();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
             this.Panel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.InnerSplitContainer)).BeginInit();
             this.InnerSplitContainer.SuspendLayout();
@@ -461,7 +461,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
             this.NavigationView.OptionsNavPane.ShowExpandButton = false;
             this.NavigationView.OptionsNavPane.ShowOverflowButton = false;
             this.NavigationView.PaintStyleKind = DevExpress.XtraNavBar.NavBarViewKind.NavigationPane;
-            this.NavigationView.View = new Garvanex.Controls.NavBar.GarvanexSkinNavigationPaneViewInfoRegistrator( "GARVANEX Default" );
+            this.NavigationView.View = new Garvanex.Controls.NavBar.CscSkinNavigationPaneViewInfoRegistrator( "GARVANEX Default" );
             // 
             // _leftPanel
             // 
@@ -494,14 +494,14 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
             this._progressTableLayout.Controls.Add( this._buttonStop, 2, 0 );
             this._progressTableLayout.Controls.Add( this.garvanexTableLayoutPanel1, 1, 0 );
             this._progressTableLayout.Controls.Add( this._labelInfo2, 0, 0 );
-            this._progressTableLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._progressTableLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
             this._progressTableLayout.Name = "_progressTableLayout";
             // 
             // _buttonStop
             // 
             resources.ApplyResources( this._buttonStop, "_buttonStop" );
-            this._buttonStop.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._buttonStop.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            this._buttonStop.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._buttonStop.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             this._buttonStop.Name = "_buttonStop";
             this._buttonStop.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -513,8 +513,8 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
             // 
             // _progressBar
             // 
-            this._progressBar.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Progress;
-            this._progressBar.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control;
+            this._progressBar.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Progress;
+            this._progressBar.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control;
             resources.ApplyResources( this._progressBar, "_progressBar" );
             this._progressBar.Name = "_progressBar";
             this._progressBar.Properties.Appearance.Font = ( (System.Drawing.Font)( resources.GetObject( "_progressBar.Properties.Appearance.Font" ) ) );
@@ -524,8 +524,8 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
             // _labelInfo2
             // 
             resources.ApplyResources( this._labelInfo2, "_labelInfo2" );
-            this._labelInfo2.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TipLabel;
-            this._labelInfo2.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control;
+            this._labelInfo2.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TipLabel;
+            this._labelInfo2.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control;
             this._labelInfo2.Name = "_labelInfo2";
             // 
             // _startButtonTableLayout
@@ -533,22 +533,22 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
             resources.ApplyResources( this._startButtonTableLayout, "_startButtonTableLayout" );
             this._startButtonTableLayout.Controls.Add( this._buttonStart, 0, 0 );
             this._startButtonTableLayout.Controls.Add( this._labelInfo1, 1, 0 );
-            this._startButtonTableLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._startButtonTableLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
             this._startButtonTableLayout.Name = "_startButtonTableLayout";
             // 
             // _buttonStart
             // 
             resources.ApplyResources( this._buttonStart, "_buttonStart" );
-            this._buttonStart.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._buttonStart.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            this._buttonStart.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._buttonStart.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             this._buttonStart.Name = "_buttonStart";
             this._buttonStart.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _labelInfo1
             // 
             resources.ApplyResources( this._labelInfo1, "_labelInfo1" );
-            this._labelInfo1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TipLabel;
-            this._labelInfo1.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control;
+            this._labelInfo1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.TipLabel;
+            this._labelInfo1.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control;
             this._labelInfo1.Name = "_labelInfo1";
             // 
             // _header
@@ -559,7 +559,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
             // 
             resources.ApplyResources( this._header.ControlPanel, "_header.Panel" );
             this._header.ControlPanel.Name = "Panel";
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -599,30 +599,30 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
         /// Nav bar groups by type. Only Default is filled, and every page item goes into it.
         /// </summary>
         private readonly IDictionary<DeviceAutoDiscoveryPageGroupType, NavBarGroupViewModel> _navBarGroups = new Dictionary<DeviceAutoDiscoveryPageGroupType, NavBarGroupViewModel>();
-        private readonly GarvanexNavBarManager _navBarManager;
+        private readonly CscNavBarManager _navBarManager;
         /// <summary>
         /// Side page definitions by type; their views sit in ViewCollection1, and each also gets a
         /// nav bar item.
         /// </summary>
         private readonly Dictionary<DeviceAutoDiscoveryViewType, ViewInfo> _viewInfos;
         private IContainer components;
-        private GarvanexSplitterControl _splitter;
-        public GarvanexNavBarControl NavigationView;
-        private GarvanexPanel _leftPanel;
-        public GarvanexSplitContainer InnerSplitContainer;
+        private CscSplitterControl _splitter;
+        public CscNavBarControl NavigationView;
+        private CscPanel _leftPanel;
+        public CscSplitContainer InnerSplitContainer;
         public ViewCollection ViewCollection1;
         public ViewCollection ViewCollection2;
-        private Garvanex.Controls.UserControls.GarvanexLine _line1;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexFlowLayoutPanel1;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _progressTableLayout;
-        private GarvanexLabel _labelInfo2;
-        private GarvanexSimpleButton _buttonStop;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private GarvanexProgressBar _progressBar;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _startButtonTableLayout;
-        private GarvanexSimpleButton _buttonStart;
-        private GarvanexLabel _labelInfo1;
+        private Garvanex.Controls.UserControls.CscLine _line1;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexFlowLayoutPanel1;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _progressTableLayout;
+        private CscLabel _labelInfo2;
+        private CscSimpleButton _buttonStop;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private CscProgressBar _progressBar;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _startButtonTableLayout;
+        private CscSimpleButton _buttonStart;
+        private CscLabel _labelInfo1;
 
         #endregion
     }

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CentralServer;
-using Garvanex.Controls.UserControls.CscViewHeaderControl;
+using static Garvanex.Controls.UserControls.CscViewHeaderControl;
 using Csc.Data;
 using Csc.Data.Local;
 using Csc.Infrastructure.Annotations;
@@ -115,7 +115,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
         }
 
         public Csc.Infrastructure.Bindings.Commands.ICommand CancelCommand { get; private set; }
-        public Infrastructure.Bindings.Commands.ICommand CancelScanCommand { get; private set; }
+        public Csc.Infrastructure.Bindings.Commands.ICommand CancelScanCommand { get; private set; }
 
         public ChannelsGridViewModel ChannelsGridViewModel { get; set; }
 
@@ -145,7 +145,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 
         public IResource Server { get; private set; }
 
-        public Infrastructure.Bindings.Commands.ICommand StartScanCommand { get; private set; }
+        public Csc.Infrastructure.Bindings.Commands.ICommand StartScanCommand { get; private set; }
 
         public Dictionary<DeviceAutoDiscoveryViewType, DeviceAutoDiscoveryPageViewModel> ViewModelMap => _viewModelMap;
 

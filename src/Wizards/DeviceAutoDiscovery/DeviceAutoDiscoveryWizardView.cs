@@ -1,4 +1,4 @@
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 {

@@ -1,7 +1,7 @@
 using System;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules

@@ -10,7 +10,7 @@ using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Grids.Helpers.Bindings;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.UserControls;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;

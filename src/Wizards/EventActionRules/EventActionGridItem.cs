@@ -2,7 +2,7 @@ using System;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.TableViews;
 using CentralServer;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules

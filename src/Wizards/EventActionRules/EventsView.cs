@@ -9,7 +9,7 @@ using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UI;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.UserControls;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;

@@ -3,10 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Logging;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Logging;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules

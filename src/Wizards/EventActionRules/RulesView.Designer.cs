@@ -1,5 +1,5 @@
 using System;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules
 {
@@ -20,17 +20,17 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RulesView));
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._bottomTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._actionLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._setConditionButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._setScheduleButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._setTimer = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._param1 = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._actionLayoutPanel2 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._reset = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._bottomTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._actionLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._setConditionButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._setScheduleButton = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._setTimer = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._param1 = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._actionLayoutPanel2 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._reset = new Garvanex.Controls.Controls.CscSimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this._grid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._gridView)).BeginInit();
             this._bottomTableLayout.SuspendLayout();
@@ -41,9 +41,9 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
             // Header.ControlPanel
             // 
             resources.ApplyResources(this.Header.ControlPanel, "Header.Panel");
-            this.Header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.ScopeSearchFilter;
+            this.Header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.ScopeSearchFilter;
             this.Header.HeaderOptions.CommandVisiblity = new System.Nullable<bool>(true);
-            this.Header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.ScopeSearchFilter;
+            this.Header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.ScopeSearchFilter;
             this.Header.HeaderOptions.IsFormHeader = false;
             this.Header.HeaderOptions.Text = "Rules";
             resources.ApplyResources(this.Header, "Header");
@@ -95,38 +95,38 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
             this._actionLayoutPanel1.Controls.Add(this._setScheduleButton);
             this._actionLayoutPanel1.Controls.Add(this._setTimer);
             this._actionLayoutPanel1.Controls.Add(this._param1);
-            this._actionLayoutPanel1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewStyle;
+            this._actionLayoutPanel1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewStyle;
             this._actionLayoutPanel1.Name = "_actionLayoutPanel1";
             // 
             // _setConditionButton
             // 
             resources.ApplyResources(this._setConditionButton, "_setConditionButton");
-            this._setConditionButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
-            this._setConditionButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
+            this._setConditionButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
+            this._setConditionButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
             this._setConditionButton.Name = "_setConditionButton";
             this._setConditionButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _setScheduleButton
             // 
             resources.ApplyResources(this._setScheduleButton, "_setScheduleButton");
-            this._setScheduleButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
-            this._setScheduleButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
+            this._setScheduleButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
+            this._setScheduleButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
             this._setScheduleButton.Name = "_setScheduleButton";
             this._setScheduleButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _setTimer
             // 
             resources.ApplyResources(this._setTimer, "_setTimer");
-            this._setTimer.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
-            this._setTimer.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
+            this._setTimer.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
+            this._setTimer.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
             this._setTimer.Name = "_setTimer";
             this._setTimer.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _param1
             // 
             resources.ApplyResources(this._param1, "_param1");
-            this._param1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
-            this._param1.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
+            this._param1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
+            this._param1.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
             this._param1.Name = "_param1";
             this._param1.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -134,14 +134,14 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
             // 
             resources.ApplyResources(this._actionLayoutPanel2, "_actionLayoutPanel2");
             this._actionLayoutPanel2.Controls.Add(this._reset);
-            this._actionLayoutPanel2.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewStyle;
+            this._actionLayoutPanel2.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewStyle;
             this._actionLayoutPanel2.Name = "_actionLayoutPanel2";
             // 
             // _reset
             // 
             resources.ApplyResources(this._reset, "_reset");
-            this._reset.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
-            this._reset.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
+            this._reset.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SubStyle;
+            this._reset.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SubStyle;
             this._reset.Name = "_reset";
             this._reset.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -172,16 +172,16 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 
         #endregion
 
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _grid;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _gridView;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _bottomTableLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _setTimer;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _reset;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _setScheduleButton;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _setConditionButton;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _actionLayoutPanel1;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _actionLayoutPanel2;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _param1;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridControl _grid;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridView _gridView;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _bottomTableLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _setTimer;
+        private Garvanex.Controls.Controls.CscSimpleButton _reset;
+        private Garvanex.Controls.Controls.CscSimpleButton _setScheduleButton;
+        private Garvanex.Controls.Controls.CscSimpleButton _setConditionButton;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _actionLayoutPanel1;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _actionLayoutPanel2;
+        private Garvanex.Controls.Controls.CscSimpleButton _param1;
     }
 }

@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 				// is cancelled.
 				deviceAutoDiscoveryResult.IsSuccess = deviceAutoDiscoveryResult ? true : deviceAutoDiscoveryResult2;
 			}
-			while (deviceAutoDiscoveryResult2 && Infrastructure.Bindings.DialogUtils.ShowQuestion(Resources.EnterpriseWizardViewModel_ExecuteDeviceAndChannelsStep_Question, false, null) == System.Windows.Forms.DialogResult.Yes);
+			while (deviceAutoDiscoveryResult2 && Csc.Infrastructure.Bindings.DialogUtils.ShowQuestion(Resources.EnterpriseWizardViewModel_ExecuteDeviceAndChannelsStep_Question, false, null) == System.Windows.Forms.DialogResult.Yes);
 			// The step is cancelled only if no round succeeded at all.
 			if (!deviceAutoDiscoveryResult)
 			{
@@ -131,7 +131,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			UpdateDataSet(csObjectDataSet, rootUsersCsObjects);
 			// Cancel leaves the step in its default state, No skips straight to users, and Yes
 			// opens the user-group wizard first.
-			System.Windows.Forms.DialogResult dialogResult = Infrastructure.Bindings.DialogUtils.ShowQuestion(Resources.EnterpriseWizardViewModel_ExecuteUsersStep_Question, true, new CscSimpleInfoViewModel(Resources.EnterpriseWizardViewModel_ExecuteUsersStep_VM_Question, ImageType.User, Resources.seWizardViewModel_ExecuteUsersStep_VM_Heading, Resources.seWizardViewModel_ExecuteUsersStep_VM_Text, ""));
+			System.Windows.Forms.DialogResult dialogResult = Csc.Infrastructure.Bindings.DialogUtils.ShowQuestion(Resources.EnterpriseWizardViewModel_ExecuteUsersStep_Question, true, new CscSimpleInfoViewModel(Resources.EnterpriseWizardViewModel_ExecuteUsersStep_VM_Question, ImageType.User, Resources.seWizardViewModel_ExecuteUsersStep_VM_Heading, Resources.seWizardViewModel_ExecuteUsersStep_VM_Text, ""));
 			if (dialogResult == System.Windows.Forms.DialogResult.Cancel)
 			{
 				return WizardStepResult.Default(null);
@@ -143,7 +143,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 				userGroupWizardDialogViewModel.MultiPageViewModel = new UserGroupWizardViewModel(csObjectDataSet);
 				userGroupWizardView.ViewModel = userGroupWizardDialogViewModel;
 				// Cancelling the group wizard cancels the whole step, and nothing is saved.
-				if (!Infrastructure.Bindings.DialogUtils.ShowDialogView(userGroupWizardView, null).IsSuccess)
+				if (!Csc.Infrastructure.Bindings.DialogUtils.ShowDialogView(userGroupWizardView, null).IsSuccess)
 				{
 					return WizardStepResult.Cancelled(null);
 				}
@@ -152,7 +152,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			var userWizardDialogViewModel = new UserWizardDialogViewModel();
 			userWizardDialogViewModel.MultiPageViewModel = new UserWizardViewModel(csObjectDataSet);
 			userWizardView.ViewModel = userWizardDialogViewModel;
-			Infrastructure.Bindings.ViewDialogResult userWizardResult = Infrastructure.Bindings.DialogUtils.ShowDialogView(userWizardView, null);
+			Csc.Infrastructure.Bindings.ViewDialogResult userWizardResult = Csc.Infrastructure.Bindings.DialogUtils.ShowDialogView(userWizardView, null);
 			// Group changes made before this point are dropped too if the user wizard is
 			// cancelled, since saving happens only after it.
 			if (!(bool)userWizardResult)
@@ -194,7 +194,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			EventsActionsWizardView eventsActionsWizardView = new EventsActionsWizardView();
 			var eventsActionsWizardViewModel = new EventsActionsWizardViewModel(csObjectDataSet);
 			eventsActionsWizardView.ViewModel = eventsActionsWizardViewModel;
-			EventActionsWizardViewDialogResult eventActionsWizardViewDialogResult = (EventActionsWizardViewDialogResult)Infrastructure.Bindings.DialogUtils.ShowDialogView(eventsActionsWizardView, null);
+			EventActionsWizardViewDialogResult eventActionsWizardViewDialogResult = (EventActionsWizardViewDialogResult)Csc.Infrastructure.Bindings.DialogUtils.ShowDialogView(eventsActionsWizardView, null);
 			if (!eventActionsWizardViewDialogResult)
 			{
 				return WizardStepResult.Cancelled(null);

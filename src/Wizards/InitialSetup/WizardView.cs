@@ -4,10 +4,10 @@ using Garvanex.Controls.Langauge;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UiStyleConroller;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Messages;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Messages;
+using Csc.Infrastructure.Utililities.Controls;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -15,7 +15,7 @@ using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup
 {
-	public class WizardView : GarvanexXtraView, IDialogView, IInitializeView
+	public class WizardView : CscXtraView, IDialogView, IInitializeView
 	{
 		public WizardView()
 		{
@@ -89,7 +89,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 				foreach (var step in WizardViewModel.Steps)
 				{
 					_itemsTable.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-					var item = new GarvanexWizardItem
+					var item = new CscWizardItem
 					{
 						Image = step.Image,
 						Step = step.Caption,
@@ -145,26 +145,26 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 		{
 			components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WizardView));
-			garvanexViewFooterControl1 = new GarvanexViewFooterControl();
-			_bottomTableLayout = new GarvanexTableLayoutPanel();
-			RightCommandPanel = new GarvanexFlowLayoutPanel();
-			_launchClientButton = new GarvanexSimpleButton();
-			_exitButton = new GarvanexSimpleButton();
-			_header = new GarvanexViewHeaderControl();
-			_table = new GarvanexTableLayoutPanel();
-			_stepsDescription = new GarvanexLabel();
-			_caption = new GarvanexLabel();
-			_description = new GarvanexLabel();
-			_currentStepCaption = new GarvanexLabel();
-			_stepsScrollable = new GarvanexScrollableControl();
-			_itemsTable = new GarvanexTableLayoutPanel();
-			garvanexWizardItem3 = new GarvanexWizardItem();
-			garvanexWizardItem2 = new GarvanexWizardItem();
-			garvanexWizardItem1 = new GarvanexWizardItem();
-			_stepTable = new GarvanexTableLayoutPanel();
-			_nextStep = new GarvanexSimpleButton();
-			_skipStep = new GarvanexSimpleButton();
-			_panel = new GarvanexPanel();
+			garvanexViewFooterControl1 = new CscViewFooterControl();
+			_bottomTableLayout = new CscTableLayoutPanel();
+			RightCommandPanel = new CscFlowLayoutPanel();
+			_launchClientButton = new CscSimpleButton();
+			_exitButton = new CscSimpleButton();
+			_header = new CscViewHeaderControl();
+			_table = new CscTableLayoutPanel();
+			_stepsDescription = new CscLabel();
+			_caption = new CscLabel();
+			_description = new CscLabel();
+			_currentStepCaption = new CscLabel();
+			_stepsScrollable = new CscScrollableControl();
+			_itemsTable = new CscTableLayoutPanel();
+			garvanexWizardItem3 = new CscWizardItem();
+			garvanexWizardItem2 = new CscWizardItem();
+			garvanexWizardItem1 = new CscWizardItem();
+			_stepTable = new CscTableLayoutPanel();
+			_nextStep = new CscSimpleButton();
+			_skipStep = new CscSimpleButton();
+			_panel = new CscPanel();
 			garvanexViewFooterControl1.Panel.SuspendLayout();
 			garvanexViewFooterControl1.SuspendLayout();
 			_bottomTableLayout.SuspendLayout();
@@ -201,22 +201,22 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			resources.ApplyResources(RightCommandPanel, "RightCommandPanel");
 			RightCommandPanel.Controls.Add(_launchClientButton);
 			RightCommandPanel.Controls.Add(_exitButton);
-			RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Panel;
+			RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Panel;
 			RightCommandPanel.Name = "RightCommandPanel";
 			// 
 			// _launchClientButton
 			// 
 			resources.ApplyResources(_launchClientButton, "_launchClientButton");
-			_launchClientButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-			_launchClientButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+			_launchClientButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+			_launchClientButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
 			_launchClientButton.Name = "_launchClientButton";
 			_launchClientButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 
 			// _exitButton
 			// 
 			resources.ApplyResources(_exitButton, "_exitButton");
-			_exitButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-			_exitButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+			_exitButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+			_exitButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
 			_exitButton.Name = "_exitButton";
 			_exitButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 
@@ -228,7 +228,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			// 
 			resources.ApplyResources(_header.ControlPanel, "_header.Panel");
 			_header.ControlPanel.Name = "Panel";
-			_header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.ForForm;
+			_header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.ForForm;
 			_header.IsFormHeader = true;
 			_header.Name = "_header";
 			_header.TabStop = false;
@@ -249,14 +249,14 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			// 
 			_stepsDescription.AutoEllipsis = true;
 			resources.ApplyResources(_stepsDescription, "_stepsDescription");
-			_stepsDescription.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label01;
-			_stepsDescription.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+			_stepsDescription.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label01;
+			_stepsDescription.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
 			_stepsDescription.Name = "_stepsDescription";
 			// 
 			// _caption
 			// 
-			_caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label04;
-			_caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelValue;
+			_caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label04;
+			_caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelValue;
 			_caption.Cursor = System.Windows.Forms.Cursors.Default;
 			resources.ApplyResources(_caption, "_caption");
 			_caption.Name = "_caption";
@@ -265,16 +265,16 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			// 
 			_description.AutoEllipsis = true;
 			resources.ApplyResources(_description, "_description");
-			_description.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label01;
-			_description.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+			_description.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label01;
+			_description.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
 			_description.Name = "_description";
 			// 
 			// _currentStepCaption
 			// 
 			_currentStepCaption.AutoEllipsis = true;
 			resources.ApplyResources(_currentStepCaption, "_currentStepCaption");
-			_currentStepCaption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label01;
-			_currentStepCaption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+			_currentStepCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label01;
+			_currentStepCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
 			_currentStepCaption.Name = "_currentStepCaption";
 			// 
 			// _stepsScrollable
@@ -335,15 +335,15 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			// _nextStep
 			// 
 			resources.ApplyResources(_nextStep, "_nextStep");
-			_nextStep.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button01;
-			_nextStep.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+			_nextStep.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button01;
+			_nextStep.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
 			_nextStep.Name = "_nextStep";
 			// 
 			// _skipStep
 			// 
 			resources.ApplyResources(_skipStep, "_skipStep");
-			_skipStep.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button01;
-			_skipStep.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+			_skipStep.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button01;
+			_skipStep.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
 			_skipStep.Name = "_skipStep";
 			// 
 			// _panel
@@ -390,25 +390,25 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 		#endregion
 
 		private System.ComponentModel.IContainer components;
-		private GarvanexViewHeaderControl _header;
-		private GarvanexTableLayoutPanel _table;
-		private GarvanexLabel _stepsDescription;
-		private GarvanexLabel _caption;
-		private GarvanexLabel _description;
-		private GarvanexLabel _currentStepCaption;
-		private GarvanexScrollableControl _stepsScrollable;
-		private GarvanexTableLayoutPanel _itemsTable;
-		private GarvanexWizardItem garvanexWizardItem3;
-		private GarvanexWizardItem garvanexWizardItem2;
-		private GarvanexWizardItem garvanexWizardItem1;
-		private GarvanexTableLayoutPanel _stepTable;
-		private GarvanexSimpleButton _skipStep;
-		private GarvanexSimpleButton _nextStep;
-		private GarvanexPanel _panel;
-		private GarvanexViewFooterControl garvanexViewFooterControl1;
-		protected internal GarvanexTableLayoutPanel _bottomTableLayout;
-		protected GarvanexFlowLayoutPanel RightCommandPanel;
-		protected GarvanexSimpleButton _launchClientButton;
-		protected GarvanexSimpleButton _exitButton;
+		private CscViewHeaderControl _header;
+		private CscTableLayoutPanel _table;
+		private CscLabel _stepsDescription;
+		private CscLabel _caption;
+		private CscLabel _description;
+		private CscLabel _currentStepCaption;
+		private CscScrollableControl _stepsScrollable;
+		private CscTableLayoutPanel _itemsTable;
+		private CscWizardItem garvanexWizardItem3;
+		private CscWizardItem garvanexWizardItem2;
+		private CscWizardItem garvanexWizardItem1;
+		private CscTableLayoutPanel _stepTable;
+		private CscSimpleButton _skipStep;
+		private CscSimpleButton _nextStep;
+		private CscPanel _panel;
+		private CscViewFooterControl garvanexViewFooterControl1;
+		protected internal CscTableLayoutPanel _bottomTableLayout;
+		protected CscFlowLayoutPanel RightCommandPanel;
+		protected CscSimpleButton _launchClientButton;
+		protected CscSimpleButton _exitButton;
 	}
 }

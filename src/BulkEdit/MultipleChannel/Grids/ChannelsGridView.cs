@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Grids
 	using Garvanex.Controls;
 	using Garvanex.Controls.Grids.Helpers;
 	using Garvanex.Controls.Grids.CustomGrid;
-	using Garvanex.Controls.UserControls.CscViewHeaderControl;
+	using static Garvanex.Controls.UserControls.CscViewHeaderControl;
 	using Csc.Infrastructure.Bindings;
 	using Csc.Infrastructure.Utililities;
 	using Csc.Views.Grids;

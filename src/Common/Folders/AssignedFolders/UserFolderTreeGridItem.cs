@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 using CentralServer;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
 {

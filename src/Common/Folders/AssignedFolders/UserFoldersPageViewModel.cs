@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
     /// inherited through group membership are tracked separately. The page counts as changed when
     /// the current set differs from the original set.
     /// </summary>
-    public class UserFoldersPageViewModel: CscPageViewModel, ICSObjectPageViewModel, IInheritedSelector
+    public class UserFoldersPageViewModel: GarvanexPageViewModel, ICSObjectPageViewModel, IInheritedSelector
     {
         #region Members
 

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using Garvanex.Controls.Common;
 using Garvanex.Controls.Editors.GlyphSkinnedTextEdit;
 using Garvanex.Controls.Grids.CustomTreeList;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using CentralServer;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
 {
@@ -19,9 +19,9 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
         /// </summary>
         private IContainer components = null;
 
-        private GarvanexTreeList2 _treeView;
-        private GarvanexTreeListColumn _nameColumn;
-        private GarvanexTreeListColumn _inheritedFromColumn;
+        private CscTreeList2 _treeView;
+        private CscTreeListColumn _nameColumn;
+        private CscTreeListColumn _inheritedFromColumn;
         private RepositoryItemGlyphSkinnedTextEdit _repositoryItemGlyphSkinnedTextEdit1;
 
         /// <summary>
@@ -46,10 +46,10 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
         private void InitializeComponent()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(UserFoldersTreeListView));
-            this._treeView = new GarvanexTreeList2();
-            this._nameColumn = new GarvanexTreeListColumn();
+            this._treeView = new CscTreeList2();
+            this._nameColumn = new CscTreeListColumn();
             this._repositoryItemGlyphSkinnedTextEdit1 = new RepositoryItemGlyphSkinnedTextEdit();
-            this._inheritedFromColumn = new GarvanexTreeListColumn();
+            this._inheritedFromColumn = new CscTreeListColumn();
             ((System.ComponentModel.ISupportInitialize)(this._treeView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._repositoryItemGlyphSkinnedTextEdit1)).BeginInit();
             this.SuspendLayout();

@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Common;
 using Garvanex.Controls.Grids.CustomTreeList;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Bindings;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
@@ -13,7 +13,7 @@ using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
 {
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
     /// </summary>
     /// <seealso cref="Garvanex.Controls.Controls.GarvanexXtraView" />
     /// <seealso cref="Garvanex.Infrastructure.Bindings.ISearchable" />
-    public partial class UserFoldersTreeListView : GarvanexXtraView, ISearchable
+    public partial class UserFoldersTreeListView : CscXtraView, ISearchable
     {
         /// <summary>
         /// Wraps the tree so it follows the bound view model; created once and kept for the

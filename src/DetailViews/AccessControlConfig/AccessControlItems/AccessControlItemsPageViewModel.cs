@@ -13,7 +13,7 @@ using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItems
 {
-    public partial class AccessControlItemsPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public partial class AccessControlItemsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private CentralServer.AccessControlConfig _accessControl;
         private object _editorViewModel;

@@ -6,7 +6,7 @@ using Garvanex.Controls.UserControls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Controls;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync
@@ -39,18 +39,18 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MultipleAccessControlItemsView));
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._buttonFlow = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._leftPanel = new Garvanex.Controls.Controls.GarvanexPanel();
-            this.InnerSplitContainer = new Garvanex.Controls.Controls.GarvanexSplitContainer();
-            this._actionViewCollection = new Garvanex.Views.ViewCollection();
-            this._gridViewCollection = new Garvanex.Views.ViewCollection();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
-            this._navigation = new Garvanex.Controls.NavBar.GarvanexNavBarControl();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._buttonFlow = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._leftPanel = new Garvanex.Controls.Controls.CscPanel();
+            this.InnerSplitContainer = new Garvanex.Controls.Controls.CscSplitContainer();
+            this._actionViewCollection = new Csc.Views.ViewCollection();
+            this._gridViewCollection = new Csc.Views.ViewCollection();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
+            this._navigation = new Garvanex.Controls.NavBar.CscNavBarControl();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this._buttonFlow.SuspendLayout();
@@ -79,28 +79,28 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
             this._buttonFlow.Controls.Add(this._cancel);
             this._buttonFlow.Controls.Add(this._ok);
             this._buttonFlow.Controls.Add(this._apply);
-            this._buttonFlow.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPanelStyle;
+            this._buttonFlow.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FooterPanelStyle;
             this._buttonFlow.Name = "_buttonFlow";
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonStyle;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButtonStyle;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonStyle;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButtonStyle;
             this._cancel.Name = "_cancel";
             // 
             // _ok
             // 
             resources.ApplyResources(this._ok, "_ok");
-            this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonStyle;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButtonStyle;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonStyle;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButtonStyle;
             this._ok.Name = "_ok";
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonStyle;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButtonStyle;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonStyle;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DialogButtonStyle;
             this._apply.Name = "_apply";
             // 
             // _leftPanel
@@ -150,7 +150,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Text;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Text;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -174,7 +174,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
             this._navigation.OptionsNavPane.ShowExpandButton = false;
             this._navigation.OptionsNavPane.ShowOverflowButton = false;
             this._navigation.PaintStyleKind = DevExpress.XtraNavBar.NavBarViewKind.NavigationPane;
-            this._navigation.View = new Garvanex.Controls.NavBar.GarvanexSkinNavigationPaneViewInfoRegistrator("GARVANEX Default");
+            this._navigation.View = new Garvanex.Controls.NavBar.CscSkinNavigationPaneViewInfoRegistrator("GARVANEX Default");
             // 
             // MultipleAccessControlItemsView
             // 

@@ -13,19 +13,19 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync.Editors.AccessControlItemEditor;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync.Grids;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using DevExpress.XtraNavBar;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync
 {
-    public partial class MultipleAccessControlItemsView : Garvanex.Controls.Controls.GarvanexXtraView, Garvanex.Infrastructure.Bindings.IDialogView, IDisposable
+    public partial class MultipleAccessControlItemsView : Garvanex.Controls.Controls.CscXtraView, Csc.Infrastructure.Bindings.IDialogView, IDisposable
     {
         #region Private Fields
 
         private readonly Dictionary<MultipleItemsGridViewType, ViewInfo> _gridViewInfos;
         private readonly IDictionary<MultipleItemsPageGroupType, NavBarGroupViewModel> _navBarGroups = new Dictionary<MultipleItemsPageGroupType, NavBarGroupViewModel>();
-        private readonly GarvanexNavBarManager _navBarManager;
+        private readonly CscNavBarManager _navBarManager;
         private readonly Dictionary<MultipleItemsViewType, ViewInfo> _viewInfos;
 
         #endregion Private Fields
@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
         {
             InitializeComponent();
 
-            _navBarManager = new GarvanexNavBarManager(_navigation);
+            _navBarManager = new CscNavBarManager(_navigation);
 
 
             // These options are set here as well as in the designer, after the manager has been
@@ -69,14 +69,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
 
             _viewInfos = new Dictionary<MultipleItemsViewType, ViewInfo>
             {
-                { MultipleItemsViewType.Details, new ViewInfo { ViewGenerator = vm => new Garvanex.Views.ViewWrapper
+                { MultipleItemsViewType.Details, new ViewInfo { ViewGenerator = vm => new Csc.Views.ViewWrapper
                 {
                 View = new AccessControlItemEditorView
                     {
                         ViewModel = vm,
                         },
                         Caption = Resources.Caption_Details,
-                        ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Image,
+                        ViewHeaderControlMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Image,
                         IsFormWrapper = false
                 },
                     ViewModelGenerator = () => new AccessControlItemEditorViewModel(ViewModel),
@@ -135,7 +135,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
                 _gridViewCollection.Controls.Add((Control)viewInfo.View);
                 // Every grid view model must implement IValidatableGridViewModel; otherwise this
                 // cast throws during construction.
-                ViewModel.GridViewModelMap[pair.Key] = (Garvanex.Views.Grids.IValidatableGridViewModel)viewInfo.View.ViewModel;
+                ViewModel.GridViewModelMap[pair.Key] = (Csc.Views.Grids.IValidatableGridViewModel)viewInfo.View.ViewModel;
             }
             foreach (var pair in _viewInfos)
             {
@@ -179,7 +179,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
             ViewModel.StateChanged += ViewModel_StateChanged;
 
             // Keeps the selected navigation item and ActiveViewType in step in both directions.
-            ControlBindings.AddNotifyPropertyChangedBinding<GarvanexNavBarManager, object, MultipleAccessControlItemsViewModel, MultipleItemsViewType>
+            ControlBindings.AddNotifyPropertyChangedBinding<CscNavBarManager, object, MultipleAccessControlItemsViewModel, MultipleItemsViewType>
                 (_navBarManager, x => x.Value, ViewModel, x => x.ActiveViewType, null, null, System.Windows.Forms.ControlUpdateMode.OnPropertyChanged, System.Windows.Forms.ControlUpdateMode.OnPropertyChanged);
             ControlBindings.AddCommandBinding(_apply, ViewModel, x => x.ApplyCommand, BindingOptions.OnlyChangingBindingSource, BindingOptions.OnlyChangedBindingControl);
             ControlBindings.AddCommandBinding(_ok, ViewModel, x => x.OkCommand, BindingOptions.OnlyChangingBindingSource, BindingOptions.OnlyChangedBindingControl);
@@ -247,18 +247,18 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
 
         #region Component Designer generated code
 
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _buttonFlow;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _apply;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _ok;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        private Garvanex.Controls.Controls.GarvanexPanel _leftPanel;
-        public Garvanex.Controls.Controls.GarvanexSplitContainer InnerSplitContainer;
-        public Garvanex.Views.ViewCollection _actionViewCollection;
-        public Garvanex.Views.ViewCollection _gridViewCollection;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.Controls.GarvanexSplitterControl _splitter;
-        public Garvanex.Controls.NavBar.GarvanexNavBarControl _navigation;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _buttonFlow;
+        private Garvanex.Controls.Controls.CscSimpleButton _apply;
+        private Garvanex.Controls.Controls.CscSimpleButton _ok;
+        private Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        private Garvanex.Controls.Controls.CscPanel _leftPanel;
+        public Garvanex.Controls.Controls.CscSplitContainer InnerSplitContainer;
+        public Csc.Views.ViewCollection _actionViewCollection;
+        public Csc.Views.ViewCollection _gridViewCollection;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.Controls.CscSplitterControl _splitter;
+        public Garvanex.Controls.NavBar.CscNavBarControl _navigation;
         #endregion
     }
 }

@@ -3,11 +3,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
 {
-    public class DefinitionsPageView : GarvanexXtraView
+    public class DefinitionsPageView : CscXtraView
     {
         #region Construction
 
@@ -89,12 +89,12 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.DefinitionsPageView));
-            this._warning = new Garvanex.Controls.UserControls.GarvanexBorder();
-            this._warningLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._refresh = new Garvanex.Controls.Controls.GarvanexNewHeaderIconButton();
-            this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
-            this._editorHolder = new Garvanex.Views.PlaceHolderView();
+            this._warning = new Garvanex.Controls.UserControls.CscBorder();
+            this._warningLabel = new Garvanex.Controls.Controls.CscLabel();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._refresh = new Garvanex.Controls.Controls.CscNewHeaderIconButton();
+            this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
+            this._editorHolder = new Csc.Views.PlaceHolderView();
             this._itemsTreeView = new Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.ItemsTreeView();
             this._warning.Panel.SuspendLayout();
             this._warning.SuspendLayout();
@@ -112,8 +112,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
             this._warningLabel.Appearance.Image = global::Garvanex.Shell.Properties.Images.icon_16_yellow_alert;
             this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
             resources.ApplyResources(this._warningLabel, "_warningLabel");
-            this._warningLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogContentRed;
-            this._warningLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Warning;
+            this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogContentRed;
+            this._warningLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Warning;
             this._warningLabel.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
             this._warningLabel.Name = "_warningLabel";
 
@@ -188,14 +188,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
 
         private IContainer components;
 
-        private Garvanex.Controls.Controls.GarvanexSplitterControl _splitter;
+        private Garvanex.Controls.Controls.CscSplitterControl _splitter;
 
-        private Garvanex.Controls.UserControls.GarvanexBorder _warning;
-        private Garvanex.Controls.Controls.GarvanexLabel _warningLabel;
+        private Garvanex.Controls.UserControls.CscBorder _warning;
+        private Garvanex.Controls.Controls.CscLabel _warningLabel;
 
-        private Garvanex.Views.PlaceHolderView _editorHolder;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.Controls.GarvanexNewHeaderIconButton _refresh;
+        private Csc.Views.PlaceHolderView _editorHolder;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.Controls.CscNewHeaderIconButton _refresh;
 
         private ItemsTreeView _itemsTreeView;
 

@@ -17,10 +17,10 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
     using Csc.Infrastructure.Validation;
     using Garvanex.Shell.Data;
     using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Editors;
-    using Infrastructure;
+    using Csc.Infrastructure;
     using Properties;
 
-    public class DefinitionsPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class DefinitionsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         /// <summary>
         /// Ordered by enum value for the severity picker. It is reset when colours load so bound

@@ -31,16 +31,16 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ItemsTreeView));
             this.Panel = new System.Windows.Forms.Panel();
-            this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
+            this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
             this._itemsErrorHolder = new Garvanex.Controls.CustomRepositoryItem.ErrorHolder();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._tree = new Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeList2();
-            this._title = new Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._tree = new Garvanex.Controls.Grids.CustomTreeList.CscTreeList2();
+            this._title = new Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn();
             this._textEdit = new Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit();
-            this._options = new Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
+            this._options = new Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn();
             this._optionsEdit = new Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit();
             this._topTable.SuspendLayout();
             this._leftActionLayout.SuspendLayout();
@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
             // _rightActionLayout
             // 
             resources.ApplyResources(this._rightActionLayout, "_rightActionLayout");
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flyout;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flyout;
             this._rightActionLayout.Name = "_rightActionLayout";
             // 
             // _leftActionLayout
@@ -75,20 +75,20 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._caption);
             this._leftActionLayout.Controls.Add(this._itemsErrorHolder);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flyout;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flyout;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _caption
             // 
             resources.ApplyResources(this._caption, "_caption");
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DisabledFlyout;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Primary;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DisabledFlyout;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Primary;
             this._caption.Name = "_caption";
             // 
             // _itemsErrorHolder
             // 
-            this._itemsErrorHolder.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Error;
-            this._itemsErrorHolder.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Error;
+            this._itemsErrorHolder.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Error;
+            this._itemsErrorHolder.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Error;
             resources.ApplyResources(this._itemsErrorHolder, "_itemsErrorHolder");
             this._itemsErrorHolder.Name = "_itemsErrorHolder";
             this._itemsErrorHolder.TabStop = false;
@@ -210,15 +210,15 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
 
 		#endregion
 		private System.Windows.Forms.Panel Panel;
-		protected Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _topTable;
-		protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightActionLayout;
-		protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-		protected Garvanex.Controls.Controls.GarvanexLabel _caption;
-		protected Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-		private Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeList2 _tree;
-		private Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn _title;
+		protected Garvanex.Controls.Layouts.CscTableLayoutPanel _topTable;
+		protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightActionLayout;
+		protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+		protected Garvanex.Controls.Controls.CscLabel _caption;
+		protected Garvanex.Controls.UserControls.CscLine garvanexLine1;
+		private Garvanex.Controls.Grids.CustomTreeList.CscTreeList2 _tree;
+		private Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn _title;
 		private Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit _textEdit;
-		private Garvanex.Controls.Grids.CustomTreeList.GarvanexTreeListColumn _options;
+		private Garvanex.Controls.Grids.CustomTreeList.CscTreeListColumn _options;
 		private Garvanex.Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit _optionsEdit;
 		private Garvanex.Controls.CustomRepositoryItem.ErrorHolder _itemsErrorHolder;
 	}

@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
 	/// <summary>
 	/// Cvi pregled.
 	/// </summary>
-	public partial class ItemsTreeView : Garvanex.Controls.Controls.GarvanexXtraView
+	public partial class ItemsTreeView : Garvanex.Controls.Controls.CscXtraView
 	{
 		private readonly TreeListBaseGridViewModelHandler _treeListHandler;
 

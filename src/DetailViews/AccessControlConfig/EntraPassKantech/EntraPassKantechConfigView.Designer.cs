@@ -29,14 +29,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.EntraPassKantech
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EntraPassKantechConfigView));
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._https = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._apiKey = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._port = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
-            this._tempUnlockTime = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._https = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._apiKey = new Garvanex.Controls.UserControls.CscTextBox();
+            this._host = new Garvanex.Controls.UserControls.CscTextBox();
+            this._port = new Garvanex.Controls.UserControls.CscTextBox();
+            this._username = new Garvanex.Controls.UserControls.CscTextBox();
+            this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
+            this._tempUnlockTime = new Garvanex.Controls.UserControls.CscTextBox();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._https.CheckEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._apiKey.TextEditProperties)).BeginInit();
@@ -141,13 +141,13 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.EntraPassKantech
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _host;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _port;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _username;
-        private Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2 _password;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _apiKey;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _https;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _tempUnlockTime;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscTextBox _host;
+        private Garvanex.Controls.UserControls.CscTextBox _port;
+        private Garvanex.Controls.UserControls.CscTextBox _username;
+        private Garvanex.Controls.UserControls.CscCheckedPasswordBox2 _password;
+        private Garvanex.Controls.UserControls.CscTextBox _apiKey;
+        private Garvanex.Controls.UserControls.CscCheckBox _https;
+        private Garvanex.Controls.UserControls.CscTextBox _tempUnlockTime;
     }
 }

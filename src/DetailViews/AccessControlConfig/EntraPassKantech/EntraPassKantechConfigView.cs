@@ -4,7 +4,7 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.EntraPassKantech
 {
-    public partial class EntraPassKantechConfigView : Garvanex.Controls.Controls.GarvanexXtraView
+    public partial class EntraPassKantechConfigView : Garvanex.Controls.Controls.CscXtraView
     {
         /// <summary>
         /// The view model type is set and both handlers are attached here, so bindings are created

@@ -1,10 +1,10 @@
 using System;
 using CentralServer;
 
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.EntraPassKantech

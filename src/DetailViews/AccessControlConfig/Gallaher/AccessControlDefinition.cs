@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 {
 	using System.Collections.Generic;
-	using Garvanex.Infrastructure.Annotations;
+	using Csc.Infrastructure.Annotations;
 
 	[UsedImplicitly]
 	public class AccessControlDefinition

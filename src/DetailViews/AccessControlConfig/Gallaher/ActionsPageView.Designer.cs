@@ -30,13 +30,13 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActionsPageView));
-			this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-			this._refresh = new Garvanex.Controls.Controls.GarvanexNewHeaderIconButton();
-			this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
+			this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+			this._refresh = new Garvanex.Controls.Controls.CscNewHeaderIconButton();
+			this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
 			this._eventsTableView = new Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher.ActionsTableView();
 			this._editor = new Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher.ActionEditor();
-			this._warning = new Garvanex.Controls.UserControls.GarvanexBorder();
-			this._warningLabel = new Garvanex.Controls.Controls.GarvanexLabel();
+			this._warning = new Garvanex.Controls.UserControls.CscBorder();
+			this._warningLabel = new Garvanex.Controls.Controls.CscLabel();
 			this._header.ControlPanel.SuspendLayout();
 			this._warning.Panel.SuspendLayout();
 			this._warning.SuspendLayout();
@@ -151,8 +151,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 			this._warningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
 			this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 			this._warningLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-			this._warningLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.EntryText;
-			this._warningLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexLabel;
+			this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.EntryText;
+			this._warningLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CscLabel;
 			this._warningLabel.Dock = System.Windows.Forms.DockStyle.Top;
 			this._warningLabel.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
 			this._warningLabel.Location = new System.Drawing.Point(5, 5);
@@ -187,12 +187,12 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 
 		#endregion
 
-		private Controls.UserControls.GarvanexViewHeaderControl _header;
+		private Controls.UserControls.CscViewHeaderControl _header;
 		private ActionsTableView _eventsTableView;
-		private Controls.Controls.GarvanexSplitterControl _splitter;
+		private Controls.Controls.CscSplitterControl _splitter;
 		private ActionEditor _editor;
-		private Controls.Controls.GarvanexNewHeaderIconButton _refresh;
-		private Controls.UserControls.GarvanexBorder _warning;
-		private Controls.Controls.GarvanexLabel _warningLabel;
+		private Controls.Controls.CscNewHeaderIconButton _refresh;
+		private Controls.UserControls.CscBorder _warning;
+		private Controls.Controls.CscLabel _warningLabel;
 	}
 }

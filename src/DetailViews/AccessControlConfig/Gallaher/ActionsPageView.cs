@@ -1,11 +1,11 @@
 using System;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings.ControlBindings;
+using Csc.Infrastructure.Bindings.ControlBindings;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 {
-	public partial class ActionsPageView : GarvanexXtraView
+	public partial class ActionsPageView : CscXtraView
 	{
 		public ActionsPageView()
 		{

@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
     /// Actions page of the access-control configuration; keeps the table of actions, the editor for
     /// the current row and the event type and door definitions fetched from the server.
     /// </summary>
-    public class ActionsPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class ActionsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         public ActionsPageViewModel()
         {
@@ -243,7 +243,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
         GallaherActionConfig _actionConfig;
         bool _isUpdating;
         [TrackChanges(DefaultValue = false)]
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         bool _listChanged;
         ICSObject _resource;
     }

@@ -22,15 +22,15 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActionsTableView));
-            this._topTable = new GarvanexTableLayoutPanel();
-            this._line = new GarvanexLine();
-            this._rightActionLayout = new GarvanexFlowLayoutPanel();
-            this._delete = new GarvanexIconButton();
-            this._leftActionLayout = new GarvanexFlowLayoutPanel();
-            this._new = new GarvanexDropDownButton();
-            this._caption = new GarvanexLabel();
-            this._gridControl = new GarvanexGridControl();
-            this._gridView = new GarvanexGridView();
+            this._topTable = new CscTableLayoutPanel();
+            this._line = new CscLine();
+            this._rightActionLayout = new CscFlowLayoutPanel();
+            this._delete = new CscIconButton();
+            this._leftActionLayout = new CscFlowLayoutPanel();
+            this._new = new CscDropDownButton();
+            this._caption = new CscLabel();
+            this._gridControl = new CscGridControl();
+            this._gridView = new CscGridView();
             this._topTable.SuspendLayout();
             this._rightActionLayout.SuspendLayout();
             this._leftActionLayout.SuspendLayout();
@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this._rightActionLayout.AutoSize = true;
             this._rightActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._rightActionLayout.Controls.Add(this._delete);
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.ActionBar;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.ActionBar;
             this._rightActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._rightActionLayout.Location = new System.Drawing.Point(706, 0);
             this._rightActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -98,8 +98,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             this._delete.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._delete.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Button;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.IconButton;
+            this._delete.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Button;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.IconButton;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Dock = System.Windows.Forms.DockStyle.Fill;
             this._delete.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Image")));
@@ -120,7 +120,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this._leftActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._leftActionLayout.Controls.Add(this._new);
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.ActionBar;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.ActionBar;
             this._leftActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._leftActionLayout.Location = new System.Drawing.Point(0, 0);
             this._leftActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -133,8 +133,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             // _new
             // 
             this._new.AutoSize = true;
-            this._new.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Button;
-            this._new.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.DropDownButton;
+            this._new.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Button;
+            this._new.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.DropDownButton;
             this._new.Dock = System.Windows.Forms.DockStyle.Fill;
             this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
             this._new.Image = ((System.Drawing.Image)(resources.GetObject("_new.Image")));
@@ -150,8 +150,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             // _caption
             // 
             this._caption.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._caption.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Label;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Caption;
+            this._caption.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Label;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Caption;
             this._caption.Location = new System.Drawing.Point(121, 10);
             this._caption.Margin = new System.Windows.Forms.Padding(5);
             this._caption.MinimumSize = new System.Drawing.Size(0, 30);
@@ -208,14 +208,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this.PerformLayout();
         }
 
-        protected GarvanexTableLayoutPanel _topTable;
-        protected GarvanexLine _line;
-        protected GarvanexFlowLayoutPanel _rightActionLayout;
-        protected GarvanexIconButton _delete;
-        protected GarvanexFlowLayoutPanel _leftActionLayout;
-        private GarvanexDropDownButton _new;
-        private GarvanexGridControl _gridControl;
-        private GarvanexGridView _gridView;
-        protected GarvanexLabel _caption;
+        protected CscTableLayoutPanel _topTable;
+        protected CscLine _line;
+        protected CscFlowLayoutPanel _rightActionLayout;
+        protected CscIconButton _delete;
+        protected CscFlowLayoutPanel _leftActionLayout;
+        private CscDropDownButton _new;
+        private CscGridControl _gridControl;
+        private CscGridView _gridView;
+        protected CscLabel _caption;
     }
 }

@@ -4,12 +4,12 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
     using Common;
     using Controls.Controls;
     using Controls.Grids.CustomGrid;
-    using Infrastructure.Bindings;
-    using Infrastructure.Bindings.Commands;
-    using Infrastructure.Utililities;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Utililities;
     using TableViews;
 
-    public partial class ActionsTableView : GarvanexXtraView, ISearchable
+    public partial class ActionsTableView : CscXtraView, ISearchable
     {
         private readonly ActionTypeFormatter _actionTypeFormatter = new ActionTypeFormatter();
 

@@ -6,14 +6,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.GenericAdapter
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-		private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _host;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _port;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _username;
-		private Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2 _password;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _connectionTimeout;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _tempUnlockTime;
-		private Garvanex.Controls.UserControls.GarvanexCheckBox _https;
+		private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+		private Garvanex.Controls.UserControls.CscTextBox _host;
+		private Garvanex.Controls.UserControls.CscTextBox _port;
+		private Garvanex.Controls.UserControls.CscTextBox _username;
+		private Garvanex.Controls.UserControls.CscCheckedPasswordBox2 _password;
+		private Garvanex.Controls.UserControls.CscTextBox _connectionTimeout;
+		private Garvanex.Controls.UserControls.CscTextBox _tempUnlockTime;
+		private Garvanex.Controls.UserControls.CscCheckBox _https;
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -33,14 +33,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.GenericAdapter
 		private void InitializeComponent()
 		{
 			var resources = new System.ComponentModel.ComponentResourceManager(typeof(GenericAdapterConfigView));
-			this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._https = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-			this._tempUnlockTime = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._connectionTimeout = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._port = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
+			this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._https = new Garvanex.Controls.UserControls.CscCheckBox();
+			this._tempUnlockTime = new Garvanex.Controls.UserControls.CscTextBox();
+			this._connectionTimeout = new Garvanex.Controls.UserControls.CscTextBox();
+			this._host = new Garvanex.Controls.UserControls.CscTextBox();
+			this._port = new Garvanex.Controls.UserControls.CscTextBox();
+			this._username = new Garvanex.Controls.UserControls.CscTextBox();
+			this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
 			(this._table).SuspendLayout();
 			(this._https.CheckEditProperties).BeginInit();
 			(this._tempUnlockTime.TextEditProperties).BeginInit();

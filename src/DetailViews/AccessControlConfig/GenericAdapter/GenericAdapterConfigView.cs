@@ -4,16 +4,16 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.GenericAdapter
 	using System.Windows.Forms;
 	using Garvanex.Controls.Controls;
 	using Garvanex.Controls.Helpers;
-	using Garvanex.Data;
-	using Garvanex.Infrastructure;
-	using Garvanex.Infrastructure.Annotations;
-	using Garvanex.Infrastructure.Bindings;
+	using Csc.Data;
+	using Csc.Infrastructure;
+	using Csc.Infrastructure.Annotations;
+	using Csc.Infrastructure.Bindings;
 	using CentralServer;
-	using Garvanex.Infrastructure.Validation;
-	using Garvanex.Migration;
+	using Csc.Infrastructure.Validation;
+	using Csc.Migration;
 	using Garvanex.Shell.Properties;
 
-	public partial class GenericAdapterConfigView : GarvanexXtraView
+	public partial class GenericAdapterConfigView : CscXtraView
 	{
 		public GenericAdapterConfigView()
 		{
@@ -28,30 +28,30 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.GenericAdapter
 			// The cast relies on ViewModelType set in the constructor; any other view model type
 			// throws InvalidCastException here.
 			var viewModel = ((GenericAdapterConfigViewModel)ViewModel);
-			ControlBindings.AddBinding<GarvanexTextEdit, object, GenericAdapterConfigViewModel, string>(
+			ControlBindings.AddBinding<CscTextEdit, object, GenericAdapterConfigViewModel, string>(
 				_host.Edit, x => x.EditValue,
 				viewModel, x => x.Host);
-			ControlBindings.AddBinding<GarvanexTextEdit, object, GenericAdapterConfigViewModel, int>(
+			ControlBindings.AddBinding<CscTextEdit, object, GenericAdapterConfigViewModel, int>(
 				_port.Edit, x => x.EditValue,
 				viewModel, x => x.Port);
-			ControlBindings.AddBinding<GarvanexTextEdit, object, GenericAdapterConfigViewModel, string>(
+			ControlBindings.AddBinding<CscTextEdit, object, GenericAdapterConfigViewModel, string>(
 				_username.Edit, x => x.EditValue,
 				viewModel, x => x.Username);
 			// The password box binds to the PasswordBlock sub-model, not to the view model itself.
 			// The check edit drives IsPasswordSet and the text edit drives Password1.
-			ControlBindings.AddBinding<GarvanexCheckEdit, object, PasswordBlockProperty, object>(
+			ControlBindings.AddBinding<CscCheckEdit, object, PasswordBlockProperty, object>(
 				_password.CheckEdit, x => x.EditValue,
 				viewModel.PasswordBlock, x => x.IsPasswordSet.Value);
-			ControlBindings.AddBinding<GarvanexTextEdit, object, PasswordBlockProperty, object>(
+			ControlBindings.AddBinding<CscTextEdit, object, PasswordBlockProperty, object>(
 				_password.TextEdit, x => x.EditValue,
 				viewModel.PasswordBlock, x => x.Password1.Value);
-			ControlBindings.AddBinding<GarvanexTextEdit, object, GenericAdapterConfigViewModel, int>(
+			ControlBindings.AddBinding<CscTextEdit, object, GenericAdapterConfigViewModel, int>(
 				_connectionTimeout.Edit, x => x.EditValue,
 				viewModel, x => x.ConnectionTimeout);
-			ControlBindings.AddBinding<GarvanexTextEdit, object, GenericAdapterConfigViewModel, int>(
+			ControlBindings.AddBinding<CscTextEdit, object, GenericAdapterConfigViewModel, int>(
 				_tempUnlockTime.Edit, x => x.EditValue,
 				viewModel, x => x.TempUnlockTime);
-			ControlBindings.AddBinding<GarvanexCheckEdit, object, GenericAdapterConfigViewModel, bool>(
+			ControlBindings.AddBinding<CscCheckEdit, object, GenericAdapterConfigViewModel, bool>(
 				_https.Edit, x => x.EditValue, viewModel, x => x.Secure);
 			// Keys are the view model property names and the values are the captions shown for
 			// those fields. Password has no entry here.

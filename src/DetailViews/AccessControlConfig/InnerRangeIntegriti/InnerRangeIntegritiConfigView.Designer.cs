@@ -12,16 +12,16 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
     {
         private IContainer components = null;
 
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexTextBox _host;
-        private GarvanexTextBox _port;
-        private GarvanexTextBox _username;
-        private GarvanexCheckedPasswordBox2 _password;
-        private GarvanexTextBox _connectionTimeout;
-        private GarvanexTextBox _tempUnlockTime;
-        private GarvanexCheckBox _https;
-        private GarvanexTextBox _pathPrefix;
-        private GarvanexTextBox _apiKey;
+        private CscTableLayoutPanel _table;
+        private CscTextBox _host;
+        private CscTextBox _port;
+        private CscTextBox _username;
+        private CscCheckedPasswordBox2 _password;
+        private CscTextBox _connectionTimeout;
+        private CscTextBox _tempUnlockTime;
+        private CscCheckBox _https;
+        private CscTextBox _pathPrefix;
+        private CscTextBox _apiKey;
 
         protected override void Dispose(bool disposing)
         {
@@ -35,16 +35,16 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InnerRangeIntegritiConfigView));
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._pathPrefix = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._https = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._tempUnlockTime = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._connectionTimeout = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._port = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
-            this._apiKey = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._pathPrefix = new Garvanex.Controls.UserControls.CscTextBox();
+            this._https = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._tempUnlockTime = new Garvanex.Controls.UserControls.CscTextBox();
+            this._connectionTimeout = new Garvanex.Controls.UserControls.CscTextBox();
+            this._host = new Garvanex.Controls.UserControls.CscTextBox();
+            this._port = new Garvanex.Controls.UserControls.CscTextBox();
+            this._username = new Garvanex.Controls.UserControls.CscTextBox();
+            this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
+            this._apiKey = new Garvanex.Controls.UserControls.CscTextBox();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._pathPrefix.TextEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._https.CheckEditProperties)).BeginInit();

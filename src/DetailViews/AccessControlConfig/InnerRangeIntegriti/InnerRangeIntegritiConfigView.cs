@@ -6,7 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;
 
-    public partial class InnerRangeIntegritiConfigView : GarvanexXtraView
+    public partial class InnerRangeIntegritiConfigView : CscXtraView
     {
         #region -------------------------------------------- Constructors --------------------------------------------
 

@@ -1,10 +1,10 @@
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegriti
 {
     using CentralServer;
-    using Garvanex.Data;
-    using Garvanex.Infrastructure.Annotations;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Validation;
+    using Csc.Data;
+    using Csc.Infrastructure.Annotations;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Validation;
     using Properties;
 
     [View(typeof(InnerRangeIntegritiConfigView))]

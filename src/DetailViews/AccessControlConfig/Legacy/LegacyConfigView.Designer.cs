@@ -11,17 +11,17 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
     {
         private System.ComponentModel.IContainer components = null;
 
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexCheckBox _https;
-        private GarvanexTextBox _clientId;
-        private GarvanexMemoBox _gallagherClientCerificateThumbprint;
-        private GarvanexTextBox _apiKey;
-        private GarvanexTextBox _instance;
-        private GarvanexTextBox _host;
-        private GarvanexTextBox _port;
-        private GarvanexTextBox _username;
-        private GarvanexCheckedPasswordBox2 _password;
-        private GarvanexCheckBox _integrationLicense;
+        private CscTableLayoutPanel _table;
+        private CscCheckBox _https;
+        private CscTextBox _clientId;
+        private CscMemoBox _gallagherClientCerificateThumbprint;
+        private CscTextBox _apiKey;
+        private CscTextBox _instance;
+        private CscTextBox _host;
+        private CscTextBox _port;
+        private CscTextBox _username;
+        private CscCheckedPasswordBox2 _password;
+        private CscCheckBox _integrationLicense;
 
         protected override void Dispose(bool disposing)
         {
@@ -35,17 +35,17 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LegacyConfigView));
-            this._table = new GarvanexTableLayoutPanel();
-            this._https = new GarvanexCheckBox();
-            this._clientId = new GarvanexTextBox();
-            this._gallagherClientCerificateThumbprint = new GarvanexMemoBox();
-            this._apiKey = new GarvanexTextBox();
-            this._instance = new GarvanexTextBox();
-            this._host = new GarvanexTextBox();
-            this._port = new GarvanexTextBox();
-            this._username = new GarvanexTextBox();
-            this._password = new GarvanexCheckedPasswordBox2();
-            this._integrationLicense = new GarvanexCheckBox();
+            this._table = new CscTableLayoutPanel();
+            this._https = new CscCheckBox();
+            this._clientId = new CscTextBox();
+            this._gallagherClientCerificateThumbprint = new CscMemoBox();
+            this._apiKey = new CscTextBox();
+            this._instance = new CscTextBox();
+            this._host = new CscTextBox();
+            this._port = new CscTextBox();
+            this._username = new CscTextBox();
+            this._password = new CscCheckedPasswordBox2();
+            this._integrationLicense = new CscCheckBox();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._https.CheckEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._clientId.TextEditProperties)).BeginInit();

@@ -6,9 +6,9 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
 	using Garvanex.Controls.BaseUserControls;
 	using Garvanex.Controls.Controls;
 	using Garvanex.Controls.Helpers;
-	using Garvanex.Infrastructure.Bindings;
-	using Garvanex.Infrastructure.Utililities.Controls;
-	using Garvanex.Resources;
+	using Csc.Infrastructure.Bindings;
+	using Csc.Infrastructure.Utililities.Controls;
+	using Csc.Resources;
 
     using CentralServer;
 
@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
 	/// <summary>
 	/// Displays connection properties for a legacy access control system
 	/// </summary>
-	public partial class LegacyConfigView : GarvanexXtraView
+	public partial class LegacyConfigView : CscXtraView
 	{
 		#region construction and destruction
 

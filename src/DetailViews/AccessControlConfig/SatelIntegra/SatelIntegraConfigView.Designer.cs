@@ -29,14 +29,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.SatelIntegra
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SatelIntegraConfigView));
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._controlPanelAddress = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._pollingInterval = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._connectionTimeout = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._port = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._controlPanelAddress = new Garvanex.Controls.UserControls.CscTextBox();
+            this._pollingInterval = new Garvanex.Controls.UserControls.CscTextBox();
+            this._connectionTimeout = new Garvanex.Controls.UserControls.CscTextBox();
+            this._host = new Garvanex.Controls.UserControls.CscTextBox();
+            this._port = new Garvanex.Controls.UserControls.CscTextBox();
+            this._username = new Garvanex.Controls.UserControls.CscTextBox();
+            this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._host.TextEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._port.TextEditProperties)).BeginInit();
@@ -136,13 +136,13 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.SatelIntegra
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _host;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _port;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _username;
-        private Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2 _password;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _connectionTimeout;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _controlPanelAddress;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _pollingInterval;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscTextBox _host;
+        private Garvanex.Controls.UserControls.CscTextBox _port;
+        private Garvanex.Controls.UserControls.CscTextBox _username;
+        private Garvanex.Controls.UserControls.CscCheckedPasswordBox2 _password;
+        private Garvanex.Controls.UserControls.CscTextBox _connectionTimeout;
+        private Garvanex.Controls.UserControls.CscTextBox _controlPanelAddress;
+        private Garvanex.Controls.UserControls.CscTextBox _pollingInterval;
     }
 }

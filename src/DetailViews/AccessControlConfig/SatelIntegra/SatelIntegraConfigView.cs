@@ -1,13 +1,13 @@
 using Garvanex.Controls.Helpers.Frameworks;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 using System;
-using Annotations = Garvanex.Infrastructure.Annotations;
+using Annotations = Csc.Infrastructure.Annotations;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.SatelIntegra
 {
-    public partial class SatelIntegraConfigView : Garvanex.Controls.Controls.GarvanexXtraView
+    public partial class SatelIntegraConfigView : Garvanex.Controls.Controls.CscXtraView
     {
         public SatelIntegraConfigView()
         {

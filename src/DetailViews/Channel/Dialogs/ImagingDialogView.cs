@@ -10,18 +10,18 @@ using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.Tile.LogicTile.TileControl.Internal;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Logging;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Logging;
+using Csc.Infrastructure.Utililities;
+using Csc.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Helpers.Rendering;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
-using Garvanex.Views.PropertiesView;
+using Csc.Views.PropertiesView;
 using VMSManagedDevices.Serialization.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
     /// <summary>
     /// ImagingDialogView
     /// </summary>
-    public class ImagingDialogView : GarvanexXtraView, IDialogView
+    public class ImagingDialogView : CscXtraView, IDialogView
     {
 
         #region Constructors
@@ -340,15 +340,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImagingDialogView));
-            this.garvanexViewFooterControl1 = new GarvanexViewFooterControl();
-            this.RightCommandPanel = new GarvanexFlowLayoutPanel();
-            this._ok = new GarvanexSimpleButton();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._reset = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._header = new GarvanexViewHeaderControl();
-            this.garvanexSplitContainer1 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
+            this.garvanexViewFooterControl1 = new CscViewFooterControl();
+            this.RightCommandPanel = new CscFlowLayoutPanel();
+            this._ok = new CscSimpleButton();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._reset = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._header = new CscViewHeaderControl();
+            this.garvanexSplitContainer1 = new Garvanex.Controls.Controls.CscSplitContainer();
             this._videoView = new Garvanex.Shell.Views.Common.VideoView();
-            this._propertiesView = new Garvanex.Views.PropertiesView.PropertiesView();
+            this._propertiesView = new Csc.Views.PropertiesView.PropertiesView();
             this.garvanexViewFooterControl1.Panel.SuspendLayout();
             this.garvanexViewFooterControl1.SuspendLayout();
             this.RightCommandPanel.SuspendLayout();
@@ -374,30 +374,30 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
             this.RightCommandPanel.Controls.Add(this._ok);
             this.RightCommandPanel.Controls.Add(this._apply);
             this.RightCommandPanel.Controls.Add(this._reset);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = ControlStyleKind.None;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = ControlStyleKind.None;
             this.RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _ok
             // 
             resources.ApplyResources(this._ok, "_ok");
-            this._ok.GarvanexControlProperties.ControlStyle = ControlStyleKind.ScButton;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Transparent;
+            this._ok.CscControlProperties.ControlStyle = ControlStyleKind.ScButton;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Style.Transparent;
             this._ok.Name = "_ok";
             this._ok.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = ControlStyleKind.ScButton;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Transparent;
+            this._apply.CscControlProperties.ControlStyle = ControlStyleKind.ScButton;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Style.Transparent;
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _reset
             // 
             resources.ApplyResources(this._reset, "_reset");
-            this._reset.GarvanexControlProperties.ControlStyle = ControlStyleKind.ScButton;
-            this._reset.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Transparent;
+            this._reset.CscControlProperties.ControlStyle = ControlStyleKind.ScButton;
+            this._reset.CscControlProperties.UiStyleConrtollerStyle = Style.Transparent;
             this._reset.Name = "_reset";
             this._reset.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -410,7 +410,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Form;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Form;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -467,15 +467,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
 
 
         private System.ComponentModel.IContainer components;
-        private GarvanexViewFooterControl garvanexViewFooterControl1;
-        protected GarvanexFlowLayoutPanel RightCommandPanel;
-        protected GarvanexSimpleButton _ok;
-        private GarvanexViewHeaderControl _header;
-        private GarvanexSplitContainer garvanexSplitContainer1;
+        private CscViewFooterControl garvanexViewFooterControl1;
+        protected CscFlowLayoutPanel RightCommandPanel;
+        protected CscSimpleButton _ok;
+        private CscViewHeaderControl _header;
+        private CscSplitContainer garvanexSplitContainer1;
         private VideoView _videoView;
         private PropertiesView _propertiesView;
-        protected GarvanexSimpleButton _apply;
-        protected GarvanexSimpleButton _reset;
+        protected CscSimpleButton _apply;
+        protected CscSimpleButton _reset;
 
     }
 }

@@ -1,9 +1,9 @@
-using Garvanex.D2D;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Ui;
-using Garvanex.Infrastructure.Validation;
+using Csc.D2D;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Ui;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Data.VideoAnalytics;
 using Garvanex.Shell.GeneratedResources;
 using Garvanex.Shell.Views.Common;
@@ -32,11 +32,11 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DefaultPropertiesView2));
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._bottomLine = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._propertyGrid = new Garvanex.Controls.Grids.CustomPropertyGrid.GarvanexPropertyGridControl();
-            this._commandPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._bottomLine = new Garvanex.Controls.UserControls.CscLine();
+            this._propertyGrid = new Garvanex.Controls.Grids.CustomPropertyGrid.CscPropertyGridControl();
+            this._commandPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._propertyGrid)).BeginInit();
             this.SuspendLayout();
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = new System.Nullable<bool>(true);
-            this._header.HeaderMode = global::Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.CustomPanel;
+            this._header.HeaderMode = global::Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CustomPanel;
             this._header.IsFormHeader = false;
             this._header.Name = "_header";
             // 
@@ -86,7 +86,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // _commandPanel
             // 
             resources.ApplyResources(this._commandPanel, "_commandPanel");
-            this._commandPanel.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.TransparentFormBottom;
+            this._commandPanel.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.TransparentFormBottom;
             this._commandPanel.Name = "_commandPanel";
             this._commandPanel.Layout += new System.Windows.Forms.LayoutEventHandler(this._commandPanel_Layout);
             // 
@@ -102,10 +102,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this.ResumeLayout(false);
         }
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.Grids.CustomPropertyGrid.GarvanexPropertyGridControl _propertyGrid;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.UserControls.GarvanexLine _bottomLine;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _commandPanel;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.Grids.CustomPropertyGrid.CscPropertyGridControl _propertyGrid;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscLine _bottomLine;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _commandPanel;
     }
 }

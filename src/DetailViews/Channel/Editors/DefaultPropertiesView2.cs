@@ -1,10 +1,10 @@
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Ui;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Ui;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Data.VideoAnalytics;
 using DevExpress.Utils;
 using System;
@@ -16,7 +16,7 @@ using Utils = Garvanex.Shell.Views.Common.Utils;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
-    public partial class DefaultPropertiesView2 : Garvanex.Controls.Controls.GarvanexXtraView, IEditor
+    public partial class DefaultPropertiesView2 : Garvanex.Controls.Controls.CscXtraView, IEditor
     {
         /// <summary>
         /// Commands of the bound object. Null when several objects are selected or the object
@@ -51,12 +51,12 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             if (commands != null)
                 foreach (var command in commands)
                 {
-                    var commandButton = new Garvanex.Controls.Controls.GarvanexSimpleButton
+                    var commandButton = new Garvanex.Controls.Controls.CscSimpleButton
                     {
                         AllowFocus = true,
                         Image = command.Image,
                         Text = command.Text,
-                        GarvanexControlProperties = { UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormButton, ControlStyle = ControlStyleKind.FormTransparentButton },
+                        CscControlProperties = { UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormButton, ControlStyle = ControlStyleKind.FormTransparentButton },
                         AutoSize = true
                     };
                     Ui.ApplyControlStyle(commandButton);
@@ -116,6 +116,6 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Garvanex.Controls.Grids.CustomPropertyGrid.GarvanexPropertyGridControl GarvanexPropertyGridControl => _propertyGrid;
+        public Garvanex.Controls.Grids.CustomPropertyGrid.CscPropertyGridControl GarvanexPropertyGridControl => _propertyGrid;
     }
 }

@@ -25,7 +25,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		{
 			InitializeComponent();
 
-			ViewModelType = typeof (CscFisheyeUiProperties);
+			ViewModelType = typeof (GarvanexFisheyeUiProperties);
 
 			ViewModelBinding += DeviceDetailView_ViewModelBinding;
 			ViewModelUnbinding += TcpConfigView_ViewModelUnbinding;
@@ -48,15 +48,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		private void DeviceDetailView_ViewModelBinding(object sender, EventArgs e)
 		{
 			// Throws if the bound view model is not CscFisheyeUiProperties.
-			var fisheye = (CscFisheyeUiProperties)(object)ViewModel;
+			var fisheye = (GarvanexFisheyeUiProperties)(object)ViewModel;
 		    
             // Numbers are written back only on validation (leaving the box or Enter), so partial
             // input is never pushed; the mount type below is written as soon as it is picked.
-            ControlBindings.AddBinding<CscTextEdit, object, CscFisheyeUiProperties, float>(_diameter.TextEdit, x => x.EditValue, fisheye, x => x.Diameter, null, null, System.Windows.Forms.DataSourceUpdateMode.OnValidation, false);
-		    ControlBindings.AddBinding<CscTextEdit, object, CscFisheyeUiProperties, float>(_x.TextEdit, x => x.EditValue, fisheye, x => x.X, null, null, System.Windows.Forms.DataSourceUpdateMode.OnValidation, false);
-		    ControlBindings.AddBinding<CscTextEdit, object, CscFisheyeUiProperties, float>(_y.TextEdit, x => x.EditValue, fisheye, x => x.Y, null, null, System.Windows.Forms.DataSourceUpdateMode.OnValidation, false);
+            ControlBindings.AddBinding<CscTextEdit, object, GarvanexFisheyeUiProperties, float>(_diameter.TextEdit, x => x.EditValue, fisheye, x => x.Diameter, null, null, System.Windows.Forms.DataSourceUpdateMode.OnValidation, false);
+		    ControlBindings.AddBinding<CscTextEdit, object, GarvanexFisheyeUiProperties, float>(_x.TextEdit, x => x.EditValue, fisheye, x => x.X, null, null, System.Windows.Forms.DataSourceUpdateMode.OnValidation, false);
+		    ControlBindings.AddBinding<CscTextEdit, object, GarvanexFisheyeUiProperties, float>(_y.TextEdit, x => x.EditValue, fisheye, x => x.Y, null, null, System.Windows.Forms.DataSourceUpdateMode.OnValidation, false);
 
-            ControlBindings.AddBinding<CscLookupEdit, object, CscFisheyeUiProperties, MountTypes>(_mountType.LookUpEdit, x => x.EditValue, fisheye, x => x.MountType, null, null, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false);
+            ControlBindings.AddBinding<CscLookupEdit, object, GarvanexFisheyeUiProperties, MountTypes>(_mountType.LookUpEdit, x => x.EditValue, fisheye, x => x.MountType, null, null, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false);
 		}
 
 		private void TcpConfigView_ViewModelUnbinding(object sender, EventArgs e)

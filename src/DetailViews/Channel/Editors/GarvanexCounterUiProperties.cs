@@ -1,10 +1,10 @@
-using Garvanex.D2D;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Ui;
-using Garvanex.Infrastructure.Validation;
+using Csc.D2D;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Ui;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.GeneratedResources;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         /// Used when the counter belongs to a channel. The view model supplies the delete action
         /// and the server and channel that narrow the resource picker.
         /// </summary>
-        public GarvanexCounterUiProperties(GarvanexCounter owner, VideoAnalyticsViewModel videoAnalyticsViewModel)
+        public GarvanexCounterUiProperties(CscCounter owner, VideoAnalyticsViewModel videoAnalyticsViewModel)
         {
             Owner = owner;
             _videoAnalyticsViewModel = videoAnalyticsViewModel;
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         /// Without a view model, DeleteCommand stays null and the picker lists counters from every
         /// server.
         /// </summary>
-        public GarvanexCounterUiProperties(GarvanexCounter owner)
+        public GarvanexCounterUiProperties(CscCounter owner)
         {
             Owner = owner;
             SelectResourceIdCommand = new HardCommand(ExecuteSelectResourceIdCommand);
@@ -98,7 +98,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         {
             // Alpha is forced to 255 so the colour editor shows the plain colour. Transparency is
             // edited separately through ForeOpacity.
-            get => System.Drawing.Color.FromArgb(255, Garvanex.D2D.HelpersD2D.ToColor(Owner.ForeColor));
+            get => System.Drawing.Color.FromArgb(255, Csc.D2D.HelpersD2D.ToColor(Owner.ForeColor));
             set
             {
                 // Only the RGB comes from the picked colour; the current alpha is kept. For
@@ -155,7 +155,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
                 RaiseUpdated();
             }
         }
-        public GarvanexCounter Owner { get; }
+        public CscCounter Owner { get; }
         public ICommand SelectResourceIdCommand { get; }
 
         [NotifyPropertyChanged(false)]
@@ -179,7 +179,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         }
 
         [NotifyPropertyChanged(false)]
-        public string Title => ((Garvanex.D2D.VideoOverlay.VideoOverlayItem)Owner).Title;
+        public string Title => ((Csc.D2D.VideoOverlay.VideoOverlayItem)Owner).Title;
 
         [NotifyPropertyChanged(false)]
         public string Type => $"{DxHtmlTools.AppendImageTag("", ImageType.Aggregate)} {Resources.GarvanexCounterUiProperties_Type_Counter}";
@@ -231,7 +231,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
                     resources.AddRange(Globals.CurrentSession.DataReader.GetCache<CentralServer.SoftwareCounter>().Values.Where(x => serverId == 0 || (DataHelpers.TryGetServerId(x, entitySet, out var parentServerId) && parentServerId == serverId)));
                     // A "None" entry with id 0 is offered alongside the VCA and software counters.
                     return resources;
-                }, new Garvanex.Data.DefaultResource(CentralServer.CSObjectTypes.SoftwareCounter, CentralServer.ResourceType.SoftwareCounter, Resources.None, 0), new List<CentralServer.ResourceType> { CentralServer.ResourceType.SoftwareCounter, CentralServer.ResourceType.VCA_COUNTER }, true, new()
+                }, new Csc.Data.DefaultResource(CentralServer.CSObjectTypes.SoftwareCounter, CentralServer.ResourceType.SoftwareCounter, Resources.None, 0), new List<CentralServer.ResourceType> { CentralServer.ResourceType.SoftwareCounter, CentralServer.ResourceType.VCA_COUNTER }, true, new()
             {
                 DeviceChannelId = _videoAnalyticsViewModel?.DeviceChannel?.Id
             }))

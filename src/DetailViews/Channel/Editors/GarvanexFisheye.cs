@@ -3,11 +3,11 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using CentralServer;
-using Garvanex.D2D;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Ui;
+using Csc.D2D;
+using Csc.D2D.VideoOverlay;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Properties;
 using SharpDX;
 

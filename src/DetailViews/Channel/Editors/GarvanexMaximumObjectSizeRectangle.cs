@@ -1,12 +1,12 @@
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors {
     using System;
     using System.Windows;
-    using D2D;
-    using D2D.VideoOverlay;
+    using Csc.D2D;
+    using Csc.D2D.VideoOverlay;
     using Properties;
     using SharpDX;
     using Point = System.Windows.Point;
-    using Rectangle = D2D.VideoOverlay.Rectangle;
+    using Rectangle = Csc.D2D.VideoOverlay.Rectangle;
 
     /// <summary>
     /// Stores location and size in scene pixels and exposes them as fractions of the scene bounds.

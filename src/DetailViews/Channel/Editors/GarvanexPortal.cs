@@ -1,9 +1,9 @@
 using System.Linq;
 using System.Windows;
-using Garvanex.D2D;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Utililities;
+using Csc.D2D;
+using Csc.D2D.VideoOverlay;
+using Csc.Data;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

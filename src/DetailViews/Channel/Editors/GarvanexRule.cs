@@ -1,4 +1,4 @@
-using Garvanex.D2D;
+using Csc.D2D;
 using Garvanex.Shell.Views.Common;
 using SharpDX;
 using Color = SharpDX.Color;
@@ -9,12 +9,12 @@ using SharpDX.Direct2D1;
 using System.Linq;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Data.VideoAnalytics;
-using Garvanex.Infrastructure.Ui;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Ui;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings.Commands;
 using System.ComponentModel;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.GeneratedResources;
 using Garvanex.Shell.Properties;
 

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
-using Garvanex.Views.PropertiesView;
+using Csc.Views.PropertiesView;
 using VMSManagedDevices.Serialization.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors

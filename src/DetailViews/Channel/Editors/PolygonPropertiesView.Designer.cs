@@ -5,29 +5,29 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         /// <summary>Обязательная переменная конструктора.</summary>
         private System.ComponentModel.IContainer components = null;
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _colorWrapper;
-        private Garvanex.Controls.Controls.GarvanexSolidColorEdit _color;
-        protected Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _bottom;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _delete;
-        private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel5;
-        private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel3;
-        private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel2;
-        private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel1;
-        private Garvanex.Controls.Controls.GarvanexLabel _type;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _opacityWrapper;
-        private Garvanex.Controls.Controls.GarvanexTrackBarControl _opacity;
+        private Garvanex.Controls.Controls.CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscWrapper _colorWrapper;
+        private Garvanex.Controls.Controls.CscSolidColorEdit _color;
+        protected Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _bottom;
+        private Garvanex.Controls.Controls.CscSimpleButton _delete;
+        private Garvanex.Controls.Controls.CscLabel garvanexLabel5;
+        private Garvanex.Controls.Controls.CscLabel garvanexLabel3;
+        private Garvanex.Controls.Controls.CscLabel garvanexLabel2;
+        private Garvanex.Controls.Controls.CscLabel garvanexLabel1;
+        private Garvanex.Controls.Controls.CscLabel _type;
+        private Garvanex.Controls.UserControls.CscWrapper _opacityWrapper;
+        private Garvanex.Controls.Controls.CscTrackBarControl _opacity;
         private System.Windows.Forms.Panel Panel;
-        private Garvanex.Controls.Controls.GarvanexSpinEdit _objectPresenceTime;
-        private Garvanex.Controls.Controls.GarvanexTrackBarControl _objectIntersectionThreshold;
-        private Garvanex.Controls.Controls.GarvanexSpinEdit _objectAbsenseTime;
-        private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel4;
-        private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel6;
-        private Garvanex.Controls.Controls.GarvanexLabel garvanexLabel7;
+        private Garvanex.Controls.Controls.CscSpinEdit _objectPresenceTime;
+        private Garvanex.Controls.Controls.CscTrackBarControl _objectIntersectionThreshold;
+        private Garvanex.Controls.Controls.CscSpinEdit _objectAbsenseTime;
+        private Garvanex.Controls.Controls.CscLabel garvanexLabel4;
+        private Garvanex.Controls.Controls.CscLabel garvanexLabel6;
+        private Garvanex.Controls.Controls.CscLabel garvanexLabel7;
 
         /// <summary> 
         /// Освободить все используемые ресурсы.
@@ -53,28 +53,28 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PolygonPropertiesView));
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._colorWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._color = new Garvanex.Controls.Controls.GarvanexSolidColorEdit();
-            this._opacityWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._opacity = new Garvanex.Controls.Controls.GarvanexTrackBarControl();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._objectIntersectionThreshold = new Garvanex.Controls.Controls.GarvanexTrackBarControl();
-            this._objectAbsenseTime = new Garvanex.Controls.Controls.GarvanexSpinEdit();
-            this.garvanexLabel3 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel2 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel1 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._type = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel5 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._objectPresenceTime = new Garvanex.Controls.Controls.GarvanexSpinEdit();
-            this.garvanexLabel4 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel6 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel7 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._bottom = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._delete = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._colorWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._color = new Garvanex.Controls.Controls.CscSolidColorEdit();
+            this._opacityWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._opacity = new Garvanex.Controls.Controls.CscTrackBarControl();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._objectIntersectionThreshold = new Garvanex.Controls.Controls.CscTrackBarControl();
+            this._objectAbsenseTime = new Garvanex.Controls.Controls.CscSpinEdit();
+            this.garvanexLabel3 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel2 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel1 = new Garvanex.Controls.Controls.CscLabel();
+            this._type = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel5 = new Garvanex.Controls.Controls.CscLabel();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._objectPresenceTime = new Garvanex.Controls.Controls.CscSpinEdit();
+            this.garvanexLabel4 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel6 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel7 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._bottom = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._delete = new Garvanex.Controls.Controls.CscSimpleButton();
             this.Panel = new System.Windows.Forms.Panel();
             this._colorWrapper.Panel.SuspendLayout();
             this._colorWrapper.SuspendLayout();
@@ -105,7 +105,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.StringValueImage;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.StringValueImage;
             this._header.IsFormHeader = false;
             this._header.Name = "_header";
             // 
@@ -125,8 +125,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             // _color
             // 
-            this._color.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this._color.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueText;
+            this._color.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this._color.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueText;
             resources.ApplyResources(this._color, "_color");
             this._color.Name = "_color";
             this._color.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
@@ -212,8 +212,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             // _objectAbsenseTime
             // 
-            this._objectAbsenseTime.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SpinEdit;
-            this._objectAbsenseTime.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueText;
+            this._objectAbsenseTime.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SpinEdit;
+            this._objectAbsenseTime.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueText;
             resources.ApplyResources(this._objectAbsenseTime, "_objectAbsenseTime");
             this._objectAbsenseTime.Name = "_objectAbsenseTime";
             this._objectAbsenseTime.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
@@ -235,22 +235,22 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             // garvanexLabel3
             // 
-            this.garvanexLabel3.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this.garvanexLabel3.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this.garvanexLabel3.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this.garvanexLabel3.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this.garvanexLabel3, "garvanexLabel3");
             this.garvanexLabel3.Name = "garvanexLabel3";
             // 
             // garvanexLabel2
             // 
-            this.garvanexLabel2.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this.garvanexLabel2.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this.garvanexLabel2.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this.garvanexLabel2.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this.garvanexLabel2, "garvanexLabel2");
             this.garvanexLabel2.Name = "garvanexLabel2";
             // 
             // garvanexLabel1
             // 
-            this.garvanexLabel1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this.garvanexLabel1.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this.garvanexLabel1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this.garvanexLabel1.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this.garvanexLabel1, "garvanexLabel1");
             this.garvanexLabel1.Name = "garvanexLabel1";
             // 
@@ -258,15 +258,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             this._type.AllowGlyphSkinning = DevExpress.Utils.DefaultBoolean.True;
             this._type.AllowHtmlString = true;
-            this._type.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this._type.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this._type.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this._type.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this._type, "_type");
             this._type.Name = "_type";
             // 
             // garvanexLabel5
             // 
-            this.garvanexLabel5.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this.garvanexLabel5.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this.garvanexLabel5.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this.garvanexLabel5.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this.garvanexLabel5, "garvanexLabel5");
             this.garvanexLabel5.Name = "garvanexLabel5";
             // 
@@ -282,8 +282,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             // _objectPresenceTime
             // 
-            this._objectPresenceTime.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SpinEdit;
-            this._objectPresenceTime.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueText;
+            this._objectPresenceTime.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SpinEdit;
+            this._objectPresenceTime.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueText;
             resources.ApplyResources(this._objectPresenceTime, "_objectPresenceTime");
             this._objectPresenceTime.Name = "_objectPresenceTime";
             this._objectPresenceTime.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
@@ -305,22 +305,22 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             // garvanexLabel4
             // 
-            this.garvanexLabel4.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this.garvanexLabel4.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this.garvanexLabel4.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this.garvanexLabel4.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this.garvanexLabel4, "garvanexLabel4");
             this.garvanexLabel4.Name = "garvanexLabel4";
             // 
             // garvanexLabel6
             // 
-            this.garvanexLabel6.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this.garvanexLabel6.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this.garvanexLabel6.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this.garvanexLabel6.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this.garvanexLabel6, "garvanexLabel6");
             this.garvanexLabel6.Name = "garvanexLabel6";
             // 
             // garvanexLabel7
             // 
-            this.garvanexLabel7.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
-            this.garvanexLabel7.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
+            this.garvanexLabel7.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SingleLineText;
+            this.garvanexLabel7.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ValueCaption;
             resources.ApplyResources(this.garvanexLabel7, "garvanexLabel7");
             this.garvanexLabel7.Name = "garvanexLabel7";
             // 
@@ -335,14 +335,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             resources.ApplyResources(this._bottom, "_bottom");
             this._bottom.Controls.Add(this._delete);
-            this._bottom.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ControlGroupPanel;
+            this._bottom.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ControlGroupPanel;
             this._bottom.Name = "_bottom";
             // 
             // _delete
             // 
             resources.ApplyResources(this._delete, "_delete");
-            this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.StandartButton;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonsText;
+            this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.StandartButton;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonsText;
             this._delete.Name = "_delete";
             this._delete.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 

@@ -2,13 +2,13 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using System.ComponentModel;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Controls;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Controls;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
     /// <inheritdoc cref="GarvanexXtraView" />
-    public partial class PolygonPropertiesView : GarvanexXtraView, IEditor
+    public partial class PolygonPropertiesView : CscXtraView, IEditor
     {
         /// <summary>Конструктор</summary>
         public PolygonPropertiesView()
@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this.InitializeComponent();
 
             //Связывание View с типом модели данных
-            this.ViewModelType = typeof(GarvanexPolygonUiProperties);
+            this.ViewModelType = typeof(CscPolygonUiProperties);
 
             //Привязка обработчика события ViewModelBinding (OnLoad по сути)
             this.ViewModelBinding += this.DeviceDetailView_ViewModelBinding;
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this._table.LineWidth = 0.2F;
             // The designer leaves the line colour empty and width 0, so the grid lines are set up
             // here.
-            this._table.LineColor = Garvanex.Infrastructure.Utililities.ColorTools.ChangeColorBrightness(Garvanex.Controls.UiGlobals.DisabledTextColor, 0.9F);
+            this._table.LineColor = Csc.Infrastructure.Utililities.ColorTools.ChangeColorBrightness(Garvanex.Controls.UiGlobals.DisabledTextColor, 0.9F);
             this._table.DrawLines = true;
         }
 
@@ -46,14 +46,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             if (!this.IsBound) return;
 
             // Получение текущей модели данных
-            var dataContext = (GarvanexPolygonUiProperties)this.ViewModel;
+            var dataContext = (CscPolygonUiProperties)this.ViewModel;
         }
 
         /// <summary>Обработчик срабатывания события связывания представления с моделью данных</summary>
         private void DeviceDetailView_ViewModelBinding(object sender, EventArgs e)
         {
             //Текущая модель данных
-            var dataContext = (GarvanexPolygonUiProperties)this.ViewModel;
+            var dataContext = (CscPolygonUiProperties)this.ViewModel;
 
             // Привязовывание всех контролов
             this.ControlBindings.AddOneWayBinding(_type, x => x.Text, dataContext, x => x.Type);

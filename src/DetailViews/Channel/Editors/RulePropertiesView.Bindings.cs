@@ -7,11 +7,11 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Helpers;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Helpers;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data.VideoAnalytics;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements;
 using Garvanex.Shell.Helpers;
@@ -44,8 +44,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 
             // The source title and icon come from the element captured above, and are re-read when
             // Source raises a change.
-            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.Source, x => element.Title);
-            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.Source, x => ImageHelper.GetImage16(element.ImageType));
+            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.Source, x => element.Title);
+            ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.Source, x => ImageHelper.GetImage16(element.ImageType));
 
             ControlBindings.AddBinding(_eventId.LookUpEdit, x => x.EditValue, vm, x => x.EventId);
 

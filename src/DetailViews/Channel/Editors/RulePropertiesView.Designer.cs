@@ -18,25 +18,25 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         /// </summary>
         private IContainer components = null;
 
-        private GarvanexScrollableControl _scrollable;
-        private GarvanexTableLayoutPanel _table;
+        private CscScrollableControl _scrollable;
+        private CscTableLayoutPanel _table;
 
-        public GarvanexLookupEditBox2 _eventId;
+        public CscLookupEditBox2 _eventId;
 
-        private GarvanexTextBox _title;
-        private GarvanexViewHeaderControl _header;
-        private GarvanexIconEditBox _source;
-        protected GarvanexLine garvanexLine1;
-        protected GarvanexFlowLayoutPanel _bottom;
-        private GarvanexSimpleButton _delete;
-        private GarvanexLabel garvanexLabel4;
-        private GarvanexLabel garvanexLabel3;
-        private GarvanexLabel garvanexLabel2;
-        private GarvanexLabel garvanexLabel1;
-        private GarvanexLabel garvanexLabel5;
-        private GarvanexLabel _type;
-        private GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private GarvanexSimpleButton garvanexSimpleButton1;
+        private CscTextBox _title;
+        private CscViewHeaderControl _header;
+        private CscIconEditBox _source;
+        protected CscLine garvanexLine1;
+        protected CscFlowLayoutPanel _bottom;
+        private CscSimpleButton _delete;
+        private CscLabel garvanexLabel4;
+        private CscLabel garvanexLabel3;
+        private CscLabel garvanexLabel2;
+        private CscLabel garvanexLabel1;
+        private CscLabel garvanexLabel5;
+        private CscLabel _type;
+        private CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private CscSimpleButton garvanexSimpleButton1;
         private TokenEditButtonBox _classes;
 
         /// <summary>
@@ -62,24 +62,24 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RulePropertiesView));
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.garvanexSimpleButton1 = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.garvanexSimpleButton1 = new Garvanex.Controls.Controls.CscSimpleButton();
             this._classes = new Garvanex.Shell.Views.Common.TokenEdit.TokenEditButtonBox();
-            this._type = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel5 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel4 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel3 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLabel2 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._eventId = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this.garvanexLabel1 = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._bottom = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._delete = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._type = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel5 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel4 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel3 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLabel2 = new Garvanex.Controls.Controls.CscLabel();
+            this._eventId = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this.garvanexLabel1 = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._bottom = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._delete = new Garvanex.Controls.Controls.CscSimpleButton();
             this._scrollable.Panel.SuspendLayout();
             this._scrollable.SuspendLayout();
             this._table.SuspendLayout();
@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = global::Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Deep;
+            this._header.HeaderMode = global::Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Deep;
             this._header.IsFormHeader = false;
             this._header.Name = "_header";
             // 
@@ -141,7 +141,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // garvanexSimpleButton1
             // 
             resources.ApplyResources(this.garvanexSimpleButton1, "garvanexSimpleButton1");
-            this.garvanexSimpleButton1.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this.garvanexSimpleButton1.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this.garvanexSimpleButton1.Name = "garvanexSimpleButton1";
             this.garvanexSimpleButton1.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             this.garvanexSimpleButton1.Click += new System.EventHandler(this.garvanexSimpleButton1_Click_1);
@@ -165,36 +165,36 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             this._type.AllowGlyphSkinning = DevExpress.Utils.DefaultBoolean.True;
             this._type.AllowHtmlString = true;
-            this._type.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
-            this._type.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this._type.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
+            this._type.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this._type, "_type");
             this._type.Name = "_type";
             // 
             // garvanexLabel5
             // 
-            this.garvanexLabel5.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
-            this.garvanexLabel5.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this.garvanexLabel5.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
+            this.garvanexLabel5.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this.garvanexLabel5, "garvanexLabel5");
             this.garvanexLabel5.Name = "garvanexLabel5";
             // 
             // garvanexLabel4
             // 
-            this.garvanexLabel4.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
-            this.garvanexLabel4.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this.garvanexLabel4.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
+            this.garvanexLabel4.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this.garvanexLabel4, "garvanexLabel4");
             this.garvanexLabel4.Name = "garvanexLabel4";
             // 
             // garvanexLabel3
             // 
-            this.garvanexLabel3.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
-            this.garvanexLabel3.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this.garvanexLabel3.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
+            this.garvanexLabel3.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this.garvanexLabel3, "garvanexLabel3");
             this.garvanexLabel3.Name = "garvanexLabel3";
             // 
             // garvanexLabel2
             // 
-            this.garvanexLabel2.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
-            this.garvanexLabel2.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this.garvanexLabel2.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
+            this.garvanexLabel2.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this.garvanexLabel2, "garvanexLabel2");
             this.garvanexLabel2.Name = "garvanexLabel2";
             // 
@@ -238,8 +238,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             // garvanexLabel1
             // 
-            this.garvanexLabel1.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
-            this.garvanexLabel1.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this.garvanexLabel1.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.CaptionControl;
+            this.garvanexLabel1.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             resources.ApplyResources(this.garvanexLabel1, "garvanexLabel1");
             this.garvanexLabel1.Name = "garvanexLabel1";
             // 
@@ -254,14 +254,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             resources.ApplyResources(this._bottom, "_bottom");
             this._bottom.Controls.Add(this._delete);
-            this._bottom.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonControl;
+            this._bottom.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonControl;
             this._bottom.Name = "_bottom";
             // 
             // _delete
             // 
             resources.ApplyResources(this._delete, "_delete");
-            this._delete.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.StrongButton;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._delete.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.StrongButton;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._delete.Name = "_delete";
             this._delete.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.False;
             // 

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data.VideoAnalytics;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors.EventComponents;
@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
-    public partial class RulePropertiesView : GarvanexXtraView, IEditor
+    public partial class RulePropertiesView : CscXtraView, IEditor
     {
         /// <summary>
         ///     Constructor

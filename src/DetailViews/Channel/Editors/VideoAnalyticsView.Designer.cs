@@ -32,31 +32,31 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
       {
          this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VideoAnalyticsView));
-            this.garvanexViewFooterControl1 = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._bottomTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.RightCommandPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this.garvanexViewFooterControl1 = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._bottomTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.RightCommandPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
             this._commandPanel = new System.Windows.Forms.Panel();
             this.LeftCommandPanel = new System.Windows.Forms.Panel();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._container = new Garvanex.Controls.Controls.GarvanexSplitContainer();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._container = new Garvanex.Controls.Controls.CscSplitContainer();
             this._videoContainer = new System.Windows.Forms.Panel();
             this._video = new Garvanex.Controls.UserControls.CustomDrawControl();
             this._topPanel = new System.Windows.Forms.Panel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._topTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._delete = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._showAllItems = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this._videoControls = new Garvanex.Controls.Controls.GarvanexPanel();
-            this._bottomLine = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._aspect = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this._itemSpliContaner = new Garvanex.Controls.Controls.GarvanexSplitContainer();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._topTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._delete = new Garvanex.Controls.Controls.CscIconButton();
+            this._showAllItems = new Garvanex.Controls.Controls.CscCheckEdit();
+            this._videoControls = new Garvanex.Controls.Controls.CscPanel();
+            this._bottomLine = new Garvanex.Controls.UserControls.CscLine();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._aspect = new Garvanex.Controls.Controls.CscCheckEdit();
+            this._itemSpliContaner = new Garvanex.Controls.Controls.CscSplitContainer();
             this._elements = new Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements.ElementsTableView();
-            this._properties = new Garvanex.Views.PlaceHolderView();
+            this._properties = new Csc.Views.PlaceHolderView();
             this.garvanexViewFooterControl1.Panel.SuspendLayout();
             this.garvanexViewFooterControl1.SuspendLayout();
             this._bottomTableLayout.SuspendLayout();
@@ -104,30 +104,30 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this.RightCommandPanel.Controls.Add(this._apply);
             this.RightCommandPanel.Controls.Add(this._ok);
             this.RightCommandPanel.Controls.Add(this._cancel);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonPanel;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogButtonPanel;
             this.RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _ok
             // 
             resources.ApplyResources(this._ok, "_ok");
-            this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
             this._ok.Name = "_ok";
             this._ok.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
             this._cancel.Name = "_cancel";
             this._cancel.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -149,7 +149,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogScreenNoIcon;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.DialogScreenNoIcon;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -204,7 +204,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this._topTableLayout.Controls.Add(this.garvanexFlowLayoutPanel1, 0, 0);
             this._topTableLayout.Controls.Add(this._delete, 2, 0);
             this._topTableLayout.Controls.Add(this._showAllItems, 1, 0);
-            this._topTableLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ButtonTransparentPanel;
+            this._topTableLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ButtonTransparentPanel;
             this._topTableLayout.LineColor = System.Drawing.Color.Empty;
             this._topTableLayout.LineWidth = 0F;
             this._topTableLayout.Name = "_topTableLayout";
@@ -221,8 +221,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             this._delete.Appearance.HoverImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.HoverImage")));
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
-            this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ButtonCompact;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlFonts;
+            this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ButtonCompact;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlFonts;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Image = Images.icon_16_delete;
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -231,8 +231,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             // _showAllItems
             // 
-            this._showAllItems.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CheckEditLabelStandardOverridden;
-            this._showAllItems.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlFonts;
+            this._showAllItems.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CheckEditLabelStandardOverridden;
+            this._showAllItems.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlFonts;
             resources.ApplyResources(this._showAllItems, "_showAllItems");
             this._showAllItems.Name = "_showAllItems";
             this._showAllItems.Properties.AutoWidth = true;
@@ -258,15 +258,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // 
             resources.ApplyResources(this._table, "_table");
             this._table.Controls.Add(this._aspect, 0, 0);
-            this._table.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ButtonTransparentPanel;
+            this._table.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ButtonTransparentPanel;
             this._table.LineColor = System.Drawing.Color.Empty;
             this._table.LineWidth = 0F;
             this._table.Name = "_table";
             // 
             // _aspect
             // 
-            this._aspect.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CheckEditStandardNoBackground;
-            this._aspect.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
+            this._aspect.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CheckEditStandardNoBackground;
+            this._aspect.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Tools;
             resources.ApplyResources(this._aspect, "_aspect");
             this._aspect.Name = "_aspect";
             this._aspect.Properties.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("_aspect.Properties.Appearance.Font")));
@@ -339,31 +339,31 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 
       #endregion
 
-      private Garvanex.Controls.UserControls.GarvanexViewFooterControl garvanexViewFooterControl1;
-      private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-      protected internal Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _bottomTableLayout;
-      protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel RightCommandPanel;
-      protected Garvanex.Controls.Controls.GarvanexSimpleButton _ok;
-      protected Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
+      private Garvanex.Controls.UserControls.CscViewFooterControl garvanexViewFooterControl1;
+      private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+      protected internal Garvanex.Controls.Layouts.CscTableLayoutPanel _bottomTableLayout;
+      protected Garvanex.Controls.Layouts.CscFlowLayoutPanel RightCommandPanel;
+      protected Garvanex.Controls.Controls.CscSimpleButton _ok;
+      protected Garvanex.Controls.Controls.CscSimpleButton _cancel;
       protected internal System.Windows.Forms.Panel _commandPanel;
       protected internal System.Windows.Forms.Panel LeftCommandPanel;
-      private Garvanex.Controls.Controls.GarvanexSplitContainer _container;
+      private Garvanex.Controls.Controls.CscSplitContainer _container;
       private Garvanex.Controls.UserControls.CustomDrawControl _video;
-      private Garvanex.Controls.Controls.GarvanexPanel _videoControls;
-      private Garvanex.Controls.UserControls.GarvanexLine _bottomLine;
-      private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-      private Garvanex.Controls.Controls.GarvanexCheckEdit _aspect;
+      private Garvanex.Controls.Controls.CscPanel _videoControls;
+      private Garvanex.Controls.UserControls.CscLine _bottomLine;
+      private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+      private Garvanex.Controls.Controls.CscCheckEdit _aspect;
       private System.Windows.Forms.Panel _topPanel;
-      private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _topTableLayout;
-      private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
-      private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-      private Garvanex.Controls.Controls.GarvanexSplitContainer _itemSpliContaner;
-      private Garvanex.Views.PlaceHolderView _properties;
+      private Garvanex.Controls.Layouts.CscTableLayoutPanel _topTableLayout;
+      private Garvanex.Controls.Layouts.CscFlowLayoutPanel garvanexFlowLayoutPanel1;
+      private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+      private Garvanex.Controls.Controls.CscSplitContainer _itemSpliContaner;
+      private Csc.Views.PlaceHolderView _properties;
       private Elements.ElementsTableView _elements;
 
-      protected GarvanexSimpleButton _apply;
-      protected GarvanexIconButton _delete;
-      private Garvanex.Controls.Controls.GarvanexCheckEdit _showAllItems;
+      protected CscSimpleButton _apply;
+      protected CscIconButton _delete;
+      private Garvanex.Controls.Controls.CscCheckEdit _showAllItems;
       private System.Windows.Forms.Panel _videoContainer;
    }
 }

@@ -10,15 +10,15 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Imaging;
 using Garvanex.Controls.UserControls;
-using Garvanex.D2D;
-using Garvanex.D2D.VideoOverlay;
+using Csc.D2D;
+using Csc.D2D.VideoOverlay;
 using Garvanex.Devices;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers.Rendering;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements;
@@ -30,13 +30,13 @@ using Garvanex.Controls.Controls;
 using Garvanex.Types;
 using Garvanex.Controls;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views;
-using Garvanex.Services;
+using Csc.Views;
+using Csc.Services;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
    [Obfuscation(Exclude = true)]
-   public partial class VideoAnalyticsView : GarvanexXtraView, IDialogView
+   public partial class VideoAnalyticsView : CscXtraView, IDialogView
    {
       /// <summary>
       /// Holds the object whose Updated event is currently subscribed, so it can be detached on
@@ -256,10 +256,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // Buttons appear in enum-value order, whatever order NewItemTypes lists them in.
             foreach(var itemType in VideoAnalyticsViewModel.NewItemTypes.OrderBy(x => x))
             {
-               var label = new GarvanexLabel();
+               var label = new CscLabel();
                label.Appearance.Image = GetBitmapForItem(itemType);
-               label.GarvanexControlProperties.ControlStyle = ControlStyleKind.ThemeLabelDisplayOverridden;
-               label.GarvanexControlProperties.UiStyleConrtollerStyle = Style.ControlFonts;
+               label.CscControlProperties.ControlStyle = ControlStyleKind.ThemeLabelDisplayOverridden;
+               label.CscControlProperties.UiStyleConrtollerStyle = Style.ControlFonts;
                label.ImageAlignToText = ImageAlignToText.LeftCenter;
                label.Margin = new Padding(5);
                label.MinimumSize = new Size(0, 30);
@@ -464,7 +464,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
          }
 
          // Delete is enabled only when the selection holds at least one item that is not an Image.
-         _delete.Enabled = Controller.SelectedItems.Any(x => x.VideoOverlayItemType != Garvanex.D2D.VideoOverlay.VideoOverlayItemType.Image);
+         _delete.Enabled = Controller.SelectedItems.Any(x => x.VideoOverlayItemType != Csc.D2D.VideoOverlay.VideoOverlayItemType.Image);
       }
 
       private void UpdateVisibility()

@@ -8,13 +8,13 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
 using Garvanex.Controls.UserControls;
-using Garvanex.D2D;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Utililities;
+using Csc.D2D;
+using Csc.D2D.VideoOverlay;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data.VideoAnalytics;
 using CentralServer;
 using Garvanex.Shell.Properties;
@@ -112,7 +112,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 			using (Controller.Lock())
 			{
 				// Id 0 marks the copy as a new item, distinct from the saved source.
-				GarvanexCounter _item = new GarvanexCounter((GarvanexCounter)source.Object) { Id = 0 };
+				CscCounter _item = new CscCounter((CscCounter)source.Object) { Id = 0 };
 				GarvanexCounterUiProperties _psCounter = new GarvanexCounterUiProperties(_item, this);
 				_item.SetUiProperties(_psCounter);
 				Controller.AddItem(_item);
@@ -156,12 +156,12 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 
 		#region DeleteCommand
 
-		public Garvanex.Infrastructure.Bindings.Commands.ICommand DeleteCommand { get; set; }
+		public Csc.Infrastructure.Bindings.Commands.ICommand DeleteCommand { get; set; }
 
 		#endregion
 		#region CloneCommand
 
-		public Garvanex.Infrastructure.Bindings.Commands.ICommand CloneCommand { get; set; }
+		public Csc.Infrastructure.Bindings.Commands.ICommand CloneCommand { get; set; }
 
 		#endregion
 
@@ -220,8 +220,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		{
 			using (Controller.Lock())
 			{
-				GarvanexCounter _item =
-					new GarvanexCounter
+				CscCounter _item =
+					new CscCounter
 					{
 						SceneData = Controller.Data,
 						RelativeSize = new SharpDX.Size2F(0.2f, 0.2f)
@@ -247,8 +247,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		{
 			using (Controller.Lock())
 			{
-				GarvanexPolygon _item =
-					new GarvanexPolygon
+				CscPolygon _item =
+					new CscPolygon
 					{
 						SceneData = Controller.Data,
 						Title = string.Format(
@@ -264,7 +264,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 						},
 						DefaultTitle = string.Format(Resources.VideoAnalyticsView_Zone_0_Format, ElementsTable.Items.Count(x => x.ItemType == ItemType.Zone) + 1)
 					};
-				GarvanexPolygonUiProperties _psCounter = new GarvanexPolygonUiProperties(_item, this);
+				CscPolygonUiProperties _psCounter = new CscPolygonUiProperties(_item, this);
 				_item.SetUiProperties(_psCounter);
 				Controller.AddItem(_item, point);
 				Element _element = new Element(_item);
@@ -280,8 +280,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		{
 			using (Controller.Lock())
 			{
-				GarvanexPolyline _item =
-					new GarvanexPolyline
+				CscPolyline _item =
+					new CscPolyline
 					{
 						SceneData = Controller.Data,
 						Title = string.Format(
@@ -295,7 +295,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 						},
 						DefaultTitle = string.Format(Resources.VideoAnalyticsView_Line_0_Format, ElementsTable.Items.Count(x => x.ItemType == ItemType.Line) + 1)
 					};
-				GarvanexPolylineUiProperties properties = new GarvanexPolylineUiProperties(_item, this);
+				CscPolylineUiProperties properties = new CscPolylineUiProperties(_item, this);
 				_item.SetUiProperties(properties);
 				Controller.AddItem(_item, point);
 				Element element = new Element(_item);
@@ -408,7 +408,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 					}
 				}
 				
-				GarvanexCounter garvanexCounter = element.Object as GarvanexCounter;
+				CscCounter garvanexCounter = element.Object as CscCounter;
 				if (garvanexCounter != null)
 				{
 					if (garvanexCounter.LinkedResourceId == 0)
@@ -608,7 +608,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		/// Asks the server for zone data built from the current, unsaved elements; returns null
 		/// when no configuration is loaded, the zone is not found or any step throws.
 		/// </summary>
-		private Garvanex.Shell.Data.VideoAnalytics.ZoneCounters.Zone GetChannelVcaZone(GarvanexPolygon polygon)
+		private Garvanex.Shell.Data.VideoAnalytics.ZoneCounters.Zone GetChannelVcaZone(CscPolygon polygon)
 		{
 			if (VcaConfiguration == null)
 				return null;
@@ -636,7 +636,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		private void ExecuteCreateZoneCounterCommand()
 		{
 			Element element = VisualElement;
-			if (element.Object is not GarvanexPolygon polygon)
+			if (element.Object is not CscPolygon polygon)
 				return;
 
 			Garvanex.Shell.Data.VideoAnalytics.ZoneCounters.Zone zone = GetChannelVcaZone(polygon);
@@ -796,7 +796,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 				{
 					case ChannelItem.ItemTypes.Portal:
 						{
-							Garvanex.D2D.VideoOverlay.ShapeType shapeType;
+							Csc.D2D.VideoOverlay.ShapeType shapeType;
 							System.Windows.Point[] points;
 
 							// More than three saved points means a free polygon; otherwise the
@@ -844,7 +844,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 						break;
 					case ChannelItem.ItemTypes.Counter:
 						{
-							GarvanexCounter _item =
+							CscCounter _item =
 								new()
 								{
 									SceneData = videoAnalyticViewModel.VideoOverlayData,
@@ -891,7 +891,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 							{
 								case ZoneType.Line when zone.Points.Length >= 2:
 									{
-										GarvanexPolyline _item = new GarvanexPolyline
+										CscPolyline _item = new CscPolyline
 										{
 											SceneData = vaVm.VideoOverlayData,
 											Id = zone.Id,
@@ -900,7 +900,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 											Color = SharpDX.Color.FromBgra(zone.Color),
 											DefaultTitle = string.Format("Line {0}", elements.Count(x=> x.ItemType == ItemType.Line) + 1)
 										};
-										GarvanexPolylineUiProperties? properties = new GarvanexPolylineUiProperties(_item, vaVm);
+										CscPolylineUiProperties? properties = new CscPolylineUiProperties(_item, vaVm);
 										_item.SetUiProperties(properties);
 										Element element = new Element(_item);
 										elements.Add(element);
@@ -908,7 +908,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 									break;
 								case ZoneType.Zone when zone.Points.Length >= 3:
 									{
-										GarvanexPolygon polygon = new GarvanexPolygon
+										CscPolygon polygon = new CscPolygon
 										{
 											SceneData = vaVm.VideoOverlayData,
 											Id = zone.Id,
@@ -920,7 +920,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 											ObjectAbsenceTime = zone.ObjectAbsenceTime,
 											ObjectIntersectionThreshold = zone.ObjectIntersectionThreshold,
 										};
-										GarvanexPolygonUiProperties properties = new GarvanexPolygonUiProperties(polygon, vaVm);
+										CscPolygonUiProperties properties = new CscPolygonUiProperties(polygon, vaVm);
 										polygon.SetUiProperties(properties);
 										Element element = new Element(polygon);
 										elements.Add(element);
@@ -1001,7 +1001,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		{
 			if (element.ItemType == ItemType.Zone)
 			{
-				if (element.Object is GarvanexPolygon polygon)
+				if (element.Object is CscPolygon polygon)
 				{
 					Garvanex.Shell.Data.VideoAnalytics.ZoneCounters.Zone zone = GetChannelVcaZone(polygon);
 					if (zone == null)
@@ -1043,7 +1043,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 				{
 					case ItemType.Line:
 						{
-							GarvanexPolyline line = (GarvanexPolyline)element.Object;
+							CscPolyline line = (CscPolyline)element.Object;
 							Zone zone = new Zone
 							{
 								Id = line.Id,
@@ -1062,7 +1062,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 						break;
 					case ItemType.Zone:
 						{
-							GarvanexPolygon polygon = (GarvanexPolygon)element.Object;
+							CscPolygon polygon = (CscPolygon)element.Object;
 							Zone zone = new Zone
 							{
 								Id = polygon.Id,
@@ -1153,7 +1153,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 				{
 					case ItemType.Counter:
 						{
-							GarvanexCounter counter = (GarvanexCounter)element.Object;
+							CscCounter counter = (CscCounter)element.Object;
 							ChannelItem channelItem = new ChannelItem
 							{
 								ResourceId = vmVM.DeviceChannel.Id,

@@ -8,14 +8,14 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.D2D.Scene.UiProperties;
-using Garvanex.D2D.VideoOverlay;
+using Csc.D2D.Scene.UiProperties;
+using Csc.D2D.VideoOverlay;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.D2D;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.D2D;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers.Rendering;
 using DevExpress.XtraEditors;
 using SharpDX;
@@ -28,36 +28,36 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
     /// selection drives the properties panel, and OK, Cancel and Apply are bound to the wrapped
     /// view model's commands.
     /// </summary>
-    public class VideoOverlaySimpleView : GarvanexXtraView, IDialogView
+    public class VideoOverlaySimpleView : CscXtraView, IDialogView
     {
         #region Fields and properties
 
         private readonly IDictionary<Type, Control> _cache = new Dictionary<Type, Control>();
         private readonly IDictionary<VideoOverlayItemType, Cursor> _cursors = new Dictionary<VideoOverlayItemType, Cursor>();
-        private readonly Garvanex.Infrastructure.Utililities.SimpleMonitor _updateMonitor = new Garvanex.Infrastructure.Utililities.SimpleMonitor();
+        private readonly Csc.Infrastructure.Utililities.SimpleMonitor _updateMonitor = new Csc.Infrastructure.Utililities.SimpleMonitor();
         private IList<IUiProperties> _uiProperties;
         private VideoHostManager _videoHostManager;
 
         private IContainer components;
-        private GarvanexViewHeaderControl _header;
-        private GarvanexViewFooterControl garvanexViewFooterControl1;
-        protected internal GarvanexTableLayoutPanel _bottomTableLayout;
-        protected GarvanexFlowLayoutPanel RightCommandPanel;
-        protected GarvanexSimpleButton _ok;
-        protected GarvanexSimpleButton _cancel;
+        private CscViewHeaderControl _header;
+        private CscViewFooterControl garvanexViewFooterControl1;
+        protected internal CscTableLayoutPanel _bottomTableLayout;
+        protected CscFlowLayoutPanel RightCommandPanel;
+        protected CscSimpleButton _ok;
+        protected CscSimpleButton _cancel;
         protected internal Panel _commandPanel;
         protected internal Panel LeftCommandPanel;
-        protected GarvanexSimpleButton _apply;
-        private GarvanexSplitContainer _container;
+        protected CscSimpleButton _apply;
+        private CscSplitContainer _container;
         private Panel _videoContainer;
         private CustomDrawControl _video;
-        private Garvanex.Views.PlaceHolderView _propertiesPlaceHolder;
-        private GarvanexPanel _videoControls;
-        private GarvanexLine _bottomLine;
-        private GarvanexTableLayoutPanel _table;
-        private GarvanexCheckEdit _aspect;
+        private Csc.Views.PlaceHolderView _propertiesPlaceHolder;
+        private CscPanel _videoControls;
+        private CscLine _bottomLine;
+        private CscTableLayoutPanel _table;
+        private CscCheckEdit _aspect;
         private Panel _topPanel;
-        private GarvanexLine garvanexLine1;
+        private CscLine garvanexLine1;
 
         public IDictionary<VideoOverlayItemType, LabelControl> Items { get; private set; }
         public VideoOverlayController Controller { get; set; }
@@ -209,7 +209,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
                         break;
                     case VideoOverlayItemType.Counter:
                         // A new counter covers 20% of the frame width and height.
-                        GarvanexCounter counter = new GarvanexCounter {SceneData = Controller.Data, RelativeSize = new Size2F(0.2f, 0.2f)};
+                        CscCounter counter = new CscCounter {SceneData = Controller.Data, RelativeSize = new Size2F(0.2f, 0.2f)};
 
                         var counterProps = new GarvanexCounterUiProperties(counter);
                         counter.SetUiProperties(counterProps);
@@ -352,7 +352,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 
         private void PlaceHolderViewPlaceHolderViewModelBinding(object sender, EventArgs e)
         {
-            var placeholder = sender as Garvanex.Views.PlaceHolderView;
+            var placeholder = sender as Csc.Views.PlaceHolderView;
             if (placeholder == null)
                 return;
 
@@ -377,7 +377,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 
         private void PlaceHolderViewPlaceHolderViewModelUnbinding(object sender, EventArgs e)
         {
-            var placeholder = sender as Garvanex.Views.PlaceHolderView;
+            var placeholder = sender as Csc.Views.PlaceHolderView;
             if (placeholder == null)
                 return;
 
@@ -451,7 +451,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
                 var bmp = GetBitmapForItem(item);
                 if (bmp != null)
                 {
-                    var btmIcon = new Garvanex.Infrastructure.Utililities.BitmapIcon(bmp);
+                    var btmIcon = new Csc.Infrastructure.Utililities.BitmapIcon(bmp);
                     ControlBindings.Register(btmIcon);
                     var cursor = new Cursor(btmIcon.Icon.Handle);
                     ControlBindings.Register(cursor);
@@ -549,25 +549,25 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         {
             components = new Container();
             var resources = new ComponentResourceManager(typeof (VideoOverlaySimpleView));
-            garvanexViewFooterControl1 = new GarvanexViewFooterControl();
-            _bottomTableLayout = new GarvanexTableLayoutPanel();
-            RightCommandPanel = new GarvanexFlowLayoutPanel();
-            _apply = new GarvanexSimpleButton();
-            _ok = new GarvanexSimpleButton();
-            _cancel = new GarvanexSimpleButton();
+            garvanexViewFooterControl1 = new CscViewFooterControl();
+            _bottomTableLayout = new CscTableLayoutPanel();
+            RightCommandPanel = new CscFlowLayoutPanel();
+            _apply = new CscSimpleButton();
+            _ok = new CscSimpleButton();
+            _cancel = new CscSimpleButton();
             _commandPanel = new Panel();
             LeftCommandPanel = new Panel();
-            _header = new GarvanexViewHeaderControl();
-            _container = new GarvanexSplitContainer();
+            _header = new CscViewHeaderControl();
+            _container = new CscSplitContainer();
             _videoContainer = new Panel();
             _video = new CustomDrawControl();
             _topPanel = new Panel();
-            garvanexLine1 = new GarvanexLine();
-            _videoControls = new GarvanexPanel();
-            _bottomLine = new GarvanexLine();
-            _table = new GarvanexTableLayoutPanel();
-            _aspect = new GarvanexCheckEdit();
-            _propertiesPlaceHolder = new Garvanex.Views.PlaceHolderView();
+            garvanexLine1 = new CscLine();
+            _videoControls = new CscPanel();
+            _bottomLine = new CscLine();
+            _table = new CscTableLayoutPanel();
+            _aspect = new CscCheckEdit();
+            _propertiesPlaceHolder = new Csc.Views.PlaceHolderView();
             garvanexViewFooterControl1.Panel.SuspendLayout();
             garvanexViewFooterControl1.SuspendLayout();
             _bottomTableLayout.SuspendLayout();
@@ -609,30 +609,30 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             RightCommandPanel.Controls.Add(_apply);
             RightCommandPanel.Controls.Add(_ok);
             RightCommandPanel.Controls.Add(_cancel);
-            RightCommandPanel.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandPanel;
+            RightCommandPanel.CscControlProperties.ControlStyle = ControlStyleKind.CommandPanel;
             RightCommandPanel.Name = "RightCommandPanel";
             //
             // _apply
             //
             resources.ApplyResources(_apply, "_apply");
-            _apply.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandButton;
-            _apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
+            _apply.CscControlProperties.ControlStyle = ControlStyleKind.CommandButton;
+            _apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
             _apply.Name = "_apply";
             _apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             //
             // _ok
             //
             resources.ApplyResources(_ok, "_ok");
-            _ok.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandButton;
-            _ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
+            _ok.CscControlProperties.ControlStyle = ControlStyleKind.CommandButton;
+            _ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
             _ok.Name = "_ok";
             _ok.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             //
             // _cancel
             //
             resources.ApplyResources(_cancel, "_cancel");
-            _cancel.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandButton;
-            _cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
+            _cancel.CscControlProperties.ControlStyle = ControlStyleKind.CommandButton;
+            _cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
             _cancel.Name = "_cancel";
             _cancel.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             //
@@ -654,7 +654,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             resources.ApplyResources(_header.ControlPanel, "_header.Panel");
             _header.ControlPanel.Name = "Panel";
             _header.DrawLine = true;
-            _header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Dialog;
+            _header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.Dialog;
             _header.IsFormHeader = true;
             _header.Name = "_header";
             //
@@ -720,7 +720,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             //
             // _aspect
             //
-            _aspect.GarvanexControlProperties.ControlStyle = ControlStyleKind.CheckEdit;
+            _aspect.CscControlProperties.ControlStyle = ControlStyleKind.CheckEdit;
             resources.ApplyResources(_aspect, "_aspect");
             _aspect.Name = "_aspect";
             _aspect.Properties.AutoWidth = true;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Garvanex.Controls.ErrorHandling;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Ui;
+using Csc.D2D.VideoOverlay;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Helpers.Rendering;
 using Garvanex.Shell.Properties;
 

@@ -1,6 +1,6 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

@@ -1,7 +1,7 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
-using Garvanex.Properties;
-using Garvanex.Views;
+using Csc.Properties;
+using Csc.Views;
 using DevExpress.XtraEditors;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
@@ -13,15 +13,15 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		private GarvanexBorder _warning;
-		private GarvanexLabel _warningLabel;
+		private CscBorder _warning;
+		private CscLabel _warningLabel;
 
-		private GarvanexViewHeaderControl _header;
-		private GarvanexNewHeaderIconButton _refresh;
+		private CscViewHeaderControl _header;
+		private CscNewHeaderIconButton _refresh;
 
 		private ItemsTableView _itemsView;
 
-		private GarvanexSplitterControl _splitter;
+		private CscSplitterControl _splitter;
 		private PlaceHolderView _editorHolder;
 		/// <summary>
 		/// Clean up any resources being used.
@@ -46,12 +46,12 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ControlPanelItemsView));
-			this._warning = new Garvanex.Controls.UserControls.GarvanexBorder();
-			this._warningLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-			this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-			this._refresh = new Garvanex.Controls.Controls.GarvanexNewHeaderIconButton();
-			this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
-			this._editorHolder = new Garvanex.Views.PlaceHolderView();
+			this._warning = new Garvanex.Controls.UserControls.CscBorder();
+			this._warningLabel = new Garvanex.Controls.Controls.CscLabel();
+			this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+			this._refresh = new Garvanex.Controls.Controls.CscNewHeaderIconButton();
+			this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
+			this._editorHolder = new Csc.Views.PlaceHolderView();
 			this._itemsView = new ItemsTableView();
 			this._warning.Panel.SuspendLayout();
 			this._warning.SuspendLayout();
@@ -75,11 +75,11 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
 			// 
 			// _warningLabel
 			// 
-			this._warningLabel.Appearance.Image = global::Garvanex.Properties.Images.icon_16_yellow_alert;
+			this._warningLabel.Appearance.Image = global::Csc.Properties.Images.icon_16_yellow_alert;
 			this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 			resources.ApplyResources(this._warningLabel, "_warningLabel");
-			this._warningLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.None;
-			this._warningLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Message;
+			this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.None;
+			this._warningLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Message;
 			this._warningLabel.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
 			this._warningLabel.Name = "_warningLabel";
 			// 
@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
 			this._refresh.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Default;
 			this._refresh.DialogResult = System.Windows.Forms.DialogResult.None;
 			resources.ApplyResources(this._refresh, "_refresh");
-			this._refresh.Image = Garvanex.Properties.Images.icon_16_refresh;
+			this._refresh.Image = Csc.Properties.Images.icon_16_refresh;
 			this._refresh.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
 			this._refresh.IndentBetweenImageAndText = 2;
 			this._refresh.Name = "_refresh";

@@ -4,7 +4,7 @@ using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
 {
-	public partial class ControlPanelItemsView : GarvanexXtraView
+	public partial class ControlPanelItemsView : CscXtraView
 	{
 		public ControlPanelItemsView()
 		{

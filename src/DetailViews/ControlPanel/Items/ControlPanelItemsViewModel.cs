@@ -5,20 +5,20 @@ using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Accessors;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Accessors;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.ControlPanels.Serialization;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Views;
+using Csc.Views;
 using DevExpress.XtraGrid.Columns;
 using Globals = Garvanex.Shell.Helpers.Globals;
-using Helpers = Garvanex.Infrastructure.Bindings.Helpers;
-using Resources = Garvanex.Data.Properties.Resources;
+using Helpers = Csc.Infrastructure.Bindings.Helpers;
+using Resources = Csc.Data.Properties.Resources;
 
 using Garvanex.Shell.ControlPanels.Managed;
 
@@ -127,7 +127,7 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
                 var controlPanelItemSelectorViewWrapper = new ViewWrapper
                 {
                     View = new ControlPanelItemSelectorView { ViewModel = controlPanelItemsViewModel, TableCaption = Resources.Plurals_ControlPanel_items },
-                    ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.OkCancel,
+                    ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.OkCancel,
                 };
 
                 // Returns on cancel or on an empty selection. The finally block still clears

@@ -2,18 +2,18 @@ using System;
 using System.Drawing;
 using Garvanex.Controls;
 
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.ControlPanels.Serialization.Helpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 using Garvanex.Shell.Views.DetailViews.ControlPanel.Items.Editors;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Tools.Formatters;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Tools.Formatters;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
 {

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Common.Table;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items

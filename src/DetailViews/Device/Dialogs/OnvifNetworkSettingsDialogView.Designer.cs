@@ -28,20 +28,20 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
         /// </summary>
         private void InitializeComponent()
         {
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexXtraScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._defaultGateway = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._networkInterfaceToken = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._ipAddress = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._dhcp = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._headerLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._warningLabel = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._scrollable = new Garvanex.Controls.Controls.CscXtraScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._defaultGateway = new Garvanex.Controls.UserControls.CscTextBox();
+            this._networkInterfaceToken = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._ipAddress = new Garvanex.Controls.UserControls.CscTextBox();
+            this._dhcp = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._headerLabel = new Garvanex.Controls.Controls.CscLabel();
+            this._warningLabel = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this.garvanexFlowLayoutPanel1.SuspendLayout();
@@ -82,7 +82,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             this.garvanexFlowLayoutPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.garvanexFlowLayoutPanel1.Controls.Add(this._cancel);
             this.garvanexFlowLayoutPanel1.Controls.Add(this._ok);
-            this.garvanexFlowLayoutPanel1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Panel;
+            this.garvanexFlowLayoutPanel1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Panel;
             this.garvanexFlowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.garvanexFlowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
             this.garvanexFlowLayoutPanel1.Location = new System.Drawing.Point(0, 0);
@@ -97,8 +97,8 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             // _cancel
             // 
             this._cancel.AutoSize = true;
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.BackgroundColor_FormBackground;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.BackgroundColor_FormBackground;
             this._cancel.Location = new System.Drawing.Point(270, 15);
             this._cancel.Margin = new System.Windows.Forms.Padding(5);
             this._cancel.MinimumSize = new System.Drawing.Size(100, 30);
@@ -112,8 +112,8 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             // _ok
             // 
             this._ok.AutoSize = true;
-            this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.BackgroundColor_FormBackground;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.BackgroundColor_FormBackground;
             this._ok.Location = new System.Drawing.Point(135, 15);
             this._ok.Margin = new System.Windows.Forms.Padding(5);
             this._ok.MinimumSize = new System.Drawing.Size(100, 30);
@@ -142,7 +142,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             this._header.ControlPanel.TabIndex = 17;
             this._header.Dock = System.Windows.Forms.DockStyle.Top;
             this._header.DrawLine = new System.Nullable<bool>(true);
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.NoPartName;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.NoPartName;
             this._header.IsFormHeader = true;
             this._header.Location = new System.Drawing.Point(0, 0);
             this._header.Margin = new System.Windows.Forms.Padding(0);
@@ -270,8 +270,8 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             // 
             // _headerLabel
             // 
-            this._headerLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewTitleLabel;
-            this._headerLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextColor_Main;
+            this._headerLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ViewTitleLabel;
+            this._headerLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextColor_Main;
             this._headerLabel.Location = new System.Drawing.Point(10, 10);
             this._headerLabel.Margin = new System.Windows.Forms.Padding(5);
             this._headerLabel.Name = "_headerLabel";
@@ -284,8 +284,8 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             this._warningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
             this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
             this._warningLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._warningLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ApartText;
-            this._warningLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextColor_Main;
+            this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ApartText;
+            this._warningLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.TextColor_Main;
             this._warningLabel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this._warningLabel.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
             this._warningLabel.Location = new System.Drawing.Point(0, 404);
@@ -343,19 +343,19 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _ok;
-        private Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Controls.Controls.GarvanexXtraScrollableControl _scrollable;
-        private Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Controls.UserControls.GarvanexTextBox _defaultGateway;
-        private Controls.UserControls.GarvanexLookupEditBox2 _networkInterfaceToken;
-        private Controls.UserControls.GarvanexTextBox _ipAddress;
-        private Controls.UserControls.GarvanexCheckBox _dhcp;
-        private Controls.Controls.GarvanexLabel _headerLabel;
-        private Controls.Controls.GarvanexLabel _warningLabel;
-        private Controls.UserControls.GarvanexLine garvanexLine1;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel garvanexFlowLayoutPanel1;
+        private Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        private Garvanex.Controls.Controls.CscSimpleButton _ok;
+        private Controls.UserControls.CscViewHeaderControl _header;
+        private Controls.Controls.CscXtraScrollableControl _scrollable;
+        private Controls.Layouts.CscTableLayoutPanel _table;
+        private Controls.UserControls.CscTextBox _defaultGateway;
+        private Controls.UserControls.CscLookupEditBox2 _networkInterfaceToken;
+        private Controls.UserControls.CscTextBox _ipAddress;
+        private Controls.UserControls.CscCheckBox _dhcp;
+        private Controls.Controls.CscLabel _headerLabel;
+        private Controls.Controls.CscLabel _warningLabel;
+        private Controls.UserControls.CscLine garvanexLine1;
     }
 }

@@ -4,8 +4,8 @@ using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Views.Common;
 using DevExpress.Data.Helpers;
 using DevExpress.XtraEditors;
@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
     /// <summary>
     /// Device network settings dialog
     /// </summary>
-    public partial class OnvifNetworkSettingsDialogView : GarvanexXtraView, IDialogView
+    public partial class OnvifNetworkSettingsDialogView : CscXtraView, IDialogView
     {
         public OnvifNetworkSettingsDialogView()
         {
@@ -48,25 +48,25 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             // with them.
             this.ControlBindings.Register(new DisposeAction(() => ((RepositoryItemLookUpEditBase)this._networkInterfaceToken.LookUpEdit.Properties).DataSource = null));
 
-            this.ControlBindings.AddBinding<GarvanexLookupEdit, object, OnvifNetworkSettingsDialogViewModel, string>(
+            this.ControlBindings.AddBinding<CscLookupEdit, object, OnvifNetworkSettingsDialogViewModel, string>(
                 this._networkInterfaceToken.Edit,
                 x => x.EditValue,
                 viewModel,
                 x => x.NetworkInterface);
   
-            this.ControlBindings.AddBinding<GarvanexCheckEdit, object, OnvifNetworkSettingsDialogViewModel, bool>(
+            this.ControlBindings.AddBinding<CscCheckEdit, object, OnvifNetworkSettingsDialogViewModel, bool>(
                 this._dhcp.Edit,
                 x => x.EditValue,
                 viewModel,
                 x => x.UseDhcp);
 
-            this.ControlBindings.AddBinding<GarvanexTextEdit, object, OnvifNetworkSettingsDialogViewModel, string>(
+            this.ControlBindings.AddBinding<CscTextEdit, object, OnvifNetworkSettingsDialogViewModel, string>(
                 this._ipAddress.Edit,
                 x => x.EditValue,
                 viewModel,
                 x => x.IPAddress);
 
-            this.ControlBindings.AddBinding<GarvanexTextEdit, object, OnvifNetworkSettingsDialogViewModel, string>(
+            this.ControlBindings.AddBinding<CscTextEdit, object, OnvifNetworkSettingsDialogViewModel, string>(
                 this._defaultGateway.Edit,
                 x => x.EditValue,
                 viewModel,
@@ -75,7 +75,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
 
             // The interface picker is shown only when the view model offers more than one
             // interface. With zero or one interface it stays hidden.
-            this.ControlBindings.AddBinding<GarvanexLookupEditBox2, bool, OnvifNetworkSettingsDialogViewModel, System.ComponentModel.BindingList<string>>(
+            this.ControlBindings.AddBinding<CscLookupEditBox2, bool, OnvifNetworkSettingsDialogViewModel, System.ComponentModel.BindingList<string>>(
                 this._networkInterfaceToken,
                 x => x.Visible,
                 viewModel,
@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
 
             // The IP/mask field is editable only while DHCP is off. With DHCP on, the device
             // obtains its address itself.
-            this.ControlBindings.AddBinding<GarvanexTextEdit, bool, OnvifNetworkSettingsDialogViewModel, bool>(
+            this.ControlBindings.AddBinding<CscTextEdit, bool, OnvifNetworkSettingsDialogViewModel, bool>(
                 this._ipAddress.Edit,
                 x => x.Enabled,
                 viewModel,
@@ -93,7 +93,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
 
             // The gateway follows the same rule as the IP/mask field and is editable only with
             // DHCP off.
-            this.ControlBindings.AddBinding<GarvanexTextEdit, bool, OnvifNetworkSettingsDialogViewModel, bool>(
+            this.ControlBindings.AddBinding<CscTextEdit, bool, OnvifNetworkSettingsDialogViewModel, bool>(
                 this._defaultGateway.Edit,
                 x => x.Enabled,
                 viewModel,

@@ -4,15 +4,15 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
     using System.ComponentModel;
     using System.Linq;
 
-    using Infrastructure.Bindings;
-    using Infrastructure.Bindings.Commands;
-    using Infrastructure.Extensions;
-    using Infrastructure.Serialization;
-    using Infrastructure.Validation;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Extensions;
+    using Csc.Infrastructure.Serialization;
+    using Csc.Infrastructure.Validation;
 
     using VMSManagedDevices.Serialization.Data;
-    using VMSManagedDevices.Serialization.Data.DeviceCommandRequest;
-    using VMSManagedDevices.Serialization.Data.DeviceCommandResponse;
+    using static VMSManagedDevices.Serialization.Data.DeviceCommandRequest;
+    using static VMSManagedDevices.Serialization.Data.DeviceCommandResponse;
 
     using Properties;
 

@@ -2,10 +2,10 @@
 
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Serialization;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Serialization;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using VMSManagedDevices.Serialization;
 

@@ -1,5 +1,5 @@
 using ActiveGuard.Serialization;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
 {

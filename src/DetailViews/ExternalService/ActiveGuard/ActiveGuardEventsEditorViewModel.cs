@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.Linq;
 using ActiveGuard.Serialization;
 using Garvanex.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Validation;
+using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Views.Common.ItemListEditor;
 using Garvanex.Shell.Properties;
 

@@ -10,15 +10,15 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
 {
-    public class ActiveGuardEventsPageView : GarvanexXtraView
+    public class ActiveGuardEventsPageView : CscXtraView
     {
         private IContainer components;
         private ActiveGuardEventsEditorView _editorView;
-        private GarvanexSplitterControl _splitter;
+        private CscSplitterControl _splitter;
         private ActiveGuardEventsTableView _tableView;
-        private GarvanexViewHeaderControl _header;
-        private GarvanexBorder _warning;
-        private GarvanexLabel _warningLabel;
+        private CscViewHeaderControl _header;
+        private CscBorder _warning;
+        private CscLabel _warningLabel;
 
         public ActiveGuardEventsPageView()
         {
@@ -78,10 +78,10 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
         {
             this.components = new Container();
             var resources = new ComponentResourceManager(typeof(ActiveGuardEventsPageView));
-            this._header = new GarvanexViewHeaderControl();
-            this._warning = new GarvanexBorder();
-            this._warningLabel = new GarvanexLabel();
-            this._splitter = new GarvanexSplitterControl();
+            this._header = new CscViewHeaderControl();
+            this._warning = new CscBorder();
+            this._warningLabel = new CscLabel();
+            this._splitter = new CscSplitterControl();
             this._tableView = new ActiveGuardEventsTableView();
             this._editorView = new ActiveGuardEventsEditorView();
             this._warning.Panel.SuspendLayout();
@@ -94,7 +94,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Header;
+            this._header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.Header;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -118,8 +118,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             this._warningLabel.Appearance.Image = Images.icon_16_yellow_alert;
             this._warningLabel.Appearance.ImageAlign = ContentAlignment.TopLeft;
             resources.ApplyResources(this._warningLabel, "_warningLabel");
-            this._warningLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.Warning;
-            this._warningLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Warning;
+            this._warningLabel.CscControlProperties.ControlStyle = ControlStyleKind.Warning;
+            this._warningLabel.CscControlProperties.UiStyleConrtollerStyle = Style.Warning;
             this._warningLabel.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.LeftCenter;
             this._warningLabel.Name = "_warningLabel";
             // 

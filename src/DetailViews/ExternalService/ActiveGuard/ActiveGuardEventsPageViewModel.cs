@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
     /// Page view model for an external service's event selection: keeps the table, the editor and
     /// the stored service configuration in step.
     /// </summary>
-    public class ActiveGuardEventsPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class ActiveGuardEventsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private Event[] _events;
         private ICSObject _resource;

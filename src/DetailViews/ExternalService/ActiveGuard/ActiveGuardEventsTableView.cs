@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
     /// Grid of event definitions for the alarm service. Rows, commands and the New menu come from
     /// an ActiveGuardEventsTableViewModel, attached when ViewModelBinding fires.
     /// </summary>
-    public class ActiveGuardEventsTableView : Controls.Controls.GarvanexXtraView
+    public class ActiveGuardEventsTableView : Controls.Controls.CscXtraView
     {
         public ActiveGuardEventsTableView()
         {
@@ -57,14 +57,14 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             // Delete is bound for visibility only, while the New action below is bound for both
             // visibility and enabled state.
             ControlBindings
-                .AddCommandBinding(_delete, vm.DeleteCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Visible);
+                .AddCommandBinding(_delete, vm.DeleteCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.Visible);
 
             var actions = new List<UserAction>
                           {
                               new UserAction(vm.CreateCommand)
                               {
                                   Text = "New",
-                                  BindingOption = Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Visible | Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled
+                                  BindingOption = Csc.Infrastructure.Bindings.Commands.BindingOptions.Visible | Csc.Infrastructure.Bindings.Commands.BindingOptions.Enabled
                               }
                           };
 
@@ -107,16 +107,16 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActiveGuardEventsTableView));
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._delete = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._new = new Garvanex.Controls.Controls.GarvanexDropDownButton();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this.garvanexLine2 = new Garvanex.Controls.UserControls.GarvanexLine();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._delete = new Garvanex.Controls.Controls.CscIconButton();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._new = new Garvanex.Controls.Controls.CscDropDownButton();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this.garvanexLine2 = new Garvanex.Controls.UserControls.CscLine();
             ((System.ComponentModel.ISupportInitialize)(this._grid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._gridView)).BeginInit();
             this._topTable.SuspendLayout();
@@ -161,7 +161,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             // 
             resources.ApplyResources(this._rightActionLayout, "_rightActionLayout");
             this._rightActionLayout.Controls.Add(this._delete);
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionPanel;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionPanel;
             this._rightActionLayout.Name = "_rightActionLayout";
             // 
             // _delete
@@ -171,8 +171,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             resources.ApplyResources(this._delete, "_delete");
-            this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.IconButton;
+            this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.IconButton;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Image = Images.icon_16_delete;
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -185,14 +185,14 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._new);
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionPanel;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionPanel;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _new
             // 
             resources.ApplyResources(this._new, "_new");
-            this._new.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._new.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DropDownButton;
+            this._new.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._new.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DropDownButton;
             this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
             this._new.Image = Images.icon_16_add;
             this._new.Name = "_new";
@@ -200,8 +200,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             // _caption
             // 
             resources.ApplyResources(this._caption, "_caption");
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Caption;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Caption;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Caption;
             this._caption.Name = "_caption";
             // 
             // garvanexLine1
@@ -244,16 +244,16 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
         #region Fields
 
         private System.ComponentModel.IContainer components;
-        protected Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _grid;
-        protected Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _gridView;
-        protected Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _topTable;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightActionLayout;
-        protected Garvanex.Controls.Controls.GarvanexIconButton _delete;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-        protected Garvanex.Controls.Controls.GarvanexLabel _caption;
-        protected Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine2;
-        private Garvanex.Controls.Controls.GarvanexDropDownButton _new;
+        protected Garvanex.Controls.Grids.CustomGrid.CscGridControl _grid;
+        protected Garvanex.Controls.Grids.CustomGrid.CscGridView _gridView;
+        protected Garvanex.Controls.Layouts.CscTableLayoutPanel _topTable;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightActionLayout;
+        protected Garvanex.Controls.Controls.CscIconButton _delete;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+        protected Garvanex.Controls.Controls.CscLabel _caption;
+        protected Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine2;
+        private Garvanex.Controls.Controls.CscDropDownButton _new;
 
         #endregion
     }

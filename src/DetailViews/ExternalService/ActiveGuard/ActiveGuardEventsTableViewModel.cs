@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using ActiveGuard.Serialization;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Views.Grids;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
 {

@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
     /// Detail page for an ActiveGuard external service; it maps the service and its JSON connection
     /// configuration to editable, validated fields.
     /// </summary>
-    public class ActiveGuardExternalServiceDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class ActiveGuardExternalServiceDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         #region Private Fields
         private string _host;

@@ -13,7 +13,7 @@ using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 {
-   public class CamioCamerasPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+   public class CamioCamerasPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
    {
       private readonly EqualityComparer _comparer;
       /// <summary>

@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
     /// Holds the events as loaded in _events and compares them with the grid rows to detect unsaved
     /// changes; Save rebuilds the service's event list from the grid.
     /// </summary>
-    public class CamioEventsPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class CamioEventsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private readonly Csc.Infrastructure.Utililities.EqualityComparer _comparer;
         private CentralServer.ICSObject _resource;

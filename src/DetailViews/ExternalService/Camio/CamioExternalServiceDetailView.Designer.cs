@@ -22,9 +22,9 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 		#endregion
 
 		private IContainer components = null;
-		private Garvanex.Controls.Controls.GarvanexScrollableControl _container;
-		private GarvanexTableLayoutPanel _table;
-		public Garvanex.Controls.UserControls.GarvanexViewHeaderControl Header;
+		private Garvanex.Controls.Controls.CscScrollableControl _container;
+		private CscTableLayoutPanel _table;
+		public Garvanex.Controls.UserControls.CscViewHeaderControl Header;
 
 		#region Component Designer generated code
 
@@ -35,16 +35,16 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CamioExternalServiceDetailView));
-			this.Header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-			this._container = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-			this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._publicUrl = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._clientSecret = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._clientId = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._token = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._externalServiceGroup = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._serverAddress = new Garvanex.Controls.UserControls.GarvanexTextBox();
+			this.Header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+			this._container = new Garvanex.Controls.Controls.CscScrollableControl();
+			this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._publicUrl = new Garvanex.Controls.UserControls.CscTextBox();
+			this._clientSecret = new Garvanex.Controls.UserControls.CscTextBox();
+			this._clientId = new Garvanex.Controls.UserControls.CscTextBox();
+			this._token = new Garvanex.Controls.UserControls.CscTextBox();
+			this._externalServiceGroup = new Garvanex.Controls.UserControls.CscIconEditBox();
+			this._title = new Garvanex.Controls.UserControls.CscTextBox();
+			this._serverAddress = new Garvanex.Controls.UserControls.CscTextBox();
 			this._container.SuspendLayout();
 			this._table.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._publicUrl.TextEditProperties)).BeginInit();
@@ -64,7 +64,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 			// 
 			resources.ApplyResources(this.Header.ControlPanel, "Header.Panel");
 			this.Header.ControlPanel.Name = "Panel";
-			this.Header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Form;
+			this.Header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Form;
 			this.Header.IsFormHeader = true;
 			this.Header.Name = "Header";
 			// 
@@ -166,12 +166,12 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 
 		#endregion
 
-		private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-		private Garvanex.Controls.UserControls.GarvanexIconEditBox _externalServiceGroup;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _clientSecret;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _clientId;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _token;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _publicUrl;
-		private Garvanex.Controls.UserControls.GarvanexTextBox _serverAddress;
+		private Garvanex.Controls.UserControls.CscTextBox _title;
+		private Garvanex.Controls.UserControls.CscIconEditBox _externalServiceGroup;
+		private Garvanex.Controls.UserControls.CscTextBox _clientSecret;
+		private Garvanex.Controls.UserControls.CscTextBox _clientId;
+		private Garvanex.Controls.UserControls.CscTextBox _token;
+		private Garvanex.Controls.UserControls.CscTextBox _publicUrl;
+		private Garvanex.Controls.UserControls.CscTextBox _serverAddress;
 	}
 }

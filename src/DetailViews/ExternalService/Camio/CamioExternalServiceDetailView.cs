@@ -8,7 +8,7 @@ using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 {
-	public partial class CamioExternalServiceDetailView : GarvanexXtraView
+	public partial class CamioExternalServiceDetailView : CscXtraView
 	{
 		#region ctor
 
@@ -31,8 +31,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 				c.EditValue, viewModel, x => x.Title);
 			// The group editor is read-only, so the id changes only through the command bound to
 			// its button below.
-			ControlBindings.BindResourceId(_externalServiceGroup.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ExternalServiceGroupId);
-			ControlBindings.AddCommandBinding(_externalServiceGroup.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectExternalServiceGroupCommand);
+			ControlBindings.BindResourceId(_externalServiceGroup.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ExternalServiceGroupId);
+			ControlBindings.AddCommandBinding(_externalServiceGroup.CscIconTextEditButton.SimpleButton, viewModel.SelectExternalServiceGroupCommand);
 
 			ControlBindings.AddBinding(_token.TextEdit, c =>
 			   c.EditValue, viewModel, x => x.Token);

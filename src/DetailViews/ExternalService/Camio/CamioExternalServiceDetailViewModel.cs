@@ -17,7 +17,7 @@ using Garvanex.Shell.Views.Common;
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 {
     // ReSharper disable once ClassNeverInstantiated.Global
-    public class CamioExternalServiceDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class CamioExternalServiceDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         public CamioExternalServiceDetailViewModel()
         {

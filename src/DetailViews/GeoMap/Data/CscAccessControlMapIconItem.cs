@@ -11,7 +11,7 @@ using System.ComponentModel.DataAnnotations;
 using Csc.Maps;
 using Csc.D2D.Maps;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Csc.Infrastructure.Utililities;
 using System.Linq;
 
@@ -117,7 +117,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             Title = MapItem.LinkedResourceId != 0 ? MapItem.LinkedResourceId.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter) : DefaultTitle;
         }
 
-        private class CscGeoAccessControlMapIconItemUiProperties : CscUiMapIconItemProperties<CscAccessControlMapIconItem>
+        private class CscGeoAccessControlMapIconItemUiProperties : GarvanexUiMapIconItemProperties<CscAccessControlMapIconItem>
         {
             public CscGeoAccessControlMapIconItemUiProperties(CscAccessControlMapIconItem owner) : base(owner)
             {
@@ -149,7 +149,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name = nameof(Resources.CscCameraUiProperties_LinkedIndicator), ResourceType = typeof(Resources), Order = 1700)]
+            [Display(Name = nameof(Resources.GarvanexCameraUiProperties_LinkedIndicator), ResourceType = typeof(Resources), Order = 1700)]
             [EditorControl(typeof(CustomRepositoryItem<ColorSourceLinkedResourceIdEditor>), true, true, DevExpress.Utils.DefaultBoolean.Default, DevExpress.Utils.DefaultBoolean.Default)]
             public int LinkedResourceId2
             {

@@ -12,7 +12,7 @@ using Csc.Maps;
 using Csc.D2D.Maps;
 using System.Linq;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             Title = MapItem.LinkedResourceId != 0 ? MapItem.LinkedResourceId.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter) : DefaultTitle;
         }
 
-        private class CscGeoControlPanelUiProperties : CscUiMapIconItemProperties<CscControlPanel>
+        private class CscGeoControlPanelUiProperties : GarvanexUiMapIconItemProperties<CscControlPanel>
         {
             public CscGeoControlPanelUiProperties(CscControlPanel owner) : base(owner)
             {
@@ -107,7 +107,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name = nameof(Resources.CscControlPanelUiProperties_LinkedResource), ResourceType = typeof(Resources), Order = 200)]
+            [Display(Name = nameof(Resources.GarvanexControlPanelUiProperties_LinkedResource), ResourceType = typeof(Resources), Order = 200)]
             [EditorControl(typeof(CustomRepositoryItem<ControlPanelIdEditor>), true, true, DevExpress.Utils.DefaultBoolean.Default, DevExpress.Utils.DefaultBoolean.Default)]
             public int LinkedResourceId {
                 get => Owner.LinkedResourceId;

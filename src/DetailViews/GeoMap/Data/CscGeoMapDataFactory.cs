@@ -8,7 +8,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
     /// Factory for the GeoMap editor that returns Csc-specific data and item types. Each item gets
     /// the scene data it was created for.
     /// </summary>
-    public class CscGeoMapDataFactory : CscMapDataFactory
+    public class CscGeoMapDataFactory : GarvanexMapDataFactory
     {
         private readonly GeoMapMapEditorController _controller;
 

@@ -10,7 +10,7 @@ using Csc.Infrastructure.Ui;
 using Csc.Maps;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using CentralServer;
 using DisplayAttribute = System.ComponentModel.DataAnnotations.DisplayAttribute;
 using CategoryAttribute = System.ComponentModel.CategoryAttribute;
@@ -109,7 +109,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
         #region Nested type: CscGeoSharedLayoutUiProperties
 
-        private class CscGeoSharedLayoutUiProperties : CscUiMapIconItemProperties<CscSharedLayout>
+        private class CscGeoSharedLayoutUiProperties : GarvanexUiMapIconItemProperties<CscSharedLayout>
         {
             public CscGeoSharedLayoutUiProperties(CscSharedLayout owner) : base(owner)
             {

@@ -10,7 +10,7 @@ using Csc.Infrastructure.Ui;
 using Csc.Maps;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using CentralServer;
 using DisplayAttribute = System.ComponentModel.DataAnnotations.DisplayAttribute;
 using CategoryAttribute = System.ComponentModel.CategoryAttribute;
@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
         #region Nested type: CscGeoUserButtonUiProperties
 
-        private class CscGeoUserButtonUiProperties : CscUiMapIconItemProperties<CscUserButton>
+        private class CscGeoUserButtonUiProperties : GarvanexUiMapIconItemProperties<CscUserButton>
         {
             public CscGeoUserButtonUiProperties(CscUserButton owner) : base(owner)
             {

@@ -9,16 +9,16 @@ using Quanelin.DomainResources;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.Data;
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Ui;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Maps;
+using Csc.D2D;
+using Csc.Data;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Ui;
+using Csc.Infrastructure.Utililities;
+using Csc.Maps;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Garvanex.Shell.Views.DetailViews.Map.Editors.SimpleEditors;
 using Garvanex.Shell.Views.DetailViews.Map.EditorViews;
 using DevExpress.Utils;
@@ -26,7 +26,7 @@ using DevExpress.XtraEditors.Repository;
 using SharpDX;
 
 using Color = System.Drawing.Color;
-using D2DHelpers = Garvanex.D2D.HelpersD2D;
+using D2DHelpers = Csc.D2D.HelpersD2D;
 using Properties = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
     /// Map camera whose title comes from its linked resource. Its tracking flag and layout are
     /// written back to the MapItem by UpdateCSObject before the map is saved.
     /// </summary>
-    public class GarvanexCamera : D2D.Maps.Camera, IGarvanexMapObject
+    public class GarvanexCamera : Csc.D2D.Maps.Camera, ICscMapObject
     {
         /// <summary>
         /// Divides map bounds width (in km) to turn distances into scene units. Both constants hold
@@ -88,7 +88,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
         /// MapItem must be assigned before UpdateTitle, because UpdateTitle reads the linked id
         /// from it.
         /// </summary>
-        public void Initialize(D2D.Maps.MapData data, MapItem mapItem)
+        public void Initialize(Csc.D2D.Maps.MapData data, MapItem mapItem)
         {
             // The initial radius is half the maximum that CheckRadiusVector allows: width /
             // circumference / 2 against width / circumference.
@@ -99,8 +99,8 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
             // Numbered from the count of cameras already on the map plus one. With 3 cameras
             // present the next one gets number 4. Deleting a camera can make numbers repeat.
-            DefaultTitle = String.Format(Maps.Properties.Resources.Camera_DefaultTitle_Format,
-                data.GetAllItems().OfType<D2D.Maps.Camera>().Count() + 1);
+            DefaultTitle = String.Format(Csc.Maps.Properties.Resources.Camera_DefaultTitle_Format,
+                data.GetAllItems().OfType<Csc.D2D.Maps.Camera>().Count() + 1);
 
             MapItem = mapItem;
 
@@ -126,7 +126,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             get => MapItem;
         }
 
-        public void UpdateCSObject(D2D.Maps.MapData scene)
+        public void UpdateCSObject(Csc.D2D.Maps.MapData scene)
         {
             MapItem.Trackable = IsLocationTrackable;
             MapItem.UIData = this.GetUiData(scene);
@@ -157,7 +157,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             }
         }
 
-        protected override D2D.IUiProperties CreateUiProperties()
+        protected override Csc.D2D.IUiProperties CreateUiProperties()
         {
             return new GarvanexGeoCameraUiProperties(this);
         }
@@ -268,7 +268,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             [Category("Appearance")]
             [Display(Name = nameof(Properties.GarvanexUiProperties_SectorColor),
                 ResourceType = typeof(Properties), Order = 1500)]
-            [EditorControl(typeof(GarvanexRepositoryItemSolidColorEdit), true, true, DefaultBoolean.Default, DefaultBoolean.Default)]
+            [EditorControl(typeof(CscRepositoryItemSolidColorEdit), true, true, DefaultBoolean.Default, DefaultBoolean.Default)]
             public virtual Color SectorColor
             {
                 get

@@ -3,16 +3,16 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.D2D.Helpers;
-using Garvanex.D2D.Maps;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Safes;
-using Garvanex.Infrastructure.Ui;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Maps;
-using Garvanex.Maps.Properties;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using Csc.D2D;
+using static Csc.D2D.Helpers;
+using Csc.D2D.Maps;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Safes;
+using Csc.Infrastructure.Ui;
+using Csc.Infrastructure.Utililities;
+using Csc.Maps;
+using Csc.Maps.Properties;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using CentralServer;
 using MapItem = CentralServer.MapItem;
 using Point = System.Windows.Point;
@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 	/// <summary>
 	/// Map data channel tied to a server MapItem; the layout is saved into MapItem.UIData.
 	/// </summary>
-	public class GarvanexDataChannel : DataChannel, IGarvanexMapObject
+	public class GarvanexDataChannel : DataChannel, ICscMapObject
 	{
 		public bool IsCloneable { get; } = true;
 

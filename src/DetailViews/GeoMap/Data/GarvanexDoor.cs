@@ -8,15 +8,15 @@ using Quanelin.DomainResources;
 using Garvanex.Controls;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Ui;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Maps;
+using Csc.D2D;
+using Csc.Infrastructure;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Ui;
+using Csc.Infrastructure.Utililities;
+using Csc.Maps;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Garvanex.Shell.Views.DetailViews.Map.EditorViews;
 using Garvanex.Shell.Views.DetailViews.Shared.Editors;
 using DevExpress.Utils;
@@ -24,7 +24,7 @@ using DevExpress.XtraEditors.Repository;
 using SharpDX;
 
 using Color = System.Drawing.Color;
-using D2DHelpers = Garvanex.D2D.HelpersD2D;
+using D2DHelpers = Csc.D2D.HelpersD2D;
 using Properties = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
     /// Map door whose title comes from its linked resource. Only its UI layout is written back to
     /// the MapItem.
     /// </summary>
-    public class GarvanexDoor : D2D.Maps.Door, IGarvanexMapObject
+    public class GarvanexDoor : Csc.D2D.Maps.Door, ICscMapObject
     {
         public bool IsCloneable { get; } = true;
 
@@ -76,14 +76,14 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
         /// <summary>
         /// MapItem is assigned first because UpdateTitle reads it.
         /// </summary>
-        public void Initialize(D2D.Maps.MapData data, MapItem mapItem)
+        public void Initialize(Csc.D2D.Maps.MapData data, MapItem mapItem)
         {
             MapItem = mapItem;
 
             // Numbered from the count of doors already on the map plus one, so 2 existing doors
             // give number 3.
-            DefaultTitle = String.Format(Maps.Properties.Resources.Door_DefaultTitle_Format,
-                data.GetAllItems().OfType<D2D.Maps.Door>().Count() + 1);
+            DefaultTitle = String.Format(Csc.Maps.Properties.Resources.Door_DefaultTitle_Format,
+                data.GetAllItems().OfType<Csc.D2D.Maps.Door>().Count() + 1);
 
             UpdateTitle();
 
@@ -101,7 +101,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             get => MapItem;
         }
 
-        public void UpdateCSObject(D2D.Maps.MapData scene)
+        public void UpdateCSObject(Csc.D2D.Maps.MapData scene)
         {
             MapItem.UIData = this.GetUiData(scene);
         }
@@ -113,7 +113,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             return new GarvanexDoor(this);
         }
 
-        protected override D2D.IUiProperties CreateUiProperties()
+        protected override Csc.D2D.IUiProperties CreateUiProperties()
         {
             return new GarvanexGeoDoorUiProperties(this);
         }
@@ -136,7 +136,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
                 BitmapInfoUiProperties1 = new BitmapInfoUiProperties();
                 // Indexes 1 to 6 of DefaultBitmapInfos pair with BitmapInfo1 to BitmapInfo6. Index
                 // 0 is not used here.
-                SetBitmapInfo(BitmapInfoUiProperties1, Owner.BitmapInfo1, D2D.Maps.Door.DefaultBitmapInfos[1]);
+                SetBitmapInfo(BitmapInfoUiProperties1, Owner.BitmapInfo1, Csc.D2D.Maps.Door.DefaultBitmapInfos[1]);
 
                 // Each editor pushes its changes straight back to the matching owner bitmap slot,
                 // so they take effect without an explicit save.
@@ -144,31 +144,31 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
                     => UpdateBitmapInfo((BitmapInfoUiProperties) o, x => Owner.BitmapInfo1 = x);
 
                 BitmapInfoUiProperties2 = new BitmapInfoUiProperties();
-                SetBitmapInfo(BitmapInfoUiProperties2, Owner.BitmapInfo2, D2D.Maps.Door.DefaultBitmapInfos[2]);
+                SetBitmapInfo(BitmapInfoUiProperties2, Owner.BitmapInfo2, Csc.D2D.Maps.Door.DefaultBitmapInfos[2]);
 
                 BitmapInfoUiProperties2.PropertyChanged += (o, e)
                     => UpdateBitmapInfo((BitmapInfoUiProperties) o, x => Owner.BitmapInfo2 = x);
 
                 BitmapInfoUiProperties3 = new BitmapInfoUiProperties();
-                SetBitmapInfo(BitmapInfoUiProperties3, Owner.BitmapInfo3, D2D.Maps.Door.DefaultBitmapInfos[3]);
+                SetBitmapInfo(BitmapInfoUiProperties3, Owner.BitmapInfo3, Csc.D2D.Maps.Door.DefaultBitmapInfos[3]);
 
                 BitmapInfoUiProperties3.PropertyChanged += (o, e)
                     => UpdateBitmapInfo((BitmapInfoUiProperties) o, x => Owner.BitmapInfo3 = x);
 
                 BitmapInfoUiProperties4 = new BitmapInfoUiProperties();
-                SetBitmapInfo(BitmapInfoUiProperties4, Owner.BitmapInfo4, D2D.Maps.Door.DefaultBitmapInfos[4]);
+                SetBitmapInfo(BitmapInfoUiProperties4, Owner.BitmapInfo4, Csc.D2D.Maps.Door.DefaultBitmapInfos[4]);
 
                 BitmapInfoUiProperties4.PropertyChanged += (o, e)
                     => UpdateBitmapInfo((BitmapInfoUiProperties) o, x => Owner.BitmapInfo4 = x);
 
                 BitmapInfoUiProperties5 = new BitmapInfoUiProperties();
-                SetBitmapInfo(BitmapInfoUiProperties5, Owner.BitmapInfo5, D2D.Maps.Door.DefaultBitmapInfos[5]);
+                SetBitmapInfo(BitmapInfoUiProperties5, Owner.BitmapInfo5, Csc.D2D.Maps.Door.DefaultBitmapInfos[5]);
 
                 BitmapInfoUiProperties5.PropertyChanged += (o, e)
                     => UpdateBitmapInfo((BitmapInfoUiProperties) o, x => Owner.BitmapInfo5 = x);
 
                 BitmapInfoUiProperties6 = new BitmapInfoUiProperties();
-                SetBitmapInfo(BitmapInfoUiProperties6, Owner.BitmapInfo6, D2D.Maps.Door.DefaultBitmapInfos[6]);
+                SetBitmapInfo(BitmapInfoUiProperties6, Owner.BitmapInfo6, Csc.D2D.Maps.Door.DefaultBitmapInfos[6]);
 
                 BitmapInfoUiProperties6.PropertyChanged += (o, e)
                     => UpdateBitmapInfo((BitmapInfoUiProperties) o, x => Owner.BitmapInfo6 = x);
@@ -179,7 +179,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             /// Falls back to the default icon when the stored id is blank or missing from the
             /// bitmap cache. A missing colour becomes Color.Empty.
             /// </summary>
-            private void SetBitmapInfo(BitmapInfoUiProperties p, D2D.BitmapInfo info, D2D.BitmapInfo defaultInfo)
+            private void SetBitmapInfo(BitmapInfoUiProperties p, Csc.D2D.BitmapInfo info, Csc.D2D.BitmapInfo defaultInfo)
             {
                 p.IconId = !String.IsNullOrWhiteSpace(info.Id) && UiGlobals.BitmapCache.ContainsKey(info.Id)
                     ? info.Id
@@ -192,10 +192,10 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             /// Builds a new BitmapInfo each time instead of changing the old one. An empty colour
             /// is stored as null, which means no tint.
             /// </summary>
-            private void UpdateBitmapInfo(BitmapInfoUiProperties source, Action<D2D.BitmapInfo> udpater)
+            private void UpdateBitmapInfo(BitmapInfoUiProperties source, Action<Csc.D2D.BitmapInfo> udpater)
             {
                 SharpDX.Color? color = source.IconColor.IsEmpty ? (SharpDX.Color?) null : source.IconColor.ToColor();
-                var info = new D2D.BitmapInfo(source.IconId, color);
+                var info = new Csc.D2D.BitmapInfo(source.IconId, color);
 
                 udpater(info);
 

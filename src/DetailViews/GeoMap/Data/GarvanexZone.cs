@@ -3,15 +3,15 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.D2D;
-using Garvanex.D2D.Maps;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Utililities;
-using Garvanex.Maps;
-using Garvanex.Maps.Properties;
+using Csc.D2D;
+using Csc.D2D.Maps;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Utililities;
+using Csc.Maps;
+using Csc.Maps.Properties;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using CentralServer;
 using DevExpress.XtraEditors.Repository;
 using MapItem = CentralServer.MapItem;
@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 	/// Map zone tied to a server MapItem; the title follows the linked resource and the layout is
 	/// saved into MapItem.UIData.
 	/// </summary>
-	public class GarvanexZone : Zone, IGarvanexMapObject
+	public class GarvanexZone : Zone, ICscMapObject
 	{
 		public bool IsCloneable { get; } = true;
 

@@ -10,7 +10,7 @@ using Csc.Data.Interfaces;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Garvanex.Shell.Views.DetailViews.Map.Editors.UIEditors;
 using CentralServer;
 
@@ -24,7 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
     {
         #region Fields
 
-        private class CscGeneralMapIconItemUiProperties : CscUiMapIconItemProperties<CscAccessControlMapIconItem>
+        private class CscGeneralMapIconItemUiProperties : GarvanexUiMapIconItemProperties<CscAccessControlMapIconItem>
         {
             #region Constructors
 

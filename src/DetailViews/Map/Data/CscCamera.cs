@@ -17,7 +17,7 @@ using Csc.Infrastructure.Serialization;
 using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
@@ -102,7 +102,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
                 : DefaultTitle;
         }
 
-		private class CscCameraUiProperties : CscUiMapIconItemProperties<CscCamera>
+		private class CscCameraUiProperties : GarvanexUiMapIconItemProperties<CscCamera>
         {
             public CscCameraUiProperties(CscCamera owner)
                 : base(owner)

@@ -9,7 +9,7 @@ using Csc.Data.Interfaces;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Garvanex.Shell.Views.DetailViews.Map.Editors.UIEditors;
 using CentralServer;
 
@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         #endregion
         #region Fields
 
-        private class CscControlPanelUiProperties : CscUiMapIconItemProperties<CscControlPanel>
+        private class CscControlPanelUiProperties : GarvanexUiMapIconItemProperties<CscControlPanel>
         {
             #region Constructors
 

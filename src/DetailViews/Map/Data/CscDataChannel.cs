@@ -126,7 +126,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         /// <summary>
         /// Property grid view of a data channel; edits go through the owner so the title updates.
         /// </summary>
-        private class CscDataChannelUiProperties : CscUiMapIconItemProperties<CscDataChannel>
+        private class CscDataChannelUiProperties : GarvanexUiMapIconItemProperties<CscDataChannel>
         {
             #region Constructors
 
@@ -140,7 +140,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name        = nameof(Properties.Resources.CscDataChannelUiProperties_LinkedResource),
+            [Display(Name        = nameof(Properties.Resources.GarvanexDataChannelUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 200)]
             [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.DataChannelIdEditor>),

@@ -132,7 +132,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         /// Property grid view of a door; the single icon is hidden and replaced by one editor for
         /// each state icon.
         /// </summary>
-        private class CscDoorUiProperties : CscUiMapIconItemProperties<CscDoor>
+        private class CscDoorUiProperties : GarvanexUiMapIconItemProperties<CscDoor>
         {
             #region Constructors
 
@@ -199,7 +199,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name = nameof(Properties.Resources.CscDoorUiProperties_LinkedResource), ResourceType = typeof(Properties.Resources), Order = 200)]
+            [Display(Name = nameof(Properties.Resources.GarvanexDoorUiProperties_LinkedResource), ResourceType = typeof(Properties.Resources), Order = 200)]
             [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.DoorIdEditor>),
                                                     true,
                                                     true,

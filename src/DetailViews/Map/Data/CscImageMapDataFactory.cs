@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
     /// CscImageMapData.Create casts every item made here to ICscMapObject, so each type returned
     /// must implement it. Each item gets SceneData so it is tied to the map that requested it.
     /// </summary>
-    public class CscImageMapDataFactory : CscMapDataFactory
+    public class CscImageMapDataFactory : GarvanexMapDataFactory
     {
         /// <summary>
         /// Create casts this result to CscImageMapData, so returning any other MapData type fails

@@ -138,7 +138,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         /// Property grid view of an indicator: linked resource, the show-state flag, and the linked
         /// channel in that order.
         /// </summary>
-        private class CscIndicatorUiProperties : CscUiMapIconItemProperties<CscIndicator>
+        private class CscIndicatorUiProperties : GarvanexUiMapIconItemProperties<CscIndicator>
         {
             #region Constructors
 
@@ -152,7 +152,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name        = nameof(Properties.Resources.CscIndicatorUiProperties_LinkedResource),
+            [Display(Name        = nameof(Properties.Resources.GarvanexIndicatorUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 200)]
             [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.IndicatorIdEditor>),
@@ -168,7 +168,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name        = nameof(Properties.Resources.CscIndicatorUiProperties_ShowState),
+            [Display(Name        = nameof(Properties.Resources.GarvanexIndicatorUiProperties_ShowState),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 1000)]
             [Grids.CustomPropertyGrid.EditorControl(typeof(DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit),
@@ -188,7 +188,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             /// </summary>
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name = nameof(Properties.Resources.CscUiProperties_LinkedChannel), ResourceType = typeof(Properties.Resources), Order = 1100)]
+            [Display(Name = nameof(Properties.Resources.GarvanexUiProperties_LinkedChannel), ResourceType = typeof(Properties.Resources), Order = 1100)]
             [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.ChannelIdEditor>),
                                                     true,
                                                     true,

@@ -13,7 +13,7 @@ using Csc.Infrastructure.Serialization;
 using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
@@ -91,7 +91,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
                 : DefaultTitle;
         }
 
-		private class CscMapLinkUiProperties : CscUiMapIconItemProperties<CscMapLink>
+		private class CscMapLinkUiProperties : GarvanexUiMapIconItemProperties<CscMapLink>
         {
             public CscMapLinkUiProperties(CscMapLink owner)
                 : base(owner)

@@ -123,7 +123,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         /// Property grid view of a shared layout; link edits go through the owner so the title
         /// updates.
         /// </summary>
-        private class CscSharedLayoutUiProperties : CscUiMapIconItemProperties<CscSharedLayout>
+        private class CscSharedLayoutUiProperties : GarvanexUiMapIconItemProperties<CscSharedLayout>
         {
             #region Constructors
 
@@ -137,7 +137,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name        = nameof(Properties.Resources.CscSharedLayoutUiProperties_LinkedResource),
+            [Display(Name        = nameof(Properties.Resources.GarvanexSharedLayoutUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 200)]
             [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.LayoutIdEditor>),

@@ -13,7 +13,7 @@ using Csc.Infrastructure.Serialization;
 using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
@@ -89,7 +89,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
                 : DefaultTitle;
         }
 
-		private class CscUserButtonUiProperties : CscUiMapIconItemProperties<CscUserButton>
+		private class CscUserButtonUiProperties : GarvanexUiMapIconItemProperties<CscUserButton>
         {
             public CscUserButtonUiProperties(CscUserButton owner)
                 : base(owner)

@@ -122,7 +122,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         /// Property grid view of a web page; here the link field has order 100, where the other
         /// item types use 200.
         /// </summary>
-        private class CscWebpageUiProperties : CscUiMapIconItemProperties<CscWebpage>
+        private class CscWebpageUiProperties : GarvanexUiMapIconItemProperties<CscWebpage>
         {
             #region Constructors
 
@@ -136,7 +136,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
 
             [UsedImplicitly]
             [Category("Appearance")]
-            [Display(Name        = nameof(Properties.Resources.CscWebpageUiProperties_LinkedResource),
+            [Display(Name        = nameof(Properties.Resources.GarvanexWebpageUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 100)]
             [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.CrossLinkIdEditor>),

@@ -11,7 +11,7 @@ using Csc.Data.Interfaces;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Utililities.ObjectModel;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
+using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Garvanex.Shell.Views.DetailViews.Map.Editors.UIEditors;
 using CentralServer;
 
@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         /// <summary>
         /// Exposes the editable properties of a zone.
         /// </summary>
-        private class CscZoneUiProperties : CscUiMapShapeItemProperties<CscZone>
+        private class CscZoneUiProperties : GarvanexUiMapShapeItemProperties<CscZone>
         {
             #region Constructors
 

@@ -22,14 +22,14 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Editors
     /// Editor that shows the picked built-in icon and stores its identifier; the picker opens only
     /// when not read-only.
     /// </summary>
-    public class DynamicIconEditor : GarvanexXtraUserControl, IEditValue
+    public class DynamicIconEditor : CscXtraUserControl, IEditValue
     {
         public event EventHandler EditValueChanged;
 
         private string _iconId;
         private bool _isReadOnly;
         private bool _showButton = true;
-        private GarvanexIconTextEditButton _iconTextEditButton;
+        private CscIconTextEditButton _iconTextEditButton;
 
         public DynamicIconEditor()
         {
@@ -149,7 +149,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Editors
         private void InitializeComponent()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(DynamicIconEditor));
-            this._iconTextEditButton = new Garvanex.Controls.UserControls.GarvanexIconTextEditButton();
+            this._iconTextEditButton = new Garvanex.Controls.UserControls.CscIconTextEditButton();
             ((System.ComponentModel.ISupportInitialize)(this._iconTextEditButton.IconTextEditProperties)).BeginInit();
             this.SuspendLayout();
             // 
@@ -158,7 +158,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Editors
             resources.ApplyResources(this._iconTextEditButton, "_iconTextEditButton");
             this._iconTextEditButton.ButtonPadding = new System.Windows.Forms.Padding(0);
             this._iconTextEditButton.ButtonText = "...";
-            this._iconTextEditButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NonContainer;
+            this._iconTextEditButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NonContainer;
             // 
             // IconTextEdit
             // 

@@ -6,16 +6,16 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayoutPanel;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _sendTo;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _mailServerId;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _automatic;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _minimumReportIntervalWrapper;
-        private Garvanex.Controls.Controls.GarvanexTimeSpanEdit _minimumReportInterval;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _emptyReportIntervalWrapper;
-        private Garvanex.Controls.Controls.GarvanexTimeSpanEdit _emptyReportInterval;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _enableEmptyReport;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerTableLayoutPanel;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscTextBox _sendTo;
+        private Garvanex.Controls.UserControls.CscIconEditBox _mailServerId;
+        private Garvanex.Controls.UserControls.CscCheckBox _automatic;
+        private Garvanex.Controls.UserControls.CscWrapper _minimumReportIntervalWrapper;
+        private Garvanex.Controls.Controls.CscTimeSpanEdit _minimumReportInterval;
+        private Garvanex.Controls.UserControls.CscWrapper _emptyReportIntervalWrapper;
+        private Garvanex.Controls.Controls.CscTimeSpanEdit _emptyReportInterval;
+        private Garvanex.Controls.UserControls.CscCheckBox _enableEmptyReport;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -40,16 +40,16 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AuditReportDetailView));
-            this._minimumReportIntervalWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._minimumReportInterval = new Garvanex.Controls.Controls.GarvanexTimeSpanEdit();
-            this._emptyReportIntervalWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._emptyReportInterval = new Garvanex.Controls.Controls.GarvanexTimeSpanEdit();
-            this._innerTableLayoutPanel = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._enableEmptyReport = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._sendTo = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._mailServerId = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._automatic = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._minimumReportIntervalWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._minimumReportInterval = new Garvanex.Controls.Controls.CscTimeSpanEdit();
+            this._emptyReportIntervalWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._emptyReportInterval = new Garvanex.Controls.Controls.CscTimeSpanEdit();
+            this._innerTableLayoutPanel = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._enableEmptyReport = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._sendTo = new Garvanex.Controls.UserControls.CscTextBox();
+            this._mailServerId = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._automatic = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
             this._minimumReportIntervalWrapper.Panel.SuspendLayout();
             this._minimumReportIntervalWrapper.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._minimumReportInterval.Properties)).BeginInit();
@@ -78,8 +78,8 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
             // 
             // _minimumReportInterval
             // 
-            this._minimumReportInterval.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexDefault;
-            this._minimumReportInterval.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SimpleType;
+            this._minimumReportInterval.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexDefault;
+            this._minimumReportInterval.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SimpleType;
             resources.ApplyResources(this._minimumReportInterval, "_minimumReportInterval");
             this._minimumReportInterval.Name = "_minimumReportInterval";
             this._minimumReportInterval.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -103,8 +103,8 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
             // 
             // _emptyReportInterval
             // 
-            this._emptyReportInterval.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexDefault;
-            this._emptyReportInterval.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SimpleType;
+            this._emptyReportInterval.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexDefault;
+            this._emptyReportInterval.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SimpleType;
             resources.ApplyResources(this._emptyReportInterval, "_emptyReportInterval");
             this._emptyReportInterval.Name = "_emptyReportInterval";
             this._emptyReportInterval.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 {
@@ -37,8 +37,8 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
                 null, null, DataSourceUpdateMode.OnPropertyChanged, false);
             // The designer makes this text read-only, so the mail server changes only through the
             // command button.
-            ControlBindings.BindResourceId(_mailServerId.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.MailServerId);
-            ControlBindings.AddCommandBinding(_mailServerId.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectMailServerIdCommand,
+            ControlBindings.BindResourceId(_mailServerId.CscIconTextEditButton.IconTextEdit, viewModel, x => x.MailServerId);
+            ControlBindings.AddCommandBinding(_mailServerId.CscIconTextEditButton.SimpleButton, viewModel, x => x.SelectMailServerIdCommand,
                 BindingOptions.Enabled, BindingOptions.Visible);
             ControlBindings.AddBinding(_sendTo.Edit, x => x.EditValue, viewModel, x => x.SendTo,
                 null, null, DataSourceUpdateMode.OnPropertyChanged, false);

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.Common.Menus;
 using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;
 
@@ -30,65 +30,65 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 
         public AuditReportDetailViewModel()
         {
-            SelectMailServerIdCommand = new Infrastructure.Bindings.Commands.HardCommand(ExecuteSelectMailServerIdCommand, CanExecuteSelectMailServerIdCommand);
+            SelectMailServerIdCommand = new Csc.Infrastructure.Bindings.Commands.HardCommand(ExecuteSelectMailServerIdCommand, CanExecuteSelectMailServerIdCommand);
 
             AddValidationRule(() => Title, () => this, x => !String.IsNullOrWhiteSpace(x.Title), x => string.Format(Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
             // Recipients are checked only while automatic sending is on, so an empty or invalid
             // list is accepted when it is off.
-            AddValidationRule(() => SendTo, () => this, x => !x.IsAutomatic || Infrastructure.Validation.ValidationHelpers.IsValidEmailList(x.SendTo), x => string.Format(Properties.Resources.GenericValidation_Field_NotValidEmail_ErrorFormat));
+            AddValidationRule(() => SendTo, () => this, x => !x.IsAutomatic || Csc.Infrastructure.Validation.ValidationHelpers.IsValidEmailList(x.SendTo), x => string.Format(Properties.Resources.GenericValidation_Field_NotValidEmail_ErrorFormat));
 
             // This is used to detect the case where someone removes mail server and still enables automatic reports.
             AddValidationRule(() => MailServerId, () => this, x => (!IsAutomatic || MailServerId != 0), x => string.Format(Properties.Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
             // The minimum interval must always lie between 5 minutes and 100 days; the
             // empty-report interval below is checked against the same range only while empty
             // reports are enabled.
-            AddValidationRule(() => MinimumReportInterval, () => this, x => Infrastructure.Validation.ValidationHelpers.IsInRange(x.MinimumReportInterval, TimeSpan.FromMinutes(5), TimeSpan.FromDays(100)), x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, TimeSpan.FromMinutes(5).FormatWith(Globals.Formatters.MinutesTimespanFormatter), TimeSpan.FromDays(100).FormatWith(Globals.Formatters.MinutesTimespanFormatter)));
-            AddValidationRule(() => EmptyReportInterval, () => this, x => !IsEmptyReportEnabled || Infrastructure.Validation.ValidationHelpers.IsInRange(x.EmptyReportInterval, TimeSpan.FromMinutes(5), TimeSpan.FromDays(100)), x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, TimeSpan.FromMinutes(5).FormatWith(Globals.Formatters.MinutesTimespanFormatter), TimeSpan.FromDays(100).FormatWith(Globals.Formatters.MinutesTimespanFormatter)));
+            AddValidationRule(() => MinimumReportInterval, () => this, x => Csc.Infrastructure.Validation.ValidationHelpers.IsInRange(x.MinimumReportInterval, TimeSpan.FromMinutes(5), TimeSpan.FromDays(100)), x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, TimeSpan.FromMinutes(5).FormatWith(Globals.Formatters.MinutesTimespanFormatter), TimeSpan.FromDays(100).FormatWith(Globals.Formatters.MinutesTimespanFormatter)));
+            AddValidationRule(() => EmptyReportInterval, () => this, x => !IsEmptyReportEnabled || Csc.Infrastructure.Validation.ValidationHelpers.IsInRange(x.EmptyReportInterval, TimeSpan.FromMinutes(5), TimeSpan.FromDays(100)), x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, TimeSpan.FromMinutes(5).FormatWith(Globals.Formatters.MinutesTimespanFormatter), TimeSpan.FromDays(100).FormatWith(Globals.Formatters.MinutesTimespanFormatter)));
         }
 
-        public Infrastructure.Bindings.Commands.ICommand SelectMailServerIdCommand { get; }
+        public Csc.Infrastructure.Bindings.Commands.ICommand SelectMailServerIdCommand { get; }
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Bindings.TrackChanges]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.TrackChanges]
         public int MailServerId { get; private set; }
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Bindings.TrackChanges]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.TrackChanges]
         public string SendTo
         {
             get => _sendTo;
             set => SetField2(ref _sendTo, value);
         }
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Bindings.TrackChanges]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.TrackChanges]
         public bool IsAutomatic
         {
             get => _isAutomatic;
             set => SetField2(ref _isAutomatic, value);
         }
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Bindings.TrackChanges]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.TrackChanges]
         public bool IsEmptyReportEnabled
         {
             get => _isEmptyReportEnabled;
             set => SetField2(ref _isEmptyReportEnabled, value);
         }
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
         public bool IsNew => _resource.IsNew();
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Bindings.TrackChanges]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.TrackChanges]
         public TimeSpan MinimumReportInterval
         {
             get => _minimumReportInterval;
             set => SetField2(ref _minimumReportInterval, value);
         }
 
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Bindings.TrackChanges]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.TrackChanges]
         public TimeSpan EmptyReportInterval
         {
             get => _emptyReportInterval;
@@ -142,16 +142,16 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
             r.Auto = IsAutomatic;
             r.MailServerId = MailServerId;
             // Recipients are stored after TrimValueList, not as typed.
-            r.Email = Infrastructure.Validation.ValidationHelpers.TrimValueList(SendTo);
+            r.Email = Csc.Infrastructure.Validation.ValidationHelpers.TrimValueList(SendTo);
             // The cast truncates to whole minutes, e.g. 90.5 minutes is stored as 90.
             Parent.ReportConfiguration.MinimumReportInterval = (int)MinimumReportInterval.TotalMinutes;
             Parent.ReportConfiguration.IsEmptyReportEnabled = IsEmptyReportEnabled;
             Parent.ReportConfiguration.EmptyReportInterval = (int)EmptyReportInterval.TotalMinutes;
         }
 
-        [Infrastructure.Bindings.TrackChanges]
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Bindings.TrackChanges]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         public string Title
         {
             get => _title;

@@ -6,7 +6,7 @@ using Garvanex.Shell.Views.DetailViews.Shared.Audit;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 {
-    public class AuditReportEventsView : GarvanexXtraView
+    public class AuditReportEventsView : CscXtraView
     {
         private IContainer components;
 

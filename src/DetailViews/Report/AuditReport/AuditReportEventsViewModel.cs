@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Garvanex.Data.AuditRecords;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Data.AuditRecords;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
 using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;
 
@@ -34,8 +34,8 @@ namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
         /// Tracked flag that is true while the selection differs from the loaded set. The
         /// comparison is by set, so order and repeated types do not make it true.
         /// </summary>
-        [Infrastructure.Bindings.NotifyPropertyChanged(false)]
-        [Infrastructure.Bindings.TrackChanges(DefaultValue = false)]
+        [Csc.Infrastructure.Bindings.NotifyPropertyChanged(false)]
+        [Csc.Infrastructure.Bindings.TrackChanges(DefaultValue = false)]
         public bool SelectionChanged { get; set; }
 
         public void Load(CentralServer.ICSObject resource, CentralServer.ObjectResult response)

@@ -1,9 +1,9 @@
 using System.ComponentModel;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Bindings.PageView;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport

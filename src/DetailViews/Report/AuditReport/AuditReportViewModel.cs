@@ -1,5 +1,5 @@
 using System;
-using Garvanex.Data;
+using Csc.Data;
 using Managed.Common.Serialization;
 using SystemReports.Serialization;
 using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Resources;
+using Csc.Infrastructure.Bindings;
+using Csc.Resources;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report.CountersReport;
 /// Checkbox tree of the parent report's counters; each check writes IsSelected back to its counter
 /// and refreshes the report.
 /// </summary>
-public class CountersFilterView : GarvanexXtraView
+public class CountersFilterView : CscXtraView
 {
     private IContainer components;
 
@@ -32,7 +32,7 @@ public class CountersFilterView : GarvanexXtraView
         _text.SortIndex = 0;
     }
 
-    private void _tree_NodeCreated(object sender, Controls.Grids.CustomTreeList.GarvanexTreeList2.NodeCreatedEventArgs e)
+    private void _tree_NodeCreated(object sender, Controls.Grids.CustomTreeList.CscTreeList2.NodeCreatedEventArgs e)
     {
         var item = (Counter)e.Node.TreeList.GetDataRecordByNode(e.Node);
         // New nodes take their check from the counter rather than defaulting to unchecked.
@@ -89,26 +89,26 @@ public class CountersFilterView : GarvanexXtraView
     }
 
 #pragma warning disable CS0169
-    private Controls.UserControls.GarvanexViewHeaderControl _header;
-    private Controls.UserControls.GarvanexViewFooterControl _footer;
-    private Controls.Layouts.GarvanexFlowLayoutPanel _flow;
-    private GarvanexSimpleButton _clear;
-    private GarvanexSimpleButton _selectAll;
-    private Controls.Grids.CustomTreeList.GarvanexTreeList2 _tree;
-    private Controls.Grids.CustomTreeList.GarvanexTreeListColumn _text;
+    private Controls.UserControls.CscViewHeaderControl _header;
+    private Controls.UserControls.CscViewFooterControl _footer;
+    private Controls.Layouts.CscFlowLayoutPanel _flow;
+    private CscSimpleButton _clear;
+    private CscSimpleButton _selectAll;
+    private Controls.Grids.CustomTreeList.CscTreeList2 _tree;
+    private Controls.Grids.CustomTreeList.CscTreeListColumn _text;
     private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit _repositoryItemTextEdit;
 #pragma warning restore CS0169
 
     private void InitializeComponent()
     {
         var resources = new System.ComponentModel.ComponentResourceManager(typeof(CountersFilterView));
-        _header = new Controls.UserControls.GarvanexViewHeaderControl();
-        _footer = new Controls.UserControls.GarvanexViewFooterControl();
-        _flow = new Controls.Layouts.GarvanexFlowLayoutPanel();
-        _selectAll = new GarvanexSimpleButton();
-        _clear = new GarvanexSimpleButton();
-        _tree = new Controls.Grids.CustomTreeList.GarvanexTreeList2();
-        _text = new Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
+        _header = new Controls.UserControls.CscViewHeaderControl();
+        _footer = new Controls.UserControls.CscViewFooterControl();
+        _flow = new Controls.Layouts.CscFlowLayoutPanel();
+        _selectAll = new CscSimpleButton();
+        _clear = new CscSimpleButton();
+        _tree = new Controls.Grids.CustomTreeList.CscTreeList2();
+        _text = new Controls.Grids.CustomTreeList.CscTreeListColumn();
         _repositoryItemTextEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
         _footer.Panel.SuspendLayout();
         _footer.SuspendLayout();
@@ -125,7 +125,7 @@ public class CountersFilterView : GarvanexXtraView
         // 
         resources.ApplyResources(_header.ControlPanel, "_header.Panel");
         _header.ControlPanel.Name = "Panel";
-        _header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Page;
+        _header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Page;
         _header.IsFormHeader = false;
         _header.Name = "_header";
         // 
@@ -146,22 +146,22 @@ public class CountersFilterView : GarvanexXtraView
         resources.ApplyResources(_flow, "_flow");
         _flow.Controls.Add(_selectAll);
         _flow.Controls.Add(_clear);
-        _flow.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FixedFooter;
+        _flow.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FixedFooter;
         _flow.Name = "_flow";
         // 
         // _selectAll
         // 
         resources.ApplyResources(_selectAll, "_selectAll");
-        _selectAll.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flat;
-        _selectAll.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CustomGlyphOnly;
+        _selectAll.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flat;
+        _selectAll.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CustomGlyphOnly;
         _selectAll.Name = "_selectAll";
         _selectAll.Click += _selectAll_Click;
         // 
         // _clear
         // 
         resources.ApplyResources(_clear, "_clear");
-        _clear.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flat;
-        _clear.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CustomGlyphOnly;
+        _clear.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flat;
+        _clear.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CustomGlyphOnly;
         _clear.Name = "_clear";
         _clear.Click += _clear_Click;
         // 

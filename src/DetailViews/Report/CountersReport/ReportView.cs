@@ -32,14 +32,14 @@ namespace Garvanex.Shell.Views.DetailViews.Report.CountersReport
                 Text = Properties.Resources.ReportView_Text,
                 Image = ImageHelper.GetImage16( ImageType.RadarChart ),
                 ViewGenerator = vm => new ReportDetailPageView { Margin = new System.Windows.Forms.Padding(0), ViewModel = vm },
-                ViewModelGenerator = () => new CscPageViewModelCategoryWrapper(reportViewModel, PageViewType.Details.ToString()),
+                ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(reportViewModel, PageViewType.Details.ToString()),
             });
             ViewInfos.Add(PageViewType.CounterFilter, new ViewInfo
             {
                 Text = Properties.Resources.CountersFilterView_FilterCounters_Text,
                 Image = Helpers.ImageHelper.GetImage16(ImageType.Filter),
                 ViewGenerator = vm => new ViewWrapper { View = new CountersFilterView { ViewModel = vm }, Caption = Properties.Resources.CountersFilterView_FilterCounters_Text },
-                ViewModelGenerator = () => new CscPageViewModelCategoryWrapper(reportViewModel, PageViewType.CounterFilter.ToString())
+                ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(reportViewModel, PageViewType.CounterFilter.ToString())
             });
             // Set only after both pages are registered in ViewInfos.
             ViewModel = reportViewModel;

@@ -39,7 +39,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
         /// </summary>
         private void FilterEventsPageView_ViewModelBinding(object sender, EventArgs e)
         {
-            var rVm = (ReportViewModel)((CscPageViewModel)ViewModel).ParentViewModel;
+            var rVm = (ReportViewModel)((GarvanexPageViewModel)ViewModel).ParentViewModel;
             _tree.ViewModel = rVm.ExternalServicesTargets;
         }
 

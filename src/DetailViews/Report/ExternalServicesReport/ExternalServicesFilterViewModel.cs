@@ -2,8 +2,8 @@ using System.ComponentModel;
 using System.Linq;
 using Garvanex.Controls;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using Clt.Serialization.ExternalServices.FaceRecognition;
 using Garvanex.Shell.Properties;
 

@@ -7,7 +7,7 @@ using Garvanex.Shell.PlugIns;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Services;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {

@@ -1,7 +1,7 @@
 using CentralServer;
 using Clt.Serialization.ExternalServices;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

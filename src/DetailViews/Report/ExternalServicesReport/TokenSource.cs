@@ -1,4 +1,4 @@
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {

@@ -14,18 +14,18 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
     {
         private IContainer components;
 
-        private Garvanex.Controls.UserControls.GarvanexLine _botomLine;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _commandFlowLayout;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-        private Garvanex.Controls.Controls.GarvanexLabel _caption;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _apply;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _colorWrapper;
-        private Garvanex.Controls.Controls.GarvanexSolidColorEdit _color;
+        private Garvanex.Controls.UserControls.CscLine _botomLine;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _commandFlowLayout;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+        private Garvanex.Controls.Controls.CscLabel _caption;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.Controls.CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerTableLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _apply;
+        private Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscWrapper _colorWrapper;
+        private Garvanex.Controls.Controls.CscSolidColorEdit _color;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -50,18 +50,18 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SeverityEditorView));
-            this._colorWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._color = new Garvanex.Controls.Controls.GarvanexSolidColorEdit();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._innerTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._botomLine = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
+            this._colorWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this._color = new Garvanex.Controls.Controls.CscSolidColorEdit();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._innerTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._botomLine = new Garvanex.Controls.UserControls.CscLine();
+            this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
             this._colorWrapper.Panel.SuspendLayout();
             this._colorWrapper.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._color.Properties)).BeginInit();
@@ -88,8 +88,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
             // 
             // _color
             // 
-            this._color.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
-            this._color.GarvanexControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl2;
+            this._color.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Editor;
+            this._color.CscControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl2;
 
             resources.ApplyResources(this._color, "_color");
             this._color.Name = "_color";
@@ -141,21 +141,21 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
             resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
             this._commandFlowLayout.Controls.Add(this._apply);
             this._commandFlowLayout.Controls.Add(this._cancel);
-            this._commandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Frame;
+            this._commandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Frame;
             this._commandFlowLayout.Name = "_commandFlowLayout";
             // 
             // _apply
             // 
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FramedControl;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl4;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FramedControl;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl4;
             resources.ApplyResources(this._apply, "_apply");
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _cancel
             // 
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FramedControl;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl4;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FramedControl;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl4;
             resources.ApplyResources(this._cancel, "_cancel");
             this._cancel.Name = "_cancel";
             this._cancel.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
@@ -171,14 +171,14 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
             // 
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Frame;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Frame;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _caption
             // 
             this._caption.AutoEllipsis = true;
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Labels;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl3;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Labels;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Style.WorkingAreaBackgroundLvl3;
             resources.ApplyResources(this._caption, "_caption");
             this._caption.Name = "_caption";
             // 

@@ -5,8 +5,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
 
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Utililities;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Utililities;
     using DevExpress.XtraEditors.DXErrorProvider;
     using Garvanex.Shell.Helpers;
     using Garvanex.Shell.Properties;
@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
     /// <summary>
     /// Представление редактирования цвета уровня важности.
     /// </summary>
-    public partial class SeverityEditorView : GarvanexXtraView
+    public partial class SeverityEditorView : CscXtraView
     {
         #region Constructors
 

@@ -3,9 +3,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
     using System;
     using System.Drawing;
 
-    using Garvanex.Infrastructure.Annotations;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Annotations;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
 
     using CentralServer;
 

@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
     {
         private IContainer components;
 
-        private GarvanexSplitterControl _splitter;
+        private CscSplitterControl _splitter;
         private SeverityTableView _tableView;
         private SeverityEditorView _editorView;
 
@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SeverityPageView));
-            this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
+            this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
             this._tableView = new Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration.SeverityTableView();
             this._editorView = new Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration.SeverityEditorView();
             this.SuspendLayout();

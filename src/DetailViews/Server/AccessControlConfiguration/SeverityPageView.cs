@@ -7,7 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
     /// <summary>
     /// Представление цветов уровней важности.
     /// </summary>
-    public partial class SeverityPageView : GarvanexXtraView
+    public partial class SeverityPageView : CscXtraView
     {
         public SeverityPageView()
         {

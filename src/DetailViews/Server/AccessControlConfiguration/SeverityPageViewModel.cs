@@ -5,11 +5,11 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
     using System.Linq;
     using System.Collections.Generic;
 
-    using Garvanex.Infrastructure.Annotations;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Utililities;
+    using Csc.Infrastructure.Annotations;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Utililities;
     using Garvanex.Shell.Helpers;
-    using Garvanex.Views;
+    using Csc.Views;
     using CentralServer;
     using System.Drawing;
 

@@ -2,9 +2,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
 {
     using CentralServer;
     using System.Drawing;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Tools;
-    using Garvanex.Views.Grids;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Tools;
+    using Csc.Views.Grids;
 
     /// <summary>
     /// Уровень важности и его цвет.

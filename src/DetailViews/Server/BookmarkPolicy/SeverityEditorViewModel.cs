@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
 
         public SeverityPageViewModel Parent { get; private set; }
 
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         public SeverityTableItem TableItem
         {
             get => _tableItem;

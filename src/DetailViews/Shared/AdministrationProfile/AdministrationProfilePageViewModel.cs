@@ -14,7 +14,7 @@ using System.ComponentModel;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile
 {
-    public class AdministrationProfilePageViewModel : CscPageViewModel, ICSObjectPageViewModel,
+    public class AdministrationProfilePageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel,
         IAdministrationProfilePageViewModel
     {
         [Flags]

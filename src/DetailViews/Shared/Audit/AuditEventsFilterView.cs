@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Audit
     /// <summary>
     /// Audit events filter view
     /// </summary>
-    public class AuditEventsFilterView : CscXtraView, ISearchable
+    public partial class AuditEventsFilterView : CscXtraView, ISearchable
     {
         #region Nested type: EventTypeComparer
 

@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.DefaultDetail
     /// <summary>
     /// Base view model for simple resources with a title field
     /// </summary>
-    public class DefaultDetailPageViewModel<T> : CscPageViewModel, ICSObjectPageViewModel, ITitleProvider where T : IResource
+    public class DefaultDetailPageViewModel<T> : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider where T : IResource
     {
         #region Fields
 

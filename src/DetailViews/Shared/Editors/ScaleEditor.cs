@@ -3,7 +3,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
     /// <summary>
     /// A lookup editor for selecting a scale percentage from 50% to 400%.
     /// </summary>
-    internal class ScaleEditor : GarvanexRepositoryItemLookUpEdit, ICustomRepositoryItem, IPropertyGridItem
+    internal class ScaleEditor : CscRepositoryItemLookUpEdit, ICustomRepositoryItem, IPropertyGridItem
     {
         /// <summary>
         /// False until SetEditable(true) is called, so the editor starts out not editable.
@@ -74,7 +74,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
         /// <summary>
         /// Method called by the property grid to set a reference to the property grid control.
         /// </summary>
-        public void SetPropertyGrid(GarvanexPropertyGridControl context)
+        public void SetPropertyGrid(CscPropertyGridControl context)
         {
         }
 

@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using Garvanex.Controls.Helpers;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
-using ImageType = Garvanex.Resources.BmpResource;
-using ShapeType = Garvanex.D2D.VideoOverlay.ShapeType;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
+using ImageType = Csc.Resources.BmpResource;
+using ShapeType = Csc.D2D.VideoOverlay.ShapeType;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
 {
@@ -30,14 +30,14 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ShapeTypeEditor));
-            this._shapeTypeEdit = new Garvanex.Controls.Controls.GarvanexComboBoxEdit();
+            this._shapeTypeEdit = new Garvanex.Controls.Controls.CscComboBoxEdit();
             ((System.ComponentModel.ISupportInitialize)(this._shapeTypeEdit.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // _shapeTypeEdit
             // 
-            this._shapeTypeEdit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Edit;
-            this._shapeTypeEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActiveGuard;
+            this._shapeTypeEdit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Edit;
+            this._shapeTypeEdit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActiveGuard;
             resources.ApplyResources(this._shapeTypeEdit, "_shapeTypeEdit");
             this._shapeTypeEdit.Name = "_shapeTypeEdit";
             this._shapeTypeEdit.Properties.AllowGlyphSkinning = DevExpress.Utils.DefaultBoolean.True;
@@ -62,6 +62,6 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
         #endregion
 
         private System.ComponentModel.IContainer components = null;
-        private Garvanex.Controls.Controls.GarvanexComboBoxEdit _shapeTypeEdit;
+        private Garvanex.Controls.Controls.CscComboBoxEdit _shapeTypeEdit;
     }
 }

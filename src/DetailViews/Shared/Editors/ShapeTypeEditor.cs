@@ -7,18 +7,18 @@ using Garvanex.Controls.Grids.CustomPropertyGrid;
 using Garvanex.Controls.Helpers;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
 using DevExpress.XtraEditors.Controls;
-using ImageType = Garvanex.Resources.BmpResource;
-using ShapeType = Garvanex.D2D.VideoOverlay.ShapeType;
+using ImageType = Csc.Resources.BmpResource;
+using ShapeType = Csc.D2D.VideoOverlay.ShapeType;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
 {
     /// <summary>
     /// Editor which can be used with a grid or property grid to select a shape type.
     /// </summary>
-    public partial class ShapeTypeEditor : GarvanexXtraUserControl, IEditValue, IPropertyGridItem
+    public partial class ShapeTypeEditor : CscXtraUserControl, IEditValue, IPropertyGridItem
     {
         #region Constructors
 
@@ -94,7 +94,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
         /// <summary>
         /// Method called by the property grid to set a reference to the property grid control.
         /// </summary>
-        public void SetPropertyGrid(GarvanexPropertyGridControl propertyGrid)
+        public void SetPropertyGrid(CscPropertyGridControl propertyGrid)
         {
         }
 

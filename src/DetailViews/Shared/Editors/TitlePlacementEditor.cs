@@ -3,8 +3,8 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
 using Garvanex.Controls.Helpers;
-using Garvanex.D2D.Maps;
-using Garvanex.Infrastructure.Utililities;
+using Csc.D2D.Maps;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
     /// This is a lookup item for a TitlePlacement value. It is used as a repository item rather
     /// than a hosted control.
     /// </summary>
-    internal class TitlePlacementEditor : GarvanexRepositoryItemLookUpEdit, ICustomRepositoryItem, IPropertyGridItem
+    internal class TitlePlacementEditor : CscRepositoryItemLookUpEdit, ICustomRepositoryItem, IPropertyGridItem
     {
         /// <summary>
         /// False until SetEditable(true) is called, so the editor starts out not editable.
@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
         /// <summary>
         /// Method called by the property grid to set a reference to the property grid control.
         /// </summary>
-        public void SetPropertyGrid(GarvanexPropertyGridControl context)
+        public void SetPropertyGrid(CscPropertyGridControl context)
         {
         }
 

@@ -1,17 +1,17 @@
 using System;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem;
-using Garvanex.Infrastructure.Annotations;
+using Csc.Infrastructure.Annotations;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
 {
     [UsedImplicitly]
-    public class ToggleColorUiPropertiesDisplayEditor : GarvanexXtraUserControl, IEditValue
+    public class ToggleColorUiPropertiesDisplayEditor : CscXtraUserControl, IEditValue
     {
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private GarvanexColorEdit _colorEdit;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private CscColorEdit _colorEdit;
 
         private ToggleColorUiProperties _value;
         private System.ComponentModel.IContainer components;
@@ -95,8 +95,8 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._colorEdit = new Garvanex.Controls.Controls.GarvanexColorEdit();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._colorEdit = new Garvanex.Controls.Controls.CscColorEdit();
             this._table.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._colorEdit.Properties)).BeginInit();
             this.SuspendLayout();
@@ -109,7 +109,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
             this._table.ColumnCount = 1;
             this._table.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this._table.Controls.Add(this._colorEdit, 0, 0);
-            this._table.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Edit;
+            this._table.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Edit;
             this._table.Dock = System.Windows.Forms.DockStyle.Fill;
             this._table.LineColor = System.Drawing.Color.Empty;
             this._table.LineWidth = 0F;
@@ -123,8 +123,8 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Editors
             // 
             // _colorEdit
             // 
-            this._colorEdit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Display;
-            this._colorEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActiveGuard;
+            this._colorEdit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Display;
+            this._colorEdit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActiveGuard;
             this._colorEdit.Dock = System.Windows.Forms.DockStyle.Fill;
             this._colorEdit.EditValue = System.Drawing.Color.Empty;
             this._colorEdit.Location = new System.Drawing.Point(0, 6);

@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
 	/// builds grid rows, nesting dependent permissions under the rows they depend on.
 	/// </summary>
 	public abstract class BasePermissionsViewModel
-		: CscPageViewModel, IPermissionsViewModel
+		: GarvanexPageViewModel, IPermissionsViewModel
 	{
 		protected BasePermissionsViewModel()
 		{

@@ -5,7 +5,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Relations
     using Common;
     using Csc.Data;
     using Csc.Infrastructure.Bindings;
-    using Helpers;
+    using static Helpers;
 
     public partial class RelatedResourcesPageView : Garvanex.Controls.Controls.CscXtraView, ISearchable
 	{
@@ -44,7 +44,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Relations
 		}
 	}
 
-	public class RelatedResourcesPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+	public class RelatedResourcesPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
 	{
 		CentralServer.ICSObject _resource;
 

@@ -7,7 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.TimeBasedAccess
     using Csc.Infrastructure.Bindings.Commands;
     using Garvanex.Shell.Views.Common;
 
-    public class TimeBasedAccessPageViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class TimeBasedAccessPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
 	{
 		CentralServer.UserProfile _profile;
 		CentralServer.ICSObject _resource;

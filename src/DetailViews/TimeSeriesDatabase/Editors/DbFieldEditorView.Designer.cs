@@ -27,20 +27,20 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors {
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DbFieldEditorView));
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._innerTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._alias = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._table = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._dataType = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._isList = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._displayName = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._botomLine = new Garvanex.Controls.UserControls.GarvanexLine();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._innerTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._alias = new Garvanex.Controls.UserControls.CscTextBox();
+            this._table = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._dataType = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._isList = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._displayName = new Garvanex.Controls.UserControls.CscTextBox();
+            this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._botomLine = new Garvanex.Controls.UserControls.CscLine();
             this._scrollable.Panel.SuspendLayout();
             this._scrollable.SuspendLayout();
             this._innerTableLayout.SuspendLayout();
@@ -57,15 +57,15 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors {
             // 
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BarStatus;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BarStatus;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _caption
             // 
             this._caption.AutoEllipsis = true;
             resources.ApplyResources(this._caption, "_caption");
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelContentLeft;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelCategory;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelContentLeft;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LabelCategory;
             this._caption.Name = "_caption";
             // 
             // garvanexLine1
@@ -162,22 +162,22 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors {
             resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
             this._commandFlowLayout.Controls.Add(this._apply);
             this._commandFlowLayout.Controls.Add(this._cancel);
-            this._commandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BarStatus;
+            this._commandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BarStatus;
             this._commandFlowLayout.Name = "_commandFlowLayout";
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonAccentValid;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonAccentValid;
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonAccentValid;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ButtonAccentValid;
             this._cancel.Name = "_cancel";
             this._cancel.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -218,19 +218,19 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors {
         }
 
         #endregion
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-        private Garvanex.Controls.Controls.GarvanexLabel _caption;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayout;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _commandFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _apply;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        private Garvanex.Controls.UserControls.GarvanexLine _botomLine;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _displayName;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _isList;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _dataType;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _alias;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+        private Garvanex.Controls.Controls.CscLabel _caption;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.Controls.CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerTableLayout;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _commandFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _apply;
+        private Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        private Garvanex.Controls.UserControls.CscLine _botomLine;
+        private Garvanex.Controls.UserControls.CscTextBox _displayName;
+        private Garvanex.Controls.UserControls.CscCheckBox _isList;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _dataType;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _table;
+        private Garvanex.Controls.UserControls.CscTextBox _alias;
     }
 }

@@ -7,14 +7,14 @@ using VMSTimeSeriesDatabases.Serialization;
 
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Helpers;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Tools;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
 {
-    public partial class DbFieldEditorView : GarvanexXtraView
+    public partial class DbFieldEditorView : CscXtraView
     {
         public DbFieldEditorView()
         {

@@ -3,16 +3,16 @@ using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using DevExpress.Utils;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
 {
-    public class DbTableEditorView : GarvanexXtraView 
+    public class DbTableEditorView : CscXtraView 
     {
         public DbTableEditorView()
         {
@@ -67,17 +67,17 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
             });
 
             // One-way only: the identifier is shown formatted and never written back.
-            ControlBindings.AddOneWayBinding<GarvanexTextEdit, object, DbTableEditorViewModel, string>(_tableUid.Edit, x => x.EditValue,
+            ControlBindings.AddOneWayBinding<CscTextEdit, object, DbTableEditorViewModel, string>(_tableUid.Edit, x => x.EditValue,
                                                                               viewModel, x => x.TableName, x => x.FormatWith(TimerSeriesDatabaseHelpers.TableUidFormatter));
 
-            ControlBindings.AddBinding<GarvanexTextEdit, object, DbTableEditorViewModel,string>(_title.Edit, x => x.EditValue, viewModel, x => x.DisplayName );
+            ControlBindings.AddBinding<CscTextEdit, object, DbTableEditorViewModel,string>(_title.Edit, x => x.EditValue, viewModel, x => x.DisplayName );
             ControlBindings.BindIsChanged(_title.Edit, viewModel, x => x.DisplayName);
 
-            ControlBindings.AddBinding<GarvanexTextEdit, object, DbTableEditorViewModel, string>(_alias.Edit, x => x.EditValue, viewModel, x => x.TableAlias);
+            ControlBindings.AddBinding<CscTextEdit, object, DbTableEditorViewModel, string>(_alias.Edit, x => x.EditValue, viewModel, x => x.TableAlias);
             ControlBindings.BindIsChanged(_alias.Edit, viewModel, x => x.TableAlias);
             
             // The apply button's text follows IsNew and is reset whenever IsNew changes.
-            ControlBindings.AddActionBinding<GarvanexSimpleButton, DbTableEditorViewModel,bool >(_apply, viewModel, x=> x.IsNew,(c,f)=>c.Text = f.IsNew ? Properties.Resources.DirectoryEditorView_AddButtonText_IsNew : Properties.Resources.DirectoryEditorView_AddButtonText_IsNotNew);
+            ControlBindings.AddActionBinding<CscSimpleButton, DbTableEditorViewModel,bool >(_apply, viewModel, x=> x.IsNew,(c,f)=>c.Text = f.IsNew ? Properties.Resources.DirectoryEditorView_AddButtonText_IsNew : Properties.Resources.DirectoryEditorView_AddButtonText_IsNotNew);
 
             ControlBindings.AddCommandBinding(_apply, viewModel.ApplyCommand);
             ControlBindings.AddCommandBinding(_cancel, viewModel.CancelCommand);
@@ -112,18 +112,18 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
         {
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DbTableEditorView));
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._innerTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._alias = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._tableUid = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._botomLine = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._innerTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._alias = new Garvanex.Controls.UserControls.CscTextBox();
+            this._tableUid = new Garvanex.Controls.UserControls.CscTextBox();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
+            this._botomLine = new Garvanex.Controls.UserControls.CscLine();
+            this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
             this._scrollable.Panel.SuspendLayout();
             this._scrollable.SuspendLayout();
             this._innerTableLayout.SuspendLayout();
@@ -186,22 +186,22 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
             resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
             this._commandFlowLayout.Controls.Add(this._apply);
             this._commandFlowLayout.Controls.Add(this._cancel);
-            this._commandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.PanelLarger;
+            this._commandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.PanelLarger;
             this._commandFlowLayout.Name = "_commandFlowLayout";
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Positive;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Positive;
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DefaultBoolean.True;
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Positive;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Positive;
             this._cancel.Name = "_cancel";
             this._cancel.ShowFocusRectangle = DefaultBoolean.True;
             // 
@@ -216,15 +216,15 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
             // 
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.PanelLarger;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.PanelLarger;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _caption
             // 
             this._caption.AutoEllipsis = true;
             resources.ApplyResources(this._caption, "_caption");
-            this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommonCaption;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommonCaption;
             this._caption.Name = "_caption";
             // 
             // $this
@@ -256,17 +256,17 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
         #endregion
 
         private System.ComponentModel.IContainer components;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-        private Garvanex.Controls.Controls.GarvanexLabel _caption;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayout;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _commandFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _apply;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        private Garvanex.Controls.UserControls.GarvanexLine _botomLine;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _tableUid;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _alias;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+        private Garvanex.Controls.Controls.CscLabel _caption;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.Controls.CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerTableLayout;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _commandFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _apply;
+        private Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        private Garvanex.Controls.UserControls.CscLine _botomLine;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscTextBox _tableUid;
+        private Garvanex.Controls.UserControls.CscTextBox _alias;
     }
 }

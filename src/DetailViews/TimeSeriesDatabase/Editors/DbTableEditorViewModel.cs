@@ -1,15 +1,15 @@
 using Garvanex.Functional;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Helpers;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Helpers;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Services;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;
-using Garvanex.Views;
+using Csc.Views;
 using System;
 using System.Linq;
-using ValidationType = Garvanex.Infrastructure.Bindings.ValidatableViewModel.ValidationType;
+using ValidationType = Csc.Infrastructure.Bindings.ValidatableViewModel.ValidationType;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
 {

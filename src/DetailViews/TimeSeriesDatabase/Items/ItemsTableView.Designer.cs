@@ -7,9 +7,9 @@ using Garvanex.Controls.Editors;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Resources.Tools;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Resources.Tools;
 using Garvanex.Shell.Tools;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
@@ -45,17 +45,17 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       this.components = new System.ComponentModel.Container();
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ItemsTableView));
       this.Panel = new System.Windows.Forms.Panel();
-      this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-      this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-      this._delete = new Garvanex.Controls.Controls.GarvanexIconButton();
-      this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-      this._new = new Garvanex.Controls.Controls.GarvanexDropDownButton();
-      this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
-      this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-      this._rightTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-      this._up = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-      this._down = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-      this.garvanexLine2 = new Garvanex.Controls.UserControls.GarvanexLine();
+      this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+      this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+      this._delete = new Garvanex.Controls.Controls.CscIconButton();
+      this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+      this._new = new Garvanex.Controls.Controls.CscDropDownButton();
+      this._caption = new Garvanex.Controls.Controls.CscLabel();
+      this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+      this._rightTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+      this._up = new Garvanex.Controls.Controls.CscSimpleButton();
+      this._down = new Garvanex.Controls.Controls.CscSimpleButton();
+      this.garvanexLine2 = new Garvanex.Controls.UserControls.CscLine();
       this._tree = new ItemsTreeListView();
       this._topTable.SuspendLayout();
       this._rightActionLayout.SuspendLayout();
@@ -82,7 +82,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       // 
       resources.ApplyResources(this._rightActionLayout, "_rightActionLayout");
       this._rightActionLayout.Controls.Add(this._delete);
-      this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
+      this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
       this._rightActionLayout.Name = "_rightActionLayout";
       // 
       // _delete
@@ -92,8 +92,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
       this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
       resources.ApplyResources(this._delete, "_delete");
-      this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButton;
-      this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Highlighted;
+      this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButton;
+      this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Highlighted;
       this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
       this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
       this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -104,14 +104,14 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
       this._leftActionLayout.Controls.Add(this._new);
       this._leftActionLayout.Controls.Add(this._caption);
-      this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
+      this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
       this._leftActionLayout.Name = "_leftActionLayout";
       // 
       // _new
       // 
       resources.ApplyResources(this._new, "_new");
-      this._new.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButton;
-      this._new.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LighlightNormalButton;
+      this._new.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.IconButton;
+      this._new.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LighlightNormalButton;
       this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
       this._new.Image = global::Garvanex.Shell.Images.icon_16_add;
       this._new.Name = "_new";
@@ -119,8 +119,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       // _caption
       // 
       resources.ApplyResources(this._caption, "_caption");
-      this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelLink;
-      this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalText;
+      this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelLink;
+      this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalText;
       this._caption.Name = "_caption";
       // 
       // garvanexLine1
@@ -135,7 +135,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       resources.ApplyResources(this._rightTable, "_rightTable");
       this._rightTable.Controls.Add(this._up, 0, 1);
       this._rightTable.Controls.Add(this._down, 0, 2);
-      this._rightTable.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
+      this._rightTable.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
       this._rightTable.LineColor = System.Drawing.Color.Empty;
       this._rightTable.LineWidth = 0F;
       this._rightTable.Name = "_rightTable";
@@ -143,8 +143,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       // _up
       // 
       resources.ApplyResources(this._up, "_up");
-      this._up.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
-      this._up.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LighlightNormalButton;
+      this._up.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
+      this._up.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LighlightNormalButton;
       this._up.Image = global::Garvanex.Shell.Images.icon_16_move_up;
       this._up.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
       this._up.Name = "_up";
@@ -153,8 +153,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       // _down
       // 
       resources.ApplyResources(this._down, "_down");
-      this._down.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
-      this._down.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LighlightNormalButton;
+      this._down.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SimpleButton;
+      this._down.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LighlightNormalButton;
       this._down.Image = global::Garvanex.Shell.Images.icon_16_move_down;
       this._down.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
       this._down.Name = "_down";
@@ -199,16 +199,16 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
 
     private ItemsTreeListView _tree;
     private System.Windows.Forms.Panel Panel;
-    protected GarvanexTableLayoutPanel _topTable;
-    protected GarvanexFlowLayoutPanel _rightActionLayout;
-    protected GarvanexIconButton _delete;
-    protected GarvanexFlowLayoutPanel _leftActionLayout;
-    private GarvanexDropDownButton _new;
-    protected GarvanexLabel _caption;
-    protected GarvanexLine garvanexLine1;
-    private GarvanexTableLayoutPanel _rightTable;
-    private GarvanexSimpleButton _up;
-    private GarvanexSimpleButton _down;
-    private GarvanexLine garvanexLine2;
+    protected CscTableLayoutPanel _topTable;
+    protected CscFlowLayoutPanel _rightActionLayout;
+    protected CscIconButton _delete;
+    protected CscFlowLayoutPanel _leftActionLayout;
+    private CscDropDownButton _new;
+    protected CscLabel _caption;
+    protected CscLine garvanexLine1;
+    private CscTableLayoutPanel _rightTable;
+    private CscSimpleButton _up;
+    private CscSimpleButton _down;
+    private CscLine garvanexLine2;
   }
 }

@@ -7,12 +7,12 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.DxControls.Menus;
 using Garvanex.Controls.Menus.Templating;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Tools;
 using System;
 using System.Collections.Generic;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.TableViews;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList;
@@ -20,7 +20,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
 {
-  public partial class ItemsTableView : GarvanexXtraView
+  public partial class ItemsTableView : CscXtraView
   {
     public ItemsTableView()
     {

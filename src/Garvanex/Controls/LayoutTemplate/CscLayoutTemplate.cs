@@ -34,7 +34,7 @@ namespace Garvanex.Controls.LayoutTemplate
         /// Exposes the host created in InitializeComponent, which is docked to fill this whole
         /// control.
         /// </summary>
-        public D2D.WfHost WfHost
+        public Csc.D2D.WfHost WfHost
         {
             get { return _wfHost; }
         }

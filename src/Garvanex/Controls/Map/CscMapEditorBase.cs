@@ -38,13 +38,13 @@ namespace Garvanex.Controls.Map
     public class CscMapEditorBase : Controls.CscXtraUserControl
     {
         private readonly IDictionary<MapItemType, Cursor> _cursors = new Dictionary<MapItemType, Cursor>();
-        private D2D.IUiProperties _uiProperties;
+        private Csc.D2D.IUiProperties _uiProperties;
         protected IMapEditorController MapController;
         private IContainer components;
         private CscPropertyGridControl _propertyGrid;
         private CscSplitterControl _splitter;
         private Panel _topPanel;
-        private CscMap _map;
+        private GarvanexMap _map;
         private Layouts.CscTableLayoutPanel _rightTableLayout;
         private Layouts.CscTableLayoutPanel _topTableLayout;
         private UserControls.CscLine cscLine1;
@@ -117,7 +117,7 @@ namespace Garvanex.Controls.Map
             }
         }
 
-        private DXPopupMenu GetPopupMenu(Control owner, D2D.Command[] commands, Point point)
+        private DXPopupMenu GetPopupMenu(Control owner, Csc.D2D.Command[] commands, Point point)
         {
             var popupMenu = new DXPopupMenu
             {
@@ -142,7 +142,7 @@ namespace Garvanex.Controls.Map
             return popupMenu;
         }
 
-        public D2D.WfHost MapWfHost => _map.MapWfHost;
+        public Csc.D2D.WfHost MapWfHost => _map.MapWfHost;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
         public IMapDataFactory MapDataFactory { get; set; }
@@ -177,7 +177,7 @@ namespace Garvanex.Controls.Map
         {
         }
 
-        protected void SetFactory(D2D.IFactory factory)
+        protected void SetFactory(Csc.D2D.IFactory factory)
         {
             _map.MapWfHost.Initiaize(factory);
             MapController = (IMapEditorController)_map.MapWfHost.Controller;
@@ -205,14 +205,14 @@ namespace Garvanex.Controls.Map
             // The clone is nudged 20 client pixels down and right: the location is taken to client
             // space, offset, and taken back to map space, so the step looks the same at every
             // zoom. For example, a clone at client (100, 80) aims for (120, 100).
-            var point1 = D2D.Helpers.TransformPoint(MapController.MapData, clone.Location);
+            var point1 = Csc.D2D.Helpers.TransformPoint(MapController.MapData, clone.Location);
             var point2 = point1 + new System.Windows.Vector(20, 20);
-            var diff = D2D.Helpers.TransformClientPoint(MapController.MapData, point2) - clone.Location;
+            var diff = Csc.D2D.Helpers.TransformClientPoint(MapController.MapData, point2) - clone.Location;
             var newLocation = clone.Location + MapController.CalculateMove(clone, diff);
             // CalculateMove can shorten the move, for instance at the map edge. If the allowed
             // move shifts the clone 5 client pixels or less, it is moved by the opposite offset
             // instead, so the copy never lands on top of its source.
-            if ((D2D.Helpers.TransformPoint(MapController.MapData, newLocation) - point1).Length > 5)
+            if ((Csc.D2D.Helpers.TransformPoint(MapController.MapData, newLocation) - point1).Length > 5)
                 MapController.MoveItem(clone, diff);
             else
                 MapController.MoveItem(clone, -diff);
@@ -258,11 +258,11 @@ namespace Garvanex.Controls.Map
             // 350) and (350, 350).
             if (mapItem is MapShapeItem)
             {
-                ((MapShapeItem)mapItem).ShapeType = D2D.VideoOverlay.ShapeType.Polygon;
-                var p1 = D2D.Helpers.TransformClientPoint(MapController.MapData, D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X - 50, e.Y - 50))));
-                var p2 = D2D.Helpers.TransformClientPoint(MapController.MapData, D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X + 50, e.Y - 50))));
-                var p3 = D2D.Helpers.TransformClientPoint(MapController.MapData, D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X + 50, e.Y + 50))));
-                var p4 = D2D.Helpers.TransformClientPoint(MapController.MapData, D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X - 50, e.Y + 50))));
+                ((MapShapeItem)mapItem).ShapeType = Csc.D2D.VideoOverlay.ShapeType.Polygon;
+                var p1 = Csc.D2D.Helpers.TransformClientPoint(MapController.MapData, Csc.D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X - 50, e.Y - 50))));
+                var p2 = Csc.D2D.Helpers.TransformClientPoint(MapController.MapData, Csc.D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X + 50, e.Y - 50))));
+                var p3 = Csc.D2D.Helpers.TransformClientPoint(MapController.MapData, Csc.D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X + 50, e.Y + 50))));
+                var p4 = Csc.D2D.Helpers.TransformClientPoint(MapController.MapData, Csc.D2D.HelpersD2D.ToPoint(_map.PointToClient(new Point(e.X - 50, e.Y + 50))));
                 ((MapShapeItem)mapItem).Points = new[] { p1, p2, p3, p4 };
             }
 
@@ -294,10 +294,10 @@ namespace Garvanex.Controls.Map
         {
             MapItem selectedItem = MapController.SelectedItems.Count > 0 ? MapController.SelectedItems[0] : null;
             // When nothing is selected, the grid shows the map's own properties.
-            D2D.IUiPropertiesProvider itemThatHasControlledProperties = selectedItem ?? (D2D.IUiPropertiesProvider)MapController.MapData;
+            Csc.D2D.IUiPropertiesProvider itemThatHasControlledProperties = selectedItem ?? (Csc.D2D.IUiPropertiesProvider)MapController.MapData;
             // If the grid already shows this owner's properties, the rows are refreshed in place.
             // Otherwise the grid is rebound to a new properties object.
-            if (_propertyGrid.SelectedObject != null && ((D2D.IUiProperties)_propertyGrid.SelectedObject).Owner == itemThatHasControlledProperties)
+            if (_propertyGrid.SelectedObject != null && ((Csc.D2D.IUiProperties)_propertyGrid.SelectedObject).Owner == itemThatHasControlledProperties)
                 _propertyGrid.UpdateRows();
             else
             {
@@ -481,7 +481,7 @@ namespace Garvanex.Controls.Map
             this._clone = new Garvanex.Controls.Controls.CscIconButton();
             this.cscFlowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
             this._bottomPanel = new System.Windows.Forms.Panel();
-            this._map = new Garvanex.Controls.Map.CscMap();
+            this._map = new Garvanex.Controls.Map.GarvanexMap();
             this.cscLine2 = new Garvanex.Controls.UserControls.CscLine();
             this.cscLine1 = new Garvanex.Controls.UserControls.CscLine();
             this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();

@@ -1,12 +1,12 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Garvanex.D2D.Maps.GeoMap;
+using Csc.D2D.Maps.GeoMap;
 
 namespace Garvanex.Controls.Map {
 	/// <summary>
 	/// Map editor whose only addition to the base is the geographic factory.
 	/// </summary>
-	public class GarvanexGeoMapEditor: GarvanexMapEditorBase {
+	public class GarvanexGeoMapEditor: CscMapEditorBase {
 		private IContainer components;
 
 		public GarvanexGeoMapEditor() {

@@ -1,5 +1,5 @@
 namespace Garvanex.Controls.Map {
-	using D2D.Maps.ImageMap;
+	using Csc.D2D.Maps.ImageMap;
 
 	using System;
 	using System.ComponentModel;
@@ -11,12 +11,12 @@ namespace Garvanex.Controls.Map {
 	/// Adds Reset and Fit buttons to _bottomPanel, which this class uses but does not declare. Each
 	/// button forwards to MapController.
 	/// </summary>
-	public class GarvanexImageMapEditor:GarvanexMapEditorBase {
+	public class GarvanexImageMapEditor:CscMapEditorBase {
 		#region fields
 		private IContainer components;
-		private GarvanexTableLayoutPanel _bottomTableLayout;
-		private Controls.GarvanexSimpleButton _resetButton;
-		private Controls.GarvanexSimpleButton _fitButton;
+		private CscTableLayoutPanel _bottomTableLayout;
+		private Controls.CscSimpleButton _resetButton;
+		private Controls.CscSimpleButton _fitButton;
 		#endregion	
 		#region construction
 		public GarvanexImageMapEditor() {
@@ -57,9 +57,9 @@ namespace Garvanex.Controls.Map {
 		private void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GarvanexImageMapEditor));
-			this._bottomTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._resetButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._fitButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+			this._bottomTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._resetButton = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._fitButton = new Garvanex.Controls.Controls.CscSimpleButton();
 			this._bottomPanel.SuspendLayout();
 			this._bottomTableLayout.SuspendLayout();
 			this.SuspendLayout();
@@ -74,22 +74,22 @@ namespace Garvanex.Controls.Map {
 			resources.ApplyResources(this._bottomTableLayout, "_bottomTableLayout");
 			this._bottomTableLayout.Controls.Add(this._resetButton, 0, 0);
 			this._bottomTableLayout.Controls.Add(this._fitButton, 1, 0);
-			this._bottomTableLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Panel;
+			this._bottomTableLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Panel;
 			this._bottomTableLayout.Name = "_bottomTableLayout";
 			// 
 			// _resetButton
 			// 
 			resources.ApplyResources(this._resetButton, "_resetButton");
-			this._resetButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexSimpleButton;
-			this._resetButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexLink;
+			this._resetButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscSimpleButton;
+			this._resetButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexLink;
 			this._resetButton.Name = "_resetButton";
 			this._resetButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 
 			// _fitButton
 			// 
 			resources.ApplyResources(this._fitButton, "_fitButton");
-			this._fitButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexSimpleButton;
-			this._fitButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexLink;
+			this._fitButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscSimpleButton;
+			this._fitButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.GarvanexLink;
 			this._fitButton.Name = "_fitButton";
 			this._fitButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 

@@ -1,15 +1,15 @@
 namespace Garvanex.Controls.Map {
-	using D2D;
+	using Csc.D2D;
 
-	using Infrastructure;
-	using Infrastructure.Annotations;
+	using Csc.Infrastructure;
+	using Csc.Infrastructure.Annotations;
 
 	using System;
    using System.ComponentModel;
    using System.Drawing;
    using System.Windows.Forms;
 	
-   using D2D.Maps;
+   using Csc.D2D.Maps;
 
    using DevExpress.XtraEditors;
 
@@ -18,7 +18,7 @@ namespace Garvanex.Controls.Map {
 	/// children by hand instead of docking them, with a one-pixel gap between the map and each
 	/// visible bar.
 	/// </summary>
-	public class GarvanexMap:Controls.GarvanexXtraUserControl {
+	public class GarvanexMap:Controls.CscXtraUserControl {
 		#region fields
 
 		/// <summary>
@@ -202,7 +202,7 @@ namespace Garvanex.Controls.Map {
 		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent() {
-			this._mapHost = new Garvanex.D2D.WfHost();
+			this._mapHost = new Csc.D2D.WfHost();
 			this._hScrollBar = new DevExpress.XtraEditors.HScrollBar();
 			this._vScrollBar = new DevExpress.XtraEditors.VScrollBar();
 			this.SuspendLayout();

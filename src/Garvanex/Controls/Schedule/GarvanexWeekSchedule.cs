@@ -4,13 +4,13 @@ namespace Garvanex.Controls.Schedule {
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using D2D2.Schedule;
+	using Csc.D2D2.Schedule;
 
 	/// <summary>
 	/// Wraps a ScheduleSceneControl that fills the whole control. Properties, events and preferred
 	/// size pass straight through to it.
 	/// </summary>
-	public class GarvanexWeekSchedule: Controls.GarvanexXtraUserControl {
+	public class GarvanexWeekSchedule: Controls.CscXtraUserControl {
 		#region fields
 		private IContainer components;
 		private ScheduleSceneControl _sceneControl;
@@ -87,7 +87,7 @@ namespace Garvanex.Controls.Schedule {
 		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent() {
-			_sceneControl = new Garvanex.D2D2.Schedule.ScheduleSceneControl();
+			_sceneControl = new Csc.D2D2.Schedule.ScheduleSceneControl();
 			this.SuspendLayout();
 			// 
 			// _sceneControl

@@ -6,15 +6,15 @@ namespace Garvanex.Controls.VideoWall {
 	/// <summary>
 	/// Filled by a single WfHost, which callers reach through WfHost.
 	/// </summary>
-	public class GarvanexVideoWall:Controls.GarvanexXtraUserControl {
+	public class GarvanexVideoWall:Controls.CscXtraUserControl {
       private IContainer components ;
-      private D2D.WfHost _wfHost;
+      private Csc.D2D.WfHost _wfHost;
       
 		public GarvanexVideoWall() {
 			this.InitializeComponent();
 
 			// Must follow InitializeComponent, which creates _wfHost.
-			_wfHost.Initiaize(new Garvanex.D2D.VideoWall.VideoWallFactory());
+			_wfHost.Initiaize(new Csc.D2D.VideoWall.VideoWallFactory());
 			this.BackColorChanged += GarvanexVideoWall_BackColorChanged;
 		}
 
@@ -25,7 +25,7 @@ namespace Garvanex.Controls.VideoWall {
 			_wfHost.BackColor = this.BackColor;
 		}
 
-		public D2D.WfHost WfHost { get { return _wfHost; } }
+		public Csc.D2D.WfHost WfHost { get { return _wfHost; } }
 
 		#region disposing
 		protected override void Dispose(bool disposing) {
@@ -44,7 +44,7 @@ namespace Garvanex.Controls.VideoWall {
 		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent() {
-			_wfHost = new Garvanex.D2D.WfHost();
+			_wfHost = new Csc.D2D.WfHost();
 			this.SuspendLayout();
 			// 
 			// _wfHost

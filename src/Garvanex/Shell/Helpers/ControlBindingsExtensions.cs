@@ -3,7 +3,7 @@ using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Globals;
+using static Garvanex.Shell.Globals;
 using Garvanex.Shell.Properties;
 using DevExpress.Utils.Controls;
 using System;

@@ -11,7 +11,7 @@ namespace Garvanex.Shell.ViewModels
     /// Edits a channel's video file paths and delays. Values come from the channel configuration in
     /// Load and go back out through Update.
     /// </summary>
-    public class VideoFileDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class VideoFileDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         #region Private fields
 

@@ -12,7 +12,7 @@ namespace Garvanex.Shell.ViewModels
     /// <summary>
     /// Edits a channel's crop region, with each value a fraction of the full frame between 0 and 1.
     /// </summary>
-    public class VncDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class VncDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         #region Private fields
 

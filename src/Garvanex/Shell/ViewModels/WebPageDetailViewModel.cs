@@ -12,7 +12,7 @@ namespace Garvanex.Shell.ViewModels
     /// <summary>
     /// Edits a web page channel's auto-refresh interval and whether certificate errors are ignored.
     /// </summary>
-    public class WebPageDetailViewModel : CscPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
+    public class WebPageDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, IConfigurationMapUpdater
     {
         #region Private fields
 

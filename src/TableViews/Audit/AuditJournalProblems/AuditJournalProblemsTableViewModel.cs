@@ -127,7 +127,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
 
                 // Only problem events whose class is Error count. The set gives constant-time
                 // lookups per record.
-                var problemEvents = Data.AuditRecords.AuditEventHelpers.GetProblemEvents(Data.AuditRecords.AuditEventHelpers.StatusProblem).Where(x => x.EventClass == EventClass.Error).Select(x => x.EventTypeId).ToHashSet();
+                var problemEvents = Csc.Data.AuditRecords.AuditEventHelpers.GetProblemEvents(Csc.Data.AuditRecords.AuditEventHelpers.StatusProblem).Where(x => x.EventClass == EventClass.Error).Select(x => x.EventTypeId).ToHashSet();
                 // A record is client-originated when its ProblemText starts with "[Client". A null
                 // text counts as a server record.
                 var filteredClientRecords = records.Where(record => problemEvents.Contains(record.EventId) && (record.ProblemText?.StartsWith("[Client") ?? false)).ToList();
@@ -256,7 +256,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
         /// </summary>
         internal static IEnumerable<EventInfo> GetAllowedEvents(ICollection<EventClass> eventClasses)
         {
-            foreach(var evet in Data.AuditRecords.AuditEventHelpers.EventInfoMap.Values)
+            foreach(var evet in Csc.Data.AuditRecords.AuditEventHelpers.EventInfoMap.Values)
             {
                 if(eventClasses.Contains(evet.EventClass) && evet.Severity >= EventSeverity.Warning)
                 {

@@ -29,8 +29,8 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 
         private void FilterMultiPageDialogViewModel_Updating(object sender, System.EventArgs e) {
             var textFormat = IsChanged
-                ? Resources.CscObjectViewModel_Caption_Changed_Format
-                : Resources.CscObjectViewModel_Caption_NotChanged_Format;
+                ? Resources.GarvanexObjectViewModel_Caption_Changed_Format
+                : Resources.GarvanexObjectViewModel_Caption_NotChanged_Format;
 
             // The second format argument is left empty, so only the filter title and the
             // changed/unchanged marker appear.

@@ -7,7 +7,7 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure;
+using Csc.Infrastructure;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using DevExpress.Utils;
@@ -26,21 +26,21 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 
 		private readonly CheckEditGroup<bool?> _radioEditGroup;
 		private IContainer components;
-		private GarvanexLine garvanexLine2;
-		private GarvanexCheckBox _isTillNow;
-		private GarvanexDateTime1 _to;
-		private GarvanexCheckBox _isFromBeginning;
-		private GarvanexDateTime1 _from;
-		private GarvanexFlowLayoutPanel _flowLayout;
-		private GarvanexTableLayoutPanel tableLayoutPanel1;
-		private GarvanexSimpleButton _lastMonth;
-		private GarvanexSimpleButton _lastWeek;
-		private GarvanexSimpleButton _lastDay;
-		private GarvanexSimpleButton _allTime;
-		private GarvanexViewHeaderControl garvanexViewHeaderControl1;
-		private GarvanexLabel _sortLabel;
-		private GarvanexCheckEdit _sortAsc;
-		private GarvanexCheckEdit _sortDesc;
+		private CscLine garvanexLine2;
+		private CscCheckBox _isTillNow;
+		private CscDateTime1 _to;
+		private CscCheckBox _isFromBeginning;
+		private CscDateTime1 _from;
+		private CscFlowLayoutPanel _flowLayout;
+		private CscTableLayoutPanel tableLayoutPanel1;
+		private CscSimpleButton _lastMonth;
+		private CscSimpleButton _lastWeek;
+		private CscSimpleButton _lastDay;
+		private CscSimpleButton _allTime;
+		private CscViewHeaderControl garvanexViewHeaderControl1;
+		private CscLabel _sortLabel;
+		private CscCheckEdit _sortAsc;
+		private CscCheckEdit _sortDesc;
 
 		public FilterPeriodPageView()
 		{
@@ -125,21 +125,21 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 		private void InitializeComponent()
 		{
 			var resources = new ComponentResourceManager(typeof(FilterPeriodPageView));
-			garvanexViewHeaderControl1 = new GarvanexViewHeaderControl();
-			garvanexLine2 = new GarvanexLine();
-			_isTillNow = new GarvanexCheckBox();
-			_to = new GarvanexDateTime1();
-			_isFromBeginning = new GarvanexCheckBox();
-			_from = new GarvanexDateTime1();
-			_flowLayout = new GarvanexFlowLayoutPanel();
-			_sortLabel = new GarvanexLabel();
-			_sortAsc = new GarvanexCheckEdit();
-			_sortDesc = new GarvanexCheckEdit();
-			tableLayoutPanel1 = new GarvanexTableLayoutPanel();
-			_lastMonth = new GarvanexSimpleButton();
-			_lastWeek = new GarvanexSimpleButton();
-			_lastDay = new GarvanexSimpleButton();
-			_allTime = new GarvanexSimpleButton();
+			garvanexViewHeaderControl1 = new CscViewHeaderControl();
+			garvanexLine2 = new CscLine();
+			_isTillNow = new CscCheckBox();
+			_to = new CscDateTime1();
+			_isFromBeginning = new CscCheckBox();
+			_from = new CscDateTime1();
+			_flowLayout = new CscFlowLayoutPanel();
+			_sortLabel = new CscLabel();
+			_sortAsc = new CscCheckEdit();
+			_sortDesc = new CscCheckEdit();
+			tableLayoutPanel1 = new CscTableLayoutPanel();
+			_lastMonth = new CscSimpleButton();
+			_lastWeek = new CscSimpleButton();
+			_lastDay = new CscSimpleButton();
+			_allTime = new CscSimpleButton();
 			((ISupportInitialize)_isTillNow.CheckEditProperties).BeginInit();
 			((ISupportInitialize)_isFromBeginning.CheckEditProperties).BeginInit();
 			_flowLayout.SuspendLayout();
@@ -158,7 +158,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 			resources.ApplyResources(garvanexViewHeaderControl1.ControlPanel, "garvanexViewHeaderControl1.Panel");
 			garvanexViewHeaderControl1.ControlPanel.Name = "Panel";
 			garvanexViewHeaderControl1.DrawLine = true;
-			garvanexViewHeaderControl1.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.Detail;
+			garvanexViewHeaderControl1.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.Detail;
 			garvanexViewHeaderControl1.IsFormHeader = false;
 			garvanexViewHeaderControl1.Name = "garvanexViewHeaderControl1";
 			// 
@@ -215,14 +215,14 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 			// 
 			// _sortLabel
 			// 
-			_sortLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.Detail;
-			_sortLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Bold;
+			_sortLabel.CscControlProperties.ControlStyle = ControlStyleKind.Detail;
+			_sortLabel.CscControlProperties.UiStyleConrtollerStyle = Style.Bold;
 			resources.ApplyResources(_sortLabel, "_sortLabel");
 			_sortLabel.Name = "_sortLabel";
 			// 
 			// _sortAsc
 			// 
-			_sortAsc.GarvanexControlProperties.ControlStyle = ControlStyleKind.Detail;
+			_sortAsc.CscControlProperties.ControlStyle = ControlStyleKind.Detail;
 			resources.ApplyResources(_sortAsc, "_sortAsc");
 			_sortAsc.Name = "_sortAsc";
 			_sortAsc.Properties.Caption = resources.GetString("_sortAsc.Properties.Caption");
@@ -230,7 +230,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 			// 
 			// _sortDesc
 			// 
-			_sortDesc.GarvanexControlProperties.ControlStyle = ControlStyleKind.Detail;
+			_sortDesc.CscControlProperties.ControlStyle = ControlStyleKind.Detail;
 			resources.ApplyResources(_sortDesc, "_sortDesc");
 			_sortDesc.Name = "_sortDesc";
 			_sortDesc.Properties.Caption = resources.GetString("_sortDesc.Properties.Caption");
@@ -251,32 +251,32 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 			// _lastMonth
 			// 
 			resources.ApplyResources(_lastMonth, "_lastMonth");
-			_lastMonth.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-			_lastMonth.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Link;
+			_lastMonth.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+			_lastMonth.CscControlProperties.UiStyleConrtollerStyle = Style.Link;
 			_lastMonth.Name = "_lastMonth";
 			_lastMonth.ShowFocusRectangle = DefaultBoolean.True;
 			// 
 			// _lastWeek
 			// 
 			resources.ApplyResources(_lastWeek, "_lastWeek");
-			_lastWeek.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-			_lastWeek.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Link;
+			_lastWeek.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+			_lastWeek.CscControlProperties.UiStyleConrtollerStyle = Style.Link;
 			_lastWeek.Name = "_lastWeek";
 			_lastWeek.ShowFocusRectangle = DefaultBoolean.True;
 			// 
 			// _lastDay
 			// 
 			resources.ApplyResources(_lastDay, "_lastDay");
-			_lastDay.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-			_lastDay.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Link;
+			_lastDay.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+			_lastDay.CscControlProperties.UiStyleConrtollerStyle = Style.Link;
 			_lastDay.Name = "_lastDay";
 			_lastDay.ShowFocusRectangle = DefaultBoolean.True;
 			// 
 			// _allTime
 			// 
 			resources.ApplyResources(_allTime, "_allTime");
-			_allTime.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-			_allTime.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Link;
+			_allTime.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+			_allTime.CscControlProperties.UiStyleConrtollerStyle = Style.Link;
 			_allTime.Name = "_allTime";
 			_allTime.ShowFocusRectangle = DefaultBoolean.True;
 			// 

@@ -1,5 +1,5 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using CentralServer;
 using Garvanex.Shell.Views.Common;
 

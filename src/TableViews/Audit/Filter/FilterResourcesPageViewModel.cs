@@ -1,4 +1,4 @@
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Logger;
 using Garvanex.Logger.UserLog;
 using Garvanex.Shell.Views.Common;
@@ -6,8 +6,8 @@ using CentralServer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garvanex.Controls.UiGlobals;
-using Garvanex.Views;
+using static Garvanex.Controls.UiGlobals;
+using Csc.Views;
 
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter

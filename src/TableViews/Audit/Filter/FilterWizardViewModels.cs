@@ -1,12 +1,12 @@
 using CentralServer;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Logger;
 using Garvanex.Logger.UserLog;
 using Garvanex.Shell.Views.Common;
 using System.Windows.Forms;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 {

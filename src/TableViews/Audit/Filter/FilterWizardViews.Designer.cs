@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.UserControls.GarvanexViewHeaderControl;
+using static Garvanex.Controls.UserControls.CscViewHeaderControl;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter

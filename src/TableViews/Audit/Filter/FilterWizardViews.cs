@@ -6,17 +6,17 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Controls.UserControls.GarvanexViewHeaderControl;
-using Garvanex.Data.AuditRecords;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using static Garvanex.Controls.UserControls.CscViewHeaderControl;
+using Csc.Data.AuditRecords;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Logger;
 using Garvanex.Logger.UserLog;
 using Garvanex.Shell.UiGlobals;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
 using Garvanex.Shell.Widgets.WidgetConfigurations.AuditTrailWidgets.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 using IListHelpers = Garvanex.Shell.Helpers.IListHelpers;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter
@@ -101,9 +101,9 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
     {
         private System.ComponentModel.IContainer components = null;
 
-        private GarvanexFlowLayoutPanel _leftCommandPanel;
+        private CscFlowLayoutPanel _leftCommandPanel;
 
-        private GarvanexSimpleButton _reset;
+        private CscSimpleButton _reset;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -128,8 +128,8 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
         /// </summary>
         private void InitializeComponent()
         {
-            this._leftCommandPanel = new GarvanexFlowLayoutPanel();
-            this._reset = new GarvanexSimpleButton();
+            this._leftCommandPanel = new CscFlowLayoutPanel();
+            this._reset = new CscSimpleButton();
             this.LeftCommandPanel.SuspendLayout();
             this._leftCommandPanel.SuspendLayout();
             this.SuspendLayout();
@@ -142,7 +142,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
             // _leftCommandPanel
             // 
             this._leftCommandPanel.Controls.Add(this._reset);
-            this._leftCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LightGray;
+            this._leftCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LightGray;
             this._leftCommandPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this._leftCommandPanel.Location = new System.Drawing.Point(0, 0);
             this._leftCommandPanel.Name = "_leftCommandPanel";
@@ -153,8 +153,8 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
             // _reset
             // 
             this._reset.AutoSize = true;
-            this._reset.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Secondary;
-            this._reset.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Single;
+            this._reset.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Secondary;
+            this._reset.CscControlProperties.UiStyleConrtollerStyle = Style.Single;
             this._reset.Location = new System.Drawing.Point(20, 15);
             this._reset.Margin = new System.Windows.Forms.Padding(5);
             this._reset.MinimumSize = new System.Drawing.Size(0, 30);

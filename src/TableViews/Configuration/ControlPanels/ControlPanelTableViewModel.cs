@@ -1,7 +1,7 @@
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +42,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.ControlPanels
             AddRemoveFromGroupAction();
 
             // The view is only enabled when the control panel feature is licensed.
-            IsEnabled = Globals.Features.Contains(Garvanex.Data.Feature.ControlPanels);
+            IsEnabled = Globals.Features.Contains(Csc.Data.Feature.ControlPanels);
         }
 
         protected override async Task<GetDataResponse> GetResourceData(GetDataOptions options, CancellationToken cancellationToken)

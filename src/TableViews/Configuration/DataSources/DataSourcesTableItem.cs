@@ -1,9 +1,9 @@
 using System.Web.UI;
 using CentralServer;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Resources;
-using Garvanex.Infrastructure.Utililities.Conversion;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Resources;
+using Csc.Infrastructure.Utililities.Conversion;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.FormattersAndConverters;

@@ -1,8 +1,8 @@
 using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;

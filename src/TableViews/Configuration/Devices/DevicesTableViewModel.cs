@@ -1,9 +1,9 @@
 using Garvanex.Controls.XtraGrid;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Extensions;
 using Garvanex.Shell.Helpers;
@@ -309,7 +309,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
 
             if (!valid)
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Csc.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
             // With nothing current, both Source and CopyFrom are null.
@@ -326,7 +326,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
 
             if (!valid)
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Csc.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
             CsObjectViewDialogResult result = Shell.Views.Common.Utils.CreateResource<CentralServer.Device>(new ResourceContext { ParentGroup = Context.ParentGroup });
@@ -345,7 +345,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
 
             if (!valid)
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Csc.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
             var result = Shell.Views.Common.Utils.CreateMultipleIpDevices();
@@ -369,7 +369,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
 
             if (!valid)
             {
-                DialogUtils.ShowWarning(Garvanex.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
+                DialogUtils.ShowWarning(Csc.Properties.Resources.DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices);
                 return;
             }
             var result = Shell.Views.Common.Utils.PerformDeviceAutodiscovery();

@@ -1,6 +1,6 @@
 using CentralServer;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.ExternalDatabases

@@ -3,11 +3,11 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Folders {
-    partial class FolderResourcesView : GarvanexXtraView {
+    partial class FolderResourcesView : CscXtraView {
         private System.ComponentModel.IContainer components = null;
         private ResourceGridControl _resourcesGrid;
-        private GarvanexViewHeaderControl _header;
-        private GarvanexViewFooterControl _footer;
+        private CscViewHeaderControl _header;
+        private CscViewFooterControl _footer;
 
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
@@ -18,8 +18,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders {
 
         private void InitializeComponent() {
             this._resourcesGrid = new Common.ResourceGridControl();
-            this._header = new GarvanexViewHeaderControl();
-            this._footer = new GarvanexViewFooterControl();
+            this._header = new CscViewHeaderControl();
+            this._footer = new CscViewFooterControl();
             this._footer.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -48,7 +48,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders {
             this._header.ControlPanel.TabIndex = 17;
             this._header.Dock = System.Windows.Forms.DockStyle.Top;
             this._header.DrawLine = true;
-            this._header.HeaderMode = GarvanexViewHeaderControl.ViewHeaderControlMode.ShowSearch | GarvanexViewHeaderControl.ViewHeaderControlMode.ShowTitle;
+            this._header.HeaderMode = CscViewHeaderControl.ViewHeaderControlMode.ShowSearch | CscViewHeaderControl.ViewHeaderControlMode.ShowTitle;
             this._header.IsFormHeader = false;
             this._header.Location = new System.Drawing.Point(0, 0);
             this._header.Margin = new System.Windows.Forms.Padding(0);

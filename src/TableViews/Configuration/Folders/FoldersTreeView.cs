@@ -5,8 +5,8 @@ using Garvanex.Controls.Editors;
 using Garvanex.Controls.Editors.GlyphSkinnedTextEdit;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.CustomTreeList;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using DevExpress.XtraTreeList.Columns;
@@ -18,12 +18,12 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
     /// </summary>
     public class FoldersTreeView : TreeView<FoldersTableItem, FoldersTreeViewModel>
     {
-        private readonly GarvanexTreeListColumn _displayTitle;
+        private readonly CscTreeListColumn _displayTitle;
         private readonly RepositoryItemGlyphSkinnedTextEdit _repositoryItemGlyphSkinnedTextEdit;
 
         public FoldersTreeView()
         {
-            _displayTitle = new GarvanexTreeListColumn();
+            _displayTitle = new CscTreeListColumn();
 
             _repositoryItemGlyphSkinnedTextEdit = new RepositoryItemGlyphSkinnedTextEdit();
 

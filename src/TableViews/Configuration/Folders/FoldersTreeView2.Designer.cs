@@ -1,5 +1,5 @@
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
 {
@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private GarvanexSplitContainer _splitContainer;
+        private CscSplitContainer _splitContainer;
         private FoldersTreeView _foldersTreeView;
         private FolderResourcesView _folderResourcesView;
 
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
         /// </summary>
         private void InitializeComponent()
         {
-            this._splitContainer = new Garvanex.Controls.Controls.GarvanexSplitContainer();
+            this._splitContainer = new Garvanex.Controls.Controls.CscSplitContainer();
             this._foldersTreeView = new Garvanex.Shell.Views.TableViews.Configuration.Folders.FoldersTreeView();
             this._folderResourcesView = new Garvanex.Shell.Views.TableViews.Configuration.Folders.FolderResourcesView();
             ((System.ComponentModel.ISupportInitialize)(this._splitContainer)).BeginInit();

@@ -2,7 +2,7 @@ using System;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
 {
-    public partial class FoldersTreeView2 : Garvanex.Controls.Controls.GarvanexXtraView, IProvideDefaultViewModel
+    public partial class FoldersTreeView2 : Garvanex.Controls.Controls.CscXtraView, IProvideDefaultViewModel
     {
         public FoldersTreeView2()
         {

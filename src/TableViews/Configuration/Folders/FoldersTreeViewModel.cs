@@ -1,6 +1,6 @@
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Properties;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
             AddDefaultEditAction();
             AddMoveToFolderAction();
             AddDefaultDeleteAction();
-            IsEnabled = Globals.Features.Contains(Garvanex.Data.Feature.Folders);
+            IsEnabled = Globals.Features.Contains(Csc.Data.Feature.Folders);
         }
 
         /// <summary>

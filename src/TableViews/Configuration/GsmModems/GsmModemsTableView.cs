@@ -2,7 +2,7 @@ using Garvanex.Controls;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.DataFormats;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Presentation.ModelViewServer.Tables;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;

@@ -13,9 +13,9 @@ using Garvanex.Controls.Layouts.Styles;
 using Garvanex.Controls.ListControls;
 using Garvanex.Controls.Tools;
 using Garvanex.Controls.UserControls;
-using Garvanex.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Logs;
+using Csc.Helpers;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Logs;
 using CentralServer;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Helpers.Common;
@@ -31,7 +31,7 @@ using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
 {
-    public class TestGsmModemView : GarvanexXtraView, IDialogView
+    public class TestGsmModemView : CscXtraView, IDialogView
     {
         #region Private, protected, internal fields
 
@@ -64,9 +64,9 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
         {
             var vm = (TestGsmModemViewModel) ViewModel;
          
-            ControlBindings.AddBinding<GarvanexTextEdit, object, TestGsmModemViewModel, string>(_phoneNumber.TextEdit, x => x.EditValue, vm, x => x.PhoneNumber);
-            ControlBindings.AddBinding<GarvanexTextEdit, object, TestGsmModemViewModel, string>(_smsText.TextEdit, x => x.EditValue, vm, x => x.SmsText);
-            ControlBindings.AddBinding<GarvanexLabel, string, TestGsmModemViewModel, string>(_status, x => x.Text, vm, x => x.HtmlStatus);
+            ControlBindings.AddBinding<CscTextEdit, object, TestGsmModemViewModel, string>(_phoneNumber.TextEdit, x => x.EditValue, vm, x => x.PhoneNumber);
+            ControlBindings.AddBinding<CscTextEdit, object, TestGsmModemViewModel, string>(_smsText.TextEdit, x => x.EditValue, vm, x => x.SmsText);
+            ControlBindings.AddBinding<CscLabel, string, TestGsmModemViewModel, string>(_status, x => x.Text, vm, x => x.HtmlStatus);
             ControlBindings.AddCommandBinding(_okButton, vm.OkCommand);
             ControlBindings.AddCommandBinding(_cancelButton, vm.CancelCommand);
 
@@ -104,17 +104,17 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TestGsmModemView));
-			this._header                                                                                                  = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-			this._footer                                                                                                  = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-			this.RightCommandPanel                                                                                        = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-			this._cancelButton                                                                                            = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._okButton                                                                                                = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._container                                                                                               = new Garvanex.Controls.Controls.GarvanexXtraScrollableControl();
-			this._table                                                                                                   = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._smsText                                                                                                 = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._phoneNumber                                                                                             = new Garvanex.Controls.UserControls.GarvanexTextBox();
+			this._header                                                                                                  = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+			this._footer                                                                                                  = new Garvanex.Controls.UserControls.CscViewFooterControl();
+			this.RightCommandPanel                                                                                        = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+			this._cancelButton                                                                                            = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._okButton                                                                                                = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._container                                                                                               = new Garvanex.Controls.Controls.CscXtraScrollableControl();
+			this._table                                                                                                   = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._smsText                                                                                                 = new Garvanex.Controls.UserControls.CscTextBox();
+			this._phoneNumber                                                                                             = new Garvanex.Controls.UserControls.CscTextBox();
 			this._statusWrapper                                                                                           = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-			this._status                                                                                                  = new Garvanex.Controls.Controls.GarvanexLabel();
+			this._status                                                                                                  = new Garvanex.Controls.Controls.CscLabel();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this.RightCommandPanel.SuspendLayout();
@@ -132,7 +132,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.FormMode;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.FormMode;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 
@@ -153,22 +153,22 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
             resources.ApplyResources(this.RightCommandPanel, "RightCommandPanel");
             this.RightCommandPanel.Controls.Add(this._cancelButton);
             this.RightCommandPanel.Controls.Add(this._okButton);
-            this.RightCommandPanel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style4;
+            this.RightCommandPanel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style4;
             this.RightCommandPanel.Name = "RightCommandPanel";
             // 
             // _cancelButton
             // 
             resources.ApplyResources(this._cancelButton, "_cancelButton");
-            this._cancelButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style3;
-            this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            this._cancelButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style3;
+            this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             this._cancelButton.Name = "_cancelButton";
             this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _okButton
             // 
             resources.ApplyResources(this._okButton, "_okButton");
-            this._okButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style3;
-            this._okButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            this._okButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style3;
+            this._okButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             this._okButton.Name = "_okButton";
             this._okButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -216,8 +216,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
 			// 
 			this._status.AllowHtmlString = true;
 			resources.ApplyResources(this._status, "_status");
-			this._status.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style42;
-			this._status.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Light3;
+			this._status.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Style42;
+			this._status.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Light3;
 			this._status.Name = "_status";
 			// 
 			// $this
@@ -248,17 +248,17 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
         }
         #endregion
 
-        private GarvanexViewHeaderControl _header;
-		private GarvanexViewFooterControl _footer;
-		protected GarvanexFlowLayoutPanel RightCommandPanel;
-		protected GarvanexSimpleButton _cancelButton;
-		protected GarvanexSimpleButton _okButton;
-		private GarvanexXtraScrollableControl _container;
-		private GarvanexTableLayoutPanel _table;
-		private GarvanexTextBox _smsText;
-		private GarvanexTextBox _phoneNumber;
+        private CscViewHeaderControl _header;
+		private CscViewFooterControl _footer;
+		protected CscFlowLayoutPanel RightCommandPanel;
+		protected CscSimpleButton _cancelButton;
+		protected CscSimpleButton _okButton;
+		private CscXtraScrollableControl _container;
+		private CscTableLayoutPanel _table;
+		private CscTextBox _smsText;
+		private CscTextBox _phoneNumber;
 		private EditorWrapper _statusWrapper;
-		private GarvanexLabel _status;
+		private CscLabel _status;
         #endregion
     }
 }

@@ -24,7 +24,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.ScheduledPermissions
                                              .FormatWith(Globals.Formatters.GeneralDateTimeFormatter).Do(x => x.GridColumn.ColumnEdit.ExportMode = ExportMode.DisplayText))
                             .AddColumn(c => c.NewTextColumn<ScheduledPermissionsTableItem, DateTime>(Properties.Resources.Caption_EndTime, 200, x => x.EndTime)
                                              .FormatWith(Globals.Formatters.GeneralDateTimeFormatter).Do(x => x.GridColumn.ColumnEdit.ExportMode = ExportMode.DisplayText))
-                            .AddColumn(c => c.NewTextColumn<ScheduledPermissionsTableItem, string>(Properties.Resources.CscObjectView_GetDefaultViewInfo_Permissions, 200, x => x.Permissions));
+                            .AddColumn(c => c.NewTextColumn<ScheduledPermissionsTableItem, string>(Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Permissions, 200, x => x.Permissions));
         }
     }
 }

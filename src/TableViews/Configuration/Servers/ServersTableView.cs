@@ -1,6 +1,6 @@
 using System.Drawing;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Shell.Views.TableViewComponents;
 using CentralServer;
 using DevExpress.Utils;

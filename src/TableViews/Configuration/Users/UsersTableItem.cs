@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Users
             // An external disable outranks the Enabled flag, so such a user is shown as
             // DisabledExternally whatever Enabled says.
             UserStatus = user.ExternallyDisabled
-                ? UserStatusKind.DisabledExternally
+                ? UserStatusKind.ExternallyDisabled
                 : (user.Enabled ? UserStatusKind.Enabled : UserStatusKind.Disabled);
         }
 

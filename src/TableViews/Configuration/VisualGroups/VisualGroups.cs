@@ -1,18 +1,18 @@
 using Garvanex.Controls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Utililities.Controls;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
 using Resources = Garvanex.Shell.Properties.Resources;
-using Garvanex.Data;
+using Csc.Data;
 using System;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.VisualGroups

@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules
             });
 
             // The whole view is disabled when the configuration feature is not available.
-            IsEnabled = Globals.Features.Contains(Data.Feature.ConfigurationFeature);
+            IsEnabled = Globals.Features.Contains(Csc.Data.Feature.ConfigurationFeature);
         }
 
         /// <summary>

@@ -249,7 +249,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.MailServers
             // The rules on To run in order: first not empty or whitespace, then address format. OK
             // closes the dialog only when every rule passes.
             AddValidationRule(() => To, ci=>this, x => !string.IsNullOrWhiteSpace(x.To), x => string.Format(Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
-            AddValidationRule(() => To, ci=>this, x => Infrastructure.Validation.ValidationHelpers.IsValidEmail(x.To), x => string.Format(Properties.Resources.GenericValidation_FieldIsNotValidPhoneNumber_ErrorFormat));
+            AddValidationRule(() => To, ci=>this, x => Csc.Infrastructure.Validation.ValidationHelpers.IsValidEmail(x.To), x => string.Format(Properties.Resources.GenericValidation_FieldIsNotValidPhoneNumber_ErrorFormat));
             AddValidationRule(() => Subject, ci=>this, x => !string.IsNullOrWhiteSpace(x.Subject), x => string.Format(Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
             AddValidationRule(() => Body, ci=>this, x => !string.IsNullOrWhiteSpace(x.Body), x => string.Format(Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
             Caption = "Mail server test";

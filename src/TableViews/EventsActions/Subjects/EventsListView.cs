@@ -7,14 +7,14 @@ using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Utililities.Controls;
-using Garvanex.Migration;
+using Csc.Infrastructure.Utililities.Controls;
+using Csc.Migration;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 {
-    [Garvanex.Infrastructure.Bindings.View(typeof(EventsListView))]
-    public class EventsPageViewModel : Garvanex.Views.PageViewModel
+    [Csc.Infrastructure.Bindings.View(typeof(EventsListView))]
+    public class EventsPageViewModel : Csc.Views.PageViewModel
     {
         public EventsPageViewModel()
         {
@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         public TestMultiPageViewModel Parent { get; set; }
     }
 
-    public partial class EventsListView : Garvanex.Controls.Controls.GarvanexXtraView
+    public partial class EventsListView : Garvanex.Controls.Controls.CscXtraView
     {
         public EventsListView()
         {
@@ -83,14 +83,14 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         #region Designer
 
         private IContainer components = null;
-        private GarvanexBorder _commandPanelBorder;
-        protected Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _topTable;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightActionLayout;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-        private GarvanexSimpleButton _newQuery;
-        private Garvanex.Controls.UserControls.GarvanexTableHeaderControl _header;
-        private GarvanexGridControl _grid;
-        private GarvanexGridView _gridView;
+        private CscBorder _commandPanelBorder;
+        protected Garvanex.Controls.Layouts.CscTableLayoutPanel _topTable;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightActionLayout;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+        private CscSimpleButton _newQuery;
+        private Garvanex.Controls.UserControls.CscTableHeaderControl _header;
+        private CscGridControl _grid;
+        private CscGridView _gridView;
 
         /// <summary>
         /// Controls are added grid, command bar, header, and docking places the last added first.
@@ -100,14 +100,14 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this._commandPanelBorder = new Garvanex.Controls.UserControls.GarvanexBorder();
-            this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._newQuery = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._header = new Garvanex.Controls.UserControls.GarvanexTableHeaderControl();
-            this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
+            this._commandPanelBorder = new Garvanex.Controls.UserControls.CscBorder();
+            this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._newQuery = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._header = new Garvanex.Controls.UserControls.CscTableHeaderControl();
+            this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
             this._commandPanelBorder.Panel.SuspendLayout();
             this._commandPanelBorder.SuspendLayout();
             this._topTable.SuspendLayout();
@@ -166,7 +166,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // 
             this._rightActionLayout.AutoSize = true;
             this._rightActionLayout.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BorderLayout;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BorderLayout;
             this._rightActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._rightActionLayout.Location = new System.Drawing.Point(795, 0);
             this._rightActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -181,7 +181,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             this._leftActionLayout.AutoSize = true;
             this._leftActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._leftActionLayout.Controls.Add(this._newQuery);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BorderLayout;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.BorderLayout;
             this._leftActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._leftActionLayout.Location = new System.Drawing.Point(0, 0);
             this._leftActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -194,12 +194,12 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // _newQuery
             // 
             this._newQuery.AutoSize = true;
-            this._newQuery.GarvanexControlProperties.ControlStyle = ((Garvanex.Controls.Helpers.ControlStyleKind)((((((Garvanex.Controls.Helpers.ControlStyleKind.DisplayCommand | Garvanex.Controls.Helpers.ControlStyleKind.Command)
+            this._newQuery.CscControlProperties.ControlStyle = ((Garvanex.Controls.Helpers.ControlStyleKind)((((((Garvanex.Controls.Helpers.ControlStyleKind.DisplayCommand | Garvanex.Controls.Helpers.ControlStyleKind.Command)
                         | Garvanex.Controls.Helpers.ControlStyleKind.SwitchTogglePush)
                         | Garvanex.Controls.Helpers.ControlStyleKind.SwitchToggleRadio)
                         | Garvanex.Controls.Helpers.ControlStyleKind.Normal)
                         | Garvanex.Controls.Helpers.ControlStyleKind.PushButton)));
-            this._newQuery.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Help;
+            this._newQuery.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Help;
             this._newQuery.Location = new System.Drawing.Point(15, 10);
             this._newQuery.Margin = new System.Windows.Forms.Padding(5);
             this._newQuery.MinimumSize = new System.Drawing.Size(100, 30);

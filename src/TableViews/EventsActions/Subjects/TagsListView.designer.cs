@@ -3,35 +3,35 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Labels;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Resources.Localization.Extensions;
+using Csc.Resources.Localization.Extensions;
 using Garvanex.Shell.Contexts;
 using Garvanex.Shell.Properties;
 using CentralServer;
 using CentralServerClient;
 using Garvanex.Controls.Grids.CustomGrid;
-using Garvanex.Infrastructure.Utililities.Helpers;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Utililities.Helpers;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.TableViews.EventsActions.Tags;
 using Garvanex.Shell.Views.TableViews.EventsActions.Subjects.AsyncTasks;
 using Garvanex.Shell.Validation;
-using Garvanex.Infrastructure.Validation.Rules;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Validation.Rules;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Validation.Rules;
 using Garvanex.Shell.Views.Common.Visualization.Templates.Pdf;
 using Garvanex.Shell.Editors.MaskEditor;
 using Garvanex.Shell.Views.Common.Maps;
 using Garvanex.Shell.Views.Common.NotificationParams;
-using Garvanex.Data.SdkWrappers.Extensions;
-using Garvanex.Data.SdkWrappers.Helpers;
+using Csc.Data.SdkWrappers.Extensions;
+using Csc.Data.SdkWrappers.Helpers;
 using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
-using Garvanex.D2D.Geometry;
-using Garvanex.Infrastructure.Commands;
+using Csc.D2D.Geometry;
+using Csc.Infrastructure.Commands;
 using Garvanex.Shell.Views.TableViews.Tools.Applications.Applictions;
 using Garvanex.Shell.Views.TableViews.Tools.Applications;
 using Garvanex.Shell.Maps;
-using Garvanex.Views.Shedulers.Settings;
+using Csc.Views.Shedulers.Settings;
 using Garvanex.Shell.MapTools;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events.Infomation;
 using Garvanex.Controls.Grids.Helpers;
@@ -39,20 +39,20 @@ using Garvanex.Shell.Views.TableViews.Tools.Applications.Queries;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 {
-    public partial class TagsListView : GarvanexXtraView
+    public partial class TagsListView : CscXtraView
     {
         private readonly GridViewBinder _gridViewBinder;
         private readonly GridViewHandler _gridViewHandler;
         private readonly GridViewShortKeyHandler _gridViewShortKeyhandler;
         private IContainer components = null;
-        private GarvanexBorder _commandPanelBorder;
-        protected GarvanexTableLayoutPanel _topTable;
-        protected GarvanexFlowLayoutPanel _rightActionLayout;
-        protected GarvanexFlowLayoutPanel _leftActionLayout;
-        private GarvanexSimpleButton _newQuery;
-        private GarvanexTableHeaderControl _header;
-        private GarvanexGridControl _grid;
-        private GarvanexGridView _gridView;
+        private CscBorder _commandPanelBorder;
+        protected CscTableLayoutPanel _topTable;
+        protected CscFlowLayoutPanel _rightActionLayout;
+        protected CscFlowLayoutPanel _leftActionLayout;
+        private CscSimpleButton _newQuery;
+        private CscTableHeaderControl _header;
+        private CscGridControl _grid;
+        private CscGridView _gridView;
 
         public TagsListView()
         {
@@ -128,14 +128,14 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            _commandPanelBorder = new GarvanexBorder();
-            _topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            _rightActionLayout = new GarvanexFlowLayoutPanel();
-            _leftActionLayout = new GarvanexFlowLayoutPanel();
-            _newQuery = new GarvanexSimpleButton();
-            _header = new GarvanexTableHeaderControl();
-            _grid = new GarvanexGridControl();
-            _gridView = new GarvanexGridView();
+            _commandPanelBorder = new CscBorder();
+            _topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            _rightActionLayout = new CscFlowLayoutPanel();
+            _leftActionLayout = new CscFlowLayoutPanel();
+            _newQuery = new CscSimpleButton();
+            _header = new CscTableHeaderControl();
+            _grid = new CscGridControl();
+            _gridView = new CscGridView();
             _commandPanelBorder.Panel.SuspendLayout();
             _commandPanelBorder.SuspendLayout();
             _topTable.SuspendLayout();
@@ -194,7 +194,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // 
             _rightActionLayout.AutoSize = true;
             _rightActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            _rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ResizeOfWidthAndHeight;
+            _rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ResizeOfWidthAndHeight;
             _rightActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             _rightActionLayout.Location = new System.Drawing.Point(795, 0);
             _rightActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -209,7 +209,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             _leftActionLayout.AutoSize = true;
             _leftActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             _leftActionLayout.Controls.Add(this._newQuery);
-            _leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ResizeOfWidthAndHeight;
+            _leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ResizeOfWidthAndHeight;
             _leftActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             _leftActionLayout.Location = new System.Drawing.Point(0, 0);
             _leftActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -222,8 +222,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // _newQuery
             // 
             _newQuery.AutoSize = true;
-            _newQuery.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ResizeOfHeight;
-            _newQuery.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
+            _newQuery.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ResizeOfHeight;
+            _newQuery.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Default;
             _newQuery.Location = new System.Drawing.Point(15, 10);
             _newQuery.Margin = new System.Windows.Forms.Padding(5);
             _newQuery.MinimumSize = new System.Drawing.Size(100, 30);

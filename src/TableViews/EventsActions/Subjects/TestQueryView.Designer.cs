@@ -5,7 +5,7 @@ using Garvanex.Controls.UserControls;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 {
-    partial class TestQueryView : GarvanexXtraView
+    partial class TestQueryView : CscXtraView
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -27,19 +27,19 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexXtraScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._source = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-            this._flagsWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
-            this.garvanexFlowLayoutPanel2 = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._flagsLPR = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this._flagsFR = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this._text = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this.garvanexFlowLayoutPanel1 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._scrollable = new Garvanex.Controls.Controls.CscXtraScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._source = new Garvanex.Controls.UserControls.CscIconEditBox();
+            this._flagsWrapper = new Garvanex.Controls.UserControls.CscWrapper();
+            this.garvanexFlowLayoutPanel2 = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._flagsLPR = new Garvanex.Controls.Controls.CscCheckEdit();
+            this._flagsFR = new Garvanex.Controls.Controls.CscCheckEdit();
+            this._text = new Garvanex.Controls.UserControls.CscTextBox();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
             this.garvanexFlowLayoutPanel1.SuspendLayout();
@@ -72,7 +72,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             this._header.ControlPanel.TabIndex = 17;
             this._header.Dock = System.Windows.Forms.DockStyle.Top;
             this._header.DrawLine = true;
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Display;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Display;
             this._header.IsFormHeader = true;
             this._header.Location = new System.Drawing.Point(0, 0);
             this._header.Margin = new System.Windows.Forms.Padding(0);
@@ -110,7 +110,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             this.garvanexFlowLayoutPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.garvanexFlowLayoutPanel1.Controls.Add(this._cancel);
             this.garvanexFlowLayoutPanel1.Controls.Add(this._ok);
-            this.garvanexFlowLayoutPanel1.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this.garvanexFlowLayoutPanel1.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
             this.garvanexFlowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.garvanexFlowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
             this.garvanexFlowLayoutPanel1.Location = new System.Drawing.Point(0, 0);
@@ -125,8 +125,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // _cancel
             // 
             this._cancel.AutoSize = true;
-            ((Garvanex.Controls.Controls.GarvanexControlProperties)this._cancel.GarvanexControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormButton;
+            ((Garvanex.Controls.Controls.CscControlProperties)this._cancel.CscControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormButton;
             this._cancel.Location = new System.Drawing.Point(388, 15);
             this._cancel.Margin = new System.Windows.Forms.Padding(5);
             this._cancel.MinimumSize = new System.Drawing.Size(100, 30);
@@ -140,8 +140,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // _ok
             // 
             this._ok.AutoSize = true;
-            ((Garvanex.Controls.Controls.GarvanexControlProperties)this._ok.GarvanexControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormButton;
+            ((Garvanex.Controls.Controls.CscControlProperties)this._ok.CscControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FormButton;
             this._ok.Location = new System.Drawing.Point(278, 15);
             this._ok.Margin = new System.Windows.Forms.Padding(5);
             this._ok.MinimumSize = new System.Drawing.Size(100, 30);
@@ -249,8 +249,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // 
             // _flagsLPR
             // 
-            ((Garvanex.Controls.Controls.GarvanexControlProperties)this._flagsLPR.GarvanexControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.RadioButton;
-            this._flagsLPR.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.RadioGroupChild;
+            ((Garvanex.Controls.Controls.CscControlProperties)this._flagsLPR.CscControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.RadioButton;
+            this._flagsLPR.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.RadioGroupChild;
             this._flagsLPR.Location = new System.Drawing.Point(0, 0);
             this._flagsLPR.Margin = new System.Windows.Forms.Padding(0, 0, 5, 0);
             this._flagsLPR.MinimumSize = new System.Drawing.Size(0, 30);
@@ -262,8 +262,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // 
             // _flagsFR
             // 
-            ((Garvanex.Controls.Controls.GarvanexControlProperties)this._flagsFR.GarvanexControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.RadioButton;
-            this._flagsFR.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.RadioGroupChild;
+            ((Garvanex.Controls.Controls.CscControlProperties)this._flagsFR.CscControlProperties).ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.RadioButton;
+            this._flagsFR.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.RadioGroupChild;
             this._flagsFR.Location = new System.Drawing.Point(70, 0);
             this._flagsFR.Margin = new System.Windows.Forms.Padding(0, 0, 5, 0);
             this._flagsFR.MinimumSize = new System.Drawing.Size(0, 30);
@@ -329,18 +329,18 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 
         #endregion
 
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _ok;
-        private Garvanex.Controls.Controls.GarvanexXtraScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _source;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _flagsWrapper;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel garvanexFlowLayoutPanel2;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _flagsLPR;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _flagsFR;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _text;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel garvanexFlowLayoutPanel1;
+        private Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        private Garvanex.Controls.Controls.CscSimpleButton _ok;
+        private Garvanex.Controls.Controls.CscXtraScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscIconEditBox _source;
+        private Garvanex.Controls.UserControls.CscWrapper _flagsWrapper;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel garvanexFlowLayoutPanel2;
+        private Garvanex.Controls.Controls.CscCheckEdit _flagsLPR;
+        private Garvanex.Controls.Controls.CscCheckEdit _flagsFR;
+        private Garvanex.Controls.UserControls.CscTextBox _text;
     }
 }

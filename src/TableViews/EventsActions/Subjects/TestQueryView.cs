@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
@@ -107,11 +107,11 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // One-way only: the channel changes through ChangeTargetCommand, never by typing. A
             // ChannelId of 0 shows the None text and no icon.
             ControlBindings
-                .AddOneWayBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel, x => x.ChannelId,
+                .AddOneWayBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel, x => x.ChannelId,
                                   x => x == 0
                                            ? Properties.Resources.None
                                            : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter))
-                .AddOneWayNotifyPropertyChangedBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, viewModel, x => x.ChannelId,
+                .AddOneWayNotifyPropertyChangedBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.Image, viewModel, x => x.ChannelId,
                                                        x => x != 0
                                                                 ? ImageHelper.GetImage16(
                                                                     CsObjectHelpers.GetResourceImageType(x,
@@ -123,7 +123,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
                                                                 : null);
 
             ControlBindings
-                .AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand,
+                .AddCommandBinding(_source.CscIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand,
                                    BindingOptions.Dirty);
 
 

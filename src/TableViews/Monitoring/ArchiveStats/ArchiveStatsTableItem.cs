@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
 using CentralServer.ArchiveStatistic;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.ComponentModel.Serializables;
 using Garvanex.Shell.Helpers;

@@ -6,7 +6,7 @@ using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Images;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Resources;

@@ -1,6 +1,6 @@
 using System;
 using Garvanex.Controls.Grids;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Data;
 using Garvanex.Shell.Commands.General;
 using Garvanex.Shell.Properties;

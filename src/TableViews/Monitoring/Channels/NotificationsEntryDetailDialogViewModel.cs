@@ -2,8 +2,8 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 {
 	using System.Drawing;
 
-	using Garvanex.Infrastructure.Bindings;
-	using Garvanex.Infrastructure.Bindings.Commands;
+	using Csc.Infrastructure.Bindings;
+	using Csc.Infrastructure.Bindings.Commands;
 	using Garvanex.Shell.Helpers;
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using CentralServer;
 using Garvanex.Controls.Grids.Interfaces;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Enums;
 using Csc.Resources;
 using Garvanex.Shell.Properties;

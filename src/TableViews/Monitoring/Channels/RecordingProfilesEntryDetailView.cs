@@ -5,14 +5,14 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 
 	using Garvanex.Controls;
 	using Garvanex.Controls.Controls;
-	using Garvanex.Infrastructure.Bindings;
+	using Csc.Infrastructure.Bindings;
 	using Garvanex.Shell.Helpers.ObjectRenderers;
 
 	/// <summary>
 	/// Dialog listing the active recording profiles of one channel per stream. It has no accept
 	/// button, and OK is exposed as the cancel button.
 	/// </summary>
-	public class RecordingProfilesEntryDetailView : GarvanexXtraView, IDialogView
+	public class RecordingProfilesEntryDetailView : CscXtraView, IDialogView
 	{
 		#region Constructors
 
@@ -86,10 +86,10 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-		private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-		private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-		private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _buttons;
-		private GarvanexSimpleButton _ok;
+		private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+		private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+		private Garvanex.Controls.Layouts.CscFlowLayoutPanel _buttons;
+		private CscSimpleButton _ok;
 		private RecordingProfilesEntryGridView _grid;
 
 
@@ -100,10 +100,10 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordingProfilesEntryDetailView));
-			this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-			this._buttons = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-			this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+			this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+			this._buttons = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+			this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
 			this._grid = new Garvanex.Shell.Views.TableViews.Monitoring.Channels.RecordingProfilesEntryGridView();
 			this._footer.Panel.SuspendLayout();
 			this._footer.SuspendLayout();
@@ -126,13 +126,13 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 			// 
 			resources.ApplyResources(this._buttons, "_buttons");
 			this._buttons.Controls.Add(this._ok);
-			this._buttons.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.System;
+			this._buttons.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.System;
 			this._buttons.Name = "_buttons";
 			// 
 			// _ok
 			// 
-			this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Primary;
-			this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button_Default;
+			this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Primary;
+			this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button_Default;
 			resources.ApplyResources(this._ok, "_ok");
 			this._ok.Name = "_ok";
 			// 
@@ -142,7 +142,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 			resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
 			this._header.ControlPanel.Name = "Panel";
 			this._header.DrawLine = new Nullable<bool>(true);
-			this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Dialog;
+			this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Dialog;
 			this._header.IsFormHeader = true;
 			this._header.Name = "_header";
 			// 

@@ -2,7 +2,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 {
 	using Garvanex.Controls;
 	using CentralServer;
-	using Garvanex.Infrastructure.Bindings.Commands;
+	using Csc.Infrastructure.Bindings.Commands;
 	using Garvanex.Shell.Helpers;
 	using Garvanex.Shell.Helpers.ObjectRenderers;
 

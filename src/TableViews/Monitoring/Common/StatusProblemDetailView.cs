@@ -3,22 +3,22 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Common
 	using System;
 	using System.Windows.Forms;
 	using Garvanex.Controls.Controls;
-	using Garvanex.Infrastructure.Bindings;
+	using Csc.Infrastructure.Bindings;
 
 	/// <summary>
 	/// Dialog listing the problems of one status in a grid. It has no accept button, and OK is
 	/// exposed as the cancel button.
 	/// </summary>
-	public class StatusProblemDetailView : GarvanexXtraView, IDialogView
+	public class StatusProblemDetailView : CscXtraView, IDialogView
 	{
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-		private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-		private Garvanex.Controls.UserControls.GarvanexViewFooterControl _footer;
-		private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _buttons;
-		private GarvanexSimpleButton _ok;
+		private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+		private Garvanex.Controls.UserControls.CscViewFooterControl _footer;
+		private Garvanex.Controls.Layouts.CscFlowLayoutPanel _buttons;
+		private CscSimpleButton _ok;
 		private StatusProblemGridView _grid;
 
 		public StatusProblemDetailView()
@@ -81,10 +81,10 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Common
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StatusProblemDetailView));
-			this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-			this._buttons = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-			this._ok = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+			this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+			this._buttons = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+			this._ok = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
 			this._grid = new Garvanex.Shell.Views.TableViews.Monitoring.Common.StatusProblemGridView();
 			this._footer.Panel.SuspendLayout();
 			this._footer.SuspendLayout();
@@ -107,13 +107,13 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Common
 			// 
 			resources.ApplyResources(this._buttons, "_buttons");
 			this._buttons.Controls.Add(this._ok);
-			this._buttons.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.System;
+			this._buttons.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.System;
 			this._buttons.Name = "_buttons";
 			// 
 			// _ok
 			// 
-			this._ok.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Primary;
-			this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button_Default;
+			this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Primary;
+			this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button_Default;
 			resources.ApplyResources(this._ok, "_ok");
 			this._ok.Name = "_ok";
 			// 
@@ -122,7 +122,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Common
 			resources.ApplyResources(this._header, "_header");
 			resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
 			this._header.ControlPanel.Name = "Panel";
-			this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Dialog;
+			this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Dialog;
 			this._header.IsFormHeader = true;
 			this._header.Name = "_header";
 			// 

@@ -46,7 +46,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.DataSources
         }
 
         /// <inheritdoc cref="MonitoringResourceTableViewModel{DataSourcesResourceTableItem}"/>
-        protected override Infrastructure.Bindings.Commands.ICommand GetEditCommandForItem(
+        protected override Csc.Infrastructure.Bindings.Commands.ICommand GetEditCommandForItem(
             DataSourcesResourceTableItem item)
         {
             return _defaultCommand;

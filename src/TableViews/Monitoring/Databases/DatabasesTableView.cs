@@ -2,7 +2,7 @@ using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Controls.Tables;
 using Garvanex.Controls.Tables.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Shell.Views.TableViews.Monitoring.Common;
 using Garvanex.Shell.Properties;
 

@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.GsmModems
 			_defaultCommand = new HardCommand<GsmModemsResourceTableItem>(ExecuteShowNotificationsCommand, item => true);
 			Actions.Add(new UserAction(() => { _defaultCommand.Execute(this.Current); }, CanExecuteShowNotificationsCommand) { Text = Properties.Resources.TableView_Notifications, ActionType = UserActionType.Other, Tag = ActionTags.View });
 			// The view is enabled only when the GsmModems feature is present.
-			this.IsEnabled = Globals.Features.Contains(Data.Feature.GsmModems);
+			this.IsEnabled = Globals.Features.Contains(Csc.Data.Feature.GsmModems);
 		}
 
 		#endregion

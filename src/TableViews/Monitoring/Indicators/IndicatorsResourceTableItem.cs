@@ -1,7 +1,7 @@
 using System;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Resources;
+using Csc.Infrastructure.Tools;
+using Csc.Resources;
 using Garvanex.Shell.Controls.Grids.Helpers;
 using CentralServer;
 using Garvanex.Shell.Controls;

@@ -1,10 +1,10 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Shell.Controls.Grids.Helpers;
 using CentralServer;
 using Garvanex.Controls;
-using Garvanex.Infrastructure.Utililities.Controls;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;

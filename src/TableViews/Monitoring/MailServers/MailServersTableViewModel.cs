@@ -1,8 +1,8 @@
 using CentralServer;
 using Garvanex.Controls;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure.Bindings.Commands.Generic;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews.Monitoring.Common;
@@ -45,7 +45,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.MailServers
             IsEnabled = Globals.Features.Contains(Feature.Mail_v1);
         }
 
-        protected override Garvanex.Infrastructure.Bindings.Commands.ICommand GetEditCommandForItem(MailServersResourceTableItem item)
+        protected override Csc.Infrastructure.Bindings.Commands.ICommand GetEditCommandForItem(MailServersResourceTableItem item)
         {
             return _defaultCommand;
         }

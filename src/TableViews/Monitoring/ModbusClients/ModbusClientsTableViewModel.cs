@@ -25,7 +25,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ModbusClients
         /// One command instance serves both the notifications action and the grid's edit command,
         /// so double-clicking a row and choosing the action behave the same.
         /// </summary>
-        private readonly Infrastructure.Bindings.Commands.Generic.HardCommand<ModbusClientsResourceTableItem>
+        private readonly Csc.Infrastructure.Bindings.Commands.Generic.HardCommand<ModbusClientsResourceTableItem>
             _defaultCommand;
         /// <summary>
         /// </summary>
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ModbusClients
         }
 
         /// <inheritdoc/>
-        protected override Infrastructure.Bindings.Commands.ICommand GetEditCommandForItem(
+        protected override Csc.Infrastructure.Bindings.Commands.ICommand GetEditCommandForItem(
             ModbusClientsResourceTableItem item)
         {
             return _defaultCommand;

@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.MqttClients
 			_defaultCommand = new HardCommand<MqttClientsResourceTableItem>(ExecuteShowNotificationsCommand, item => true);
 			Actions.Add(new UserAction(() => { _defaultCommand.Execute(this.Current); }, CanExecuteShowNotificationsCommand) { Text = Properties.Resources.TableView_Notifications, ActionType = UserActionType.Other, Tag = ActionTags.View });
 			// The view is enabled only when the MqttClients feature is present.
-			this.IsEnabled = Globals.Features.Contains(Data.Feature.MqttClients);
+			this.IsEnabled = Globals.Features.Contains(Csc.Data.Feature.MqttClients);
 		}
 
 		#endregion

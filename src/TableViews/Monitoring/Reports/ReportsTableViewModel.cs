@@ -1,5 +1,5 @@
 using Garvanex.Controls;
-using Garvanex.Data;
+using Csc.Data;
 // ReSharper disable once RedundantUsingDirective
 using System;
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
 using Garvanex.Shell.Helpers;
-using Log = Garvanex.Infrastructure.Logging.Log;
+using Log = Csc.Infrastructure.Logging.Log;
 using DatabaseType = CentralServer.DatabaseType;
 using Resources = Garvanex.Shell.Properties.Resources;
 

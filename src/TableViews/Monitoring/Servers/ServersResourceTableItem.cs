@@ -4,8 +4,8 @@ using System.Linq;
 
 using CentralServer;
 
-using Garvanex.Data;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 

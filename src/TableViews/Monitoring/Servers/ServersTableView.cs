@@ -1,9 +1,9 @@
 using System;
 
-using Garvanex.Resources;
+using Csc.Resources;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Locations;
-using Garvanex.Maps;
+using Csc.Maps;
 
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
@@ -107,7 +107,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
                 .AddColumn(c => c.NewTextColumn(Resources.DevicesTableView_Monitoring_VideoSharingServiceInformtion_Caption, 100, x => x.VideoSharingServiceStatus)
                             .FormatWith(Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter)
                             .Do(x => x.GridColumn.ColumnEdit.ExportMode = DevExpress.XtraEditors.Repository.ExportMode.DisplayText)
-                            .SetAllowed(new FeatureRestriction(Data.Feature.VideoSharingService).CheckAccess())
+                            .SetAllowed(new FeatureRestriction(Csc.Data.Feature.VideoSharingService).CheckAccess())
                 )
                 .AddColumn(c => c.NewColumn(Resources.DevicesTableView_Monitoring_Informtion_Caption, 200, x => x.Information)
                             .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer)

@@ -6,10 +6,10 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 	partial class ArchiveStatsEntryDetailView
 	{
 		private IContainer components = null;
-	    private Controls.UserControls.GarvanexViewHeaderControl _header;
-	    private Controls.UserControls.GarvanexViewFooterControl _footer;
-	    private GarvanexFlowLayoutPanel _buttons;
-	    private Controls.Controls.GarvanexSimpleButton _ok;
+	    private Controls.UserControls.CscViewHeaderControl _header;
+	    private Controls.UserControls.CscViewFooterControl _footer;
+	    private CscFlowLayoutPanel _buttons;
+	    private Controls.Controls.CscSimpleButton _ok;
 	    private ArchiveStatsEntryGridView _grid;
 	    
 	    protected override void Dispose(bool disposing)
@@ -23,10 +23,10 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 		private void InitializeComponent()
 		{
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(ArchiveStatsEntryDetailView));
-            this._footer = new Controls.UserControls.GarvanexViewFooterControl();
-            this._buttons = new Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._ok = new Controls.Controls.GarvanexSimpleButton();
-            this._header = new Controls.UserControls.GarvanexViewHeaderControl();
+            this._footer = new Controls.UserControls.CscViewFooterControl();
+            this._buttons = new Controls.Layouts.CscFlowLayoutPanel();
+            this._ok = new Controls.Controls.CscSimpleButton();
+            this._header = new Controls.UserControls.CscViewHeaderControl();
             this._grid = new ArchiveStatsEntryGridView();
             this._footer.Panel.SuspendLayout();
             this._footer.SuspendLayout();
@@ -49,13 +49,13 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
             // 
             resources.ApplyResources(this._buttons, "_buttons");
             this._buttons.Controls.Add(this._ok);
-            this._buttons.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.InnerPanel;
+            this._buttons.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.InnerPanel;
             this._buttons.Name = "_buttons";
             // 
             // _ok
             // 
-            this._ok.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.NormalToolStrip;
-            this._ok.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.EditorButtonStyle;
+            this._ok.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.NormalToolStrip;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.EditorButtonStyle;
             resources.ApplyResources(this._ok, "_ok");
             this._ok.Name = "_ok";
             // 
@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Icon;
+            this._header.HeaderMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Icon;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 

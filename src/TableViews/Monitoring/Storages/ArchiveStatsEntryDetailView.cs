@@ -1,11 +1,11 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Constants;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {
-    public partial class ArchiveStatsEntryDetailView : GarvanexXtraView, IDialogView
+    public partial class ArchiveStatsEntryDetailView : CscXtraView, IDialogView
     {
         public ArchiveStatsEntryDetailView()
         {

@@ -1,4 +1,4 @@
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using CentralServer;
 using System;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Garvanex.Controls;
-using Garvanex.Data;
+using Csc.Data;
 using Garvanex.Shell.DockManagerTableItems.Monitoring;
 using Garvanex.Shell.Helpers;
 using CentralServer;
@@ -9,7 +9,7 @@ using CentralServer.Data;
 using Garvanex.Shell.UiGlobals;
 using System.Linq;
 using Garvanex.Shell.Extensions;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {

@@ -4,10 +4,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Extensions.ContextSwitcher;
-using Garvanex.Infrastructure.Reporting;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Infrastructure.Extensions.ContextSwitcher;
+using Csc.Infrastructure.Reporting;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks

@@ -1,8 +1,8 @@
 using CentralServer;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Validation.Generic;
-using Garvanex.Views.Grids;
+using Csc.Data;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Validation.Generic;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
 {

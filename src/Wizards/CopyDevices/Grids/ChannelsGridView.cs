@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Views.Grid;
@@ -195,7 +195,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
             // 
             // _header
             // 
-            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Default;
+            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Default;
             this._header.HeaderOptions.IsFormHeader = false;
             this._header.HeaderOptions.Text = "New channels";
             this._header.IsButtonPanelVisible = false;

@@ -1,4 +1,4 @@
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
 {

@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
@@ -30,9 +30,9 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
         /// The add and delete buttons sit in this flow panel, which is placed in the header's
         /// control panel.
         /// </summary>
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _buttonFlowPanel;
-        private GarvanexIconButton _delete;
-        private GarvanexIconButton _add;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _buttonFlowPanel;
+        private CscIconButton _delete;
+        private CscIconButton _add;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="DevicesGridView"/> class
@@ -163,9 +163,9 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
         // ReSharper disable once FunctionComplexityOverflow
         private void InitializeComponent()
         {
-            this._buttonFlowPanel = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._add = new GarvanexIconButton();
-            this._delete = new GarvanexIconButton();
+            this._buttonFlowPanel = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._add = new CscIconButton();
+            this._delete = new CscIconButton();
             ((System.ComponentModel.ISupportInitialize)(this._grid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._gridView)).BeginInit();
             this._header.ControlPanel.SuspendLayout();
@@ -217,7 +217,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
             // 
             this._header.ControlPanel.Controls.Add(this._buttonFlowPanel);
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
-            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Default;
+            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Default;
             this._header.HeaderOptions.IsFormHeader = false;
             this._header.HeaderOptions.Text = "New devices";
             resources.ApplyResources(this._header, "_header");

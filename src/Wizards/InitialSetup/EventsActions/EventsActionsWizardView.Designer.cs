@@ -19,29 +19,29 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EventsActionsWizardView));
-            this._footer = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._contents = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this.garvanexTableLayoutPanel3 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
+            this._footer = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._contents = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this.garvanexTableLayoutPanel3 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
             this._motionDetectionHeader = new Garvanex.Controls.BaseUserControls.DetailedLabel();
-            this._motionDetectionGenerateWarning = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this.garvanexTableLayoutPanel2 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._archiveRecordingErrorEmailAction = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this._motionDetectionGenerateWarning = new Garvanex.Controls.Controls.CscCheckEdit();
+            this.garvanexTableLayoutPanel2 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._archiveRecordingErrorEmailAction = new Garvanex.Controls.UserControls.CscIconEditBox();
             this._archiveRecordingErrorHeader = new Garvanex.Controls.BaseUserControls.DetailedLabel();
-            this._archiveRecordingErrorEmail = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._videoLostEmailAction = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            this._archiveRecordingErrorEmail = new Garvanex.Controls.Controls.CscCheckEdit();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._videoLostEmailAction = new Garvanex.Controls.UserControls.CscIconEditBox();
             this._videoLostHeader = new Garvanex.Controls.BaseUserControls.DetailedLabel();
-            this._videoLostEmailNotification = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this._videoLostGenerateWarning = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-            this.garvanexTableLayoutPanel4 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._labelRunConfigurator = new Garvanex.Controls.Controls.GarvanexLabel();
-            this._runConfigurator = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._videoLostEmailNotification = new Garvanex.Controls.Controls.CscCheckEdit();
+            this._videoLostGenerateWarning = new Garvanex.Controls.Controls.CscCheckEdit();
+            this.garvanexTableLayoutPanel4 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._labelRunConfigurator = new Garvanex.Controls.Controls.CscLabel();
+            this._runConfigurator = new Garvanex.Controls.Controls.CscSimpleButton();
             this._footer.SuspendLayout();
             this._commandFlowLayout.SuspendLayout();
             this._scrollable.SuspendLayout();
@@ -68,22 +68,22 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
             this._commandFlowLayout.Controls.Add(this._apply);
             this._commandFlowLayout.Controls.Add(this._cancel);
-            this._commandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogCommandPanel;
+            this._commandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogCommandPanel;
             this._commandFlowLayout.Name = "_commandFlowLayout";
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._apply.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._cancel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             this._cancel.Name = "_cancel";
             this._cancel.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -98,7 +98,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             // _header
             // 
             resources.ApplyResources(this._header, "_header");
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.EventsActionsWizard;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.EventsActionsWizard;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             this._header.TabStop = false;
@@ -134,8 +134,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             // 
             // _motionDetectionGenerateWarning
             // 
-            this._motionDetectionGenerateWarning.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
-            this._motionDetectionGenerateWarning.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
+            this._motionDetectionGenerateWarning.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
+            this._motionDetectionGenerateWarning.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
             resources.ApplyResources(this._motionDetectionGenerateWarning, "_motionDetectionGenerateWarning");
             this._motionDetectionGenerateWarning.Name = "_motionDetectionGenerateWarning";
             this._motionDetectionGenerateWarning.Properties.Appearance.Options.UseTextOptions = true;
@@ -167,8 +167,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             // 
             // _archiveRecordingErrorEmail
             // 
-            this._archiveRecordingErrorEmail.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
-            this._archiveRecordingErrorEmail.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
+            this._archiveRecordingErrorEmail.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
+            this._archiveRecordingErrorEmail.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
             resources.ApplyResources(this._archiveRecordingErrorEmail, "_archiveRecordingErrorEmail");
             this._archiveRecordingErrorEmail.Name = "_archiveRecordingErrorEmail";
             this._archiveRecordingErrorEmail.Properties.AutoHeight = ((bool)(resources.GetObject("_archiveRecordingErrorEmail.Properties.AutoHeight")));
@@ -201,8 +201,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             // 
             // _videoLostEmailNotification
             // 
-            this._videoLostEmailNotification.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
-            this._videoLostEmailNotification.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
+            this._videoLostEmailNotification.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
+            this._videoLostEmailNotification.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
             resources.ApplyResources(this._videoLostEmailNotification, "_videoLostEmailNotification");
             this._videoLostEmailNotification.Name = "_videoLostEmailNotification";
             this._videoLostEmailNotification.Properties.AutoHeight = ((bool)(resources.GetObject("_videoLostEmailNotification.Properties.AutoHeight")));
@@ -211,8 +211,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             // 
             // _videoLostGenerateWarning
             // 
-            this._videoLostGenerateWarning.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
-            this._videoLostGenerateWarning.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
+            this._videoLostGenerateWarning.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Standard;
+            this._videoLostGenerateWarning.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CheckEdit;
             resources.ApplyResources(this._videoLostGenerateWarning, "_videoLostGenerateWarning");
             this._videoLostGenerateWarning.Name = "_videoLostGenerateWarning";
             this._videoLostGenerateWarning.Properties.Appearance.Options.UseTextOptions = true;
@@ -230,14 +230,14 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             // _labelRunConfigurator
             // 
             resources.ApplyResources(this._labelRunConfigurator, "_labelRunConfigurator");
-            this._labelRunConfigurator.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label;
-            this._labelRunConfigurator.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
+            this._labelRunConfigurator.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label;
+            this._labelRunConfigurator.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;
             this._labelRunConfigurator.Name = "_labelRunConfigurator";
             // 
             // _runConfigurator
             // 
-            this._runConfigurator.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LinkButton;
-            this._runConfigurator.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
+            this._runConfigurator.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LinkButton;
+            this._runConfigurator.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Button;
             resources.ApplyResources(this._runConfigurator, "_runConfigurator");
             this._runConfigurator.Name = "_runConfigurator";
             // 
@@ -275,28 +275,28 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _footer;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _commandFlowLayout;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _apply;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _cancel;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _contents;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _videoLostGenerateWarning;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _archiveRecordingErrorEmail;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _motionDetectionGenerateWarning;
-        private Garvanex.Controls.Controls.GarvanexLabel _labelRunConfigurator;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _runConfigurator;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel3;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _footer;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _commandFlowLayout;
+        private Garvanex.Controls.Controls.CscSimpleButton _apply;
+        private Garvanex.Controls.Controls.CscSimpleButton _cancel;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
+        private Garvanex.Controls.Controls.CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _contents;
+        private Garvanex.Controls.Controls.CscCheckEdit _videoLostGenerateWarning;
+        private Garvanex.Controls.Controls.CscCheckEdit _archiveRecordingErrorEmail;
+        private Garvanex.Controls.Controls.CscCheckEdit _motionDetectionGenerateWarning;
+        private Garvanex.Controls.Controls.CscLabel _labelRunConfigurator;
+        private Garvanex.Controls.Controls.CscSimpleButton _runConfigurator;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel3;
         private Garvanex.Controls.BaseUserControls.DetailedLabel _motionDetectionHeader;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel2;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _archiveRecordingErrorEmailAction;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel2;
+        private Garvanex.Controls.UserControls.CscIconEditBox _archiveRecordingErrorEmailAction;
         private Garvanex.Controls.BaseUserControls.DetailedLabel _archiveRecordingErrorHeader;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private Garvanex.Controls.UserControls.GarvanexIconEditBox _videoLostEmailAction;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private Garvanex.Controls.UserControls.CscIconEditBox _videoLostEmailAction;
         private Garvanex.Controls.BaseUserControls.DetailedLabel _videoLostHeader;
-        private Garvanex.Controls.Controls.GarvanexCheckEdit _videoLostEmailNotification;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel4;
+        private Garvanex.Controls.Controls.CscCheckEdit _videoLostEmailNotification;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel4;
     }
 }

@@ -3,12 +3,12 @@ using Garvanex.Controls.Commands;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Messaging;
-using Garvanex.Infrastructure.Views;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Extensions;
+using Csc.Infrastructure.Messaging;
+using Csc.Infrastructure.Views;
 using Garvanex.Shell.Views.Wizards.InitialSetup;
 using Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions;
 using System.Drawing;
@@ -16,7 +16,7 @@ using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
 {
-    public partial class EventsActionsWizardView : GarvanexXtraView, IDialogView, IInitializeView
+    public partial class EventsActionsWizardView : CscXtraView, IDialogView, IInitializeView
     {
         private Size _initialSize;
 
@@ -73,14 +73,14 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             ControlBindings.AddActionBinding(this, EventsActionsWizardViewModel, x => x.EmailActionCount, (button, model) =>
             {
                 string buttonCaption = model.EmailActionCount > 0 ? Properties.Resources.EventsActionsWizardView_EmailAction_Change : Properties.Resources.EventsActionsWizardView_EmailActionl_Create;
-                _videoLostEmailAction.GarvanexIconTextEditButton.SimpleButton.Text = buttonCaption;
-                _archiveRecordingErrorEmailAction.GarvanexIconTextEditButton.SimpleButton.Text = buttonCaption;
+                _videoLostEmailAction.CscIconTextEditButton.SimpleButton.Text = buttonCaption;
+                _archiveRecordingErrorEmailAction.CscIconTextEditButton.SimpleButton.Text = buttonCaption;
             });
-            ControlBindings.AddOneWayBinding(_videoLostEmailAction.GarvanexIconTextEditButton.IconTextEdit, x => x.Text, EventsActionsWizardViewModel, x => x.EmailNotificationOnVideoLostActionTitle);
-            ControlBindings.AddOneWayBinding(_videoLostEmailAction.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, EventsActionsWizardViewModel, x => x.EmailNotificationOnVideoLostActionImage);
+            ControlBindings.AddOneWayBinding(_videoLostEmailAction.CscIconTextEditButton.IconTextEdit, x => x.Text, EventsActionsWizardViewModel, x => x.EmailNotificationOnVideoLostActionTitle);
+            ControlBindings.AddOneWayBinding(_videoLostEmailAction.CscIconTextEditButton.IconTextEdit, x => x.Image, EventsActionsWizardViewModel, x => x.EmailNotificationOnVideoLostActionImage);
   
-            ControlBindings.AddOneWayBinding(_archiveRecordingErrorEmailAction.GarvanexIconTextEditButton.IconTextEdit, x => x.Text, EventsActionsWizardViewModel, x => x.EmailNotificationOnArchiveRecordingErrorActionTitle);
-            ControlBindings.AddOneWayBinding(_archiveRecordingErrorEmailAction.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, EventsActionsWizardViewModel, x => x.EmailNotificationOnArchiveRecordingErrorActionImage);
+            ControlBindings.AddOneWayBinding(_archiveRecordingErrorEmailAction.CscIconTextEditButton.IconTextEdit, x => x.Text, EventsActionsWizardViewModel, x => x.EmailNotificationOnArchiveRecordingErrorActionTitle);
+            ControlBindings.AddOneWayBinding(_archiveRecordingErrorEmailAction.CscIconTextEditButton.IconTextEdit, x => x.Image, EventsActionsWizardViewModel, x => x.EmailNotificationOnArchiveRecordingErrorActionImage);
 
             // OnPropertyChanged writes each toggle to the view model at once, not on validation.
             ControlBindings.AddBinding(_videoLostEmailNotification, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsEmailNotificationOnVideoLostEnabled, updateSourceMode: DataSourceUpdateMode.OnPropertyChanged, needDispose: false);
@@ -90,8 +90,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
 
             ControlBindings.AddBinding(_motionDetectionGenerateWarning, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsGenerateWarningOnMotionDetectedEnabled, updateSourceMode: DataSourceUpdateMode.OnPropertyChanged, needDispose: false);
 
-            ControlBindings.AddCommandBinding(_videoLostEmailAction.GarvanexIconTextEditButton.SimpleButton, EventsActionsWizardViewModel.ChangeEmailActionForVideoLostCommand, BindingOptions.OneWayToSource, null);
-            ControlBindings.AddCommandBinding(_archiveRecordingErrorEmailAction.GarvanexIconTextEditButton.SimpleButton, EventsActionsWizardViewModel.ChangeEmailActionForArchiveRecordingErrorCommand, BindingOptions.OneWayToSource, null);
+            ControlBindings.AddCommandBinding(_videoLostEmailAction.CscIconTextEditButton.SimpleButton, EventsActionsWizardViewModel.ChangeEmailActionForVideoLostCommand, BindingOptions.OneWayToSource, null);
+            ControlBindings.AddCommandBinding(_archiveRecordingErrorEmailAction.CscIconTextEditButton.SimpleButton, EventsActionsWizardViewModel.ChangeEmailActionForArchiveRecordingErrorCommand, BindingOptions.OneWayToSource, null);
             ControlBindings.AddCommandBinding(_apply, EventsActionsWizardViewModel.OkCommand, BindingOptions.OneWayToSource, null);
             ControlBindings.AddCommandBinding(_cancel, EventsActionsWizardViewModel.CancelCommand, BindingOptions.OneWayToSource, null);
             ControlBindings.AddCommandBinding(_runConfigurator, EventsActionsWizardViewModel.RunConfiguratorCommand, BindingOptions.OneWayToSource, null);

@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             // Administration permissions
             Items.Add(new NavBarItemViewModel
             {
-                Text = Resources.CscObjectView_GetDefaultViewInfo_AdministrationProfile,
+                Text = Resources.GarvanexObjectView_GetDefaultViewInfo_AdministrationProfile,
                 Image = UiGlobals.ImageStore16[ImageType.Module_Admin],
                 Group = Groups[0],
                 Value = 2

@@ -12,8 +12,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 		private ListView _listView;
-		private GarvanexSplitterControl garvanexSplitterControl1;
-		private GarvanexViewHeaderControl _header;
+		private CscSplitterControl garvanexSplitterControl1;
+		private CscViewHeaderControl _header;
 		private AdministrationProfilePageView _administrationProfile;
 
 		#region Component Designer generated code
@@ -38,8 +38,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserAdminPermissionsPageView));
-			this.garvanexSplitterControl1 = new GarvanexSplitterControl();
-			this._header = new GarvanexViewHeaderControl();
+			this.garvanexSplitterControl1 = new CscSplitterControl();
+			this._header = new CscViewHeaderControl();
 			this._administrationProfile = new AdministrationProfilePageView();
 			this._listView = new ListView();
 			this.SuspendLayout();

@@ -8,7 +8,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 	/// <summary>
 	/// Represents a view for user admin permissions page.
 	/// </summary>
-	public partial class UserAdminPermissionsPageView : GarvanexXtraView
+	public partial class UserAdminPermissionsPageView : CscXtraView
 	{
 		/// <summary>
 		/// Constructs instance of <see cref="UserAdminPermissionsPageView"/>.

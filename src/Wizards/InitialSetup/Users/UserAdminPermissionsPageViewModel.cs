@@ -1,5 +1,5 @@
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Views;
+using Csc.Infrastructure.Bindings;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {

@@ -8,9 +8,9 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         private System.ComponentModel.IContainer components = null;
 
         private UserEditorView _editorView;
-        private Garvanex.Controls.Controls.GarvanexSplitterControl _splitter;
+        private Garvanex.Controls.Controls.CscSplitterControl _splitter;
         private UserTableView _tableView;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -34,8 +34,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserDetailPageView));
-            this._splitter = new Garvanex.Controls.Controls.GarvanexSplitterControl();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+            this._splitter = new Garvanex.Controls.Controls.CscSplitterControl();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
             this._tableView = new UserTableView();
             this._editorView = new UserEditorView();
             this.SuspendLayout();

@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Extensions;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {
-    public partial class UserDetailPageView : GarvanexXtraView
+    public partial class UserDetailPageView : CscXtraView
     {
         public UserDetailPageView()
         {

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 using CentralServer;
-using Garvanex.Data.Local;
+using Csc.Data.Local;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {

@@ -3,8 +3,8 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Helpers.Wrappers;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Helpers.Wrappers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.ViewModels.Wizards.InitialSetup.Users;
@@ -17,25 +17,25 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
     /// Editor for one user account; every value and caption comes from UserEditorViewModel through
     /// ControlBindings.
     /// </summary>
-    public class UserEditorView : GarvanexXtraView
+    public class UserEditorView : CscXtraView
     {
         #region Fields
 
         private IContainer components;
-        private GarvanexFlowLayoutPanel _leftActionLayout;
-        private GarvanexLabel _caption;
-        private GarvanexLine garvanexLine1;
-        private GarvanexScrollableControl _scrollable;
-        private GarvanexTableLayoutPanel _innerTableLayout;
-        private GarvanexTextBox _login;
-        private GarvanexFlowLayoutPanel _commandFlowLayout;
-        private GarvanexSimpleButton _apply;
-        private GarvanexSimpleButton _cancel;
-        private GarvanexLine _botomLine;
-        private GarvanexTextBox _fullname;
-        private GarvanexTextBox _email;
-        private GarvanexCheckBox _enabled;
-        private GarvanexCheckedPasswordBox2 _password;
+        private CscFlowLayoutPanel _leftActionLayout;
+        private CscLabel _caption;
+        private CscLine garvanexLine1;
+        private CscScrollableControl _scrollable;
+        private CscTableLayoutPanel _innerTableLayout;
+        private CscTextBox _login;
+        private CscFlowLayoutPanel _commandFlowLayout;
+        private CscSimpleButton _apply;
+        private CscSimpleButton _cancel;
+        private CscLine _botomLine;
+        private CscTextBox _fullname;
+        private CscTextBox _email;
+        private CscCheckBox _enabled;
+        private CscCheckedPasswordBox2 _password;
 
         #endregion
 
@@ -186,20 +186,20 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserEditorView));
-            this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._innerTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
-            this._enabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-            this._email = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._fullname = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._login = new Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._botomLine = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._apply = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._cancel = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
+            this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._innerTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
+            this._enabled = new Garvanex.Controls.UserControls.CscCheckBox();
+            this._email = new Garvanex.Controls.UserControls.CscTextBox();
+            this._fullname = new Garvanex.Controls.UserControls.CscTextBox();
+            this._login = new Garvanex.Controls.UserControls.CscTextBox();
+            this._botomLine = new Garvanex.Controls.UserControls.CscLine();
+            this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._apply = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._cancel = new Garvanex.Controls.Controls.CscSimpleButton();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
             this._scrollable.SuspendLayout();
             this._innerTableLayout.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._password.CheckEditProperties)).BeginInit();
@@ -289,22 +289,22 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
             resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
             this._commandFlowLayout.Controls.Add(this._apply);
             this._commandFlowLayout.Controls.Add(this._cancel);
-            this._commandFlowLayout.GarvanexControlProperties.ControlStyle = ControlStyleKind.Transparent;
+            this._commandFlowLayout.CscControlProperties.ControlStyle = ControlStyleKind.Transparent;
             this._commandFlowLayout.Name = "_commandFlowLayout";
             // 
             // _apply
             // 
             resources.ApplyResources(this._apply, "_apply");
-            this._apply.GarvanexControlProperties.ControlStyle = ControlStyleKind.HoverableButton;
-            this._apply.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Confirm;
+            this._apply.CscControlProperties.ControlStyle = ControlStyleKind.HoverableButton;
+            this._apply.CscControlProperties.UiStyleConrtollerStyle = Style.Confirm;
             this._apply.Name = "_apply";
             this._apply.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _cancel
             // 
             resources.ApplyResources(this._cancel, "_cancel");
-            this._cancel.GarvanexControlProperties.ControlStyle = ControlStyleKind.HoverableButton;
-            this._cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Confirm;
+            this._cancel.CscControlProperties.ControlStyle = ControlStyleKind.HoverableButton;
+            this._cancel.CscControlProperties.UiStyleConrtollerStyle = Style.Confirm;
             this._cancel.Name = "_cancel";
             this._cancel.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
@@ -319,15 +319,15 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
             // 
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = ControlStyleKind.Transparent;
+            this._leftActionLayout.CscControlProperties.ControlStyle = ControlStyleKind.Transparent;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _caption
             // 
             this._caption.AutoEllipsis = true;
             resources.ApplyResources(this._caption, "_caption");
-            this._caption.GarvanexControlProperties.ControlStyle = ControlStyleKind.ControlCaption;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Info;
+            this._caption.CscControlProperties.ControlStyle = ControlStyleKind.ControlCaption;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Style.Info;
             this._caption.Name = "_caption";
             // 
             // $this

@@ -8,8 +8,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         private System.ComponentModel.IContainer components = null;
 
         private ListView _listView;
-        private Garvanex.Controls.Controls.GarvanexSplitterControl garvanexSplitterControl1;
-        private Garvanex.Controls.UserControls.GarvanexViewHeaderControl _header;
+        private Garvanex.Controls.Controls.CscSplitterControl garvanexSplitterControl1;
+        private Garvanex.Controls.UserControls.CscViewHeaderControl _header;
         private Garvanex.Shell.Views.Common.ResourceSelectorView _resourcesView;
 
         /// <summary>
@@ -35,8 +35,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserRelationsPageView));
             this._listView = new ListView();
-            this.garvanexSplitterControl1 = new Garvanex.Controls.Controls.GarvanexSplitterControl();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+            this.garvanexSplitterControl1 = new Garvanex.Controls.Controls.CscSplitterControl();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
             this._resourcesView = new Garvanex.Shell.Views.Common.ResourceSelectorView();
             this.SuspendLayout();
             // 

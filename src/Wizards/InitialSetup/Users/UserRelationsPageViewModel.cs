@@ -1,6 +1,6 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Views;
+using Csc.Infrastructure.Bindings;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {

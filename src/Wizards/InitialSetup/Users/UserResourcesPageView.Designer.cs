@@ -31,8 +31,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserResourcesPageView));
-            this.garvanexSplitterControl1 = new Garvanex.Controls.Controls.GarvanexSplitterControl();
-            this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
+            this.garvanexSplitterControl1 = new Garvanex.Controls.Controls.CscSplitterControl();
+            this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
             this._listView = new Garvanex.Shell.Views.Common.SelectionViews.ListView();
             this._resourcesView = new Garvanex.Shell.Views.DetailViews.Shared.Permissions.PermissionsView();
             this.SuspendLayout();
@@ -81,8 +81,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
         #endregion
 
         private Views.Common.SelectionViews.ListView _listView;
-        private Controls.Controls.GarvanexSplitterControl garvanexSplitterControl1;
-        private Controls.UserControls.GarvanexViewHeaderControl _header;
+        private Controls.Controls.CscSplitterControl garvanexSplitterControl1;
+        private Controls.UserControls.CscViewHeaderControl _header;
         private Views.DetailViews.Shared.Permissions.PermissionsView _resourcesView;
     }
 }

@@ -1,18 +1,18 @@
 using Garvanex.Controls.Controls;
-using Garvanex.Data.Local;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data.Local;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common.SelectionViews.Models;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
 using Garvanex.Shell.Views.Grids;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {
     /// <summary>
     /// UserResourcesPageView.
     /// </summary>
-    public partial class UserResourcesPageView : GarvanexXtraView
+    public partial class UserResourcesPageView : CscXtraView
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="UserResourcesPageView"/> class.

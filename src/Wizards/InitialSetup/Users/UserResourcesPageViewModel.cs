@@ -1,8 +1,8 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common.SelectionViews.Models;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {

@@ -1,8 +1,8 @@
-using Garvanex.Data.Local;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Validation;
+using Csc.Data.Local;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common.SelectionViews.Models;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 using CentralServer;
 

@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users {
             Pages.Add(new UserResourcesPageViewModel(this) {NavBarItem = Items[2]});
 
             // [ Administration profile ]
-            Items.Add(new NavBarItemViewModel {Text = Resources.CscObjectView_GetDefaultViewInfo_AdministrationProfile, Image = Controls.UiGlobals.ImageStore16[ImageType.SoloSchroedingerCat], Group = Groups[0], Value = 3});
+            Items.Add(new NavBarItemViewModel {Text = Resources.GarvanexObjectView_GetDefaultViewInfo_AdministrationProfile, Image = Controls.UiGlobals.ImageStore16[ImageType.SoloSchroedingerCat], Group = Groups[0], Value = 3});
             Pages.Add(new UserAdminPermissionsPageViewModel(this) {NavBarItem = Items[3]});
 
             // The wizard always reports itself as changed, whatever its pages contain.

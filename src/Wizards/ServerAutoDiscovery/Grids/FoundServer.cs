@@ -1,9 +1,9 @@
 using System.ComponentModel;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Validation.Generic;
+using Csc.Data;
+using Csc.Infrastructure.Validation;
+using Csc.Infrastructure.Validation.Generic;
 using Garvanex.Shell.Helpers;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
             : base(FoundDevicesGridItemValidator)
         {
             ParentViewModel = parentViewModel;
-            FoundNetworkServers = new BindingList<IGarvanexFoundNetworkServer>();
+            FoundNetworkServers = new BindingList<ICscFoundNetworkServer>();
             // Each found server gets a fresh id from the session generator, and its roles are set
             // to Sensor alone.
             Server = new CentralServer.Server { Id = Globals.CurrentSession.IdGenerator.GetNextId(), Key = key };
@@ -132,7 +132,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
 
         public CentralServer.Server Server { get; private set; }
 
-        public BindingList<IGarvanexFoundNetworkServer> FoundNetworkServers { get; private set; }
+        public BindingList<ICscFoundNetworkServer> FoundNetworkServers { get; private set; }
 
         #endregion
 

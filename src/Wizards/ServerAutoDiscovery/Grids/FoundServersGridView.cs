@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Grids.CustomGrid;
-using Garvanex.Controls.UiGlobals;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities.Controls;
+using static Garvanex.Controls.UiGlobals;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities.Controls;
 using DevExpress.Utils;
 using CentralServer;
 using Garvanex.Shell.Helpers;
@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
     /// to it.
     /// </summary>
     public class FoundServersGridView :
-        Garvanex.Controls.Controls.GarvanexXtraUserControl,
+        Garvanex.Controls.Controls.CscXtraUserControl,
         IView,
         ISearchable,
         IInputEventPerformer
@@ -132,8 +132,8 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
 
         private void InitializeComponent()
         {
-            _grid = new GarvanexGridControl();
-            _gridView = new GarvanexGridView();
+            _grid = new CscGridControl();
+            _gridView = new CscGridView();
             ((System.ComponentModel.ISupportInitialize)(_grid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_gridView)).BeginInit();
             SuspendLayout();
@@ -175,8 +175,8 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
 
         }
 
-        private GarvanexGridControl _grid;
-        private GarvanexGridView _gridView;
+        private CscGridControl _grid;
+        private CscGridView _gridView;
 
         #endregion
     }

@@ -1,7 +1,7 @@
 using System.Linq;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Presentation.Bindings;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
 {

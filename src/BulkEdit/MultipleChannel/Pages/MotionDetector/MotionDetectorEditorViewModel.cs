@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using Garvanex.Data;
-using Garvanex.Data.Localization;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Data;
+using Csc.Data.Localization;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.BulkEdit.MultipleChannel.Grids;
 using Garvanex.Shell.Views.Shared.LightDatas;
-using Garvanex.Windows.CentralServerClient;
+using Csc.Windows.CentralServerClient;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.MotionDetector

@@ -13,20 +13,20 @@ using Garvanex.Controls.UserControls;
 partial class StreamEditorView
 {
     private IContainer components;
-    private GarvanexTableLayoutPanel _garvanexTableLayoutPanel1;
-    private GarvanexLine _line1;
-    private GarvanexScrollableControl _scrollable;
-    private GarvanexFlowLayoutPanel _commandFlowLayout;
-    private GarvanexSimpleButton _cancelButton;
-    private GarvanexSimpleButton _applyButton;
-    private GarvanexLabel _countLabel;
-    private GarvanexTableLayoutPanel _table;
-    private GarvanexViewHeaderControl _substreamHeader;
+    private CscTableLayoutPanel _garvanexTableLayoutPanel1;
+    private CscLine _line1;
+    private CscScrollableControl _scrollable;
+    private CscFlowLayoutPanel _commandFlowLayout;
+    private CscSimpleButton _cancelButton;
+    private CscSimpleButton _applyButton;
+    private CscLabel _countLabel;
+    private CscTableLayoutPanel _table;
+    private CscViewHeaderControl _substreamHeader;
     private StreamView _substream;
     private StreamView _stream;
-    private GarvanexViewHeaderControl mainStreamHeader;
+    private CscViewHeaderControl mainStreamHeader;
     private Panel Panel;
-    private GarvanexLine _substreamTopLine;
+    private CscLine _substreamTopLine;
 
     protected override void Dispose(Boolean disposing)
     {
@@ -42,20 +42,20 @@ partial class StreamEditorView
     {
         this.components = new System.ComponentModel.Container();
         ComponentResourceManager resources = new ComponentResourceManager(typeof(StreamEditorView));
-        this._garvanexTableLayoutPanel1 = new GarvanexTableLayoutPanel();
-        this._scrollable = new GarvanexScrollableControl();
-        this._commandFlowLayout = new GarvanexFlowLayoutPanel();
-        this._applyButton = new GarvanexSimpleButton();
-        this._cancelButton = new GarvanexSimpleButton();
-        this._countLabel = new GarvanexLabel();
-        this._line1 = new GarvanexLine();
-        this._table = new GarvanexTableLayoutPanel();
-        this.mainStreamHeader = new GarvanexViewHeaderControl();
+        this._garvanexTableLayoutPanel1 = new CscTableLayoutPanel();
+        this._scrollable = new CscScrollableControl();
+        this._commandFlowLayout = new CscFlowLayoutPanel();
+        this._applyButton = new CscSimpleButton();
+        this._cancelButton = new CscSimpleButton();
+        this._countLabel = new CscLabel();
+        this._line1 = new CscLine();
+        this._table = new CscTableLayoutPanel();
+        this.mainStreamHeader = new CscViewHeaderControl();
         this.Panel = new System.Windows.Forms.Panel();
-        this._substreamHeader = new GarvanexViewHeaderControl();
+        this._substreamHeader = new CscViewHeaderControl();
         this._stream = new StreamView();
         this._substream = new StreamView();
-        this._substreamTopLine = new GarvanexLine();
+        this._substreamTopLine = new CscLine();
         this._garvanexTableLayoutPanel1.SuspendLayout();
         this._scrollable.SuspendLayout();
         this._commandFlowLayout.SuspendLayout();
@@ -83,29 +83,29 @@ partial class StreamEditorView
         this._commandFlowLayout.Controls.Add(this._applyButton);
         this._commandFlowLayout.Controls.Add(this._cancelButton);
         this._commandFlowLayout.Controls.Add(this._countLabel);
-        this._commandFlowLayout.GarvanexControlProperties.ControlStyle = ControlStyleKind.ScrimLayout;
+        this._commandFlowLayout.CscControlProperties.ControlStyle = ControlStyleKind.ScrimLayout;
         this._commandFlowLayout.Name = "_commandFlowLayout";
         // 
         // _applyButton
         // 
         resources.ApplyResources(this._applyButton, "_applyButton");
-        this._applyButton.GarvanexControlProperties.ControlStyle = ControlStyleKind.NormalButton;
-        this._applyButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalButton;
+        this._applyButton.CscControlProperties.ControlStyle = ControlStyleKind.NormalButton;
+        this._applyButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalButton;
         this._applyButton.Name = "_applyButton";
         this._applyButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
         // 
         // _cancelButton
         // 
         resources.ApplyResources(this._cancelButton, "_cancelButton");
-        this._cancelButton.GarvanexControlProperties.ControlStyle = ControlStyleKind.NormalButton;
-        this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalButton;
+        this._cancelButton.CscControlProperties.ControlStyle = ControlStyleKind.NormalButton;
+        this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalButton;
         this._cancelButton.Name = "_cancelButton";
         this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
         // 
         // _countLabel
         // 
-        this._countLabel.GarvanexControlProperties.ControlStyle = ControlStyleKind.NormalText;
-        this._countLabel.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalText;
+        this._countLabel.CscControlProperties.ControlStyle = ControlStyleKind.NormalText;
+        this._countLabel.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.NormalText;
         resources.ApplyResources(this._countLabel, "_countLabel");
         this._countLabel.Name = "_countLabel";
         // 
@@ -135,7 +135,7 @@ partial class StreamEditorView
         resources.ApplyResources(this.mainStreamHeader.ControlPanel, "mainStreamHeader.Panel");
         this.mainStreamHeader.ControlPanel.Name = "Panel";
         this.mainStreamHeader.DrawLine = true;
-        this.mainStreamHeader.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.NoLeft;
+        this.mainStreamHeader.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.NoLeft;
         this.mainStreamHeader.IsFormHeader = false;
         this.mainStreamHeader.Name = "mainStreamHeader";
         // 
@@ -153,7 +153,7 @@ partial class StreamEditorView
         resources.ApplyResources(this._substreamHeader.ControlPanel, "_substreamHeader.Panel");
         this._substreamHeader.ControlPanel.Name = "Panel";
         this._substreamHeader.DrawLine = true;
-        this._substreamHeader.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.NoLeft;
+        this._substreamHeader.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.NoLeft;
         this._substreamHeader.IsFormHeader = false;
         this._substreamHeader.Name = "_substreamHeader";
         // 

@@ -5,11 +5,11 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
 using Garvanex.Controls.DataBindings;
 using Garvanex.Controls.Events;
 
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 
 using System;
 
-public partial class StreamEditorView : GarvanexXtraView
+public partial class StreamEditorView : CscXtraView
 {
     public StreamEditorView()
     {
@@ -38,21 +38,21 @@ public partial class StreamEditorView : GarvanexXtraView
         _stream.ViewModel = viewModel.MainstreamViewModel;
         _substream.ViewModel = viewModel.SubstreamViewModel;
 
-        this.ControlBindings.AddCommandBinding<GarvanexSimpleButton, StreamEditorViewModel, ICommand>(
+        this.ControlBindings.AddCommandBinding<CscSimpleButton, StreamEditorViewModel, ICommand>(
             this._applyButton,
             viewModel,
             x => x.ApplyCommand,
             BindingOptions.OneTime,
             BindingOptions.DelayUpdateSource);
 
-        this.ControlBindings.AddCommandBinding<GarvanexSimpleButton, StreamEditorViewModel, ICommand>(
+        this.ControlBindings.AddCommandBinding<CscSimpleButton, StreamEditorViewModel, ICommand>(
             this._cancelButton,
             viewModel,
             x => x.CancelCommand,
             BindingOptions.OneTime,
             BindingOptions.DelayUpdateSource);
 
-        this.ControlBindings.AddOneWayBinding<GarvanexLabel, String, StreamEditorViewModel, Int32>(
+        this.ControlBindings.AddOneWayBinding<CscLabel, String, StreamEditorViewModel, Int32>(
             this._countLabel,
             x => x.Text,
             viewModel,

@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration;
 
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.BulkEdit.MultipleChannel.Grids;
 using System;
 using System.Collections.Generic;

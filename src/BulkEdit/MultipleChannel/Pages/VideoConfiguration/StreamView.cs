@@ -1,10 +1,10 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Tools.Formatters;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Tools.Formatters;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using VMSManagedDevices.Serialization.Data;
-using Garvanex.Infrastructure.Extensions;
+using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Properties;
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls.Commands;
-using Garvanex.Infrastructure.Helpers;
+using Csc.Infrastructure.Helpers;
 using DevExpress.Utils;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
@@ -21,20 +21,20 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
     /// Bulk-edit page for one video stream across many channels. Each drop-down is bound two-way to
     /// StreamViewModel and marked when its value changes.
     /// </summary>
-    public class StreamView : GarvanexXtraView
+    public class StreamView : CscXtraView
     {
         private readonly string _defaultGovCaption;
         private readonly string _defaultGovDescription;
         private System.ComponentModel.IContainer components;
-        private Controls.Layouts.GarvanexTableLayoutPanel garvanexTableLayoutPanel1;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _profile;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _framerate;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _bitrate;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _bitrateMode;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _quality;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _govLength;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _resolution;
-        private Garvanex.Controls.UserControls.GarvanexLookupEditBox2 _encoding;
+        private Controls.Layouts.CscTableLayoutPanel garvanexTableLayoutPanel1;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _profile;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _framerate;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _bitrate;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _bitrateMode;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _quality;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _govLength;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _resolution;
+        private Garvanex.Controls.UserControls.CscLookupEditBox2 _encoding;
         private readonly IFormatter _bitrateFormatter = new DelegateFormatter<O<float?>>(x => x != null ? x.Value.FormatWith(OnvifFormatters.BitrateFormatter) : null);
         private readonly IFormatter _bitrateModeFormatter = new DelegateFormatter<O<BitrateMode?>>( x => x != null ? x.Value.FormatWith(OnvifFormatters.BitrateModeFormatter) : null);
         private readonly IFormatter _encodingFormatter = new DelegateFormatter<O<VideoEncoding?>>(x => x != null ? x.Value.FormatWith(OnvifFormatters.EncodingFormatter) : null);
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
         /// <summary>
         /// Unlike the other formatters, a missing profile shows the default text instead of null.
         /// </summary>
-        private readonly IFormatter _profileFormatter = new Infrastructure.Tools.Formatters.DelegateFormatter<O<string>>(x => x?.Value ?? OnvifFormatters.Default);
+        private readonly IFormatter _profileFormatter = new Csc.Infrastructure.Tools.Formatters.DelegateFormatter<O<string>>(x => x?.Value ?? OnvifFormatters.Default);
         private readonly IFormatter _qualityFormatter = new DelegateFormatter<O<float?>>(x => x != null ? x.Value.FormatWith(OnvifFormatters.QualityFormatter) : null);
         private readonly IFormatter _resolutionFormatter = new DelegateFormatter<O<Resolution?>>(x => x != null ?  x.Value.FormatWith(OnvifFormatters.ResolutionFormatter) : null);
 
@@ -74,7 +74,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
         /// Applies the shared look-up settings to one editor: nullable input, empty text, the
         /// changed-value back colour and, when given, formatting for values outside the list.
         /// </summary>
-        private void ConfigureLookup(Controls.UserControls.GarvanexLookupEditBox2 lookupEditBox2, IFormatter formatter = null)
+        private void ConfigureLookup(Controls.UserControls.CscLookupEditBox2 lookupEditBox2, IFormatter formatter = null)
         {
             LookupHelpers.DefaultUi(lookupEditBox2.LookUpEdit.Properties);
             LookupHelpers.FormatForLookupEntry(lookupEditBox2.LookUpEdit.Properties);
@@ -202,15 +202,15 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StreamView));
-            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._profile = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._framerate = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._bitrate = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._bitrateMode = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._quality = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._govLength = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._resolution = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
-            this._encoding = new Garvanex.Controls.UserControls.GarvanexLookupEditBox2();
+            this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._profile = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._framerate = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._bitrate = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._bitrateMode = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._quality = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._govLength = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._resolution = new Garvanex.Controls.UserControls.CscLookupEditBox2();
+            this._encoding = new Garvanex.Controls.UserControls.CscLookupEditBox2();
             this.garvanexTableLayoutPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._profile.LookUpEditProperties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._framerate.LookUpEditProperties)).BeginInit();

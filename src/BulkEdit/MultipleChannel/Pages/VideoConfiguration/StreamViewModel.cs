@@ -188,7 +188,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
         {
             try
             {
-                if (_streamType == StreamType.Main)
+                if (_streamType == StreamType.Mainsteam)
                 {
                     LoadMainstream(channels);
                 }
@@ -269,7 +269,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
                     {
                         // Only the profile currently used by this stream type is read, not every
                         // profile the channel has.
-                        var token = _streamType == StreamType.Main ? channel.MainstreamProfile : channel.SubstreamProfile;
+                        var token = _streamType == StreamType.Mainsteam ? channel.MainstreamProfile : channel.SubstreamProfile;
 
                         var profileConfiguration = channel.OnvifConfigurationOptions.VideoSourceConfiguration.ProfileConfigurations.FirstOrDefault(x => x.Token == token);
                         if (profileConfiguration != null)

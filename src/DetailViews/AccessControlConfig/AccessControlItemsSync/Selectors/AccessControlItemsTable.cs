@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Common;
-using Garvanex.Views.Grids;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Views.Grids;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync.Selectors
 {

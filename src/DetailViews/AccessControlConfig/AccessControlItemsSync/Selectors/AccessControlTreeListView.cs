@@ -1,7 +1,7 @@
 using Garvanex.Controls.Editors.GlyphSkinnedTextEdit;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;

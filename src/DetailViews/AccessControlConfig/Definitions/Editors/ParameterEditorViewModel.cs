@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
             }
         }
 
-        [Infrastructure.Annotations.UsedImplicitly]
+        [Csc.Infrastructure.Annotations.UsedImplicitly]
         public Item Item
         {
             get => _item;

@@ -1,10 +1,10 @@
 using System;
 using CentralServer;
-using Garvanex.D2D;
-using Garvanex.D2D.VideoOverlay;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Tools;
-using Garvanex.Shell.Globals;
+using Csc.D2D;
+using Csc.D2D.VideoOverlay;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Tools;
+using static Garvanex.Shell.Globals;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
@@ -38,7 +38,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         /// Initializes a new instance of the <see cref="Element" /> class for the specified polyline
         /// </summary>
         /// <param name="polyline">The polyline</param>
-        public Element(GarvanexPolyline polyline)
+        public Element(CscPolyline polyline)
         {
             // Set properties
             Id = polyline.Id;
@@ -61,7 +61,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         /// Initializes a new instance of the <see cref="Element" /> class for the specified polygon
         /// </summary>
         /// <param name="polygon">The polygon</param>
-        public Element(GarvanexPolygon polygon)
+        public Element(CscPolygon polygon)
         {
             Id = polygon.Id;
             ItemType = ItemType.Zone;
@@ -105,7 +105,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         /// Initializes a new instance of the <see cref="Element" /> class for the specified counter
         /// </summary>
         /// <param name="counter">The counter</param>
-        public Element(GarvanexCounter counter)
+        public Element(CscCounter counter)
         {
             // Set properties
             Id = Guid.NewGuid().ToString();

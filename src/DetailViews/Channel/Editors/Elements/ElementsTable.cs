@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
-using Garvanex.Views.Grids;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands.Generic;
+using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
 {

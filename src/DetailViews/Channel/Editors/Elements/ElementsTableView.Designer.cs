@@ -12,13 +12,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private global::Garvanex.Controls.UserControls.GarvanexTableHeaderControl _header;
+        private global::Garvanex.Controls.UserControls.CscTableHeaderControl _header;
         private ElementsTreeListView _tree;
-        protected global::Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _bottom;
-        private global::Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _commandFlow;
-        protected GarvanexIconButton _delete;
-        protected GarvanexIconButton _clone;
-        protected global::Garvanex.Controls.UserControls.GarvanexLine _bottomLine;
+        protected global::Garvanex.Controls.Layouts.CscFlowLayoutPanel _bottom;
+        private global::Garvanex.Controls.Layouts.CscFlowLayoutPanel _commandFlow;
+        protected CscIconButton _delete;
+        protected CscIconButton _clone;
+        protected global::Garvanex.Controls.UserControls.CscLine _bottomLine;
         private Panel Panel;
 
         /// <summary>
@@ -44,13 +44,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ElementsTableView));
-            this._header = new global::Garvanex.Controls.UserControls.GarvanexTableHeaderControl();
-            this._commandFlow = new global::Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._delete = new global::Garvanex.Controls.Controls.GarvanexIconButton();
-            this._clone = new global::Garvanex.Controls.Controls.GarvanexIconButton();
-            this._bottomLine = new global::Garvanex.Controls.UserControls.GarvanexLine();
+            this._header = new global::Garvanex.Controls.UserControls.CscTableHeaderControl();
+            this._commandFlow = new global::Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._delete = new global::Garvanex.Controls.Controls.CscIconButton();
+            this._clone = new global::Garvanex.Controls.Controls.CscIconButton();
+            this._bottomLine = new global::Garvanex.Controls.UserControls.CscLine();
             this.Panel = new System.Windows.Forms.Panel();
-            this._bottom = new global::Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
+            this._bottom = new global::Garvanex.Controls.Layouts.CscFlowLayoutPanel();
             this._tree = new ElementsTreeListView();
             this._header.ControlPanel.SuspendLayout();
             this._commandFlow.SuspendLayout();
@@ -65,8 +65,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Controls.Add(this._commandFlow);
             this._header.ControlPanel.Name = "Panel";
-            this._header.HeaderMode = global::Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.FormHeaderWithText;
-            this._header.HeaderOptions.HeaderMode = global::Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.FormHeaderWithText;
+            this._header.HeaderMode = global::Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.FormHeaderWithText;
+            this._header.HeaderOptions.HeaderMode = global::Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.FormHeaderWithText;
             this._header.HeaderOptions.IsFormHeader = false;
             this._header.HeaderOptions.Text = "Elements";
             this._header.IsButtonPanelVisible = true;
@@ -87,8 +87,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             resources.ApplyResources(this._delete, "_delete");
-            this._delete.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.TableButtonTransparent;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.DevExpress;
+            this._delete.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.TableButtonTransparent;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.DevExpress;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
             this._delete.ImageAlignToText = global::DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -103,8 +103,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
             this._clone.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_clone.Appearance.Image")));
             this._clone.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_clone.Appearance.PressedImage")));
             resources.ApplyResources(this._clone, "_clone");
-            this._clone.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.TableButtonTransparent;
-            this._clone.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.DevExpress;
+            this._clone.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.TableButtonTransparent;
+            this._clone.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.DevExpress;
             this._clone.DialogResult = System.Windows.Forms.DialogResult.None;
             this._clone.Image = global::Garvanex.Shell.Images.icon_16_clone;
             this._clone.ImageAlignToText = global::DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -128,7 +128,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
             // _bottom
             // 
             resources.ApplyResources(this._bottom, "_bottom");
-            this._bottom.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.Page;
+            this._bottom.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.Page;
             this._bottom.Name = "_bottom";
             // 
             // _tree

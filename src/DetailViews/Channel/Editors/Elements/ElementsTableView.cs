@@ -6,15 +6,15 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
 {
     /// <summary>
     /// The view to view elements
     /// </summary>
-    public partial class ElementsTableView : GarvanexXtraView
+    public partial class ElementsTableView : CscXtraView
     {
         private readonly ControlBindings _bottomBindings;
         /// <summary>
@@ -40,10 +40,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         /// <returns>The control for the command</returns>
         protected virtual Control CreateControlForAction()
         {
-            var buton = new GarvanexSimpleButton();
+            var buton = new CscSimpleButton();
             buton.AllowFocus = true;
             buton.Visible = true;
-            buton.GarvanexControlProperties.ControlStyle = ControlStyleKind.TableButton;
+            buton.CscControlProperties.ControlStyle = ControlStyleKind.TableButton;
             buton.AutoSize = true;
             Ui.ApplyControlStyle(buton);
             buton.Visible = true;
@@ -94,7 +94,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
                 var binding = viewModel.ListCommands[i];
                 // This cast assumes every child of _bottom is a GarvanexSimpleButton, so an
                 // override of CreateControlForAction must return one.
-                var control = (GarvanexSimpleButton)_bottom.Controls[i];
+                var control = (CscSimpleButton)_bottom.Controls[i];
                 _bottomBindings.AddOneWayBinding(control, x => x.Text, binding, x => x.Text);
                 _bottomBindings.AddOneWayBinding(control, x => x.Image, binding, x => x.Image);
                 _bottomBindings.AddCommandBinding(control, binding, BindingOptions.UpdateViewModel);

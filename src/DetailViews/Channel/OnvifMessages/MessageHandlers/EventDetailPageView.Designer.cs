@@ -30,15 +30,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EventDetailPageView));
-            this._container = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._isEnabled = new Garvanex.Controls.UserControls.GarvanexCheckBox();
+            this._container = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._isEnabled = new Garvanex.Controls.UserControls.CscCheckBox();
             this._messageSourceWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._messageSource = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._id = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._messageSource = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._id = new Garvanex.Controls.UserControls.CscTextBox();
             this._typeWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._type = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._type = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
             this._container.Panel.SuspendLayout();
             this._container.SuspendLayout();
             this._table.SuspendLayout();
@@ -112,8 +112,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // 
             // _messageSource
             // 
-            this._messageSource.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._messageSource.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Hand;
+            this._messageSource.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._messageSource.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Hand;
             resources.ApplyResources(this._messageSource, "_messageSource");
             this._messageSource.Name = "_messageSource";
             this._messageSource.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
@@ -141,8 +141,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // 
             // _type
             // 
-            this._type.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._type.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Hand;
+            this._type.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._type.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Hand;
             resources.ApplyResources(this._type, "_type");
             this._type.Name = "_type";
             this._type.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
@@ -190,14 +190,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 
 
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _container;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
+        private Garvanex.Controls.Controls.CscScrollableControl _container;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _typeWrapper;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _id;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
+        private Garvanex.Controls.UserControls.CscTextBox _id;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _messageSourceWrapper;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _messageSource;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _type;
-        private Garvanex.Controls.UserControls.GarvanexCheckBox _isEnabled;
+        private Garvanex.Controls.Controls.CscLookupEdit _messageSource;
+        private Garvanex.Controls.Controls.CscLookupEdit _type;
+        private Garvanex.Controls.UserControls.CscCheckBox _isEnabled;
     }
 }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Garvanex.Shell.Properties;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {

@@ -1,6 +1,6 @@
 using VMSManagedDevices.Serialization.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Views;
+using Csc.Infrastructure.Bindings;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {

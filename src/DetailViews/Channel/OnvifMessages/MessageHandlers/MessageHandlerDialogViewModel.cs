@@ -27,8 +27,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // throws here.
             MessageHandlerViewModel vm = (MessageHandlerViewModel)MultiPageViewModel;
             String captionFormat = IsChanged
-                                       ? Resources.CscObjectViewModel_Caption_Changed_Format
-                                       : Resources.CscObjectViewModel_Caption_NotChanged_Format;
+                                       ? Resources.GarvanexObjectViewModel_Caption_Changed_Format
+                                       : Resources.GarvanexObjectViewModel_Caption_NotChanged_Format;
             Caption = String.Format(
                 captionFormat,
                 vm.Item.Type.FormatWith( Globals.Formatters.EnumDisplayNameFormatter ),

@@ -25,19 +25,19 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         private void InitializeComponent() {
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers.UserEventsTableView));
-            this._header = new Garvanex.Controls.UserControls.GarvanexTableHeaderControl();
+            this._header = new Garvanex.Controls.UserControls.CscTableHeaderControl();
             this.Panel = new System.Windows.Forms.Panel();
-            this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._line = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._delete = new Garvanex.Controls.Controls.GarvanexIconButton();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._new = new Garvanex.Controls.Controls.GarvanexDropDownButton();
-            this._edit = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._showNotifications = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._line = new Garvanex.Controls.UserControls.CscLine();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._delete = new Garvanex.Controls.Controls.CscIconButton();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._new = new Garvanex.Controls.Controls.CscDropDownButton();
+            this._edit = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._showNotifications = new Garvanex.Controls.Controls.CscSimpleButton();
             this._tree = new Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers.UserEventsTreeListView();
-            this._import = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._export = new Garvanex.Controls.Controls.GarvanexSimpleButton();
+            this._import = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._export = new Garvanex.Controls.Controls.CscSimpleButton();
             this._topTable.SuspendLayout();
             this._rightActionLayout.SuspendLayout();
             this._leftActionLayout.SuspendLayout();
@@ -51,8 +51,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // 
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
-            this._header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Search;
-            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Search;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Search;
+            this._header.HeaderOptions.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Search;
             this._header.HeaderOptions.Text = "User events";
             this._header.IsButtonPanelVisible = false;
             this._header.Name = "_header";
@@ -85,7 +85,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // 
             resources.ApplyResources(this._rightActionLayout, "_rightActionLayout");
             this._rightActionLayout.Controls.Add(this._delete);
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ChildSite;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ChildSite;
             this._rightActionLayout.Name = "_rightActionLayout";
             // 
             // _delete
@@ -95,8 +95,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             resources.ApplyResources(this._delete, "_delete");
-            this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_ActionButton;
-            this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Danger;
+            this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_ActionButton;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Danger;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Image")));
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -112,14 +112,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             this._leftActionLayout.Controls.Add(this._showNotifications);
             this._leftActionLayout.Controls.Add(this._import);
             this._leftActionLayout.Controls.Add(this._export);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ChildSite;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ChildSite;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _new
             // 
             resources.ApplyResources(this._new, "_new");
-            this._new.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_ActionButton;
-            this._new.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
+            this._new.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_ActionButton;
+            this._new.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
             this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Show;
             this._new.Image = ((System.Drawing.Image)(resources.GetObject("_new.Image")));
             this._new.Name = "_new";
@@ -127,15 +127,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // _edit
             // 
             resources.ApplyResources(this._edit, "_edit");
-            this._edit.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
-            this._edit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
+            this._edit.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
+            this._edit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
             this._edit.Name = "_edit";
             // 
             // _showNotifications
             // 
             resources.ApplyResources(this._showNotifications, "_showNotifications");
-            this._showNotifications.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
-            this._showNotifications.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
+            this._showNotifications.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
+            this._showNotifications.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
             this._showNotifications.Name = "_showNotifications";
             // 
             // _tree
@@ -146,15 +146,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // _import
             // 
             resources.ApplyResources(this._import, "_import");
-            this._import.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
-            this._import.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
+            this._import.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
+            this._import.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
             this._import.Name = "_import";
             // 
             // _export
             // 
             resources.ApplyResources(this._export, "_export");
-            this._export.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
-            this._export.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
+            this._export.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_Button;
+            this._export.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Success;
             this._export.Name = "_export";
             // 
             // UserEventsTableView
@@ -178,17 +178,17 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 
         #endregion
         private UserEventsTreeListView _tree;
-        protected Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _topTable;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightActionLayout;
-        protected Garvanex.Controls.Controls.GarvanexIconButton _delete;
-        protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-        protected Garvanex.Controls.UserControls.GarvanexLine _line;
-        private Garvanex.Controls.UserControls.GarvanexTableHeaderControl _header;
+        protected Garvanex.Controls.Layouts.CscTableLayoutPanel _topTable;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightActionLayout;
+        protected Garvanex.Controls.Controls.CscIconButton _delete;
+        protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+        protected Garvanex.Controls.UserControls.CscLine _line;
+        private Garvanex.Controls.UserControls.CscTableHeaderControl _header;
         private System.Windows.Forms.Panel Panel;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _edit;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _showNotifications;
-        private Garvanex.Controls.Controls.GarvanexDropDownButton _new;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _import;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _export;
+        private Garvanex.Controls.Controls.CscSimpleButton _edit;
+        private Garvanex.Controls.Controls.CscSimpleButton _showNotifications;
+        private Garvanex.Controls.Controls.CscDropDownButton _new;
+        private Garvanex.Controls.Controls.CscSimpleButton _import;
+        private Garvanex.Controls.Controls.CscSimpleButton _export;
     }
 }

@@ -2,19 +2,19 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.ViewModels;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.TableViews;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
-using GarvanexResources = Garvanex.Properties.Resources;
+using GarvanexResources = Csc.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {
     /// <summary>
     /// User event message handlers view.
     /// </summary>
-    public partial class UserEventsTableView : GarvanexXtraView, ISearchable
+    public partial class UserEventsTableView : CscXtraView, ISearchable
     {
         #region Definitions
 

@@ -30,11 +30,11 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VariableDetailPageView));
-            this._container = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-            this._table = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
+            this._container = new Garvanex.Controls.Controls.CscScrollableControl();
+            this._table = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
             this._typeWrapper = new Garvanex.Controls.BaseUserControls.EditorWrapper();
-            this._type = new Garvanex.Controls.Controls.GarvanexLookupEdit();
-            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._type = new Garvanex.Controls.Controls.CscLookupEdit();
+            this._title = new Garvanex.Controls.UserControls.CscTextBox();
             this._container.Panel.SuspendLayout();
             this._container.SuspendLayout();
             this._table.SuspendLayout();
@@ -84,8 +84,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             // 
             // _type
             // 
-            this._type.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
-            this._type.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Hand;
+            this._type.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Default;
+            this._type.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Hand;
             resources.ApplyResources(this._type, "_type");
             this._type.Name = "_type";
             this._type.Properties.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
@@ -128,10 +128,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 
 
 
-        private Garvanex.Controls.Controls.GarvanexScrollableControl _container;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _table;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
+        private Garvanex.Controls.Controls.CscScrollableControl _container;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _table;
+        private Garvanex.Controls.UserControls.CscTextBox _title;
         private Garvanex.Controls.BaseUserControls.EditorWrapper _typeWrapper;
-        private Garvanex.Controls.Controls.GarvanexLookupEdit _type;
+        private Garvanex.Controls.Controls.CscLookupEdit _type;
     }
 }

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using Garvanex.Shell.Properties;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Views;
+using Csc.Infrastructure.Validation;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {

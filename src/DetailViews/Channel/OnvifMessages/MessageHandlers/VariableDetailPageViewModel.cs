@@ -1,10 +1,10 @@
 using System;
 using VMSManagedDevices.Serialization.Data;
 using Garvanex.BaseTypes;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
+using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {

@@ -41,13 +41,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MessagesDialogView));
-            this._header = new Garvanex.Controls.UserControls.GarvanexTableHeaderControl();
-            this._footer = new Garvanex.Controls.UserControls.GarvanexViewFooterControl();
-            this._footerTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._close = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._new = new Garvanex.Controls.Controls.GarvanexDropDownButton();
+            this._header = new Garvanex.Controls.UserControls.CscTableHeaderControl();
+            this._footer = new Garvanex.Controls.UserControls.CscViewFooterControl();
+            this._footerTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._close = new Garvanex.Controls.Controls.CscSimpleButton();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._new = new Garvanex.Controls.Controls.CscDropDownButton();
             this.Panel = new System.Windows.Forms.Panel();
             this._tree = new TestMessagesTreeListView();
             this._footer.Panel.SuspendLayout();
@@ -94,28 +94,28 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
             // 
             resources.ApplyResources(this._rightActionLayout, "_rightActionLayout");
             this._rightActionLayout.Controls.Add(this._close);
-            this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cancel;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cancel;
             this._rightActionLayout.Name = "_rightActionLayout";
             // 
             // _close
             // 
             resources.ApplyResources(this._close, "_close");
-            this._close.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cancel;
-            this._close.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SelfManaged;
+            this._close.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cancel;
+            this._close.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SelfManaged;
             this._close.Name = "_close";
             // 
             // _leftActionLayout
             // 
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._new);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cancel;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Cancel;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _new
             // 
             resources.ApplyResources(this._new, "_new");
-            this._new.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SecondaryAction;
-            this._new.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SelfManaged;
+            this._new.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.SecondaryAction;
+            this._new.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SelfManaged;
             this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
             this._new.Image = ((System.Drawing.Image)(resources.GetObject("_new.Image")));
             this._new.Name = "_new";
@@ -156,13 +156,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
         #endregion
 
         private TestMessagesTreeListView _tree;
-        private GarvanexTableHeaderControl _header;
+        private CscTableHeaderControl _header;
         private System.Windows.Forms.Panel Panel;
-        private GarvanexViewFooterControl _footer;
-        protected GarvanexTableLayoutPanel _footerTable;
-        protected GarvanexFlowLayoutPanel _rightActionLayout;
-        private GarvanexSimpleButton _close;
-        protected GarvanexFlowLayoutPanel _leftActionLayout;
-        private GarvanexDropDownButton _new;
+        private CscViewFooterControl _footer;
+        protected CscTableLayoutPanel _footerTable;
+        protected CscFlowLayoutPanel _rightActionLayout;
+        private CscSimpleButton _close;
+        protected CscFlowLayoutPanel _leftActionLayout;
+        private CscDropDownButton _new;
     }
 }

@@ -5,15 +5,15 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.TableViews;
 
-using Resources = Garvanex.Properties.Resources;
+using Resources = Csc.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
 {
-    public partial class MessagesDialogView : GarvanexXtraView, IDialogView, IInitializeView
+    public partial class MessagesDialogView : CscXtraView, IDialogView, IInitializeView
     {
         public MessagesDialogView()
         {

@@ -1,6 +1,6 @@
 using System;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Tools;
 using VMSManagedDevices.Serialization.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using VMSManagedDevices.Serialization;
@@ -199,7 +199,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
       _messageId = new ValueTuple<string, long>(response.SessionId, response.Index);
 
       // A whole batch is added while list-changed events are suspended.
-      using (Garvanex.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(MessagesTable.Items, true))
+      using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(MessagesTable.Items, true))
       {
         foreach (var message in messages)
         {
@@ -211,7 +211,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
 
         // Above 12000 items, the first 2000 are dropped; for example, 12400 becomes 10400.
         if (MessagesTable.Items.Count > 12000)
-          Garvanex.Infrastructure.Bindings.Helpers.Reset(MessagesTable.Items, MessagesTable.Items.Skip(2000).ToArray());
+          Csc.Infrastructure.Bindings.Helpers.Reset(MessagesTable.Items, MessagesTable.Items.Skip(2000).ToArray());
       }
 
       // A full batch of 500 is followed at once by the next request; otherwise it waits one

@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
     private void InitializeComponent()
     {
             this._textEdit = new Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit();
-            this._text = new Controls.Grids.CustomTreeList.GarvanexTreeListColumn();
+            this._text = new Controls.Grids.CustomTreeList.CscTreeListColumn();
             this._htmlEdit = new Controls.Editors.HtmlTextEdit.RepositoryItemHtmlTextEdit();
             ((System.ComponentModel.ISupportInitialize)(this._tree)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._textEdit)).BeginInit();
@@ -128,7 +128,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
 
     #endregion
 
-    private Controls.Grids.CustomTreeList.GarvanexTreeListColumn _text;
+    private Controls.Grids.CustomTreeList.CscTreeListColumn _text;
     private Controls.Editors.HtmlTextEdit.RepositoryItemHtmlTextEdit _htmlEdit;
     private Controls.Editors.GlyphSkinnedTextEdit.RepositoryItemGlyphSkinnedTextEdit _textEdit;
   }

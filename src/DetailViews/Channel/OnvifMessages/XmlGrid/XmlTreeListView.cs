@@ -1,8 +1,8 @@
 using System;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements;
-using Garvanex.Views.Grids;
+using Csc.Views.Grids;
 using DevExpress.XtraTreeList;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid

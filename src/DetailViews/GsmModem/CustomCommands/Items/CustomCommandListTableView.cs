@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Bindings.Commands;
 using DevExpress.Utils;
 using System.ComponentModel;
 using Garvanex.Controls.Helpers;
@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
     /// Lists a modem's custom commands, with buttons to add, delete and move them. All bindings are
     /// made when a view model is attached and cleared when it is detached.
     /// </summary>
-    public class CustomCommandListTableView : GarvanexXtraView
+    public class CustomCommandListTableView : CscXtraView
     {
         public CustomCommandListTableView()
         {
@@ -75,34 +75,34 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 		#region Designer
 		private System.ComponentModel.IContainer components;
     	private System.Windows.Forms.Panel Panel;
-    	protected Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _topTable;
-    	protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _rightActionLayout;
-    	protected Garvanex.Controls.Controls.GarvanexIconButton _delete;
-    	protected Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-    	private Garvanex.Controls.Controls.GarvanexDropDownButton _new;
-    	protected Garvanex.Controls.Controls.GarvanexLabel _caption;
-        protected Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _rightTable;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _up;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _down;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine2;
+    	protected Garvanex.Controls.Layouts.CscTableLayoutPanel _topTable;
+    	protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _rightActionLayout;
+    	protected Garvanex.Controls.Controls.CscIconButton _delete;
+    	protected Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+    	private Garvanex.Controls.Controls.CscDropDownButton _new;
+    	protected Garvanex.Controls.Controls.CscLabel _caption;
+        protected Garvanex.Controls.UserControls.CscLine garvanexLine1;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _rightTable;
+        private Garvanex.Controls.Controls.CscSimpleButton _up;
+        private Garvanex.Controls.Controls.CscSimpleButton _down;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine2;
         private ItemsGridView _itemsGridView;
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomCommandListTableView));
 			this.Panel = new System.Windows.Forms.Panel();
-			this._topTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._rightActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-			this._delete = new Garvanex.Controls.Controls.GarvanexIconButton();
-			this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-			this._new = new Garvanex.Controls.Controls.GarvanexDropDownButton();
-			this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
-			this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-			this._rightTable = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._up = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._down = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this.garvanexLine2 = new Garvanex.Controls.UserControls.GarvanexLine();
+			this._topTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._rightActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+			this._delete = new Garvanex.Controls.Controls.CscIconButton();
+			this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+			this._new = new Garvanex.Controls.Controls.CscDropDownButton();
+			this._caption = new Garvanex.Controls.Controls.CscLabel();
+			this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+			this._rightTable = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._up = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._down = new Garvanex.Controls.Controls.CscSimpleButton();
+			this.garvanexLine2 = new Garvanex.Controls.UserControls.CscLine();
 			this._itemsGridView = new Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items.ItemsGridView();
 			this._topTable.SuspendLayout();
 			this._rightActionLayout.SuspendLayout();
@@ -129,7 +129,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 			// 
 			resources.ApplyResources(this._rightActionLayout, "_rightActionLayout");
 			this._rightActionLayout.Controls.Add(this._delete);
-			this._rightActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Manual;
+			this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Manual;
 			this._rightActionLayout.Name = "_rightActionLayout";
 			// 
 			// _delete
@@ -139,8 +139,8 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 			this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
 			this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
 			resources.ApplyResources(this._delete, "_delete");
-			this._delete.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-			this._delete.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Auto;
+			this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+			this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Auto;
 			this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
 			this._delete.Image = Garvanex.Shell.Images.icon_16_delete;
 			this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
@@ -151,14 +151,14 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 			resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
 			this._leftActionLayout.Controls.Add(this._new);
 			this._leftActionLayout.Controls.Add(this._caption);
-			this._leftActionLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Manual;
+			this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Manual;
 			this._leftActionLayout.Name = "_leftActionLayout";
 			// 
 			// _new
 			// 
 			resources.ApplyResources(this._new, "_new");
-			this._new.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
-			this._new.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Dark;
+			this._new.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+			this._new.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Dark;
 			this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
 			this._new.Image = Garvanex.Shell.Images.icon_16_add;
 			this._new.Name = "_new";
@@ -166,8 +166,8 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 			// _caption
 			// 
 			resources.ApplyResources(this._caption, "_caption");
-			this._caption.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label;
-			this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LightSilver;
+			this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label;
+			this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.LightSilver;
 			this._caption.Name = "_caption";
 			// 
 			// garvanexLine1
@@ -182,7 +182,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 			resources.ApplyResources(this._rightTable, "_rightTable");
 			this._rightTable.Controls.Add(this._up, 0, 1);
 			this._rightTable.Controls.Add(this._down, 0, 2);
-			this._rightTable.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Manual;
+			this._rightTable.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Manual;
 			this._rightTable.LineColor = System.Drawing.Color.Empty;
 			this._rightTable.LineWidth = 0F;
 			this._rightTable.Name = "_rightTable";
@@ -190,8 +190,8 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 			// _up
 			// 
 			resources.ApplyResources(this._up, "_up");
-			this._up.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Space;
-			this._up.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Dark;
+			this._up.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Space;
+			this._up.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Dark;
 			this._up.Image = Garvanex.Shell.Images.icon_16_move_up;
 			this._up.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
 			this._up.Name = "_up";
@@ -200,8 +200,8 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 			// _down
 			// 
 			resources.ApplyResources(this._down, "_down");
-			this._down.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Space;
-			this._down.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Dark;
+			this._down.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Space;
+			this._down.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Dark;
 			this._down.Image = Garvanex.Shell.Images.icon_16_move_down;
 			this._down.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
 			this._down.Name = "_down";

@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
     /// Read-only grid of custom commands with four columns: command text, pause, answer timeout and
     /// critical flag.
     /// </summary>
-    public class ItemsGridView : GarvanexXtraView
+    public class ItemsGridView : CscXtraView
     {
         public ItemsGridView()
             : base()
@@ -100,13 +100,13 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 
 		#region designer
 		private System.ComponentModel.IContainer components;
-    	protected Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _grid;
-    	protected Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _gridView;
+    	protected Garvanex.Controls.Grids.CustomGrid.CscGridControl _grid;
+    	protected Garvanex.Controls.Grids.CustomGrid.CscGridView _gridView;
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ItemsGridView));
-			this._grid = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-			this._gridView = new Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
+			this._grid = new Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+			this._gridView = new Garvanex.Controls.Grids.CustomGrid.CscGridView();
 			((System.ComponentModel.ISupportInitialize)(this._grid)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._gridView)).BeginInit();
 			this.SuspendLayout();

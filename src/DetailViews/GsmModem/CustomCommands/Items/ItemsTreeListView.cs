@@ -21,9 +21,9 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using Garvanex.Views;
-using Garvanex.Views.Grids;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Views;
+using Csc.Views.Grids;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 {
@@ -51,7 +51,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
             AutoExpand = true;
         }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public GarvanexTreeList2 Tree => _tree;
+        public CscTreeList2 Tree => _tree;
 
         #region GSM Modem definitions
         /// <summary>
@@ -158,7 +158,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
         /// </summary>
         private void InitializeComponent()
         {
-            _title = new GarvanexTreeListColumn();
+            _title = new CscTreeListColumn();
             _repositoryItemGlyphSkinnedTextEdit = new RepositoryItemGlyphSkinnedTextEdit();
             ((System.ComponentModel.ISupportInitialize)(_tree)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_repositoryItemGlyphSkinnedTextEdit)).BeginInit();
@@ -248,7 +248,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 
         #endregion
 
-        private GarvanexTreeListColumn _title;
+        private CscTreeListColumn _title;
         private RepositoryItemGlyphSkinnedTextEdit _repositoryItemGlyphSkinnedTextEdit;
         
         #endregion

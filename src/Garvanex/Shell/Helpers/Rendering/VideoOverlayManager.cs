@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Helpers.Rendering {
             var renderer = new VideoOverlayRenderer {
                 AutoClear = channel == null,
                 Renderers = {
-                    { typeof(CscPortal), new PortalRenderer() },
+                    { typeof(GarvanexPortal), new PortalRenderer() },
                     { typeof(CscCounter), new CounterRenderer() },
                 }
             };

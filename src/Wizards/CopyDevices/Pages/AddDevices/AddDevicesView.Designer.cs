@@ -29,15 +29,15 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl _grid;
-        private Garvanex.Controls.Grids.CustomGrid.GarvanexGridView _gridView;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _commandTableLayout;
-        private Garvanex.Controls.UserControls.GarvanexTextBox _deviceDetailedTextbox;
-        private Garvanex.Controls.Controls.GarvanexSimpleButton _addButton;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _addWrapper;
-        private Garvanex.Controls.UserControls.GarvanexLine _line1;
-        private Garvanex.Controls.UserControls.GarvanexWrapper _amountDetailedTextbox;
-        private Garvanex.Controls.Controls.GarvanexSpinEdit _amount;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridControl _grid;
+        private Garvanex.Controls.Grids.CustomGrid.CscGridView _gridView;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _commandTableLayout;
+        private Garvanex.Controls.UserControls.CscTextBox _deviceDetailedTextbox;
+        private Garvanex.Controls.Controls.CscSimpleButton _addButton;
+        private Garvanex.Controls.UserControls.CscWrapper _addWrapper;
+        private Garvanex.Controls.UserControls.CscLine _line1;
+        private Garvanex.Controls.UserControls.CscWrapper _amountDetailedTextbox;
+        private Garvanex.Controls.Controls.CscSpinEdit _amount;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -55,15 +55,15 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
         private void InitializeComponent()
         {
             var resources = new global::System.ComponentModel.ComponentResourceManager(typeof(global::Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices.AddDevicesView));
-            this._addWrapper = new global::Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._addButton = new global::Garvanex.Controls.Controls.GarvanexSimpleButton();
-            this._amountDetailedTextbox = new global::Garvanex.Controls.UserControls.GarvanexWrapper();
-            this._amount = new global::Garvanex.Controls.Controls.GarvanexSpinEdit();
-            this._grid = new global::Garvanex.Controls.Grids.CustomGrid.GarvanexGridControl();
-            this._gridView = new global::Garvanex.Controls.Grids.CustomGrid.GarvanexGridView();
-            this._commandTableLayout = new global::Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._deviceDetailedTextbox = new global::Garvanex.Controls.UserControls.GarvanexTextBox();
-            this._line1 = new global::Garvanex.Controls.UserControls.GarvanexLine();
+            this._addWrapper = new global::Garvanex.Controls.UserControls.CscWrapper();
+            this._addButton = new global::Garvanex.Controls.Controls.CscSimpleButton();
+            this._amountDetailedTextbox = new global::Garvanex.Controls.UserControls.CscWrapper();
+            this._amount = new global::Garvanex.Controls.Controls.CscSpinEdit();
+            this._grid = new global::Garvanex.Controls.Grids.CustomGrid.CscGridControl();
+            this._gridView = new global::Garvanex.Controls.Grids.CustomGrid.CscGridView();
+            this._commandTableLayout = new global::Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._deviceDetailedTextbox = new global::Garvanex.Controls.UserControls.CscTextBox();
+            this._line1 = new global::Garvanex.Controls.UserControls.CscLine();
             this._addWrapper.Panel.SuspendLayout();
             this._addWrapper.SuspendLayout();
             this._amountDetailedTextbox.Panel.SuspendLayout();
@@ -89,8 +89,8 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
             // _addButton
             // 
             resources.ApplyResources(this._addButton, "_addButton");
-            this._addButton.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.LimeMainWithoutText;
-            this._addButton.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.ButtonMain;
+            this._addButton.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.LimeMainWithoutText;
+            this._addButton.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.ButtonMain;
             this._addButton.Image = global::Garvanex.Shell.Images.icon_16_add;
             this._addButton.Name = "_addButton";
             this._addButton.ShowFocusRectangle = global::DevExpress.Utils.DefaultBoolean.True;
@@ -109,8 +109,8 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
             // 
             // _amount
             // 
-            this._amount.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.LimeMainFormElement;
-            this._amount.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.FormElementMain;
+            this._amount.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.LimeMainFormElement;
+            this._amount.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.FormElementMain;
             resources.ApplyResources(this._amount, "_amount");
             this._amount.Name = "_amount";
             this._amount.Properties.AutoHeight = ((bool)(resources.GetObject("_amount.Properties.AutoHeight")));
@@ -157,7 +157,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
             this._commandTableLayout.Controls.Add(this._addWrapper, 2, 0);
             this._commandTableLayout.Controls.Add(this._deviceDetailedTextbox, 0, 0);
             this._commandTableLayout.Controls.Add(this._amountDetailedTextbox, 1, 0);
-            this._commandTableLayout.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.Form;
+            this._commandTableLayout.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.Form;
             this._commandTableLayout.Name = "_commandTableLayout";
             // 
             // _deviceDetailedTextbox

@@ -2,16 +2,16 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
-    public partial class AddDevicesView : GarvanexXtraUserControl, IView, ISearchable, IInputEventPerformer {
+    public partial class AddDevicesView : CscXtraUserControl, IView, ISearchable, IInputEventPerformer {
         private readonly GridViewBinder _gridViewBinder;
 
         public AddDevicesView() {

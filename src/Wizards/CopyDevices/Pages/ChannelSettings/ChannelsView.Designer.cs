@@ -3,26 +3,26 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.AggregatedProperties;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.AggregatedProperties;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.ChannelSettings
 {
-    public class ChannelsView : GarvanexXtraUserControl, IView
+    public class ChannelsView : CscXtraUserControl, IView
     {
         private System.ComponentModel.IContainer components;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _garvanexTableLayoutPanel1;
-        private GarvanexLine _line1;
-        private GarvanexScrollableControl _scrollable;
-        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayout;
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _commandFlowLayout;
-        private GarvanexSimpleButton _cancelButton;
-        private GarvanexSimpleButton _applyButton;
-        private GarvanexTextBox _channelName;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _garvanexTableLayoutPanel1;
+        private CscLine _line1;
+        private CscScrollableControl _scrollable;
+        private Garvanex.Controls.Layouts.CscTableLayoutPanel _innerTableLayout;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _commandFlowLayout;
+        private CscSimpleButton _cancelButton;
+        private CscSimpleButton _applyButton;
+        private CscTextBox _channelName;
 
         public ChannelsView()
         {
@@ -111,14 +111,14 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.ChannelSettings
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChannelsView));
-            this._garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._scrollable = new GarvanexScrollableControl();
-            this._innerTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-            this._channelName = new GarvanexTextBox();
-            this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._applyButton = new GarvanexSimpleButton();
-            this._cancelButton = new GarvanexSimpleButton();
-            this._line1 = new GarvanexLine();
+            this._garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._scrollable = new CscScrollableControl();
+            this._innerTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+            this._channelName = new CscTextBox();
+            this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._applyButton = new CscSimpleButton();
+            this._cancelButton = new CscSimpleButton();
+            this._line1 = new CscLine();
             this._garvanexTableLayoutPanel1.SuspendLayout();
             this._scrollable.SuspendLayout();
             this._innerTableLayout.SuspendLayout();
@@ -158,22 +158,22 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.ChannelSettings
             resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
             this._commandFlowLayout.Controls.Add(this._applyButton);
             this._commandFlowLayout.Controls.Add(this._cancelButton);
-            this._commandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandPanel;
+            this._commandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandPanel;
             this._commandFlowLayout.Name = "_commandFlowLayout";
             // 
             // _applyButton
             // 
             resources.ApplyResources(this._applyButton, "_applyButton");
-            this._applyButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
-            this._applyButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
+            this._applyButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
+            this._applyButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
             this._applyButton.Name = "_applyButton";
             this._applyButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 
             // _cancelButton
             // 
             resources.ApplyResources(this._cancelButton, "_cancelButton");
-            this._cancelButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
-            this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
+            this._cancelButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CommandButton;
+            this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.CommandButton;
             this._cancelButton.Name = "_cancelButton";
             this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 

@@ -217,7 +217,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
         /// </summary>
         /// <param name="e">Editor</param>
         /// <param name="p">Property</param>
-        private void PropertyUpdated(DevExpress.XtraEditors.BaseEdit e, Infrastructure.Bindings.AggregatedProperties.IProperty p)
+        private void PropertyUpdated(DevExpress.XtraEditors.BaseEdit e, Csc.Infrastructure.Bindings.AggregatedProperties.IProperty p)
         {
             // The tint set in the constructor is drawn only while UseBackColor is true, so an
             // editor is highlighted exactly when its property has changed.

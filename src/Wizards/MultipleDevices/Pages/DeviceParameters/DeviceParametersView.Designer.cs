@@ -5,7 +5,7 @@ using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
-using Garvanex.Resources;
+using Csc.Resources;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 {
@@ -16,25 +16,25 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		private GarvanexTableLayoutPanel _innerTableLayout;
-		private GarvanexScrollableControl _scrollable;
-		private GarvanexTableLayoutPanel _tableLayout; 
-		private GarvanexFlowLayoutPanel _commandFlowLayout;
-		private GarvanexSimpleButton _cancelButton;
-		private GarvanexSimpleButton _applyButton; 
-		private Garvanex.Controls.UserControls.GarvanexLine _botomLine;
-		private GarvanexTextBox _deviceName;
-		private GarvanexTextBox _host;
-		private GarvanexTextBox _port;
-		private GarvanexTextBox _username;
-		private GarvanexIconEditBox _model;
-		private GarvanexIconEditBox _server;
+		private CscTableLayoutPanel _innerTableLayout;
+		private CscScrollableControl _scrollable;
+		private CscTableLayoutPanel _tableLayout; 
+		private CscFlowLayoutPanel _commandFlowLayout;
+		private CscSimpleButton _cancelButton;
+		private CscSimpleButton _applyButton; 
+		private Garvanex.Controls.UserControls.CscLine _botomLine;
+		private CscTextBox _deviceName;
+		private CscTextBox _host;
+		private CscTextBox _port;
+		private CscTextBox _username;
+		private CscIconEditBox _model;
+		private CscIconEditBox _server;
 		private System.Windows.Forms.TableLayoutPanel _incrementTable;
-		private GarvanexCheckEdit _isIncrement;
-		private GarvanexTextEdit _increment;
-		private GarvanexLabel _IncrementDescription;
-		private GarvanexCheckedPasswordBox2 _password;
-		private GarvanexCheckBox _secureConnection;
+		private CscCheckEdit _isIncrement;
+		private CscTextEdit _increment;
+		private CscLabel _IncrementDescription;
+		private CscCheckedPasswordBox2 _password;
+		private CscCheckBox _secureConnection;
 		
 
 		/// <summary> 
@@ -60,25 +60,25 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DeviceParametersView));
-			this._innerTableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._password = new Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2();
-			this._server = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
-			this._deviceName = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._host = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._port = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._username = new Garvanex.Controls.UserControls.GarvanexTextBox();
-			this._model = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+			this._innerTableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._password = new Garvanex.Controls.UserControls.CscCheckedPasswordBox2();
+			this._server = new Garvanex.Controls.UserControls.CscIconEditBox();
+			this._deviceName = new Garvanex.Controls.UserControls.CscTextBox();
+			this._host = new Garvanex.Controls.UserControls.CscTextBox();
+			this._port = new Garvanex.Controls.UserControls.CscTextBox();
+			this._username = new Garvanex.Controls.UserControls.CscTextBox();
+			this._model = new Garvanex.Controls.UserControls.CscIconEditBox();
 			this._incrementTable = new System.Windows.Forms.TableLayoutPanel();
-			this._isIncrement = new Garvanex.Controls.Controls.GarvanexCheckEdit();
-			this._increment = new Garvanex.Controls.Controls.GarvanexTextEdit();
-			this._IncrementDescription = new Garvanex.Controls.Controls.GarvanexLabel();
-			this._secureConnection = new Garvanex.Controls.UserControls.GarvanexCheckBox();
-			this._scrollable = new Garvanex.Controls.Controls.GarvanexScrollableControl();
-			this._tableLayout = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
-			this._commandFlowLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-			this._applyButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._cancelButton = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._botomLine = new Garvanex.Controls.UserControls.GarvanexLine();
+			this._isIncrement = new Garvanex.Controls.Controls.CscCheckEdit();
+			this._increment = new Garvanex.Controls.Controls.CscTextEdit();
+			this._IncrementDescription = new Garvanex.Controls.Controls.CscLabel();
+			this._secureConnection = new Garvanex.Controls.UserControls.CscCheckBox();
+			this._scrollable = new Garvanex.Controls.Controls.CscScrollableControl();
+			this._tableLayout = new Garvanex.Controls.Layouts.CscTableLayoutPanel();
+			this._commandFlowLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+			this._applyButton = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._cancelButton = new Garvanex.Controls.Controls.CscSimpleButton();
+			this._botomLine = new Garvanex.Controls.UserControls.CscLine();
 			this._innerTableLayout.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._password.CheckEditProperties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._password.TextEdit1Properties)).BeginInit();
@@ -182,8 +182,8 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 			// 
 			// _isIncrement
 			// 
-			this._isIncrement.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexCheckEdit;
-			this._isIncrement.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.RegularToolbarText;
+			this._isIncrement.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscCheckEdit;
+			this._isIncrement.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.RegularToolbarText;
 			resources.ApplyResources(this._isIncrement, "_isIncrement");
 			this._isIncrement.Name = "_isIncrement";
 			this._isIncrement.Properties.AutoHeight = ((bool)(resources.GetObject("_isIncrement.Properties.AutoHeight")));
@@ -192,15 +192,15 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 			// 
 			// _increment
 			// 
-			this._increment.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexTextEdit;
-			this._increment.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ToolbarHeader;
+			this._increment.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscTextEdit;
+			this._increment.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ToolbarHeader;
 			resources.ApplyResources(this._increment, "_increment");
 			this._increment.Name = "_increment";
 			// 
 			// _IncrementDescription
 			// 
-			this._IncrementDescription.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexCheckEdit;
-			this._IncrementDescription.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ReportComboBox;
+			this._IncrementDescription.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscCheckEdit;
+			this._IncrementDescription.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ReportComboBox;
 			resources.ApplyResources(this._IncrementDescription, "_IncrementDescription");
 			this._IncrementDescription.Name = "_IncrementDescription";
 			// 
@@ -240,21 +240,21 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 			resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
 			this._commandFlowLayout.Controls.Add(this._applyButton);
 			this._commandFlowLayout.Controls.Add(this._cancelButton);
-			this._commandFlowLayout.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexFlowLayoutPanel;
+			this._commandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscFlowLayoutPanel;
 			this._commandFlowLayout.Name = "_commandFlowLayout";
 			// 
 			// _applyButton
 			// 
-			this._applyButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexSimpleButton;
-			this._applyButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ToolbarText;
+			this._applyButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscSimpleButton;
+			this._applyButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ToolbarText;
 			resources.ApplyResources(this._applyButton, "_applyButton");
 			this._applyButton.Name = "_applyButton";
 			this._applyButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 
 			// _cancelButton
 			// 
-			this._cancelButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.GarvanexSimpleButton;
-			this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ToolbarText;
+			this._cancelButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.CscSimpleButton;
+			this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ToolbarText;
 			resources.ApplyResources(this._cancelButton, "_cancelButton");
 			this._cancelButton.Name = "_cancelButton";
 			this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;

@@ -3,16 +3,16 @@ using System.Drawing;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.AggregatedProperties;
-using Garvanex.Resources;
+using Csc.Data;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.AggregatedProperties;
+using Csc.Resources;
 using DevExpress.XtraEditors;
-using Globals = Garvanex.Data.Globals;
+using Globals = Csc.Data.Globals;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 {
-	public partial class DeviceParametersView : GarvanexXtraView
+	public partial class DeviceParametersView : CscXtraView
 	{
 		public DeviceParametersView()
 		{
@@ -28,8 +28,8 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 			// The highlight color is set once here but only shows where PropertyUpdated sets
 			// UseBackColor, so an unchanged field keeps its normal look.
 			_deviceName.TextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
-			_model.GarvanexIconTextEditButton.IconTextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
-			_server.GarvanexIconTextEditButton.IconTextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
+			_model.CscIconTextEditButton.IconTextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
+			_server.CscIconTextEditButton.IconTextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
 			_host.TextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
 			_port.TextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
 			_username.TextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
@@ -61,15 +61,15 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 			// The model and server editors take their text and their icon from the same property,
 			// so each needs two bindings.
 			ControlBindings.AddBinding(
-				_model.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
+				_model.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
 				DeviceParametersViewModel.ModelProperty, x => x.Text);
 
 			ControlBindings.AddBinding(
-				_model.GarvanexIconTextEditButton.IconTextEdit, x => x.Image,
+				_model.CscIconTextEditButton.IconTextEdit, x => x.Image,
 				DeviceParametersViewModel.ModelProperty, x => x.Image);
 
 			ControlBindings.AddCommandBinding(
-				this._model.GarvanexIconTextEditButton.SimpleButton, DeviceParametersViewModel.ChangeModelCommand);
+				this._model.CscIconTextEditButton.SimpleButton, DeviceParametersViewModel.ChangeModelCommand);
 
 			ControlBindings.AddBinding(
 				this._host.TextEdit, x => x.EditValue,
@@ -94,15 +94,15 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 				DeviceParametersViewModel.SecureProperty, x => x.Value);
 
 			ControlBindings.AddBinding(
-				this._server.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
+				this._server.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
 				DeviceParametersViewModel.ServerProperty, x => x.Text);
 
 			ControlBindings.AddBinding(
-				this._server.GarvanexIconTextEditButton.IconTextEdit, x => x.Image,
+				this._server.CscIconTextEditButton.IconTextEdit, x => x.Image,
 				DeviceParametersViewModel.ServerProperty, x => x.Image);
 
 			ControlBindings.AddCommandBinding(
-				this._server.GarvanexIconTextEditButton.SimpleButton, DeviceParametersViewModel.ChangeServerCommand);
+				this._server.CscIconTextEditButton.SimpleButton, DeviceParametersViewModel.ChangeServerCommand);
 
 			// Подсвечивание обновленных полей
 
@@ -111,11 +111,11 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 				PropertyUpdated);
 
 			ControlBindings.AddActionBinding(
-			_model.GarvanexIconTextEditButton.IconTextEdit, DeviceParametersViewModel.ModelProperty, x => x.IsChanged,
+			_model.CscIconTextEditButton.IconTextEdit, DeviceParametersViewModel.ModelProperty, x => x.IsChanged,
 			PropertyUpdated);
 
 			ControlBindings.AddActionBinding(
-			_server.GarvanexIconTextEditButton.IconTextEdit, DeviceParametersViewModel.ServerProperty, x => x.IsChanged,
+			_server.CscIconTextEditButton.IconTextEdit, DeviceParametersViewModel.ServerProperty, x => x.IsChanged,
 			PropertyUpdated);
 
 			ControlBindings.AddActionBinding(

@@ -27,18 +27,18 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameter
 		{
 			this.components = new Container();
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(FoundServerParametersView));
-			this._connectionListWrapper = new GarvanexWrapper();
-			this._connectionsList = new GarvanexListBox();
-			this._innerTableLayout = new GarvanexTableLayoutPanel();
-			this._failoverCluster = new GarvanexIconEditBox();
-			this._title = new GarvanexTextBox();
-			this._failoverNode = new GarvanexCheckBox();
-			this._scrollable = new GarvanexScrollableControl();
-			this._tableLayout = new GarvanexTableLayoutPanel();
-			this._commandFlowLayout = new GarvanexFlowLayoutPanel();
-			this._applyButton = new GarvanexSimpleButton();
-			this._cancelButton = new GarvanexSimpleButton();
-			this._botomLine = new GarvanexLine();
+			this._connectionListWrapper = new CscWrapper();
+			this._connectionsList = new CscListBox();
+			this._innerTableLayout = new CscTableLayoutPanel();
+			this._failoverCluster = new CscIconEditBox();
+			this._title = new CscTextBox();
+			this._failoverNode = new CscCheckBox();
+			this._scrollable = new CscScrollableControl();
+			this._tableLayout = new CscTableLayoutPanel();
+			this._commandFlowLayout = new CscFlowLayoutPanel();
+			this._applyButton = new CscSimpleButton();
+			this._cancelButton = new CscSimpleButton();
+			this._botomLine = new CscLine();
 			this._connectionListWrapper.Panel.SuspendLayout();
 			this._connectionListWrapper.SuspendLayout();
 			((ISupportInitialize)this._connectionsList).BeginInit();
@@ -61,7 +61,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameter
 			// 
 			// _connectionsList
 			// 
-			this._connectionsList.GarvanexControlProperties.UiStyleConrtollerStyle = Style.ListBox;
+			this._connectionsList.CscControlProperties.UiStyleConrtollerStyle = Style.ListBox;
 			resources.ApplyResources(this._connectionsList, "_connectionsList");
 			this._connectionsList.Name = "_connectionsList";
 			this._connectionsList.SelectionMode = SelectionMode.None;
@@ -119,22 +119,22 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameter
 			resources.ApplyResources(this._commandFlowLayout, "_commandFlowLayout");
 			this._commandFlowLayout.Controls.Add(this._applyButton);
 			this._commandFlowLayout.Controls.Add(this._cancelButton);
-			this._commandFlowLayout.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandPanel;
+			this._commandFlowLayout.CscControlProperties.ControlStyle = ControlStyleKind.CommandPanel;
 			this._commandFlowLayout.Name = "_commandFlowLayout";
 			// 
 			// _applyButton
 			// 
 			resources.ApplyResources(this._applyButton, "_applyButton");
-			this._applyButton.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandButton;
-			this._applyButton.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+			this._applyButton.CscControlProperties.ControlStyle = ControlStyleKind.CommandButton;
+			this._applyButton.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
 			this._applyButton.Name = "_applyButton";
 			this._applyButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 
 			// _cancelButton
 			// 
 			resources.ApplyResources(this._cancelButton, "_cancelButton");
-			this._cancelButton.GarvanexControlProperties.ControlStyle = ControlStyleKind.CommandButton;
-			this._cancelButton.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+			this._cancelButton.CscControlProperties.ControlStyle = ControlStyleKind.CommandButton;
+			this._cancelButton.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
 			this._cancelButton.Name = "_cancelButton";
 			this._cancelButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
 			// 
@@ -167,17 +167,17 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameter
 		}
 		#endregion
 
-		private GarvanexTableLayoutPanel _innerTableLayout;
-		private GarvanexScrollableControl _scrollable;
-		private GarvanexTableLayoutPanel _tableLayout;
-		private GarvanexFlowLayoutPanel _commandFlowLayout;
-		private GarvanexSimpleButton _applyButton;
-		private GarvanexLine _botomLine;
-		private GarvanexTextBox _title;
-		private GarvanexWrapper _connectionListWrapper;
-		private GarvanexListBox _connectionsList;
-		private GarvanexSimpleButton _cancelButton;
-		private GarvanexCheckBox _failoverNode;
-		private GarvanexIconEditBox _failoverCluster;
+		private CscTableLayoutPanel _innerTableLayout;
+		private CscScrollableControl _scrollable;
+		private CscTableLayoutPanel _tableLayout;
+		private CscFlowLayoutPanel _commandFlowLayout;
+		private CscSimpleButton _applyButton;
+		private CscLine _botomLine;
+		private CscTextBox _title;
+		private CscWrapper _connectionListWrapper;
+		private CscListBox _connectionsList;
+		private CscSimpleButton _cancelButton;
+		private CscCheckBox _failoverNode;
+		private CscIconEditBox _failoverCluster;
 	}
 }

@@ -2,15 +2,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.AggregatedProperties;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.AggregatedProperties;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameters
 {
 	#region Class FoundServerParametersView
-	public partial class FoundServerParametersView : GarvanexXtraView
+	public partial class FoundServerParametersView : CscXtraView
 	{
 		#region Properties
 		public FoundServerParametersViewModel FoundServerParametersViewModel => (FoundServerParametersViewModel)ViewModel;
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameter
 			// These lines only set the highlight color. PropertyUpdated decides when it is
 			// actually used.
 			_title.TextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
-			_failoverCluster.GarvanexIconTextEditButton.IconTextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
+			_failoverCluster.CscIconTextEditButton.IconTextEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
 			_failoverNode.CheckEdit.Properties.Appearance.BackColor = UiGlobals.UpdatedFieldColor;
 		}
 		#endregion
@@ -35,12 +35,12 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameter
 			ControlBindings.AddBinding(_failoverNode.CheckEdit, x => x.EditValue, FoundServerParametersViewModel.IsFailoverNodeProperty, x => x.Value);
 			// The cluster binding is one-way, so the cluster changes only through
 			// ChangeFailoverClusterCommand on the adjacent button.
-			ControlBindings.AddOneWayBinding(_failoverCluster.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, FoundServerParametersViewModel.FailoverClusterProperty, x => x.Text);
-			ControlBindings.AddOneWayBinding(_failoverCluster.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, FoundServerParametersViewModel.FailoverClusterProperty, x => x.Image);
-			ControlBindings.AddCommandBinding(_failoverCluster.GarvanexIconTextEditButton.SimpleButton, FoundServerParametersViewModel.ChangeFailoverClusterCommand);
+			ControlBindings.AddOneWayBinding(_failoverCluster.CscIconTextEditButton.IconTextEdit, x => x.EditValue, FoundServerParametersViewModel.FailoverClusterProperty, x => x.Text);
+			ControlBindings.AddOneWayBinding(_failoverCluster.CscIconTextEditButton.IconTextEdit, x => x.Image, FoundServerParametersViewModel.FailoverClusterProperty, x => x.Image);
+			ControlBindings.AddCommandBinding(_failoverCluster.CscIconTextEditButton.SimpleButton, FoundServerParametersViewModel.ChangeFailoverClusterCommand);
 			ControlBindings.AddActionBinding(_title.TextEdit, FoundServerParametersViewModel.TitleProperty, x => x.IsChanged, PropertyUpdated);
 			ControlBindings.AddActionBinding(_failoverNode.CheckEdit, FoundServerParametersViewModel.IsFailoverNodeProperty, x => x.IsChanged, PropertyUpdated);
-			ControlBindings.AddActionBinding(_failoverCluster.GarvanexIconTextEditButton.IconTextEdit, FoundServerParametersViewModel.FailoverClusterProperty, x => x.IsChanged, PropertyUpdated);
+			ControlBindings.AddActionBinding(_failoverCluster.CscIconTextEditButton.IconTextEdit, FoundServerParametersViewModel.FailoverClusterProperty, x => x.IsChanged, PropertyUpdated);
 			// This is assigned directly rather than through ControlBindings, so UnbindViewModel
 			// has to reset it separately.
 			_connectionsList.DataSource = FoundServerParametersViewModel.Connections;

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using CentralServer;
-using Garvanex.Infrastructure.Annotations;
-using Garvanex.Infrastructure.Bindings.AggregatedProperties;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Utililities;
+using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings.AggregatedProperties;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids;
-using Garvanex.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameters
 {
@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameter
         /// Exists only while exactly one server is picked. It mirrors that server's network servers
         /// into Connections and must be stopped before another server is shown.
         /// </summary>
-        private BindingListSynchronizationManager<IGarvanexFoundNetworkServer, string> _bindingListSynchronizationManager;
+        private BindingListSynchronizationManager<ICscFoundNetworkServer, string> _bindingListSynchronizationManager;
 
         #endregion
 

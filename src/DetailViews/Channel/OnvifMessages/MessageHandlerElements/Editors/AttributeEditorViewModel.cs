@@ -1,10 +1,10 @@
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements.Editors {
     using System;
     using System.Linq;
-    using Garvanex.Infrastructure.Annotations;
-    using Garvanex.Infrastructure.Bindings;
-    using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Validation;
+    using Csc.Infrastructure.Annotations;
+    using Csc.Infrastructure.Bindings;
+    using Csc.Infrastructure.Bindings.Commands;
+    using Csc.Infrastructure.Validation;
     using Shell.Properties;
     using VMSManagedDevices.Serialization.Data;
 

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Tools;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using DevExpress.Utils;
@@ -16,31 +16,31 @@ using Garvanex.Controls.Layouts;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements.Editors {
     /// <summary> Editor view for a message handler condition.</summary>
-    public class ConditionEditorView : GarvanexXtraView {
+    public class ConditionEditorView : CscXtraView {
 
         /// <summary>Control tools.</summary>
         private readonly ControlFocusHandler _controlFocusHandler;
 
         private IContainer components;
-        private GarvanexFlowLayoutPanel _leftActionLayout;
-        private GarvanexLabel _caption;
-        private GarvanexLine garvanexLine1;
-        private GarvanexScrollableControl _scrollable;
-        private GarvanexTableLayoutPanel _innerTableLayout;
-        private GarvanexFlowLayoutPanel _commandFlowLayout;
-        private GarvanexSimpleButton _apply;
-        private GarvanexSimpleButton _cancel;
-        private GarvanexLine _botomLine;
-        private GarvanexTextBox _name;
-        private GarvanexWrapper _expressionWrapper;
-        private GarvanexCheckBox _isCaseSensitive;
-        private GarvanexMemoEdit _expression;
-        private GarvanexCheckBox _isRegExp;
-        private GarvanexWrapper _xPathWrapper;
-        private GarvanexMemoEdit _xPath;
-        private GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
-        private GarvanexSimpleButton _selectNode;
-        private GarvanexSimpleButton _evaluate;
+        private CscFlowLayoutPanel _leftActionLayout;
+        private CscLabel _caption;
+        private CscLine garvanexLine1;
+        private CscScrollableControl _scrollable;
+        private CscTableLayoutPanel _innerTableLayout;
+        private CscFlowLayoutPanel _commandFlowLayout;
+        private CscSimpleButton _apply;
+        private CscSimpleButton _cancel;
+        private CscLine _botomLine;
+        private CscTextBox _name;
+        private CscWrapper _expressionWrapper;
+        private CscCheckBox _isCaseSensitive;
+        private CscMemoEdit _expression;
+        private CscCheckBox _isRegExp;
+        private CscWrapper _xPathWrapper;
+        private CscMemoEdit _xPath;
+        private CscFlowLayoutPanel garvanexFlowLayoutPanel1;
+        private CscSimpleButton _selectNode;
+        private CscSimpleButton _evaluate;
 
         /// <exclude />
         public ConditionEditorView() {
@@ -173,25 +173,25 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
         private void InitializeComponent() {
             components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ConditionEditorView));
-            _expressionWrapper = new GarvanexWrapper();
-            _expression = new GarvanexMemoEdit();
-            _xPathWrapper = new GarvanexWrapper();
-            _xPath = new GarvanexMemoEdit();
-            _scrollable = new GarvanexScrollableControl();
-            _innerTableLayout = new GarvanexTableLayoutPanel();
-            _isCaseSensitive = new GarvanexCheckBox();
-            _name = new GarvanexTextBox();
-            _isRegExp = new GarvanexCheckBox();
-            _botomLine = new GarvanexLine();
-            _commandFlowLayout = new GarvanexFlowLayoutPanel();
-            _apply = new GarvanexSimpleButton();
-            _cancel = new GarvanexSimpleButton();
-            garvanexLine1 = new GarvanexLine();
-            _leftActionLayout = new GarvanexFlowLayoutPanel();
-            _caption = new GarvanexLabel();
-            garvanexFlowLayoutPanel1 = new GarvanexFlowLayoutPanel();
-            _selectNode = new GarvanexSimpleButton();
-            _evaluate = new GarvanexSimpleButton();
+            _expressionWrapper = new CscWrapper();
+            _expression = new CscMemoEdit();
+            _xPathWrapper = new CscWrapper();
+            _xPath = new CscMemoEdit();
+            _scrollable = new CscScrollableControl();
+            _innerTableLayout = new CscTableLayoutPanel();
+            _isCaseSensitive = new CscCheckBox();
+            _name = new CscTextBox();
+            _isRegExp = new CscCheckBox();
+            _botomLine = new CscLine();
+            _commandFlowLayout = new CscFlowLayoutPanel();
+            _apply = new CscSimpleButton();
+            _cancel = new CscSimpleButton();
+            garvanexLine1 = new CscLine();
+            _leftActionLayout = new CscFlowLayoutPanel();
+            _caption = new CscLabel();
+            garvanexFlowLayoutPanel1 = new CscFlowLayoutPanel();
+            _selectNode = new CscSimpleButton();
+            _evaluate = new CscSimpleButton();
             _expressionWrapper.Panel.SuspendLayout();
             _expressionWrapper.SuspendLayout();
             ((ISupportInitialize) _expression.Properties).BeginInit();
@@ -224,8 +224,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             // _expression
             //
             _expression.CausesValidation = false;
-            _expression.GarvanexControlProperties.ControlStyle = ControlStyleKind.Memo;
-            _expression.GarvanexControlProperties.UiStyleConrtollerStyle = Style.MemoEdit;
+            _expression.CscControlProperties.ControlStyle = ControlStyleKind.Memo;
+            _expression.CscControlProperties.UiStyleConrtollerStyle = Style.MemoEdit;
             resources.ApplyResources(_expression, "_expression");
             _expression.Name = "_expression";
             _expression.Properties.PreferredHeightLinesCount = 2;
@@ -246,8 +246,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             // _xPath
             //
             _xPath.CausesValidation = false;
-            _xPath.GarvanexControlProperties.ControlStyle = ControlStyleKind.Memo;
-            _xPath.GarvanexControlProperties.UiStyleConrtollerStyle = Style.MemoEdit;
+            _xPath.CscControlProperties.ControlStyle = ControlStyleKind.Memo;
+            _xPath.CscControlProperties.UiStyleConrtollerStyle = Style.MemoEdit;
             resources.ApplyResources(_xPath, "_xPath");
             _xPath.Name = "_xPath";
             _xPath.Properties.PreferredHeightLinesCount = 2;
@@ -325,22 +325,22 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             resources.ApplyResources(_commandFlowLayout, "_commandFlowLayout");
             _commandFlowLayout.Controls.Add(_apply);
             _commandFlowLayout.Controls.Add(_cancel);
-            _commandFlowLayout.GarvanexControlProperties.ControlStyle = ControlStyleKind.ActionPanel;
+            _commandFlowLayout.CscControlProperties.ControlStyle = ControlStyleKind.ActionPanel;
             _commandFlowLayout.Name = "_commandFlowLayout";
             //
             // _apply
             //
             resources.ApplyResources(_apply, "_apply");
-            _apply.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-            _apply.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+            _apply.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+            _apply.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
             _apply.Name = "_apply";
             _apply.ShowFocusRectangle = DefaultBoolean.True;
             //
             // _cancel
             //
             resources.ApplyResources(_cancel, "_cancel");
-            _cancel.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-            _cancel.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+            _cancel.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+            _cancel.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
             _cancel.Name = "_cancel";
             _cancel.ShowFocusRectangle = DefaultBoolean.True;
             //
@@ -355,15 +355,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             //
             resources.ApplyResources(_leftActionLayout, "_leftActionLayout");
             _leftActionLayout.Controls.Add(_caption);
-            _leftActionLayout.GarvanexControlProperties.ControlStyle = ControlStyleKind.ActionPanel;
+            _leftActionLayout.CscControlProperties.ControlStyle = ControlStyleKind.ActionPanel;
             _leftActionLayout.Name = "_leftActionLayout";
             //
             // _caption
             //
             _caption.AutoEllipsis = true;
             resources.ApplyResources(_caption, "_caption");
-            _caption.GarvanexControlProperties.ControlStyle = ControlStyleKind.Caption;
-            _caption.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Caption;
+            _caption.CscControlProperties.ControlStyle = ControlStyleKind.Caption;
+            _caption.CscControlProperties.UiStyleConrtollerStyle = Style.Caption;
             _caption.Name = "_caption";
             //
             // garvanexFlowLayoutPanel1
@@ -377,8 +377,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             //
             resources.ApplyResources(_selectNode, "_selectNode");
             _selectNode.AutoWidthInLayoutControl = true;
-            _selectNode.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-            _selectNode.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+            _selectNode.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+            _selectNode.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
             _selectNode.Name = "_selectNode";
             _selectNode.ShowFocusRectangle = DefaultBoolean.False;
             //
@@ -386,8 +386,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             //
             resources.ApplyResources(_evaluate, "_evaluate");
             _evaluate.AutoWidthInLayoutControl = true;
-            _evaluate.GarvanexControlProperties.ControlStyle = ControlStyleKind.Button;
-            _evaluate.GarvanexControlProperties.UiStyleConrtollerStyle = Style.Button;
+            _evaluate.CscControlProperties.ControlStyle = ControlStyleKind.Button;
+            _evaluate.CscControlProperties.UiStyleConrtollerStyle = Style.Button;
             _evaluate.Name = "_evaluate";
             _evaluate.ShowFocusRectangle = DefaultBoolean.False;
             //

@@ -25,9 +25,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DefaultEditorView));
-            this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._leftActionLayout = new Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel();
-            this._caption = new Garvanex.Controls.Controls.GarvanexLabel();
+            this.garvanexLine1 = new Garvanex.Controls.UserControls.CscLine();
+            this._leftActionLayout = new Garvanex.Controls.Layouts.CscFlowLayoutPanel();
+            this._caption = new Garvanex.Controls.Controls.CscLabel();
             this._leftActionLayout.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -42,15 +42,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             // 
             resources.ApplyResources(this._leftActionLayout, "_leftActionLayout");
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.ControlLayoutCaption;
+            this._leftActionLayout.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.ControlLayoutCaption;
             this._leftActionLayout.Name = "_leftActionLayout";
             // 
             // _caption
             // 
             this._caption.AutoEllipsis = true;
             resources.ApplyResources(this._caption, "_caption");
-            this._caption.GarvanexControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.Caption;
-            this._caption.GarvanexControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.GroupCaption;
+            this._caption.CscControlProperties.ControlStyle = global::Garvanex.Controls.Helpers.ControlStyleKind.Caption;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = global::Garvanex.Controls.Helpers.StyleControllers.Style.GroupCaption;
             this._caption.Name = "_caption";
             // 
             // DefaultEditorView
@@ -69,8 +69,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
 
         #endregion
 
-        private Garvanex.Controls.Layouts.GarvanexFlowLayoutPanel _leftActionLayout;
-        private Garvanex.Controls.Controls.GarvanexLabel _caption;
-        private Garvanex.Controls.UserControls.GarvanexLine garvanexLine1;
+        private Garvanex.Controls.Layouts.CscFlowLayoutPanel _leftActionLayout;
+        private Garvanex.Controls.Controls.CscLabel _caption;
+        private Garvanex.Controls.UserControls.CscLine garvanexLine1;
     }
 }

@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid;
-using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Validation;
+using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements.Editors

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-using Garvanex.Infrastructure.Annotations;
+using Csc.Infrastructure.Annotations;
 
 namespace Garvanex.Shell.Data.VideoAnalytics.ZoneCounters;
 

@@ -11,7 +11,7 @@ namespace Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase
     /// Page for editing the data schema. The schema lives in the parent's DbConfig, not on the
     /// resource.
     /// </summary>
-    public class TimeSeriesDatabaseConfigurationViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class TimeSeriesDatabaseConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private CentralServer.TimeSeriesDatabase _resource;
         private DbSchema _oldDbSchema;

@@ -12,7 +12,7 @@ namespace Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase
     /// Page for the general settings. Title and IsEnabled are written to the resource, and the
     /// interval and retention go to the parent's DbConfig.
     /// </summary>
-    public class TimeSeriesDatabaseDetailViewModel : CscPageViewModel, ITitleProvider, ICSObjectPageViewModel
+    public class TimeSeriesDatabaseDetailViewModel : GarvanexPageViewModel, ITitleProvider, ICSObjectPageViewModel
     {
         private bool _isEnabled;
         private int _maxDaysToKeep;

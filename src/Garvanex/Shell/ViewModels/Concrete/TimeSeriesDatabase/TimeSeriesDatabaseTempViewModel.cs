@@ -9,7 +9,7 @@ namespace Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase
     /// <summary>
     /// Raw JSON page. Only ConfigJson is written back, and ClientConfigJson is display-only.
     /// </summary>
-    public class TimeSeriesDatabaseTempViewModel : CscPageViewModel, ICSObjectPageViewModel
+    public class TimeSeriesDatabaseTempViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private string _clientConfigJson;
         private string _configJson;

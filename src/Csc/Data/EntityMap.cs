@@ -1,0 +1,144 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+using Newtonsoft.Json;
+
+namespace Csc.Data
+{
+    /// <summary>
+    /// The objects of type <typeparamref name="T"/> by id. Server objects are keyed by their own id.
+    /// </summary>
+    public class EntityMap<T> : IEntityMap, IReadOnlyEntityMap<T>
+    {
+        private readonly Dictionary<int, T> _items = new Dictionary<int, T>();
+        private ILookup<string, int> _titleIndex;
+
+        public int Count => _items.Count;
+
+        public ICollection<T> Values => _items.Values;
+
+        public IEnumerable<int> Keys => _items.Keys;
+
+        IEnumerable<T> IReadOnlyDictionary<int, T>.Values => _items.Values;
+
+        IEnumerable IReadOnlyEntityMap.Values => _items.Values;
+
+        public T this[int id] => _items[id];
+
+        public bool ContainsKey(int id)
+        {
+            return _items.ContainsKey(id);
+        }
+
+        public bool TryGetValue(int id, out T item)
+        {
+            return _items.TryGetValue(id, out item);
+        }
+
+        public bool TryGetItem(int id, out T item)
+        {
+            return _items.TryGetValue(id, out item);
+        }
+
+        bool IReadOnlyEntityMap.TryGetItem(int id, out object item)
+        {
+            var found = _items.TryGetValue(id, out var value);
+            item = value;
+            return found;
+        }
+
+        public T GetValueOrDefault(int id)
+        {
+            return _items.TryGetValue(id, out var item) ? item : default(T);
+        }
+
+        public void AddOrUpdate(int id, T item)
+        {
+            _items[id] = item;
+            _titleIndex = null;
+        }
+
+        void IEntityMap.AddOrUpdate(int id, object item)
+        {
+            AddOrUpdate(id, (T)item);
+        }
+
+        public bool Remove(int id)
+        {
+            _titleIndex = null;
+            return _items.Remove(id);
+        }
+
+        public void Clear()
+        {
+            _items.Clear();
+            _titleIndex = null;
+        }
+
+        public void CreateIndices()
+        {
+            if (_titleIndex == null)
+            {
+                RecreateIndices();
+            }
+        }
+
+        public void RecreateIndices()
+        {
+            _titleIndex = _items.Where(x => x.Value is IResource).ToLookup(x => ((IResource)x.Value).Title ?? string.Empty, x => x.Key, StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// The ids of the resources with the title (case ignored).
+        /// </summary>
+        public IEnumerable<int> GetIdsByTitle(string title)
+        {
+            CreateIndices();
+            return _titleIndex[title ?? string.Empty];
+        }
+
+        /// <summary>
+        /// A map with copies of the objects, so that changing a copy leaves this map as it is.
+        /// </summary>
+        public EntityMap<T> DeepCopy()
+        {
+            var copy = new EntityMap<T>();
+            foreach (var pair in _items)
+            {
+                copy._items[pair.Key] = DeepCopyItem(pair.Value);
+            }
+            return copy;
+        }
+
+        IEntityMap IEntityMap.DeepCopy()
+        {
+            return DeepCopy();
+        }
+
+        public IEnumerator<KeyValuePair<int, T>> GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        internal static T DeepCopyItem(T item)
+        {
+            if (item == null)
+            {
+                return item;
+            }
+            if (item is ICloneable cloneable)
+            {
+                return (T)cloneable.Clone();
+            }
+            var settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto };
+            return (T)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(item, settings), item.GetType(), settings);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Threading;
+
+namespace Csc.Data
+{
+    /// <summary>
+    /// Temporary ids for objects made in the console and not yet saved: negative, so they never meet
+    /// the positive ids the server gives on save; each call returns a new one.
+    /// </summary>
+    public class IdGenerator
+    {
+        private int _lastId;
+
+        public int GetNextId()
+        {
+            return Interlocked.Decrement(ref _lastId);
+        }
+    }
+}

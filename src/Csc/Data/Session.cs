@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using CentralServer;
+
+namespace Csc.Data
+{
+    /// <summary>
+    /// The console's work with one logged-in connection: the cached configuration
+    /// (<see cref="DataReader"/>), saves and server calls (<see cref="DataManager"/>), new ids, and what
+    /// the login tells about the server, its licence and the user's rights. Connected and Disconnected
+    /// follow the connection's login; they are raised on the synchronization context the session was
+    /// made on (the console's UI thread).
+    /// </summary>
+    public class Session : IDisposable
+    {
+        private readonly ISet<Feature> _allowedFeatures = new HashSet<Feature>();
+        private readonly ISet<Feature> _disabledFeatures = new HashSet<Feature>();
+        private readonly object _sync = new object();
+        private readonly SynchronizationContext _synchronizationContext;
+        private AdminSession _watchedAdminSession;
+        private bool _isActive;
+        private bool _disposed;
+
+        public Session(CscConnection connection)
+        {
+            Connection = connection ?? throw new ArgumentNullException(nameof(connection));
+            _synchronizationContext = SynchronizationContext.Current;
+            DataManager = connection.DataManager;
+            DataReader = new DataReader(DataManager);
+            IdGenerator = new IdGenerator();
+            _isActive = connection.ConnectionState == ConnectionState.Authorized;
+            Connection.ConnectionStateChanged += Connection_ConnectionStateChanged;
+            WatchAdminSession(connection.GetCurrentSession().AdminSession);
+        }
+
+        /// <summary>
+        /// Raised when the connection is logged in again after a loss.
+        /// </summary>
+        public event EventHandler Connected;
+
+        /// <summary>
+        /// Raised when the connection's login is lost.
+        /// </summary>
+        public event EventHandler Disconnected;
+
+        public CscConnection Connection { get; }
+
+        public DataReader DataReader { get; }
+
+        public DataManager DataManager { get; }
+
+        public IdGenerator IdGenerator { get; }
+
+        /// <summary>
+        /// The connection is logged in.
+        /// </summary>
+        public bool IsActive => _isActive;
+
+        public License License { get; private set; }
+
+        /// <summary>
+        /// The server the console is connected to.
+        /// </summary>
+        public Server Server { get; private set; }
+
+        /// <summary>
+        /// The functions on offer: those of the licence, with the development settings' overrides.
+        /// </summary>
+        public ICollection<Feature> Features { get; private set; } = new SortedSet<Feature>();
+
+        public ICollection<AdminPermissions> AdminPermissions { get; private set; } = new SortedSet<AdminPermissions>();
+
+        public ICollection<AdminPermissions> AllAdminPermissions { get; } = new SortedSet<AdminPermissions>(Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>());
+
+        public ICollection<CSObjectTypes> AllowedObjectTypes { get; private set; } = new SortedSet<CSObjectTypes>();
+
+        public bool IsCentralServer => Server != null && Server.IsCentral();
+
+        /// <summary>
+        /// The server the console is connected to mirrors a central server.
+        /// </summary>
+        public bool IsCentralServerMirror => Server != null && Server.Roles.HasFlag(ServerRoles.Mirror);
+
+        /// <summary>
+        /// The logged-in user.
+        /// </summary>
+        public int UserId { get; private set; }
+
+        /// <summary>
+        /// The id of the system: the key of the server the console is connected to.
+        /// </summary>
+        public string SystemId => Server?.Key;
+
+        /// <summary>
+        /// The user sees the system folder (the root of all folders).
+        /// </summary>
+        public bool IsSystemFolderAccessible => DataReader.Cache.ContainsItem(BuiltInResources.SystemFolderId);
+
+        /// <summary>
+        /// Resources may be sorted into folders: the licence offers folders.
+        /// </summary>
+        public bool IsFoldersAllowed => Features.Contains(Feature.Folders);
+
+        /// <summary>
+        /// The folder new resources go to: the system folder when the user sees it, else the first
+        /// folder the user is given; 0 when the user has none.
+        /// </summary>
+        public int DefaultFolderId
+        {
+            get
+            {
+                if (IsSystemFolderAccessible)
+                {
+                    return BuiltInResources.SystemFolderId;
+                }
+
+                var relation = DataReader.GetLookupData().GetUserFolderRelationsByUserIdLookup()[UserId].OrderBy(x => x.FolderId).FirstOrDefault();
+                return relation?.FolderId ?? 0;
+            }
+        }
+
+        /// <summary>
+        /// The default folder when the user has one, else the system folder, so that a new resource
+        /// always gets a folder.
+        /// </summary>
+        public int SafeDefaultFolderId
+        {
+            get
+            {
+                var folderId = DefaultFolderId;
+                return folderId != 0 ? folderId : BuiltInResources.SystemFolderId;
+            }
+        }
+
+        /// <summary>
+        /// Adds features to and removes features from those of the licence (development settings).
+        /// </summary>
+        public void OverrideFeatures(IEnumerable<Feature> allowed, IEnumerable<Feature> disabled)
+        {
+            _allowedFeatures.Clear();
+            _disabledFeatures.Clear();
+            foreach (var feature in allowed ?? Enumerable.Empty<Feature>())
+            {
+                _allowedFeatures.Add(feature);
+            }
+
+            foreach (var feature in disabled ?? Enumerable.Empty<Feature>())
+            {
+                _disabledFeatures.Add(feature);
+            }
+
+            UpdateFeatures();
+        }
+
+        /// <summary>
+        /// Reads what the console needs from the server: the configuration, the licence, the server
+        /// and the user's rights.
+        /// </summary>
+        public async Task InitializeAsync(CancellationToken cancellationToken = default(CancellationToken))
+        {
+            await Connection.EnsureConnectionAsync(cancellationToken).ConfigureAwait(false);
+            await DataReader.LoadResourcesAsync(cancellationToken).ConfigureAwait(false);
+            cancellationToken.ThrowIfCancellationRequested();
+            await Task.Run(() => ReadSessionInfo(), cancellationToken).ConfigureAwait(false);
+        }
+
+        public void Dispose()
+        {
+            if (_disposed)
+            {
+                return;
+            }
+
+            _disposed = true;
+            Connection.ConnectionStateChanged -= Connection_ConnectionStateChanged;
+            WatchAdminSession(null);
+        }
+
+        private void ReadSessionInfo()
+        {
+            var info = DataManager.Do(x => x.GetSessionInfo());
+            License = info.License;
+            UserId = info.UserId;
+            Server = DataReader.GetCachedItem<Server>(info.ServerId);
+            AdminPermissions = new SortedSet<AdminPermissions>(info.AdminPermissions ?? Enumerable.Empty<AdminPermissions>());
+            AllowedObjectTypes = new SortedSet<CSObjectTypes>(info.AllowedObjectTypes ?? Enumerable.Empty<CSObjectTypes>());
+            UpdateFeatures();
+        }
+
+        private void UpdateFeatures()
+        {
+            var features = new SortedSet<Feature>();
+            foreach (var name in License?.Features ?? Enumerable.Empty<string>())
+            {
+                if (Enum.TryParse(name, true, out Feature feature))
+                {
+                    features.Add(feature);
+                }
+            }
+
+            features.UnionWith(_allowedFeatures);
+            features.ExceptWith(_disabledFeatures);
+            Features = features;
+        }
+
+        private void Connection_ConnectionStateChanged(object sender, ConnectionStateChangedEventArgs e)
+        {
+            if (_disposed)
+            {
+                return;
+            }
+
+            var isActive = e.ConnectionState == ConnectionState.Authorized;
+            WatchAdminSession(isActive ? Connection.GetCurrentSession().AdminSession : null);
+            if (isActive == _isActive)
+            {
+                return;
+            }
+
+            _isActive = isActive;
+            Raise(isActive ? (Func<EventHandler>)(() => Connected) : () => Disconnected);
+        }
+
+        private void Raise(Func<EventHandler> getHandler)
+        {
+            if (_synchronizationContext == null)
+            {
+                getHandler()?.Invoke(this, EventArgs.Empty);
+                return;
+            }
+
+            _synchronizationContext.Post(x =>
+            {
+                if (!_disposed)
+                {
+                    getHandler()?.Invoke(this, EventArgs.Empty);
+                }
+            }, null);
+        }
+
+        private void WatchAdminSession(AdminSession adminSession)
+        {
+            lock (_sync)
+            {
+                if (_watchedAdminSession == adminSession)
+                {
+                    return;
+                }
+
+                if (_watchedAdminSession != null)
+                {
+                    _watchedAdminSession.ObjectsChanged -= AdminSession_ObjectsChanged;
+                }
+
+                _watchedAdminSession = adminSession;
+                if (adminSession != null && !_disposed)
+                {
+                    adminSession.ObjectsChanged += AdminSession_ObjectsChanged;
+                }
+            }
+        }
+
+        private void AdminSession_ObjectsChanged(object sender, ObjectsChangedEventArgs e)
+        {
+            // What the server changed (by this session's saves or anyone else's) is read again.
+            var types = e.Created.Concat(e.Updated).Concat(e.Deleted).Select(x => x.ObjectType).Distinct().ToList();
+            if (types.Count == 0 || _disposed)
+            {
+                return;
+            }
+
+            try
+            {
+                DataReader.Refresh(types);
+            }
+            catch (Csc.Infrastructure.Exceptions.CscException)
+            {
+                // A lost connection leaves the cache as it is; the next login reads it again.
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+
+namespace Csc.Infrastructure.Bindings.Commands
+{
+    /// <summary>
+    /// A command over a parameterless handler; CanExecute asks the predicate (no predicate means
+    /// always enabled). CanExecuteChanged is raised by RaiseCanExecuteChanged, which the owning view
+    /// model calls from NotifyCommands.
+    /// </summary>
+    public class HardCommand : ICommand, IRaiseCanExecuteChanged
+    {
+        private readonly Action _executeHandler;
+        private readonly Func<bool> _canExecuteHandler;
+
+        public HardCommand(Action executeHandler, Func<bool> canExecuteHandler = null)
+        {
+            _executeHandler = executeHandler ?? throw new ArgumentNullException(nameof(executeHandler));
+            _canExecuteHandler = canExecuteHandler;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanRaiseCanExecuteChanged => true;
+
+        public bool CanExecute(object parameter = null)
+        {
+            return _canExecuteHandler == null || _canExecuteHandler();
+        }
+
+        /// <summary>
+        /// Runs the handler only while the command can execute.
+        /// </summary>
+        public void Execute(object parameter = null)
+        {
+            if (!CanExecute(parameter))
+            {
+                return;
+            }
+
+            _executeHandler();
+        }
+
+        public void RaiseCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,241 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Csc.Infrastructure.Bindings
+{
+    /// <summary>
+    /// Shows the console's message boxes and dialogs. A message has a header (the main sentence),
+    /// an optional message below it and a caption; the forms are owned by the active form.
+    /// </summary>
+    public static class DialogUtils
+    {
+        /// <summary>
+        /// Raised before a dialog is shown, with its form.
+        /// </summary>
+        public static event EventHandler<DialogShowingEventArgs> DialogShowing;
+
+        /// <summary>
+        /// Raised after a dialog was closed, with its form.
+        /// </summary>
+        public static event EventHandler<DialogProcessedEventArgs> DialogProcessed;
+
+        public static string DefaultCaption { get; set; } = "Garvanex Shell";
+
+        public static DialogResult ShowError(string header, string message = null, string caption = null)
+        {
+            return ShowMessageBox(caption, header, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static DialogResult ShowWarning(string header, string message = null, string caption = null)
+        {
+            return ShowMessageBox(caption, header, message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static DialogResult ShowInformation(string header, string message = null, string caption = null)
+        {
+            return ShowMessageBox(caption, header, message, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// A Yes/No question; Yes when the user agrees.
+        /// </summary>
+        public static DialogResult ShowConfirmation(string header, string message = null, string caption = null,
+            MessageBoxIcon icon = MessageBoxIcon.Question, string id = null)
+        {
+            return ShowMessageBox(caption, header, message, MessageBoxButtons.YesNo, icon);
+        }
+
+        /// <summary>
+        /// Asks whether the unsaved changes should be applied: Yes, No or Cancel.
+        /// </summary>
+        public static DialogResult ShowApplyChanges()
+        {
+            return ShowMessageBox(null, "Do you want to apply the changes?", null, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// Shows the exception's message (and those of its inner exceptions).
+        /// </summary>
+        public static DialogResult ShowExceptionDialog(Exception exception, string header = null)
+        {
+            var messages = string.Join(Environment.NewLine, Flatten(exception).Select(x => x.Message).Distinct());
+            return header == null ? ShowError(messages) : ShowError(header, messages);
+        }
+
+        public static DialogResult ShowMessageBox(string caption, string header, string message, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            var text = string.IsNullOrEmpty(message) ? header : string.IsNullOrEmpty(header) ? message : header + Environment.NewLine + Environment.NewLine + message;
+            var owner = GetActiveForm();
+            return owner != null
+                ? MessageBox.Show(owner, text ?? string.Empty, caption ?? DefaultCaption, buttons, icon)
+                : MessageBox.Show(text ?? string.Empty, caption ?? DefaultCaption, buttons, icon);
+        }
+
+        /// <summary>
+        /// Puts the view on a new dialog form: the view model's caption and icon, its accept and
+        /// cancel buttons, closed when the view model asks to close.
+        /// </summary>
+        public static Form CreateDialog(IView view, DialogOptions options = null)
+        {
+            if (view == null)
+            {
+                throw new ArgumentNullException(nameof(view));
+            }
+
+            options = options ?? new DialogOptions();
+            var control = view as Control ?? throw new ArgumentException("The view is not a control.", nameof(view));
+            var form = new Form
+            {
+                StartPosition = options.StartPosition,
+                WindowState = options.WindowState,
+                ShowInTaskbar = false,
+                MinimizeBox = false,
+                FormBorderStyle = FormBorderStyle.Sizable,
+                KeyPreview = true
+            };
+            if (options.SnapToViewFormSize)
+            {
+                form.ClientSize = control.Size;
+            }
+
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            var dialogView = view as IDialogView;
+            var viewModel = dialogView?.DialogViewModel ?? view.ViewModel as IDialogViewModel;
+            if (dialogView != null)
+            {
+                form.AcceptButton = dialogView.AcceptButton;
+                form.CancelButton = dialogView.CancelButton;
+            }
+
+            if (viewModel != null)
+            {
+                form.Text = viewModel.Caption;
+                if (viewModel.IconBitmap != null)
+                {
+                    form.Icon = Icon.FromHandle(viewModel.IconBitmap.GetHicon());
+                }
+                else
+                {
+                    form.ShowIcon = false;
+                }
+
+                EventHandler<ClosingEventArgs> requestClose = (sender, e) =>
+                {
+                    form.DialogResult = e.IsAccepted ? DialogResult.OK : DialogResult.Cancel;
+                    form.Close();
+                };
+                viewModel.RequestClose += requestClose;
+                form.FormClosing += (sender, e) =>
+                {
+                    if (e.CloseReason == CloseReason.UserClosing && !viewModel.IsAccepted.HasValue)
+                    {
+                        e.Cancel = !viewModel.OnClosingByUser(false);
+                    }
+                };
+                form.FormClosed += (sender, e) => viewModel.RequestClose -= requestClose;
+            }
+            else
+            {
+                form.Text = control.Text;
+            }
+
+            options.FormBehavior?.Invoke(form);
+            return form;
+        }
+
+        /// <summary>
+        /// Shows the view as a modal dialog; the view model's result (or one made from the form's
+        /// DialogResult) tells how it ended.
+        /// </summary>
+        public static ViewDialogResult ShowDialogView(IView view, DialogOptions options = null)
+        {
+            using (var form = CreateDialog(view, options))
+            {
+                var viewModel = (view as IDialogView)?.DialogViewModel ?? view.ViewModel as IDialogViewModel;
+                viewModel?.Result?.Reset();
+                var result = ShowDialog(form);
+                form.Controls.Remove((Control)view);
+                return viewModel?.Result ?? new ViewDialogResult(result == DialogResult.OK);
+            }
+        }
+
+        /// <summary>
+        /// Shows the form modally, owned by the active form.
+        /// </summary>
+        public static DialogResult ShowDialog(Form form)
+        {
+            DialogShowing?.Invoke(null, new DialogShowingEventArgs(form));
+            var owner = GetActiveForm();
+            var result = owner != null && owner != form ? form.ShowDialog(owner) : form.ShowDialog();
+            DialogProcessed?.Invoke(null, new DialogProcessedEventArgs(form, result));
+            return result;
+        }
+
+        /// <summary>
+        /// The form that owns new dialogs: the active form, else the last open one.
+        /// </summary>
+        public static Form GetActiveForm()
+        {
+            return Form.ActiveForm ?? Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+        }
+
+        public static IntPtr GetActiveFormHandle()
+        {
+            var form = GetActiveForm();
+            return form != null && form.IsHandleCreated ? form.Handle : IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// The screen the active form is on (the primary one without a form).
+        /// </summary>
+        public static Screen GetActiveScreen()
+        {
+            var form = GetActiveForm();
+            return form != null ? Screen.FromControl(form) : Screen.PrimaryScreen;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Exception> Flatten(Exception exception)
+        {
+            for (var current = exception; current != null; current = current.InnerException)
+            {
+                if (current is AggregateException aggregate)
+                {
+                    foreach (var inner in aggregate.InnerExceptions.SelectMany(Flatten))
+                    {
+                        yield return inner;
+                    }
+
+                    yield break;
+                }
+
+                yield return current;
+            }
+        }
+
+        public class DialogShowingEventArgs : EventArgs
+        {
+            public DialogShowingEventArgs(Form form)
+            {
+                Form = form;
+            }
+
+            public Form Form { get; }
+        }
+
+        public class DialogProcessedEventArgs : EventArgs
+        {
+            public DialogProcessedEventArgs(Form form, DialogResult result)
+            {
+                Form = form;
+                Result = result;
+            }
+
+            public Form Form { get; }
+
+            public DialogResult Result { get; }
+        }
+    }
+}

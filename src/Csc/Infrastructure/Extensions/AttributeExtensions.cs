@@ -1,0 +1,21 @@
+using System;
+using System.Linq;
+
+namespace Csc.Infrastructure.Extensions
+{
+    public static class AttributeExtensions
+    {
+        /// <summary>
+        /// The attributes of type T on the object's class (inherit: also on its base classes).
+        /// </summary>
+        public static T[] GetClassAttributes<T>(this object obj, bool inherit) where T : Attribute
+        {
+            if (obj == null)
+            {
+                return null;
+            }
+
+            return obj.GetType().GetCustomAttributes(typeof(T), inherit).Cast<T>().ToArray();
+        }
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace Csc.Views.Grids
+{
+    /// <summary>
+    /// The rows of a grid (<see cref="Items"/>), with the current row, the selected rows and a
+    /// search string that hides the rows not matching it (<see cref="GetIsItemVisible(int)"/>).
+    /// </summary>
+    public class BaseGridViewModel<T> : IBaseGridViewModel, INotifyPropertyChanged
+    {
+        private T _current;
+        private List<T> _selectedItems = new List<T>();
+        private string _searchString = string.Empty;
+
+        public BaseGridViewModel()
+        {
+            Items = new BindingList<T>();
+            Items.ListChanged += (s, e) => OnStateChanged();
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public event EventHandler CurrentChanged;
+
+        public event EventHandler SelectedItemsChanged;
+
+        public event EventHandler StateChanged;
+
+        /// <summary>Raised after <see cref="Refresh"/> changed the rows.</summary>
+        public event EventHandler Refreshed;
+
+        public BindingList<T> Items { get; }
+
+        IList IBaseGridViewModel.ItemsSource
+        {
+            get { return Items; }
+        }
+
+        public BindingList<T> ItemsSource
+        {
+            get { return Items; }
+        }
+
+        public T Current
+        {
+            get { return _current; }
+            set
+            {
+                if (EqualityComparer<T>.Default.Equals(_current, value))
+                    return;
+                _current = value;
+                OnPropertyChanged();
+                CurrentChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        object IBaseGridViewModel.Current
+        {
+            get { return Current; }
+            set { Current = value is T item ? item : default(T); }
+        }
+
+        public string SearchString
+        {
+            get { return _searchString; }
+        }
+
+        public bool IsSearch
+        {
+            get { return _searchString.Length > 0; }
+        }
+
+        public T[] GetSelectedItems()
+        {
+            return _selectedItems.ToArray();
+        }
+
+        IList IBaseGridViewModel.GetSelectedItems()
+        {
+            return GetSelectedItems();
+        }
+
+        public void SetSelectedItems(IEnumerable<T> items)
+        {
+            var selected = items?.ToList() ?? new List<T>();
+            if (selected.SequenceEqual(_selectedItems))
+                return;
+            _selectedItems = selected;
+            SelectedItemsChanged?.Invoke(this, EventArgs.Empty);
+            OnStateChanged();
+        }
+
+        void IBaseGridViewModel.SetSelectedItems(IEnumerable items)
+        {
+            SetSelectedItems(items?.OfType<T>());
+        }
+
+        /// <summary>
+        /// Replaces the rows by <paramref name="items"/>, keeping the current row when it is still
+        /// among them.
+        /// </summary>
+        public void Refresh(IEnumerable<T> items)
+        {
+            var current = _current;
+            Items.RaiseListChangedEvents = false;
+            Items.Clear();
+            foreach (var item in items ?? Enumerable.Empty<T>())
+                Items.Add(item);
+            Items.RaiseListChangedEvents = true;
+            Items.ResetBindings();
+            Current = Items.Contains(current) ? current : default(T);
+            SetSelectedItems(_selectedItems.Where(Items.Contains));
+            OnRefreshed();
+            Refreshed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Hides the rows that do not match <paramref name="searchString"/> (see
+        /// <see cref="GetIsItemVisible(T)"/>); null or empty shows all.
+        /// </summary>
+        public void Search(string searchString)
+        {
+            _searchString = (searchString ?? string.Empty).Trim();
+            OnPropertyChanged(nameof(IsSearch));
+            OnStateChanged();
+        }
+
+        /// <summary>
+        /// Whether the row at <paramref name="index"/> is shown.
+        /// </summary>
+        public bool GetIsItemVisible(int index)
+        {
+            return index >= 0 && index < Items.Count && GetIsItemVisible(Items[index]);
+        }
+
+        /// <summary>
+        /// Whether <paramref name="item"/> is shown: with a search, when its text contains the
+        /// search string (ignoring case).
+        /// </summary>
+        protected virtual bool GetIsItemVisible(T item)
+        {
+            if (!IsSearch)
+                return true;
+            var text = item?.ToString() ?? string.Empty;
+            return text.IndexOf(_searchString, StringComparison.CurrentCultureIgnoreCase) >= 0;
+        }
+
+        /// <summary>
+        /// Tells the listeners that the state changed.
+        /// </summary>
+        public virtual void Update()
+        {
+            OnStateChanged();
+        }
+
+        protected virtual void OnRefreshed()
+        {
+        }
+
+        protected void OnStateChanged()
+        {
+            StateChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}

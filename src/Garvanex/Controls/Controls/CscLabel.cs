@@ -1,0 +1,34 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Garvanex.Controls.Helpers;
+
+namespace Garvanex.Controls.Controls
+{
+    /// <summary>
+    /// Label of the console's screens. When <see cref="IsCopyTextAllowed"/> and
+    /// <see cref="ShowPopupMenu"/> are set, a right click offers to copy its text.
+    /// </summary>
+    public class CscLabel : LabelControl, ICscControl
+    {
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        [DefaultValue(false)]
+        public bool IsCopyTextAllowed { get; set; }
+
+        [DefaultValue(false)]
+        public bool ShowPopupMenu { get; set; }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Right || !IsCopyTextAllowed || !ShowPopupMenu || string.IsNullOrEmpty(Text))
+                return;
+            var menu = new ContextMenuStrip();
+            menu.Items.Add("Copy", null, (s, a) => Clipboard.SetText(Text));
+            menu.Closed += (s, a) => menu.Dispose();
+            menu.Show(this, e.Location);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using Garvanex.Controls.Helpers;
+
+namespace Garvanex.Controls.Controls
+{
+    /// <summary>
+    /// Editor of a list of tokens.
+    /// </summary>
+    public class CscTokenEdit : DevExpress.XtraEditors.TokenEdit, ICscControl
+    {
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+    }
+}

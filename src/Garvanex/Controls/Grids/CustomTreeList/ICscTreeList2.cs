@@ -1,0 +1,10 @@
+namespace Garvanex.Controls.Grids.CustomTreeList
+{
+    /// <summary>
+    /// A console tree (see <see cref="CscTreeList2"/>).
+    /// </summary>
+    public interface ICscTreeList2
+    {
+        bool IsDataReset { get; }
+    }
+}

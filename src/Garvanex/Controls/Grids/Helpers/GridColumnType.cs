@@ -1,0 +1,51 @@
+namespace Garvanex.Controls.Grids.Helpers
+{
+    /// <summary>
+    /// The kind of a grid column, which decides its editor and alignment.
+    /// </summary>
+    public enum GridColumnType
+    {
+        Default,
+        Text,
+        Action,
+        Boolean,
+        CaptionCommand,
+        CheckBox,
+        Color,
+        Combobox,
+        DateTime,
+        DetailText,
+        ExpandCollapseButton,
+        Filterable,
+        Html,
+        HtmlText,
+        Icon,
+        Image,
+        ImageList,
+        ImageType,
+        Imagetype,
+        Information,
+        Integer,
+        Lookup,
+        MemoEdit,
+        NameFilterText,
+        Number,
+        ObjectType,
+        Picklist,
+        ReadOnly,
+        ReadonlyText,
+        RepositoryItemCheckEdit,
+        RepositoryItemPictureEdit,
+        SimpleText,
+        Sizeable,
+        String,
+        TextEdit,
+        TextWithFilter,
+        TypeText,
+        Wide,
+        WideMemoText,
+        WithAutoWidth,
+        WithStretch,
+        WordWrap,
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for DevExpress Office.Utils Units: converts document units (1/300 inch) to pixels.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.Office.Utils
+{
+    public static class Units
+    {
+        public static int DocumentsToPixels(int value, float dpi) => (int)Math.Round(value * dpi / 300f);
+
+        public static int PixelsToDocuments(int value, float dpi) => (int)Math.Round(value * 300f / dpi);
+    }
+}

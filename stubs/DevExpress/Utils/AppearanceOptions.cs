@@ -1,0 +1,41 @@
+// Stand-in for DevExpress Utils AppearanceOptions: which settings of an appearance are in use.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+
+        public bool UseForeColor { get; set; }
+
+        public bool UseBorderColor { get; set; }
+
+        public bool UseFont { get; set; }
+
+        public bool UseTextOptions { get; set; }
+
+        public bool UseImage { get; set; }
+
+        public void Assign(AppearanceOptions options)
+        {
+            UseBackColor = options.UseBackColor;
+            UseForeColor = options.UseForeColor;
+            UseBorderColor = options.UseBorderColor;
+            UseFont = options.UseFont;
+            UseTextOptions = options.UseTextOptions;
+            UseImage = options.UseImage;
+        }
+
+        public void Reset()
+        {
+            UseBackColor = UseForeColor = UseBorderColor = UseFont = UseTextOptions = UseImage = false;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevExpress Utils.Menu IDXDropDownControl: a drop-down (popup menu) that a button or caller shows.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils.Menu
+{
+    public interface IDXDropDownControl
+    {
+        bool Visible { get; }
+
+        void Show(IDXMenuManager manager, Control control, Point pos);
+
+        void Hide();
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for DevExpress XtraEditors ColorPickEdit: a colour picker editor (see ColorEdit).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class ColorPickEdit : ColorEdit
+    {
+        public new RepositoryItemColorPickEdit Properties => (RepositoryItemColorPickEdit)base.Properties;
+
+        public override string EditorTypeName => "ColorPickEdit";
+
+        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemColorPickEdit();
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for DevExpress XtraEditors TokenEditToken: one token a token editor offers (value and description).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class TokenEditToken
+    {
+        public TokenEditToken()
+        {
+        }
+
+        public TokenEditToken(object value) : this(Convert.ToString(value), value)
+        {
+        }
+
+        public TokenEditToken(string description, object value)
+        {
+            Description = description;
+            Value = value;
+        }
+
+        public string Description { get; set; }
+
+        public object Value { get; set; }
+
+        public override string ToString() => Description;
+    }
+}

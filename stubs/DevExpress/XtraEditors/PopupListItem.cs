@@ -1,0 +1,26 @@
+// Stand-in helper for DevExpress XtraEditors popups: an entry of a popup list (value and the text shown).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class PopupListItem
+    {
+        public PopupListItem(object value, string text)
+        {
+            Value = value;
+            Text = text;
+        }
+
+        public object Value { get; }
+
+        public string Text { get; }
+
+        public override string ToString() => Text;
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for DevExpress XtraEditors.Repository RepositoryItemGridLookUpEdit: settings of a lookup editor whose drop-down is a grid view (View).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEditBase
+    {
+        public override string EditorTypeName => "GridLookUpEdit";
+
+        public GridView View { get; set; } = new GridView();
+
+        public int PopupFormWidth { get; set; }
+
+        public override BaseEdit CreateEditor()
+        {
+            var edit = new GridLookUpEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+    }
+}

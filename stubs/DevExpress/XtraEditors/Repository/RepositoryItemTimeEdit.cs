@@ -1,0 +1,38 @@
+// Stand-in for DevExpress XtraEditors.Repository RepositoryItemTimeEdit: settings of a time editor (its format, with the spin buttons of a spin editor).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
+    {
+        public RepositoryItemTimeEdit()
+        {
+            Buttons.Add(new EditorButton(ButtonPredefines.SpinUp));
+            Buttons.Add(new EditorButton(ButtonPredefines.SpinDown));
+            DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            DisplayFormat.FormatString = "T";
+            EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+            EditFormat.FormatString = "T";
+        }
+
+        public override string EditorTypeName => "TimeEdit";
+
+        public string TimeEditStyle { get; set; }
+
+        public bool DisplayFormatAsEditMask { get; set; }
+
+        public override BaseEdit CreateEditor()
+        {
+            var edit = new TimeEdit();
+            edit.Properties.Assign(this);
+            return edit;
+        }
+    }
+}

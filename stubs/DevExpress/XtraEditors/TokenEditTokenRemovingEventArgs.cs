@@ -1,0 +1,25 @@
+// Stand-in for DevExpress XtraEditors TokenEditTokenRemovingEventArgs: a token about to be removed; a handler may cancel.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class TokenEditTokenRemovingEventArgs : CancelEventArgs
+    {
+        public TokenEditTokenRemovingEventArgs(TokenEditToken token)
+        {
+            Token = token;
+        }
+
+        public TokenEditToken Token { get; }
+
+        public object Value => Token?.Value;
+
+        public string Description => Token?.Description;
+    }
+}

@@ -1,0 +1,48 @@
+// Stand-in for DevExpress XtraEditors XtraForm: a WinForms Form carrying a look-and-feel, an appearance and form skin settings.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.LookAndFeel;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraForm : Form
+    {
+        public XtraForm()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Appearance.Changed += (s, e) =>
+            {
+                if (Appearance.Options.UseBackColor)
+                {
+                    BackColor = Appearance.BackColor;
+                }
+                if (Appearance.Options.UseFont)
+                {
+                    Font = Appearance.Font;
+                }
+            };
+        }
+
+        public UserLookAndFeel LookAndFeel { get; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public DefaultBoolean AllowFormSkin { get; set; }
+
+        public bool AllowMdiBar { get; set; }
+
+        public bool ShowMdiChildCaptionInParentTitle { get; set; }
+
+        public FormBorderEffect FormBorderEffect { get; set; }
+
+        public bool EnableAcrylicAccent { get; set; }
+
+        public object IconOptions => this;
+    }
+}

@@ -1,0 +1,1304 @@
+// Stand-in for DevExpress XtraGrid.Views.Base ColumnView: a view with columns over the data source rows: filters and sorts them, focuses and selects rows by handle, reads and writes cell values, and shows them in the grid control's DataGridView.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Data;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public abstract class ColumnView : BaseView
+    {
+        private readonly List<int> _rows = new List<int>();
+        private readonly List<object> _selected = new List<object>();
+        private readonly Dictionary<string, PropertyDescriptor> _descriptors = new Dictionary<string, PropertyDescriptor>();
+        private IList _list;
+        private IBindingList _bindingList;
+        private int _focusedRowHandle = GridControl.InvalidRowHandle;
+        private bool _syncing;
+        private bool _columnsDirty = true;
+        private string _findFilterText = string.Empty;
+
+        protected ColumnView()
+        {
+            Columns = new GridColumnCollection(this);
+        }
+
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+        public event EventHandler FocusedColumnChanged;
+
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+        public event CustomColumnSortEventHandler CustomColumnSort;
+
+        public event CustomColumnSortEventHandler CustomColumnGroup;
+
+        public event RowFilterEventHandler CustomRowFilter;
+
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+
+        public event CellValueChangedEventHandler CellValueChanged;
+
+        public event CancelEventHandler ShowingEditor;
+
+        public event EventHandler StartSorting;
+
+        public event EventHandler EndSorting;
+
+        public event EventHandler StartGrouping;
+
+        public event EventHandler EndGrouping;
+
+        public event EventHandler ColumnFilterChanged;
+
+        public GridColumnCollection Columns { get; }
+
+        public GridColumnCollection VisibleColumns
+        {
+            get
+            {
+                var result = new GridColumnCollection(null);
+                foreach (var column in Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex))
+                {
+                    result.Add(column);
+                }
+                return result;
+            }
+        }
+
+        public GridColumnCollection SortedColumns
+        {
+            get
+            {
+                var result = new GridColumnCollection(null);
+                foreach (var column in GetSortColumns())
+                {
+                    result.Add(column);
+                }
+                return result;
+            }
+        }
+
+        public int GroupCount => Columns.Count(x => x.GroupIndex >= 0);
+
+        public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
+
+        public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
+
+        public RepositoryItem ActiveEditor => null;
+
+        public bool IsEditing => GridControl?.InnerGrid.IsCurrentCellInEditMode ?? false;
+
+        public string ActiveFilterString { get; set; } = string.Empty;
+
+        public bool ActiveFilterEnabled { get; set; } = true;
+
+        public string FindFilterText => _findFilterText;
+
+        public int RowCount => _rows.Count;
+
+        public int DataRowCount => _rows.Count;
+
+        public int SelectedRowsCount => GetSelectedRows().Length;
+
+        public int FocusedRowHandle
+        {
+            get => _focusedRowHandle;
+            set => SetFocusedRowHandle(IsValidRowHandle(value) ? value : GridControl.InvalidRowHandle, true);
+        }
+
+        public GridColumn FocusedColumn
+        {
+            get
+            {
+                var grid = GridControl?.InnerGrid;
+                return grid?.CurrentCell == null ? null : grid.Columns[grid.CurrentCell.ColumnIndex].Tag as GridColumn;
+            }
+            set
+            {
+                var grid = GridControl?.InnerGrid;
+                if (grid == null || value == null || !IsValidRowHandle(_focusedRowHandle))
+                {
+                    return;
+                }
+                var index = FindGridColumnIndex(value);
+                if (index >= 0)
+                {
+                    _syncing = true;
+                    try
+                    {
+                        grid.CurrentCell = grid.Rows[_focusedRowHandle].Cells[index];
+                    }
+                    finally
+                    {
+                        _syncing = false;
+                    }
+                    FocusedColumnChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        public object DataSource => _list;
+
+        public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
+
+        public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
+
+        public bool IsGroupRow(int rowHandle) => false;
+
+        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
+
+        public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? _rows[rowHandle] : -1;
+
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            var index = _rows.IndexOf(dataSourceIndex);
+            return index < 0 ? GridControl.InvalidRowHandle : index;
+        }
+
+        public int GetVisibleRowHandle(int visibleIndex) => IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle;
+
+        public int GetVisibleIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? rowHandle : -1;
+
+        public int LocateByValue(string fieldName, object value)
+        {
+            for (var i = 0; i < _rows.Count; i++)
+            {
+                if (Equals(GetRowCellValue(i, fieldName), value))
+                {
+                    return i;
+                }
+            }
+            return GridControl.InvalidRowHandle;
+        }
+
+        public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
+
+        public object GetFocusedRow() => GetRow(_focusedRowHandle);
+
+        public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
+
+        public DataRow GetFocusedDataRow() => GetDataRow(_focusedRowHandle);
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            var column = Columns.ColumnByFieldName(fieldName);
+            return column != null ? GetRowCellValue(rowHandle, column) : GetFieldValue(GetRow(rowHandle), fieldName);
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            if (!IsValidRowHandle(rowHandle) || column == null)
+            {
+                return null;
+            }
+            var row = _list[_rows[rowHandle]];
+            if (column.IsUnbound)
+            {
+                var e = new CustomColumnDataEventArgs(column, _rows[rowHandle], row, null, true);
+                CustomUnboundColumnData?.Invoke(this, e);
+                return e.Value;
+            }
+            return GetFieldValue(row, column.FieldName);
+        }
+
+        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(_focusedRowHandle, fieldName);
+
+        public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(_focusedRowHandle, column);
+
+        public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
+
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        {
+            if (!IsValidRowHandle(rowHandle) || column == null)
+            {
+                return string.Empty;
+            }
+            return GetDisplayText(column, _rows[rowHandle], GetRowCellValue(rowHandle, column));
+        }
+
+        public string GetFocusedRowCellDisplayText(GridColumn column) => GetRowCellDisplayText(_focusedRowHandle, column);
+
+        public string GetFocusedDisplayText() => GetRowCellDisplayText(_focusedRowHandle, FocusedColumn);
+
+        /// <summary>Writes a cell value into the row (or to the unbound column handler) and raises CellValueChanged.</summary>
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            if (!IsValidRowHandle(rowHandle) || column == null)
+            {
+                return;
+            }
+            var row = _list[_rows[rowHandle]];
+            if (column.IsUnbound)
+            {
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, _rows[rowHandle], row, value, false));
+            }
+            else
+            {
+                var descriptor = GetDescriptor(row, column.FieldName);
+                if (descriptor == null || descriptor.IsReadOnly)
+                {
+                    return;
+                }
+                descriptor.SetValue(row, ConvertValue(value, descriptor.PropertyType));
+            }
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            RefreshRow(rowHandle);
+        }
+
+        public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
+
+        public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(_focusedRowHandle, column, value);
+
+        public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(_focusedRowHandle, fieldName, value);
+
+        public int[] GetSelectedRows()
+        {
+            var result = new List<int>();
+            for (var i = 0; i < _rows.Count; i++)
+            {
+                if (_selected.Contains(_list[_rows[i]]))
+                {
+                    result.Add(i);
+                }
+            }
+            if (result.Count == 0 && !IsMultiSelect && IsValidRowHandle(_focusedRowHandle))
+            {
+                result.Add(_focusedRowHandle);
+            }
+            return result.ToArray();
+        }
+
+        public bool IsRowSelected(int rowHandle) => IsValidRowHandle(rowHandle) && (_selected.Contains(_list[_rows[rowHandle]]) || (!IsMultiSelect && rowHandle == _focusedRowHandle));
+
+        public void SelectRow(int rowHandle)
+        {
+            if (!IsValidRowHandle(rowHandle) || IsRowSelected(rowHandle) && _selected.Contains(_list[_rows[rowHandle]]))
+            {
+                return;
+            }
+            if (!IsMultiSelect)
+            {
+                _selected.Clear();
+            }
+            _selected.Add(_list[_rows[rowHandle]]);
+            ShowSelection();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
+        }
+
+        public void UnselectRow(int rowHandle)
+        {
+            if (!IsValidRowHandle(rowHandle) || !_selected.Remove(_list[_rows[rowHandle]]))
+            {
+                return;
+            }
+            ShowSelection();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle));
+        }
+
+        public void SelectRange(int startRowHandle, int endRowHandle)
+        {
+            var from = Math.Max(0, Math.Min(startRowHandle, endRowHandle));
+            var to = Math.Min(_rows.Count - 1, Math.Max(startRowHandle, endRowHandle));
+            if (!IsMultiSelect)
+            {
+                _selected.Clear();
+                from = to;
+            }
+            for (var i = from; i <= to; i++)
+            {
+                if (!_selected.Contains(_list[_rows[i]]))
+                {
+                    _selected.Add(_list[_rows[i]]);
+                }
+            }
+            ShowSelection();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+        }
+
+        public void SelectAll()
+        {
+            if (_rows.Count > 0)
+            {
+                SelectRange(0, _rows.Count - 1);
+            }
+        }
+
+        public void ClearSelection()
+        {
+            if (_selected.Count == 0)
+            {
+                return;
+            }
+            _selected.Clear();
+            ShowSelection();
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+        }
+
+        public void MoveFirst() => FocusedRowHandle = 0;
+
+        public void MoveLast() => FocusedRowHandle = _rows.Count - 1;
+
+        public void MoveNext() => FocusedRowHandle = Math.Min(_rows.Count - 1, _focusedRowHandle + 1);
+
+        public void MovePrev() => FocusedRowHandle = Math.Max(0, _focusedRowHandle - 1);
+
+        public void MoveBy(int delta) => FocusedRowHandle = Math.Max(0, Math.Min(_rows.Count - 1, _focusedRowHandle + delta));
+
+        public void ClearSorting()
+        {
+            StartSorting?.Invoke(this, EventArgs.Empty);
+            BeginUpdate();
+            foreach (var column in Columns)
+            {
+                column.SortOrder = ColumnSortOrder.None;
+            }
+            EndUpdate();
+            EndSorting?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void ClearGrouping()
+        {
+            StartGrouping?.Invoke(this, EventArgs.Empty);
+            BeginUpdate();
+            foreach (var column in Columns)
+            {
+                column.GroupIndex = -1;
+            }
+            EndUpdate();
+            EndGrouping?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Shows only rows with a visible column whose text contains the given text.</summary>
+        public void ApplyFindFilter(string text)
+        {
+            _findFilterText = text ?? string.Empty;
+            RefreshData();
+            ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void ClearColumnsFilter()
+        {
+            ActiveFilterString = string.Empty;
+            ApplyFindFilter(string.Empty);
+        }
+
+        public void ShowEditor()
+        {
+            var e = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, e);
+            if (!e.Cancel)
+            {
+                GridControl?.InnerGrid.BeginEdit(true);
+            }
+        }
+
+        public void HideEditor() => GridControl?.InnerGrid.CancelEdit();
+
+        public void CloseEditor() => GridControl?.InnerGrid.EndEdit();
+
+        public bool PostEditor() => GridControl?.InnerGrid.EndEdit() ?? true;
+
+        public bool UpdateCurrentRow() => PostEditor();
+
+        public void RefreshRow(int rowHandle)
+        {
+            if (IsValidRowHandle(rowHandle))
+            {
+                GridControl?.InnerGrid.InvalidateRow(rowHandle);
+            }
+        }
+
+        public void InvalidateRow(int rowHandle) => RefreshRow(rowHandle);
+
+        public void RefreshRowCell(int rowHandle, GridColumn column) => RefreshRow(rowHandle);
+
+        public void MakeRowVisible(int rowHandle) => MakeRowVisible(rowHandle, false);
+
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            var grid = GridControl?.InnerGrid;
+            if (grid == null || !IsValidRowHandle(rowHandle) || grid.Rows.Count == 0)
+            {
+                return;
+            }
+            var first = grid.FirstDisplayedScrollingRowIndex;
+            var count = Math.Max(1, grid.DisplayedRowCount(false));
+            if (rowHandle < first)
+            {
+                grid.FirstDisplayedScrollingRowIndex = rowHandle;
+            }
+            else if (rowHandle >= first + count)
+            {
+                grid.FirstDisplayedScrollingRowIndex = Math.Max(0, rowHandle - count + 1);
+            }
+        }
+
+        public int TopRowIndex
+        {
+            get => GridControl?.InnerGrid.FirstDisplayedScrollingRowIndex ?? 0;
+            set
+            {
+                if (GridControl != null && IsValidRowHandle(value))
+                {
+                    GridControl.InnerGrid.FirstDisplayedScrollingRowIndex = value;
+                }
+            }
+        }
+
+        /// <summary>Reads the data source again, filters and sorts the rows, and keeps the focused and selected rows where they are still present.</summary>
+        public override void RefreshData()
+        {
+            if (IsLoading || IsLockUpdate)
+            {
+                return;
+            }
+            var focusedRow = GetFocusedRow();
+            var hadFocus = IsValidRowHandle(_focusedRowHandle);
+            var oldHandle = _focusedRowHandle;
+            BindList(GridControl?.GetDataList());
+            BuildRows();
+            _selected.RemoveAll(x => _list == null || !_list.Contains(x));
+            ShowRows();
+            var newHandle = GridControl.InvalidRowHandle;
+            if (focusedRow != null)
+            {
+                newHandle = _rows.FindIndex(x => ReferenceEquals(_list[x], focusedRow) || Equals(_list[x], focusedRow));
+            }
+            if (newHandle < 0 && _rows.Count > 0)
+            {
+                newHandle = hadFocus ? Math.Min(oldHandle, _rows.Count - 1) : 0;
+            }
+            if (newHandle < 0)
+            {
+                newHandle = GridControl.InvalidRowHandle;
+            }
+            SetFocusedRowHandle(newHandle, true);
+            ShowSelection();
+            RaiseLayout();
+        }
+
+        internal Type GetColumnType(GridColumn column)
+        {
+            if (_list == null || _list.Count == 0)
+            {
+                return typeof(object);
+            }
+            return GetDescriptor(_list[0], column.FieldName)?.PropertyType ?? typeof(object);
+        }
+
+        internal void BestFitColumn(GridColumn column)
+        {
+            var grid = GridControl?.InnerGrid;
+            var index = FindGridColumnIndex(column);
+            if (grid == null || index < 0)
+            {
+                return;
+            }
+            grid.AutoResizeColumn(index, DataGridViewAutoSizeColumnMode.AllCells);
+            column.Width = grid.Columns[index].Width;
+        }
+
+        internal void OnColumnsChanged()
+        {
+            _columnsDirty = true;
+            if (!IsLoading && !IsLockUpdate)
+            {
+                ShowRows();
+            }
+        }
+
+        internal void OnColumnLayoutChanged(GridColumn column)
+        {
+            OnColumnsChanged();
+            RaiseLayout();
+        }
+
+        internal void OnColumnChanged(GridColumn column)
+        {
+            var index = FindGridColumnIndex(column);
+            var grid = GridControl?.InnerGrid;
+            if (grid != null && index >= 0)
+            {
+                grid.Columns[index].HeaderText = column.Caption;
+                grid.InvalidateColumn(index);
+            }
+        }
+
+        internal void OnSortingChanged()
+        {
+            if (!IsLoading && !IsLockUpdate)
+            {
+                RefreshData();
+            }
+        }
+
+        internal override void Attach(GridControl gridControl)
+        {
+            base.Attach(gridControl);
+            var grid = gridControl.InnerGrid;
+            grid.CellValueNeeded += OnCellValueNeeded;
+            grid.CellValuePushed += OnCellValuePushed;
+            grid.CellFormatting += OnCellFormatting;
+            grid.CellPainting += OnCellPainting;
+            grid.SelectionChanged += OnGridSelectionChanged;
+            grid.CurrentCellChanged += OnGridCurrentCellChanged;
+            grid.ColumnHeaderMouseClick += OnColumnHeaderMouseClick;
+            grid.ColumnWidthChanged += OnColumnWidthChanged;
+            grid.ColumnDisplayIndexChanged += OnColumnDisplayIndexChanged;
+            grid.CellMouseClick += OnCellMouseClick;
+            grid.CellMouseDoubleClick += OnCellMouseDoubleClick;
+            grid.KeyDown += OnGridKeyDown;
+            grid.KeyUp += OnGridKeyUp;
+            grid.KeyPress += OnGridKeyPress;
+            grid.MouseDown += OnGridMouseDown;
+            grid.MouseUp += OnGridMouseUp;
+            grid.MouseMove += OnGridMouseMove;
+            grid.GotFocus += OnGridGotFocus;
+            grid.LostFocus += OnGridLostFocus;
+            grid.CellBeginEdit += OnCellBeginEdit;
+            _columnsDirty = true;
+            ApplyOptions();
+            RefreshData();
+        }
+
+        internal override void Detach()
+        {
+            var grid = GridControl?.InnerGrid;
+            if (grid != null)
+            {
+                grid.CellValueNeeded -= OnCellValueNeeded;
+                grid.CellValuePushed -= OnCellValuePushed;
+                grid.CellFormatting -= OnCellFormatting;
+                grid.CellPainting -= OnCellPainting;
+                grid.SelectionChanged -= OnGridSelectionChanged;
+                grid.CurrentCellChanged -= OnGridCurrentCellChanged;
+                grid.ColumnHeaderMouseClick -= OnColumnHeaderMouseClick;
+                grid.ColumnWidthChanged -= OnColumnWidthChanged;
+                grid.ColumnDisplayIndexChanged -= OnColumnDisplayIndexChanged;
+                grid.CellMouseClick -= OnCellMouseClick;
+                grid.CellMouseDoubleClick -= OnCellMouseDoubleClick;
+                grid.KeyDown -= OnGridKeyDown;
+                grid.KeyUp -= OnGridKeyUp;
+                grid.KeyPress -= OnGridKeyPress;
+                grid.MouseDown -= OnGridMouseDown;
+                grid.MouseUp -= OnGridMouseUp;
+                grid.MouseMove -= OnGridMouseMove;
+                grid.GotFocus -= OnGridGotFocus;
+                grid.LostFocus -= OnGridLostFocus;
+                grid.CellBeginEdit -= OnCellBeginEdit;
+            }
+            BindList(null);
+            base.Detach();
+        }
+
+        protected abstract bool IsMultiSelect { get; }
+
+        protected abstract bool IsEditable { get; }
+
+        protected abstract bool AllowUserSort { get; }
+
+        /// <summary>Applies the view's options to the DataGridView.</summary>
+        protected virtual void ApplyOptions()
+        {
+            var grid = GridControl?.InnerGrid;
+            if (grid == null)
+            {
+                return;
+            }
+            grid.MultiSelect = IsMultiSelect;
+            grid.ReadOnly = !IsEditable;
+        }
+
+        /// <summary>Sets the cell style from the view's and column's appearances and the style events.</summary>
+        protected virtual void FormatCell(int rowHandle, GridColumn column, DataGridViewCellStyle style)
+        {
+            ApplyAppearance(column.AppearanceCell, style);
+        }
+
+        protected static void ApplyAppearance(AppearanceObject appearance, DataGridViewCellStyle style)
+        {
+            if (appearance == null)
+            {
+                return;
+            }
+            if (appearance.Options.UseBackColor)
+            {
+                style.BackColor = appearance.BackColor;
+            }
+            if (appearance.Options.UseForeColor)
+            {
+                style.ForeColor = appearance.ForeColor;
+            }
+            if (appearance.Options.UseFont)
+            {
+                style.Font = appearance.GetFont();
+            }
+            if (appearance.Options.UseTextOptions)
+            {
+                style.Alignment = ToAlignment(appearance.TextOptions);
+                style.WrapMode = appearance.TextOptions.WordWrap == WordWrap.Wrap ? DataGridViewTriState.True : DataGridViewTriState.NotSet;
+            }
+        }
+
+        protected override IList<string> GetExportHeaders() => VisibleColumns.Where(x => x.OptionsColumn.Printable != DefaultBoolean.False).Select(x => x.Caption).ToList();
+
+        protected override IEnumerable<IList<string>> GetExportRows()
+        {
+            var columns = VisibleColumns.Where(x => x.OptionsColumn.Printable != DefaultBoolean.False).ToList();
+            for (var i = 0; i < _rows.Count; i++)
+            {
+                yield return columns.Select(x => GetRowCellDisplayText(i, x)).ToList();
+            }
+        }
+
+        protected int FindGridColumnIndex(GridColumn column)
+        {
+            var grid = GridControl?.InnerGrid;
+            if (grid == null)
+            {
+                return -1;
+            }
+            for (var i = 0; i < grid.Columns.Count; i++)
+            {
+                if (ReferenceEquals(grid.Columns[i].Tag, column))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        private static DataGridViewContentAlignment ToAlignment(TextOptions options)
+        {
+            var v = options.VAlignment == VertAlignment.Top ? 0 : options.VAlignment == VertAlignment.Bottom ? 2 : 1;
+            var h = options.HAlignment == HorzAlignment.Center ? 1 : options.HAlignment == HorzAlignment.Far ? 2 : 0;
+            var table = new[,]
+            {
+                { DataGridViewContentAlignment.TopLeft, DataGridViewContentAlignment.TopCenter, DataGridViewContentAlignment.TopRight },
+                { DataGridViewContentAlignment.MiddleLeft, DataGridViewContentAlignment.MiddleCenter, DataGridViewContentAlignment.MiddleRight },
+                { DataGridViewContentAlignment.BottomLeft, DataGridViewContentAlignment.BottomCenter, DataGridViewContentAlignment.BottomRight }
+            };
+            return table[v, h];
+        }
+
+        private string GetDisplayText(GridColumn column, int listSourceRow, object value)
+        {
+            string text;
+            if (column.ColumnEdit != null)
+            {
+                text = column.ColumnEdit.GetDisplayText(column.DisplayFormat.IsEmpty ? column.ColumnEdit.DisplayFormat : column.DisplayFormat, value);
+            }
+            else
+            {
+                text = column.DisplayFormat.GetDisplayText(value);
+            }
+            if (CustomColumnDisplayText != null)
+            {
+                var e = new CustomColumnDisplayTextEventArgs(column, listSourceRow, value, text);
+                CustomColumnDisplayText(this, e);
+                text = e.DisplayText;
+            }
+            return text ?? string.Empty;
+        }
+
+        private void BindList(IList list)
+        {
+            if (_bindingList != null)
+            {
+                _bindingList.ListChanged -= OnListChanged;
+            }
+            _list = list;
+            _bindingList = list as IBindingList;
+            if (_bindingList != null)
+            {
+                _bindingList.ListChanged += OnListChanged;
+            }
+            _descriptors.Clear();
+        }
+
+        private void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemChanged)
+            {
+                var handle = GetRowHandle(e.NewIndex);
+                if (handle >= 0)
+                {
+                    RefreshRow(handle);
+                }
+                return;
+            }
+            if (GridControl != null && GridControl.InvokeRequired)
+            {
+                GridControl.BeginInvoke(new Action(RefreshData));
+                return;
+            }
+            RefreshData();
+        }
+
+        private void BuildRows()
+        {
+            _rows.Clear();
+            if (_list == null)
+            {
+                return;
+            }
+            var findColumns = string.IsNullOrEmpty(_findFilterText) ? null : Columns.Where(x => x.Visible).ToList();
+            for (var i = 0; i < _list.Count; i++)
+            {
+                var visible = true;
+                if (findColumns != null)
+                {
+                    _rows.Add(i);
+                    var handle = _rows.Count - 1;
+                    visible = findColumns.Any(c => GetRowCellDisplayText(handle, c).IndexOf(_findFilterText, StringComparison.CurrentCultureIgnoreCase) >= 0);
+                    _rows.RemoveAt(handle);
+                }
+                if (CustomRowFilter != null)
+                {
+                    var e = new RowFilterEventArgs(i, visible);
+                    CustomRowFilter(this, e);
+                    if (e.Handled)
+                    {
+                        visible = e.Visible;
+                    }
+                }
+                if (visible)
+                {
+                    _rows.Add(i);
+                }
+            }
+            var sortColumns = GetSortColumns();
+            if (sortColumns.Count == 0)
+            {
+                return;
+            }
+            var keys = new Dictionary<int, int>();
+            for (var i = 0; i < _rows.Count; i++)
+            {
+                keys[_rows[i]] = i;
+            }
+            var valueCache = new Dictionary<(int, GridColumn), object>();
+            object ValueOf(int row, GridColumn column)
+            {
+                if (!valueCache.TryGetValue((row, column), out var value))
+                {
+                    value = GetRowCellValue(keys[row], column);
+                    if (column.SortMode == ColumnSortMode.DisplayText)
+                    {
+                        value = GetDisplayText(column, row, value);
+                    }
+                    valueCache[(row, column)] = value;
+                }
+                return value;
+            }
+            var ordered = _rows.ToList();
+            ordered.Sort((a, b) =>
+            {
+                foreach (var column in sortColumns)
+                {
+                    var order = column.SortOrder == ColumnSortOrder.None ? ColumnSortOrder.Ascending : column.SortOrder;
+                    var v1 = ValueOf(a, column);
+                    var v2 = ValueOf(b, column);
+                    var result = 0;
+                    var handled = false;
+                    if (column.SortMode == ColumnSortMode.Custom)
+                    {
+                        var e = new CustomColumnSortEventArgs(column, v1, v2, a, b, order, _list[a], _list[b]);
+                        if (column.GroupIndex >= 0 && CustomColumnGroup != null)
+                        {
+                            CustomColumnGroup(this, e);
+                        }
+                        else
+                        {
+                            CustomColumnSort?.Invoke(this, e);
+                        }
+                        handled = e.Handled;
+                        result = e.Result;
+                    }
+                    if (!handled)
+                    {
+                        result = CompareValues(v1, v2);
+                    }
+                    if (order == ColumnSortOrder.Descending)
+                    {
+                        result = -result;
+                    }
+                    if (result != 0)
+                    {
+                        return result;
+                    }
+                }
+                return a.CompareTo(b);
+            });
+            _rows.Clear();
+            _rows.AddRange(ordered);
+        }
+
+        private List<GridColumn> GetSortColumns()
+        {
+            var grouped = Columns.Where(x => x.GroupIndex >= 0).OrderBy(x => x.GroupIndex);
+            var sorted = Columns.Where(x => x.GroupIndex < 0 && x.SortOrder != ColumnSortOrder.None).OrderBy(x => x.SortIndex < 0 ? int.MaxValue : x.SortIndex);
+            return grouped.Concat(sorted).ToList();
+        }
+
+        private static int CompareValues(object a, object b)
+        {
+            if (a == null || a is DBNull)
+            {
+                return b == null || b is DBNull ? 0 : -1;
+            }
+            if (b == null || b is DBNull)
+            {
+                return 1;
+            }
+            if (a is string s1 && b is string s2)
+            {
+                return string.Compare(s1, s2, StringComparison.CurrentCultureIgnoreCase);
+            }
+            if (a is IComparable comparable && a.GetType() == b.GetType())
+            {
+                return comparable.CompareTo(b);
+            }
+            try
+            {
+                return Comparer.Default.Compare(a, b);
+            }
+            catch (ArgumentException)
+            {
+                return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
+            }
+        }
+
+        private PropertyDescriptor GetDescriptor(object row, string fieldName)
+        {
+            if (row == null || string.IsNullOrEmpty(fieldName))
+            {
+                return null;
+            }
+            var key = row.GetType().FullName + "|" + fieldName;
+            if (!(row is ICustomTypeDescriptor) && _descriptors.TryGetValue(key, out var cached))
+            {
+                return cached;
+            }
+            PropertyDescriptor descriptor = null;
+            if (_list is ITypedList typed)
+            {
+                descriptor = typed.GetItemProperties(null).Find(fieldName, true);
+            }
+            descriptor = descriptor ?? TypeDescriptor.GetProperties(row).Find(fieldName, true);
+            _descriptors[key] = descriptor;
+            return descriptor;
+        }
+
+        private object GetFieldValue(object row, string fieldName)
+        {
+            if (row == null || string.IsNullOrEmpty(fieldName))
+            {
+                return null;
+            }
+            var descriptor = GetDescriptor(row, fieldName);
+            if (descriptor != null)
+            {
+                return descriptor.GetValue(row);
+            }
+            if (fieldName.Contains("."))
+            {
+                object value = row;
+                foreach (var part in fieldName.Split('.'))
+                {
+                    if (value == null)
+                    {
+                        return null;
+                    }
+                    value = TypeDescriptor.GetProperties(value).Find(part, true)?.GetValue(value);
+                }
+                return value;
+            }
+            return null;
+        }
+
+        private static object ConvertValue(object value, Type type)
+        {
+            if (value == null || type.IsInstanceOfType(value))
+            {
+                return value;
+            }
+            var target = Nullable.GetUnderlyingType(type) ?? type;
+            if (value is string text)
+            {
+                if (text.Length == 0 && (Nullable.GetUnderlyingType(type) != null || !type.IsValueType))
+                {
+                    return null;
+                }
+                var converter = TypeDescriptor.GetConverter(target);
+                if (converter.CanConvertFrom(typeof(string)))
+                {
+                    return converter.ConvertFromString(null, System.Globalization.CultureInfo.CurrentCulture, text);
+                }
+            }
+            return Convert.ChangeType(value, target, System.Globalization.CultureInfo.CurrentCulture);
+        }
+
+        private void ShowRows()
+        {
+            var grid = GridControl?.InnerGrid;
+            if (grid == null)
+            {
+                return;
+            }
+            _syncing = true;
+            try
+            {
+                if (_columnsDirty)
+                {
+                    RebuildGridColumns(grid);
+                }
+                if (grid.RowCount != _rows.Count)
+                {
+                    grid.RowCount = _rows.Count;
+                }
+                grid.Invalidate();
+            }
+            finally
+            {
+                _syncing = false;
+            }
+        }
+
+        private void RebuildGridColumns(DataGridView grid)
+        {
+            _columnsDirty = false;
+            grid.Columns.Clear();
+            foreach (var column in Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex))
+            {
+                DataGridViewColumn gridColumn;
+                var isCheck = column.ColumnEdit is RepositoryItemCheckEdit || (column.ColumnEdit == null && (GetColumnType(column) == typeof(bool) || GetColumnType(column) == typeof(bool?)));
+                if (isCheck)
+                {
+                    gridColumn = new DataGridViewCheckBoxColumn { ThreeState = (column.ColumnEdit as RepositoryItemCheckEdit)?.AllowGrayed ?? false };
+                }
+                else
+                {
+                    gridColumn = new DataGridViewTextBoxColumn();
+                }
+                gridColumn.Tag = column;
+                gridColumn.Name = column.Name ?? column.FieldName;
+                gridColumn.HeaderText = column.Caption;
+                gridColumn.Width = Math.Max(column.MinWidth, column.Width);
+                gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
+                gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+                gridColumn.Resizable = column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
+                gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || column.ColumnEdit?.ReadOnly == true || column.IsUnbound && CustomUnboundColumnData == null;
+                gridColumn.Frozen = column.Fixed == FixedStyle.Left;
+                gridColumn.ToolTipText = column.ToolTip;
+                gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+                ApplyAppearance(column.AppearanceHeader, gridColumn.HeaderCell.Style);
+                grid.Columns.Add(gridColumn);
+            }
+            ApplyOptions();
+        }
+
+        private void SetFocusedRowHandle(int rowHandle, bool moveGrid)
+        {
+            var grid = GridControl?.InnerGrid;
+            if (moveGrid && grid != null && IsValidRowHandle(rowHandle) && grid.Columns.Count > 0 && rowHandle < grid.RowCount)
+            {
+                _syncing = true;
+                try
+                {
+                    var columnIndex = grid.CurrentCell?.ColumnIndex ?? 0;
+                    if (columnIndex < 0 || columnIndex >= grid.Columns.Count || !grid.Columns[columnIndex].Visible)
+                    {
+                        columnIndex = 0;
+                    }
+                    grid.CurrentCell = grid.Rows[rowHandle].Cells[columnIndex];
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                finally
+                {
+                    _syncing = false;
+                }
+            }
+            else if (moveGrid && grid != null && !IsValidRowHandle(rowHandle) && grid.CurrentCell != null)
+            {
+                _syncing = true;
+                try
+                {
+                    grid.CurrentCell = null;
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                finally
+                {
+                    _syncing = false;
+                }
+            }
+            if (_focusedRowHandle == rowHandle)
+            {
+                return;
+            }
+            var previous = _focusedRowHandle;
+            _focusedRowHandle = rowHandle;
+            if (!IsMultiSelect)
+            {
+                _selected.Clear();
+                if (IsValidRowHandle(rowHandle))
+                {
+                    _selected.Add(_list[_rows[rowHandle]]);
+                }
+            }
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, rowHandle));
+            if (!IsMultiSelect)
+            {
+                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+            }
+        }
+
+        private void ShowSelection()
+        {
+            var grid = GridControl?.InnerGrid;
+            if (grid == null || grid.RowCount != _rows.Count)
+            {
+                return;
+            }
+            _syncing = true;
+            try
+            {
+                for (var i = 0; i < _rows.Count; i++)
+                {
+                    var selected = _selected.Contains(_list[_rows[i]]);
+                    if (grid.Rows.SharedRow(i).Selected != selected || selected)
+                    {
+                        grid.Rows[i].Selected = selected;
+                    }
+                }
+            }
+            finally
+            {
+                _syncing = false;
+            }
+        }
+
+        private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var grid = (DataGridView)sender;
+            if (!IsValidRowHandle(e.RowIndex) || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            {
+                return;
+            }
+            var value = GetRowCellValue(e.RowIndex, column);
+            if (grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+            {
+                var check = column.ColumnEdit as RepositoryItemCheckEdit;
+                var state = check?.CheckStateFromValue(value) ?? (value is bool b && b ? CheckState.Checked : CheckState.Unchecked);
+                e.Value = grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn checkColumn && checkColumn.ThreeState ? (object)state : state == CheckState.Checked;
+            }
+            else
+            {
+                e.Value = GetDisplayText(column, _rows[e.RowIndex], value);
+            }
+        }
+
+        private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var grid = (DataGridView)sender;
+            if (!IsValidRowHandle(e.RowIndex) || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            {
+                return;
+            }
+            var value = e.Value;
+            if (column.ColumnEdit is RepositoryItemCheckEdit check)
+            {
+                var state = value is CheckState s ? s : value is bool b && b ? CheckState.Checked : CheckState.Unchecked;
+                value = check.ValueFromCheckState(state);
+            }
+            SetRowCellValue(e.RowIndex, column, value);
+        }
+
+        private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            var args = new CancelEventArgs();
+            ShowingEditor?.Invoke(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var grid = (DataGridView)sender;
+            if (!IsValidRowHandle(e.RowIndex) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            {
+                return;
+            }
+            FormatCell(e.RowIndex, column, e.CellStyle);
+        }
+
+        private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            var grid = (DataGridView)sender;
+            if (CustomDrawCell == null || !IsValidRowHandle(e.RowIndex) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            {
+                return;
+            }
+            var appearance = new AppearanceObject();
+            appearance.BackColor = e.CellStyle.BackColor;
+            appearance.ForeColor = e.CellStyle.ForeColor;
+            appearance.Font = e.CellStyle.Font;
+            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, e.RowIndex, column, GetRowCellValue(e.RowIndex, column), Convert.ToString(e.FormattedValue), () => e.Paint(e.ClipBounds, DataGridViewPaintParts.All));
+            CustomDrawCell(this, args);
+            e.Handled = args.Handled;
+        }
+
+        private void OnGridSelectionChanged(object sender, EventArgs e)
+        {
+            if (_syncing || _list == null)
+            {
+                return;
+            }
+            var grid = (DataGridView)sender;
+            _selected.Clear();
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                if (IsValidRowHandle(row.Index))
+                {
+                    _selected.Add(_list[_rows[row.Index]]);
+                }
+            }
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+        }
+
+        private void OnGridCurrentCellChanged(object sender, EventArgs e)
+        {
+            if (_syncing)
+            {
+                return;
+            }
+            var grid = (DataGridView)sender;
+            var handle = grid.CurrentCell == null ? GridControl.InvalidRowHandle : grid.CurrentCell.RowIndex;
+            SetFocusedRowHandle(IsValidRowHandle(handle) ? handle : GridControl.InvalidRowHandle, false);
+        }
+
+        private void OnColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            var grid = (DataGridView)sender;
+            if (e.Button != MouseButtons.Left || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column) || !AllowUserSort || column.OptionsColumn.AllowSort == DefaultBoolean.False)
+            {
+                return;
+            }
+            StartSorting?.Invoke(this, EventArgs.Empty);
+            BeginUpdate();
+            var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            if ((Control.ModifierKeys & Keys.Shift) == 0)
+            {
+                foreach (var other in Columns.Where(x => x != column && x.GroupIndex < 0))
+                {
+                    other.SortOrder = ColumnSortOrder.None;
+                }
+            }
+            column.SortOrder = order;
+            _columnsDirty = true;
+            EndUpdate();
+            EndSorting?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void OnColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (_syncing || !(e.Column.Tag is GridColumn column))
+            {
+                return;
+            }
+            _syncing = true;
+            try
+            {
+                column.Width = e.Column.Width;
+            }
+            finally
+            {
+                _syncing = false;
+            }
+        }
+
+        private void OnColumnDisplayIndexChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (_syncing || !(e.Column.Tag is GridColumn column))
+            {
+                return;
+            }
+            _syncing = true;
+            try
+            {
+                column.VisibleIndex = e.Column.DisplayIndex;
+            }
+            finally
+            {
+                _syncing = false;
+            }
+        }
+
+        private void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                OnRowClick(e.RowIndex, e);
+            }
+        }
+
+        private void OnCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                RaiseDoubleClick(e);
+            }
+        }
+
+        /// <summary>A data row was clicked.</summary>
+        protected virtual void OnRowClick(int rowHandle, MouseEventArgs e)
+        {
+            RaiseClick(e);
+        }
+
+        private void OnGridKeyDown(object sender, KeyEventArgs e) => RaiseKeyDown(e);
+
+        private void OnGridKeyUp(object sender, KeyEventArgs e) => RaiseKeyUp(e);
+
+        private void OnGridKeyPress(object sender, KeyPressEventArgs e) => RaiseKeyPress(e);
+
+        private void OnGridMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(e);
+
+        private void OnGridMouseUp(object sender, MouseEventArgs e)
+        {
+            RaiseMouseUp(e);
+            if (e.Button == MouseButtons.Right)
+            {
+                OnRightClick(e.Location);
+            }
+        }
+
+        /// <summary>The user right-clicked in the view (menus open here).</summary>
+        protected virtual void OnRightClick(Point location)
+        {
+        }
+
+        private void OnGridMouseMove(object sender, MouseEventArgs e) => RaiseMouseMove(e);
+
+        private void OnGridGotFocus(object sender, EventArgs e) => RaiseGotFocus();
+
+        private void OnGridLostFocus(object sender, EventArgs e) => RaiseLostFocus();
+    }
+}

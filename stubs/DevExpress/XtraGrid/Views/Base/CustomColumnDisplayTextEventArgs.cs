@@ -1,0 +1,33 @@
+// Stand-in for DevExpress XtraGrid.Views.Base CustomColumnDisplayTextEventArgs: lets a handler replace the text shown in a cell.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(GridColumn column, int listSourceRowIndex, object value, string displayText)
+        {
+            Column = column;
+            ListSourceRowIndex = listSourceRowIndex;
+            Value = value;
+            DisplayText = displayText;
+        }
+
+        public GridColumn Column { get; }
+
+        public int ListSourceRowIndex { get; }
+
+        public object Value { get; }
+
+        public string DisplayText { get; set; }
+
+        public bool IsForGroupRow => false;
+    }
+}

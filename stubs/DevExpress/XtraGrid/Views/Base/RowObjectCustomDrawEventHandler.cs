@@ -1,0 +1,13 @@
+// Stand-in for DevExpress XtraGrid.Views.Base RowObjectCustomDrawEventHandler: handler of CustomDrawGroupRow.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
+}

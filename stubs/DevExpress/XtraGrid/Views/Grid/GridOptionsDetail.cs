@@ -1,0 +1,20 @@
+// Stand-in for DevExpress XtraGrid.Views.Grid GridOptionsDetail: master-detail settings of a grid view.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsDetail
+    {
+        public bool EnableMasterViewMode { get; set; } = true;
+
+        public bool ShowDetailTabs { get; set; } = true;
+
+        public bool AllowExpandEmptyDetails { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for DevExpress XtraGrid.Views.Grid RowCellStyleEventHandler: handler of RowCellStyle.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+}

@@ -1,0 +1,30 @@
+// Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridGroupRowInfo: a group row shown on screen (its column and caption text).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridGroupRowInfo : GridRowInfo
+    {
+        public GridGroupRowInfo(int rowHandle, Rectangle bounds, GridColumn column, object editValue, string groupText) : base(rowHandle, bounds)
+        {
+            Column = column;
+            EditValue = editValue;
+            GroupText = groupText;
+        }
+
+        public GridColumn Column { get; }
+
+        public object EditValue { get; }
+
+        public string GroupText { get; set; }
+
+        public bool GroupExpanded { get; set; } = true;
+    }
+}

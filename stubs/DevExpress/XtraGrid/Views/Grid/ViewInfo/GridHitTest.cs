@@ -1,0 +1,25 @@
+// Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridHitTest: the part of a grid view under a point.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public enum GridHitTest
+    {
+        None,
+        RowCell,
+        Row,
+        Column,
+        ColumnEdge,
+        RowIndicator,
+        EmptyRow,
+        GroupPanel,
+        VScrollBar,
+        HScrollBar
+    }
+}

@@ -1,0 +1,59 @@
+// Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridViewInfo: the rows a grid view shows on screen and the height it needs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridViewInfo
+    {
+        private readonly GridView _view;
+
+        public GridViewInfo(GridView view)
+        {
+            _view = view;
+        }
+
+        public GridView View => _view;
+
+        /// <summary>The rows currently displayed.</summary>
+        public List<GridRowInfo> RowsInfo
+        {
+            get
+            {
+                var result = new List<GridRowInfo>();
+                var grid = _view.GridControl?.InnerGrid;
+                if (grid == null || grid.RowCount == 0)
+                {
+                    return result;
+                }
+                var first = Math.Max(0, grid.FirstDisplayedScrollingRowIndex);
+                var count = grid.DisplayedRowCount(true);
+                for (var i = first; i < Math.Min(grid.RowCount, first + count); i++)
+                {
+                    result.Add(new GridRowInfo(i, grid.GetRowDisplayRectangle(i, false)));
+                }
+                return result;
+            }
+        }
+
+        public Rectangle Bounds => _view.GridControl?.ClientRectangle ?? Rectangle.Empty;
+
+        /// <summary>The height needed to show all rows (with the header), but no more than the bounds given.</summary>
+        public int CalcRealViewHeight(Rectangle viewRect)
+        {
+            var grid = _view.GridControl?.InnerGrid;
+            if (grid == null)
+            {
+                return viewRect.Height;
+            }
+            var header = grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0;
+            var height = header + _view.RowCount * grid.RowTemplate.Height + 2;
+            return Math.Min(viewRect.Height, height);
+        }
+    }
+}

@@ -1,0 +1,208 @@
+// Stand-in for DevExpress XtraNavBar NavBarControl: shows its groups as header buttons and the links of the active (or expanded) groups as link labels; clicking a link selects it and raises LinkClicked.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraNavBar.ViewInfo;
+
+namespace DevExpress.XtraNavBar
+{
+    public class NavBarControl : Control, ISupportInitialize
+    {
+        private readonly FlowLayoutPanel _panel;
+        private NavBarGroup _activeGroup;
+        private NavBarItemLink _selectedLink;
+        private int _initCount;
+
+        public NavBarControl()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Groups = new NavBarGroupCollection(this);
+            Items = new NavBarItemCollection(this);
+            _panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
+            Controls.Add(_panel);
+            Size = new Size(160, 300);
+        }
+
+        public event NavBarLinkEventHandler LinkClicked;
+
+        public event NavBarLinkEventHandler LinkPressed;
+
+        public event NavBarGroupEventHandler ActiveGroupChanged;
+
+        public event NavBarSelectedLinkChangedEventHandler SelectedLinkChanged;
+
+        public event NavBarGroupEventHandler GroupExpanded;
+
+        public event NavBarGroupEventHandler GroupCollapsed;
+
+        public NavBarGroupCollection Groups { get; }
+
+        public NavBarItemCollection Items { get; }
+
+        public UserLookAndFeel LookAndFeel { get; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public NavPaneOptions OptionsNavPane { get; } = new NavPaneOptions();
+
+        public NavBarViewKind PaintStyleKind { get; set; }
+
+        public BaseViewInfoRegistrator View { get; set; }
+
+        public NavBarDragDrop DragDropFlags { get; set; }
+
+        public LinkSelectionModeType LinkSelectionMode { get; set; }
+
+        public bool AllowGlyphSkinning { get; set; }
+
+        public bool ShowGroupHint { get; set; } = true;
+
+        public bool ShowLinkHint { get; set; } = true;
+
+        public bool ExplorerBarShowGroupButtons { get; set; } = true;
+
+        public NavBarGroup ActiveGroup
+        {
+            get => _activeGroup;
+            set
+            {
+                if (ReferenceEquals(_activeGroup, value))
+                {
+                    return;
+                }
+                _activeGroup = value;
+                UpdateLayout();
+                ActiveGroupChanged?.Invoke(this, new NavBarGroupEventArgs(value));
+            }
+        }
+
+        public NavBarItemLink SelectedLink
+        {
+            get => _selectedLink;
+            set => SelectLink(value);
+        }
+
+        public void BeginInit() => _initCount++;
+
+        public void EndInit()
+        {
+            if (--_initCount <= 0)
+            {
+                _initCount = 0;
+                UpdateLayout();
+            }
+        }
+
+        public void BeginUpdate() => BeginInit();
+
+        public void EndUpdate() => EndInit();
+
+        /// <summary>Selects the link (when link selection is on) and raises SelectedLinkChanged.</summary>
+        public void SelectLink(NavBarItemLink link)
+        {
+            if (ReferenceEquals(_selectedLink, link) || LinkSelectionMode == LinkSelectionModeType.None && link != null)
+            {
+                return;
+            }
+            _selectedLink = link;
+            if (link?.Group != null)
+            {
+                link.Group.SelectedLink = link;
+            }
+            UpdateLayout();
+            SelectedLinkChanged?.Invoke(this, new NavBarSelectedLinkChangedEventArgs(link?.Group, link));
+        }
+
+        internal void OnLinkClicked(NavBarItemLink link)
+        {
+            SelectLink(link);
+            var e = new NavBarLinkEventArgs(link);
+            LinkPressed?.Invoke(this, e);
+            link.Item.RaiseLinkClicked(link);
+            LinkClicked?.Invoke(this, e);
+        }
+
+        internal void OnGroupRemoved(NavBarGroup group)
+        {
+            if (group == null || ReferenceEquals(_activeGroup, group))
+            {
+                _activeGroup = Groups.FirstOrDefault();
+            }
+            if (_selectedLink != null && !Groups.Contains(_selectedLink.Group))
+            {
+                _selectedLink = null;
+            }
+            UpdateLayout();
+        }
+
+        internal void UpdateLayout()
+        {
+            if (_initCount > 0)
+            {
+                return;
+            }
+            if (_activeGroup == null || !Groups.Contains(_activeGroup))
+            {
+                _activeGroup = Groups.FirstOrDefault(x => x.Visible);
+            }
+            _panel.SuspendLayout();
+            _panel.Controls.Clear();
+            var width = Math.Max(20, _panel.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
+            foreach (var group in Groups.Where(x => x.Visible))
+            {
+                var header = new Button { Text = group.Caption, Image = group.SmallImage, ImageAlign = ContentAlignment.MiddleLeft, TextImageRelation = TextImageRelation.ImageBeforeText, Width = width, FlatStyle = FlatStyle.Flat, Tag = group, Margin = new Padding(0, 0, 0, 1), TextAlign = ContentAlignment.MiddleLeft };
+                header.Click += OnGroupHeaderClick;
+                _panel.Controls.Add(header);
+                var open = PaintStyleKind == NavBarViewKind.NavigationPane ? ReferenceEquals(group, _activeGroup) : group.Expanded || ReferenceEquals(group, _activeGroup);
+                if (!open)
+                {
+                    continue;
+                }
+                foreach (var link in group.ItemLinks.Where(x => x.Visible))
+                {
+                    var label = new LinkLabel
+                    {
+                        Text = link.Caption,
+                        Image = link.Item.SmallImage,
+                        ImageAlign = ContentAlignment.MiddleLeft,
+                        Padding = new Padding(link.Item.SmallImage == null ? 8 : 24, 2, 2, 2),
+                        Width = width,
+                        AutoSize = false,
+                        Height = Math.Max(20, Font.Height + 8),
+                        Enabled = link.Enabled,
+                        Tag = link,
+                        LinkBehavior = LinkBehavior.HoverUnderline,
+                        BackColor = ReferenceEquals(link, _selectedLink) ? SystemColors.Highlight : Color.Transparent,
+                        LinkColor = ReferenceEquals(link, _selectedLink) ? SystemColors.HighlightText : SystemColors.ControlText
+                    };
+                    label.Click += (s, e) => ((NavBarItemLink)((Control)s).Tag).PerformClick();
+                    _panel.Controls.Add(label);
+                }
+            }
+            _panel.ResumeLayout();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            UpdateLayout();
+        }
+
+        private void OnGroupHeaderClick(object sender, EventArgs e)
+        {
+            var group = (NavBarGroup)((Control)sender).Tag;
+            if (PaintStyleKind != NavBarViewKind.NavigationPane)
+            {
+                group.Expanded = !group.Expanded;
+                (group.Expanded ? GroupExpanded : GroupCollapsed)?.Invoke(this, new NavBarGroupEventArgs(group));
+            }
+            ActiveGroup = group;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for DevExpress XtraPrinting PrintableComponentLinkBase: page settings of a print or export (orientation, paper, margins).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+
+namespace DevExpress.XtraPrinting
+{
+    public class PrintableComponentLinkBase
+    {
+        public bool Landscape { get; set; }
+
+        public PaperKind PaperKind { get; set; } = PaperKind.A4;
+
+        public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
+
+        public PrintingSystemBase PrintingSystemBase { get; } = new PrintingSystemBase();
+
+        public object Component { get; set; }
+    }
+}

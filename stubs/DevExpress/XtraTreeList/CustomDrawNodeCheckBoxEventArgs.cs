@@ -1,0 +1,29 @@
+// Stand-in for DevExpress XtraTreeList CustomDrawNodeCheckBoxEventArgs: a node's check box being painted; a handler may change its check state info or paint it (Handled).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace DevExpress.XtraTreeList
+{
+    public class CustomDrawNodeCheckBoxEventArgs : CustomDrawEventArgs
+    {
+        public CustomDrawNodeCheckBoxEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance, TreeListNode node, CheckObjectInfoArgs objectArgs, Action defaultDraw)
+            : base(cache, bounds, appearance, defaultDraw)
+        {
+            Node = node;
+            ObjectArgs = objectArgs;
+        }
+
+        public TreeListNode Node { get; }
+
+        public CheckObjectInfoArgs ObjectArgs { get; }
+    }
+}

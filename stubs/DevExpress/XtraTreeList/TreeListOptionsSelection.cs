@@ -1,0 +1,36 @@
+// Stand-in for DevExpress XtraTreeList TreeListOptionsSelection: selection settings of a tree list (multi-select, focus highlighting).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTreeList
+{
+    public class TreeListOptionsSelection
+    {
+        internal event EventHandler Changed;
+
+        private bool _multiSelect;
+
+        public bool MultiSelect
+        {
+            get => _multiSelect;
+            set { _multiSelect = value; Changed?.Invoke(this, EventArgs.Empty); }
+        }
+
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+
+        public bool InvertSelection { get; set; }
+
+        public bool UseIndicatorForSelection { get; set; } = true;
+
+        public bool SelectNodesOnRightClick { get; set; }
+    }
+}

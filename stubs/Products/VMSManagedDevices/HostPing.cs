@@ -1,0 +1,58 @@
+// Stand-in for the device library's host ping: pings a host on a worker thread and hands the result to its handler.
+using System;
+using System.Net.NetworkInformation;
+using System.Threading.Tasks;
+
+namespace VMSManagedDevices.Serialization.Data
+{
+    public class HostPing : IDisposable
+    {
+        private readonly object _sync = new object();
+        private IHostPingHandler _handler;
+        private bool _disposed;
+
+        public void SetHandler(IHostPingHandler handler)
+        {
+            lock (_sync)
+                _handler = handler;
+        }
+
+        /// <summary>
+        /// Starts one ping of host; the handler gets the round-trip time, or a nonzero error code when
+        /// the host does not answer within timeoutMs.
+        /// </summary>
+        public void StartPing(string host, int timeoutMs)
+        {
+            Task.Run(() =>
+            {
+                var response = new HostPingResponse();
+                try
+                {
+                    using (var ping = new Ping())
+                    {
+                        var reply = ping.Send(host, timeoutMs);
+                        response.ErrorCode = reply.Status == IPStatus.Success ? 0 : (int)reply.Status;
+                        response.TimeMs = (int)reply.RoundtripTime;
+                    }
+                }
+                catch (Exception)
+                {
+                    response.ErrorCode = -1;
+                }
+                IHostPingHandler handler;
+                lock (_sync)
+                    handler = _disposed ? null : _handler;
+                handler?.OnHostPingComplete(response);
+            });
+        }
+
+        public void Dispose()
+        {
+            lock (_sync)
+            {
+                _disposed = true;
+                _handler = null;
+            }
+        }
+    }
+}

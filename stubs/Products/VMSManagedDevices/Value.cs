@@ -1,0 +1,15 @@
+// Stand-in for a value an ONVIF event handler reads from a message by XPath.
+using System;
+using System.Collections.Generic;
+
+namespace VMSManagedDevices.Serialization.Data
+{
+    public class Value
+    {
+        public string Name { get; set; }
+        public string XPath { get; set; }
+        public string Statement { get; set; }
+        public bool IsRegExp { get; set; }
+        public bool IsCaseSensitive { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for the Direct2D scene library's transforms between scene and client coordinates (through the data's
+// ISceneView; data without a view is shown one to one).
+using System.Windows;
+
+namespace Csc.D2D
+{
+    public static class Helpers
+    {
+        /// <summary>
+        /// The client point where scene point is shown.
+        /// </summary>
+        public static Point TransformPoint(ISceneData data, Point point)
+        {
+            if (!(data is ISceneView view) || view.Zoom == 0)
+                return point;
+            return new Point((point.X - view.Offset.X) * view.Zoom, (point.Y - view.Offset.Y) * view.Zoom);
+        }
+
+        /// <summary>
+        /// The scene point shown at client point.
+        /// </summary>
+        public static Point TransformClientPoint(ISceneData data, Point point)
+        {
+            if (!(data is ISceneView view) || view.Zoom == 0)
+                return point;
+            return new Point(point.X / view.Zoom + view.Offset.X, point.Y / view.Zoom + view.Offset.Y);
+        }
+    }
+}

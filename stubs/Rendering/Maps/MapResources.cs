@@ -1,0 +1,16 @@
+// Stand-in for the map library's device resources of a map: the map's bitmaps, the slippy map tiles source and the
+// attribution text layout. The stand-in makes no device resources, so AttributionTextLayout stays null.
+using System.Collections.Generic;
+using SharpDX.DirectWrite;
+
+namespace Csc.D2D.Maps
+{
+    public class MapResources : SceneResources
+    {
+        public Dictionary<string, byte[]> BinaryDatas { get; } = new Dictionary<string, byte[]>();
+
+        public object SlippyMapData { get; set; }
+
+        public TextLayout AttributionTextLayout { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Direct2D scene library's editing controller of a video overlay.
+namespace Csc.D2D.VideoOverlay
+{
+    public class VideoOverlayController : EditorController<VideoOverlayData, VideoOverlayItem>
+    {
+    }
+}

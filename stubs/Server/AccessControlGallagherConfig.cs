@@ -1,0 +1,11 @@
+// Stand-in for the video management server's AccessControlGallagherConfig data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class AccessControlGallagherConfig
+    {
+        public string ApiKey { get; set; }
+
+        public string IntegrationLicense { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the video management server's AccessControlGenericAdapterConfig data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class AccessControlGenericAdapterConfig
+    {
+        public int ConnectionTimeoutSeconds { get; set; }
+
+        public bool Secure { get; set; }
+
+        public int TempUnlockSeconds { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the video management server's AccessControlInnerRangeConfig data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class AccessControlInnerRangeConfig
+    {
+        public int ConnectionTimeoutSeconds { get; set; }
+
+        public string PathPrefix { get; set; }
+
+        public bool Secure { get; set; }
+
+        public int TempUnlockSeconds { get; set; }
+    }
+}

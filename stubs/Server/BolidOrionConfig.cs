@@ -1,0 +1,17 @@
+// Stand-in for the video management server's BolidOrionConfig configuration object, with the members the console uses.
+
+namespace CentralServer
+{
+    public class BolidOrionConfig : Resource
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.BolidOrionConfig;
+
+        public string AccessControlType { get; set; }
+
+        public string Host { get; set; }
+
+        public bool IsEnabled { get; set; }
+
+        public int Port { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the video management server's BolidOrionData data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class BolidOrionData
+    {
+        public string Code { get; set; }
+    }
+}

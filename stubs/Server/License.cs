@@ -1,0 +1,38 @@
+// Stand-in for the video management server's License: the licence the server holds (edition, dates, features).
+
+using System;
+using System.Collections.Generic;
+
+namespace CentralServer
+{
+    public class License
+    {
+        /// <summary>
+        /// The server holds a licence that it accepts.
+        /// </summary>
+        public bool IsValid { get; set; }
+
+        public LicenseTypes Type { get; set; }
+
+        /// <summary>
+        /// End of a trial or subscription licence; null for a permanent one.
+        /// </summary>
+        public DateTime? ExpirationDate { get; set; }
+
+        public DateTime? EndOfSupportDate { get; set; }
+
+        public bool IsSubscriptionEnabled { get; set; }
+
+        /// <summary>
+        /// Names of the licensed features.
+        /// </summary>
+        public List<string> Features { get; set; } = new List<string>();
+
+        public License Clone()
+        {
+            var copy = (License)MemberwiseClone();
+            copy.Features = new List<string>(Features);
+            return copy;
+        }
+    }
+}

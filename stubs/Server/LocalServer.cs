@@ -1,0 +1,536 @@
+// Stand-in for the video management server itself: an in-memory server that runs in the console's process.
+//
+// API (what the console's data layer uses; all of it in namespace CentralServer):
+//   ServerClient.Connect(host, out client) -> ServerErrorCode
+//       Succeeded with a client for loopback hosts only (localhost, 127.x.x.x, ::1, with or without ":port");
+//       ServerNotAvailable (client null) for any other host: it is unreachable.
+//   client.Login(user, password, twoFactorAuthToken, out adminSession) -> ServerErrorCode
+//       AccessDenied for an unknown or disabled user or a wrong password; InvalidLicense while the server holds no
+//       licence (the stand-in has none: only LocalServer.InstallLicenseForTests() installs one); else Succeeded
+//       with an AdminSession. client.Close() ends the client; client.Disconnected is raised if the server is lost.
+//       client.GetOAuth2Clients(url), RequestCredentialsFromOAuth2AuthData(...), GetClientUpgradeData() answer from
+//       the stand-in's state (no providers, no upgrade).
+//   adminSession.GetObjects(ObjectRequestEx) -> ObjectResult
+//       objects of the requested ObjectTypes; with Resources: those resources (by id) and their objects of the
+//       requested types (children by ParentId, relations by ParentId/ChildId); RequestType Dependencies: what
+//       deleting the resources reaches (ObjectResult.Dependencies). Results are copies.
+//   adminSession.GetObject<T>(id), GetObjects<T>() -> copies of stored objects.
+//   adminSession.UpdateObjects(DatabaseType, List<UpdateRequest>) -> List<UpdateResult>, one per request, each request
+//       all or nothing: New objects get ids (UpdateResult.Map: temporary id -> new id, also applied to the other
+//       objects' *Id references in the same request), Update replaces, Delete removes. ErrorCode 0 = applied.
+//   adminSession.ObjectsChanged (and LocalServer.ObjectsChanged): raised after every applied request of any session.
+//   adminSession.GetLicense() -> copy of the licence (IsValid false while none), GetSessionInfo(), Close().
+//   CSException.ErrorCode is an int (cast a ServerErrorCode with (ServerErrorCode)e.ErrorCode).
+// The server starts from the plain seed data embedded as "Garvanex.Stubs.seed.json": one server, two devices with
+// channels, a storage, the user admin with an empty password, some events and actions.
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
+
+namespace CentralServer
+{
+    public class LocalServer
+    {
+        private const string SeedResourceName = "Garvanex.Stubs.seed.json";
+
+        private static readonly object InstanceSync = new object();
+        private static LocalServer _instance;
+        private static readonly Dictionary<Type, PropertyInfo[]> ReferenceProperties = new Dictionary<Type, PropertyInfo[]>();
+
+        private readonly object _sync = new object();
+        private readonly Dictionary<int, CSObject> _objects = new Dictionary<int, CSObject>();
+        private License _license = new License { IsValid = false, Type = LicenseTypes.None };
+        private int _lastId;
+
+        private LocalServer(IEnumerable<CSObject> objects)
+        {
+            foreach (var item in objects)
+            {
+                _objects[item.Id] = item;
+                _lastId = Math.Max(_lastId, item.Id);
+            }
+        }
+
+        /// <summary>
+        /// The one server of the process, made from the seed data on first use.
+        /// </summary>
+        public static LocalServer Instance
+        {
+            get
+            {
+                lock (InstanceSync)
+                {
+                    return _instance ?? (_instance = new LocalServer(LoadSeed()));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Raised after a request was applied, by whichever session sent it.
+        /// </summary>
+        public event EventHandler<ObjectsChangedEventArgs> ObjectsChanged;
+
+        /// <summary>
+        /// For tests only: gives the server a valid permanent licence with the named features, so that a good login
+        /// succeeds. Nothing else installs a licence.
+        /// </summary>
+        public static void InstallLicenseForTests(IEnumerable<string> features = null)
+        {
+            var server = Instance;
+            lock (server._sync)
+            {
+                server._license = new License
+                {
+                    IsValid = true,
+                    Type = LicenseTypes.Enterprise,
+                    Features = features?.ToList() ?? new List<string>()
+                };
+            }
+        }
+
+        /// <summary>
+        /// Loopback hosts are served; any other host is unreachable.
+        /// </summary>
+        public static bool IsServedHost(string host)
+        {
+            if (string.IsNullOrWhiteSpace(host))
+            {
+                return false;
+            }
+
+            host = host.Trim();
+            if (host.StartsWith("[", StringComparison.Ordinal))
+            {
+                var end = host.IndexOf(']');
+                host = end < 0 ? host.Substring(1) : host.Substring(1, end - 1);
+            }
+            else if (host.Count(x => x == ':') == 1)
+            {
+                host = host.Substring(0, host.IndexOf(':'));
+            }
+
+            if (string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+
+            return IPAddress.TryParse(host, out var address) && IPAddress.IsLoopback(address);
+        }
+
+        public License GetLicense()
+        {
+            lock (_sync)
+            {
+                return _license.Clone();
+            }
+        }
+
+        /// <summary>
+        /// Checks a login: the user's id, or an error code.
+        /// </summary>
+        public ServerErrorCode CheckLogin(string user, string password, out int userId)
+        {
+            lock (_sync)
+            {
+                userId = 0;
+                var account = _objects.Values.OfType<User>()
+                    .FirstOrDefault(x => string.Equals(x.Title, user, StringComparison.OrdinalIgnoreCase));
+                if (account == null || !account.Enabled || (account.Password ?? string.Empty) != (password ?? string.Empty))
+                {
+                    return ServerErrorCode.AccessDenied;
+                }
+
+                if (!_license.IsValid)
+                {
+                    return ServerErrorCode.InvalidLicense;
+                }
+
+                userId = account.Id;
+                return ServerErrorCode.Succeeded;
+            }
+        }
+
+        public SessionInfo GetSessionInfo(int userId)
+        {
+            lock (_sync)
+            {
+                var user = _objects.TryGetValue(userId, out var found) ? found as User : null;
+                var server = _objects.Values.OfType<Server>().OrderBy(x => x.Id).FirstOrDefault();
+                return new SessionInfo
+                {
+                    ServerId = server?.Id ?? 0,
+                    UserId = userId,
+                    UserName = user?.Title,
+                    License = _license.Clone(),
+                    AdminPermissions = Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>().ToList(),
+                    AllowedObjectTypes = Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().ToList()
+                };
+            }
+        }
+
+        /// <summary>
+        /// Copies of all stored objects of type <typeparamref name="T"/>.
+        /// </summary>
+        public List<T> GetObjects<T>() where T : CSObject
+        {
+            lock (_sync)
+            {
+                return _objects.Values.OfType<T>().OrderBy(x => x.Id).Select(Copy).Cast<T>().ToList();
+            }
+        }
+
+        /// <summary>
+        /// A copy of the stored object with the id, or null.
+        /// </summary>
+        public T GetObject<T>(int id) where T : CSObject
+        {
+            lock (_sync)
+            {
+                return _objects.TryGetValue(id, out var found) && found is T ? (T)Copy(found) : null;
+            }
+        }
+
+        public ObjectResult GetObjects(ObjectRequestEx request)
+        {
+            if (request == null)
+            {
+                throw new CSException(ServerErrorCode.InvalidArgument);
+            }
+
+            lock (_sync)
+            {
+                var result = new ObjectResult();
+                if (request.RequestType == ObjectRequestEx.Type.Dependencies)
+                {
+                    FillDependencies(request, result);
+                    return result;
+                }
+
+                var types = new HashSet<CSObjectTypes>(request.ObjectTypes);
+                var added = new HashSet<int>();
+                if (request.Resources.Count == 0)
+                {
+                    foreach (var item in _objects.Values.Where(x => types.Contains(x.ObjectType)).OrderBy(x => x.Id))
+                    {
+                        Add(result, item, added);
+                    }
+
+                    return result;
+                }
+
+                foreach (var resource in request.Resources.Where(x => x != null))
+                {
+                    if (!_objects.TryGetValue(resource.Id, out var stored))
+                    {
+                        continue;
+                    }
+
+                    Add(result, stored, added);
+                    foreach (var item in _objects.Values.Where(x => types.Contains(x.ObjectType) && IsAttachedTo(x, stored.Id)).OrderBy(x => x.Id))
+                    {
+                        Add(result, item, added);
+                    }
+                }
+
+                return result;
+            }
+        }
+
+        public List<UpdateResult> UpdateObjects(DatabaseType databaseType, IList<UpdateRequest> requests)
+        {
+            if (requests == null)
+            {
+                throw new CSException(ServerErrorCode.InvalidArgument);
+            }
+
+            var results = new List<UpdateResult>();
+            foreach (var request in requests)
+            {
+                ObjectsChangedEventArgs change;
+                UpdateResult result;
+                lock (_sync)
+                {
+                    result = Apply(request, out change);
+                }
+
+                results.Add(result);
+                if (change != null)
+                {
+                    ObjectsChanged?.Invoke(this, change);
+                }
+            }
+
+            return results;
+        }
+
+        private UpdateResult Apply(UpdateRequest request, out ObjectsChangedEventArgs change)
+        {
+            change = null;
+            var result = new UpdateResult();
+            var entries = request?.UpdateRequestObjects ?? new List<UpdateRequestObject>();
+
+            // check everything first: a request is applied whole or not at all
+            foreach (var entry in entries)
+            {
+                var item = entry?.CSObject as CSObject;
+                if (item == null)
+                {
+                    result.ErrorCode = (int)ServerError.E_INVALIDARG;
+                    result.Cookie = entry?.Cookie ?? 0;
+                    return result;
+                }
+
+                if (entry.OperationType == RequestOperationType.Update && (!_objects.TryGetValue(item.Id, out var stored) || stored.GetType() != item.GetType()))
+                {
+                    result.ErrorCode = (int)ServerError.E_NOTFOUND;
+                    result.Cookie = entry.Cookie;
+                    return result;
+                }
+
+                if (entry.OperationType == RequestOperationType.Delete && _objects.TryGetValue(item.Id, out var toDelete) && toDelete.IsSystemObject)
+                {
+                    result.ErrorCode = (int)ServerError.E_ACCESSDENIED;
+                    result.Cookie = entry.Cookie;
+                    return result;
+                }
+            }
+
+            // new objects get their ids (an object that already carries a free positive id keeps it)
+            var copies = new List<KeyValuePair<UpdateRequestObject, CSObject>>();
+            foreach (var entry in entries)
+            {
+                var copy = (CSObject)Copy((CSObject)entry.CSObject);
+                if (entry.OperationType == RequestOperationType.New)
+                {
+                    if (copy.Id <= 0 || _objects.ContainsKey(copy.Id))
+                    {
+                        var id = ++_lastId;
+                        if (!result.Map.ContainsKey(copy.Id))
+                        {
+                            result.Map[copy.Id] = id;
+                        }
+
+                        copy.Id = id;
+                    }
+                    else
+                    {
+                        _lastId = Math.Max(_lastId, copy.Id);
+                    }
+                }
+
+                copies.Add(new KeyValuePair<UpdateRequestObject, CSObject>(entry, copy));
+            }
+
+            var created = new List<CsId>();
+            var updated = new List<CsId>();
+            var deleted = new List<CsId>();
+            foreach (var pair in copies)
+            {
+                var copy = pair.Value;
+                RemapReferences(copy, result.Map);
+                switch (pair.Key.OperationType)
+                {
+                    case RequestOperationType.New:
+                        _objects[copy.Id] = copy;
+                        created.Add(copy.GetCsId());
+                        break;
+                    case RequestOperationType.Update:
+                        if (copy is User user && user.Password == null && _objects[copy.Id] is User old)
+                        {
+                            user.Password = old.Password;
+                        }
+
+                        _objects[copy.Id] = copy;
+                        updated.Add(copy.GetCsId());
+                        break;
+                    case RequestOperationType.Delete:
+                        if (_objects.Remove(copy.Id))
+                        {
+                            deleted.Add(copy.GetCsId());
+                        }
+
+                        break;
+                }
+            }
+
+            change = new ObjectsChangedEventArgs(created, updated, deleted);
+            return result;
+        }
+
+        private void FillDependencies(ObjectRequestEx request, ObjectResult result)
+        {
+            var seen = new HashSet<int>();
+            var queue = new Queue<KeyValuePair<CSObject, CsId>>();
+            foreach (var resource in request.Resources.Where(x => x != null))
+            {
+                if (_objects.TryGetValue(resource.Id, out var stored) && seen.Add(stored.Id))
+                {
+                    result.Dependencies.Add(new ObjectResult.Dependency
+                    {
+                        ObjectId = stored.GetCsId(),
+                        Object = Copy(stored),
+                        Type = ObjectResult.DependencyType.Requested
+                    });
+                    queue.Enqueue(new KeyValuePair<CSObject, CsId>(stored, default(CsId)));
+                }
+            }
+
+            while (queue.Count > 0)
+            {
+                var parent = queue.Dequeue().Key;
+                foreach (var item in _objects.Values.OrderBy(x => x.Id))
+                {
+                    if (seen.Contains(item.Id))
+                    {
+                        continue;
+                    }
+
+                    if (IsAttachedTo(item, parent.Id))
+                    {
+                        seen.Add(item.Id);
+                        result.Dependencies.Add(new ObjectResult.Dependency
+                        {
+                            ObjectId = item.GetCsId(),
+                            ParentObjectId = parent.GetCsId(),
+                            Object = Copy(item),
+                            Type = ObjectResult.DependencyType.Cascade
+                        });
+                        queue.Enqueue(new KeyValuePair<CSObject, CsId>(item, parent.GetCsId()));
+                    }
+                    else if (RefersTo(item, parent.Id))
+                    {
+                        seen.Add(item.Id);
+                        result.Dependencies.Add(new ObjectResult.Dependency
+                        {
+                            ObjectId = item.GetCsId(),
+                            ParentObjectId = parent.GetCsId(),
+                            Object = Copy(item),
+                            Type = ObjectResult.DependencyType.Affected
+                        });
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The object hangs under the parent: its child resource, or a relation of it.
+        /// </summary>
+        private static bool IsAttachedTo(CSObject item, int parentId)
+        {
+            switch (item)
+            {
+                case Relation relation:
+                    return relation.ParentId == parentId || relation.ChildId == parentId;
+                case Resource resource:
+                    return resource.ParentId == parentId && resource.Id != parentId;
+                default:
+                    return GetReferenceProperties(item.GetType()).Any(x => x.Name == "ParentId" && (int)x.GetValue(item) == parentId);
+            }
+        }
+
+        private static bool RefersTo(CSObject item, int id)
+        {
+            return GetReferenceProperties(item.GetType()).Any(x => x.Name != "ParentId" && (int)x.GetValue(item) == id);
+        }
+
+        private static void RemapReferences(CSObject item, Dictionary<int, int> map)
+        {
+            if (map.Count == 0)
+            {
+                return;
+            }
+
+            foreach (var property in GetReferenceProperties(item.GetType()))
+            {
+                var value = (int)property.GetValue(item);
+                if (value < 0 && map.TryGetValue(value, out var id))
+                {
+                    property.SetValue(item, id);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The writable int properties that name other objects (ParentId, FolderId, ChildId, ServerId…).
+        /// </summary>
+        private static PropertyInfo[] GetReferenceProperties(Type type)
+        {
+            lock (ReferenceProperties)
+            {
+                if (!ReferenceProperties.TryGetValue(type, out var properties))
+                {
+                    properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                        .Where(x => x.PropertyType == typeof(int) && x.CanRead && x.CanWrite && x.GetIndexParameters().Length == 0
+                                    && x.Name != "Id" && x.Name.EndsWith("Id", StringComparison.Ordinal))
+                        .ToArray();
+                    ReferenceProperties[type] = properties;
+                }
+
+                return properties;
+            }
+        }
+
+        private static void Add(ObjectResult result, CSObject item, HashSet<int> added)
+        {
+            if (added.Add(item.Id))
+            {
+                result.Objects.Add(Copy(item));
+            }
+        }
+
+        private static CSObject Copy(CSObject item)
+        {
+            var copy = (CSObject)item.Clone();
+            if (copy is User user)
+            {
+                // passwords are written, never read back
+                user.Password = null;
+            }
+
+            return copy;
+        }
+
+        private static IEnumerable<CSObject> LoadSeed()
+        {
+            using (var stream = typeof(LocalServer).Assembly.GetManifestResourceStream(SeedResourceName))
+            {
+                if (stream == null)
+                {
+                    return Enumerable.Empty<CSObject>();
+                }
+
+                using (var reader = new StreamReader(stream))
+                {
+                    return ReadObjects(reader.ReadToEnd());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads objects in the seed format: {"objects": [{"type": "Device", "object": {...}}, ...]}.
+        /// </summary>
+        public static List<CSObject> ReadObjects(string json)
+        {
+            var list = new List<CSObject>();
+            var root = JObject.Parse(json);
+            foreach (var entry in root["objects"]?.Children<JObject>() ?? Enumerable.Empty<JObject>())
+            {
+                var typeName = (string)entry["type"];
+                var type = typeof(LocalServer).Assembly.GetType("CentralServer." + typeName);
+                if (type == null || !typeof(CSObject).IsAssignableFrom(type))
+                {
+                    throw new InvalidDataException("Unknown object type in server data: " + typeName);
+                }
+
+                list.Add((CSObject)entry["object"].ToObject(type));
+            }
+
+            return list;
+        }
+    }
+}

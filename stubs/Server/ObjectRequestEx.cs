@@ -1,0 +1,32 @@
+// Stand-in for the video management server's ObjectRequestEx: what to read – objects of the given types, the given
+// resources (with their objects of the given types), or the dependencies of the given resources.
+
+using System.Collections.Generic;
+
+namespace CentralServer
+{
+    public class ObjectRequestEx
+    {
+        public enum Type
+        {
+            Objects,
+            Dependencies,
+        }
+
+        public Type RequestType { get; set; }
+
+        public DatabaseType DatabaseType { get; set; }
+
+        public List<CSObjectTypes> ObjectTypes { get; set; } = new List<CSObjectTypes>();
+
+        public List<IResource> Resources { get; set; } = new List<IResource>();
+
+        public void RequestObjectType(CSObjectTypes objectType)
+        {
+            if (!ObjectTypes.Contains(objectType))
+            {
+                ObjectTypes.Add(objectType);
+            }
+        }
+    }
+}

@@ -1,0 +1,117 @@
+// Stand-in for the video management server's client connection: reaches the in-process server (LocalServer) for
+// loopback hosts and logs users in. See LocalServer.cs for the whole API.
+
+using System;
+using System.Collections.Generic;
+
+namespace CentralServer
+{
+    public class ServerClient
+    {
+        private readonly LocalServer _server;
+        private bool _closed;
+
+        private ServerClient(LocalServer server, string host)
+        {
+            _server = server;
+            Host = host;
+        }
+
+        /// <summary>
+        /// Raised when the server is lost.
+        /// </summary>
+        public event EventHandler Disconnected;
+
+        public string Host { get; }
+
+        public bool IsClosed => _closed;
+
+        /// <summary>
+        /// Reaches the server on the host: Succeeded with a client for a loopback host, else ServerNotAvailable.
+        /// </summary>
+        public static ServerErrorCode Connect(string host, out ServerClient client)
+        {
+            client = null;
+            if (!LocalServer.IsServedHost(host))
+            {
+                return ServerErrorCode.ServerNotAvailable;
+            }
+
+            client = new ServerClient(LocalServer.Instance, host);
+            return ServerErrorCode.Succeeded;
+        }
+
+        /// <summary>
+        /// Logs the user in: Succeeded with an admin session; AccessDenied for a wrong user or password;
+        /// InvalidLicense while the server holds no licence.
+        /// </summary>
+        public ServerErrorCode Login(string user, string password, string twoFactorAuthToken, out AdminSession adminSession)
+        {
+            adminSession = null;
+            ThrowIfClosed();
+            var result = _server.CheckLogin(user, password, out var userId);
+            if (result == ServerErrorCode.Succeeded)
+            {
+                adminSession = new AdminSession(_server, userId);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// The external (OAuth2) login providers configured on the server.
+        /// </summary>
+        public List<OAuth2ClientAuthData> GetOAuth2Clients(string callbackUrl)
+        {
+            ThrowIfClosed();
+            var list = new List<OAuth2ClientAuthData>();
+            foreach (var provider in _server.GetObjects<OAuth2AuthProvider>())
+            {
+                if (provider.IsEnabled)
+                {
+                    list.Add(new OAuth2ClientAuthData
+                    {
+                        ProviderId = provider.Id,
+                        ProviderName = provider.Title,
+                        AuthUrl = provider.AuthUrl + (provider.AuthUrl?.Contains("?") == true ? "&" : "?") + "redirect_uri=" + Uri.EscapeDataString(callbackUrl ?? string.Empty)
+                    });
+                }
+            }
+
+            return list;
+        }
+
+        /// <summary>
+        /// Turns the answer of an external login provider into server credentials. The stand-in contacts no
+        /// provider, so no answer is accepted: access denied.
+        /// </summary>
+        public int RequestCredentialsFromOAuth2AuthData(IDictionary<string, string> authData, string securityToken, out Credentials credentials)
+        {
+            ThrowIfClosed();
+            credentials = null;
+            return unchecked((int)ServerErrorCode.AccessDenied);
+        }
+
+        /// <summary>
+        /// The console package the server offers for upgrade; the stand-in offers none (null).
+        /// </summary>
+        public ClientUpgradeData GetClientUpgradeData()
+        {
+            ThrowIfClosed();
+            return null;
+        }
+
+        public void Close()
+        {
+            _closed = true;
+        }
+
+        private void ThrowIfClosed()
+        {
+            if (_closed)
+            {
+                throw new CSException(ServerErrorCode.ServerNotAvailable);
+            }
+        }
+    }
+}

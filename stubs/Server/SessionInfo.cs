@@ -1,0 +1,22 @@
+// Stand-in for the video management server's session information: who is logged in, on which server, with which
+// licence and rights.
+
+using System.Collections.Generic;
+
+namespace CentralServer
+{
+    public class SessionInfo
+    {
+        public int ServerId { get; set; }
+
+        public int UserId { get; set; }
+
+        public string UserName { get; set; }
+
+        public License License { get; set; }
+
+        public List<AdminPermissions> AdminPermissions { get; set; } = new List<AdminPermissions>();
+
+        public List<CSObjectTypes> AllowedObjectTypes { get; set; } = new List<CSObjectTypes>();
+    }
+}
