@@ -29,6 +29,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Shell.Properties;
+using Action = System.Action;
 
 namespace Garvanex.Shell.Views.Common
 {

@@ -292,7 +292,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 }
 
                 var viewInfo = ViewInfos[pageViewType];
-                var viewKind = pair.Value.IsFeatureDisabled ? ViewKind.FeatureDisabled : ViewKind.Regular;
+                var viewKind = pair.Value.IsFeatureDisabled ? ViewKind.Banner : ViewKind.Regular;
 
                 viewInfo.Initialize(viewKind);
             }
@@ -334,7 +334,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 // Registration is queued onto the UI thread one page at a time, and Task.Yield
                 // lets the message loop run between pages. The view may be disposed after an item
                 // is queued, so disposal is checked again when the queued action runs.
-                BeginInvoke(new Action(() =>
+                BeginInvoke(new System.Action(() =>
                 {
                     // Was postback required the dispose of this view instance?
                     if (IsDisposed || Disposing)

@@ -42,7 +42,7 @@ namespace Garvanex.Shell.Views.DetailViews
             Objects = new List<CentralServer.ICSObject>();
 
             // ボタン用の適用前アクションを初期化する。
-            OnApply = new List<Action>();
+            OnApply = new List<System.Action>();
 
             // ビューモデルの状態が変化したとき、それを通知する。
             StateChanged += (o, e) =>
@@ -177,7 +177,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// <summary>
         ///   適用前のアクション。
         /// </summary>
-        public IList<Action> OnApply { get; }
+        public IList<System.Action> OnApply { get; }
 
         /// <summary>
         /// 変更を適用するコマンドを取得します。

@@ -103,7 +103,7 @@ namespace Garvanex.Shell.Views.DetailViews
                     null
                 },
                 {
-                    PageViewType.Resources,
+                    PageViewType.UserResources,
                     new ViewInfo
                     {
                         ViewGenerator = vm =>
@@ -123,7 +123,7 @@ namespace Garvanex.Shell.Views.DetailViews
                     }
                 },
                 {
-                    PageViewType.Permissions,
+                    PageViewType.ResourceUsers,
                     new ViewInfo
                     {
                         ViewGenerator = vm =>

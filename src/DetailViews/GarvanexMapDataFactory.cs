@@ -36,14 +36,14 @@ namespace Garvanex.Shell.Views.DetailViews
         /// </summary>
         /// <param name="data">The data.</param>
         /// <returns></returns>
-        protected abstract ControlPanel CreateControlPanel(ISceneData data);
+        protected abstract Csc.D2D.Maps.ControlPanel CreateControlPanel(ISceneData data);
 
         /// <summary>
         /// Creates the data channel.
         /// </summary>
         /// <param name="data">The data.</param>
         /// <returns></returns>
-        protected abstract DataChannel CreateDataChannel(ISceneData data);
+        protected abstract Csc.D2D.Maps.DataChannel CreateDataChannel(ISceneData data);
 
         /// <summary>
         /// Creates the door.
@@ -57,7 +57,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// </summary>
         /// <param name="data">The data.</param>
         /// <returns></returns>
-        protected abstract Indicator CreateIndicator(ISceneData data);
+        protected abstract Csc.D2D.Maps.Indicator CreateIndicator(ISceneData data);
 
         /// <summary>
         /// Creates the map link.
@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// </summary>
         /// <param name="data">The data.</param>
         /// <returns></returns>
-        protected abstract UserButton CreateUserButton(ISceneData data);
+        protected abstract Csc.D2D.Maps.UserButton CreateUserButton(ISceneData data);
 
         /// <summary>
         /// Creates the webpage.

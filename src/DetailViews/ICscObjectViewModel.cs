@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// <summary>
         /// Actions that callers add to this list so they are run as part of applying changes.
         /// </summary>
-        IList<Action> OnApply { get; }
+        IList<System.Action> OnApply { get; }
         event EventHandler ActiveViewChanged;
         /// <summary>
         /// Returns whether the apply succeeded; reload selects whether the object is reloaded

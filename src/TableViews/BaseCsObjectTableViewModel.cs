@@ -14,6 +14,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using UpdateRequest = CentralServer.UpdateRequest;
 
 namespace Garvanex.Shell.Views.TableViews {
    /// <summary>

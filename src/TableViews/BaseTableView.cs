@@ -34,6 +34,7 @@ using System.Text;
 using System.Globalization;
 using Csc.Infrastructure.Tools.Formatters;
 using IContainer = System.ComponentModel.IContainer;
+using Action = System.Action;
 
 namespace Garvanex.Shell.Views.TableViews
 {

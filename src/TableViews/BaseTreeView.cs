@@ -32,6 +32,7 @@ using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Views.MainView;
 using Garvanex.Shell.Views.TableViews.Monitoring;
 using Csc.Views.Grids;
+using Action = System.Action;
 
 namespace Garvanex.Shell.Views.TableViews
 {

@@ -6,7 +6,7 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.AccessControlConfig;
 
-        public string AccessControlType { get; set; }
+        public AccessControlTypes AccessControlType { get; set; }
 
         public string Host { get; set; }
 
@@ -16,12 +16,14 @@ namespace CentralServer
 
         public bool IsPasswordSet { get; set; }
 
-        public string MergeDoors { get; set; }
+        public bool MergeDoors { get; set; }
 
         public string Password { get; set; }
 
         public int ServerId { get; set; }
 
-        public bool User { get; set; }
+        public string User { get; set; }
+
+        public string Definitions { get; set; }
     }
 }

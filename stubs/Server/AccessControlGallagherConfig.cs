@@ -6,6 +6,8 @@ namespace CentralServer
     {
         public string ApiKey { get; set; }
 
-        public string IntegrationLicense { get; set; }
+        public bool IntegrationLicense { get; set; }
+
+        public string ActionConfigJson { get; set; }
     }
 }

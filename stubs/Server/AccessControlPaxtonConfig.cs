@@ -4,7 +4,7 @@ namespace CentralServer
 {
     public class AccessControlPaxtonConfig
     {
-        public int ClientId { get; set; }
+        public string ClientId { get; set; }
 
         public bool IsHttps { get; set; }
     }

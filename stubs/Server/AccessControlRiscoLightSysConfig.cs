@@ -8,6 +8,6 @@ namespace CentralServer
 
         public string RemoteAccessCode { get; set; }
 
-        public int RemoteId { get; set; }
+        public string RemoteId { get; set; }
     }
 }

@@ -4,10 +4,10 @@ namespace CentralServer
 {
     public class AccessControlSatelIntegraConfig
     {
-        public int ConnectionTimeoutInSeconds { get; set; }
+        public uint ConnectionTimeoutInSeconds { get; set; }
 
         public string ControlPanelAddress { get; set; }
 
-        public int PollIntervalInSeconds { get; set; }
+        public uint PollIntervalInSeconds { get; set; }
     }
 }

@@ -7,5 +7,7 @@ namespace CentralServer
         public string Descriptions { get; set; }
 
         public string ItemIdToDescriptionIdDict { get; set; }
+
+        public string ItemStatuses { get; set; }
     }
 }

@@ -15,5 +15,7 @@ namespace CentralServer
         public int ResourceParameterId { get; set; }
 
         public int TargetId { get; set; }
+
+        public string Token { get; set; }
     }
 }

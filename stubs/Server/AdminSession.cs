@@ -17,7 +17,9 @@ namespace CentralServer
         {
             _server = server ?? throw new ArgumentNullException(nameof(server));
             UserId = userId;
+            StartTime = DateTime.Now;
             _server.ObjectsChanged += Server_ObjectsChanged;
+            _server.AddSession(this);
         }
 
         /// <summary>
@@ -26,6 +28,8 @@ namespace CentralServer
         public event EventHandler<ObjectsChangedEventArgs> ObjectsChanged;
 
         public int UserId { get; }
+
+        public DateTime StartTime { get; }
 
         public bool IsClosed => _closed;
 
@@ -107,6 +111,7 @@ namespace CentralServer
 
             _closed = true;
             _server.ObjectsChanged -= Server_ObjectsChanged;
+            _server.RemoveSession(this);
         }
 
         private void Server_ObjectsChanged(object sender, ObjectsChangedEventArgs e)

@@ -10,7 +10,7 @@ namespace CentralServer
 
         public int FileGroups { get; set; }
 
-        public string HistoryDepth { get; set; }
+        public int HistoryDepth { get; set; }
 
         public int Interval { get; set; }
 

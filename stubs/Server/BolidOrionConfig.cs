@@ -6,7 +6,7 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.BolidOrionConfig;
 
-        public string AccessControlType { get; set; }
+        public AccessControlTypes AccessControlType { get; set; }
 
         public string Host { get; set; }
 

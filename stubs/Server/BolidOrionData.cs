@@ -4,6 +4,6 @@ namespace CentralServer
 {
     public class BolidOrionData
     {
-        public string Code { get; set; }
+        public OrionCameraEventCodes Code { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the video management server's common object class: id, type and the request helpers that every
 // configuration object shares. Copies are deep (made through the objects' JSON form).
 
+using System.Collections.Generic;
 using Newtonsoft.Json;
 
 namespace CentralServer
@@ -21,6 +22,11 @@ namespace CentralServer
         public DatabaseType DatabaseType { get; set; }
 
         public bool IsSystemObject { get; set; }
+
+        /// <summary>
+        /// The typed parameter blocks the object carries (see <see cref="ParameterHelper"/>): type name -> JSON.
+        /// </summary>
+        public Dictionary<string, string> EncodedParameters { get; set; } = new Dictionary<string, string>();
 
         public bool IsNew()
         {

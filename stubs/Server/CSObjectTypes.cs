@@ -178,5 +178,15 @@ namespace CentralServer
         VisualGroup,
         WebPages,
         WebPagesFolder,
+        BolidOrionConfig,
+        Counter,
+        Permission,
+        ResourceFolderRelation,
+        Schedule,
+        Unit,
+        VideoWallScreen,
+        ClientUnit,
+        ClientUnitGroup,
+        RecordingScheduleItem,
     }
 }

@@ -26,11 +26,11 @@ namespace CentralServer
 
         public string MainStreamCodec { get; set; }
 
-        public string MainStreamFps { get; set; }
+        public double? MainStreamFps { get; set; }
 
         public int MainStreamGopSize { get; set; }
 
-        public string MainStreamJitterMs { get; set; }
+        public int? MainStreamJitterMs { get; set; }
 
         public string MainStreamVideoResolution { get; set; }
 
@@ -38,22 +38,24 @@ namespace CentralServer
 
         public string RecordingStreamStatuses { get; set; }
 
-        public string SliMainStreamVideoOnline { get; set; }
+        public double? SliMainStreamVideoOnline { get; set; }
 
         public int SubStreamBitrate { get; set; }
 
         public string SubstreamCodec { get; set; }
 
-        public string SubStreamFps { get; set; }
+        public double? SubStreamFps { get; set; }
 
         public int SubStreamGopSize { get; set; }
 
-        public string SubStreamJitterMs { get; set; }
+        public int? SubStreamJitterMs { get; set; }
 
         public DateTime? SubstreamVideoLostTime { get; set; }
 
         public string SubStreamVideoResolution { get; set; }
 
-        public DateTime? VideoLostTime { get; set; }
+        public int VideoLostTime { get; set; }
+
+        public int ResourceId { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace CentralServer
 {
     public class ChannelVcaCounter
     {
-        public VcaCounter Id { get; set; }
+        public int Id { get; set; }
 
         public string Title { get; set; }
     }

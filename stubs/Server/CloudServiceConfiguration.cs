@@ -8,6 +8,6 @@ namespace CentralServer
 
         public string ApiSecretKey { get; set; }
 
-        public bool UserData { get; set; }
+        public string UserData { get; set; }
     }
 }

@@ -20,7 +20,7 @@ namespace CentralServer
             HasOffBitmask,
         }
 
-        public int DoubleValue { get; set; }
+        public double DoubleValue { get; set; }
 
         public string DoubleValue2 { get; set; }
 
@@ -30,7 +30,7 @@ namespace CentralServer
 
         public string Operator { get; set; }
 
-        public int StringValue { get; set; }
+        public string StringValue { get; set; }
 
         public string ValueType { get; set; }
 

@@ -14,7 +14,7 @@ namespace CentralServer
 
         public int HttpPort { get; set; }
 
-        public string HttpPortPublic { get; set; }
+        public int HttpPortPublic { get; set; }
 
         public int NetworkId { get; set; }
 
@@ -22,7 +22,7 @@ namespace CentralServer
 
         public int VmsPort { get; set; }
 
-        public string VmsPortPublic { get; set; }
+        public int VmsPortPublic { get; set; }
 
         public int CertId { get; set; }
 
@@ -32,7 +32,7 @@ namespace CentralServer
 
         public int HttpsPort { get; set; }
 
-        public string HttpsPortPublic { get; set; }
+        public int HttpsPortPublic { get; set; }
 
         public int MulticastMode { get; set; }
 

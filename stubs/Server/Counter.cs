@@ -11,5 +11,7 @@ namespace CentralServer
         public string Name { get; set; }
 
         public int ServerId { get; set; }
+
+        public int DeviceCounterId { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace CentralServer
 
         public Guid SourceGuid { get; set; }
 
-        public int DataId { get; set; }
+        public string DataId { get; set; }
 
         public int MainStorageId { get; set; }
 

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class DataSource : Resource
+    public partial class DataSource : Resource
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DataSource;
 

@@ -6,12 +6,12 @@ namespace CentralServer
     {
         public int BaudRate { get; set; }
 
-        public int ComPort { get; set; }
+        public string ComPort { get; set; }
 
-        public string DataBits { get; set; }
+        public int DataBits { get; set; }
 
-        public string Parity { get; set; }
+        public int Parity { get; set; }
 
-        public string StopBits { get; set; }
+        public int StopBits { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace CentralServer
     {
         public string Address { get; set; }
 
-        public string ListenMode { get; set; }
+        public bool ListenMode { get; set; }
 
         public int Port { get; set; }
     }

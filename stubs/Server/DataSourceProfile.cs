@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class DataSourceProfile : Resource
+    public partial class DataSourceProfile : Resource
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DataSourceProfile;
 
@@ -10,6 +10,6 @@ namespace CentralServer
 
         public int DatabaseId { get; set; }
 
-        public string ProfileType { get; set; }
+        public DataSourceProfileTypes ProfileType { get; set; }
     }
 }

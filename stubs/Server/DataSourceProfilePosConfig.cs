@@ -16,7 +16,7 @@ namespace CentralServer
 
         }
 
-        public string CharacterSet { get; set; }
+        public int CharacterSet { get; set; }
 
         public string LineSeparator { get; set; }
 

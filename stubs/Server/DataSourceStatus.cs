@@ -9,5 +9,7 @@ namespace CentralServer
         public DateTime? LastDataReceivingTime { get; set; }
 
         public DateTime? Time { get; set; }
+
+        public int Id { get; set; }
     }
 }

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class Device : Resource
+    public partial class Device : Resource
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.Device;
 
@@ -20,10 +20,10 @@ namespace CentralServer
 
         public bool Secure { get; set; }
 
-        public bool Username { get; set; }
+        public string Username { get; set; }
 
         public string Configuration { get; set; }
 
-        public int HardwareId { get; set; }
+        public string HardwareId { get; set; }
     }
 }

@@ -4,25 +4,14 @@ using System;
 
 namespace CentralServer
 {
-    public class DeviceChannel : Resource
+    public partial class DeviceChannel : Resource
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DeviceChannel;
 
         protected override ResourceType DefaultType => ResourceType.DeviceChannel;
 
-        [Flags]
-        public enum VideoAnalyticsFlags
+        public class VideoAnalyticsFlags
         {
-            Regular = 1 << 0,
-            Face = 1 << 1,
-            License = 1 << 2,
-            Garvanex_Vca = 1 << 3,
-            CloudConnector_Vca = 1 << 4,
-            Ava300 = 1 << 5,
-            CameraMetadata = 1 << 6,
-            ExternalMetadata = 1 << 7,
-            ExternalServiceMetadata = 1 << 8,
-            None = 0,
         }
 
         public int AudioSourceId { get; set; }
@@ -31,7 +20,7 @@ namespace CentralServer
 
         public string ConfigurationData { get; set; }
 
-        public int DataId { get; set; }
+        public string DataId { get; set; }
 
         public int DataSourceId { get; set; }
 
@@ -51,11 +40,11 @@ namespace CentralServer
 
         public int MDMinimalFrameInterval { get; set; }
 
-        public string MDMode { get; set; }
+        public MotionDetectorModes MDMode { get; set; }
 
         public int MDSensitivity { get; set; }
 
-        public string MDUseLowResolutionStream { get; set; }
+        public bool MDUseLowResolutionStream { get; set; }
 
         public int RecordingGroupId { get; set; }
 
@@ -69,11 +58,11 @@ namespace CentralServer
 
         public int SubStreamStorageId { get; set; }
 
-        public string SubStreamStorageStreamTypes { get; set; }
+        public RecordingStreamTypes SubStreamStorageStreamTypes { get; set; }
 
         public bool UseNewEngine { get; set; }
 
-        public DateTime? VideoLostTime { get; set; }
+        public int VideoLostTime { get; set; }
 
         public string IndexData { get; set; }
 

@@ -24,6 +24,11 @@ namespace CentralServer
         public bool IsSubscriptionEnabled { get; set; }
 
         /// <summary>
+        /// How many channels the licence allows.
+        /// </summary>
+        public int ChannelCount { get; set; }
+
+        /// <summary>
         /// Names of the licensed features.
         /// </summary>
         public List<string> Features { get; set; } = new List<string>();

@@ -9,7 +9,8 @@
 //       licence (the stand-in has none: only LocalServer.InstallLicenseForTests() installs one); else Succeeded
 //       with an AdminSession. client.Close() ends the client; client.Disconnected is raised if the server is lost.
 //       client.GetOAuth2Clients(url), RequestCredentialsFromOAuth2AuthData(...), GetClientUpgradeData() answer from
-//       the stand-in's state (no providers, no upgrade).
+//       the stand-in's state (no providers, no upgrade); GetUserPasswordPolicies(), ChangeUserPassword(old, new) and the
+//       two-factor calls likewise (no rules, no codes sent).
 //   adminSession.GetObjects(ObjectRequestEx) -> ObjectResult
 //       objects of the requested ObjectTypes; with Resources: those resources (by id) and their objects of the
 //       requested types (children by ParentId, relations by ParentId/ChildId); RequestType Dependencies: what
@@ -44,6 +45,9 @@ namespace CentralServer
 
         private readonly object _sync = new object();
         private readonly Dictionary<int, CSObject> _objects = new Dictionary<int, CSObject>();
+        private readonly List<AdminSession> _sessions = new List<AdminSession>();
+        private readonly Dictionary<string, string> _settings = new Dictionary<string, string>();
+        private readonly Guid _activationId = Guid.NewGuid();
         private License _license = new License { IsValid = false, Type = LicenseTypes.None };
         private int _lastId;
 
@@ -88,6 +92,7 @@ namespace CentralServer
                 {
                     IsValid = true,
                     Type = LicenseTypes.Enterprise,
+                    ChannelCount = int.MaxValue,
                     Features = features?.ToList() ?? new List<string>()
                 };
             }
@@ -153,6 +158,84 @@ namespace CentralServer
                 userId = account.Id;
                 return ServerErrorCode.Succeeded;
             }
+        }
+
+        /// <summary>
+        /// An id of this server installation, as a licence activation names it.
+        /// </summary>
+        public Guid ActivationId => _activationId;
+
+        /// <summary>
+        /// A copy of a server-wide setting (kept as JSON under the key); a new T when it was never set.
+        /// </summary>
+        public T GetSetting<T>(string key) where T : new()
+        {
+            lock (_sync)
+            {
+                return _settings.TryGetValue(key, out var json) ? Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json) : new T();
+            }
+        }
+
+        public void SetSetting<T>(string key, T value)
+        {
+            lock (_sync)
+            {
+                _settings[key] = Newtonsoft.Json.JsonConvert.SerializeObject(value);
+            }
+        }
+
+        internal void AddSession(AdminSession session)
+        {
+            lock (_sync)
+            {
+                _sessions.Add(session);
+            }
+        }
+
+        internal void RemoveSession(AdminSession session)
+        {
+            lock (_sync)
+            {
+                _sessions.Remove(session);
+            }
+        }
+
+        /// <summary>
+        /// The open sessions of the server: one status per logged-in console.
+        /// </summary>
+        public List<UserSessionStatus> GetUserSessionStatuses()
+        {
+            lock (_sync)
+            {
+                return _sessions.Select((x, i) => new UserSessionStatus
+                {
+                    Id = i + 1,
+                    UserId = x.UserId,
+                    StartTime = x.StartTime,
+                    ConnectionType = UserConnectionTypes.Console,
+                    RemoteAddress = "127.0.0.1"
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Sets a user's new password when the old one is right; else access denied.
+        /// </summary>
+        public ServerErrorCode ChangePassword(string user, string oldPassword, string newPassword)
+        {
+            lock (_sync)
+            {
+                var account = _objects.Values.OfType<User>()
+                    .FirstOrDefault(x => string.Equals(x.Title, user, StringComparison.OrdinalIgnoreCase));
+                if (account == null || (account.Password ?? string.Empty) != (oldPassword ?? string.Empty))
+                {
+                    return ServerErrorCode.AccessDenied;
+                }
+
+                account.Password = newPassword ?? string.Empty;
+            }
+
+            return ServerErrorCode.Succeeded;
         }
 
         public SessionInfo GetSessionInfo(int userId)

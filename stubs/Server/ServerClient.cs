@@ -3,6 +3,8 @@
 
 using System;
 using System.Collections.Generic;
+using Clt;
+using Clt.TwoFactorAuthentication;
 
 namespace CentralServer
 {
@@ -10,6 +12,7 @@ namespace CentralServer
     {
         private readonly LocalServer _server;
         private bool _closed;
+        private string _user;
 
         private ServerClient(LocalServer server, string host)
         {
@@ -49,6 +52,7 @@ namespace CentralServer
         {
             adminSession = null;
             ThrowIfClosed();
+            _user = user;
             var result = _server.CheckLogin(user, password, out var userId);
             if (result == ServerErrorCode.Succeeded)
             {
@@ -99,6 +103,56 @@ namespace CentralServer
         {
             ThrowIfClosed();
             return null;
+        }
+
+        /// <summary>
+        /// The password rules of the server; the stand-in has none configured.
+        /// </summary>
+        public UserPasswordPolicies GetUserPasswordPolicies()
+        {
+            ThrowIfClosed();
+            return new UserPasswordPolicies();
+        }
+
+        /// <summary>
+        /// Changes the password of the user last given to <see cref="Login"/>; throws a CSException (access
+        /// denied) when the old password is wrong.
+        /// </summary>
+        public void ChangeUserPassword(string oldPassword, string newPassword)
+        {
+            ThrowIfClosed();
+            var result = _server.ChangePassword(_user, oldPassword, newPassword);
+            if (result != ServerErrorCode.Succeeded)
+            {
+                throw new CSException(result);
+            }
+        }
+
+        /// <summary>
+        /// The ways the user can receive a two-factor code; the stand-in sends no codes, so there are none.
+        /// </summary>
+        public List<NotificationMethod> GetTwoFactorAuthenticationNotificationMethods()
+        {
+            ThrowIfClosed();
+            return new List<NotificationMethod>();
+        }
+
+        /// <summary>
+        /// Asks the server to send a two-factor code; the stand-in sends none: NotConfigured.
+        /// </summary>
+        public SendCodeResponse RequestToSendTwoFactorAuthenticationCode(NotificationMethod notificationMethod, bool isTemporary)
+        {
+            ThrowIfClosed();
+            return new SendCodeResponse { ErrorCode = unchecked((int)ServerErrorCode.NotConfigured) };
+        }
+
+        /// <summary>
+        /// Checks a two-factor code; no code was sent by the stand-in, so none is right: access denied.
+        /// </summary>
+        public int ConfirmTwoFactorAuthenticationCode(string authToken, string code)
+        {
+            ThrowIfClosed();
+            return unchecked((int)ServerErrorCode.AccessDenied);
         }
 
         public void Close()

@@ -9,6 +9,40 @@ namespace Garvanex.Shell.Tests.Data
     public class SessionTests
     {
         [Fact]
+        public void CacheFollowsSavesOfOtherSessions()
+        {
+            LocalServer.InstallLicenseForTests();
+            using (var watching = new CscConnection())
+            using (var saving = new CscConnection())
+            {
+                Assert.Equal(ServerErrorCode.Succeeded, ConnectionTests.Login(watching, "localhost", "").Result);
+                Assert.Equal(ServerErrorCode.Succeeded, ConnectionTests.Login(saving, "127.0.0.1", "").Result);
+
+                using (var session = new Session(watching))
+                {
+                    Assert.True(session.InitializeAsync().Wait(30000));
+                    var folder = new Folder { Id = session.IdGenerator.GetNextId(), Title = "Saved elsewhere", FolderId = session.SafeDefaultFolderId };
+
+                    var result = saving.DataManager.UpdateObjects(DatabaseType.Configuration, new List<UpdateRequest>
+                    {
+                        new UpdateRequest { UpdateRequestObjects = { folder.ToUpdateRequestObject() } }
+                    }).Single();
+
+                    Assert.Equal(0, result.ErrorCode);
+                    var newId = result.Map[folder.Id];
+                    Assert.Equal("Saved elsewhere", session.DataReader.GetCachedItem<Folder>(newId).Title);
+                    Assert.True(session.DataReader.Cache.Resource.ContainsKey(newId));
+
+                    saving.DataManager.UpdateObjects(DatabaseType.Configuration, new List<UpdateRequest>
+                    {
+                        new UpdateRequest { UpdateRequestObjects = { session.DataReader.GetCachedItem<Folder>(newId).ToDeleteRequestObject() } }
+                    });
+                    Assert.Null(session.DataReader.GetCachedItem<Folder>(newId));
+                }
+            }
+        }
+
+        [Fact]
         public void SaveThroughDataManagerReadsBackThroughDataReader()
         {
             LocalServer.InstallLicenseForTests();

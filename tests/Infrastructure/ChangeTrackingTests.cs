@@ -34,6 +34,31 @@ namespace Garvanex.Shell.Tests.Infrastructure
             public List<string> Tags { get; set; }
 
             public int Untracked { get; set; }
+
+            [TrackChanges(typeof(Csc.Infrastructure.Utililities.EqualityComparer))]
+            public Point[] Points { get; set; }
+        }
+
+        private sealed class Point
+        {
+            public int X { get; set; }
+
+            public int Y { get; set; }
+        }
+
+        [Fact]
+        public void ComparerTypeComparesReloadedValuesByContent()
+        {
+            var item = new Item { Points = new[] { new Point { X = 1, Y = 2 } } };
+            item.ResetChanges();
+
+            item.Points = new[] { new Point { X = 1, Y = 2 } };
+            item.DetectChanges();
+            Assert.False(item.IsChanged);
+
+            item.Points = new[] { new Point { X = 1, Y = 3 } };
+            item.DetectChanges();
+            Assert.True(item.IsPropertyChanged(nameof(Item.Points)));
         }
 
         [Fact]

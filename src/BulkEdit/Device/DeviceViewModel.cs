@@ -15,7 +15,6 @@ using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device
 {
-    using Device = CentralServer.Device;
 
     public class DeviceViewModel : MultiPageViewModel
     {
@@ -72,7 +71,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
         /// The Network page is shown only when at least one selected device has the Network
         /// capability.
         /// </summary>
-        public void Load(IList<Device> devices)
+        public void Load(IList<CentralServer.Device> devices)
         {
             _bulkDataHelper = new DeviceBulkDataHelper(devices);
             BulkData = _bulkDataHelper.Read();
@@ -138,20 +137,20 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
         /// </summary>
         private class DeviceBulkDataHelper
         {
-            private readonly IList<Device> _source;
-            private List<Device> _clone;
+            private readonly IList<CentralServer.Device> _source;
+            private List<CentralServer.Device> _clone;
 
-            public DeviceBulkDataHelper(IList<Device> devices)
+            public DeviceBulkDataHelper(IList<CentralServer.Device> devices)
             {
                 _source = devices;
                 Reset();
             }
 
-            public IList<Device> Devices => _clone;
+            public IList<CentralServer.Device> Devices => _clone;
 
             public void Reset()
             {
-                _clone = new List<Device>(_source.Select(device => (Device)device.Clone()));
+                _clone = new List<CentralServer.Device>(_source.Select(device => (CentralServer.Device)device.Clone()));
             }
 
             public DeviceBulkData Read()

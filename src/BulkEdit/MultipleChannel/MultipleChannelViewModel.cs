@@ -17,6 +17,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using UpdateRequest = Garvanex.Shell.Views.DetailViews.UpdateRequest;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel
 {

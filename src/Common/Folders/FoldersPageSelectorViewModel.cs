@@ -7,6 +7,7 @@ using static Garvanex.Controls.UiGlobals;
 using Csc.Data;
 using Garvanex.Shell.Views.Common.Resources;
 using Garvanex.Shell.Views.DetailViews;
+using UpdateRequest = Garvanex.Shell.Views.DetailViews.UpdateRequest;
 
 namespace Garvanex.Shell.Views.Common.Folders
 {

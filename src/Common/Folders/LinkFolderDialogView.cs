@@ -13,6 +13,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Helpers;
 using DevExpress.XtraEditors.Controls;
+using Orientation = Garvanex.Controls.Editors.Orientation;
 
 namespace Garvanex.Shell.Views.Common.Folders
 {

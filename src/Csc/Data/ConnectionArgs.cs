@@ -26,5 +26,25 @@ namespace Csc.Data
         public int CloudReverseConnectionExternalPort { get; set; }
 
         public string TwoFactorAuthToken { get; set; }
+
+        /// <summary>
+        /// What a cloud connection is made with; null for a direct one.
+        /// </summary>
+        public VMS.CloudConnectionData GetCloudConnectionData()
+        {
+            if (!IsCloudConnection)
+            {
+                return null;
+            }
+
+            return new VMS.CloudConnectionData
+            {
+                ServerIdentifier = ServerUid,
+                Mode = CloudConnectionMode,
+                ReverseConnectionPort = CloudReverseConnectionPort,
+                ReverseConnectionExternalPort = CloudReverseConnectionExternalPort,
+                AccessToken = CloudAccessToken
+            };
+        }
     }
 }

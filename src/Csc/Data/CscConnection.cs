@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
@@ -23,6 +25,7 @@ namespace Csc.Data
         private int _attempt;
         private int _refCount;
         private bool _disposed;
+        private Task _events = Task.CompletedTask;
 
         public CscConnection()
         {
@@ -278,6 +281,7 @@ namespace Csc.Data
                 SetSession(new ServerSession(ConnectionState.Connected, ServerErrorCode.Succeeded, current.Client, null));
             }
 
+            current.AdminSession?.Close();
             var user = User;
             var password = Password;
             var token = TwoFactorAuthToken;
@@ -286,6 +290,26 @@ namespace Csc.Data
                 Login(attempt, current.Client, user, password, token);
                 return _session;
             });
+        }
+
+        /// <summary>
+        /// After the user changed the own password (Password holds the new one): logs in again with
+        /// it, so that the session goes on under the new password.
+        /// </summary>
+        public void UpdatePassword()
+        {
+            if (_session.ConnectionState == ConnectionState.Authorized)
+            {
+                RecreateAdminSession();
+            }
+        }
+
+        /// <summary>
+        /// Whether the server runs on this computer: the host is this computer (a loopback address).
+        /// </summary>
+        public Task<bool> GetIsLocalAsync()
+        {
+            return Task.Run(() => !IsCloudConnection && IsLoopbackHost(ConnectedHost ?? Host));
         }
 
         public ClientUpgradeData GetClientUpgradeData()
@@ -456,6 +480,41 @@ namespace Csc.Data
             return ServerErrorCode.Succeeded;
         }
 
+        private static bool IsLoopbackHost(string host)
+        {
+            if (string.IsNullOrWhiteSpace(host))
+            {
+                return false;
+            }
+
+            host = host.Trim();
+            if (host.StartsWith("[", StringComparison.Ordinal))
+            {
+                var end = host.IndexOf(']');
+                host = end < 0 ? host.Substring(1) : host.Substring(1, end - 1);
+            }
+            else if (host.Count(x => x == ':') == 1)
+            {
+                host = host.Substring(0, host.IndexOf(':'));
+            }
+
+            if (string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+
+            try
+            {
+                return IPAddress.TryParse(host, out var address)
+                    ? IPAddress.IsLoopback(address)
+                    : Dns.GetHostAddresses(host).Any(IPAddress.IsLoopback);
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
         private ServerClient RequireClient()
         {
             var client = _session.Client;
@@ -498,8 +557,9 @@ namespace Csc.Data
                 var handler = ConnectionStateChanged;
                 if (handler != null)
                 {
+                    // Raised off the caller's thread, one after another in the order of the changes.
                     var e = new ConnectionStateChangedEventArgs(session.ConnectionState, previous.ConnectionState);
-                    Task.Run(() => handler(this, e));
+                    _events = _events.ContinueWith(x => handler(this, e), CancellationToken.None, TaskContinuationOptions.None, TaskScheduler.Default);
                 }
             }
         }

@@ -70,6 +70,35 @@ namespace Csc.Data
             return Task.Run(() => Do(action), cancellationToken);
         }
 
+        /// <summary>
+        /// Runs a call on the connection's client (the server connection below the login).
+        /// </summary>
+        public Task<TResult> DoClientAsync<TResult>(Func<ServerClient, TResult> func, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            if (func == null)
+            {
+                throw new ArgumentNullException(nameof(func));
+            }
+
+            return Task.Run(() =>
+            {
+                var client = _connection.GetCurrentSession().Client;
+                if (client == null)
+                {
+                    throw new CscException(Properties.Resources.CscConnection_Connection_failed);
+                }
+
+                try
+                {
+                    return func(client);
+                }
+                catch (CSException e)
+                {
+                    throw new CscException(CSException.GetErrorMessage(e.ErrorCode), e);
+                }
+            }, cancellationToken);
+        }
+
         public ObjectResult GetObjects(ObjectRequestEx request)
         {
             return Do(x => x.GetObjects(request));

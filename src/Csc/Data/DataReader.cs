@@ -124,19 +124,16 @@ namespace Csc.Data
         /// </summary>
         public EntitySet DeepCopyCache(IEnumerable<CSObjectTypes> objectTypes)
         {
-            var types = new List<Type>();
-            lock (_sync)
-            {
-                foreach (var csType in objectTypes)
-                {
-                    if (_typesByCsType.TryGetValue(csType, out var type))
-                    {
-                        types.Add(type);
-                    }
-                }
-            }
+            return _cache.DeepCopy(GetTypes(objectTypes));
+        }
 
-            return _cache.DeepCopy(types);
+        /// <summary>
+        /// The cached objects of the types in maps of their own, so that objects can be added to or
+        /// removed from the copy without touching the cache.
+        /// </summary>
+        public EntitySet CopyCache(IEnumerable<CSObjectTypes> objectTypes, DatabaseType databaseType = default(DatabaseType))
+        {
+            return _cache.Copy(GetTypes(objectTypes));
         }
 
         /// <summary>
@@ -245,11 +242,30 @@ namespace Csc.Data
             return received;
         }
 
+        private List<Type> GetTypes(IEnumerable<CSObjectTypes> objectTypes)
+        {
+            var types = new List<Type>();
+            lock (_sync)
+            {
+                foreach (var csType in objectTypes)
+                {
+                    if (_typesByCsType.TryGetValue(csType, out var type))
+                    {
+                        types.Add(type);
+                    }
+                }
+            }
+
+            return types;
+        }
+
         private List<CSObjectTypes> GetCsObjectTypes(Type type)
         {
             lock (_sync)
             {
-                return _typesByCsType.Where(x => x.Value == type).Select(x => x.Key).ToList();
+                // The types of the objects of that class and of its subclasses (all kinds of resource
+                // for Resource).
+                return _typesByCsType.Where(x => type.IsAssignableFrom(x.Value)).Select(x => x.Key).ToList();
             }
         }
     }

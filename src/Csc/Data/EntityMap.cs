@@ -60,7 +60,7 @@ namespace Csc.Data
             _titleIndex = null;
         }
 
-        void IEntityMap.AddOrUpdate(int id, object item)
+        public void AddObject(int id, object item)
         {
             AddOrUpdate(id, (T)item);
         }
@@ -115,6 +115,21 @@ namespace Csc.Data
         IEntityMap IEntityMap.DeepCopy()
         {
             return DeepCopy();
+        }
+
+        public EntityMap<T> Copy()
+        {
+            var copy = new EntityMap<T>();
+            foreach (var pair in _items)
+            {
+                copy._items[pair.Key] = pair.Value;
+            }
+            return copy;
+        }
+
+        IEntityMap IEntityMap.Copy()
+        {
+            return Copy();
         }
 
         public IEnumerator<KeyValuePair<int, T>> GetEnumerator()

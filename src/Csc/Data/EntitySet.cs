@@ -46,7 +46,12 @@ namespace Csc.Data
 
         IEnumerable<IReadOnlyEntityMap> IReadOnlyDictionary<Type, IReadOnlyEntityMap>.Values => _maps.Values;
 
-        public IReadOnlyEntityMap this[Type type] => _maps[type];
+        /// <summary>
+        /// The map of the type.
+        /// </summary>
+        public IEntityMap this[Type type] => _maps[type];
+
+        IReadOnlyEntityMap IReadOnlyDictionary<Type, IReadOnlyEntityMap>.this[Type type] => _maps[type];
 
         public bool ContainsKey(Type type)
         {
@@ -92,7 +97,7 @@ namespace Csc.Data
             AddExact(item);
             if (item is Resource && item.GetType() != typeof(Resource))
             {
-                GetOrCreateMap(typeof(Resource)).AddOrUpdate(item.Id, item);
+                GetOrCreateMap(typeof(Resource)).AddObject(item.Id, item);
             }
         }
 
@@ -197,19 +202,58 @@ namespace Csc.Data
         }
 
         /// <summary>
-        /// Replaces the content of this set with copies of the maps of the other set.
+        /// Rebuilds the lookups of all maps after objects were changed in place.
         /// </summary>
-        public void DeepCopyFrom(IReadOnlyEntitySet source)
+        public void Reindex()
         {
-            _maps.Clear();
-            foreach (var pair in source)
+            foreach (var map in _maps.Values)
             {
-                _maps[pair.Key] = ((IEntityMap)pair.Value).DeepCopy();
+                map.RecreateIndices();
             }
         }
 
         /// <summary>
-        /// A set with copies of the maps of the given types (all types when none are given).
+        /// A set with maps of its own (holding the same objects) of the given types: objects can be
+        /// added and removed without touching this set.
+        /// </summary>
+        public EntitySet Copy(IEnumerable<Type> types)
+        {
+            var copy = new EntitySet();
+            foreach (var type in types)
+            {
+                copy._maps[type] = _maps.TryGetValue(type, out var map) ? map.Copy() : copy.GetOrCreateMap(type);
+            }
+
+            if (_maps.TryGetValue(typeof(Resource), out var resources))
+            {
+                foreach (Resource item in resources.Values)
+                {
+                    if (copy._maps.ContainsKey(item.GetType()))
+                    {
+                        copy.GetOrCreateMap(typeof(Resource)).AddObject(item.Id, item);
+                    }
+                }
+            }
+
+            return copy;
+        }
+
+        /// <summary>
+        /// Replaces the content of this set with copies of the maps of the other set.
+        /// </summary>
+        public void DeepCopyFrom(IReadOnlyEntitySet source)
+        {
+            var copy = source is EntitySet set ? set.DeepCopy() : CopyOf(source);
+            _maps.Clear();
+            foreach (var pair in copy._maps)
+            {
+                _maps[pair.Key] = pair.Value;
+            }
+        }
+
+        /// <summary>
+        /// A set with copies of the maps of the given types (all types when none are given). A resource
+        /// is copied once: its copy is in the map of its type and in the map of all resources.
         /// </summary>
         public EntitySet DeepCopy(IEnumerable<Type> types = null)
         {
@@ -217,11 +261,28 @@ namespace Csc.Data
             var wanted = types == null ? null : new HashSet<Type>(types);
             foreach (var pair in _maps)
             {
-                if (wanted == null || wanted.Contains(pair.Key))
+                if (pair.Key != typeof(Resource) && (wanted == null || wanted.Contains(pair.Key)))
                 {
                     copy._maps[pair.Key] = pair.Value.DeepCopy();
                 }
             }
+
+            if (_maps.TryGetValue(typeof(Resource), out var resources))
+            {
+                foreach (Resource item in resources.Values)
+                {
+                    var type = item.GetType();
+                    if (type != typeof(Resource) && copy._maps.TryGetValue(type, out var map) && map.TryGetItem(item.Id, out var copied))
+                    {
+                        copy.GetOrCreateMap(typeof(Resource)).AddObject(item.Id, copied);
+                    }
+                    else if (type == typeof(Resource) && (wanted == null || wanted.Contains(type)))
+                    {
+                        copy.GetOrCreateMap(typeof(Resource)).AddObject(item.Id, EntityMap<Resource>.DeepCopyItem(item));
+                    }
+                }
+            }
+
             if (wanted != null)
             {
                 foreach (var type in wanted)
@@ -229,7 +290,19 @@ namespace Csc.Data
                     copy.GetOrCreateMap(type);
                 }
             }
+
             return copy;
+        }
+
+        private static EntitySet CopyOf(IReadOnlyEntitySet source)
+        {
+            var set = new EntitySet();
+            foreach (var pair in source)
+            {
+                set._maps[pair.Key] = ((IEntityMap)pair.Value).DeepCopy();
+            }
+
+            return set;
         }
 
         public IEnumerator<KeyValuePair<Type, IReadOnlyEntityMap>> GetEnumerator()
@@ -247,7 +320,7 @@ namespace Csc.Data
         /// </summary>
         internal void AddExact(ICSObject item)
         {
-            GetOrCreateMap(item.GetType()).AddOrUpdate(item.Id, item);
+            GetOrCreateMap(item.GetType()).AddObject(item.Id, item);
         }
 
         internal IEntityMap GetOrCreateMap(Type type)

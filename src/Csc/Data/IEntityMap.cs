@@ -15,12 +15,20 @@ namespace Csc.Data
         /// </summary>
         void RecreateIndices();
 
-        void AddOrUpdate(int id, object item);
+        /// <summary>
+        /// Adds the object under the id, or replaces the one there.
+        /// </summary>
+        void AddObject(int id, object item);
 
         bool Remove(int id);
 
         void Clear();
 
         IEntityMap DeepCopy();
+
+        /// <summary>
+        /// A map of its own holding the same objects.
+        /// </summary>
+        IEntityMap Copy();
     }
 }

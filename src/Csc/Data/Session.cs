@@ -21,7 +21,9 @@ namespace Csc.Data
         private readonly object _sync = new object();
         private readonly SynchronizationContext _synchronizationContext;
         private AdminSession _watchedAdminSession;
+        private int _serverId;
         private bool _isActive;
+        private bool _isInitialized;
         private bool _disposed;
 
         public Session(CscConnection connection)
@@ -64,7 +66,7 @@ namespace Csc.Data
         /// <summary>
         /// The server the console is connected to.
         /// </summary>
-        public Server Server { get; private set; }
+        public Server Server => DataReader.GetCachedItem<Server>(_serverId);
 
         /// <summary>
         /// The functions on offer: those of the licence, with the development settings' overrides.
@@ -82,7 +84,7 @@ namespace Csc.Data
         /// <summary>
         /// The server the console is connected to mirrors a central server.
         /// </summary>
-        public bool IsCentralServerMirror => Server != null && Server.Roles.HasFlag(ServerRoles.Mirror);
+        public bool IsCentralServerMirror => Server != null && Server.HasRole(ServerRoles.Mirror);
 
         /// <summary>
         /// The logged-in user.
@@ -97,7 +99,7 @@ namespace Csc.Data
         /// <summary>
         /// The user sees the system folder (the root of all folders).
         /// </summary>
-        public bool IsSystemFolderAccessible => DataReader.Cache.ContainsItem(BuiltInResources.SystemFolderId);
+        public bool IsSystemFolderAccessible => SystemFolderId != 0;
 
         /// <summary>
         /// Resources may be sorted into folders: the licence offers folders.
@@ -112,9 +114,10 @@ namespace Csc.Data
         {
             get
             {
-                if (IsSystemFolderAccessible)
+                var systemFolderId = SystemFolderId;
+                if (systemFolderId != 0)
                 {
-                    return BuiltInResources.SystemFolderId;
+                    return systemFolderId;
                 }
 
                 var relation = DataReader.GetLookupData().GetUserFolderRelationsByUserIdLookup()[UserId].OrderBy(x => x.FolderId).FirstOrDefault();
@@ -123,17 +126,23 @@ namespace Csc.Data
         }
 
         /// <summary>
-        /// The default folder when the user has one, else the system folder, so that a new resource
-        /// always gets a folder.
+        /// The default folder when the user has one, else the first folder the session knows, so that
+        /// a new resource gets a folder whenever there is one.
         /// </summary>
         public int SafeDefaultFolderId
         {
             get
             {
                 var folderId = DefaultFolderId;
-                return folderId != 0 ? folderId : BuiltInResources.SystemFolderId;
+                return folderId != 0 ? folderId : DataReader.GetCache<Folder>().Keys.DefaultIfEmpty().Min();
             }
         }
+
+        /// <summary>
+        /// The root folder as far as the cache holds it (a folder without parent); 0 when the user
+        /// does not see it.
+        /// </summary>
+        private int SystemFolderId => DataReader.GetCache<Folder>().Values.Where(x => x.ParentId == 0).Select(x => x.Id).DefaultIfEmpty().Min();
 
         /// <summary>
         /// Adds features to and removes features from those of the licence (development settings).
@@ -165,6 +174,7 @@ namespace Csc.Data
             await DataReader.LoadResourcesAsync(cancellationToken).ConfigureAwait(false);
             cancellationToken.ThrowIfCancellationRequested();
             await Task.Run(() => ReadSessionInfo(), cancellationToken).ConfigureAwait(false);
+            _isInitialized = true;
         }
 
         public void Dispose()
@@ -184,7 +194,7 @@ namespace Csc.Data
             var info = DataManager.Do(x => x.GetSessionInfo());
             License = info.License;
             UserId = info.UserId;
-            Server = DataReader.GetCachedItem<Server>(info.ServerId);
+            _serverId = info.ServerId;
             AdminPermissions = new SortedSet<AdminPermissions>(info.AdminPermissions ?? Enumerable.Empty<AdminPermissions>());
             AllowedObjectTypes = new SortedSet<CSObjectTypes>(info.AllowedObjectTypes ?? Enumerable.Empty<CSObjectTypes>());
             UpdateFeatures();
@@ -221,7 +231,26 @@ namespace Csc.Data
             }
 
             _isActive = isActive;
+            if (isActive && _isInitialized)
+            {
+                // Back after a loss: what changed meanwhile is read again.
+                Task.Run(ReloadAfterReconnect);
+            }
+
             Raise(isActive ? (Func<EventHandler>)(() => Connected) : () => Disconnected);
+        }
+
+        private async Task ReloadAfterReconnect()
+        {
+            try
+            {
+                await DataReader.LoadResourcesAsync().ConfigureAwait(false);
+                ReadSessionInfo();
+            }
+            catch (Csc.Infrastructure.Exceptions.CscException)
+            {
+                // Lost again; the next login reads it.
+            }
         }
 
         private void Raise(Func<EventHandler> getHandler)

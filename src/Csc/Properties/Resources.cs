@@ -6,10 +6,12 @@ namespace Csc.Properties
     public static class Resources
     {
         public static string DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Filter_All_Files => "All files (*.*)|*.*";
+        public static string DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Select_file => "Select file";
         public static string DataSourceProfileConfigurationViewModel_ValidateRegexp_ErrorInRegexp => "The regular expression is not valid: {0}";
         public static string DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices => "The number of devices exceeds the limit of the licence.";
         public static string DialogUtils_Warning => "Warning";
         public static string GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat => "{0} cannot be empty or consist of spaces only.";
+        public static string GenericValidation_NotValidHost_ErrorFormat => "The host is not valid.";
         public static string ImportCertificateDialogViewModel_All_files_Filter => "All files (*.*)|*.*";
         public static string ImportCertificateDialogViewModel_Certificate_file_is_not_selected => "The certificate file is not selected.";
         public static string ImportCertificateDialogViewModel_Certificate_validation_failed => "The certificate could not be validated.";
@@ -20,5 +22,8 @@ namespace Csc.Properties
         public static string ImportCertificateDialogViewModel_Private_key_validation_failed => "The private key could not be validated.";
         public static string ImportCertificateDialogViewModel_Select_certificate_file => "Select certificate file";
         public static string ImportCertificateDialogViewModel_Select_private_key_file => "Select private key file";
+        public static string LoginViewModel_Caption => "Log in";
+        public static string Menu_New => "New";
+        public static string Strings_ChangedCaptionFormat => "{0} *";
     }
 }

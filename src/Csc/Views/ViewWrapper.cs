@@ -105,14 +105,11 @@ namespace Csc.Views
         }
 
         /// <summary>
-        /// Shows the wrapper as a dialog; true when the dialog ended with a true (or OK) result.
+        /// Shows the wrapper as a dialog; true when the dialog was accepted.
         /// </summary>
         public bool ShowDialogView(DialogOptions options = null)
         {
-            var result = options == null ? DialogUtils.ShowDialogView(this) : DialogUtils.ShowDialogView(this, options);
-            if (result is bool accepted)
-                return accepted;
-            return result is DialogResult dialogResult && dialogResult == DialogResult.OK;
+            return DialogUtils.ShowDialogView(this, options);
         }
 
         private void PassViewModel()

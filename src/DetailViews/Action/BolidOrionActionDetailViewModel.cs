@@ -92,7 +92,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         /// <summary>
         /// Сохранение.
         /// </summary>
-        public override void Save(ICSObject resource, CentralServer.UpdateRequest request)
+        public override void Save(ICSObject resource, UpdateRequest request)
         {
             base.Save(resource, request);
 

@@ -104,7 +104,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			ReloadCommand.Execute();
 		}
 
-		public override void Save(ICSObject resource, UpdateRequest request)
+		public override void Save(ICSObject resource, DetailViews.UpdateRequest request)
 		{
 			base.Save(resource, request);
 

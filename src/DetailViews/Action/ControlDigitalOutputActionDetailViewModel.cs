@@ -11,6 +11,8 @@ using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
+	using Device = CentralServer.Device;
+
 	/// <summary>
 	/// Edits the digital output and mode of a control-digital-output action. An empty id means none
 	/// is chosen.

@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;

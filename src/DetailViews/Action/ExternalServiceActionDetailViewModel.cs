@@ -18,6 +18,8 @@ using CentralServer.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
+    using ExternalService = CentralServer.ExternalService;
+
     /// <summary>
     /// Detail editor for an action that calls one operation of a connected outside service; the
     /// service id and the chosen operation id are stored on the action.

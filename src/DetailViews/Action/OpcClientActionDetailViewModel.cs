@@ -16,9 +16,12 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Shared.Opc;
 using Csc.Views;
+using Utils = Csc.Data.Localization.Utils;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
+    using OpcClientConfig = CentralServer.OpcClientConfig;
+
     public class OpcClientActionDetailViewModel : ActionDetailViewModel
     {
         #region Private Fields

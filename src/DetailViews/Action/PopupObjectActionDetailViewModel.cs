@@ -19,6 +19,8 @@ using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
+    using VideoWall = CentralServer.VideoWall;
+
     /// <summary>
     /// Editor for the action that shows an object on a video wall; the wall, screen and viewport
     /// are kept in the action's resource parameter and encoded data.

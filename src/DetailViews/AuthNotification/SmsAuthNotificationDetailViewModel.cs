@@ -8,6 +8,8 @@ using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.AuthNotification
 {
+	using GsmModem = CentralServer.GsmModem;
+
 	public class SmsAuthNotificationDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		#region Fields

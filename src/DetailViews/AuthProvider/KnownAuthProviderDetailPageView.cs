@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Views.DetailViews.AuthProvider
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.UserControls;
     using Csc.Infrastructure.Extensions;
-    using CentralServer.OAuth2AuthProvider;
+    using static CentralServer.OAuth2AuthProvider;
     using DevExpress.XtraEditors;
     using Garvanex.Controls.Helpers.StyleControllers;
     using System;

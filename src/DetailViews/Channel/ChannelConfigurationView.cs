@@ -47,7 +47,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 	{
 		private bool _isProcessing;
 		private bool _isOpenVcaCommandBusy;
-		private Csc.CentralServer.DeviceChannel _resource;
+		private CentralServer.DeviceChannel _resource;
 		private System.Collections.Generic.Dictionary<CentralServer.AdminSession.ServerCapability, int> _caps;
 
 		public ChannelConfigurationViewModel()
@@ -79,15 +79,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 		[NotifyPropertyChanged(isNotifying: false)]
 		public ICommand ShowOnvifImagingSettingsCommand { get; private set; }
 
-		public void Load(Csc.CentralServer.ICSObject resource, Csc.CentralServer.ObjectResult response)
+		public void Load(CentralServer.ICSObject resource, CentralServer.ObjectResult response)
 		{
-			_resource = (Csc.CentralServer.DeviceChannel)resource;
+			_resource = (CentralServer.DeviceChannel)resource;
 			Update();
 			// Not awaited: the capability query runs in the background and the analytics button
 			// updates when it ends.
 			RecreateCommands(ParentViewModel.CancellationToken);
 		}
-		public void Save(Csc.CentralServer.ICSObject resource, UpdateRequest request)
+		public void Save(CentralServer.ICSObject resource, UpdateRequest request)
 		{
 		}
 

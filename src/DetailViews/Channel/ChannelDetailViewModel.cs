@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.Common;
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
     using Csc.Infrastructure.Annotations;
+    using Server = CentralServer.Server;
 
     public class ChannelDetailViewModel : ResourceDetailPageViewModel
     {

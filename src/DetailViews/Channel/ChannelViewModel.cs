@@ -17,6 +17,8 @@ using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
+    using Device = CentralServer.Device;
+
     public class ChannelViewModel : ResourceViewModel<DeviceChannel>
     {
         private IDictionary<string, object> _configuration;

@@ -143,7 +143,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             UpdateState();
         }
 
-        public void Save(ICSObject resource, UpdateRequest request)
+        public void Save(ICSObject resource, DetailViews.UpdateRequest request)
         {
             ((DeviceChannel)resource).SetDewarpConfig(_dewarpConfig);
         }

@@ -1,4 +1,4 @@
-using Csc.CentralServer;
+using CentralServer;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions;

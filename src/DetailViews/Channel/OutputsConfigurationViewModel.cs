@@ -8,7 +8,7 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
@@ -16,6 +16,8 @@ using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
+    using Device = CentralServer.Device;
+
     /// <summary>
     /// Page model for a channel's digital outputs. It edits a working copy of the device's outputs
     /// and compares it against the saved list to decide whether anything changed.

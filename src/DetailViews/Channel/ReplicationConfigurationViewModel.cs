@@ -6,7 +6,7 @@ using VMSManagedDevices.Serialization.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
 using Csc.Data;
-using Csc.CentralServer;
+using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

@@ -8,6 +8,8 @@ using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 {
+	using Server = CentralServer.Server;
+
 	public class ControlPanelDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
 	{
 		public ControlPanelDetailViewModel()

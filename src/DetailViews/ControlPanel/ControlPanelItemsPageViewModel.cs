@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Csc.Globals;
 using Csc.Infrastructure.Bindings;
 using Csc.Data;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.DetailViews.ControlPanel.Items;
 using System.Collections.Generic;

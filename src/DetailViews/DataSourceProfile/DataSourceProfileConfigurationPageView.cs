@@ -19,7 +19,6 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
 
-    using RichEditHelpers = Garvanex.Controls.Helpers.RichEditHelpers;
 
     using RichEditViewer = Garvanex.Controls.Controls.CscRichEditViewerControl;
 

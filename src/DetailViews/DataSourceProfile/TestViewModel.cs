@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 using Csc.Views.Grids;
 using CentralServer;
 

@@ -337,7 +337,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 			this.ResetChanges();
 		}
 
-		public void Save(ICSObject resource, UpdateRequest request)
+		public void Save(ICSObject resource, DetailViews.UpdateRequest request)
 		{
 			var newChannels = this.Items.Select(x => x.DeviceChannel).Where(x => x != null).ToList();
 			// Compare returns true when nothing differs, so no update objects are added.

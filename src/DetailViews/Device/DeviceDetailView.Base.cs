@@ -18,6 +18,8 @@ using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.Device
 {
+    using Server = CentralServer.Server;
+
     /// <summary>
     /// View model for the main page of a device's detail view: edits title, model, hardware ID and
     /// parent server, and reports validation errors for title and model.

@@ -13,6 +13,8 @@ using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+    using DoorConfig = CentralServer.DoorConfig;
+
     /// <summary>
     /// Editor for a door access event. The source is a door, and the code is chosen from the event
     /// list of that door's access controller.

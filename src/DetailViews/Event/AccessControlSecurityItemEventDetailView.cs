@@ -9,7 +9,6 @@ using Garvanex.Shell.Views.Common;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using CentralServer = CentralServerClient.Serialization.CentralServerSchema;
 using Csc.Infrastructure.Bindings;
 using static Garvanex.Controls.UiGlobals;
 using System.Windows.Forms;

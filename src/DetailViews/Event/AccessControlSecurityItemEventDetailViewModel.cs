@@ -22,6 +22,11 @@ using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+    using Event = CentralServer.Event;
+    using SecurityZoneConfig = CentralServer.SecurityZoneConfig;
+    using SecurityPartitionConfig = CentralServer.SecurityPartitionConfig;
+    using SecurityOutputConfig = CentralServer.SecurityOutputConfig;
+
     /// <summary>
     /// Shared editor for events raised by security outputs, partitions and zones. The constructor
     /// is private, so only the nested types below can derive. Each supplies its event type, the

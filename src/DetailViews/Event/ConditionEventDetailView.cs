@@ -3,7 +3,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Utililities;
-using CentralServer.ConditionData;
+using static CentralServer.ConditionData;
 using CentralServer;
 using Csc.Resources.DataReaders;
 using Garvanex.Shell.Helpers;

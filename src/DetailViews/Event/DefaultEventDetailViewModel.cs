@@ -4,6 +4,8 @@ using Csc.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+    using Event = CentralServer.Event;
+
     /// <summary>
     /// Fallback editor for events of undefined type. It has no type-specific parameters.
     /// </summary>

@@ -9,6 +9,8 @@ using Csc.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+	using Event = CentralServer.Event;
+
 	/// <summary>
 	/// Edits a digital-input event: the chosen input and mode, with their titles, are kept in the
 	/// event parameters, not in separate fields.

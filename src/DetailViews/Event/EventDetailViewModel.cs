@@ -8,6 +8,8 @@ using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+	using Event = CentralServer.Event;
+
 	/// <summary>
 	/// Common editor for an event: type, title and source, with checks for each.
 	/// </summary>

@@ -16,6 +16,8 @@ using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+    using ExternalService = CentralServer.ExternalService;
+
     /// <summary>
     /// Edits an external-service alarm event: the source picks the candidate services, their parent
     /// ids form the selectable groups, and the chosen group limits the event list.

@@ -19,6 +19,7 @@ using Managed.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+	using OpcClientConfig = CentralServer.OpcClientConfig;
 
 	public partial class OpcClientEventDetailViewModel : EventDetailViewModel
 	{

@@ -9,6 +9,8 @@ using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+    using Action = System.Action;
+
     /// <summary>
     /// Editor for a recording-server connect/disconnect event. The source is fixed to the built-in
     /// central server. A recording server id of 0 means any server.

@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
     using CentralServer;
-    using CentralServer.ConditionData;
+    using static CentralServer.ConditionData;
 
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;

@@ -11,6 +11,8 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+	using Variable = CentralServer.Variable;
+
 	public class VariableConditionEventDetailViewModel
 		: EventDetailViewModel
 	{

@@ -12,6 +12,8 @@ using Garvanex.Shell.Views.Pickers;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+    using VideoWall = CentralServer.VideoWall;
+
     public class VideoWallEventDetailViewModel : EventDetailViewModel
     {
         public VideoWallEventDetailViewModel()

@@ -190,7 +190,7 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             this.UpdateState();
         }
 
-        public void Save(ICSObject resource, UpdateRequest request)
+        public void Save(ICSObject resource, DetailViews.UpdateRequest request)
         {
             var r = (LayoutTemplate)resource;
 

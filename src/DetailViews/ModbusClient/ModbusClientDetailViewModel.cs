@@ -8,6 +8,8 @@ using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.ModbusClient
 {
+    using Server = CentralServer.Server;
+
     /// <summary>
     /// Detail page for a Modbus client. Load copies the client's fields in, and Save writes them
     /// back onto the same object.

@@ -9,6 +9,8 @@ using System.Linq.Expressions;
 
 namespace Garvanex.Shell.Views.DetailViews.MqttClient
 {
+    using Server = CentralServer.Server;
+
     /// <summary>
     /// Page view model for one broker connection. Load copies the resource into the properties and
     /// marks them unchanged. Save writes them back onto the resource it is given.

@@ -4,7 +4,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
-using Csc.CentralServer;
+using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.OnvifServer
 {

@@ -95,7 +95,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             Update();
         }
 
-        public void Save(ICSObject resource, UpdateRequest request)
+        public void Save(ICSObject resource, DetailViews.UpdateRequest request)
         {
             var res = (RecordingSchedule)resource;
 

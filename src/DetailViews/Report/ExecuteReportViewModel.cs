@@ -54,7 +54,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report
             {
                 // Only a Waiting model may execute. Calling Execute again after a run, cancel or
                 // completion throws.
-                if (_reportState != ReportState.Waiting)
+                if (_reportState != ReportState.None)
                 {
                     throw new InvalidOperationException(String.Empty);
                 }
@@ -142,7 +142,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report
         {
             lock (_lock)
             {
-                if (_reportState != ReportState.Waiting)
+                if (_reportState != ReportState.None)
                 {
                     return;
                 }

@@ -14,6 +14,8 @@ using Csc.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 {
+	using User = CentralServer.User;
+
 	/// <summary>
 	/// Edits one scheduled permission: a recipient (user or user group), a resource, a start and
 	/// end time, and the auto-delete flag.

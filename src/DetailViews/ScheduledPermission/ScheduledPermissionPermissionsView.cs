@@ -1,7 +1,7 @@
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
 using System;
 using System.ComponentModel;

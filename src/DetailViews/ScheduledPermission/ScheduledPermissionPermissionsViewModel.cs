@@ -54,6 +54,11 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 
         protected override PermissionMap CreatePermissionMap() => new PermissionMap(x => x.ResourceId);
 
+        // The page edits the permissions of one recipient on one resource, so the selected
+        // resource is the only one listed.
+        protected override IReadOnlyCollection<IResource> GetResources() =>
+            SelectedResource == null ? new IResource[0] : new[] { SelectedResource };
+
         /// <summary>
         /// If the recipient or resource is null, the User type stands in for it, so the grid can
         /// still list verbs before both are chosen.

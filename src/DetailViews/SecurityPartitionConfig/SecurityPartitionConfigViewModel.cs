@@ -11,6 +11,8 @@ using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
 {
+    using SecurityPartitionConfig = CentralServer.SecurityPartitionConfig;
+
     /// <summary>
     /// A view model for editing a security partition configuration.
     /// </summary>

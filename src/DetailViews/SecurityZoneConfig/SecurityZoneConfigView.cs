@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 				},
 				ViewModelGenerator = () =>
 				{
-					return new Garvanex.Shell.Views.Common.GarvanexPageViewModelCategoryWrapper(szcvm, CategoryMenu.Category.Details.ToString());
+					return new Garvanex.Shell.Views.DetailViews.GarvanexPageViewModelCategoryWrapper(szcvm, CategoryMenu.Category.Details.ToString());
 				}
 			});
 			ViewModel = szcvm;

@@ -39,13 +39,13 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 			AddValidationRule(() => SystemId, () => this, x => !string.IsNullOrWhiteSpace(SystemId), x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat));
 		}
 
-		[Page(PageViewType.Details)][NotifyPropertyChanged(false)][TrackChanges] public int AccessControlConfigId {  get; private set; }
-		[Page(PageViewType.Details)][NotifyPropertyChanged(false)][TrackChanges] public int ChannelId {  get; private set; }
+		[Page(nameof(PageViewType.Details))][NotifyPropertyChanged(false)][TrackChanges] public int AccessControlConfigId {  get; private set; }
+		[Page(nameof(PageViewType.Details))][NotifyPropertyChanged(false)][TrackChanges] public int ChannelId {  get; private set; }
 		[NotifyPropertyChanged(false)] public ICommand SelectAccessControlConfigIdCommand { get; }
 		[NotifyPropertyChanged(false)] public ICommand SelectChannelIdCommand { get; }
 		[NotifyPropertyChanged(false)] public ICommand SelectSystemIdCommand { get; }
-		[Page(PageViewType.Details)][NotifyPropertyChanged(false)][TrackChanges] public string SystemId {  get; private set; }
-		[Page(PageViewType.Details)][NotifyPropertyChanged(false)][TrackChanges]
+		[Page(nameof(PageViewType.Details))][NotifyPropertyChanged(false)][TrackChanges] public string SystemId {  get; private set; }
+		[Page(nameof(PageViewType.Details))][NotifyPropertyChanged(false)][TrackChanges]
 		public string Title
 		{
 			get => _title;

@@ -15,6 +15,8 @@ using Garvanex.Shell.Views.MainView.CyberSecurity;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
+    using AuthNotification = CentralServer.AuthNotification;
+
     /// <summary>
     /// ViewModel for authentication policy.
     /// </summary>

@@ -10,6 +10,7 @@ using CentralServer;
 using Garvanex.Shell.Views.Common.ExternalDatabases;
 using Garvanex.Controls;
 using Csc.Views;
+using DatabaseType = Garvanex.Shell.Views.Common.ExternalDatabases.DatabaseType;
 
 namespace Garvanex.Shell.Views.DetailViews.Server {
     public partial class ExternalAuditView : DetailView {

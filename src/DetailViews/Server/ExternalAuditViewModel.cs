@@ -18,10 +18,12 @@ using Garvanex.Shell.Views.Common.ExternalDatabases;
 using Garvanex.Shell.Properties;
 using Csc.Views;
 using Newtonsoft.Json;
+using DatabaseType = Garvanex.Shell.Views.Common.ExternalDatabases.DatabaseType;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
     using VMSManagedDatabases = global::VMSManagedDatabases.Serialization;
+    using ExternalDatabase = CentralServer.ExternalDatabase;
 
     #region ExternalAuditViewModel
     /// <summary>
@@ -65,16 +67,16 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // The range rules are skipped when no database is chosen, since retention settings
             // then have no effect. Zero is inside the accepted range.
             AddValidationRule<ExternalAuditViewModel, int>(() => MaxDaysToKeep, () => this,
-                x => DatabaseType == DatabaseType.NoDatabase ||
+                x => DatabaseType == DatabaseType.None ||
                      ValidationHelpers.IsInRange(x.MaxDaysToKeep, 0, Int32.MaxValue),
                 _ => string.Format(Resources.GenericValidation_FieldOutOfRange_ErrorFormat));
             AddValidationRule<ExternalAuditViewModel, long>(() => MaxRecordsToKeep, () => this,
-                x => DatabaseType == DatabaseType.NoDatabase ||
+                x => DatabaseType == DatabaseType.None ||
                      ValidationHelpers.IsInRange(x.MaxRecordsToKeep, 0, Int64.MaxValue),
                 _ => string.Format(Resources.GenericValidation_FieldOutOfRange_ErrorFormat));
             // A connection string is required only when a database type is chosen.
             AddValidationRule<ExternalAuditViewModel, string>(() => ConnectionString, () => this,
-                x => DatabaseType == DatabaseType.NoDatabase || !string.IsNullOrWhiteSpace(x.ConnectionString),
+                x => DatabaseType == DatabaseType.None || !string.IsNullOrWhiteSpace(x.ConnectionString),
                 _ => string.Format(Resources.GenericValidation_FieldIsEmpty_ErrorFormat));
         }
 
@@ -239,7 +241,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             if (resource == _resource)
                 return;
 
-            if (DatabaseType != DatabaseType.NoDatabase)
+            if (DatabaseType != DatabaseType.None)
             {
                 var configuration = new VMSManagedDatabases.AuditConfiguration
                 {
@@ -252,7 +254,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                 _externalDatabase.Configuration = VMSManagedDatabases.Serializer.Serialize(configuration);
                 // Inside this branch the type is never NoDatabase, so the user's IsEnabled is
                 // always kept here.
-                _externalDatabase.IsEnabled = DatabaseType != DatabaseType.NoDatabase ? IsEnabled : false;
+                _externalDatabase.IsEnabled = DatabaseType != DatabaseType.None ? IsEnabled : false;
             }
             else
             {
@@ -464,7 +466,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                 string data = viewModel.Connection?.GetData();
                 DatabaseType type = viewModel.DatabaseType;
                 string info = string.Format(Resources.ExternalDatabaseDetailViewModel_GetDisplayConnectionString_Database, type);
-                if (type != DatabaseType.NoDatabase)
+                if (type != DatabaseType.None)
                 {
                     info += Environment.NewLine +
                             Resources.ExternalDatabaseDetailViewModel_Connection_string +
@@ -483,7 +485,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
                 // Leaving the page without a database is a valid outcome of the setup dialog, so
                 // no test request is sent in that case.
-                if (DatabaseType == DatabaseType.NoDatabase)
+                if (DatabaseType == DatabaseType.None)
                     return;
 
                 var configuration = new VMSManagedDatabases.AuditConfiguration
@@ -801,7 +803,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // The heading uses the DatabaseType property rather than the parameter, so the two
             // must already match, as Load ensures.
             string info = string.Format(Resources.ExternalDatabaseDetailViewModel_GetDisplayConnectionString_Database, DatabaseType);
-            if (databaseType != DatabaseType.NoDatabase)
+            if (databaseType != DatabaseType.None)
             {
                 info += Environment.NewLine +
                         Resources.ExternalDatabaseDetailViewModel_Connection_string +

@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using CentralServer.Server;
+using static CentralServer.Server;
 using Garvanex.Controls.Helpers;
 using Garvanex.Shell;
 using Csc.Infrastructure.Extensions;

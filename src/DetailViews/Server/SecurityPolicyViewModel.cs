@@ -4,7 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using CentralServer;
-using CentralServer.Policies;
+using static CentralServer.Policies;
 using Csc.Data.CyberSecurity;
 using Csc.Data.Utilities;
 using Csc.Infrastructure.Bindings;
@@ -21,6 +21,8 @@ using DevExpress.Utils.Menu;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
+    using Server = CentralServer.Server;
+
     /// <summary>
     /// This is the page view model for the server's security policy. It edits a Policies object
     /// that is shared through the parent view model and adds it to the update request on save.

@@ -21,6 +21,8 @@ using ServerHelpers = Garvanex.Shell.Helpers.ServerHelpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
+    using ExternalDatabase = CentralServer.ExternalDatabase;
+
     /// <summary>
     /// View model for one server's settings screen. Pages that depend on the server's role, loaded
     /// policies or licensed features get visibility and loadability delegates, which are evaluated

@@ -91,9 +91,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // A path starting with a backslash counts as UNC and a null path as Undefined. Any
             // other path, including an empty one, counts as Local.
-            var sdType = storageDirectory.Path == null ? StorageDriveType.Undefined
+            var sdType = storageDirectory.Path == null ? StorageDriveType.Unknown
                 : storageDirectory.Path.StartsWith("\\")
-                ? StorageDriveType.UNC
+                ? StorageDriveType.Shared
                 : StorageDriveType.Local;
 
             return new StorageDirectoryData(storageDirectory, storageDirectory.CloneEx(), sdType);

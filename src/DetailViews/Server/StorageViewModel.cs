@@ -19,6 +19,8 @@ using Metadata = CentralServer.Metadata;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
+    using Server = CentralServer.Server;
+
     /// <summary>
     /// This settings page handles a server's storage directories and the archive deletion and
     /// detailed archive access policy values.

@@ -13,6 +13,8 @@ using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Storage
 {
+	using ServerStorage = CentralServer.ServerStorage;
+
 	[View(typeof(DirectoriesPageView))]
 	public class DirectoriesPageViewModel : PageViewModel
 	{

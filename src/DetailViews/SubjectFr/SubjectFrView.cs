@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.SubjectFr
 			ViewInfos.Add(PageViewType.Details, new ViewInfo
 			{
 				Text = Properties.Resources.Caption_Details,
-				Image = ImageHelper.GetImage16(ImageHelper.ImageType.Match_Edit),
+				Image = ImageHelper.GetImage16(Csc.Data.ImageType.Match_Edit),
 				ViewGenerator = vm =>
 				{
 					return new ViewWrapper

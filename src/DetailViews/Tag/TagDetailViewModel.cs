@@ -102,7 +102,7 @@ namespace Garvanex.Shell.Views.DetailViews.Tag
             Update();
         }
 
-        public void Save(ICSObject resource, UpdateRequest request)
+        public void Save(ICSObject resource, DetailViews.UpdateRequest request)
         {
             var tag = (Tag)resource;
 

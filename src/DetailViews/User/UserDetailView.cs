@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.User
     using System.ComponentModel;
     using System.Linq.Expressions;
     using System.Windows.Forms;
-    using Garvanex.Controls.Helpers.LookupHelpers;
+    using static Garvanex.Controls.Helpers.LookupHelpers;
     using Garvanex.Controls.UserControls;
     using DevExpress.XtraEditors.Controls;
     using Csc.Infrastructure.Extensions;

@@ -57,7 +57,7 @@ namespace Garvanex.Shell
         /// </summary>
         public void ReadFrom(ConnectionArgs source)
         {
-            ConnectionType = (source.IsCloudConnection ? ConnectionType.Cloud : ConnectionType.Client) ;
+            ConnectionType = (source.IsCloudConnection ? ConnectionType.Cloud : ConnectionType.Default) ;
             Name = source.Host;
             Host = source.Host;
             CloudAccessToken = source.CloudAccessToken;

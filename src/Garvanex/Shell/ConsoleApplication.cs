@@ -40,6 +40,7 @@ using Garvanex.Shell.Views.Wizards.InitialSetup;
 using Csc.Views;
 using ConnectionType = Garvanex.Shell.Views.Common.Login.ConnectionType;
 using Trace = Ralsavel.Diagnostics.Trace;
+using OAuth2ClientAuthData = VMS.OAuth2ClientAuthData;
 
 namespace Garvanex.Shell
 {

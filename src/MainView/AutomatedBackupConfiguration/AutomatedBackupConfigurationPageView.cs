@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.LookupHelpers;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Csc.Infrastructure.Utililities.Controls;
 using DevExpress.XtraEditors.Repository;
 

@@ -12,8 +12,6 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
 using Newtonsoft.Json;
-using CentralServer = CentralServer;
-using CloudConnectorAdministration = CloudConnectorAdministration;
 
 namespace Garvanex.Shell.Views.MainView.CloudConnector
 {

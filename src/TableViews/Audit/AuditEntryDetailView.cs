@@ -3,7 +3,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews.Audit
 {

@@ -4,7 +4,7 @@ using Garvanex.Controls;
 using static Garvanex.Controls.UiGlobals;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Csc.Views.Grids;

@@ -5,7 +5,7 @@ using Csc.Infrastructure.Validation;
 using Garvanex.Shell.CodeGenerators;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

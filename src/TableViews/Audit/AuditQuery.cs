@@ -1,4 +1,4 @@
-using AuditData;
+using AuditData = Csc.Data.AuditRecords;
 
 namespace Garvanex.Shell.Views.TableViews.Audit
 {

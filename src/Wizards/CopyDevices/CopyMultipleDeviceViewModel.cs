@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using ValidationHelpers = Csc.Infrastructure.Validation.ValidationHelpers;
+using UpdateRequest = CentralServer.UpdateRequest;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices
 {

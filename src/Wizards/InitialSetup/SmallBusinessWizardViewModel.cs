@@ -22,6 +22,7 @@ using static Csc.Infrastructure.Bindings.DialogUtils;
 using static Garvanex.Shell.Globals;
 using Csc.Data;
 using Csc.Views;
+using AdminPermissions = CentralServer.AdminPermissions;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup {
 	public class SmallBusinessWizardViewModel : WizardViewModel {

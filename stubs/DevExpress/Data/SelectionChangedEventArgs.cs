@@ -1,11 +1,6 @@
 // Stand-in for DevExpress Data SelectionChangedEventArgs: which row was selected or deselected (Refresh for bulk changes).
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Data
 {

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress LookAndFeel UserLookAndFeel: the skin settings a control carries (skin name, use of the default); settings only.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.LookAndFeel
 {

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress Skins SkinManager: keeps the names of registered skins; settings only.
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Skins
 {

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress Utils AppearanceObject: colours, font, image and text options of an element; setting a value marks it used.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using DevExpress.Utils.Drawing;
@@ -134,6 +130,20 @@ namespace DevExpress.Utils
                 return font;
             }
             return new Font(font.FontFamily, font.Size + FontSizeDelta, font.Style | FontStyleDelta);
+        }
+
+        /// <summary>A StringFormat for drawing text with these text options.</summary>
+        public StringFormat GetStringFormat()
+        {
+            var format = new StringFormat();
+            format.Alignment = TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
+            format.LineAlignment = TextOptions.VAlignment == VertAlignment.Top ? StringAlignment.Near : TextOptions.VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
+            if (TextOptions.WordWrap != WordWrap.Wrap)
+            {
+                format.FormatFlags |= StringFormatFlags.NoWrap;
+            }
+            format.Trimming = TextOptions.Trimming == Trimming.None ? StringTrimming.None : TextOptions.Trimming == Trimming.Character ? StringTrimming.Character : TextOptions.Trimming == Trimming.Word ? StringTrimming.Word : StringTrimming.EllipsisCharacter;
+            return format;
         }
 
         public Color GetForeColor() => Options.UseForeColor ? ForeColor : SystemColors.ControlText;

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress Utils FormatInfo: formats a value for display with a format string or a custom IFormatProvider.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress Utils ImageCollection: a component holding images of one size, by index or key.
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {

@@ -1,10 +1,7 @@
 // Stand-in for DevExpress Utils Images: the keyed image list of an ImageCollection.
-using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils

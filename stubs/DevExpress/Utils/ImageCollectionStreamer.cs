@@ -1,11 +1,7 @@
 // Stand-in for DevExpress Utils ImageCollectionStreamer: carries the images of an ImageCollection stored in resources.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress Utils KeyShortcut: a key combination attached to an editor button.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils

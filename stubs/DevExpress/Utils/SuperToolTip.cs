@@ -1,11 +1,7 @@
 // Stand-in for DevExpress Utils SuperToolTip: a tooltip made of text items; its text is the items' text joined.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {

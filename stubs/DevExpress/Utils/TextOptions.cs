@@ -1,10 +1,4 @@
 // Stand-in for DevExpress Utils TextOptions: alignment, wrapping and trimming of an appearance's text.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress Utils ToolTipController: shows tooltips for controls through a WinForms ToolTip, with its delays and settings.
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils

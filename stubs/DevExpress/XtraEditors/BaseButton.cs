@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraEditors BaseButton: a clickable, focusable button that paints its text and image; acts as a form's accept/cancel button through DialogResult.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors BaseControl: the base of DX controls on WinForms Control; carries look-and-feel and tooltip settings.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;

@@ -1,10 +1,7 @@
 // Stand-in for DevExpress XtraEditors BaseEdit: an editor of one value (EditValue) with its settings (Properties); raises EditValueChanging/EditValueChanged as the value changes.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -200,7 +197,6 @@ namespace DevExpress.XtraEditors
             {
                 Font = appearance.Font;
             }
-            Enabled = Properties.Enabled && Enabled;
         }
 
         protected override void OnEnter(EventArgs e)

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors BaseSpinEdit: a button editor whose up/down buttons, arrow keys and wheel step its value.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors BaseStyleControl: a DX control with an appearance and border style.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -15,11 +9,15 @@ namespace DevExpress.XtraEditors
     {
         public BaseStyleControl()
         {
+            Appearance = CreateAppearance();
             Appearance.Changed += (s, e) => Invalidate();
         }
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; }
 
         public BorderStyles BorderStyle { get; set; }
+
+        /// <summary>Creates the control's appearance; a derived control may return a richer appearance type.</summary>
+        protected virtual AppearanceObject CreateAppearance() => new AppearanceObject();
     }
 }

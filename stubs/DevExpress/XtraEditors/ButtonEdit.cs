@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors ButtonEdit: a text editor with buttons beside the text; pressing one raises ButtonPressed and ButtonClick.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -76,22 +71,34 @@ namespace DevExpress.XtraEditors
                 {
                     continue;
                 }
-                var button = new Button
+                if (this is BaseSpinEdit && editorButton.Kind == ButtonPredefines.Combo)
                 {
-                    Text = editorButton.Image == null ? editorButton.GetDisplayText() : editorButton.Caption,
-                    Image = editorButton.Image,
-                    Enabled = editorButton.Enabled,
-                    Width = editorButton.Width > 0 ? editorButton.Width : 20,
-                    Height = MaskBox.PreferredHeight,
-                    Margin = Padding.Empty,
-                    FlatStyle = FlatStyle.Flat,
-                    TabStop = false,
-                    Tag = editorButton
-                };
-                button.FlatAppearance.BorderSize = 0;
-                button.Click += (s, e) => PerformClick((EditorButton)((Control)s).Tag);
-                (editorButton.IsLeft ? _leftButtonPanel : _buttonPanel).Controls.Add(button);
+                    // A spin editor draws its combo button as an up and a down button.
+                    AddButtonControl(new EditorButton(ButtonPredefines.SpinUp) { Enabled = editorButton.Enabled }, editorButton.IsLeft);
+                    AddButtonControl(new EditorButton(ButtonPredefines.SpinDown) { Enabled = editorButton.Enabled }, editorButton.IsLeft);
+                    continue;
+                }
+                AddButtonControl(editorButton, editorButton.IsLeft);
             }
+        }
+
+        private void AddButtonControl(EditorButton editorButton, bool isLeft)
+        {
+            var button = new Button
+            {
+                Text = editorButton.Image == null ? editorButton.GetDisplayText() : editorButton.Caption,
+                Image = editorButton.Image,
+                Enabled = editorButton.Enabled,
+                Width = editorButton.Width > 0 ? editorButton.Width : 20,
+                Height = MaskBox.PreferredHeight,
+                Margin = Padding.Empty,
+                FlatStyle = FlatStyle.Flat,
+                TabStop = false,
+                Tag = editorButton
+            };
+            button.FlatAppearance.BorderSize = 0;
+            button.Click += (s, e) => PerformClick((EditorButton)((Control)s).Tag);
+            (isLeft ? _leftButtonPanel : _buttonPanel).Controls.Add(button);
         }
     }
 }

@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraEditors CheckButton: a toggle button; clicking flips Checked (buttons of one GroupIndex act as radio buttons).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors CheckEdit: a check box editor over a WinForms CheckBox; EditValue follows the check state (ValueChecked/ValueUnchecked).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -110,7 +106,7 @@ namespace DevExpress.XtraEditors
             }
             var properties = Properties;
             _checkBox.Text = properties.Caption;
-            _checkBox.AutoCheck = !properties.ReadOnly;
+            _checkBox.AutoCheck = properties.Editable;
             _checkBox.ThreeState = properties.AllowGrayed;
             _checkBox.CheckAlign = properties.GlyphAlignment == DevExpress.Utils.HorzAlignment.Far ? ContentAlignment.MiddleRight : properties.GlyphAlignment == DevExpress.Utils.HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
             _checkBox.Appearance = System.Windows.Forms.Appearance.Normal;

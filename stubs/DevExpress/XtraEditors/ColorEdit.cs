@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors ColorEdit: a colour editor (Color); its drop-down button opens the WinForms colour dialog.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

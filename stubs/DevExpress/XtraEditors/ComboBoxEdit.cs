@@ -1,9 +1,5 @@
 // Stand-in for DevExpress XtraEditors ComboBoxEdit: a popup editor choosing one of its Items (list popup, Up/Down keys); SelectedIndex/SelectedItem follow EditValue.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors DateEdit: a date editor (DateTime) with a month calendar popup; typed text is parsed.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.Globalization;
 using DevExpress.XtraEditors.Controls;

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors DropDownButton: a button with an arrow; clicking (or the arrow part of a split button) raises ShowDropDownControl and shows its DropDownControl under the button.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils.Menu;
 using DevExpress.LookAndFeel;

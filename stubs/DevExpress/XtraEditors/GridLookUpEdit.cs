@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraEditors GridLookUpEdit: a lookup editor whose drop-down shows the data source rows in a grid with the columns of Properties.View; choosing a row sets EditValue to its ValueMember.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors GroupControl: a panel with a caption bar showing its Text.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 

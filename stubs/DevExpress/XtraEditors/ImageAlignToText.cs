@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraEditors ImageAlignToText: where a label's or button's image sits relative to its text.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {

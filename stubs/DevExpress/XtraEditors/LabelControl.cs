@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraEditors LabelControl: a label drawing its text and image with its appearance; sizes itself by AutoSizeMode.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -20,13 +17,14 @@ namespace DevExpress.XtraEditors
             SetStyle(ControlStyles.Selectable, false);
             TabStop = false;
             BackColor = Color.Transparent;
+            Appearance = CreateAppearance();
             Appearance.Changed += (s, e) => OnAppearanceChanged();
             base.AutoSize = true;
         }
 
         public event EventHandler<HyperlinkClickEventArgs> HyperlinkClick;
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; }
 
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 
@@ -61,9 +59,7 @@ namespace DevExpress.XtraEditors
 
         public int IndentBetweenImageAndText { get; set; } = 3;
 
-        public ImageCollection HtmlImages { get; set; }
-
-        public object ImageOptions => this;
+        public object HtmlImages { get; set; }
 
         public Image Image
         {
@@ -104,6 +100,9 @@ namespace DevExpress.XtraEditors
         }
 
         public override Size CalcBestSize() => GetPreferredSize(Size.Empty);
+
+        /// <summary>Creates the label's appearance; a derived label may return a richer appearance type.</summary>
+        protected virtual AppearanceObject CreateAppearance() => new AppearanceObject();
 
         protected string PlainText => AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text ?? string.Empty, "<[^>]*>", string.Empty) : Text ?? string.Empty;
 

@@ -1,17 +1,12 @@
 // Stand-in for DevExpress XtraEditors ListBoxControl: a WinForms ListBox with DX settings (HTML drawing, focus rectangle, HTML images).
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
 
 namespace DevExpress.XtraEditors
 {
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
         public ListBoxControl()
         {
@@ -27,10 +22,14 @@ namespace DevExpress.XtraEditors
 
         public bool ShowFocusRect { get; set; } = true;
 
-        public ImageCollection HtmlImages { get; set; }
+        public object HtmlImages { get; set; }
 
         public bool HotTrackItems { get; set; }
 
-        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyleEx { get; set; }
+        public void BeginInit() => BeginUpdate();
+
+        public void EndInit() => EndUpdate();
+
+        public DevExpress.XtraEditors.ViewInfo.BaseListBoxViewInfo GetViewInfo() => new DevExpress.XtraEditors.ViewInfo.BaseListBoxViewInfo(this);
     }
 }

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraEditors LookUpEdit: a lookup editor over a data source (see LookUpEditBase).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors

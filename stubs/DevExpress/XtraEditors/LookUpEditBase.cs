@@ -1,9 +1,5 @@
 // Stand-in for DevExpress XtraEditors LookUpEditBase: a popup editor whose value is a ValueMember of a DataSource row and whose text is that row's DisplayMember.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;

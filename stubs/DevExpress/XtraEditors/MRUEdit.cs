@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors MRUEdit: a combo that remembers entered values (AddingMRUItem may refuse one) when it is validated.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors MarqueeProgressBarControl: an endless progress bar (WinForms marquee ProgressBar).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 

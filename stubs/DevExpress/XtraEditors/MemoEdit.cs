@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors MemoEdit: a multi-line text editor over a WinForms TextBox.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors PanelControl: a WinForms panel with an appearance, a DX border style and an optional content image.
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
@@ -12,7 +8,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
         private BorderStyles _borderStyle;
         private Image _contentImage;
@@ -53,6 +49,10 @@ namespace DevExpress.XtraEditors
         public bool AllowTouchScroll { get; set; }
 
         public bool FireScrollEventOnMouseWheel { get; set; }
+
+        public void BeginInit() => SuspendLayout();
+
+        public void EndInit() => ResumeLayout(true);
 
         protected virtual void ApplyAppearance()
         {

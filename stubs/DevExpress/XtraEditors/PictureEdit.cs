@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors PictureEdit: shows an image (EditValue as Image or bytes) in a WinForms PictureBox, sized by SizeMode.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using DevExpress.XtraEditors.Controls;

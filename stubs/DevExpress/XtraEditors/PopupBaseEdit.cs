@@ -1,10 +1,7 @@
 // Stand-in for DevExpress XtraEditors PopupBaseEdit: a button editor whose drop-down button (or Alt+Down, F4) opens a popup control under it.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -19,6 +16,13 @@ namespace DevExpress.XtraEditors
         public PopupBaseEdit()
         {
             KeyDown += OnPopupKeyDown;
+            MaskBox.Click += (s, e) =>
+            {
+                if (MaskBox.ReadOnly && !Properties.ReadOnly)
+                {
+                    ShowPopup();
+                }
+            };
         }
 
         public event EventHandler Popup;

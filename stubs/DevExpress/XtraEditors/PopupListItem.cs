@@ -1,11 +1,4 @@
 // Stand-in helper for DevExpress XtraEditors popups: an entry of a popup list (value and the text shown).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {

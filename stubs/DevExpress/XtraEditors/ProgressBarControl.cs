@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraEditors ProgressBarControl: shows a position (EditValue) in a WinForms ProgressBar within its range.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;

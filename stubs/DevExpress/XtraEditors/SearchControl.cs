@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraEditors SearchControl: a search text box (an MRU editor); its clear button empties the text.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
@@ -16,7 +9,7 @@ namespace DevExpress.XtraEditors
         public SearchControl()
         {
             base.Properties.Buttons.Clear();
-            base.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Clear));
+            base.Properties.Buttons.AddStandard(new EditorButton(ButtonPredefines.Clear));
         }
 
         public new RepositoryItemSearchControl Properties => (RepositoryItemSearchControl)base.Properties;

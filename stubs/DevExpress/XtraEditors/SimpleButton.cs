@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraEditors SimpleButton: a push button with text and an optional image placed by ImageLocation / ImageToTextAlignment.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,8 +32,6 @@ namespace DevExpress.XtraEditors
         public ImageCollection ImageList { get; set; }
 
         public int ImageIndex { get; set; } = -1;
-
-        public SimpleButton ImageOptions => this;
 
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors SpinEdit: a numeric editor (decimal Value) stepping by Increment within MinValue..MaxValue.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using System.Globalization;
 using DevExpress.XtraEditors.Repository;
 

@@ -1,7 +1,5 @@
 // Stand-in for DevExpress XtraEditors SplitContainerControl: two panels side by side (Horizontal) or stacked, with a draggable splitter; SplitterPosition sizes the fixed panel.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors SplitGroupPanel: one of the two panels of a split container, with its minimum size.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors

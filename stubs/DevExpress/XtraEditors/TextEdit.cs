@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraEditors TextEdit: a one-line text editor over a WinForms TextBox; typing changes EditValue.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -90,9 +87,9 @@ namespace DevExpress.XtraEditors
             }
             var value = EditValue;
             var text = ContainsFocus && value != null && !(value is string) ? Properties.EditFormat.GetDisplayText(value) : GetDisplayText(value);
-            if (value == null && !string.IsNullOrEmpty(Properties.NullText))
+            if ((value == null || value is DBNull) && !MaskBox.ReadOnly)
             {
-                text = Properties.NullText;
+                text = string.Empty;
             }
             if (MaskBox.Text != text)
             {
@@ -154,7 +151,7 @@ namespace DevExpress.XtraEditors
         protected virtual void ApplyTextBoxSettings()
         {
             var properties = Properties;
-            MaskBox.ReadOnly = properties.ReadOnly || properties.TextEditStyle != TextEditStyles.Standard;
+            MaskBox.ReadOnly = !properties.Editable || properties.TextEditStyle != TextEditStyles.Standard;
             MaskBox.Visible = properties.TextEditStyle != TextEditStyles.HideTextEditor;
             MaskBox.MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
             MaskBox.UseSystemPasswordChar = properties.UseSystemPasswordChar;

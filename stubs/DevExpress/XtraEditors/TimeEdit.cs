@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors TimeEdit: a time editor (DateTime Time); arrows step it a minute, typed text is parsed.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using System.Globalization;
 using DevExpress.XtraEditors.Repository;
 

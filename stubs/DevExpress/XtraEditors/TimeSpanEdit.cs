@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors TimeSpanEdit: a duration editor (TimeSpan); typed text is read by the mask, arrows step a minute.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors TokenEditCustomDrawTokenTextEventArgs: lets a handler paint a token's text.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils.Drawing;
 
 namespace DevExpress.XtraEditors

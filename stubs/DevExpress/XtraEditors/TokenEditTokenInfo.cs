@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors TokenEditTokenInfo: where a token is drawn and which token it is.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
@@ -27,5 +21,7 @@ namespace DevExpress.XtraEditors
         public bool Selected { get; set; }
 
         public bool Hovered { get; set; }
+
+        public DevExpress.Utils.AppearanceObject PaintAppearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors TokenEditTokenRemovingEventArgs: a token about to be removed; a handler may cancel.
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {

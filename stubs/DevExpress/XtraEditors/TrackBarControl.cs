@@ -1,7 +1,5 @@
 // Stand-in for DevExpress XtraEditors TrackBarControl: an integer editor (Value) over a WinForms TrackBar, with the range and ticks of its Properties.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -10,7 +8,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class TrackBarControl : BaseEdit
+    public class TrackBarControl : BaseEdit, ISupportInitialize
     {
         private readonly TrackBar _trackBar;
         private bool _updating;
@@ -37,6 +35,10 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemTrackBar Properties => (RepositoryItemTrackBar)base.Properties;
 
         public override string EditorTypeName => "TrackBarControl";
+
+        public void BeginInit() => Properties.BeginInit();
+
+        public void EndInit() => Properties.EndInit();
 
         public int Value
         {

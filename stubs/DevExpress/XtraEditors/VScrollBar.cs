@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors VScrollBar: a WinForms vertical scroll bar carrying a look-and-feel.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 

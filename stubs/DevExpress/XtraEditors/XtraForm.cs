@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors XtraForm: a WinForms Form carrying a look-and-feel, an appearance and form skin settings.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
@@ -42,7 +37,5 @@ namespace DevExpress.XtraEditors
         public FormBorderEffect FormBorderEffect { get; set; }
 
         public bool EnableAcrylicAccent { get; set; }
-
-        public object IconOptions => this;
     }
 }

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors XtraScrollableControl: a WinForms ScrollableControl (auto-scroll) carrying a look-and-feel and an appearance.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;

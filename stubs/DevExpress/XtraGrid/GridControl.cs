@@ -1,7 +1,6 @@
 // Stand-in for DevExpress XtraGrid GridControl: shows the rows of its DataSource through its MainView in a WinForms DataGridView (virtual mode).
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -128,6 +127,9 @@ namespace DevExpress.XtraGrid
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
 
         public bool UseEmbeddedNavigator { get; set; }
+
+        /// <summary>Whether a data refresh keeps the focused and selected rows (the views keep them unless this is False).</summary>
+        public DevExpress.Utils.DefaultBoolean AllowRestoreSelectionAndFocusedRow { get; set; }
 
         public bool ShowOnlyPredefinedDetails { get; set; }
 

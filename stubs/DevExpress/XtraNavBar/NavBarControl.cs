@@ -1,7 +1,5 @@
 // Stand-in for DevExpress XtraNavBar NavBarControl: shows its groups as header buttons and the links of the active (or expanded) groups as link labels; clicking a link selects it and raises LinkClicked.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;

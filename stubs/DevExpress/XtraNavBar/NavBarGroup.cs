@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraNavBar NavBarGroup: a group of links in a nav bar; can be expanded.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraNavBar NavBarGroupCollection: the groups of a nav bar.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraNavBar NavBarItem: a command of a nav bar, shown through its links in groups; raises LinkClicked.
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar
 {

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraNavBar NavBarItemLink: an item shown in a group; clicking it raises the item's and the nav bar's LinkClicked.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraNavBar NavBarSelectedLinkChangedEventArgs: the newly selected link and its group.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar
 {

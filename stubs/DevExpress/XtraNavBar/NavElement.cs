@@ -1,10 +1,7 @@
 // Stand-in for DevExpress XtraNavBar NavElement: what nav bar groups and items share (caption, images, hint, visibility, tag).
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraPrinting CsvExportOptions: separator and encoding of a CSV export.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using System.Text;
 
 namespace DevExpress.XtraPrinting

@@ -1,11 +1,6 @@
 // Stand-in helper for DevExpress XtraPrinting exports: writes a table of texts as CSV, text or HTML (other targets are written as tab-separated text).
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using System.IO;
 using System.Net;
 using System.Text;

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraPrinting PrintableComponentLinkBase: page settings of a print or export (orientation, paper, margins).
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using System.Drawing.Printing;
 
 namespace DevExpress.XtraPrinting

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraRichEdit PopupMenuShowingEventArgs: the context menu a rich edit control is about to show; a handler may replace it.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraRichEdit.Menu;
 
 namespace DevExpress.XtraRichEdit

@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraRichEdit RichEditControl: a text document editor over a WinForms RichTextBox (text, caret, selection, search, context menu, view settings).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,8 +1,5 @@
 // Stand-in for DevExpress XtraRichEdit RichEditView: a view of a rich edit control; knows which text is on screen.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;

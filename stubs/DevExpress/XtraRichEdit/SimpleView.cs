@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraRichEdit SimpleView: the simple view of a rich edit control (padding and background colour applied to its text box).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraRichEdit

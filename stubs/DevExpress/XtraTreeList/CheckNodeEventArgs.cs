@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraTreeList CheckNodeEventArgs: a node's check state about to change; a handler may refuse (CanCheck) or change State.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 

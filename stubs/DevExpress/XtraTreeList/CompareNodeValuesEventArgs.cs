@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraTreeList CompareNodeValuesEventArgs: two sibling nodes compared by a column; Result holds the default comparison, which a handler may change.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraTreeList.Columns;
@@ -14,7 +9,7 @@ namespace DevExpress.XtraTreeList
 {
     public class CompareNodeValuesEventArgs : EventArgs
     {
-        public CompareNodeValuesEventArgs(TreeListNode node1, TreeListNode node2, object nodeValue1, object nodeValue2, TreeListColumn column, ColumnSortOrder sortOrder, int result)
+        public CompareNodeValuesEventArgs(TreeListNode node1, TreeListNode node2, object nodeValue1, object nodeValue2, TreeListColumn column, SortOrder sortOrder, int result)
         {
             Node1 = node1;
             Node2 = node2;
@@ -35,7 +30,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeListColumn Column { get; }
 
-        public ColumnSortOrder SortOrder { get; }
+        public SortOrder SortOrder { get; }
 
         public int Result { get; set; }
     }

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList CreateCustomNodeEventArgs: lets a handler create the node object (of its own node class) for a node id.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList

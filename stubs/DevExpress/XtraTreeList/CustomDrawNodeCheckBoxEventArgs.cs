@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraTreeList CustomDrawNodeCheckBoxEventArgs: a node's check box being painted; a handler may change its check state info or paint it (Handled).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Views.Base;

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraTreeList CustomDrawNodeImagesEventArgs: a node's images being painted; a handler may paint them itself (Handled).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Views.Base;

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraTreeList FilterNodeEventArgs: a node to show or hide; a handler sets Node.Visible and Handled.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraTreeList FocusedNodeChangedEventArgs: the newly and previously focused nodes.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList

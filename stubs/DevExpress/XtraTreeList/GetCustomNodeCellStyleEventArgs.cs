@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraTreeList GetCustomNodeCellStyleEventArgs: lets a handler set the appearance of a node's cell.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList.Columns;

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraTreeList GetNodeDisplayValueEventArgs: lets a handler replace the value shown in a node's cell.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraTreeList HitInfoType: the part of a tree list under a point.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList NodeEventArgs: the node an event is about.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList

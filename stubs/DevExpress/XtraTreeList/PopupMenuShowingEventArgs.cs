@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraTreeList PopupMenuShowingEventArgs: a context menu about to open in a tree list; a handler adds items to Menu or clears Allow.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Menu;
 
 namespace DevExpress.XtraTreeList

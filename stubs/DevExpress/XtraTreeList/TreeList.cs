@@ -90,6 +90,7 @@ namespace DevExpress.XtraTreeList
             InnerGrid.MouseClick += (s, e) => OnMouseClick(e);
             InnerGrid.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
             InnerGrid.Click += (s, e) => OnClick(e);
+            InnerGrid.DataError += (s, e) => e.ThrowException = false;
             Controls.Add(InnerGrid);
             OptionsView.Changed += (s, e) => ApplyOptions();
             OptionsBehavior.Changed += (s, e) => ApplyOptions();
@@ -941,7 +942,7 @@ namespace DevExpress.XtraTreeList
 
         private void SortAll()
         {
-            var sortColumns = Columns.Where(x => x.SortOrder != ColumnSortOrder.None).OrderBy(x => x.SortIndex < 0 ? int.MaxValue : x.SortIndex).ToList();
+            var sortColumns = Columns.Where(x => x.SortOrder != SortOrder.None).OrderBy(x => x.SortIndex < 0 ? int.MaxValue : x.SortIndex).ToList();
             if (sortColumns.Count == 0)
             {
                 return;
@@ -970,7 +971,7 @@ namespace DevExpress.XtraTreeList
                         v2 = GetNodeValue(b, column, null);
                     }
                     var result = CompareValues(v1, v2);
-                    if (column.SortOrder == ColumnSortOrder.Descending)
+                    if (column.SortOrder == SortOrder.Descending)
                     {
                         result = -result;
                     }
@@ -1054,9 +1055,10 @@ namespace DevExpress.XtraTreeList
                 {
                     RebuildGridColumns();
                 }
-                if (InnerGrid.RowCount != _visibleNodes.Count)
+                var count = InnerGrid.Columns.Count == 0 ? 0 : _visibleNodes.Count;
+                if (InnerGrid.RowCount != count)
                 {
-                    InnerGrid.RowCount = _visibleNodes.Count;
+                    InnerGrid.RowCount = count;
                 }
                 var index = _focusedNode == null ? -1 : _visibleNodes.IndexOf(_focusedNode);
                 if (index >= 0 && InnerGrid.Columns.Count > 0)
@@ -1093,7 +1095,7 @@ namespace DevExpress.XtraTreeList
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                 gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
                 gridColumn.ToolTipText = column.ToolTip;
-                gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+                gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder;
                 ApplyAppearance(column.AppearanceHeader, gridColumn.HeaderCell.Style);
                 InnerGrid.Columns.Add(gridColumn);
             }
@@ -1220,7 +1222,19 @@ namespace DevExpress.XtraTreeList
             {
                 value = check.ValueFromCheckState(value is bool b && b ? CheckState.Checked : CheckState.Unchecked);
             }
-            SetNodeValue(node, column, null, value);
+            else if (column.ColumnEdit is RepositoryItemLookUpEditBase lookUp)
+            {
+                value = lookUp.GetKeyValueByDisplayText(Convert.ToString(value));
+            }
+            try
+            {
+                SetNodeValue(node, column, null, value);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is NotSupportedException || ex is ArgumentException)
+            {
+                // A typed value that does not convert to the field's type is dropped; the cell shows the old value again.
+                RefreshNode(node);
+            }
         }
 
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -1492,7 +1506,8 @@ namespace DevExpress.XtraTreeList
                 for (var i = 0; i < _visibleNodes.Count; i++)
                 {
                     var selected = Selection.Contains(_visibleNodes[i]);
-                    if (InnerGrid.Rows.SharedRow(i).Selected != selected || selected)
+                    var shown = (InnerGrid.Rows.GetRowState(i) & DataGridViewElementStates.Selected) != 0;
+                    if (shown != selected)
                     {
                         InnerGrid.Rows[i].Selected = selected;
                     }
@@ -1510,13 +1525,13 @@ namespace DevExpress.XtraTreeList
             {
                 return;
             }
-            var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            var order = column.SortOrder == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
             BeginUpdate();
             if ((ModifierKeys & Keys.Shift) == 0)
             {
                 foreach (var other in Columns.Where(x => x != column))
                 {
-                    other.SortOrder = ColumnSortOrder.None;
+                    other.SortOrder = SortOrder.None;
                 }
             }
             column.SortOrder = order;

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList TreeListAppearanceCollection: the appearances of a tree list's parts.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraTreeList

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList TreeListHitInfo: what is under a point of a tree list (node, column, part).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 

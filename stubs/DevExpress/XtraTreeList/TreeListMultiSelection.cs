@@ -1,11 +1,7 @@
 // Stand-in for DevExpress XtraTreeList TreeListMultiSelection: the selected nodes of a tree list; changes raise the tree list's SelectionChanged.
-using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList TreeListOptionsBehavior: behaviour settings of a tree list (editing, recursive checking, expanding, scrolling).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList TreeListOptionsCustomization: what the user may change in a tree list's layout.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList
 {

@@ -1,15 +1,9 @@
 // Stand-in for DevExpress XtraTreeList TreeListOptionsPrint: print and export settings of a tree list.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
+using DevExpress.Utils.Controls;
 
 namespace DevExpress.XtraTreeList
 {
-    public class TreeListOptionsPrint
+    public class TreeListOptionsPrint : BaseOptions
     {
         public bool PrintHorzLines { get; set; } = true;
 

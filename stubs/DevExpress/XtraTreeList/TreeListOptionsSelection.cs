@@ -1,15 +1,10 @@
 // Stand-in for DevExpress XtraTreeList TreeListOptionsSelection: selection settings of a tree list (multi-select, focus highlighting).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
+using DevExpress.Utils.Controls;
 
 namespace DevExpress.XtraTreeList
 {
-    public class TreeListOptionsSelection
+    public class TreeListOptionsSelection : BaseOptions
     {
         internal event EventHandler Changed;
 
@@ -32,5 +27,11 @@ namespace DevExpress.XtraTreeList
         public bool UseIndicatorForSelection { get; set; } = true;
 
         public bool SelectNodesOnRightClick { get; set; }
+
+        public override void Assign(BaseOptions options)
+        {
+            base.Assign(options);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
     }
 }

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList TreeListOptionsView: display settings of a tree list (check boxes, headers, lines, root, buttons, focus style).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList
 {
@@ -91,6 +85,8 @@ namespace DevExpress.XtraTreeList
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
 
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+
+        public DevExpress.Utils.DefaultBoolean ShowBandsMode { get; set; }
 
         private void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
     }

@@ -1,11 +1,7 @@
 // Stand-in for DevExpress XtraTreeList TreeListViewInfo: the rows area of a tree list and how many rows fit in it.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList
 {

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraVerticalGrid PGridOptionsBehavior: behaviour settings of a property grid (sorting, editing).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraVerticalGrid

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraVerticalGrid PGridOptionsView: display settings of a property grid.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraVerticalGrid
 {
@@ -34,5 +28,7 @@ namespace DevExpress.XtraVerticalGrid
         public int FixedLineWidth { get; set; } = 2;
 
         public int MinRowAutoHeight { get; set; }
+
+        public bool AutoScaleBands { get; set; } = true;
     }
 }

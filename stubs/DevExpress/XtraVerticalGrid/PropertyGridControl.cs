@@ -1,6 +1,5 @@
 // Stand-in for DevExpress XtraVerticalGrid PropertyGridControl: edits the properties of its selected object(s) in a WinForms PropertyGrid; ValidatingEditor may reject a value (it is put back), CellValueChanged follows an accepted one.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraWaitForm ProgressPanel: a "working" panel showing a caption and a description beside an endless progress bar.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;

@@ -8,5 +8,10 @@ namespace VMSManagedDevices.Serialization.Data
     {
         public float Min { get; set; }
         public float Max { get; set; }
+
+        public bool Contains(float value)
+        {
+            return value >= Min && value <= Max;
+        }
     }
 }

@@ -6,6 +6,6 @@ namespace VMSManagedDevices.Serialization.Data
 {
     public enum MessageHandlerType
     {
-        GenericMessageHandler, TamperingMessageHandler, MotionDetectionMessageHandler, DataLossMessageHandler
+        GenericMessageHandler, TamperingMessageHandler, MotionDetectionMessageHandler, DataLossMessageHandler, Convert, Camera, BiDirectional, Static
     }
 }

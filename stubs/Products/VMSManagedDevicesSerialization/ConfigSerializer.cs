@@ -16,6 +16,20 @@ namespace VMSManagedDevices.Serialization
         }
 
         /// <summary>
+        /// All sections of data by feature name; empty data gives an empty map when emptyIfNone, else null.
+        /// </summary>
+        public Dictionary<string, object> Deserialize(string data, bool emptyIfNone)
+        {
+            var root = Parse(data);
+            if (root == null)
+                return emptyIfNone ? new Dictionary<string, object>() : null;
+            var result = new Dictionary<string, object>();
+            foreach (var property in root.Properties())
+                result[property.Name] = property.Value;
+            return result;
+        }
+
+        /// <summary>
         /// The section stored under key, or default when the data is empty or has no such section.
         /// </summary>
         public T GetElement<T>(string data, string key)

@@ -18,6 +18,14 @@ namespace Csc.D2D
             return new SharpDX.Color(color.R, color.G, color.B, color.A);
         }
 
+        /// <summary>
+        /// The same color as plain ARGB (not a known or named color), so colors from editors and from items compare equal.
+        /// </summary>
+        public static System.Drawing.Color ToUnknownColor(System.Drawing.Color color)
+        {
+            return color.IsEmpty ? color : System.Drawing.Color.FromArgb(color.ToArgb());
+        }
+
         public static System.Windows.Point ToPoint(System.Drawing.Point point)
         {
             return new System.Windows.Point(point.X, point.Y);

@@ -13,6 +13,8 @@ namespace Csc.D2D
 
         IDisposable Lock();
 
+        void RequestUpdate();
+
         event EventHandler Updated;
     }
 }

@@ -4,5 +4,7 @@ namespace Csc.D2D
     public interface IScene
     {
         double RelativeZoom { get; }
+
+        System.Windows.Rect Bounds { get; }
     }
 }

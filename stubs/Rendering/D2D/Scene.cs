@@ -18,5 +18,7 @@ namespace Csc.D2D
         public TimeSpan RenderTime { get; }
 
         public double RelativeZoom { get; }
+
+        public System.Windows.Rect Bounds => Data?.Bounds ?? System.Windows.Rect.Empty;
     }
 }

@@ -31,6 +31,29 @@ namespace Csc.D2D
             UpdateClientRect();
         }
 
+        public int ResourceGeneration { get; private set; }
+
+        public int RenderRequests { get; private set; }
+
+        /// <summary>
+        /// Drops the scene's device resources so that they are made again before the next drawing.
+        /// </summary>
+        public void RecreateResources()
+        {
+            Resources?.Release();
+            ResourceGeneration++;
+            RequestRender();
+        }
+
+        /// <summary>
+        /// Asks for the scene to be drawn again (the stand-in only counts the requests).
+        /// </summary>
+        public void RequestRender()
+        {
+            RenderRequests++;
+            Invalidate();
+        }
+
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);

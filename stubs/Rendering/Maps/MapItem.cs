@@ -22,6 +22,7 @@ namespace Csc.D2D.Maps
             TitleColor = other.TitleColor;
             TitleOutlineColor = other.TitleOutlineColor;
             ShowState = other.ShowState;
+            LockScale = other.LockScale;
             IsLocationTrackable = other.IsLocationTrackable;
         }
 
@@ -42,6 +43,8 @@ namespace Csc.D2D.Maps
         public SharpDX.Color? TitleOutlineColor { get; set; }
 
         public bool ShowState { get; set; }
+
+        public bool LockScale { get; set; }
 
         public bool IsLocationTrackable { get; set; }
 

@@ -14,7 +14,7 @@ namespace Csc.D2D.Maps
             ContractResolver = new LibraryPropertiesResolver(),
             ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
             NullValueHandling = NullValueHandling.Ignore,
-            ObjectCreationHandling = ObjectCreationHandling.Replace,
+            Converters = { new SharpDxColorConverter() },
         };
 
         public static string Serialize(object item)
@@ -35,6 +35,33 @@ namespace Csc.D2D.Maps
             }
             catch (JsonException)
             {
+            }
+        }
+
+        /// <summary>
+        /// Direct2D colors are stored as their ARGB value.
+        /// </summary>
+        private sealed class SharpDxColorConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                var type = Nullable.GetUnderlyingType(objectType) ?? objectType;
+                return type == typeof(SharpDX.Color) || type == typeof(SharpDX.Color4);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                var color = value is SharpDX.Color4 color4 ? (SharpDX.Color)color4 : (SharpDX.Color)value;
+                writer.WriteValue(color.ToBgra());
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                if (reader.TokenType == JsonToken.Null)
+                    return null;
+                var color = SharpDX.Color.FromBgra(Convert.ToInt32(reader.Value));
+                var type = Nullable.GetUnderlyingType(objectType) ?? objectType;
+                return type == typeof(SharpDX.Color4) ? (object)color.ToColor4() : color;
             }
         }
 

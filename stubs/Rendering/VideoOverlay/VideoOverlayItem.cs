@@ -13,9 +13,12 @@ namespace Csc.D2D.VideoOverlay
         {
             Location = other.Location;
             Size = other.Size;
+            IsRemovable = other.IsRemovable;
         }
 
         public abstract VideoOverlayItemType VideoOverlayItemType { get; }
+
+        public bool IsRemovable { get; set; } = true;
 
         public virtual Point Location { get; set; }
 

@@ -9,6 +9,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 using CentralServer;
+using UpdateRequest = Garvanex.Shell.Views.DetailViews.UpdateRequest;
 
 namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
 {

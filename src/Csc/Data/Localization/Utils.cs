@@ -9,7 +9,7 @@ namespace Csc.Data.Localization
     /// <summary>
     /// Names of server enum values for the user.
     /// </summary>
-    public static class Utils
+    public static partial class Utils
     {
         /// <summary>
         /// The value's Display or Description name when it has one, else its name split into words

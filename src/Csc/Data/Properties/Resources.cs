@@ -47,6 +47,8 @@ namespace Csc.Data.Properties
 
         public static string Plurals_ControlPanel_items => "Control panel items";
 
+        public static string Plurals_Folders => "Folders";
+
         public static string Plurals_Outputs => "Outputs";
 
         public static string Plurals_Partitions => "Partitions";

@@ -28,9 +28,24 @@ namespace Csc.Infrastructure.Bindings
         private readonly List<KeyValuePair<string, Func<object>>> _subModels = new List<KeyValuePair<string, Func<object>>>();
         private readonly List<Func<bool>> _isChangedDelegates = new List<Func<bool>>();
         private readonly List<Action> _resetChangesDelegates = new List<Action>();
+        private readonly bool _autoInitialize = true;
         private bool _initialized;
         private bool _isChanged;
         private bool _detecting;
+
+        public ChangeableViewModel()
+        {
+        }
+
+        /// <summary>
+        /// With initializeTrackChanges false, the original values are taken only by
+        /// InitializeTrackChanges or ResetChanges (until then nothing counts as changed), for a view
+        /// model whose tracked getters cannot run before it is filled.
+        /// </summary>
+        protected ChangeableViewModel(bool initializeTrackChanges)
+        {
+            _autoInitialize = initializeTrackChanges;
+        }
 
         /// <summary>
         /// Raised when IsChanged changes.
@@ -78,9 +93,13 @@ namespace Csc.Infrastructure.Bindings
             try
             {
                 DetectingChanges?.Invoke(this, EventArgs.Empty);
-                InitializeTrackChanges();
+                if (_autoInitialize)
+                {
+                    InitializeTrackChanges();
+                }
+
                 _changedProperties.Clear();
-                foreach (var member in GetTrackedMembers())
+                foreach (var member in _initialized ? GetTrackedMembers() : Enumerable.Empty<TrackedMember>())
                 {
                     if (member.IsManual)
                     {
@@ -147,7 +166,7 @@ namespace Csc.Infrastructure.Bindings
         public bool IsPropertyChanged(string propertyName)
         {
             var member = GetTrackedMembers().FirstOrDefault(x => x.Name == propertyName);
-            if (member == null)
+            if (member == null || (!_initialized && !_autoInitialize))
             {
                 return false;
             }
@@ -190,7 +209,7 @@ namespace Csc.Infrastructure.Bindings
 
         public override void UpdateState()
         {
-            if (Updating)
+            if (IsUpdateSuspended)
             {
                 return;
             }
@@ -239,12 +258,12 @@ namespace Csc.Infrastructure.Bindings
         {
             var name = ReflectionHelpers.GetPropertyName(subModel);
             var getter = subModel.Compile();
-            RegisterSubModel(name, () => getter());
+            AddSubModel(name, () => getter());
         }
 
         protected void RegisterSubModel(string name, object subModel)
         {
-            RegisterSubModel(name, () => subModel);
+            AddSubModel(name, () => subModel);
         }
 
         protected void UnregisterSubModel(string name)
@@ -319,6 +338,12 @@ namespace Csc.Infrastructure.Bindings
             }
 
             return result;
+        }
+
+        private void AddSubModel(string name, Func<object> getter)
+        {
+            _subModels.RemoveAll(x => x.Key == name);
+            _subModels.Add(new KeyValuePair<string, Func<object>>(name, getter));
         }
 
         private IEnumerable<object> GetSubModels()

@@ -16,7 +16,7 @@ namespace Csc.Infrastructure.Bindings
     /// UpdateState refreshes its commands (CanExecuteChanged of every ICommand property), announces
     /// the registered dependent properties and raises StateChanged.
     /// </summary>
-    public class CommandViewModel : ICommandViewModel, IDisposable
+    public class CommandViewModel : ICommandViewModel, IViewModel, IDisposable
     {
         private static readonly ConcurrentDictionary<Type, PropertyInfo[]> CommandProperties = new ConcurrentDictionary<Type, PropertyInfo[]>();
         private static readonly ConcurrentDictionary<Type, PropertyInfo[]> NotifyingProperties = new ConcurrentDictionary<Type, PropertyInfo[]>();
@@ -34,6 +34,12 @@ namespace Csc.Infrastructure.Bindings
         public event EventHandler StateChanged;
 
         /// <summary>
+        /// Raised at the start of every UpdateState, before the commands are refreshed, so
+        /// handlers can bring dependent state up to date.
+        /// </summary>
+        public event EventHandler Updating;
+
+        /// <summary>
         /// When true (the default), UpdateState also raises PropertyChanged with an empty name, so
         /// bindings re-read every property.
         /// </summary>
@@ -44,7 +50,7 @@ namespace Csc.Infrastructure.Bindings
         /// True between SuspendUpdates and the matching ResumeUpdates; UpdateState then does nothing.
         /// </summary>
         [NotifyPropertyChanged(false)]
-        public bool Updating => _updateSuspendCount > 0;
+        public bool IsUpdateSuspended => _updateSuspendCount > 0;
 
         /// <summary>
         /// Announces a change of the state: commands re-read CanExecute, registered properties are
@@ -52,7 +58,7 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         public virtual void UpdateState()
         {
-            if (Updating)
+            if (IsUpdateSuspended)
             {
                 return;
             }
@@ -96,9 +102,9 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// Raises PropertyChanged for every public property (updateState: then runs UpdateState).
+        /// Raises PropertyChanged for every public property (fireChanging: then runs UpdateState).
         /// </summary>
-        public void NotifyProperties(bool updateState = false)
+        public void NotifyProperties(bool fireChanging = false)
         {
             var properties = NotifyingProperties.GetOrAdd(GetType(), t => t
                 .GetProperties(BindingFlags.Instance | BindingFlags.Public)
@@ -109,7 +115,7 @@ namespace Csc.Infrastructure.Bindings
                 OnPropertyChanged(property.Name);
             }
 
-            if (updateState)
+            if (fireChanging)
             {
                 UpdateState();
             }
@@ -215,6 +221,7 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         protected virtual void OnUpdatingState()
         {
+            Updating?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual void OnStateChanged()

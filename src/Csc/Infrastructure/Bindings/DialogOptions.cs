@@ -25,5 +25,20 @@ namespace Csc.Infrastructure.Bindings
         public FormWindowState WindowState { get; }
 
         public System.Action<Form> FormBehavior { get; }
+
+        /// <summary>
+        /// Called with the dialog's form just before it is shown.
+        /// </summary>
+        public System.Action<DialogUtils.DialogShowingEventArgs> OnDialogShowing { get; set; }
+
+        /// <summary>
+        /// A new set of the default options.
+        /// </summary>
+        public static DialogOptions Default => new DialogOptions();
+
+        public DialogOptions Clone()
+        {
+            return new DialogOptions(SnapToViewFormSize, StartPosition, WindowState, FormBehavior) { OnDialogShowing = OnDialogShowing };
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Csc.Infrastructure.Bindings
     /// Shows the console's message boxes and dialogs. A message has a header (the main sentence),
     /// an optional message below it and a caption; the forms are owned by the active form.
     /// </summary>
-    public static class DialogUtils
+    public static partial class DialogUtils
     {
         /// <summary>
         /// Raised before a dialog is shown, with its form.
@@ -22,6 +22,13 @@ namespace Csc.Infrastructure.Bindings
         public static event EventHandler<DialogProcessedEventArgs> DialogProcessed;
 
         public static string DefaultCaption { get; set; } = "Garvanex Shell";
+
+        /// <summary>
+        /// When true, dialogs are placed on Screen instead of the active form's screen.
+        /// </summary>
+        public static bool KeepScreen { get; set; }
+
+        public static Screen Screen { get; set; }
 
         public static DialogResult ShowError(string header, string message = null, string caption = null)
         {
@@ -48,6 +55,21 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// A Yes/No question (with Cancel as well when withCancel is true). details, when given, is
+        /// shown under the question.
+        /// </summary>
+        public static DialogResult ShowQuestion(string question, bool withCancel = false, object details = null)
+        {
+            return ShowMessageBox(null, question, details?.ToString(), withCancel ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question);
+        }
+
+        public static DialogResult ShowQuestion(string question, string message, string caption)
+        {
+            return ShowMessageBox(caption, question, message, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
         /// Asks whether the unsaved changes should be applied: Yes, No or Cancel.
         /// </summary>
         public static DialogResult ShowApplyChanges()
@@ -64,20 +86,64 @@ namespace Csc.Infrastructure.Bindings
             return header == null ? ShowError(messages) : ShowError(header, messages);
         }
 
-        public static DialogResult ShowMessageBox(string caption, string header, string message, MessageBoxButtons buttons, MessageBoxIcon icon)
+        /// <summary>
+        /// The message box with header and message; customDialogResults (or buttonsText) rename
+        /// buttons, which a plain message box cannot, so their texts are listed under the message.
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string header, string message, MessageBoxButtons buttons, MessageBoxIcon icon,
+            MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1,
+            System.Collections.Generic.IDictionary<DialogResult, string> customDialogResults = null,
+            System.Collections.Generic.IDictionary<DialogResult, string> buttonsText = null)
+        {
+            var names = customDialogResults ?? buttonsText;
+            if (names != null && names.Count > 0)
+            {
+                var legend = string.Join(Environment.NewLine, names.Select(x => x.Key + ": " + x.Value));
+                message = string.IsNullOrEmpty(message) ? legend : message + Environment.NewLine + Environment.NewLine + legend;
+            }
+
+            return ShowBox(caption, header, message, buttons, icon, defaultButton);
+        }
+
+        /// <summary>
+        /// A message box whose message may be left out (showMessage false).
+        /// </summary>
+        public static DialogResult ShowMessageBox2(string caption, string header, string message, MessageBoxButtons buttons, MessageBoxIcon icon,
+            object mode = null, object details = null, bool showMessage = true)
+        {
+            return ShowBox(caption, header, showMessage ? message : null, buttons, icon, MessageBoxDefaultButton.Button1);
+        }
+
+        /// <summary>
+        /// A message box followed by a list of items (for instance the objects a delete touches).
+        /// </summary>
+        public static DialogResult ShowMessageBox3(string caption, string header, string message, System.Collections.IEnumerable items,
+            MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            var lines = items?.Cast<object>().Select(x => "  " + x).ToArray() ?? new string[0];
+            if (lines.Length > 0)
+            {
+                message = (message ?? string.Empty) + Environment.NewLine + string.Join(Environment.NewLine, lines);
+            }
+
+            return ShowBox(caption, header, message, buttons, icon, MessageBoxDefaultButton.Button1);
+        }
+
+        private static DialogResult ShowBox(string caption, string header, string message, MessageBoxButtons buttons, MessageBoxIcon icon,
+            MessageBoxDefaultButton defaultButton)
         {
             var text = string.IsNullOrEmpty(message) ? header : string.IsNullOrEmpty(header) ? message : header + Environment.NewLine + Environment.NewLine + message;
             var owner = GetActiveForm();
             return owner != null
-                ? MessageBox.Show(owner, text ?? string.Empty, caption ?? DefaultCaption, buttons, icon)
-                : MessageBox.Show(text ?? string.Empty, caption ?? DefaultCaption, buttons, icon);
+                ? MessageBox.Show(owner, text ?? string.Empty, caption ?? DefaultCaption, buttons, icon, defaultButton)
+                : MessageBox.Show(text ?? string.Empty, caption ?? DefaultCaption, buttons, icon, defaultButton);
         }
 
         /// <summary>
         /// Puts the view on a new dialog form: the view model's caption and icon, its accept and
         /// cancel buttons, closed when the view model asks to close.
         /// </summary>
-        public static Form CreateDialog(IView view, DialogOptions options = null)
+        public static Form CreateDialog(Control view, DialogOptions options = null)
         {
             if (view == null)
             {
@@ -85,7 +151,7 @@ namespace Csc.Infrastructure.Bindings
             }
 
             options = options ?? new DialogOptions();
-            var control = view as Control ?? throw new ArgumentException("The view is not a control.", nameof(view));
+            var control = view;
             var form = new Form
             {
                 StartPosition = options.StartPosition,
@@ -103,7 +169,7 @@ namespace Csc.Infrastructure.Bindings
             control.Dock = DockStyle.Fill;
             form.Controls.Add(control);
             var dialogView = view as IDialogView;
-            var viewModel = dialogView?.DialogViewModel ?? view.ViewModel as IDialogViewModel;
+            var viewModel = dialogView?.DialogViewModel ?? (view as IView)?.ViewModel as IDialogViewModel;
             if (dialogView != null)
             {
                 form.AcceptButton = dialogView.AcceptButton;
@@ -142,6 +208,13 @@ namespace Csc.Infrastructure.Bindings
                 form.Text = control.Text;
             }
 
+            if (KeepScreen && Screen != null && options.StartPosition != FormStartPosition.Manual)
+            {
+                form.StartPosition = FormStartPosition.Manual;
+                var area = Screen.WorkingArea;
+                form.Location = new Point(area.Left + Math.Max(0, (area.Width - form.Width) / 2), area.Top + Math.Max(0, (area.Height - form.Height) / 2));
+            }
+
             options.FormBehavior?.Invoke(form);
             return form;
         }
@@ -150,14 +223,15 @@ namespace Csc.Infrastructure.Bindings
         /// Shows the view as a modal dialog; the view model's result (or one made from the form's
         /// DialogResult) tells how it ended.
         /// </summary>
-        public static ViewDialogResult ShowDialogView(IView view, DialogOptions options = null)
+        public static ViewDialogResult ShowDialogView(Control view, DialogOptions options = null)
         {
             using (var form = CreateDialog(view, options))
             {
-                var viewModel = (view as IDialogView)?.DialogViewModel ?? view.ViewModel as IDialogViewModel;
+                var viewModel = (view as IDialogView)?.DialogViewModel ?? (view as IView)?.ViewModel as IDialogViewModel;
                 viewModel?.Result?.Reset();
+                options?.OnDialogShowing?.Invoke(new DialogShowingEventArgs(form));
                 var result = ShowDialog(form);
-                form.Controls.Remove((Control)view);
+                form.Controls.Remove(view);
                 return viewModel?.Result ?? new ViewDialogResult(result == DialogResult.OK);
             }
         }
@@ -167,11 +241,40 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         public static DialogResult ShowDialog(Form form)
         {
-            DialogShowing?.Invoke(null, new DialogShowingEventArgs(form));
+            var showing = new DialogShowingEventArgs(form);
+            DialogShowing?.Invoke(null, showing);
+            if (showing.Cancel)
+            {
+                return form.DialogResult;
+            }
+
             var owner = GetActiveForm();
             var result = owner != null && owner != form ? form.ShowDialog(owner) : form.ShowDialog();
             DialogProcessed?.Invoke(null, new DialogProcessedEventArgs(form, result));
             return result;
+        }
+
+        public static DialogResult ShowDialog(Form form, FormWindowState windowState)
+        {
+            form.WindowState = windowState;
+            return ShowDialog(form);
+        }
+
+        /// <summary>
+        /// Shows the form without blocking, owned by the active form.
+        /// </summary>
+        public static void Show(Form form, FormWindowState windowState = FormWindowState.Normal)
+        {
+            form.WindowState = windowState;
+            var owner = GetActiveForm();
+            if (owner != null && owner != form)
+            {
+                form.Show(owner);
+            }
+            else
+            {
+                form.Show();
+            }
         }
 
         /// <summary>
@@ -215,7 +318,11 @@ namespace Csc.Infrastructure.Bindings
             }
         }
 
-        public class DialogShowingEventArgs : EventArgs
+        /// <summary>
+        /// A handler may answer the dialog itself: it sets the form's DialogResult and Cancel, and
+        /// the form is not shown.
+        /// </summary>
+        public class DialogShowingEventArgs : System.ComponentModel.CancelEventArgs
         {
             public DialogShowingEventArgs(Form form)
             {

@@ -11,7 +11,7 @@ namespace Csc.Infrastructure.Bindings
     /// A chain of properties or fields read from a root object (x => x.A.B), which the bindings
     /// read and write by reflection.
     /// </summary>
-    internal sealed class MemberPath
+    public sealed class MemberPath
     {
         private readonly MemberInfo[] _members;
 
@@ -87,7 +87,12 @@ namespace Csc.Infrastructure.Bindings
             get
             {
                 var last = _members.LastOrDefault();
-                return last is PropertyInfo property ? property.GetSetMethod(true) != null : last is FieldInfo field && !field.IsInitOnly;
+                if (last is PropertyInfo property)
+                {
+                    return property.GetSetMethod(true) != null;
+                }
+
+                return last is FieldInfo fieldInfo && !fieldInfo.IsInitOnly;
             }
         }
 
@@ -139,7 +144,7 @@ namespace Csc.Infrastructure.Bindings
     /// <summary>
     /// Converts bound values between the types of the two ends.
     /// </summary>
-    internal static class ValueConverter
+    public static class ValueConverter
     {
         public static bool TryConvert(object value, Type type, out object result)
         {

@@ -20,6 +20,29 @@ namespace Csc.Infrastructure.Bindings
             RaisePropertyChanged = raisePropertyChanged;
         }
 
+        // The view models name the flag in several ways; these constructors take the same flag
+        // under each name (the second parameter only tells them apart).
+
+        public NotifyPropertyChangedAttribute(bool notify, byte nameVariant = 1)
+            : this(notify)
+        {
+        }
+
+        public NotifyPropertyChangedAttribute(bool isNotifying, short nameVariant = 2)
+            : this(isNotifying)
+        {
+        }
+
+        public NotifyPropertyChangedAttribute(bool updateNotification, int nameVariant = 3)
+            : this(updateNotification)
+        {
+        }
+
+        public NotifyPropertyChangedAttribute(bool enabled, long nameVariant = 4)
+            : this(enabled)
+        {
+        }
+
         public bool RaisePropertyChanged { get; }
     }
 }

@@ -4,7 +4,7 @@ namespace Csc.Infrastructure.Bindings
     /// One page of a multi-page view model: Load fills it, Save writes it back; RequestSave may
     /// refuse the save (for instance after asking the user).
     /// </summary>
-    public abstract class PageViewModel : ChangeableViewModel
+    public abstract partial class PageViewModel : ChangeableViewModel
     {
         public virtual void Load()
         {

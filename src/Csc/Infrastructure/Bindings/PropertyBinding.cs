@@ -28,7 +28,7 @@ namespace Csc.Infrastructure.Bindings
         private bool _updating;
 
         internal PropertyBinding(object control, MemberPath controlPath, object source, MemberPath sourcePath,
-            Func<object, object> toControl, Func<object, object> toSource, bool toTarget, bool toSource, DataSourceUpdateMode updateMode)
+            Func<object, object> toControl, Func<object, object> toSource, bool toTargetEnabled, bool toSourceEnabled, DataSourceUpdateMode updateMode)
         {
             _control = control ?? throw new ArgumentNullException(nameof(control));
             _controlPath = controlPath;
@@ -36,8 +36,8 @@ namespace Csc.Infrastructure.Bindings
             _sourcePath = sourcePath;
             _toControl = toControl;
             _toSource = toSource;
-            _toTargetEnabled = toTarget;
-            _toSourceEnabled = toSource && sourcePath.CanWrite && updateMode != DataSourceUpdateMode.Never;
+            _toTargetEnabled = toTargetEnabled;
+            _toSourceEnabled = toSourceEnabled && sourcePath.CanWrite && updateMode != DataSourceUpdateMode.Never;
 
             if (_source is INotifyPropertyChanged notifier && _toTargetEnabled)
             {

@@ -117,6 +117,12 @@ namespace Csc.Infrastructure.Bindings
         [NotifyPropertyChanged(false)]
         public IReadOnlyList<ValidationRule> ValidationRules => _rules;
 
+        /// <summary>
+        /// The names the view shows for properties (usually its field captions), by property name.
+        /// </summary>
+        [NotifyPropertyChanged(false)]
+        public FieldNameDictionary FieldNames { get; } = new FieldNameDictionary();
+
         string IDataErrorInfo.Error => _lastValidationResult?.GetErrorText() ?? string.Empty;
 
         string IDataErrorInfo.this[string columnName] => _lastValidationResult?.GetError(columnName)?.Message ?? string.Empty;
@@ -182,6 +188,15 @@ namespace Csc.Infrastructure.Bindings
             }
 
             return new ValidationResult(EvaluateRules(_rules));
+        }
+
+        /// <summary>
+        /// The shown name of the property: its FieldNames entry, else the property name.
+        /// </summary>
+        protected string GetFieldDisplayName(string propertyName)
+        {
+            var name = FieldNames[propertyName];
+            return string.IsNullOrEmpty(name) ? propertyName : name;
         }
 
         protected virtual void OnValidated()

@@ -27,6 +27,21 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         public bool IsSuccess => IsAccepted;
 
+        /// <summary>
+        /// Always true: a result exists (as a bool? that is not null).
+        /// </summary>
+        public bool HasValue => true;
+
+        public bool Value => IsAccepted;
+
+        /// <summary>
+        /// Whether the dialog was accepted; false for no result.
+        /// </summary>
+        public bool Coerce()
+        {
+            return IsAccepted;
+        }
+
         public static implicit operator bool(ViewDialogResult result)
         {
             return result != null && result.IsAccepted;

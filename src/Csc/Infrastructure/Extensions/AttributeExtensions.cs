@@ -17,5 +17,14 @@ namespace Csc.Infrastructure.Extensions
 
             return obj.GetType().GetCustomAttributes(typeof(T), inherit).Cast<T>().ToArray();
         }
+
+        /// <summary>
+        /// The attributes of type T on the enum value's field.
+        /// </summary>
+        public static T[] GetEnumAttributes<T>(this Enum value) where T : Attribute
+        {
+            var field = value?.GetType().GetField(value.ToString());
+            return field == null ? new T[0] : field.GetCustomAttributes(typeof(T), false).Cast<T>().ToArray();
+        }
     }
 }

@@ -34,6 +34,16 @@ namespace Csc.Infrastructure.Utililities
             throw new ArgumentException("The expression does not name a member: " + expression, nameof(expression));
         }
 
+        public static string GetPropertyName<T, TProperty>(Expression<Func<T, TProperty>> expression)
+        {
+            return GetPropertyName((LambdaExpression)expression);
+        }
+
+        public static string GetPropertyPath<T, TProperty>(Expression<Func<T, TProperty>> expression)
+        {
+            return GetPropertyPath((LambdaExpression)expression);
+        }
+
         /// <summary>
         /// The path of members of x => x.A.B ("A.B").
         /// </summary>

@@ -83,7 +83,14 @@ namespace Csc.Infrastructure.Validation
             }
 
             value = value.Trim();
-            return IsValidIpAddress(value) || HostNameRegex.IsMatch(value);
+            if (IsValidIpAddress(value))
+            {
+                return true;
+            }
+
+            // A name whose last label is all digits would be a malformed address, not a name.
+            var lastLabel = value.TrimEnd('.').Split('.').Last();
+            return HostNameRegex.IsMatch(value) && !lastLabel.All(char.IsDigit);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Csc.Views.Grids
     /// The rows of a grid (<see cref="Items"/>), with the current row, the selected rows and a
     /// search string that hides the rows not matching it (<see cref="GetIsItemVisible(int)"/>).
     /// </summary>
-    public class BaseGridViewModel<T> : IBaseGridViewModel, INotifyPropertyChanged
+    public class BaseGridViewModel<T> : IGridViewModel, INotifyPropertyChanged
     {
         private T _current;
         private List<T> _selectedItems = new List<T>();

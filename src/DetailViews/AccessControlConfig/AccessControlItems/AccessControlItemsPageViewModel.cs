@@ -13,6 +13,11 @@ using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItems
 {
+    using DoorConfig = CentralServer.DoorConfig;
+    using SecurityOutputConfig = CentralServer.SecurityOutputConfig;
+    using SecurityZoneConfig = CentralServer.SecurityZoneConfig;
+    using SecurityPartitionConfig = CentralServer.SecurityPartitionConfig;
+
     public partial class AccessControlItemsPageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
         private CentralServer.AccessControlConfig _accessControl;

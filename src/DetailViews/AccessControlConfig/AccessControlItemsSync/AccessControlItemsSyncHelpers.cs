@@ -18,6 +18,11 @@ using System.Threading.Tasks;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync
 {
+    using DoorConfig = CentralServer.DoorConfig;
+    using SecurityPartitionConfig = CentralServer.SecurityPartitionConfig;
+    using SecurityZoneConfig = CentralServer.SecurityZoneConfig;
+    using SecurityOutputConfig = CentralServer.SecurityOutputConfig;
+
     /// <summary>
     /// Builds the flow for adding controller items not yet configured: load, filter out existing
     /// ones, let the operator pick, then review and save in a dialog.

@@ -127,7 +127,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
             }
         }
 
-        public void Save(ICSObject resource, UpdateRequest request)
+        public void Save(ICSObject resource, DetailViews.UpdateRequest request)
         {
             var accessControlConfig = (AccessControlConfig) resource;
             // Stores the current list, server entries included and orphans excluded, as the

@@ -9,6 +9,8 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.EntraPassKantech
 {
+    using AccessControlConfig = CentralServer.AccessControlConfig;
+
     [View(typeof(EntraPassKantechConfigView))]
     public class EntraPassKantechConfigViewModel : ChangeableViewModel, IAccessControlConfigViewModel
     {

@@ -1,6 +1,6 @@
 using System;
 using Garvanex.Controls.Controls;
-using Csc.Infrastructure.Bindings.ControlBindings;
+using static Csc.Infrastructure.Bindings.ControlBindings;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher

@@ -8,6 +8,8 @@ using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
 {
+    using AccessControlConfig = CentralServer.AccessControlConfig;
+
     /// <summary>
     /// Settings editor for one access-control system type, fixed at construction; the validation
     /// rules and the save path both branch on that type.

@@ -10,6 +10,8 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Nedap
 {
+	using AccessControlConfig = CentralServer.AccessControlConfig;
+
 	[View(typeof(NedapConfigView))]
 	public class NedapConfigViewModel : ChangeableViewModel, IAccessControlConfigViewModel
 	{

@@ -7,6 +7,8 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.RiscoLightSys
 {
+    using AccessControlConfig = CentralServer.AccessControlConfig;
+
     /// <summary>
     /// View model for accessControl configuration.
     /// </summary>

@@ -6,6 +6,8 @@ using Csc.D2D.VideoOverlay;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
+    using Action = System.Action;
+
     /// <summary>
     /// View model of the overlay dialog. Applying, resetting to defaults and change detection are
     /// all delegated to the caller.

@@ -25,6 +25,8 @@ using Point = System.Windows.Point;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
+	using VcaCounter = CentralServer.VcaCounter;
+
 	/// <summary>
 	/// Edits a channel's overlays as one list of elements; lines, zones and rules go to the
 	/// analytics zone-counter config, counters and portals to channel items, and the point-of-sale

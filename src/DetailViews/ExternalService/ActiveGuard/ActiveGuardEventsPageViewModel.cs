@@ -14,6 +14,9 @@ using Managed.Common.Serialization;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
 {
+    using ExternalService = CentralServer.ExternalService;
+    using Event = global::ActiveGuard.Serialization.Event;
+
     /// <summary>
     /// Page view model for an external service's event selection: keeps the table, the editor and
     /// the stored service configuration in step.

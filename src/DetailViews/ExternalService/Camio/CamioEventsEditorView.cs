@@ -7,7 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
   using Garvanex.Controls.Helpers;
   using Csc.Infrastructure.Bindings;
   using Csc.Infrastructure.Bindings.Commands;
-  using Csc.CentralServer;
+  using CentralServer;
 
   using DevExpress.XtraGrid.Columns;
   using DevExpress.XtraGrid.Views.Grid;

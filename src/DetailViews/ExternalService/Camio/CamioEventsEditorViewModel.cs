@@ -6,7 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 
   using Csc.Infrastructure.Bindings;
   using Csc.Infrastructure.Bindings.Commands;
-  using Csc.CentralServer;
+  using CentralServer;
   using Csc.Infrastructure.Validation;
 
   /// <summary>

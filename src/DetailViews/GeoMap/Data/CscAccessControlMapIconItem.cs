@@ -14,6 +14,7 @@ using Garvanex.Controls.CustomRepositoryItem.Generic;
 using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Csc.Infrastructure.Utililities;
 using System.Linq;
+using MapItem = CentralServer.MapItem;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {

@@ -14,9 +14,12 @@ using System.Linq;
 using Garvanex.Controls.CustomRepositoryItem.Generic;
 using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using Csc.Infrastructure.Utililities;
+using MapItem = CentralServer.MapItem;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
+    using ControlPanel = Csc.D2D.Maps.ControlPanel;
+
     /// <summary>
     /// Control panel marker, backed by a server MapItem that holds its linked resource id and
     /// serialised UI data.

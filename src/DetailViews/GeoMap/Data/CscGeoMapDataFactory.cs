@@ -4,6 +4,11 @@ using Csc.D2D.Maps.GeoMap;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
+    using ControlPanel = Csc.D2D.Maps.ControlPanel;
+    using DataChannel = Csc.D2D.Maps.DataChannel;
+    using Indicator = Csc.D2D.Maps.Indicator;
+    using UserButton = Csc.D2D.Maps.UserButton;
+
     /// <summary>
     /// Factory for the GeoMap editor that returns Csc-specific data and item types. Each item gets
     /// the scene data it was created for.
@@ -40,22 +45,22 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
         protected override Camera CreateCamera(ISceneData data)
         {
-            return new CscCamera {SceneData = data};
+            return new GarvanexCamera {SceneData = data};
         }
 
         protected override DataChannel CreateDataChannel(ISceneData data)
         {
-            return new CscDataChannel {SceneData = data};
+            return new GarvanexDataChannel {SceneData = data};
         }
 
         protected override Door CreateDoor(ISceneData data)
         {
-            return new CscDoor {SceneData = data};
+            return new GarvanexDoor {SceneData = data};
         }
 
         protected override Indicator CreateIndicator(ISceneData data)
         {
-            return new CscIndicator {SceneData = data};
+            return new GarvanexIndicator {SceneData = data};
         }
 
         protected override MapLink CreateMapLink(ISceneData data)
@@ -75,12 +80,12 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 
         protected override Webpage CreateWebpage(ISceneData data)
         {
-            return new CscWebpage {SceneData = data};
+            return new GarvanexWebpage {SceneData = data};
         }
 
         protected override Zone CreateZone(ISceneData data)
         {
-            return new CscZone {SceneData = data};
+            return new GarvanexZone {SceneData = data};
         }
 
         protected override ControlPanel CreateControlPanel(ISceneData data)

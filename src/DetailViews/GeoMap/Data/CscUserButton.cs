@@ -19,6 +19,8 @@ using ICSObject = CentralServer.ICSObject;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
+    using UserButton = Csc.D2D.Maps.UserButton;
+
     /// <summary>
     /// User-button item backed by a server MapItem. LinkedResourceId holds the id of the linked
     /// button, and 0 means none.

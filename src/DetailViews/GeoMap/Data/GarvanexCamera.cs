@@ -27,10 +27,11 @@ using SharpDX;
 
 using Color = System.Drawing.Color;
 using D2DHelpers = Csc.D2D.HelpersD2D;
-using Properties = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
+    using Properties = Garvanex.Shell.Properties.Resources;
+
     /// <summary>
     /// Map camera whose title comes from its linked resource. Its tracking flag and layout are
     /// written back to the MapItem by UpdateCSObject before the map is saved.

@@ -19,6 +19,8 @@ using Point = System.Windows.Point;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
+	using DataChannel = Csc.D2D.Maps.DataChannel;
+
 	/// <summary>
 	/// Map data channel tied to a server MapItem; the layout is saved into MapItem.UIData.
 	/// </summary>

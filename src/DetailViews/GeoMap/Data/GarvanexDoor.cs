@@ -25,10 +25,11 @@ using SharpDX;
 
 using Color = System.Drawing.Color;
 using D2DHelpers = Csc.D2D.HelpersD2D;
-using Properties = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
+    using Properties = Garvanex.Shell.Properties.Resources;
+
     /// <summary>
     /// Map door whose title comes from its linked resource. Only its UI layout is written back to
     /// the MapItem.

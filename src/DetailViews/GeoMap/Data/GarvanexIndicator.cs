@@ -20,6 +20,8 @@ using Point = System.Windows.Point;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
+	using Indicator = Csc.D2D.Maps.Indicator;
+
 	/// <summary>
 	/// Map indicator tied to a server MapItem. The first link selects the indicator, and the second
 	/// is a channel shown alongside it.

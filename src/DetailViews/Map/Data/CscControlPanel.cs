@@ -15,6 +15,8 @@ using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
+    using ControlPanel = Csc.D2D.Maps.ControlPanel;
+
     /// <summary>
     /// Map control panel whose title follows its linked server resource.
     /// </summary>

@@ -15,6 +15,8 @@ using MapItem = CentralServer.MapItem;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
+    using DataChannel = Csc.D2D.Maps.DataChannel;
+
     /// <summary>
     /// Map data channel bound to a server MapItem; the item's title follows the linked resource and
     /// its look is saved in MapItem.UIData.

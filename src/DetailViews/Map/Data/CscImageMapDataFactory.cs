@@ -7,6 +7,11 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
+    using ControlPanel = Csc.D2D.Maps.ControlPanel;
+    using DataChannel = Csc.D2D.Maps.DataChannel;
+    using Indicator = Csc.D2D.Maps.Indicator;
+    using UserButton = Csc.D2D.Maps.UserButton;
+
     /// <summary>
     /// CscImageMapData.Create casts every item made here to ICscMapObject, so each type returned
     /// must implement it. Each item gets SceneData so it is tied to the map that requested it.

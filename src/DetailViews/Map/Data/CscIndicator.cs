@@ -15,6 +15,8 @@ using MapItem = CentralServer.MapItem;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
+    using Indicator = Csc.D2D.Maps.Indicator;
+
     /// <summary>
     /// Map indicator bound to a server MapItem, with a second link to a channel held in
     /// LinkedResourceId2.

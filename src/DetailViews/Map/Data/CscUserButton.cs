@@ -18,6 +18,8 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data
 {
+	using UserButton = Csc.D2D.Maps.UserButton;
+
 	/// <summary>
 	/// User button backed by a server MapItem. Initialize must run first, because LinkedResourceId
 	/// reads and writes through MapItem.

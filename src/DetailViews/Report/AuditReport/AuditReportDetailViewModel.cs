@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using Csc.Data;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.Common.Menus;
-using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 {

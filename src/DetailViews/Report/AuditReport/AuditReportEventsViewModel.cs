@@ -4,7 +4,6 @@ using System.Linq;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
-using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 {

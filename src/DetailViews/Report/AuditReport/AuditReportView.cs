@@ -4,7 +4,6 @@ using Garvanex.Shell.Bindings.PageView;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;
-using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 {

@@ -2,7 +2,6 @@ using System;
 using Csc.Data;
 using Managed.Common.Serialization;
 using SystemReports.Serialization;
-using CentralServer = CentralServerClient.Serialization.DataContracts.CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 {

@@ -19,6 +19,8 @@ using System;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {
+    using Action = System.Action;
+
     public partial class ObjectTreeListView : TreeListView
     {
         /// <summary>

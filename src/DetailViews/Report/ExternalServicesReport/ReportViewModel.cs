@@ -20,6 +20,10 @@ using System.Linq;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {
+    using Tag = Clt.Serialization.ExternalServices.Tag;
+    using ExternalService = CentralServer.ExternalService;
+    using ExternalServiceGroup = CentralServer.ExternalServiceGroup;
+
     public class ReportViewModel : ResourceViewModel<ReportConfig>, ITitleProvider
     {
         public readonly BindingList<ReportOutputFileType> FileTypes;

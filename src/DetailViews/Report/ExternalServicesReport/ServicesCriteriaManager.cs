@@ -10,6 +10,8 @@ using System.Linq;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {
+    using ExternalService = CentralServer.ExternalService;
+
     /// <summary>
     /// Keeps one merged token list per criterion name, rebuilt from every service's search criteria
     /// whenever the service list changes.

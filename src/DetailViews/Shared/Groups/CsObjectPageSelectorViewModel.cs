@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
 			base.Load(allGroups, assignedGroupIds);
 		}
 
-		public virtual void Save(CentralServer.ICSObject resource, UpdateRequest request)
+		public virtual void Save(CentralServer.ICSObject resource, DetailViews.UpdateRequest request)
 		{
 			IList<int> added;
 			IList<int> removed;

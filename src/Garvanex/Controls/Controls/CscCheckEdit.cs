@@ -5,10 +5,25 @@ namespace Garvanex.Controls.Controls
 {
     /// <summary>
     /// Check box editor of the console's screens.
+    /// <see cref="IsChanged"/> tells whether the user changed the value since IsChanged was last
+    /// cleared.
     /// </summary>
     public class CscCheckEdit : DevExpress.XtraEditors.CheckEdit, ICscControl
     {
+        public CscCheckEdit()
+        {
+            EditValueChanged += (s, e) =>
+            {
+                if (Focused)
+                    IsChanged = true;
+            };
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool IsChanged { get; set; }
     }
 }

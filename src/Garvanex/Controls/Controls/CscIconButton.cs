@@ -38,7 +38,7 @@ namespace Garvanex.Controls.Controls
 
         public void PerformClick()
         {
-            if (CanSelect || Enabled)
+            if (Enabled)
                 OnClick(EventArgs.Empty);
         }
 

@@ -15,6 +15,15 @@ namespace Garvanex.Controls.Controls
     {
         private readonly RepositoryItemCustomIconTextEdit _properties = new RepositoryItemCustomIconTextEdit();
 
+        public CscIconTextEdit()
+        {
+            EditValueChanged += (s, e) =>
+            {
+                if (Focused)
+                    IsChanged = true;
+            };
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
 
@@ -22,6 +31,19 @@ namespace Garvanex.Controls.Controls
         public new RepositoryItemCustomIconTextEdit Properties
         {
             get { return _properties; }
+        }
+
+        /// <summary>Whether the user changed the value since IsChanged was last cleared.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool IsChanged { get; set; }
+
+        /// <summary>The icon (same as Properties.Image).</summary>
+        [DefaultValue(null)]
+        public Image Image
+        {
+            get { return _properties.Image; }
+            set { _properties.Image = value; Invalidate(); }
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -20,6 +20,10 @@ namespace Garvanex.Controls.Controls
         [DefaultValue(false)]
         public bool ShowPopupMenu { get; set; }
 
+        /// <summary>Whether clicking a link of the HTML text opens it.</summary>
+        [DefaultValue(false)]
+        public bool OpenHyperlinks { get; set; }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);

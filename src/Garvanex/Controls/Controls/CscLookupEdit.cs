@@ -7,13 +7,31 @@ namespace Garvanex.Controls.Controls
 {
     /// <summary>
     /// Drop-down list editor of the console's screens. With <see cref="HandleEmptyText"/> set,
-    /// clearing the text clears the value; with <see cref="HandleNotInList"/> set, text that names
+    /// clearing the text gives the value <see cref="EmptyValue"/>; with <see cref="HandleNotInList"/> set, text that names
     /// no item of the list is not kept and the previous value stays.
     /// </summary>
     public class CscLookupEdit : LookUpEdit, ICscControl
     {
+        public CscLookupEdit()
+        {
+            EditValueChanged += (s, e) =>
+            {
+                if (Focused)
+                    IsChanged = true;
+                if (EditValue != null)
+                    _lastListValue = EditValue;
+            };
+        }
+
+        private object _lastListValue;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        /// <summary>Whether the user changed the value since IsChanged was last cleared.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool IsChanged { get; set; }
 
         [DefaultValue(false)]
         public bool HandleEmptyText { get; set; }
@@ -21,11 +39,27 @@ namespace Garvanex.Controls.Controls
         [DefaultValue(false)]
         public bool HandleNotInList { get; set; }
 
+        /// <summary>The text shown when the value is empty.</summary>
+        [DefaultValue(null)]
+        public string EmptyText
+        {
+            get { return Properties.NullText; }
+            set { Properties.NullText = value; }
+        }
+
+        /// <summary>The value the editor takes when its text is cleared (with <see cref="HandleEmptyText"/>).</summary>
+        [DefaultValue(null)]
+        public object EmptyValue { get; set; }
+
         protected override void OnValidating(CancelEventArgs e)
         {
             if (HandleEmptyText && string.IsNullOrEmpty(Text))
             {
-                EditValue = null;
+                EditValue = EmptyValue;
+            }
+            else if (HandleNotInList && !string.IsNullOrEmpty(Text) && Properties.GetKeyValueByDisplayText(Text) == null)
+            {
+                EditValue = _lastListValue;
             }
             base.OnValidating(e);
         }

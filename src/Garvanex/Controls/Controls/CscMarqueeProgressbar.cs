@@ -10,5 +10,9 @@ namespace Garvanex.Controls.Controls
     {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        /// <summary>Whether the bar stands still (nothing is in progress).</summary>
+        [DefaultValue(false)]
+        public bool Paused { get; set; }
     }
 }

@@ -23,6 +23,9 @@ namespace Garvanex.Controls.Controls
         [DefaultValue(0)]
         public int Inflate { get; set; }
 
+        [DefaultValue(DevExpress.XtraEditors.Controls.BorderStyles.Default)]
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
+
         [DefaultValue(true)]
         public bool IsRounded { get; set; } = true;
 
@@ -38,7 +41,7 @@ namespace Garvanex.Controls.Controls
 
         public void PerformClick()
         {
-            if (CanSelect || Enabled)
+            if (Enabled)
                 OnClick(EventArgs.Empty);
         }
 

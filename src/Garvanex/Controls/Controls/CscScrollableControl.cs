@@ -56,6 +56,19 @@ namespace Garvanex.Controls.Controls
             }
         }
 
+        /// <summary>
+        /// The size the control asks for in a layout (a zero side: the content's own size).
+        /// </summary>
+        public System.Drawing.Size BestSize { get; set; }
+
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            var content = _panel.GetPreferredSize(proposedSize);
+            return new System.Drawing.Size(
+                BestSize.Width > 0 ? BestSize.Width : content.Width + Padding.Horizontal,
+                BestSize.Height > 0 ? BestSize.Height : content.Height + Padding.Vertical);
+        }
+
         [DefaultValue(DockStyle.Top)]
         public DockStyle ControlDockStyle
         {

@@ -10,5 +10,9 @@ namespace Garvanex.Controls.Controls
     {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        /// <summary>Whether the editor's height follows its tokens.</summary>
+        [DefaultValue(true)]
+        public bool AutoHeight { get; set; } = true;
     }
 }

@@ -1,11 +1,16 @@
 namespace Garvanex.Controls.Editors
 {
     /// <summary>
-    /// Direction in which a line control draws.
+    /// Direction in which a line control draws. The longer names are the same two directions as
+    /// some designer files name them.
     /// </summary>
     public enum Orientation
     {
         Horizontal,
-        Vertical
+        Vertical,
+        HorizontalOrientation = Horizontal,
+        VerticalOrientation = Vertical,
+        PortraitOrientation = Vertical,
+        Left = Vertical
     }
 }

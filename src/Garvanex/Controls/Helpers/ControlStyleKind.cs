@@ -379,5 +379,6 @@ namespace Garvanex.Controls.Helpers
         WindowsToolStripButton,
         WizardTitle,
         Wrapped,
+        CscTextEdit,
     }
 }

@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
@@ -10,6 +12,73 @@ namespace Garvanex.Controls.Helpers
     /// </summary>
     public static class Ui
     {
+        /// <summary>
+        /// Named looks of trees and grids.
+        /// </summary>
+        public enum ControlStyles
+        {
+            Default,
+            CompactTreeGridStyle
+        }
+
+        /// <summary>
+        /// Gives a control made in code the look its style settings ask for: titles and captions
+        /// bold, descriptions and hints in the disabled-text colour.
+        /// </summary>
+        public static void ApplyControlStyle(this Control control)
+        {
+            var properties = (control as ICscControl)?.CscControlProperties;
+            if (properties == null)
+                return;
+            switch (properties.ControlStyle)
+            {
+                case ControlStyleKind.Title:
+                case ControlStyleKind.Caption:
+                case ControlStyleKind.Header:
+                case ControlStyleKind.PageCaption:
+                case ControlStyleKind.SectionTitle:
+                    control.Font = new Font(control.Font, FontStyle.Bold);
+                    break;
+                case ControlStyleKind.Description:
+                case ControlStyleKind.Hint:
+                case ControlStyleKind.HintLabel:
+                case ControlStyleKind.TinyNote:
+                    control.ForeColor = UiGlobals.DisabledTextColor;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Scales a control made in code by the factor its container was scaled by when it was
+        /// laid out for the screen's font size (nothing when there is no container or no scaling).
+        /// </summary>
+        public static void ScaleToContainer(this Control control, Control container = null)
+        {
+            var scaled = (container ?? control.Parent) as ContainerControl;
+            if (scaled == null || scaled.AutoScaleDimensions.Width <= 0 || scaled.AutoScaleDimensions.Height <= 0)
+                return;
+            var factor = new SizeF(
+                scaled.CurrentAutoScaleDimensions.Width / scaled.AutoScaleDimensions.Width,
+                scaled.CurrentAutoScaleDimensions.Height / scaled.AutoScaleDimensions.Height);
+            if (factor.Width != 1F || factor.Height != 1F)
+                control.Scale(factor);
+        }
+
+        /// <summary>
+        /// Gives a tree one of the named looks: the compact look has no indicator, no header
+        /// lines and low rows.
+        /// </summary>
+        public static void ApplyUiStyle(TreeList treeList, ControlStyles style)
+        {
+            DefaultUi(treeList);
+            if (style == ControlStyles.CompactTreeGridStyle)
+            {
+                treeList.OptionsView.ShowHorzLines = false;
+                treeList.OptionsView.ShowVertLines = false;
+                treeList.RowHeight = 18;
+            }
+        }
+
         /// <summary>
         /// Lets <paramref name="edit"/> show HTML-formatted text.
         /// </summary>

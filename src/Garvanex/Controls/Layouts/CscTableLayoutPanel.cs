@@ -51,6 +51,45 @@ namespace Garvanex.Controls.Layouts
             set { _drawOuterLines = value; Invalidate(); }
         }
 
+        /// <summary>
+        /// Holds the layout until the returned object is disposed, then lays out once.
+        /// </summary>
+        public System.IDisposable NoLayout()
+        {
+            SuspendLayout();
+            return new Resume(() => ResumeLayout(true));
+        }
+
+        /// <summary>
+        /// Holds the layout and the drawing until the returned object is disposed, then lays out
+        /// and redraws once.
+        /// </summary>
+        public System.IDisposable NoRedraw()
+        {
+            SuspendLayout();
+            return new Resume(() =>
+            {
+                ResumeLayout(true);
+                Invalidate(true);
+            });
+        }
+
+        private sealed class Resume : System.IDisposable
+        {
+            private System.Action _resume;
+
+            public Resume(System.Action resume)
+            {
+                _resume = resume;
+            }
+
+            public void Dispose()
+            {
+                _resume?.Invoke();
+                _resume = null;
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -18,7 +18,7 @@ namespace Garvanex.Controls.NavBar
         private bool _isEnabled = true;
         private bool _isVisible = true;
         private bool _isNotificationVisible;
-        private string _notification;
+        private Notification _notification;
         private Color _foreColor;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -65,7 +65,7 @@ namespace Garvanex.Controls.NavBar
             set { _isNotificationVisible = value; OnPropertyChanged(); }
         }
 
-        public string Notification
+        public Notification Notification
         {
             get { return _notification; }
             set { _notification = value; OnPropertyChanged(); }

@@ -14,6 +14,7 @@ namespace Garvanex.Controls.UserControls
     public class CscCheckBox : EditorWrapper
     {
         private readonly CscCheckEdit _checkEdit;
+        private bool _checkEditEnabled = true;
 
         public CscCheckBox()
         {
@@ -51,6 +52,18 @@ namespace Garvanex.Controls.UserControls
         {
             get { return _checkEdit.Checked; }
             set { _checkEdit.Checked = value; }
+        }
+
+        /// <summary>Whether the box can be ticked (the description stays enabled).</summary>
+        [DefaultValue(true)]
+        public bool CheckEditEnabled
+        {
+            get { return _checkEditEnabled; }
+            set
+            {
+                _checkEditEnabled = value;
+                _checkEdit.Enabled = value;
+            }
         }
 
         public CheckStyles CheckStyle

@@ -44,6 +44,14 @@ namespace Garvanex.Controls.UserControls
             set { _iconTextEditButton.ButtonText = value; }
         }
 
+        /// <summary>Whether the text cannot be edited.</summary>
+        [DefaultValue(false)]
+        public bool ReadOnly
+        {
+            get { return IconTextEditProperties.ReadOnly; }
+            set { IconTextEditProperties.ReadOnly = value; }
+        }
+
         /// <summary>
         /// Largest size of the editor with its button.
         /// </summary>

@@ -148,6 +148,7 @@ namespace Garvanex.Controls.UserControls
         private ViewHeaderControlMode _headerMode;
         private bool _drawLine;
         private bool _isFormHeader;
+        private bool _isButtonPanelVisible = true;
 
         public CscViewHeaderControl()
         {
@@ -260,6 +261,37 @@ namespace Garvanex.Controls.UserControls
             }
         }
 
+        /// <summary>Whether the search box takes the focus when the header is shown.</summary>
+        [DefaultValue(false)]
+        public bool ActivateSearchOnLoad { get; set; }
+
+        /// <summary>Whether the command area shows.</summary>
+        [DefaultValue(true)]
+        public bool IsButtonPanelVisible
+        {
+            get { return _isButtonPanelVisible; }
+            set
+            {
+                _isButtonPanelVisible = value;
+                _controlPanel.Visible = value;
+            }
+        }
+
+        /// <summary>Same as <see cref="IsButtonPanelVisible"/>.</summary>
+        [DefaultValue(true)]
+        public bool IsButtonVisible
+        {
+            get { return IsButtonPanelVisible; }
+            set { IsButtonPanelVisible = value; }
+        }
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            if (ActivateSearchOnLoad && _searchControl.Visible)
+                _searchControl.Select();
+        }
+
         [DefaultValue(false)]
         public bool DrawLine
         {
@@ -281,7 +313,7 @@ namespace Garvanex.Controls.UserControls
         }
 
         [DefaultValue(null)]
-        public DevExpress.Utils.ImageCollection HtmlImages
+        public object HtmlImages
         {
             get { return _caption.HtmlImages; }
             set { _caption.HtmlImages = value; }

@@ -266,7 +266,7 @@ namespace Garvanex.Shell.Helpers {
             if (actionId == 0) {
                 return null;
             }
-            Csc.CentralServer.Action action;
+            CentralServer.Action action;
             if (set.TryGetItem(actionId, out action)) {
                 var title = action.GetDisplayString(true, true);
                 // The parameter is looked up against targetId, because for a reset-indicator
@@ -301,7 +301,7 @@ namespace Garvanex.Shell.Helpers {
                 case ActionTypes.ResetIndicator:
                     System.Drawing.Color? color = null;
                     string text = null;
-                    Csc.CentralServer.Indicator indicator;
+                    CentralServer.Indicator indicator;
                     if (set.TryGetItem(resourceId, out indicator)) {
                         // The parameter is an index into the indicator states; an index outside
                         // 0..Count-1 falls back to the numeric text below.
@@ -498,7 +498,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="missing">The string for the missing resource.</param>
         /// <returns></returns>
         public static string GetDisplayTitle<T>(this T resource, int id, string @default = default(string), string missing = default(string))
-            where T : Csc.CentralServer.IResource {
+            where T : CentralServer.IResource {
             if (id == 0) {
                 return @default ?? FormatterCollection.ResourceDisplayNameFormatterDefault;
             }
@@ -636,7 +636,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="missing">The missing display title.</param>
         /// <returns>The resource display title.</returns>
         public static string GetResourceDisplayTitle<T>(IReadOnlyDictionary<int, T> resources, int id, string @default, string missing)
-            where T : Csc.CentralServer.IResource {
+            where T : CentralServer.IResource {
             if (id == 0) {
                 return @default;
             }
@@ -753,7 +753,7 @@ namespace Garvanex.Shell.Helpers {
         /// </summary>
         /// <param name="device">The device.</param>
         /// <param name="model">The model.</param>
-        public static void UpdateDeviceConfigurationJsonDefault(this Csc.CentralServer.Device device, Csc.Data.DeviceModelWrapper model) {
+        public static void UpdateDeviceConfigurationJsonDefault(this CentralServer.Device device, Csc.Data.DeviceModelWrapper model) {
             if (model == null) {
                 throw new ArgumentNullException("model");
             }
@@ -802,14 +802,14 @@ namespace Garvanex.Shell.Helpers {
                 throw new ArgumentNullException("set");
             }
             string chunck;
-            var resource = csObject as Csc.CentralServer.IResource;
+            var resource = csObject as CentralServer.IResource;
             if (resource != null) {
                 chunck = ComposeTitleWithId(resource.Id, resource.Title).EscapeHtmlTags(html);
             }
             else {
                 switch (csObject.ObjectType) {
                     case CSObjectTypes.EventActionRule: {
-                            var rule = (Csc.CentralServer.EventActionRule)csObject;
+                            var rule = (CentralServer.EventActionRule)csObject;
                             // Rule text is the id title followed by source and event, then " > ",
                             // then target and action; the arrow is escaped in HTML mode like the
                             // rest.
@@ -822,21 +822,21 @@ namespace Garvanex.Shell.Helpers {
                         }
                         break;
                     case CSObjectTypes.SharedChannel: {
-                            var channel = (Csc.CentralServer.SharedChannel)csObject;
+                            var channel = (CentralServer.SharedChannel)csObject;
                             chunck = ComposeTitleWithId(csObject.Id, info.Name).EscapeHtmlTags(html) + " " +
                                      GetResourceDisplayString(channel.SourceId, set, html) + " " +
                                      Conversion.FormatWith(channel.Type, Globals.Formatters.EnumDisplayNameFormatter, null);
                         }
                         break;
                     case CSObjectTypes.ServerStorage: {
-                            var storage = (Csc.CentralServer.ServerStorage)csObject;
+                            var storage = (CentralServer.ServerStorage)csObject;
                             // Storage and database titles are not passed through EscapeHtmlTags,
                             // unlike the other branches.
                             chunck = ComposeTitleWithId(csObject.Id, storage.Title);
                         }
                         break;
                     case CSObjectTypes.ExternalDatabase: {
-                            var db = (Csc.CentralServer.ExternalDatabase)csObject;
+                            var db = (CentralServer.ExternalDatabase)csObject;
                             chunck = ComposeTitleWithId(csObject.Id, db.Title);
                         }
                         break;

@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Views.Base;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Extensions;
+using AuditData = Csc.Data.AuditRecords;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
 {

@@ -1,4 +1,3 @@
-using AuditData;
 using Csc.Data;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;

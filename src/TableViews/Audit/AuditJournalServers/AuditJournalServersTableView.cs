@@ -20,8 +20,9 @@ using Garvanex.Controls.Factories;
 using Garvanex.Controls.Grids.Linq;
 using Garvanex.Controls.Properties;
 using Csc.Infrastructure.Extensions.ContextSwitcher;
-using AuditData;
+using Csc.Data.AuditRecords;
 using Garvanex.Shell.Localization;
+using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers {
     public partial class AuditJournalServersTableView : TableView<AuditJournalTableItem, AuditJournalServersTableViewModel> {

@@ -8,7 +8,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions.ContextSwitcher;
 using Garvanex.Shell.Localization;
 using Garvanex.Shell.Views.Common;
-using AuditData;
+using Csc.Data.AuditRecords;
 using System.Windows.Forms;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers {
@@ -53,7 +53,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers {
             // Every refresh reruns the whole query; options and the cancellation token are not
             // passed on.
             AuditRecordsResult auditRecordsResult = await Database.For(AuditQuery).GetAllAsync();
-            List<AuditData.AuditRecord> auditRecords = auditRecordsResult.Records;
+            List<Csc.Data.AuditRecords.AuditRecord> auditRecords = auditRecordsResult.Records;
             
             if(auditRecords != null) {
                 var result = auditRecords.Select(x => new AuditJournalTableItem(x)).ToList();

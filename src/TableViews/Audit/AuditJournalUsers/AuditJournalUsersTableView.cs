@@ -12,6 +12,7 @@ using System;
 using System.Linq;
 using static Garvanex.Controls.UiGlobals;
 using Resources = Garvanex.Shell.Properties.Resources;
+using AuditData = Csc.Data.AuditRecords;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
 

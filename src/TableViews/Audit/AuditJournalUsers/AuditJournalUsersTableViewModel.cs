@@ -1,4 +1,4 @@
-using AuditData;
+using Csc.Data.AuditRecords;
 using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;

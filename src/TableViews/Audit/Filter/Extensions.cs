@@ -1,4 +1,4 @@
-using AuditData;
+using Csc.Data.AuditRecords;
 using Csc.Data;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Extensions.ContextSwitcher;

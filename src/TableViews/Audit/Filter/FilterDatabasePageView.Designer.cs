@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
             Csc.Views.PropertiesView.PropertiesViewBindingHelpers.Register(ControlBindings, () => _database.LookUpEdit.Properties.DataSource = null);
 
             ControlBindings.AddBinding(_database.Edit, x => x.EditValue, viewModel, x => x.Database);
-            ControlBindings.AddOneWayBinding(_server, x => x.Visible, viewModel, x => x.Database, x => x == AuditData.SourceDatabase.SelectedServer);
+            ControlBindings.AddOneWayBinding(_server, x => x.Visible, viewModel, x => x.Database, x => x == Csc.Data.AuditRecords.SourceDatabase.SelectedServer);
             
             ControlBindings.BindResourceId(_server.CscIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
             ControlBindings.AddCommandBinding(_server.CscIconTextEditButton.SimpleButton, viewModel, x => x.SelectServerCommand);

@@ -7,6 +7,7 @@ using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
 using Resources = Garvanex.Shell.Properties.Resources;
+using AuditData = Csc.Data.AuditRecords;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 {

@@ -9,7 +9,7 @@ using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;
-using AuditData;
+using Csc.Data.AuditRecords;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter {
     [View(typeof (FilterPeriodPageView))]

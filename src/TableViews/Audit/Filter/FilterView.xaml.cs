@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using AuditData;
+using Csc.Data.AuditRecords;
 using Garvanex.Controls.NavBar;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;

@@ -2,7 +2,7 @@ using System.Web.UI;
 using CentralServer;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Resources;
-using Csc.Infrastructure.Utililities.Conversion;
+using static Csc.Infrastructure.Utililities.Conversion;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;

@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews.Configuration.DataSources.ImportExport;
 using VMSTimeSeriesDatabases.Serialization;
+using UpdateRequest = CentralServer.UpdateRequest;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.DataSources
 {

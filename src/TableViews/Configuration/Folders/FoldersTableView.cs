@@ -13,7 +13,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities.Controls;
-using Csc.Infrastructure.Utililities.Conversion;
+using static Csc.Infrastructure.Utililities.Conversion;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.TableViews.Configuration.DataSourceProfiles;

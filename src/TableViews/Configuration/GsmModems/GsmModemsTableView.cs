@@ -42,8 +42,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
                 () => new TableViewBannerView()
                 {
                     ViewModel = new TableViewBannerViewModel(
-                        information: new InformationViewModel(ViewType.GsmModems.GetEnumDisplayName(), Resources.GsmModemsTableView_TableViewBanner_Infomration_Content.ToUi()),
-                        limitiation: new LimitiationViewModel(ViewType.GsmModems.GetEnumDisplayName(), Resources.GsmModemsTableView_TableViewBanner_Limitiation_Content.ToUi()))
+                        informationViewModel: new InformationViewModel(ViewType.GsmModems.GetEnumDisplayName(), Resources.GsmModemsTableView_TableViewBanner_Infomration_Content.ToUi()),
+                        limitiationViewModel: new LimitiationViewModel(ViewType.GsmModems.GetEnumDisplayName(), Resources.GsmModemsTableView_TableViewBanner_Limitiation_Content.ToUi()))
                 };
         }
         #endregion

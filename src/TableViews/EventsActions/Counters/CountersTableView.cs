@@ -38,8 +38,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Counters
                 return new TableViewBannerView
                 {
                     ViewModel = new TableViewBannerViewModel(
-                        infomration: new InformationViewModel(ViewType.Counters.GetEnumDisplayName(), UiGlobals.ToUi(Resources.CountersTableView_TableViewBanner_Infomration_Content)),
-                        limitiation: new LimitiationViewModel(ViewType.Counters.GetEnumDisplayName(), UiGlobals.ToUi(Resources.CountersTableView_TableViewBanner_Limitiation_Content)))
+                        informationViewModel: new InformationViewModel(ViewType.Counters.GetEnumDisplayName(), UiGlobals.ToUi(Resources.CountersTableView_TableViewBanner_Infomration_Content)),
+                        limitiationViewModel: new LimitiationViewModel(ViewType.Counters.GetEnumDisplayName(), UiGlobals.ToUi(Resources.CountersTableView_TableViewBanner_Limitiation_Content)))
                 };
             };
         }

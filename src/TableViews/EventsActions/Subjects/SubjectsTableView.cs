@@ -28,8 +28,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
                 return new TableViewBannerView
                 {
                     ViewModel = new TableViewBannerViewModel(
-                        infomration: new InformationViewModel(ViewType.Subjects.GetEnumDisplayName(), UiGlobals.ToUi(Resources.SubjectsTableView_TableViewBanner_Infomration_Content)),
-                        limitiation: new LimitiationViewModel(ViewType.Subjects.GetEnumDisplayName(), UiGlobals.ToUi(Resources.SubjectsTableView_TableViewBanner_Limitiation_Content)))
+                        informationViewModel: new InformationViewModel(ViewType.Subjects.GetEnumDisplayName(), UiGlobals.ToUi(Resources.SubjectsTableView_TableViewBanner_Infomration_Content)),
+                        limitiationViewModel: new LimitiationViewModel(ViewType.Subjects.GetEnumDisplayName(), UiGlobals.ToUi(Resources.SubjectsTableView_TableViewBanner_Limitiation_Content)))
                 };
             };
         }

@@ -35,8 +35,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Tags
                 return new TableViewBannerView
                 {
                     ViewModel = new TableViewBannerViewModel(
-                        infomration: new InformationViewModel(ViewType.Tags.GetEnumDisplayName(), UiGlobals.ToUi(Resources.TagsTableView_TableViewBanner_Infomration_Content)),
-                        limitiation: new LimitiationViewModel(ViewType.Tags.GetEnumDisplayName(), UiGlobals.ToUi(Resources.TagsTableView_TableViewBanner_Limitiation_Content)))
+                        informationViewModel: new InformationViewModel(ViewType.Tags.GetEnumDisplayName(), UiGlobals.ToUi(Resources.TagsTableView_TableViewBanner_Infomration_Content)),
+                        limitiationViewModel: new LimitiationViewModel(ViewType.Tags.GetEnumDisplayName(), UiGlobals.ToUi(Resources.TagsTableView_TableViewBanner_Limitiation_Content)))
                 };
             };
         }

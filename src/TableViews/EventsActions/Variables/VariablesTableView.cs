@@ -31,8 +31,8 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Variables
                 return new TableViewBannerView
                 {
                     ViewModel = new TableViewBannerViewModel(
-                        infomration: new InformationViewModel(ViewType.Variables.GetEnumDisplayName(), UiGlobals.ToUi(Resources.VariablesTableView_TableViewBanner_Infomration_Content)),
-                        limitiation: new LimitiationViewModel(ViewType.Variables.GetEnumDisplayName(), UiGlobals.ToUi(Resources.VariablesTableView_TableViewBanner_Limitiation_Content)))
+                        informationViewModel: new InformationViewModel(ViewType.Variables.GetEnumDisplayName(), UiGlobals.ToUi(Resources.VariablesTableView_TableViewBanner_Infomration_Content)),
+                        limitiationViewModel: new LimitiationViewModel(ViewType.Variables.GetEnumDisplayName(), UiGlobals.ToUi(Resources.VariablesTableView_TableViewBanner_Limitiation_Content)))
                 };
             };
         }

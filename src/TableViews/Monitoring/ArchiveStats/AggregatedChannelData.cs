@@ -4,7 +4,7 @@ using CentralServer;
 using Garvanex.Controls.Buttons;
 using Garvanex.Controls.Grids;
 using Csc.Data;
-using Csc.Infrastructure.Bindings.Helpers;
+using static Csc.Infrastructure.Bindings.Helpers;
 using Csc.Resources;
 using Garvanex.Shell.Commands.General;
 using Garvanex.Shell.ItemModels;

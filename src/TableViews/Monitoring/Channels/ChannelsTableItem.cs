@@ -157,7 +157,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 						channelStatus.ConfigurationUpdateResult.FormatWith(Globals.Formatters.HexFormatter));
 				}
 				UpdateStatus((channelStatus.ConfigurationUpdateResult == 0)
-					? TableItemStatus.Default
+					? TableItemStatus.None
 					: TableItemStatus.Unknown);
 
 				#endregion

@@ -83,7 +83,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.DataSources
             BannerDelegate = () => new TableViewBannerView
             {
                 ViewModel = new TableViewBannerViewModel(
-                    infoViewModel: new InformationViewModel(ViewType.DataSources.GetEnumDisplayName(),
+                    informationViewModel: new InformationViewModel(ViewType.DataSources.GetEnumDisplayName(),
                         Resources.DataSourcesTableView_TableViewBanner_Information_Content.ToUi()),
                     limitiationViewModel: new LimitiationViewModel(ViewType.DataSources.GetEnumDisplayName(), Resources.DataSourcesTableView_TableViewBanner_Limitiation_Content.ToUi())
                 ),

@@ -36,7 +36,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Devices
 				}
 				// A result of zero means the configuration applied; any other value marks the row
 				// not connected and fills Information with the text and hex code.
-				Status = deviceStatus.ConfigurationUpdateResult == 0 ? TableItemStatus.Connected : TableItemStatus.NotConnected;					
+				Status = deviceStatus.ConfigurationUpdateResult == 0 ? TableItemStatus.Success : TableItemStatus.Critical;					
 			}
 			else
 			{

@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Common.Log;
 using VMSManagedDevices.Serialization;
 using VMSManagedDevices.Serialization.Data;
+using Helpers = VMSManagedDevices.Serialization.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Devices {
     /// <summary>

@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Indicators
                 }
 
                 // Without an indicator status, connection is unknown and Connected stays null.
-                Status = indicatorStatus.Connected ? TableItemStatus.ConnectedSuccess : TableItemStatus.ConnectedError;
+                Status = indicatorStatus.Connected ? TableItemStatus.Success : TableItemStatus.Critical;
             }
             else
             {

@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Opc
             if (opcClientStatus != null)
             {
                 this.IsConnected = opcClientStatus.Connected;
-                this.Status = opcClientStatus.Connected ? TableItemStatus.Good : TableItemStatus.Bad;
+                this.Status = opcClientStatus.Connected ? TableItemStatus.Success : TableItemStatus.Critical;
                 this.StatusTime = ConversionHelpers.FromServerToUiTime(opcClientStatus.UpdateTime.ConvertToNullIfInvalidOrZero());
                 this.LastError = opcClientStatus.LastError.ConvertToNullableResult();
                 this.LastEventError = opcClientStatus.LastEventError.ConvertToNullableResult();

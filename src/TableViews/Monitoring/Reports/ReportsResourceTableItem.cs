@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Reports
                 ReportStatus = reportStatus.Status;
                 // A report that runs without error shows Unknown, not OK; only errors set a
                 // distinct status.
-                Status = reportStatus.ErrorCode.IsError() ? TableItemStatus.Error : TableItemStatus.Unknown;
+                Status = reportStatus.ErrorCode.IsError() ? TableItemStatus.Critical : TableItemStatus.Unknown;
             }
             else
             {

@@ -143,8 +143,8 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
             }
             else
             {
-                Status = TableItemStatus.Ok;
-                UpdateStatus(TableItemStatus.Ok);
+                Status = TableItemStatus.Success;
+                UpdateStatus(TableItemStatus.Success);
             }
 
             // Warnings count only when enabled. An ignore list for this object that contains All

@@ -55,13 +55,13 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
                 // Correct only when the configuration update result is 0, the stream exists, there
                 // is no recording error and pre-recording time is not negative; anything else is
                 // Incorrect.
-                Status = channelStatus.ConfigurationUpdateResult == 0 && streamStatus != null && !RecordingError.HasValue && (streamStatus.PrerecordingTimeMs >= 0) ? TableItemStatus.Correct : TableItemStatus.Incorrect;
+                Status = channelStatus.ConfigurationUpdateResult == 0 && streamStatus != null && !RecordingError.HasValue && (streamStatus.PrerecordingTimeMs >= 0) ? TableItemStatus.Success : TableItemStatus.Critical;
             }
             else
             {
                 // Without channel status, a channel whose ParentId is 0 is Unknown; one with a
                 // parent is Disconnected.
-                Status = channel.ParentId == 0 ? TableItemStatus.Unknown : TableItemStatus.Disconnected;
+                Status = channel.ParentId == 0 ? TableItemStatus.Unknown : TableItemStatus.Disabled;
             }
         }
 
@@ -99,11 +99,11 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
                     PrerecordingTime = TimeSpan.FromMilliseconds(streamStatus.PrerecordingTimeMs);
                 }
 
-                Status = channelStatus.ConfigurationUpdateResult == 0 && streamStatus != null && !RecordingError.HasValue && (streamStatus.PrerecordingTimeMs >= 0) ? TableItemStatus.Correct : TableItemStatus.Incorrect;
+                Status = channelStatus.ConfigurationUpdateResult == 0 && streamStatus != null && !RecordingError.HasValue && (streamStatus.PrerecordingTimeMs >= 0) ? TableItemStatus.Success : TableItemStatus.Critical;
             }
             else
             {
-                Status = channel.ParentId == 0 ? TableItemStatus.Unknown : TableItemStatus.Disconnected;
+                Status = channel.ParentId == 0 ? TableItemStatus.Unknown : TableItemStatus.Disabled;
             }
         }
 

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress Office.Utils Units: converts document units (1/300 inch) to pixels.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Office.Utils
 {

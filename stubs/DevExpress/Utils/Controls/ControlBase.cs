@@ -1,10 +1,4 @@
 // Stand-in for DevExpress Utils.Controls ControlBase: the base of DX controls; resets the "validation cancelled" state WinForms leaves on a control after a failed validation.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
 

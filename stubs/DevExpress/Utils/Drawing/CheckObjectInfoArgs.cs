@@ -1,10 +1,5 @@
 // Stand-in for DevExpress Utils.Drawing CheckObjectInfoArgs: state of a check box being painted (check state and object state).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Drawing

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress Utils.Drawing GraphicsCache: wraps the Graphics a custom draw handler paints on.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Drawing

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress Utils.Drawing ObjectState: the visual state of a painted element.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.Utils.Drawing
 {

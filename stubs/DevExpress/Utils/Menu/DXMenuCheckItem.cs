@@ -1,10 +1,6 @@
 // Stand-in for DevExpress Utils.Menu DXMenuCheckItem: a menu item that toggles its Checked state when clicked.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu

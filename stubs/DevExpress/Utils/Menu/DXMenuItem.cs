@@ -1,10 +1,6 @@
 // Stand-in for DevExpress Utils.Menu DXMenuItem: a menu command with caption, image, enabled/visible state and Click.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress Utils.Menu DXPopupMenu: a popup menu of DX items, shown as a WinForms ContextMenuStrip; raises CloseUp when it closes.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress Utils.Menu DXSubMenuItem: a menu item holding sub-items.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress Utils.Menu IDXDropDownControl: a drop-down (popup menu) that a button or caller shows.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress Utils.Menu SkinMenuManager: shows DX popup menus as WinForms context menus; carries its look-and-feel.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 

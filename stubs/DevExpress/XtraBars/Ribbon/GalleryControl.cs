@@ -1,7 +1,5 @@
 // Stand-in for DevExpress XtraBars.Ribbon GalleryControl: shows the visible items of its gallery as checkable image tiles; clicks check items and raise ItemClick/ItemDoubleClick.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraBars.Ribbon GalleryControlClient: the client area of a gallery control, where its tiles are laid out.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon

@@ -1,11 +1,7 @@
 // Stand-in for DevExpress XtraBars.Ribbon GalleryControlGallery: the groups and items of a gallery control, their checking and click events.
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
 {

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraBars.Ribbon GalleryItem: an image tile of a gallery (caption, description, hint, value, checked, visible).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraBars.Ribbon GalleryItemCollection: the items of a gallery group.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
 {

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraBars.Ribbon GalleryItemGroup: a captioned group of gallery items.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Controls AddingMRUItemEventArgs: an item about to join a most-recently-used list; a handler may cancel.
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {

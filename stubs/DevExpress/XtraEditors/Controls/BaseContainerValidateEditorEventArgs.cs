@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Controls BaseContainerValidateEditorEventArgs: a value entered in a container's editor; a handler may reject it (Valid, ErrorText) or change it.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Controls ButtonPressedEventArgs: which editor button was pressed.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls

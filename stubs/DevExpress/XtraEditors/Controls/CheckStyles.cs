@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Controls CheckStyles: the glyph style of a check editor (designer code combines the values as flags).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls

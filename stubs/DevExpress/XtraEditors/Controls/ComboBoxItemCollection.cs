@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraEditors.Controls ComboBoxItemCollection: the items of a combo box editor; raises CollectionChanged.
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors.Controls EditorButton: a button of a button editor (kind, caption, width, enabled, visible, image, tag).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -92,6 +88,8 @@ namespace DevExpress.XtraEditors.Controls
         public bool EnableImageTransparency { get; set; }
 
         public int Index { get; internal set; } = -1;
+
+        internal bool IsStandard { get; set; }
 
         public string GetDisplayText()
         {

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraEditors.Controls EditorButtonCollection: the buttons of a button editor; raises CollectionChanged when it changes.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {
@@ -13,15 +8,25 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event EventHandler CollectionChanged;
 
+        /// <summary>Adds the buttons, replacing the buttons an editor created by default (designer code lists all buttons).</summary>
         public void AddRange(EditorButton[] buttons)
         {
+            foreach (var standard in this.Where(x => x.IsStandard).ToList())
+            {
+                Remove(standard);
+            }
             foreach (var button in buttons)
             {
                 Add(button);
             }
         }
 
-        public EditorButton this[object tag] => this.FirstOrDefault(x => Equals(x.Tag, tag));
+        /// <summary>Adds a button the editor creates by default.</summary>
+        public void AddStandard(EditorButton button)
+        {
+            button.IsStandard = true;
+            Add(button);
+        }
 
         protected override void InsertItem(int index, EditorButton item)
         {

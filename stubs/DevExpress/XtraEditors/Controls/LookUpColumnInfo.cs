@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Controls LookUpColumnInfo: a column a lookup editor shows in its drop-down (field, caption, width, visibility).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Data;

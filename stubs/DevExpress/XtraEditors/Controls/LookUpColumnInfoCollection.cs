@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Controls LookUpColumnInfoCollection: the columns of a lookup editor, by index or field name.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Controls ProcessNewValueEventArgs: a typed value not found in a lookup list; a handler may accept it.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Controls
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors TokenEditToken: one token a token editor offers (value and description).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {

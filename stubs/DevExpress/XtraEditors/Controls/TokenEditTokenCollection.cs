@@ -1,11 +1,7 @@
 // Stand-in for DevExpress XtraEditors TokenEditTokenCollection: the tokens a token editor offers.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {

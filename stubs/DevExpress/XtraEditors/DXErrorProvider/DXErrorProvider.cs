@@ -1,9 +1,6 @@
 // Stand-in for DevExpress XtraEditors.DXErrorProvider DXErrorProvider: keeps an error text and type per control and shows it with a WinForms ErrorProvider; can read errors of bound IDXDataErrorInfo objects.
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraEditors.DXErrorProvider ErrorInfo: an error text and its severity, filled in by IDXDataErrorInfo objects.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {

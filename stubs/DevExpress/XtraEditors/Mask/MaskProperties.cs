@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Mask MaskProperties: the input mask of a text editor; IsMatch checks text against RegEx and Numeric masks.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Globalization;
 

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Popup PopupBaseForm: the control a popup editor shows in its drop-down.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Popup

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Popup PopupGridLookUpEditForm: the drop-down of a grid lookup editor, holding its grid.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository BaseRepositoryItemCheckEdit: caption and glyph settings shared by check editors.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 

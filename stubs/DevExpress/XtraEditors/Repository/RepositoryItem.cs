@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItem: the settings of an editor (read-only, appearance, formats, display text); an editor's Properties and a grid column's editor.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.LookAndFeel;
@@ -66,6 +62,9 @@ namespace DevExpress.XtraEditors.Repository
             set { _enabled = value; OnPropertiesChanged(); }
         }
 
+        /// <summary>Whether the editor lets the user change its value.</summary>
+        public virtual bool Editable => !ReadOnly;
+
         public bool AllowFocused { get; set; } = true;
 
         public bool AutoHeight { get; set; } = true;
@@ -73,6 +72,10 @@ namespace DevExpress.XtraEditors.Repository
         public BorderStyles BorderStyle { get; set; }
 
         public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
+
+        public object HtmlImages { get; set; }
+
+        public bool UseReadOnlyAppearance { get; set; } = true;
 
         public string NullText { get; set; } = string.Empty;
 
@@ -131,6 +134,8 @@ namespace DevExpress.XtraEditors.Repository
             AutoHeight = item.AutoHeight;
             BorderStyle = item.BorderStyle;
             AllowHtmlDraw = item.AllowHtmlDraw;
+            HtmlImages = item.HtmlImages;
+            UseReadOnlyAppearance = item.UseReadOnlyAppearance;
             NullText = item.NullText;
             ExportMode = item.ExportMode;
             EditValueChangedFiringMode = item.EditValueChangedFiringMode;

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemButtonEdit: settings of a text editor with buttons; raises ButtonClick/ButtonPressed for them.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository

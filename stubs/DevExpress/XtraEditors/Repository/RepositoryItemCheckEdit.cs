@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemCheckEdit: settings of a check editor (values for checked/unchecked/grayed, grayed state allowed).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Repository

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemCollection: the editor settings a grid or tree list holds for its columns.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Repository
 {

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemColorEdit: settings of a colour editor; shows a colour as its name or ARGB.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Repository

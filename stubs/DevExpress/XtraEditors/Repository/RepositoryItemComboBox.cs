@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemComboBox: settings of a combo box editor (its items, sorting, rows).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
@@ -30,6 +25,8 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
 
         public bool CycleOnDblClick { get; set; } = true;
+
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
 
         public bool UseCtrlScroll { get; set; }
 

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemDateEdit: settings of a date editor (range, calendar time settings, format).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Repository
 {

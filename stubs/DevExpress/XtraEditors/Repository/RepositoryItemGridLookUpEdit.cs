@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemGridLookUpEdit: settings of a lookup editor whose drop-down is a grid view (View).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraEditors.Repository

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemLookUpEdit: settings of a lookup editor (its drop-down columns and header).
-using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository

@@ -1,11 +1,8 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemLookUpEditBase: a lookup editor's data source rows, display and value members; maps values to rows and display text.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
@@ -52,6 +49,8 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public SearchMode SearchMode { get; set; }
+
+        public PopupFilterMode PopupFilterMode { get; set; }
 
         public int DropDownRows { get; set; } = 7;
 

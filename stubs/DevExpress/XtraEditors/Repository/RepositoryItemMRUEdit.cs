@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemMRUEdit: settings of a most-recently-used combo; raises AddingMRUItem and RemovedMRUItem.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository

@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemMemoEdit: settings of a multi-line text editor (scroll bars, wrapping, Enter/Tab keys).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Repository

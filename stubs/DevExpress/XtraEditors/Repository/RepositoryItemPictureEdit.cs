@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemPictureEdit: settings of a picture editor (size mode, alignment, menu).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using System.Drawing.Drawing2D;
 
@@ -29,7 +23,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ShowMenu { get; set; } = true;
 
-        public bool ShowZoomSubMenu { get; set; }
+        public DevExpress.Utils.DefaultBoolean ShowZoomSubMenu { get; set; }
 
         public bool ShowScrollBars { get; set; }
 

@@ -1,11 +1,7 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemPopupBase: settings of an editor with a drop-down; raises its popup events.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
@@ -14,7 +10,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemPopupBase()
         {
-            Buttons.Add(new EditorButton(ButtonPredefines.Combo));
+            Buttons.AddStandard(new EditorButton(ButtonPredefines.Combo));
         }
 
         public event EventHandler Popup;

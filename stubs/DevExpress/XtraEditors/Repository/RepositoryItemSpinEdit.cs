@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemSpinEdit: settings of a numeric spin editor (range, increment, whole or decimal values).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
@@ -14,8 +9,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemSpinEdit()
         {
-            Buttons.Add(new EditorButton(ButtonPredefines.SpinUp));
-            Buttons.Add(new EditorButton(ButtonPredefines.SpinDown));
+            Buttons.AddStandard(new EditorButton(ButtonPredefines.SpinUp));
+            Buttons.AddStandard(new EditorButton(ButtonPredefines.SpinDown));
         }
 
         public override string EditorTypeName => "SpinEdit";

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemTextEdit: settings of a text editor (mask, max length, prompt, password char, casing).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -62,8 +58,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool HideSelection { get; set; } = true;
 
-        public bool UseReadOnlyAppearance { get; set; } = true;
-
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
 
         public TextEditStyles TextEditStyle { get; set; }
@@ -88,7 +82,6 @@ namespace DevExpress.XtraEditors.Repository
                 _useSystemPasswordChar = source._useSystemPasswordChar;
                 _characterCasing = source._characterCasing;
                 ValidateOnEnterKey = source.ValidateOnEnterKey;
-                UseReadOnlyAppearance = source.UseReadOnlyAppearance;
                 AllowNullInput = source.AllowNullInput;
                 TextEditStyle = source.TextEditStyle;
             }

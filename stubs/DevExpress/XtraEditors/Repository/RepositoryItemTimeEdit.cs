@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemTimeEdit: settings of a time editor (its format, with the spin buttons of a spin editor).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
@@ -14,8 +8,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public RepositoryItemTimeEdit()
         {
-            Buttons.Add(new EditorButton(ButtonPredefines.SpinUp));
-            Buttons.Add(new EditorButton(ButtonPredefines.SpinDown));
+            Buttons.AddStandard(new EditorButton(ButtonPredefines.SpinUp));
+            Buttons.AddStandard(new EditorButton(ButtonPredefines.SpinDown));
             DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             DisplayFormat.FormatString = "T";
             EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;

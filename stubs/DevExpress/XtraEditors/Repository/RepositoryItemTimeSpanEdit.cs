@@ -1,11 +1,7 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemTimeSpanEdit: settings of a duration editor (days allowed, range); formats a duration by the mask (dd, HH, mm, ss and quoted text).
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using System.Text;
 using DevExpress.Utils;
 

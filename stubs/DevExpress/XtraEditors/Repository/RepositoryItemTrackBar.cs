@@ -1,9 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Repository RepositoryItemTrackBar: settings of a track bar (range, steps, ticks, labels).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -69,6 +64,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowValueToolTip { get; set; }
 
         public bool HighlightSelectedRange { get; set; }
+
+        public bool AutoSize { get; set; } = true;
 
         public TrackBarLabelCollection Labels { get; } = new TrackBarLabelCollection();
 

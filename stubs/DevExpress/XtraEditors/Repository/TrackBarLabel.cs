@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraEditors.Repository TrackBarLabel: a label shown at a value of a track bar.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Repository

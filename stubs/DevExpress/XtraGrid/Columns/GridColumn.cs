@@ -1,7 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Columns GridColumn: a column of a grid view: the field it shows, caption, visibility and order, width, sorting, grouping, editor and format.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraGrid.Columns GridColumnCollection: the columns of a view, by index, field name or name.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid.Columns

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraGrid.Columns OptionsColumn: what the user may do with a column (edit, sort, move, size...).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraGrid.Columns

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraRichEdit.Commands ScrollVerticallyByPhysicalOffsetEnsurePageGenerationCommand: scrolls a rich edit control by a number of pixels.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraRichEdit.Commands
 {

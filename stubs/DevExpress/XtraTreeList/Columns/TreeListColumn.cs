@@ -1,7 +1,5 @@
 // Stand-in for DevExpress XtraTreeList.Columns TreeListColumn: a column of a tree list: field, caption, visibility and order, width, sorting, format and editor.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -19,7 +17,7 @@ namespace DevExpress.XtraTreeList.Columns
         private bool _visible;
         private int _visibleIndex = -1;
         private int _width = 75;
-        private ColumnSortOrder _sortOrder;
+        private SortOrder _sortOrder;
         private int _sortIndex = -1;
 
         public string Name { get; set; }
@@ -89,7 +87,7 @@ namespace DevExpress.XtraTreeList.Columns
 
         public int MinWidth { get; set; } = 20;
 
-        public ColumnSortOrder SortOrder
+        public SortOrder SortOrder
         {
             get => _sortOrder;
             set
@@ -99,11 +97,11 @@ namespace DevExpress.XtraTreeList.Columns
                     return;
                 }
                 _sortOrder = value;
-                if (value != ColumnSortOrder.None && _sortIndex < 0)
+                if (value != SortOrder.None && _sortIndex < 0)
                 {
-                    _sortIndex = TreeList?.Columns.Count(x => x != this && x.SortOrder != ColumnSortOrder.None) ?? 0;
+                    _sortIndex = TreeList?.Columns.Count(x => x != this && x.SortOrder != SortOrder.None) ?? 0;
                 }
-                else if (value == ColumnSortOrder.None)
+                else if (value == SortOrder.None)
                 {
                     _sortIndex = -1;
                 }
@@ -119,11 +117,11 @@ namespace DevExpress.XtraTreeList.Columns
                 _sortIndex = value;
                 if (value < 0)
                 {
-                    _sortOrder = ColumnSortOrder.None;
+                    _sortOrder = SortOrder.None;
                 }
-                else if (_sortOrder == ColumnSortOrder.None)
+                else if (_sortOrder == SortOrder.None)
                 {
-                    _sortOrder = ColumnSortOrder.Ascending;
+                    _sortOrder = SortOrder.Ascending;
                 }
                 TreeList?.OnSortingChanged();
             }

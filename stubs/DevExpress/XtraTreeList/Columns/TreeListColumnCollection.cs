@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraTreeList.Columns TreeListColumnCollection: the columns of a tree list, by index, field name or name.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList.Columns
 {

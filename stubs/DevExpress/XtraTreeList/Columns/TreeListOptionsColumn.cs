@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraTreeList.Columns TreeListOptionsColumn: what the user may do with a tree list column.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraTreeList.Columns

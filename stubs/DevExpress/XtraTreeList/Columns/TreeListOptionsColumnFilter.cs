@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraTreeList.Columns TreeListOptionsColumnFilter: whether a tree list column can be filtered; settings only.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList.Columns
 {

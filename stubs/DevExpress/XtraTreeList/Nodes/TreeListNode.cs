@@ -1,9 +1,4 @@
 // Stand-in for DevExpress XtraTreeList.Nodes TreeListNode: a node of a tree list: its id (the data row index for bound trees), parent and children, expanded/checked/visible state, and cell values.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Columns;

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraVerticalGrid.Events CellValueChangedEventArgs: the row whose value the user changed and the new value.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraVerticalGrid.Rows;
 
 namespace DevExpress.XtraVerticalGrid.Events

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraVerticalGrid.Events CellValueChangedEventHandler: handler of CellValueChanged.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraVerticalGrid.Events
 {

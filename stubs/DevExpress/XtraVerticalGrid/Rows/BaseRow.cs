@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraVerticalGrid.Rows BaseRow: a row of a property grid (a property of the selected object).
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraVerticalGrid.Rows
 {

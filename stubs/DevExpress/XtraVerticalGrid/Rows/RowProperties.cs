@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraVerticalGrid.Rows RowProperties: the field, caption, editor and value of a property grid row.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 

@@ -12,6 +12,7 @@ namespace Clt.Serialization.ExternalServices.FaceRecognition
         public const string TemperatureName = "Temperature";
         public const string AgeName = "Age";
         public const string KnownTagIdentifier = "Known";
+        public const string UnknownTagIdentifier = "Unknown";
 
         public static IReadOnlyDictionary<string, IReadOnlyList<KnownValue>> KnownValues { get; } =
             new Dictionary<string, IReadOnlyList<KnownValue>>

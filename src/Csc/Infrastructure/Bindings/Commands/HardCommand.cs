@@ -18,6 +18,11 @@ namespace Csc.Infrastructure.Bindings.Commands
             _canExecuteHandler = canExecuteHandler;
         }
 
+        /// <summary>
+        /// A command that can never execute.
+        /// </summary>
+        public static ICommand Disabled { get; } = new HardCommand(() => { }, () => false);
+
         public event EventHandler CanExecuteChanged;
 
         public bool CanRaiseCanExecuteChanged => true;

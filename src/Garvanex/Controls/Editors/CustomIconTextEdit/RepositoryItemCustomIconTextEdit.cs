@@ -18,5 +18,9 @@ namespace Garvanex.Controls.Editors.CustomIconTextEdit
 
         [DefaultValue(false)]
         public bool UseChangedBackColor { get; set; }
+
+        /// <summary>The images that an HTML text may show.</summary>
+        [DefaultValue(null)]
+        public DevExpress.Utils.ImageCollection HtmlImages { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace Garvanex.Controls.Grids.CustomGrid
     {
         public CscAutoFillGridColumn()
         {
-            OptionsColumn.FixedWidth = false;
+            IsAutoFill = true;
         }
     }
 }

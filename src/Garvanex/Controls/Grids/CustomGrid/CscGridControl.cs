@@ -14,8 +14,8 @@ namespace Garvanex.Controls.Grids.CustomGrid
         /// <summary>
         /// Whether the focused row and the selection are restored after the data source changes.
         /// </summary>
-        [DefaultValue(false)]
-        public bool AllowRestoreSelectionAndFocusedRow { get; set; }
+        [DefaultValue(DevExpress.Utils.DefaultBoolean.Default)]
+        public DevExpress.Utils.DefaultBoolean AllowRestoreSelectionAndFocusedRow { get; set; }
 
         /// <summary>
         /// Whether the grid handles <paramref name="e"/>: Ctrl+A selects all rows of a
@@ -23,7 +23,25 @@ namespace Garvanex.Controls.Grids.CustomGrid
         /// </summary>
         public bool CanPerformKeyDown(KeyEventArgs e)
         {
-            return e != null && e.Control && e.KeyCode == Keys.A && MainView is CscGridView view && view.OptionsSelection.MultiSelect;
+            return e != null && e.Control && e.KeyCode == Keys.A && MainView is CscGridView view && view.OptionsSelection.MultiSelect && !view.IsSelectionRestricted;
+        }
+
+        /// <summary>
+        /// Runs <paramref name="action"/> on the grid's thread (at once when called there), and
+        /// not at all once the grid is disposed.
+        /// </summary>
+        public void SafeInvoke(Action action)
+        {
+            if (IsDisposed || action == null)
+                return;
+            if (InvokeRequired)
+                BeginInvoke(new Action(() =>
+                {
+                    if (!IsDisposed)
+                        action();
+                }));
+            else
+                action();
         }
 
         public void PerformKeyDown(KeyEventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -82,6 +83,139 @@ namespace Garvanex.Controls.Grids.CustomGrid
 
         [DefaultValue(0)]
         public int FixedLineWidth { get; set; }
+
+        /// <summary>The console's usual grid look (see <see cref="GridViewExtensions.DefaultUi"/>).</summary>
+        public CscGridView DefaultUi()
+        {
+            GridViewExtensions.DefaultUi(this);
+            return this;
+        }
+
+        public CscGridView DefaultGroupUi()
+        {
+            GridViewExtensions.DefaultGroupUi(this);
+            return this;
+        }
+
+        public CscGridView Readonly()
+        {
+            GridViewExtensions.Readonly(this);
+            return this;
+        }
+
+        public CscGridView MultiSelect()
+        {
+            GridViewExtensions.MultiSelect(this);
+            return this;
+        }
+
+        public CscGridView SingleSelect()
+        {
+            GridViewExtensions.SingleSelect(this);
+            return this;
+        }
+
+        public CscGridView CapitalizeColumnCaptions()
+        {
+            GridViewExtensions.CapitalizeColumnCaptions(this);
+            return this;
+        }
+
+        public CscGridView ColumnAutoWidth(bool autoWidth = true)
+        {
+            GridViewExtensions.ColumnAutoWidth(this, autoWidth);
+            return this;
+        }
+
+        public CscGridView RowAutoHeight()
+        {
+            GridViewExtensions.RowAutoHeight(this);
+            return this;
+        }
+
+        /// <summary>The images that HTML-formatted cells of this view show.</summary>
+        public CscGridView SetHtmlImages(ImageCollection images)
+        {
+            HtmlImages = images;
+            return this;
+        }
+
+        [Browsable(false)]
+        public ImageCollection HtmlImages { get; private set; }
+
+        /// <summary>Rows can be selected only with the mouse or keyboard, not all at once by Ctrl+A.</summary>
+        public CscGridView RestrictSelection()
+        {
+            IsSelectionRestricted = true;
+            return this;
+        }
+
+        [Browsable(false)]
+        public bool IsSelectionRestricted { get; private set; }
+
+        /// <summary>The layout of the view's rows as drawn.</summary>
+        [Browsable(false)]
+        public DevExpress.XtraGrid.Views.Grid.ViewInfo.GridViewInfo GridViewInfo
+        {
+            get { return GetViewInfo(); }
+        }
+
+        /// <summary>
+        /// Focuses the first row whose item reports an error of <paramref name="errorType"/> (for the
+        /// row or one of the view's columns); returns whether there was one.
+        /// </summary>
+        public bool FocusOnFirstError(DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType)
+        {
+            for (int i = 0; i < DataRowCount; i++)
+            {
+                int handle = GetRowHandle(i);
+                var item = GetRow(handle) as DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo;
+                if (item == null)
+                    continue;
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                item.GetError(info);
+                bool hasError = info.ErrorType == errorType && !string.IsNullOrEmpty(info.ErrorText);
+                foreach (GridColumn column in Columns)
+                {
+                    if (hasError)
+                        break;
+                    var columnInfo = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                    item.GetPropertyError(column.FieldName, columnInfo);
+                    hasError = columnInfo.ErrorType == errorType && !string.IsNullOrEmpty(columnInfo.ErrorText);
+                }
+                if (hasError)
+                {
+                    FocusedRowHandle = handle;
+                    MakeRowVisible(handle);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Selecting a row also focuses it, and the focused row is selected.</summary>
+        public CscGridView AutoSelectFocused()
+        {
+            AutoSelectFocusedRow = true;
+            return this;
+        }
+
+        public IDisposable WithDataUpdateLock()
+        {
+            return GridViewExtensions.WithDataUpdateLock(this);
+        }
+
+        [DefaultValue(false)]
+        public bool AutoSelectFocusedRow { get; set; }
+
+        [DefaultValue(false)]
+        public bool AutoFocusVisibleRow { get; set; }
+
+        [DefaultValue(false)]
+        public bool AutoRefreshVisibleRows { get; set; }
+
+        [DefaultValue(false)]
+        public bool AutoUpdateFocusedRowHandleOnEnter { get; set; }
 
         private void CscGridView_DoubleClick(object sender, EventArgs e)
         {

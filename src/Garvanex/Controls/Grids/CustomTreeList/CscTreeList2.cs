@@ -21,7 +21,12 @@ namespace Garvanex.Controls.Grids.CustomTreeList
         public CscTreeList2()
         {
             DoubleClick += CscTreeList2_DoubleClick;
-            NodesReloaded += (s, e) => RaiseNodeCreatedForAll();
+            NodesReloaded += (s, e) =>
+            {
+                RaiseNodeCreatedForAll();
+                if (AutoExpand)
+                    ExpandAll();
+            };
         }
 
         /// <summary>The state of the header check box, asked from the owner.</summary>
@@ -56,6 +61,12 @@ namespace Garvanex.Controls.Grids.CustomTreeList
 
         public event NodeEventHandler NodeDoubleClicked;
 
+        /// <summary>Raised before the tree loads a new data source.</summary>
+        public event EventHandler UpdateStarted;
+
+        /// <summary>Raised after the tree loaded a new data source.</summary>
+        public event EventHandler UpdateCompleted;
+
         [DefaultValue(false)]
         public bool AutoRestoreNodesState { get; set; }
 
@@ -82,7 +93,9 @@ namespace Garvanex.Controls.Grids.CustomTreeList
             get { return base.DataSource; }
             set
             {
+                var focused = KeepFocusedNode && FocusedNode != null ? GetDataRecordByNode(FocusedNode) : null;
                 IsDataReset = true;
+                UpdateStarted?.Invoke(this, EventArgs.Empty);
                 try
                 {
                     base.DataSource = value;
@@ -91,6 +104,18 @@ namespace Garvanex.Controls.Grids.CustomTreeList
                 {
                     IsDataReset = false;
                 }
+                if (focused != null)
+                {
+                    foreach (var node in GetNodeList())
+                    {
+                        if (Equals(GetDataRecordByNode(node), focused))
+                        {
+                            FocusedNode = node;
+                            break;
+                        }
+                    }
+                }
+                UpdateCompleted?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -132,6 +157,66 @@ namespace Garvanex.Controls.Grids.CustomTreeList
             Selection.Add(GetNodeList());
             e.Handled = true;
         }
+
+        /// <summary>The console's usual tree look.</summary>
+        public CscTreeList2 DefaultUi()
+        {
+            Garvanex.Controls.Helpers.Ui.DefaultUi(this);
+            return this;
+        }
+
+        public CscTreeList2 SingleSelect()
+        {
+            Garvanex.Controls.Helpers.Ui.SingleSelect(this);
+            return this;
+        }
+
+        public CscTreeList2 MultiSelect()
+        {
+            Garvanex.Controls.Helpers.Ui.MultiSelect(this);
+            return this;
+        }
+
+        /// <summary>Gives the rows the console's usual height.</summary>
+        public CscTreeList2 SetDefaultRowHeight()
+        {
+            RowHeight = 22;
+            return this;
+        }
+
+        /// <summary>Whether the top visible node stays on top when the data source is reloaded.</summary>
+        [DefaultValue(false)]
+        public bool KeepTopVisibleNode { get; set; }
+
+        /// <summary>Where the column customization form opens.</summary>
+        public Rectangle CustomizationFormBounds { get; set; }
+
+        /// <summary>Nodes cannot be edited.</summary>
+        public CscTreeList2 Readonly()
+        {
+            OptionsBehavior.Editable = false;
+            return this;
+        }
+
+        public CscTreeList2 CapitalizeColumnCaptions()
+        {
+            Garvanex.Controls.Helpers.Ui.CapitalizeColumnCaptions(this);
+            return this;
+        }
+
+        /// <summary>Fits the columns' widths to their contents.</summary>
+        public void AutoFit()
+        {
+            BestFitColumns();
+        }
+
+        /// <summary>Whether nodes expand as they are loaded.</summary>
+        [DefaultValue(false)]
+        public bool AutoExpand { get; set; }
+
+        /// <summary>Whether the focused node stays focused when the data source is reloaded.</summary>
+        [DefaultValue(false)]
+        public bool KeepFocusedNode { get; set; }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {

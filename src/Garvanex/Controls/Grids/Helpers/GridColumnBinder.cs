@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Csc.Infrastructure.Tools.Formatters;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
+using Garvanex.Controls.Grids.CustomGrid;
 
 namespace Garvanex.Controls.Grids.Helpers
 {
@@ -18,18 +18,18 @@ namespace Garvanex.Controls.Grids.Helpers
     {
         private readonly Func<object, object> _getter;
 
-        public GridColumnBinder(GridColumn gridColumn, GridColumnType columnType, Func<object, object> getter)
+        public GridColumnBinder(CscGridColumn gridColumn, GridColumnType columnType, Func<object, object> getter)
         {
             GridColumn = gridColumn;
-            ColumnType = columnType;
+            GridColumnType = columnType;
             _getter = getter;
             IsAllowed = true;
             IsSearchable = true;
         }
 
-        public GridColumn GridColumn { get; }
+        public CscGridColumn GridColumn { get; }
 
-        public GridColumnType ColumnType { get; }
+        public GridColumnType GridColumnType { get; }
 
         /// <summary>Whether the column is offered at all (a column not allowed is never shown).</summary>
         public bool IsAllowed { get; private set; }
@@ -37,11 +37,11 @@ namespace Garvanex.Controls.Grids.Helpers
         /// <summary>Whether a search string is looked for in this column.</summary>
         public bool IsSearchable { get; private set; }
 
-        public IFormatter Formatter { get; private set; }
+        public ICustomFormatter Formatter { get; private set; }
 
-        public IFormatter SearchFormatter { get; private set; }
+        public ICustomFormatter SearchFormatter { get; private set; }
 
-        public IFormatter TextExportFormatter { get; private set; }
+        public ICustomFormatter TextExportFormatter { get; private set; }
 
         public IComparer Comparer { get; private set; }
 
@@ -74,19 +74,21 @@ namespace Garvanex.Controls.Grids.Helpers
             return GetDisplayText(value) ?? string.Empty;
         }
 
-        public GridColumnBinder FormatWith(IFormatter formatter)
+        public GridColumnBinder FormatWith(ICustomFormatter formatter)
         {
             Formatter = formatter;
+            GridColumn.DisplayFormatter = formatter;
             return this;
         }
 
-        public GridColumnBinder SearchWith(IFormatter formatter)
+        public GridColumnBinder SearchWith(ICustomFormatter formatter)
         {
             SearchFormatter = formatter;
+            GridColumn.SearchFormatter = formatter;
             return this;
         }
 
-        public GridColumnBinder TextExportWith(IFormatter formatter)
+        public GridColumnBinder TextExportWith(ICustomFormatter formatter)
         {
             TextExportFormatter = formatter;
             return this;
@@ -114,14 +116,24 @@ namespace Garvanex.Controls.Grids.Helpers
         public GridColumnBinder SetAllowed(bool allowed)
         {
             IsAllowed = allowed;
+            GridColumn.IsAllowed = allowed;
             if (!allowed)
                 GridColumn.Visible = false;
+            return this;
+        }
+
+        /// <summary>The column's cells cannot be edited.</summary>
+        public GridColumnBinder Readonly()
+        {
+            GridColumn.OptionsColumn.AllowEdit = false;
+            GridColumn.OptionsColumn.ReadOnly = true;
             return this;
         }
 
         public GridColumnBinder Search(bool searchable = true)
         {
             IsSearchable = searchable;
+            GridColumn.IsSearchable = searchable;
             return this;
         }
 

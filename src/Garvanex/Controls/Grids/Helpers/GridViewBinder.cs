@@ -8,6 +8,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
+using Garvanex.Controls.Grids.CustomGrid;
 
 namespace Garvanex.Controls.Grids.Helpers
 {
@@ -67,6 +68,44 @@ namespace Garvanex.Controls.Grids.Helpers
         {
             var getter = bindCol.Compile();
             return Add(columnType, caption, width, GetPropertyPath(bindCol.Body), x => x is T item ? (object)getter(item) : null, typeof(TCol), columnEdit);
+        }
+
+        /// <summary>
+        /// A check box column without caption, bound to <paramref name="bindCol"/>.
+        /// </summary>
+        public GridColumnBinder NewCheckedColumn<T, TCol>(Expression<Func<T, TCol>> bindCol)
+        {
+            var binder = NewColumn(GridColumnType.CheckBox, string.Empty, 30, bindCol);
+            binder.GridColumn.OptionsColumn.ShowCaption = false;
+            binder.GridColumn.OptionsColumn.FixedWidth = true;
+            binder.Search(false);
+            return binder;
+        }
+
+        /// <summary>
+        /// Binds a column the designer made (<paramref name="gridColumn"/>, a column of this view) to
+        /// <paramref name="bindCol"/>.
+        /// </summary>
+        public GridColumnBinder UseColumn<T, TCol>(CscGridColumn gridColumn, GridColumnType columnType, Expression<Func<T, TCol>> bindCol)
+        {
+            var getter = bindCol.Compile();
+            var path = GetPropertyPath(bindCol.Body);
+            if (path != null)
+            {
+                gridColumn.FieldName = path;
+            }
+            else
+            {
+                gridColumn.FieldName = "_column" + (++_unboundCount);
+                gridColumn.UnboundType = UnboundColumnType.Object;
+            }
+            if (gridColumn.ColumnEdit == null)
+                gridColumn.ColumnEdit = CreateEdit(columnType, typeof(TCol));
+            if (!GridView.Columns.Contains(gridColumn))
+                GridView.Columns.Add(gridColumn);
+            var binder = new GridColumnBinder(gridColumn, columnType, x => x is T item ? (object)getter(item) : null);
+            _columns.Add(binder);
+            return binder;
         }
 
         public GridColumnBinder NewTextColumn<T, TCol>(string caption, int width, Expression<Func<T, TCol>> bindCol)
@@ -173,7 +212,7 @@ namespace Garvanex.Controls.Grids.Helpers
 
         private GridColumnBinder Add(GridColumnType columnType, string caption, int width, string propertyPath, Func<object, object> getter, Type valueType, RepositoryItem columnEdit, string name = null)
         {
-            var column = new GridColumn
+            var column = new CscGridColumn
             {
                 Caption = caption ?? string.Empty,
                 Width = width,

@@ -15,7 +15,7 @@ namespace Garvanex.Controls.Grids.Helpers
     public class GridViewHandler
     {
         private readonly GridView _gridView;
-        private IBaseGridViewModel _dataSource;
+        private GridModelAdapter _model;
         private bool _updating;
 
         public GridViewHandler(GridView gridView)
@@ -26,20 +26,19 @@ namespace Garvanex.Controls.Grids.Helpers
         }
 
         /// <summary>
-        /// The model; setting it shows its rows and its current row, null detaches it.
+        /// The model (an <see cref="IBaseGridViewModel"/> or a table view model); setting it shows
+        /// its rows and its current row, null detaches it.
         /// </summary>
-        public IBaseGridViewModel DataSource
+        public object DataSource
         {
-            get { return _dataSource; }
+            get { return _model?.Model; }
             set
             {
-                if (_dataSource == value)
+                if (ReferenceEquals(_model?.Model, value))
                     return;
-                if (_dataSource != null)
-                    _dataSource.CurrentChanged -= DataSource_CurrentChanged;
-                _dataSource = value;
-                if (_dataSource != null)
-                    _dataSource.CurrentChanged += DataSource_CurrentChanged;
+                _model?.RemoveCurrentChanged(DataSource_CurrentChanged);
+                _model = value == null ? null : new GridModelAdapter(value);
+                _model?.AddCurrentChanged(DataSource_CurrentChanged);
                 UpdateDataSource();
             }
         }
@@ -50,9 +49,9 @@ namespace Garvanex.Controls.Grids.Helpers
         public void UpdateDataSource()
         {
             if (_gridView.GridControl != null)
-                _gridView.GridControl.DataSource = _dataSource?.ItemsSource;
-            if (_dataSource != null)
-                SetFocusedItem(_dataSource.Current);
+                _gridView.GridControl.DataSource = _model?.ItemsSource;
+            if (_model != null)
+                SetFocusedItem(_model.Current);
         }
 
         /// <summary>
@@ -65,7 +64,7 @@ namespace Garvanex.Controls.Grids.Helpers
 
         public void SetFocusedItem(object item)
         {
-            var list = _dataSource?.ItemsSource;
+            var list = _model?.Items;
             if (list == null)
                 return;
             int index = item == null ? -1 : list.IndexOf(item);
@@ -76,7 +75,7 @@ namespace Garvanex.Controls.Grids.Helpers
 
         public void SetSelectedItems(IEnumerable items)
         {
-            var list = _dataSource?.ItemsSource;
+            var list = _model?.Items;
             if (list == null)
                 return;
             RunUpdating(() =>
@@ -89,7 +88,7 @@ namespace Garvanex.Controls.Grids.Helpers
                         _gridView.SelectRow(_gridView.GetRowHandle(index));
                 }
             });
-            _dataSource.SetSelectedItems(items);
+            _model.SetSelectedItems(items);
         }
 
         /// <summary>
@@ -106,23 +105,25 @@ namespace Garvanex.Controls.Grids.Helpers
         private void DataSource_CurrentChanged(object sender, EventArgs e)
         {
             if (!_updating)
-                SetFocusedItem(_dataSource.Current);
+                SetFocusedItem(_model.Current);
         }
 
         private void GridView_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            if (_updating || _dataSource == null)
+            if (_updating || _model == null)
                 return;
-            RunUpdating(() => _dataSource.Current = _gridView.GetRow(e.FocusedRowHandle));
+            RunUpdating(() => _model.Current = _gridView.GetRow(e.FocusedRowHandle));
         }
 
         private void GridView_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
         {
-            if (_updating || _dataSource == null)
+            if (_updating || _model == null)
                 return;
-            var list = _dataSource.ItemsSource;
+            var list = _model.Items;
+            if (list == null)
+                return;
             var selected = GetSelectedIndexes().Where(x => x < list.Count).Select(x => list[x]).ToList();
-            RunUpdating(() => _dataSource.SetSelectedItems(selected));
+            RunUpdating(() => _model.SetSelectedItems(selected));
         }
 
         private void RunUpdating(Action action)

@@ -286,5 +286,7 @@ namespace Garvanex.Controls.Helpers.StyleControllers
         XtraLabel_Default,
         ZeroPaddingAndBorder,
         simpleImageButton,
+        CscLabel,
+        CscSimpleButton,
     }
 }

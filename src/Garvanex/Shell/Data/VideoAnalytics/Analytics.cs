@@ -21,6 +21,7 @@ enum PropertyType
 [Flags]
 enum DetectorRequirements
 {
+	None = 0,
 	Avx = 0x1,
 	X64 = 0x2
 }

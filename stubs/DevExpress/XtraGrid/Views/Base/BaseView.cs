@@ -1,9 +1,7 @@
 // Stand-in for DevExpress XtraGrid.Views.Base BaseView: a view of a grid control (its data, update locking, layout and print events, export of its rows).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Base CellValueChangedEventArgs: a cell whose value the user changed.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base

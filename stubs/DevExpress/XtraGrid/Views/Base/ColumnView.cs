@@ -18,7 +18,12 @@ namespace DevExpress.XtraGrid.Views.Base
     public abstract class ColumnView : BaseView
     {
         private readonly List<int> _rows = new List<int>();
-        private readonly List<object> _selected = new List<object>();
+        private readonly List<int> _display = new List<int>();
+        private readonly Dictionary<int, int> _displayIndex = new Dictionary<int, int>();
+        private readonly Dictionary<int, GroupRow> _groupRows = new Dictionary<int, GroupRow>();
+        private readonly List<GroupRow> _topGroups = new List<GroupRow>();
+        private readonly Dictionary<string, bool> _groupExpanded = new Dictionary<string, bool>();
+        private readonly HashSet<object> _selected = new HashSet<object>();
         private readonly Dictionary<string, PropertyDescriptor> _descriptors = new Dictionary<string, PropertyDescriptor>();
         private IList _list;
         private IBindingList _bindingList;
@@ -108,7 +113,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string FindFilterText => _findFilterText;
 
-        public int RowCount => _rows.Count;
+        public int RowCount => _display.Count;
 
         public int DataRowCount => _rows.Count;
 
@@ -130,7 +135,8 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 var grid = GridControl?.InnerGrid;
-                if (grid == null || value == null || !IsValidRowHandle(_focusedRowHandle))
+                var gridRow = GridRowOf(_focusedRowHandle);
+                if (grid == null || value == null || gridRow < 0)
                 {
                     return;
                 }
@@ -140,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     _syncing = true;
                     try
                     {
-                        grid.CurrentCell = grid.Rows[_focusedRowHandle].Cells[index];
+                        grid.CurrentCell = grid.Rows[gridRow].Cells[index];
                     }
                     finally
                     {
@@ -153,15 +159,19 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object DataSource => _list;
 
-        public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
+        public bool IsValidRowHandle(int rowHandle) => IsDataHandle(rowHandle) || IsGroupHandle(rowHandle);
 
-        public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
+        public bool IsDataRow(int rowHandle) => IsDataHandle(rowHandle);
 
-        public bool IsGroupRow(int rowHandle) => false;
+        public bool IsGroupRow(int rowHandle) => IsGroupHandle(rowHandle);
+
+        protected bool IsDataHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
+
+        protected bool IsGroupHandle(int rowHandle) => rowHandle < 0 && _groupRows.ContainsKey(rowHandle);
 
         public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
 
-        public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? _rows[rowHandle] : -1;
+        public int GetDataSourceRowIndex(int rowHandle) => IsDataHandle(rowHandle) ? _rows[rowHandle] : -1;
 
         public int GetRowHandle(int dataSourceIndex)
         {
@@ -169,9 +179,9 @@ namespace DevExpress.XtraGrid.Views.Base
             return index < 0 ? GridControl.InvalidRowHandle : index;
         }
 
-        public int GetVisibleRowHandle(int visibleIndex) => IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle;
+        public int GetVisibleRowHandle(int visibleIndex) => HandleAt(visibleIndex);
 
-        public int GetVisibleIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? rowHandle : -1;
+        public int GetVisibleIndex(int rowHandle) => GridRowOf(rowHandle);
 
         public int LocateByValue(string fieldName, object value)
         {
@@ -185,7 +195,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return GridControl.InvalidRowHandle;
         }
 
-        public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
+        public object GetRow(int rowHandle) => IsDataHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
 
         public object GetFocusedRow() => GetRow(_focusedRowHandle);
 
@@ -201,7 +211,12 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
-            if (!IsValidRowHandle(rowHandle) || column == null)
+            if (IsGroupHandle(rowHandle))
+            {
+                var group = _groupRows[rowHandle];
+                return ReferenceEquals(group.Column, column) ? group.Value : null;
+            }
+            if (!IsDataHandle(rowHandle) || column == null)
             {
                 return null;
             }
@@ -210,7 +225,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var e = new CustomColumnDataEventArgs(column, _rows[rowHandle], row, null, true);
                 CustomUnboundColumnData?.Invoke(this, e);
-                return e.Value;
+                return e.Value ?? GetFieldValue(row, column.FieldName);
             }
             return GetFieldValue(row, column.FieldName);
         }
@@ -223,7 +238,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            if (!IsValidRowHandle(rowHandle) || column == null)
+            if (!IsDataHandle(rowHandle) || column == null)
             {
                 return string.Empty;
             }
@@ -237,7 +252,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Writes a cell value into the row (or to the unbound column handler) and raises CellValueChanged.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
-            if (!IsValidRowHandle(rowHandle) || column == null)
+            if (!IsDataHandle(rowHandle) || column == null)
             {
                 return;
             }
@@ -275,18 +290,18 @@ namespace DevExpress.XtraGrid.Views.Base
                     result.Add(i);
                 }
             }
-            if (result.Count == 0 && !IsMultiSelect && IsValidRowHandle(_focusedRowHandle))
+            if (result.Count == 0 && !IsMultiSelect && IsDataHandle(_focusedRowHandle))
             {
                 result.Add(_focusedRowHandle);
             }
             return result.ToArray();
         }
 
-        public bool IsRowSelected(int rowHandle) => IsValidRowHandle(rowHandle) && (_selected.Contains(_list[_rows[rowHandle]]) || (!IsMultiSelect && rowHandle == _focusedRowHandle));
+        public bool IsRowSelected(int rowHandle) => IsDataHandle(rowHandle) && (_selected.Contains(_list[_rows[rowHandle]]) || (!IsMultiSelect && rowHandle == _focusedRowHandle));
 
         public void SelectRow(int rowHandle)
         {
-            if (!IsValidRowHandle(rowHandle) || IsRowSelected(rowHandle) && _selected.Contains(_list[_rows[rowHandle]]))
+            if (!IsDataHandle(rowHandle) || IsRowSelected(rowHandle) && _selected.Contains(_list[_rows[rowHandle]]))
             {
                 return;
             }
@@ -301,7 +316,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void UnselectRow(int rowHandle)
         {
-            if (!IsValidRowHandle(rowHandle) || !_selected.Remove(_list[_rows[rowHandle]]))
+            if (!IsDataHandle(rowHandle) || !_selected.Remove(_list[_rows[rowHandle]]))
             {
                 return;
             }
@@ -348,15 +363,15 @@ namespace DevExpress.XtraGrid.Views.Base
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
         }
 
-        public void MoveFirst() => FocusedRowHandle = 0;
+        public void MoveFirst() => FocusedRowHandle = HandleAt(0);
 
-        public void MoveLast() => FocusedRowHandle = _rows.Count - 1;
+        public void MoveLast() => FocusedRowHandle = HandleAt(_display.Count - 1);
 
-        public void MoveNext() => FocusedRowHandle = Math.Min(_rows.Count - 1, _focusedRowHandle + 1);
+        public void MoveNext() => MoveBy(1);
 
-        public void MovePrev() => FocusedRowHandle = Math.Max(0, _focusedRowHandle - 1);
+        public void MovePrev() => MoveBy(-1);
 
-        public void MoveBy(int delta) => FocusedRowHandle = Math.Max(0, Math.Min(_rows.Count - 1, _focusedRowHandle + delta));
+        public void MoveBy(int delta) => FocusedRowHandle = HandleAt(Math.Max(0, Math.Min(_display.Count - 1, GridRowOf(_focusedRowHandle) + delta)));
 
         public void ClearSorting()
         {
@@ -416,9 +431,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void RefreshRow(int rowHandle)
         {
-            if (IsValidRowHandle(rowHandle))
+            var gridRow = GridRowOf(rowHandle);
+            if (gridRow >= 0 && GridControl != null && gridRow < GridControl.InnerGrid.RowCount)
             {
-                GridControl?.InnerGrid.InvalidateRow(rowHandle);
+                GridControl.InnerGrid.InvalidateRow(gridRow);
             }
         }
 
@@ -431,19 +447,20 @@ namespace DevExpress.XtraGrid.Views.Base
         public void MakeRowVisible(int rowHandle, bool invalidate)
         {
             var grid = GridControl?.InnerGrid;
-            if (grid == null || !IsValidRowHandle(rowHandle) || grid.Rows.Count == 0)
+            var gridRow = GridRowOf(rowHandle);
+            if (grid == null || gridRow < 0 || gridRow >= grid.Rows.Count)
             {
                 return;
             }
             var first = grid.FirstDisplayedScrollingRowIndex;
             var count = Math.Max(1, grid.DisplayedRowCount(false));
-            if (rowHandle < first)
+            if (gridRow < first)
             {
-                grid.FirstDisplayedScrollingRowIndex = rowHandle;
+                grid.FirstDisplayedScrollingRowIndex = gridRow;
             }
-            else if (rowHandle >= first + count)
+            else if (gridRow >= first + count)
             {
-                grid.FirstDisplayedScrollingRowIndex = Math.Max(0, rowHandle - count + 1);
+                grid.FirstDisplayedScrollingRowIndex = Math.Max(0, gridRow - count + 1);
             }
         }
 
@@ -452,7 +469,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get => GridControl?.InnerGrid.FirstDisplayedScrollingRowIndex ?? 0;
             set
             {
-                if (GridControl != null && IsValidRowHandle(value))
+                if (GridControl != null && value >= 0 && value < GridControl.InnerGrid.RowCount)
                 {
                     GridControl.InnerGrid.FirstDisplayedScrollingRowIndex = value;
                 }
@@ -466,12 +483,22 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
-            var focusedRow = GetFocusedRow();
-            var hadFocus = IsValidRowHandle(_focusedRowHandle);
+            var restore = GridControl?.AllowRestoreSelectionAndFocusedRow != DevExpress.Utils.DefaultBoolean.False;
+            var focusedRow = restore ? GetFocusedRow() : null;
+            var hadFocus = IsDataHandle(_focusedRowHandle);
             var oldHandle = _focusedRowHandle;
             BindList(GridControl?.GetDataList());
             BuildRows();
-            _selected.RemoveAll(x => _list == null || !_list.Contains(x));
+            BuildGroups();
+            if (restore)
+            {
+                var present = _list == null ? new HashSet<object>() : new HashSet<object>(_list.Cast<object>());
+                _selected.RemoveWhere(x => !present.Contains(x));
+            }
+            else
+            {
+                _selected.Clear();
+            }
             ShowRows();
             var newHandle = GridControl.InvalidRowHandle;
             if (focusedRow != null)
@@ -480,7 +507,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             if (newHandle < 0 && _rows.Count > 0)
             {
-                newHandle = hadFocus ? Math.Min(oldHandle, _rows.Count - 1) : 0;
+                newHandle = _topGroups.Count > 0 ? HandleAt(0) : hadFocus ? Math.Min(oldHandle, _rows.Count - 1) : 0;
             }
             if (newHandle < 0)
             {
@@ -489,6 +516,308 @@ namespace DevExpress.XtraGrid.Views.Base
             SetFocusedRowHandle(newHandle, true);
             ShowSelection();
             RaiseLayout();
+        }
+
+        /// <summary>Whether a group row shows its rows (data rows count as expanded).</summary>
+        public bool GetRowExpanded(int rowHandle) => !IsGroupHandle(rowHandle) || IsExpanded(_groupRows[rowHandle]);
+
+        /// <summary>Expands or collapses a group row (and, if recursive, the groups inside it).</summary>
+        public void SetGroupExpanded(int rowHandle, bool expanded, bool recursive)
+        {
+            if (!IsGroupHandle(rowHandle))
+            {
+                return;
+            }
+            SetExpanded(_groupRows[rowHandle], expanded, recursive);
+            ShowGroupsChanged();
+        }
+
+        /// <summary>Expands or collapses every group row.</summary>
+        public void SetAllGroupsExpanded(bool expanded)
+        {
+            foreach (var group in _topGroups)
+            {
+                SetExpanded(group, expanded, true);
+            }
+            ShowGroupsChanged();
+        }
+
+        /// <summary>The group row holding the row, or InvalidRowHandle for top-level rows.</summary>
+        public int GetParentRowHandle(int rowHandle)
+        {
+            if (IsGroupHandle(rowHandle))
+            {
+                return _groupRows[rowHandle].Parent?.Handle ?? GridControl.InvalidRowHandle;
+            }
+            var parent = FindGroupOf(rowHandle);
+            return parent?.Handle ?? GridControl.InvalidRowHandle;
+        }
+
+        public int GetChildRowCount(int rowHandle)
+        {
+            if (!IsGroupHandle(rowHandle))
+            {
+                return 0;
+            }
+            var group = _groupRows[rowHandle];
+            return group.Children.Count > 0 ? group.Children.Count : group.LastDataHandle - group.FirstDataHandle + 1;
+        }
+
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            if (!IsGroupHandle(rowHandle) || childIndex < 0 || childIndex >= GetChildRowCount(rowHandle))
+            {
+                return GridControl.InvalidRowHandle;
+            }
+            var group = _groupRows[rowHandle];
+            return group.Children.Count > 0 ? group.Children[childIndex].Handle : group.FirstDataHandle + childIndex;
+        }
+
+        /// <summary>The value a group row groups by; for a data row, its value in the column.</summary>
+        public object GetGroupRowValue(int rowHandle, GridColumn column)
+        {
+            if (IsGroupHandle(rowHandle))
+            {
+                var group = _groupRows[rowHandle];
+                for (var g = group; g != null; g = g.Parent)
+                {
+                    if (column == null || ReferenceEquals(g.Column, column))
+                    {
+                        return g.Value;
+                    }
+                }
+                return GetRowCellValue(group.FirstDataHandle, column);
+            }
+            return GetRowCellValue(rowHandle, column);
+        }
+
+        /// <summary>The column and value of a group row and its default caption ("Column: value").</summary>
+        protected (GridColumn Column, object Value, string Text) GetGroupRowInfo(int rowHandle)
+        {
+            var group = _groupRows[rowHandle];
+            var text = group.Column.Caption + ": " + GetDisplayText(group.Column, _rows[group.FirstDataHandle], group.Value);
+            return (group.Column, group.Value, text);
+        }
+
+        /// <summary>Paints a group row; returns true when a handler painted it.</summary>
+        protected virtual bool DrawGroupRow(GraphicsCache cache, Rectangle bounds, int rowHandle, ref string text) => false;
+
+        protected int HandleAt(int gridRow) => gridRow >= 0 && gridRow < _display.Count ? _display[gridRow] : GridControl.InvalidRowHandle;
+
+        protected int GridRowOf(int rowHandle) => _displayIndex.TryGetValue(rowHandle, out var index) ? index : -1;
+
+        /// <summary>Whether groups start expanded.</summary>
+        protected virtual bool AutoExpandGroups => false;
+
+        private void BuildGroups()
+        {
+            _groupRows.Clear();
+            _topGroups.Clear();
+            var groupColumns = Columns.Where(x => x.GroupIndex >= 0).OrderBy(x => x.GroupIndex).ToList();
+            if (groupColumns.Count > 0 && _rows.Count > 0)
+            {
+                var next = -1;
+                _topGroups.AddRange(BuildGroupLevel(groupColumns, 0, 0, _rows.Count - 1, null, string.Empty, ref next));
+            }
+            BuildDisplay();
+        }
+
+        private List<GroupRow> BuildGroupLevel(List<GridColumn> columns, int level, int first, int last, GroupRow parent, string parentKey, ref int nextHandle)
+        {
+            var result = new List<GroupRow>();
+            var column = columns[level];
+            var start = first;
+            while (start <= last)
+            {
+                var value = GetRowCellValue(start, column);
+                var end = start;
+                while (end + 1 <= last && CompareValues(GetRowCellValue(end + 1, column), value) == 0)
+                {
+                    end++;
+                }
+                var group = new GroupRow
+                {
+                    Handle = nextHandle--,
+                    Level = level,
+                    Column = column,
+                    Value = value,
+                    Parent = parent,
+                    FirstDataHandle = start,
+                    LastDataHandle = end,
+                    Key = parentKey + "\u0001" + column.FieldName + "=" + Convert.ToString(value)
+                };
+                _groupRows[group.Handle] = group;
+                if (level + 1 < columns.Count)
+                {
+                    group.Children.AddRange(BuildGroupLevel(columns, level + 1, start, end, group, group.Key, ref nextHandle));
+                }
+                result.Add(group);
+                start = end + 1;
+            }
+            return result;
+        }
+
+        private void BuildDisplay()
+        {
+            _display.Clear();
+            _displayIndex.Clear();
+            if (_topGroups.Count == 0)
+            {
+                for (var i = 0; i < _rows.Count; i++)
+                {
+                    _display.Add(i);
+                }
+            }
+            else
+            {
+                AddToDisplay(_topGroups);
+            }
+            for (var i = 0; i < _display.Count; i++)
+            {
+                _displayIndex[_display[i]] = i;
+            }
+        }
+
+        private void AddToDisplay(List<GroupRow> groups)
+        {
+            foreach (var group in groups)
+            {
+                _display.Add(group.Handle);
+                if (!IsExpanded(group))
+                {
+                    continue;
+                }
+                if (group.Children.Count > 0)
+                {
+                    AddToDisplay(group.Children);
+                }
+                else
+                {
+                    for (var handle = group.FirstDataHandle; handle <= group.LastDataHandle; handle++)
+                    {
+                        _display.Add(handle);
+                    }
+                }
+            }
+        }
+
+        private bool IsExpanded(GroupRow group) => _groupExpanded.TryGetValue(group.Key, out var expanded) ? expanded : AutoExpandGroups;
+
+        private void SetExpanded(GroupRow group, bool expanded, bool recursive)
+        {
+            _groupExpanded[group.Key] = expanded;
+            if (recursive)
+            {
+                foreach (var child in group.Children)
+                {
+                    SetExpanded(child, expanded, true);
+                }
+            }
+        }
+
+        private GroupRow FindGroupOf(int dataHandle)
+        {
+            GroupRow found = null;
+            var groups = _topGroups;
+            while (groups.Count > 0)
+            {
+                var group = groups.FirstOrDefault(x => dataHandle >= x.FirstDataHandle && dataHandle <= x.LastDataHandle);
+                if (group == null)
+                {
+                    break;
+                }
+                found = group;
+                groups = group.Children;
+            }
+            return found;
+        }
+
+        private void ExpandParentGroups(int dataHandle)
+        {
+            for (var group = FindGroupOf(dataHandle); group != null; group = group.Parent)
+            {
+                _groupExpanded[group.Key] = true;
+            }
+            BuildDisplay();
+            ShowRows();
+        }
+
+        private void ShowGroupsChanged()
+        {
+            var focused = _focusedRowHandle;
+            BuildDisplay();
+            ShowRows();
+            if (GridRowOf(focused) < 0)
+            {
+                for (var group = IsGroupHandle(focused) ? _groupRows[focused] : FindGroupOf(focused); group != null; group = group.Parent)
+                {
+                    if (GridRowOf(group.Handle) >= 0)
+                    {
+                        focused = group.Handle;
+                        break;
+                    }
+                }
+            }
+            SetFocusedRowHandle(GridRowOf(focused) >= 0 ? focused : HandleAt(0), true);
+            ShowSelection();
+        }
+
+        private void OnRowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            var handle = HandleAt(e.RowIndex);
+            if (!IsGroupHandle(handle))
+            {
+                return;
+            }
+            var grid = (DataGridView)sender;
+            var bounds = new Rectangle(e.RowBounds.X, e.RowBounds.Y, Math.Max(grid.DisplayRectangle.Width, e.RowBounds.Width), e.RowBounds.Height);
+            var info = GetGroupRowInfo(handle);
+            var text = info.Text;
+            var cache = new GraphicsCache(e.Graphics);
+            if (!DrawGroupRow(cache, bounds, handle, ref text))
+            {
+                var selected = (e.State & DataGridViewElementStates.Selected) != 0 || handle == _focusedRowHandle;
+                using (var brush = new SolidBrush(selected ? SystemColors.Highlight : SystemColors.ControlLight))
+                {
+                    e.Graphics.FillRectangle(brush, bounds);
+                }
+                var group = _groupRows[handle];
+                var indent = group.Level * 16 + 4;
+                var glyph = new Rectangle(bounds.X + indent, bounds.Y + (bounds.Height - 9) / 2, 9, 9);
+                e.Graphics.FillRectangle(SystemBrushes.Window, glyph);
+                e.Graphics.DrawRectangle(SystemPens.ControlDark, glyph);
+                var middle = glyph.Y + 4;
+                e.Graphics.DrawLine(SystemPens.ControlText, glyph.X + 2, middle, glyph.Right - 2, middle);
+                if (!IsExpanded(group))
+                {
+                    e.Graphics.DrawLine(SystemPens.ControlText, glyph.X + 4, glyph.Y + 2, glyph.X + 4, glyph.Bottom - 2);
+                }
+                var textBounds = new Rectangle(glyph.Right + 6, bounds.Y, Math.Max(0, bounds.Width - glyph.Right - 6), bounds.Height);
+                TextRenderer.DrawText(e.Graphics, text, grid.Font, textBounds, selected ? SystemColors.HighlightText : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>A group row: the rows (by handle range) that share a value of a group column.</summary>
+        protected class GroupRow
+        {
+            public int Handle { get; set; }
+
+            public int Level { get; set; }
+
+            public GridColumn Column { get; set; }
+
+            public object Value { get; set; }
+
+            public GroupRow Parent { get; set; }
+
+            public int FirstDataHandle { get; set; }
+
+            public int LastDataHandle { get; set; }
+
+            public string Key { get; set; }
+
+            public List<GroupRow> Children { get; } = new List<GroupRow>();
         }
 
         internal Type GetColumnType(GridColumn column)
@@ -570,6 +899,8 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.GotFocus += OnGridGotFocus;
             grid.LostFocus += OnGridLostFocus;
             grid.CellBeginEdit += OnCellBeginEdit;
+            grid.DataError += OnGridDataError;
+            grid.RowPrePaint += OnRowPrePaint;
             _columnsDirty = true;
             ApplyOptions();
             RefreshData();
@@ -600,6 +931,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.GotFocus -= OnGridGotFocus;
                 grid.LostFocus -= OnGridLostFocus;
                 grid.CellBeginEdit -= OnCellBeginEdit;
+                grid.DataError -= OnGridDataError;
+                grid.RowPrePaint -= OnRowPrePaint;
             }
             BindList(null);
             base.Detach();
@@ -967,9 +1300,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     RebuildGridColumns(grid);
                 }
-                if (grid.RowCount != _rows.Count)
+                var count = grid.Columns.Count == 0 ? 0 : _display.Count;
+                if (grid.RowCount != count)
                 {
-                    grid.RowCount = _rows.Count;
+                    grid.RowCount = count;
                 }
                 grid.Invalidate();
             }
@@ -1015,7 +1349,12 @@ namespace DevExpress.XtraGrid.Views.Base
         private void SetFocusedRowHandle(int rowHandle, bool moveGrid)
         {
             var grid = GridControl?.InnerGrid;
-            if (moveGrid && grid != null && IsValidRowHandle(rowHandle) && grid.Columns.Count > 0 && rowHandle < grid.RowCount)
+            if (moveGrid && IsDataHandle(rowHandle) && GridRowOf(rowHandle) < 0)
+            {
+                ExpandParentGroups(rowHandle);
+            }
+            var targetRow = GridRowOf(rowHandle);
+            if (moveGrid && grid != null && targetRow >= 0 && grid.Columns.Count > 0 && targetRow < grid.RowCount)
             {
                 _syncing = true;
                 try
@@ -1025,7 +1364,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     {
                         columnIndex = 0;
                     }
-                    grid.CurrentCell = grid.Rows[rowHandle].Cells[columnIndex];
+                    grid.CurrentCell = grid.Rows[targetRow].Cells[columnIndex];
                 }
                 catch (InvalidOperationException)
                 {
@@ -1035,7 +1374,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     _syncing = false;
                 }
             }
-            else if (moveGrid && grid != null && !IsValidRowHandle(rowHandle) && grid.CurrentCell != null)
+            else if (moveGrid && grid != null && targetRow < 0 && grid.CurrentCell != null)
             {
                 _syncing = true;
                 try
@@ -1059,7 +1398,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsMultiSelect)
             {
                 _selected.Clear();
-                if (IsValidRowHandle(rowHandle))
+                if (IsDataHandle(rowHandle))
                 {
                     _selected.Add(_list[_rows[rowHandle]]);
                 }
@@ -1074,17 +1413,19 @@ namespace DevExpress.XtraGrid.Views.Base
         private void ShowSelection()
         {
             var grid = GridControl?.InnerGrid;
-            if (grid == null || grid.RowCount != _rows.Count)
+            if (grid == null || grid.RowCount != _display.Count)
             {
                 return;
             }
             _syncing = true;
             try
             {
-                for (var i = 0; i < _rows.Count; i++)
+                for (var i = 0; i < _display.Count; i++)
                 {
-                    var selected = _selected.Contains(_list[_rows[i]]);
-                    if (grid.Rows.SharedRow(i).Selected != selected || selected)
+                    var handle = _display[i];
+                    var selected = IsDataHandle(handle) && _selected.Contains(_list[_rows[handle]]);
+                    var shown = (grid.Rows.GetRowState(i) & DataGridViewElementStates.Selected) != 0;
+                    if (shown != selected)
                     {
                         grid.Rows[i].Selected = selected;
                     }
@@ -1099,11 +1440,17 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             var grid = (DataGridView)sender;
-            if (!IsValidRowHandle(e.RowIndex) || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            var handle = HandleAt(e.RowIndex);
+            if (IsGroupHandle(handle))
+            {
+                e.Value = grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn ? (object)false : string.Empty;
+                return;
+            }
+            if (!IsDataHandle(handle) || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
             {
                 return;
             }
-            var value = GetRowCellValue(e.RowIndex, column);
+            var value = GetRowCellValue(handle, column);
             if (grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
             {
                 var check = column.ColumnEdit as RepositoryItemCheckEdit;
@@ -1112,14 +1459,15 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             else
             {
-                e.Value = GetDisplayText(column, _rows[e.RowIndex], value);
+                e.Value = GetDisplayText(column, _rows[handle], value);
             }
         }
 
         private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             var grid = (DataGridView)sender;
-            if (!IsValidRowHandle(e.RowIndex) || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            var handle = HandleAt(e.RowIndex);
+            if (!IsDataHandle(handle) || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
             {
                 return;
             }
@@ -1129,8 +1477,22 @@ namespace DevExpress.XtraGrid.Views.Base
                 var state = value is CheckState s ? s : value is bool b && b ? CheckState.Checked : CheckState.Unchecked;
                 value = check.ValueFromCheckState(state);
             }
-            SetRowCellValue(e.RowIndex, column, value);
+            else if (column.ColumnEdit is RepositoryItemLookUpEditBase lookUp)
+            {
+                value = lookUp.GetKeyValueByDisplayText(Convert.ToString(value));
+            }
+            try
+            {
+                SetRowCellValue(handle, column, value);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException || ex is NotSupportedException || ex is ArgumentException)
+            {
+                // A typed value that does not convert to the field's type is dropped; the cell shows the old value again.
+                RefreshRow(handle);
+            }
         }
+
+        private void OnGridDataError(object sender, DataGridViewDataErrorEventArgs e) => e.ThrowException = false;
 
         private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
@@ -1142,17 +1504,19 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             var grid = (DataGridView)sender;
-            if (!IsValidRowHandle(e.RowIndex) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            var handle = HandleAt(e.RowIndex);
+            if (!IsDataHandle(handle) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
             {
                 return;
             }
-            FormatCell(e.RowIndex, column, e.CellStyle);
+            FormatCell(handle, column, e.CellStyle);
         }
 
         private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             var grid = (DataGridView)sender;
-            if (CustomDrawCell == null || !IsValidRowHandle(e.RowIndex) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            var handle = HandleAt(e.RowIndex);
+            if (CustomDrawCell == null || !IsDataHandle(handle) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
             {
                 return;
             }
@@ -1160,7 +1524,7 @@ namespace DevExpress.XtraGrid.Views.Base
             appearance.BackColor = e.CellStyle.BackColor;
             appearance.ForeColor = e.CellStyle.ForeColor;
             appearance.Font = e.CellStyle.Font;
-            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, e.RowIndex, column, GetRowCellValue(e.RowIndex, column), Convert.ToString(e.FormattedValue), () => e.Paint(e.ClipBounds, DataGridViewPaintParts.All));
+            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, handle, column, GetRowCellValue(handle, column), Convert.ToString(e.FormattedValue), () => e.Paint(e.ClipBounds, DataGridViewPaintParts.All));
             CustomDrawCell(this, args);
             e.Handled = args.Handled;
         }
@@ -1175,9 +1539,10 @@ namespace DevExpress.XtraGrid.Views.Base
             _selected.Clear();
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                if (IsValidRowHandle(row.Index))
+                var handle = HandleAt(row.Index);
+                if (IsDataHandle(handle))
                 {
-                    _selected.Add(_list[_rows[row.Index]]);
+                    _selected.Add(_list[_rows[handle]]);
                 }
             }
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
@@ -1190,7 +1555,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             var grid = (DataGridView)sender;
-            var handle = grid.CurrentCell == null ? GridControl.InvalidRowHandle : grid.CurrentCell.RowIndex;
+            var handle = grid.CurrentCell == null ? GridControl.InvalidRowHandle : HandleAt(grid.CurrentCell.RowIndex);
             SetFocusedRowHandle(IsValidRowHandle(handle) ? handle : GridControl.InvalidRowHandle, false);
         }
 
@@ -1253,14 +1618,24 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex >= 0)
+            var handle = HandleAt(e.RowIndex);
+            if (IsGroupHandle(handle) && e.Button == MouseButtons.Left && e.ColumnIndex == 0 && e.X < 20)
             {
-                OnRowClick(e.RowIndex, e);
+                SetGroupExpanded(handle, !GetRowExpanded(handle), false);
+            }
+            if (IsValidRowHandle(handle))
+            {
+                OnRowClick(handle, e);
             }
         }
 
         private void OnCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
+            var handle = HandleAt(e.RowIndex);
+            if (IsGroupHandle(handle) && e.Button == MouseButtons.Left)
+            {
+                SetGroupExpanded(handle, !GetRowExpanded(handle), false);
+            }
             if (e.RowIndex >= 0)
             {
                 RaiseDoubleClick(e);
@@ -1273,7 +1648,15 @@ namespace DevExpress.XtraGrid.Views.Base
             RaiseClick(e);
         }
 
-        private void OnGridKeyDown(object sender, KeyEventArgs e) => RaiseKeyDown(e);
+        private void OnGridKeyDown(object sender, KeyEventArgs e)
+        {
+            RaiseKeyDown(e);
+            if (!e.Handled && IsGroupHandle(_focusedRowHandle) && (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right || e.KeyCode == Keys.Enter))
+            {
+                SetGroupExpanded(_focusedRowHandle, e.KeyCode == Keys.Right || e.KeyCode == Keys.Enter && !GetRowExpanded(_focusedRowHandle), false);
+                e.Handled = true;
+            }
+        }
 
         private void OnGridKeyUp(object sender, KeyEventArgs e) => RaiseKeyUp(e);
 

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Base CustomColumnSortEventArgs: two rows to compare by a column; a handler sets Result and Handled.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;

@@ -1,10 +1,6 @@
 // Stand-in for DevExpress XtraGrid.Views.Base CustomDrawEventArgs: what a custom draw handler paints on (graphics, bounds, appearance); Handled stops the default painting, DefaultDraw runs it.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;

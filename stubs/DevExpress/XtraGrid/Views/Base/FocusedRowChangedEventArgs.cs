@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Base FocusedRowChangedEventArgs: the previously and newly focused row handles.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid.Views.Base
 {

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraGrid.Views.Base RowCellCustomDrawEventArgs: a cell being painted (row, column, value, text).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Columns;

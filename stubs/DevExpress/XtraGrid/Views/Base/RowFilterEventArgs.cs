@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Base RowFilterEventArgs: a data source row a handler may hide or show (set Visible and Handled).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid.Views.Base
 {

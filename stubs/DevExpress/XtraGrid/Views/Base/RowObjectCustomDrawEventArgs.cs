@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraGrid.Views.Base RowObjectCustomDrawEventArgs: a row-level element (such as a group row) being painted, with its view info.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid GridOptionsCustomization: what the user may change in a grid view's layout (sort, move, size, group, filter).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {

@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid GridOptionsFind: find panel settings of a grid view.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid.Views.Grid

@@ -1,15 +1,10 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid GridOptionsSelection: selection settings of a grid view (multi-select, focus highlighting).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
+using DevExpress.Utils.Controls;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public class GridOptionsSelection
+    public class GridOptionsSelection : BaseOptions
     {
         internal event EventHandler Changed;
 
@@ -33,19 +28,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool UseIndicatorForSelection { get; set; } = true;
 
-        public void Assign(GridOptionsSelection options)
+        public override void Assign(BaseOptions options)
         {
-            if (options == null)
-            {
-                return;
-            }
-            _multiSelect = options._multiSelect;
-            MultiSelectMode = options.MultiSelectMode;
-            EnableAppearanceFocusedCell = options.EnableAppearanceFocusedCell;
-            EnableAppearanceFocusedRow = options.EnableAppearanceFocusedRow;
-            EnableAppearanceHideSelection = options.EnableAppearanceHideSelection;
-            InvertSelection = options.InvertSelection;
-            UseIndicatorForSelection = options.UseIndicatorForSelection;
+            base.Assign(options);
             Changed?.Invoke(this, EventArgs.Empty);
         }
     }

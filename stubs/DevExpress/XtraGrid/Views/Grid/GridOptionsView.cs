@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid GridOptionsView: display settings of a grid view (headers, indicator, lines, auto width...).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraGrid.Views.Grid

@@ -1,12 +1,10 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid GridView: the table view of a grid control: its options and appearances applied to the DataGridView, row and cell style events, row clicks, context menus, hit tests and best fit.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Menu;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors.Controls;
@@ -96,38 +94,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool IsSizingState => false;
 
-        public void ExpandAllGroups()
-        {
-        }
+        public void ExpandAllGroups() => SetAllGroupsExpanded(true);
 
-        public void CollapseAllGroups()
-        {
-        }
+        public void CollapseAllGroups() => SetAllGroupsExpanded(false);
 
-        public void ExpandGroupRow(int rowHandle)
-        {
-        }
+        public void ExpandGroupRow(int rowHandle) => SetGroupExpanded(rowHandle, true, false);
 
-        public void ExpandGroupRow(int rowHandle, bool expanded, bool recursive)
-        {
-        }
+        public void ExpandGroupRow(int rowHandle, bool expanded, bool recursive) => SetGroupExpanded(rowHandle, expanded, recursive);
 
-        public void CollapseGroupRow(int rowHandle)
-        {
-        }
+        public void CollapseGroupRow(int rowHandle) => SetGroupExpanded(rowHandle, false, false);
 
-        public bool GetRowExpanded(int rowHandle) => true;
+        public void SetRowExpanded(int rowHandle, bool expanded) => SetGroupExpanded(rowHandle, expanded, false);
 
-        /// <summary>The value that groups the row by the column (the row's own value; the view draws no separate group rows).</summary>
-        public object GetGroupRowValue(int rowHandle, GridColumn column) => GetRowCellValue(rowHandle, column);
-
-        public object GetGroupRowValue(int rowHandle) => GetGroupRowValue(rowHandle, Columns.Where(x => x.GroupIndex >= 0).OrderBy(x => x.GroupIndex).FirstOrDefault());
-
-        public int GetParentRowHandle(int rowHandle) => GridControl.InvalidRowHandle;
-
-        public int GetChildRowCount(int rowHandle) => 0;
-
-        public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
+        public object GetGroupRowValue(int rowHandle) => GetGroupRowValue(rowHandle, null);
 
         public GridViewInfo GetViewInfo() => new GridViewInfo(this);
 
@@ -141,12 +120,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             var hit = grid.HitTest(point.X, point.Y);
             var column = hit.ColumnIndex >= 0 ? grid.Columns[hit.ColumnIndex].Tag as GridColumn : null;
+            var handle = HandleAt(hit.RowIndex);
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.Cell:
-                    return new GridHitInfo(GridHitTest.RowCell, hit.RowIndex, column, point);
+                    return new GridHitInfo(IsGroupRow(handle) ? GridHitTest.Row : GridHitTest.RowCell, handle, IsGroupRow(handle) ? null : column, point);
                 case DataGridViewHitTestType.RowHeader:
-                    return new GridHitInfo(GridHitTest.RowIndicator, hit.RowIndex, null, point);
+                    return new GridHitInfo(GridHitTest.RowIndicator, handle, null, point);
                 case DataGridViewHitTestType.ColumnHeader:
                     return new GridHitInfo(GridHitTest.Column, GridControl.InvalidRowHandle, column, point);
                 case DataGridViewHitTestType.VerticalScrollBar:
@@ -172,6 +152,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void BestFitColumns(bool onlyVisibleRows) => BestFitColumns();
 
         protected override bool IsMultiSelect => OptionsSelection.MultiSelect;
+
+        protected override bool AutoExpandGroups => OptionsBehavior.AutoExpandAllGroups;
+
+        /// <summary>Raises CustomDrawGroupRow; a handler may change the group text or paint the row itself.</summary>
+        protected override bool DrawGroupRow(GraphicsCache cache, Rectangle bounds, int rowHandle, ref string text)
+        {
+            if (CustomDrawGroupRow == null)
+            {
+                return false;
+            }
+            var group = GetGroupRowInfo(rowHandle);
+            var info = new GridGroupRowInfo(rowHandle, bounds, group.Column, group.Value, text) { GroupExpanded = GetRowExpanded(rowHandle) };
+            var args = new RowObjectCustomDrawEventArgs(cache, bounds, Appearance.GroupRow, rowHandle, info, null);
+            CustomDrawGroupRow(this, args);
+            text = info.GroupText;
+            return args.Handled;
+        }
 
         protected override bool IsEditable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
 
@@ -279,7 +276,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected override void OnRightClick(Point location)
         {
             var hit = CalcHitInfo(location);
-            var menuType = hit.InColumn ? GridMenuType.Column : hit.InRow ? GridMenuType.Row : GridMenuType.User;
+            var menuType = hit.InColumn ? GridMenuType.Column : hit.InGroupRow ? GridMenuType.Group : hit.InRow ? GridMenuType.Row : GridMenuType.User;
             if (hit.InRow && IsValidRowHandle(hit.RowHandle) && !IsRowSelected(hit.RowHandle))
             {
                 FocusedRowHandle = hit.RowHandle;

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid GridViewAppearances: the appearances of a grid view's parts (rows, focused/selected rows, headers, empty space...).
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraGrid.Views.Grid

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid PopupMenuShowingEventArgs: a context menu about to open in a grid view; a handler fills or replaces Menu, or clears Allow.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 

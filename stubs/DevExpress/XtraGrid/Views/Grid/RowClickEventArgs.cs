@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid RowClickEventArgs: the row clicked and the mouse details.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid.Views.Grid

@@ -1,10 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid RowStyleEventArgs: lets a handler set the appearance of a row (HighPriority wins over selection colours).
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 

@@ -1,9 +1,5 @@
 // Stand-in for DevExpress XtraRichEdit.API.Native Document: the text of a rich edit control with its caret, selection and searches.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;

@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraRichEdit.API.Native DocumentPosition: a character position in a document.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraRichEdit.API.Native
 {

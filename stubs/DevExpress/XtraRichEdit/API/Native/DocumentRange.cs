@@ -1,11 +1,4 @@
 // Stand-in for DevExpress XtraRichEdit.API.Native DocumentRange: a range of characters (start and end position) in a document.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraRichEdit.API.Native
 {

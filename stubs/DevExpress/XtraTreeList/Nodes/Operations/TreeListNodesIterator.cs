@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraTreeList.Nodes.Operations TreeListNodesIterator: runs an operation on every node of a tree list (or of a node list), parents before children.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList.Nodes.Operations
 {

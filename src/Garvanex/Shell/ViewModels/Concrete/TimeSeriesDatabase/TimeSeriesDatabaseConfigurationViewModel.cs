@@ -2,11 +2,13 @@ using System;
 using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Core.ViewModels.Concrete.DbSchema;
+using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase;
 using VMSTimeSeriesDatabases.Serialization;
 
 namespace Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase
 {
+    using Garvanex.Shell.Views.DetailViews;
+
     /// <summary>
     /// Page for editing the data schema. The schema lives in the parent's DbConfig, not on the
     /// resource.

@@ -5,9 +5,12 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
 using Csc.Resources;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase;
 
 namespace Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase
 {
+    using Garvanex.Shell.Views.DetailViews;
+
     /// <summary>
     /// Page for the general settings. Title and IsEnabled are written to the resource, and the
     /// interval and retention go to the parent's DbConfig.

@@ -3,9 +3,12 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using VMSTimeSeriesDatabases.Serialization;
+using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase;
 
 namespace Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase
 {
+    using Garvanex.Shell.Views.DetailViews;
+
     /// <summary>
     /// Raw JSON page. Only ConfigJson is written back, and ClientConfigJson is display-only.
     /// </summary>

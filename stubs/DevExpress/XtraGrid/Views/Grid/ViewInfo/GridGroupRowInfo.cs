@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridGroupRowInfo: a group row shown on screen (its column and caption text).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
@@ -26,5 +20,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public string GroupText { get; set; }
 
         public bool GroupExpanded { get; set; } = true;
+
+        public override bool IsGroupRow => true;
     }
 }

@@ -1,11 +1,6 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridHitInfo: what is under a point of a grid view (row handle, column, part).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
@@ -36,9 +31,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public bool InColumnPanel => HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnEdge;
 
-        public bool InGroupRow => false;
+        public bool InGroupRow => InRow && RowHandle < 0 && RowHandle != GridControl.InvalidRowHandle;
 
-        public bool InDataRow => InRow;
+        public bool InDataRow => InRow && RowHandle >= 0;
 
         public bool IsValid => HitTest != GridHitTest.None;
     }

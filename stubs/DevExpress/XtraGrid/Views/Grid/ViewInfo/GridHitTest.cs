@@ -1,10 +1,4 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridHitTest: the part of a grid view under a point.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo

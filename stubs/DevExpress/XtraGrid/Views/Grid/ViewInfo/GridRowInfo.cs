@@ -1,11 +1,5 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridRowInfo: a row shown on screen (handle and bounds).
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
@@ -23,6 +17,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public Rectangle TotalBounds => Bounds;
 
-        public bool IsGroupRow => false;
+        public virtual bool IsGroupRow => false;
     }
 }

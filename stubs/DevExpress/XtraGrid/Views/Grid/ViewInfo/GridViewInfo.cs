@@ -1,11 +1,8 @@
 // Stand-in for DevExpress XtraGrid.Views.Grid.ViewInfo GridViewInfo: the rows a grid view shows on screen and the height it needs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
@@ -35,7 +32,17 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 var count = grid.DisplayedRowCount(true);
                 for (var i = first; i < Math.Min(grid.RowCount, first + count); i++)
                 {
-                    result.Add(new GridRowInfo(i, grid.GetRowDisplayRectangle(i, false)));
+                    var handle = _view.GetVisibleRowHandle(i);
+                    var bounds = grid.GetRowDisplayRectangle(i, false);
+                    if (_view.IsGroupRow(handle))
+                    {
+                        var column = _view.Columns.Where(x => x.GroupIndex >= 0).OrderBy(x => x.GroupIndex).FirstOrDefault();
+                        result.Add(new GridGroupRowInfo(handle, bounds, column, _view.GetGroupRowValue(handle, null), Convert.ToString(_view.GetGroupRowValue(handle, null))));
+                    }
+                    else
+                    {
+                        result.Add(new GridRowInfo(handle, bounds));
+                    }
                 }
                 return result;
             }

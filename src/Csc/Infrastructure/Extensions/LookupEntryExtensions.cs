@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Csc.Infrastructure.Utililities;
+
+namespace Csc.Infrastructure.Extensions
+{
+    public static class LookupEntryExtensions
+    {
+        /// <summary>
+        /// Lookup entries of the items, the text of each given by the formatter (or ToString).
+        /// </summary>
+        public static List<LookupEntry<T>> ToLookupEntryList<T>(this IEnumerable<T> items, ICustomFormatter entryDisplayFormatter = null)
+        {
+            return items.Select(x => new LookupEntry<T>(x, x.FormatWith(entryDisplayFormatter))).ToList();
+        }
+
+        /// <summary>
+        /// Lookup entries with the key and the text chosen from each item.
+        /// </summary>
+        public static List<LookupEntry<TKey>> ToLookupEntryList<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key, Func<T, string> text,
+            ICustomFormatter entryDisplayFormatter = null)
+        {
+            return items.Select(x => new LookupEntry<TKey>(key(x), text != null ? text(x) : key(x).FormatWith(entryDisplayFormatter))).ToList();
+        }
+
+        public static List<LookupEntry<TKey>> ToLookupEntryList<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key, ICustomFormatter entryDisplayFormatter)
+        {
+            return items.Select(x => new LookupEntry<TKey>(key(x), key(x).FormatWith(entryDisplayFormatter))).ToList();
+        }
+    }
+}

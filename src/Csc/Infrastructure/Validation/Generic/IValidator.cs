@@ -1,0 +1,10 @@
+namespace Csc.Infrastructure.Validation.Generic
+{
+    /// <summary>
+    /// Checks an item against a set of rules (all of them, or those of one property).
+    /// </summary>
+    public interface IValidator
+    {
+        ValidationResult Validate(object item, string propertyName = null);
+    }
+}

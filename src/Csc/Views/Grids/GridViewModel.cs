@@ -1,0 +1,41 @@
+using System;
+
+namespace Csc.Views.Grids
+{
+    /// <summary>
+    /// Grid rows that are validated as a whole: <see cref="IsValid"/> is what
+    /// <see cref="GetIsValid"/> answers (by default, true), read again on each
+    /// <see cref="BaseGridViewModel{T}.Update"/>; <see cref="IsValidChanged"/> tells when it changes.
+    /// </summary>
+    public class GridViewModel<T> : BaseGridViewModel<T>
+    {
+        private bool _isValid = true;
+
+        public event EventHandler IsValidChanged;
+
+        public bool IsValid
+        {
+            get { return _isValid; }
+        }
+
+        public override void Update()
+        {
+            var isValid = GetIsValid();
+            if (isValid != _isValid)
+            {
+                _isValid = isValid;
+                OnPropertyChanged(nameof(IsValid));
+                IsValidChanged?.Invoke(this, EventArgs.Empty);
+            }
+            base.Update();
+        }
+
+        /// <summary>
+        /// Whether the rows are valid; derived models check their rows.
+        /// </summary>
+        protected virtual bool GetIsValid()
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Garvanex.Controls.Controls;
+using Garvanex.Controls.Grids.CustomTreeList;
+
+namespace Csc.Views.Grids
+{
+    /// <summary>
+    /// Base of the views that show their model as a tree: owns the tree (<c>_tree</c>), which fills
+    /// the view.
+    /// </summary>
+    public class TreeListViewBase : CscXtraView
+    {
+        protected CscTreeList2 _tree;
+
+        public TreeListViewBase()
+        {
+            _tree = new CscTreeList2 { Name = "_tree", Dock = DockStyle.Fill };
+            Controls.Add(_tree);
+        }
+
+        /// <summary>
+        /// Whether the tree's nodes expand as they are loaded.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool AutoExpand
+        {
+            get { return _tree.AutoExpand; }
+            set { _tree.AutoExpand = value; }
+        }
+    }
+}

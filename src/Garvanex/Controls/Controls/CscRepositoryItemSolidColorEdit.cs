@@ -1,0 +1,9 @@
+namespace Garvanex.Controls.Controls
+{
+    /// <summary>
+    /// Colour cell editor without transparency.
+    /// </summary>
+    public class CscRepositoryItemSolidColorEdit : CscRepositoryItemColorEdit
+    {
+    }
+}

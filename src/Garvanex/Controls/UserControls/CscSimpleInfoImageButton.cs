@@ -1,0 +1,11 @@
+using Garvanex.Controls.Controls;
+
+namespace Garvanex.Controls.UserControls
+{
+    /// <summary>
+    /// An information icon that can be clicked (to show details).
+    /// </summary>
+    public class CscSimpleInfoImageButton : CscIconButton
+    {
+    }
+}

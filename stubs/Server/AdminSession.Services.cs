@@ -1,0 +1,194 @@
+// Stand-in for the video management server's AdminSession services beyond reading and saving: capabilities and the
+// calls that would reach devices or other systems. The stand-in contacts nothing: such calls answer from its own
+// state (no device, port or external system is reachable from it).
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace CentralServer
+{
+    public partial class AdminSession
+    {
+        public enum ServerCapability
+        {
+            Analytics,
+            OpenVca,
+        }
+
+        /// <summary>
+        /// The optional server parts and their versions; the stand-in has none of them.
+        /// </summary>
+        public Dictionary<ServerCapability, int> GetServerCapabilityVersions()
+        {
+            ThrowIfClosed();
+            return new Dictionary<ServerCapability, int>();
+        }
+
+        /// <summary>
+        /// Sends a JSON command to a channel's device; 0 and the device's JSON answer on success. The stand-in
+        /// reaches no device: ObjectNotFound for an unknown channel, else ServerNotAvailable.
+        /// </summary>
+        public int ExecuteDeviceChannelCommand(int channelId, string commandJson, out string responseJson)
+        {
+            ThrowIfClosed();
+            responseJson = null;
+            return _server.GetObject<DeviceChannel>(channelId) == null
+                ? unchecked((int)ServerErrorCode.ObjectNotFound)
+                : unchecked((int)ServerErrorCode.ServerNotAvailable);
+        }
+
+        /// <summary>
+        /// Sends a JSON command to a device; as <see cref="ExecuteDeviceChannelCommand"/>.
+        /// </summary>
+        public int ExecuteDeviceCommand(int deviceId, string commandJson, out string responseJson)
+        {
+            ThrowIfClosed();
+            responseJson = null;
+            return _server.GetObject<Device>(deviceId) == null
+                ? unchecked((int)ServerErrorCode.ObjectNotFound)
+                : unchecked((int)ServerErrorCode.ServerNotAvailable);
+        }
+
+        /// <summary>
+        /// Tests the connection to an OPC server: 0 when it answers. The stand-in reaches none.
+        /// </summary>
+        public int TestOpcClient(int opcClientId)
+        {
+            ThrowIfClosed();
+            return _server.GetObject<OpcClientConfig>(opcClientId) == null
+                ? unchecked((int)ServerErrorCode.ObjectNotFound)
+                : unchecked((int)ServerErrorCode.ServerNotAvailable);
+        }
+
+        /// <summary>
+        /// The serial ports of the server's computer; the stand-in has none.
+        /// </summary>
+        public List<string> GetComPortList()
+        {
+            ThrowIfClosed();
+            return new List<string>();
+        }
+
+        /// <summary>
+        /// The events an access control system offers for an item; the stand-in is connected to none.
+        /// </summary>
+        public List<AccessControlEventRaw> GetAccessControlEvents(int accessControlId, ResourceType type)
+        {
+            ThrowIfClosed();
+            return new List<AccessControlEventRaw>();
+        }
+
+        /// <summary>
+        /// The state of the servers (all, or those in the filter) and, with them, of their channels, as the
+        /// stand-in knows it: a server is up since its session began; a channel's video is lost, since no device is
+        /// reached.
+        /// </summary>
+        public List<ServerStatus> GetServerStatuses(List<IResource> serverFilter = null, ServerStatusRequestFlags serverStatusRequestFlags = ServerStatusRequestFlags.None)
+        {
+            ThrowIfClosed();
+            var ids = serverFilter?.Where(x => x != null).Select(x => x.Id).ToList();
+            var channels = _server.GetObjects<DeviceChannel>();
+            var list = new List<ServerStatus>();
+            foreach (var server in _server.GetObjects<Server>())
+            {
+                if (ids != null && ids.Count > 0 && !ids.Contains(server.Id))
+                {
+                    continue;
+                }
+
+                var status = new ServerStatus
+                {
+                    ResourceId = server.Id,
+                    ConnectionTime = StartTime,
+                    StatusTime = DateTime.Now
+                };
+                foreach (var channel in channels.Where(x => x.ServerId == server.Id))
+                {
+                    status.ChannelStatuses.Add(new ChannelStatus
+                    {
+                        ResourceId = channel.Id,
+                        IsVideoLost = true
+                    });
+                }
+
+                list.Add(status);
+            }
+
+            return list;
+        }
+
+        /// <summary>
+        /// The logged-in sessions of the server.
+        /// </summary>
+        public List<UserSessionStatus> GetUserSessionStatus()
+        {
+            ThrowIfClosed();
+            return _server.GetUserSessionStatuses();
+        }
+
+        /// <summary>
+        /// The server runs on this computer (in the console's own process).
+        /// </summary>
+        public bool IsConnectedToLocalServer()
+        {
+            ThrowIfClosed();
+            return true;
+        }
+
+        /// <summary>
+        /// The enabled channels, counted by the licence they need.
+        /// </summary>
+        public Dictionary<ModelLicenses, int> GetActiveChannelCount()
+        {
+            ThrowIfClosed();
+            return new Dictionary<ModelLicenses, int>
+            {
+                { ModelLicenses.BasicMultichannel, _server.GetObjects<DeviceChannel>().Count(x => x.IsEnabled) }
+            };
+        }
+
+        /// <summary>
+        /// The PTZ tours of a channel's camera; the stand-in reaches no camera, so there are none.
+        /// </summary>
+        public List<PtzTour> GetPTZTours(DeviceChannel channel)
+        {
+            ThrowIfClosed();
+            return new List<PtzTour>();
+        }
+
+        /// <summary>
+        /// Sends a test mail through a mail server. The stand-in sends no mail: ObjectNotFound for an unknown
+        /// mail server, else ServerNotAvailable with a text saying so.
+        /// </summary>
+        public TestMailServerResult TestMailServer(TestMailServerRequest request)
+        {
+            ThrowIfClosed();
+            if (request == null || _server.GetObject<MailServer>(request.MailServerId) == null)
+            {
+                return new TestMailServerResult { Error = unchecked((int)ServerErrorCode.ObjectNotFound), ErrorText = CSException.GetErrorMessage(ServerErrorCode.ObjectNotFound) };
+            }
+
+            return new TestMailServerResult { Error = unchecked((int)ServerErrorCode.ServerNotAvailable), ErrorText = "This server sends no mail." };
+        }
+
+        public List<Counter> GetCounters()
+        {
+            ThrowIfClosed();
+            return _server.GetObjects<Counter>();
+        }
+
+        /// <summary>
+        /// Runs an event-action rule as if its event had come. The stand-in runs no actions; an unknown rule is
+        /// refused with ObjectNotFound.
+        /// </summary>
+        public void TestEventByRelationId(int relationId)
+        {
+            ThrowIfClosed();
+            if (_server.GetObject<EventActionRule>(relationId) == null)
+            {
+                throw new CSException(ServerErrorCode.ObjectNotFound);
+            }
+        }
+    }
+}

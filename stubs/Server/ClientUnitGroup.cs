@@ -1,0 +1,9 @@
+// Stand-in for the video management server's ClientUnitGroup configuration object, with the members the console uses.
+
+namespace CentralServer
+{
+    public class ClientUnitGroup : Resource
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.ClientUnitGroup;
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in for the video management server's CounterReportConfig data, with the members the console uses.
+
+using System;
+using System.Collections.Generic;
+
+namespace CentralServer
+{
+    public class CounterReportConfig
+    {
+        public string ChartType { get; set; }
+
+        public List<Counter> Counters { get; set; } = new List<Counter>();
+
+        public string FileType { get; set; }
+
+        public TimeSpan FilterFromTime { get; set; }
+
+        public TimeSpan FilterToTime { get; set; }
+
+        public int FilterWeekDays { get; set; }
+
+        public int GroupingInterval { get; set; }
+
+        public string PieGroupType { get; set; }
+
+        public bool ShowLabels { get; set; }
+
+        public bool SumCounters { get; set; }
+
+        public string ValueType { get; set; }
+    }
+}

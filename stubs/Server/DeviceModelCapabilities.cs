@@ -1,0 +1,62 @@
+// Stand-in for the video management server's DeviceModelCapabilities values, with the members the console uses.
+
+using System;
+
+namespace CentralServer
+{
+    [Flags]
+    public enum DeviceModelCapabilities
+    {
+        IpProperty = 1 << 0,
+        IsEdge = 1 << 1,
+        HasConnectionDetails = 1 << 2,
+        CommunicationCapable = 1 << 3,
+        EdgeStreamCapable = 1 << 4,
+        TcpServerConnection = 1 << 5,
+        Addressable = 1 << 6,
+        Replication = 1 << 7,
+        Video = 1 << 8,
+        LayoutView = 1 << 9,
+        AudioCapture = 1 << 10,
+        FileBasedReplication = 1 << 11,
+        OwnerChannelEnabled = 1 << 12,
+        Http = 1 << 13,
+        DMC_MotionDetectCSG = 1 << 14,
+        Configurable = 1 << 15,
+        Monitored = 1 << 16,
+        Outgoing = 1 << 17,
+        EdgeStreaming = 1 << 18,
+        IsReplicationDevice = 1 << 19,
+        NoRecording = 1 << 20,
+        NoTime = 1 << 21,
+        NoDewarp = 1 << 22,
+        System = 1 << 23,
+        NoDriver = 1 << 24,
+        BuiltIn = 1 << 25,
+        Web = 1 << 26,
+        NewConfig = 1 << 27,
+        Network = 1 << 28,
+        UriBasedCommandsSupported = 1 << 29,
+        DiskRecording = 1 << 30,
+        IsControlStation = 1 << 31,
+        IsLoggerStation = 1 << 32,
+        NetworkDevice = 1 << 33,
+        Attached = 1 << 34,
+        OEM = 1 << 35,
+        None = 0,
+        IsNetwork = 1 << 36,
+        Channel = 1 << 37,
+        Condition = 1 << 38,
+        CentralServer = 1 << 39,
+        Camera = 1 << 40,
+        Microphone = 1 << 41,
+        MotionDetectorHardware = 1 << 42,
+        LocalRecording = 1 << 43,
+        CloudConnector = 1 << 44,
+        EdgeRecording = 1 << 45,
+        MotionDetectorEmbedded = 1 << 46,
+        Encoder = 1 << 47,
+        ContainDevice = 1 << 48,
+        ConfigurableChannel = 1 << 49,
+    }
+}

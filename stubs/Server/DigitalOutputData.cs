@@ -1,0 +1,15 @@
+// Stand-in for the video management server's DigitalOutputData data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class DigitalOutputData
+    {
+        public int Id { get; set; }
+
+        public string ModeId { get; set; }
+
+        public string ModeTitle { get; set; }
+
+        public string Title { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the video management server's DigitalOutputDef data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class DigitalOutputDef
+    {
+        public int Id { get; set; }
+
+        public string Modes { get; set; }
+
+        public string Title { get; set; }
+    }
+}

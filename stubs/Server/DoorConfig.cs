@@ -1,0 +1,17 @@
+// Stand-in for the video management server's DoorConfig configuration object, with the members the console uses.
+
+namespace CentralServer
+{
+    public class DoorConfig : Resource
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.DoorConfig;
+
+        protected override ResourceType DefaultType => ResourceType.DoorConfig;
+
+        public int AccessControlId { get; set; }
+
+        public int ChannelId { get; set; }
+
+        public int SystemId { get; set; }
+    }
+}

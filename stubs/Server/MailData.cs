@@ -1,0 +1,33 @@
+// Stand-in for the video management server's MailData data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class MailData
+    {
+        public string AttachmentTitle { get; set; }
+
+        public MailAttacmentModes AttacmentMode { get; set; }
+
+        public string Body { get; set; }
+
+        public int Flags { get; set; }
+
+        public uint OverlayBackground { get; set; }
+
+        public string OverlayFont { get; set; }
+
+        public int OverlayFontSize { get; set; }
+
+        public uint OverlayForeground { get; set; }
+
+        public string OverlayPosition { get; set; }
+
+        public uint OverlayShadow { get; set; }
+
+        public string OverlayText { get; set; }
+
+        public string Subject { get; set; }
+
+        public string To { get; set; }
+    }
+}

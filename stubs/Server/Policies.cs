@@ -1,0 +1,9 @@
+// Stand-in for the video management server's Policies object, with the members the console uses.
+
+namespace CentralServer
+{
+    public partial class Policies : CSObject
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.Policies;
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the video management server's PosDataParser data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class PosDataParser
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the video management server's PosOverlayConfig data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class PosOverlayConfig
+    {
+        public string ArgbColor { get; set; }
+
+        public int LineCount { get; set; }
+
+        public int LineTimeout { get; set; }
+
+        public string Rect { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the video management server's SecurityAction data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class SecurityAction
+    {
+        public string Type { get; set; }
+
+        public int Flags { get; set; }
+
+        public string Params { get; set; }
+
+        public string Title { get; set; }
+
+        public string Token { get; set; }
+    }
+}

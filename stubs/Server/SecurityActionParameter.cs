@@ -1,0 +1,15 @@
+// Stand-in for the video management server's SecurityActionParameter data, with the members the console uses.
+
+namespace CentralServer
+{
+    public class SecurityActionParameter
+    {
+        public int Flags { get; set; }
+
+        public string Title { get; set; }
+
+        public string Token { get; set; }
+
+        public string Type { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the video management server's SecurityOutputConfig configuration object, with the members the console uses.
+
+namespace CentralServer
+{
+    public class SecurityOutputConfig : Resource
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.SecurityOutputConfig;
+
+        protected override ResourceType DefaultType => ResourceType.SecurityOutputConfig;
+
+        public int AccessControlId { get; set; }
+
+        public int ChannelId { get; set; }
+
+        public int SystemId { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the video management server's SecurityZoneConfig configuration object, with the members the console uses.
+
+namespace CentralServer
+{
+    public class SecurityZoneConfig : Resource
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.SecurityZoneConfig;
+
+        protected override ResourceType DefaultType => ResourceType.SecurityZoneConfig;
+
+        public int AccessControlId { get; set; }
+
+        public int ChannelId { get; set; }
+
+        public int SystemId { get; set; }
+    }
+}

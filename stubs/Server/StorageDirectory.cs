@@ -1,0 +1,29 @@
+// Stand-in for the video management server's StorageDirectory object, with the members the console uses.
+
+namespace CentralServer
+{
+    public class StorageDirectory : CSObject
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.StorageDirectory;
+
+        public EncryptionCipher EncryptionCipher { get; set; }
+
+        public bool IsEncryptionEnabled { get; set; }
+
+        public int Password { get; set; }
+
+        public string Path { get; set; }
+
+        public int PriorityIndex { get; set; }
+
+        public double QuotaSpace { get; set; }
+
+        public int ServerId { get; set; }
+
+        public int StorageId { get; set; }
+
+        public string UserName { get; set; }
+
+        public StorageDirectoryWritingMode WritingMode { get; set; }
+    }
+}

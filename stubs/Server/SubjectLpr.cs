@@ -1,0 +1,19 @@
+// Stand-in for the video management server's SubjectLpr configuration object, with the members the console uses.
+
+using System;
+
+namespace CentralServer
+{
+    public class SubjectLpr : Resource
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.SubjectLpr;
+
+        public string ArgbColor { get; set; }
+
+        public int Flags { get; set; }
+
+        public string Guid { get; set; }
+
+        public string Pattern { get; set; }
+    }
+}

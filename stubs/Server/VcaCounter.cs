@@ -1,0 +1,15 @@
+// Stand-in for the video management server's VcaCounter configuration object, with the members the console uses.
+
+namespace CentralServer
+{
+    public class VcaCounter : Resource
+    {
+        public override CSObjectTypes ObjectType => CSObjectTypes.VcaCounter;
+
+        protected override ResourceType DefaultType => ResourceType.VcaCounter;
+
+        public string VcaCounterName { get; set; }
+
+        public int VcaCounterToken { get; set; }
+    }
+}
