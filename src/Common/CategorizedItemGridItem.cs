@@ -1,6 +1,7 @@
 using System;
 using Csc.Infrastructure.Validation;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Common
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Common
 {

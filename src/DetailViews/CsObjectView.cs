@@ -31,6 +31,9 @@ using Csc.Views;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.LookAndFeel;
+using Csc.Data;
+using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views.DetailViews.VideoOverlays;
 
 
 namespace Garvanex.Shell.Views.DetailViews

@@ -3,6 +3,8 @@ using Garvanex.Shell.Views.DetailViews.Folder;
 using Csc.Views;
 using Csc.Views.ObjectViews;
 using System.Windows.Forms;
+using Csc.Data;
+using Garvanex.Shell.Views.DetailViews;
 
 namespace Garvanex.Shell.Views.ObjectViews
 {

@@ -33,6 +33,7 @@ using DevExpress.XtraPrinting;
 using System.Text;
 using System.Globalization;
 using Csc.Infrastructure.Tools.Formatters;
+using Csc.Data;
 using IContainer = System.ComponentModel.IContainer;
 using Action = System.Action;
 

@@ -1,5 +1,6 @@
 using CentralServer;
 using Garvanex.Shell.Data;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews
 {

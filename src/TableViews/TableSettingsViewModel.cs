@@ -4,6 +4,7 @@ using Garvanex.Shell.Properties;
 using Csc.Views;
 using System.ComponentModel;
 using Garvanex.Controls;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews {
 

@@ -190,5 +190,20 @@ namespace CentralServer
                 throw new CSException(ServerErrorCode.ObjectNotFound);
             }
         }
+
+        /// <summary>
+        /// What a channel's device offers (inputs, outputs, counters, metadata…). The stand-in reaches no device, so
+        /// a known channel offers nothing; an unknown channel is refused with ObjectNotFound.
+        /// </summary>
+        public ChannelConfigurationDefinitions GetChannelConfigurationDefinitions(int channelId, ChannelConfigurationDefinitions.DefinitionFlags flags)
+        {
+            ThrowIfClosed();
+            if (_server.GetObject<DeviceChannel>(channelId) == null)
+            {
+                throw new CSException(ServerErrorCode.ObjectNotFound);
+            }
+
+            return new ChannelConfigurationDefinitions();
+        }
     }
 }

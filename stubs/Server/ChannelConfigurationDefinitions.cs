@@ -1,11 +1,29 @@
 // Stand-in for the video management server's ChannelConfigurationDefinitions data, with the members the console uses.
 
+using System;
 using System.Collections.Generic;
 
 namespace CentralServer
 {
     public class ChannelConfigurationDefinitions
     {
+        [Flags]
+        public enum DefinitionFlags
+        {
+            None = 0,
+            BasicMetadata = 1 << 0,
+            RetentionPolicies = 1 << 1,
+            RecordingConfiguration = 1 << 2,
+            NtpServers = 1 << 3,
+            TimezoneHandling = 1 << 4,
+            RecordingModes = 1 << 5,
+            RecordingDaysToKeep = 1 << 6,
+            VcaCounters = 1 << 7,
+            Actions = 1 << 8,
+            VcaRule = 1 << 9,
+            Onvif = 1 << 10,
+        }
+
         public string AudioInputs { get; set; }
 
         public string DigitalInputs { get; set; }

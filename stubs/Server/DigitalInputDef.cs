@@ -1,12 +1,14 @@
 // Stand-in for the video management server's DigitalInputDef data, with the members the console uses.
 
+using System.Collections.Generic;
+
 namespace CentralServer
 {
     public class DigitalInputDef
     {
-        public int Id { get; set; }
+        public string Id { get; set; }
 
-        public string Modes { get; set; }
+        public List<DigitalInputMode> Modes { get; set; } = new List<DigitalInputMode>();
 
         public string Title { get; set; }
     }

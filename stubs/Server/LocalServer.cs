@@ -298,7 +298,7 @@ namespace CentralServer
                 var added = new HashSet<int>();
                 if (request.Resources.Count == 0)
                 {
-                    foreach (var item in _objects.Values.Where(x => types.Contains(x.ObjectType)).OrderBy(x => x.Id))
+                    foreach (var item in _objects.Values.Where(x => Matches(x, types)).OrderBy(x => x.Id))
                     {
                         Add(result, item, added);
                     }
@@ -314,7 +314,7 @@ namespace CentralServer
                     }
 
                     Add(result, stored, added);
-                    foreach (var item in _objects.Values.Where(x => types.Contains(x.ObjectType) && IsAttachedTo(x, stored.Id)).OrderBy(x => x.Id))
+                    foreach (var item in _objects.Values.Where(x => Matches(x, types) && IsAttachedTo(x, stored.Id)).OrderBy(x => x.Id))
                     {
                         Add(result, item, added);
                     }
@@ -498,6 +498,21 @@ namespace CentralServer
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The object is of a requested type; the resource list types ask for every resource.
+        /// </summary>
+        private static bool Matches(CSObject item, HashSet<CSObjectTypes> types)
+        {
+            if (types.Contains(item.ObjectType))
+            {
+                return true;
+            }
+
+            return item is IResource
+                   && (types.Contains(CSObjectTypes.Resource) || types.Contains(CSObjectTypes.Resources)
+                       || types.Contains(CSObjectTypes.RESOURCE_LIST) || types.Contains(CSObjectTypes.RESOURCE_LIST_FLAT));
         }
 
         /// <summary>

@@ -155,6 +155,29 @@ namespace CentralServer
             return unchecked((int)ServerErrorCode.AccessDenied);
         }
 
+        /// <summary>
+        /// The .NET Framework versions of the server's computer. The server runs in the console's process, so it has
+        /// the framework the process runs on (this build targets 4.8).
+        /// </summary>
+        public NetVersionData GetNetVersions()
+        {
+            ThrowIfClosed();
+            var data = new NetVersionData();
+            // the process names its target framework when its configuration does; this build runs on 4.x only for 4.8
+            var target = AppDomain.CurrentDomain.SetupInformation.TargetFrameworkName;
+            var marker = "Version=v";
+            var index = target?.IndexOf(marker, StringComparison.Ordinal) ?? -1;
+            var has48 = index >= 0
+                ? System.Version.TryParse(target.Substring(index + marker.Length), out var version) && version >= new System.Version(4, 8)
+                : Environment.Version.Major >= 4;
+            if (has48)
+            {
+                data.InstalledVersions.Add(NetVersionData.Version.NET_4_8_0);
+            }
+
+            return data;
+        }
+
         public void Close()
         {
             _closed = true;

@@ -110,6 +110,42 @@ namespace Garvanex.Shell.Tests.Infrastructure
             Assert.Equal("<size=+3>x</size>", Csc.Infrastructure.Tools.DxHtmlTools.Size("x", 3, Csc.Infrastructure.Tools.DxHtmlTools.SizeKind.Em));
         }
 
+        private enum Switch
+        {
+            [Csc.Infrastructure.CommandLine.CommandArgument(Argument = "/firstrun")]
+            FirstRun,
+            Other
+        }
+
+        [Fact]
+        public void ArgumentParserFindsTheValueOfAnArgument()
+        {
+            var parser = new Csc.Infrastructure.CommandLine.ArgumentParser<Switch>();
+
+            Assert.Equal(Switch.FirstRun, parser.GetArgument("/FirstRun"));
+            Assert.Null(parser.GetArgument("/other"));
+        }
+
+        [System.Flags]
+        private enum Rights
+        {
+            [System.ComponentModel.Description("Read access")]
+            Read = 1,
+            Write = 2,
+            Delete = 4
+        }
+
+        [Fact]
+        public void EnumsShowTheirDisplayNamesAndFlagsAreTested()
+        {
+            Assert.Equal("Read access", Csc.Infrastructure.Utililities.Controls.UiTextExtensions.GetEnumDisplayName(Rights.Read));
+            Assert.Equal("Read access, Write", Csc.Infrastructure.Utililities.Controls.UiTextExtensions.GetEnumDisplayName(Rights.Read | Rights.Write));
+            Assert.True(Csc.Infrastructure.Extensions.EnumExtensions.HasAnyFlag(Rights.Read | Rights.Delete, Rights.Write | Rights.Delete));
+            Assert.False(Csc.Infrastructure.Extensions.EnumExtensions.HasAnyFlag(Rights.Read, Rights.Write));
+            Assert.Equal(1, new[] { 5, 7, 9 }.IndexOfFirst(x => x > 5));
+            Assert.Equal("d", new Dictionary<string, string>().GetValueOrDefault("k", "d"));
+        }
+
         [Fact]
         public void HelpersParseEnteredText()
         {

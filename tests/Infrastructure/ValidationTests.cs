@@ -33,6 +33,8 @@ namespace Garvanex.Shell.Tests.Infrastructure
             Assert.Equal("Title is empty", ((IDataErrorInfo)server)[nameof(Server.Title)]);
 
             server.Title = "main";
+            server.UpdateState();
+            Assert.Null(server.LastValidationResult.GetError(nameof(Server.Title)));
             Assert.True(server.Validate());
             Assert.Empty(server.LastValidationResult.ValidationErrors);
         }

@@ -11,6 +11,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
 using Csc.Views.BulkEdit;
+using Utils = Garvanex.Shell.Views.Common.Utils;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device
 {

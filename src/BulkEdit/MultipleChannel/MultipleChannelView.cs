@@ -20,6 +20,7 @@ using Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration;
 using Garvanex.Shell.Views.DetailViews;
 using Csc.Views;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel;
 

@@ -4,6 +4,7 @@ using Garvanex.Shell.Helpers;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Common.ExternalDatabases
 {

@@ -10,6 +10,7 @@ using Garvanex.Controls.Controls;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Common.Folders
 {

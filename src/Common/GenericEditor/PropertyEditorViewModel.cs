@@ -4,6 +4,7 @@ using System.Linq;
 using Garvanex.Controls.NavBar;
 using Garvanex.Shell.Helpers;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Common.GenericEditor
 {

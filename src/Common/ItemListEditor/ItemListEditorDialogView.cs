@@ -7,6 +7,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Helpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Common.ItemListEditor
 {

@@ -3,6 +3,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItems;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
 {

@@ -11,6 +11,7 @@ using Garvanex.Shell.Properties;
 using Csc.Infrastructure.Bindings;
 using Csc.Views;
 using CentralServer;
+using Csc.Data;
 
 #endregion
 

@@ -3,7 +3,7 @@ using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Csc.Data;
 using Csc.Data.Localization;
-using Globals;
+using static Garvanex.Shell.Globals;
 using Garvanex.Globalization;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;

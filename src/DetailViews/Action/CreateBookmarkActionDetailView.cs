@@ -22,6 +22,7 @@ using Garvanex.Shell.Properties;
 using DevExpress.Utils.Win;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Csc.Data;
 using TextEdit = DevExpress.XtraEditors.TextEdit;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

@@ -7,6 +7,7 @@ using Garvanex.Shell.Properties;
 using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Views.Common;
 using Csc.D2D;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.AuthNotification
 {

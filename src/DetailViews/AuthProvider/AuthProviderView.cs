@@ -2,6 +2,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.UI.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.AuthProvider;
 

@@ -1,6 +1,7 @@
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using System.Windows.Forms;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig {
     /// <summary>

@@ -2,10 +2,11 @@ using Garvanex.Shell.Properties;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
-  public class ChannelView : Garvanex.Shell.CsObjectView
+  public class ChannelView : Garvanex.Shell.Views.DetailViews.CsObjectView
   {
     private System.ComponentModel.IContainer components;
 

@@ -6,6 +6,8 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Properties;
 using DevExpress.Utils;
+using Csc.Data;
+using Garvanex.Shell.Views.DetailViews.Channel.Editors;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

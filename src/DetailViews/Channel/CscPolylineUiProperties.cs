@@ -5,6 +5,8 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Properties;
+using Csc.Data;
+using Garvanex.Shell.Views.DetailViews.Channel.Editors;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

@@ -7,6 +7,7 @@ using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Views.Services.Dialog;
 using Csc.Properties;
 using DevExpress.XtraNavBar;
+using Garvanex.Shell.ViewModels;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

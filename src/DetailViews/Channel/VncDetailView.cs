@@ -7,6 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
     using DevExpress.XtraEditors;
     using Garvanex.Controls.UserControls;
+    using Garvanex.Shell.ViewModels;
 
     /// <summary>
     /// Represents the detail view for the VNC channel.

@@ -3,6 +3,7 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Csc.Views;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Garvanex.Shell.Properties;
 using Csc.Infrastructure.Validation;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Counter {
 	/// <summary>

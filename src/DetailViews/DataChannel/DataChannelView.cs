@@ -3,6 +3,7 @@ using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Csc.Views;
+using Csc.Data;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.DataChannel

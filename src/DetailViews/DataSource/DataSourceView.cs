@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Csc.Views;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSource {
 	/// <summary>

@@ -2,6 +2,7 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Controls;
 using Csc.Views;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 {

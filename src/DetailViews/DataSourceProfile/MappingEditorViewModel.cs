@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;
 using Csc.Views;
+using Csc.Data;
 using ItemsTable = Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items.ItemsTable;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile

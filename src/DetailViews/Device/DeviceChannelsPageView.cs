@@ -23,6 +23,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Controls.CustomDateTime;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Device
 {

@@ -4,6 +4,7 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using CentralServer;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
 {

@@ -3,6 +3,7 @@
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 #endregion
 

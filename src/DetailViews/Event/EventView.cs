@@ -6,6 +6,7 @@ using Csc.Resources.Graphics;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

@@ -3,7 +3,7 @@ using Csc.Data.Localization;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Globals = Garvanex.Shell.Helpers.Globals;
+using Globals = Garvanex.Shell.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

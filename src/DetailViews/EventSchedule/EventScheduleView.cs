@@ -1,5 +1,6 @@
 using CentralServer;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 {

@@ -3,6 +3,7 @@ using Garvanex.Shell.Helpers;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Bindings;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
 {

@@ -9,6 +9,7 @@ using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.Resource;
 using Csc.Views;
 using DevExpress.XtraVerticalGrid.Rows;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService
 {

@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalServiceGroup {
 	/// <seealso cref="ExternalServiceGroupDetailView"/>
 	/// <seealso cref="ExternalServiceGroupDetailViewModel"/>
 	/// <seealso cref="ExternalServiceGroupViewModel"/>
-	public partial class ExternalServiceGroupView : Views.CsObjectView {
+	public partial class ExternalServiceGroupView : Views.DetailViews.CsObjectView {
 		public ExternalServiceGroupView() {
 			InitializeComponent();
 			// The Details page gets a fresh detail view model each time. Its detail view is

@@ -6,6 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.GenericGroup
 	using Garvanex.Shell.Helpers;
 	using Garvanex.Shell.Views.DetailViews.Shared.GroupDetail;
 	using Csc.Views;
+	using Csc.Data;
 
 	public class GenericGroupView<T> : CsObjectView where T : class, IResource, new()
 	{

@@ -6,6 +6,7 @@ using Garvanex.Shell.Properties;
 using Csc.Views;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap
 {

@@ -4,6 +4,7 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.GlobalEvent
 {

@@ -6,6 +6,7 @@ using Garvanex.Shell.Properties;
 using Csc.Views;
 using CentralServer;
 using CentralServer.GsmModem;
+using Csc.Data;
 
 #endregion
 

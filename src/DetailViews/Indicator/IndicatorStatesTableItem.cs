@@ -3,6 +3,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
 using Csc.Views.Grids;
 using Csc.Infrastructure.Utililities;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator
 {

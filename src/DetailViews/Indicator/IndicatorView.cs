@@ -5,6 +5,7 @@ using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Core.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator
 {

@@ -17,6 +17,7 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
     using Garvanex.Shell.Properties;
 
     using SharpDX;
+    using Viewport = Csc.D2D.LayoutTemplate.Viewport;
 
     public class LayoutTemplateDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
     {

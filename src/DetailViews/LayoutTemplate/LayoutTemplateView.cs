@@ -7,6 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
     using Garvanex.Shell.Helpers;
     using Garvanex.Shell.Properties;
     using Csc.Views;
+    using Csc.Data;
 
     public class LayoutTemplateView : CsObjectView
     {

@@ -11,6 +11,7 @@ using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews.Map;
 using Garvanex.Shell.Views.Dialogs.BitmapEditDialog;
 using Csc.Views;
+using Csc.Data;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Map

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Garvanex.Shell.Helpers;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.ModbusClient
 {

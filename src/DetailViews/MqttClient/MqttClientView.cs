@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 
 using Garvanex.Shell.Views.Common;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.MqttClient
 {

@@ -5,6 +5,7 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews;
+using Csc.Data;
 
 
 namespace Garvanex.Shell.Views.DetailViews.OnvifServer

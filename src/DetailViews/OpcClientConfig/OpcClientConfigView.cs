@@ -10,6 +10,7 @@ using Garvanex.Controls.Dialogs;
 using Garvanex.Shell.Forms.Dependencies;
 using Csc.Infrastructure.Exceptions;
 using Garvanex.Shell.Views.Dialogs;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
 {

@@ -3,6 +3,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewInfos;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 {

@@ -5,6 +5,7 @@ using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 {

@@ -4,6 +4,7 @@ using CentralServer;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 using Image = System.Drawing.Image;
 using Resources = Garvanex.Shell.Properties.Resources;
 

@@ -3,6 +3,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using System.Drawing;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Report
 {

@@ -4,6 +4,7 @@ using CentralServer;
 using Csc.Views;
 using Garvanex.Shell.Helpers;
 using Csc.Resources;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 {

@@ -1,6 +1,7 @@
 namespace Garvanex.Shell.Views.DetailViews.SecurityOutputConfig
 {
     using Garvanex.Shell.Helpers;
+    using Csc.Data;
 
     public class SecurityOutputConfigView : CsObjectView
     {

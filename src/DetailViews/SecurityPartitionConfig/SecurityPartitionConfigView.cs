@@ -1,8 +1,9 @@
 using System.ComponentModel;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
 {
-    public class SecurityPartitionConfigView : Garvanex.Shell.Views.CsObjectView
+    public class SecurityPartitionConfigView : Garvanex.Shell.Views.DetailViews.CsObjectView
     {
         private IContainer components;
 
@@ -13,10 +14,10 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
             // The same view model instance backs this view and every details page it generates.
             var viewModel = new SecurityPartitionConfigViewModel();
 
-            ViewInfos.Add(Garvanex.Shell.Views.PageViewType.Details, new Garvanex.Shell.Views.ViewInfo()
+            ViewInfos.Add(Garvanex.Shell.Views.DetailViews.PageViewType.Details, new Garvanex.Shell.Views.DetailViews.ViewInfo()
             {
                 Text = Shell.Properties.Resources.Caption_Details,
-                Image = Helpers.ImageHelper.GetImage16(Csc.ImageType.Details),
+                Image = Helpers.ImageHelper.GetImage16(Csc.Data.ImageType.Details),
                 ViewGenerator = vm =>
                 {
                     // A new page is built each time the generator runs. Its margin is cleared so

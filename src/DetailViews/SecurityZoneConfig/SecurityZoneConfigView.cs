@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using CentralServer;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 {

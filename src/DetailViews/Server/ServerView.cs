@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

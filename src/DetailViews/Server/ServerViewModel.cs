@@ -15,7 +15,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Vms;
 using Feature = Csc.Data.Feature;
-using Globals = Csc.Infrastructure.Bindings.Globals;
 using Resources = Garvanex.Shell.Properties.Resources;
 using ServerHelpers = Garvanex.Shell.Helpers.ServerHelpers;
 

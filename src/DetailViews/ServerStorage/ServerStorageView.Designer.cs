@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 using CscViewInfo = Garvanex.Shell.ViewInfo;
 
 namespace Garvanex.Shell.Views.DetailViews.ServerStorage

@@ -2,6 +2,7 @@ using CentralServer;
 using Garvanex.Shell.Views.DetailViews.Server;
 using Csc.Views.Grids;
 using Csc.Infrastructure.Validation.Generic;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Storage
 {

@@ -1,6 +1,7 @@
 namespace Garvanex.Shell.Views.DetailViews.Tag
 {
     using System.ComponentModel;
+    using Csc.Data;
 
     partial class TagView
     {

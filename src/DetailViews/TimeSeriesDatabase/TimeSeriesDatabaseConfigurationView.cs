@@ -1,6 +1,7 @@
 using System;
 using Garvanex.Controls.Helpers;
 using Csc.Views;
+using Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 {

@@ -1,3 +1,6 @@
+using Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase;
+using Csc.Data;
+
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 {
     public class TimeSeriesDatabaseView : CsObjectView
@@ -9,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
             ViewInfos.Add(PageViewType.Details, new ViewInfo
           {
             Text = Properties.Resources.Caption_Details,
-            Image = Shell.Helpers.ImageHelper.GetImage16(Shell.Helpers.ImageType.Activity),
+            Image = Shell.Helpers.ImageHelper.GetImage16(Csc.Data.ImageType.Activity),
             ViewGenerator = vm => new Csc.Views.ViewWrapper()
             {
               View = new TimeSeriesDatabaseDetailView() { ViewModel = vm },
@@ -21,7 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
             ViewInfos.Add(PageViewType.TimeSeriesDatabaseConfiguration, new ViewInfo
             {
                 Text = Properties.Resources.Caption_Database,
-                Image = Shell.Helpers.ImageHelper.GetImage16(Shell.Helpers.ImageType.Edit),
+                Image = Shell.Helpers.ImageHelper.GetImage16(Csc.Data.ImageType.Edit),
                 ViewGenerator = vm => new Csc.Views.ViewWrapper()
                 {
                     View = new TimeSeriesDatabaseConfigurationView() { ViewModel = vm },
@@ -33,7 +36,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
             ViewInfos.Add(PageViewType.TimeSeriesDatabaseTempConfiguration, new ViewInfo
             {
               Text = Properties.Resources.Caption_Database,
-              Image = Shell.Helpers.ImageHelper.GetImage16(Shell.Helpers.ImageType.Activity),
+              Image = Shell.Helpers.ImageHelper.GetImage16(Csc.Data.ImageType.Activity),
               ViewGenerator = vm => new Csc.Views.ViewWrapper()
               {
                 View = new TimeSeriesDatabaseTempView() { ViewModel = vm },

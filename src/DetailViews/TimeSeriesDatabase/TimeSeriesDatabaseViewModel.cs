@@ -33,13 +33,13 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 
         public VMSTimeSeriesDatabases.Serialization.ClientConfig ClientConfig { get; set; }
 
-        protected override void BeginSave(CentralServer.TimeSeriesDatabase resource, Csc.Infrastructure.Bindings.UpdateRequest request)
+        protected override void BeginSave(CentralServer.TimeSeriesDatabase resource, DetailViews.UpdateRequest request)
         {
             DbConfig = new VMSTimeSeriesDatabases.Serialization.DbConfig() { MaximumDaysToKeep = 366 };
             ClientConfig = new ClientConfig() { DataSchema = DbConfig.DbSchema?.ToDataSchema() };
         }
 
-        protected override void FinalizeSave(CentralServer.TimeSeriesDatabase resource, Csc.Infrastructure.Bindings.UpdateRequest updateRequest)
+        protected override void FinalizeSave(CentralServer.TimeSeriesDatabase resource, DetailViews.UpdateRequest updateRequest)
         {
             // The schema is upgraded before serializing so the stored config carries the upgraded
             // form; a missing config or schema skips the upgrade.

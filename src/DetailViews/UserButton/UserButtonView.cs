@@ -5,6 +5,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Views;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.UserButton
 {

@@ -14,7 +14,7 @@ using Garvanex.Shell.Views.Helpers;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Globals = Garvanex.Shell.Session.Globals;
+using Globals = Garvanex.Shell.Globals;
 using SessionData = Garvanex.Shell.Session.Session;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar

@@ -19,6 +19,7 @@ using Garvanex.Shell.Views.DetailViews.UserTaskViews;
 using VMSTimeSeriesDatabases.Serialization.DataContracts;
 using Csc.Views;
 using Garvanex.Shell.Views.DialogViews.UserTask;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar
 {

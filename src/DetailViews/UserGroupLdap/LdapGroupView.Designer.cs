@@ -1,9 +1,10 @@
 using Garvanex.Shell.Core;
 using Garvanex.Shell.Helpers;
-using CscViewInfo = Garvanex.Shell.ViewInfo;
+using CscViewInfo = Garvanex.Shell.Views.DetailViews.ViewInfo;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
 using System.Windows.Forms;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 {

@@ -5,6 +5,7 @@ using Csc.Infrastructure.Mvvm;
 using Garvanex.Shell.Classes;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Base;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Variable
 {

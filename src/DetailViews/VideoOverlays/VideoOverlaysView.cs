@@ -7,6 +7,7 @@ using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.DetailViews.Channel;
 
 namespace Garvanex.Shell.Views.DetailViews.VideoOverlays
 {

@@ -18,6 +18,7 @@ using Csc.Infrastructure.Annotations;
 using SharpDX;
 using Garvanex.Shell.Properties;
 using Csc.Data;
+using VideoWallData = Csc.D2D.VideoWall.VideoWallData;
 
 namespace Garvanex.Shell.Views.DetailViews.VideoWall
 {

@@ -8,6 +8,7 @@ using Garvanex.Shell.Properties;
 using Csc.Views;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using Csc.Data;
 
 #endregion
 

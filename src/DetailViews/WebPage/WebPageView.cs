@@ -4,6 +4,9 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;
+using Csc.Data;
+using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views.DetailViews.Channel;
 
 namespace Garvanex.Shell.Views.DetailViews.WebPage
 {

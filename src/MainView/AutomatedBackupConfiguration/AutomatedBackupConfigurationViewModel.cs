@@ -8,6 +8,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Reports;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
 {

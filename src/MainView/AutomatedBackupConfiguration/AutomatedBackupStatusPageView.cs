@@ -4,6 +4,7 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Properties;
 using Csc.Infrastructure.Utililities;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
 {

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.MainView.CloudConnector
 {

@@ -6,6 +6,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.MainView.CyberSecurity
 {

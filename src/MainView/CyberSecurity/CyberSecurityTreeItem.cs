@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Csc.Data.CyberSecurity;
 using Csc.Infrastructure.Tools;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.MainView.CyberSecurity
 {

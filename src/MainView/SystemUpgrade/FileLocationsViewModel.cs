@@ -4,6 +4,7 @@ using Garvanex.Controls.NavBar;
 using System.ComponentModel;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 #endregion
 
 namespace Garvanex.Shell.Views.MainView.SystemUpgrade

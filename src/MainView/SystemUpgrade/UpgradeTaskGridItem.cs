@@ -7,6 +7,7 @@ using CentralServer;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 #endregion
 

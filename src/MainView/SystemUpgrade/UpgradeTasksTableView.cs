@@ -5,6 +5,7 @@ using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
 using DevExpress.XtraGrid.Columns;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 {

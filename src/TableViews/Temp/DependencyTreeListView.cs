@@ -24,6 +24,7 @@ using System.Windows.Forms;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Editors.GlyphSkinnedTextEdit;
 using DevExpress.XtraTreeList.Nodes;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Temp
 {

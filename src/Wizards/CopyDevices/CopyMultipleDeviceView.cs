@@ -18,6 +18,7 @@ using Garvanex.Shell.Views.Wizards.CopyDevices.Grids;
 using Csc.Views;
 using Csc.Views.Grids;
 using Garvanex.Controls.NavBar;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices
 {

@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.ChannelSettings;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameters;
 using Csc.Views;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 {

@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
     /// - Action definitions
     /// - Event Action rule definitions
     /// </summary>
-    public partial class EventsActionRulesConfiguratorView : Garvanex.Shell.Views.Wizards.DialogControlBase, IDialogView
+    public partial class EventsActionRulesConfiguratorView : Garvanex.Shell.Views.DialogControlBase, IDialogView
     {
         /// <summary>
         /// Constructor for EventsActionRulesConfiguratorView.

@@ -6,6 +6,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
 using System.Collections.Generic;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup
 {

@@ -6,8 +6,10 @@ using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Resources;
+using Csc.Data;
 using static Garvanex.Shell.Globals;
 using static Garvanex.Shell.Views.TableViews.TableExtensions;
+using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup {
 	public partial class ListView : CscXtraView {

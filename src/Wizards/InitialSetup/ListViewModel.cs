@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup {
 	public class ListViewModel<T> : ViewModel, IListViewModel, ICurrent where T : IResourceTableItem {

@@ -16,6 +16,7 @@ using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.AddDevices;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.ChannelSettings;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices
  {

@@ -19,6 +19,7 @@ using Garvanex.Controls.UserControls;
 using Csc.Views;
 using Csc.Views.Grids;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 {

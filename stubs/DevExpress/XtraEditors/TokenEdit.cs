@@ -52,6 +52,13 @@ namespace DevExpress.XtraEditors
 
         public override string EditorTypeName => "TokenEdit";
 
+        /// <summary>Whether the editor's height follows its content (kept in the repository item).</summary>
+        public bool AutoHeight
+        {
+            get => Properties.AutoHeight;
+            set => Properties.AutoHeight = value;
+        }
+
         /// <summary>The values of the tokens in the editor.</summary>
         public IList<object> SelectedItems => SplitValues(EditValue).Cast<object>().ToList();
 

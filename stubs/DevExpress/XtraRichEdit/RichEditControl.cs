@@ -96,6 +96,25 @@ namespace DevExpress.XtraRichEdit
 
         public bool IsUpdateLocked => _updateCount > 0;
 
+        public bool EnableToolTips { get; set; }
+
+        /// <summary>The control's client area, in pixels.</summary>
+        public Rectangle ClientBounds => ClientRectangle;
+
+        /// <summary>Where the text view lies within the control, in pixels.</summary>
+        public Rectangle ViewBounds => TextBox.Bounds;
+
+        public string GetSelectionText() => TextBox.SelectedText;
+
+        /// <summary>Where the character at the position is drawn, in pixels from the control's top-left (the view's offset included).</summary>
+        public Rectangle GetLayoutPhysicalBoundsFromPositionWithOffset(DocumentPosition position)
+        {
+            var index = Math.Max(0, Math.Min(TextBox.TextLength, position?.Position ?? 0));
+            var point = TextBox.GetPositionFromCharIndex(index);
+            point.Offset(TextBox.Left, TextBox.Top);
+            return new Rectangle(point, new Size(2, TextBox.Font.Height));
+        }
+
         public void BeginUpdate() => _updateCount++;
 
         public void EndUpdate()

@@ -1,3 +1,5 @@
+using Garvanex.Shell.Views.TableViews;
+
 namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders;
 
 /// <summary>

@@ -14,7 +14,7 @@ namespace Csc.Infrastructure.Bindings
     /// Validated and is true when no rule of severity Error or Critical is broken. Through
     /// IDataErrorInfo the last result reaches WinForms error providers.
     /// </summary>
-    public class ValidatableViewModel : CommandViewModel, IDataErrorInfo
+    public partial class ValidatableViewModel : CommandViewModel, IDataErrorInfo
     {
         /// <summary>
         /// What a view model checks when it validates. DetectChanges alone means the view model only
@@ -139,7 +139,15 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         public bool ValidateProperty(string propertyName)
         {
-            return EvaluateRules(_rules.Where(x => x.PropertyName == propertyName)).All(x => !x.IsError);
+            return GetPropertyErrors(propertyName).All(x => !x.IsError);
+        }
+
+        /// <summary>
+        /// Runs the rules of one property now; the broken ones, most serious first.
+        /// </summary>
+        protected IList<ValidationError> GetPropertyErrors(string propertyName)
+        {
+            return EvaluateRules(_rules.Where(x => x.PropertyName == propertyName)).OrderByDescending(x => x.Severity).ToList();
         }
 
         /// <summary>
@@ -197,6 +205,19 @@ namespace Csc.Infrastructure.Bindings
         {
             var name = FieldNames[propertyName];
             return string.IsNullOrEmpty(name) ? propertyName : name;
+        }
+
+        /// <summary>
+        /// After a first validation, each state update validates again, so shown errors go away
+        /// as soon as the user fixes them.
+        /// </summary>
+        protected override void OnUpdatingState()
+        {
+            base.OnUpdatingState();
+            if (_lastValidationResult != null && CanValidate)
+            {
+                _lastValidationResult = DoValidation(false);
+            }
         }
 
         protected virtual void OnValidated()

@@ -134,6 +134,15 @@ namespace Csc.Infrastructure.Tools
             return (html ?? string.Empty) + CreateImageTag(imageType, alignment, size);
         }
 
+        /// <summary>
+        /// The same colour as plain ARGB, without its name (so Color.Red and FromArgb(255, 255, 0, 0)
+        /// compare equal and are written alike).
+        /// </summary>
+        public static Color ToUnknownColor(Color color)
+        {
+            return color.IsEmpty ? color : System.Drawing.Color.FromArgb(color.ToArgb());
+        }
+
         private static string ToHtml(Color color)
         {
             return color.A < 255

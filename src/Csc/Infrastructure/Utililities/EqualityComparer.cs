@@ -184,6 +184,15 @@ namespace Csc.Infrastructure.Utililities
                 return this;
             }
 
+            /// <summary>
+            /// Makes T compared by no property until some are added.
+            /// </summary>
+            public TypeComparer<T> Clear()
+            {
+                _owner.Clear<T>();
+                return this;
+            }
+
             public bool Compare(T x, T y)
             {
                 return _owner.Equals(x, y);

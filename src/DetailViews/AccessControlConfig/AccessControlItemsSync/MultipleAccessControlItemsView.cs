@@ -16,6 +16,7 @@ using Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSyn
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using DevExpress.XtraNavBar;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync
 {

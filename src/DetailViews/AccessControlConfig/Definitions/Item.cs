@@ -12,6 +12,7 @@ using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
 {

@@ -23,6 +23,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
 using Csc.Views.PropertiesView;
 using VMSManagedDevices.Serialization.Data;
+using Utils = Garvanex.Shell.Views.Common.Utils;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
 {

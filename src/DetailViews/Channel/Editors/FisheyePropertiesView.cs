@@ -14,6 +14,7 @@ using Garvanex.Shell.Core.MVVM;
 using CentralServer;
 using CentralServer.DomainModel.Objects2.View;
 using CentralServer.Service;
+using Utils = Csc.Data.Localization.Utils;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

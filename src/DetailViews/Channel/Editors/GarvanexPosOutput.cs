@@ -13,6 +13,7 @@ using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using SharpDX;
+using Csc.Data;
 using Color = System.Drawing.Color;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors

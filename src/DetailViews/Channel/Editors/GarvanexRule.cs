@@ -17,6 +17,7 @@ using System.ComponentModel;
 using Csc.Infrastructure.Tools;
 using Garvanex.Shell.GeneratedResources;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

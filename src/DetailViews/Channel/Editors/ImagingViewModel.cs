@@ -4,6 +4,7 @@ using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Csc.Views.PropertiesView;
 using VMSManagedDevices.Serialization.Data;
+using Garvanex.Shell.Views.Common.GenericEditor;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

@@ -32,6 +32,7 @@ using Garvanex.Controls;
 using Garvanex.Shell.Helpers;
 using Csc.Views;
 using Csc.Services;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

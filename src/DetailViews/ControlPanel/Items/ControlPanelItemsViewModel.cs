@@ -16,7 +16,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.TableViews;
 using Csc.Views;
 using DevExpress.XtraGrid.Columns;
-using Globals = Garvanex.Shell.Helpers.Globals;
+using Globals = Garvanex.Shell.Globals;
 using Helpers = Csc.Infrastructure.Bindings.Helpers;
 using Resources = Csc.Data.Properties.Resources;
 

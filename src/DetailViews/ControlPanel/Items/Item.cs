@@ -14,6 +14,7 @@ using Csc.Views.Grids;
 using Garvanex.Shell.Views.DetailViews.ControlPanel.Items.Editors;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Tools.Formatters;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items
 {

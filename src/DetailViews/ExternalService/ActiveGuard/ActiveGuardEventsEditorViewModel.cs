@@ -11,6 +11,7 @@ using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Views.Common.ItemListEditor;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard

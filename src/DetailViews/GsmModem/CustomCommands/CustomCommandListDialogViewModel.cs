@@ -1,6 +1,7 @@
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands
 {

@@ -10,6 +10,7 @@ using CentralServer;
 using Garvanex.Shell.Helpers;
 using System.ComponentModel;
 using Csc.Views;
+using Csc.Data;
 
 #endregion
 

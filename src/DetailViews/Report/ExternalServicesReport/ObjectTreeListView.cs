@@ -16,6 +16,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using System;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {

@@ -8,6 +8,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Services;
 using Garvanex.Shell.ViewModels;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {

@@ -1,6 +1,7 @@
 using Csc.Infrastructure.Bindings;
 using Csc.Views.Grids;
 using System;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 {

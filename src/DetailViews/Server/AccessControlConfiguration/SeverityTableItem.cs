@@ -5,6 +5,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
     using Csc.Infrastructure.Bindings;
     using Csc.Infrastructure.Tools;
     using Csc.Views.Grids;
+    using Csc.Data;
 
     /// <summary>
     /// Уровень важности и его цвет.

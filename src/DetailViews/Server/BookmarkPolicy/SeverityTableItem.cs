@@ -3,6 +3,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Validation;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
 {

@@ -1,3 +1,4 @@
+using Garvanex.Shell.Views.TableViews;
 namespace Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile
 {
 	using System;

@@ -1,5 +1,6 @@
 using CentralServer;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.Opc
 {

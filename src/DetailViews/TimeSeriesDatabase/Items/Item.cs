@@ -18,6 +18,7 @@ using Csc.Infrastructure.Tools;
 using Csc.Views.Grids;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
 {

@@ -10,9 +10,5 @@ namespace Garvanex.Controls.Controls
     {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
-
-        /// <summary>Whether the editor's height follows its tokens.</summary>
-        [DefaultValue(true)]
-        public bool AutoHeight { get; set; } = true;
     }
 }

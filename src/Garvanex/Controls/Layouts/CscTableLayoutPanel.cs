@@ -74,6 +74,74 @@ namespace Garvanex.Controls.Layouts
             });
         }
 
+        /// <summary>
+        /// A Resize handler for a table that keeps column <paramref name="column"/> between
+        /// <paramref name="minWidth"/> and <paramref name="maxWidth"/> pixels: while the width its
+        /// style (<paramref name="sizeType"/>, <paramref name="size"/>) would give lies within the
+        /// limits, the column keeps that style; outside them it is fixed at the limit. When
+        /// <paramref name="fillWhenMax"/> is set and the column is held at its maximum, column
+        /// <paramref name="fillColumn"/> takes the rest of the width (its own style comes back when
+        /// the column is released).
+        /// </summary>
+        public static System.EventHandler CreateColumnMinMaxWidthHandler(int column, float minWidth, float maxWidth,
+            SizeType sizeType = SizeType.Percent, float size = 100f, int fillColumn = -1, bool fillWhenMax = false)
+        {
+            ColumnStyle fillStyle = null;
+            return (sender, e) =>
+            {
+                var table = sender as TableLayoutPanel;
+                if (table == null || column < 0 || column >= table.ColumnStyles.Count)
+                    return;
+                var widths = table.GetColumnWidths();
+                var others = 0;
+                for (var i = 0; i < widths.Length; i++)
+                {
+                    if (i != column && (!fillWhenMax || i != fillColumn))
+                        others += widths[i];
+                }
+                var available = table.ClientSize.Width - table.Padding.Horizontal - others;
+                var wanted = sizeType == SizeType.Percent ? available * size / 100f
+                    : sizeType == SizeType.Absolute ? size
+                    : column < widths.Length ? widths[column] : available;
+                var style = table.ColumnStyles[column];
+                var hasFill = fillWhenMax && fillColumn >= 0 && fillColumn < table.ColumnStyles.Count && fillColumn != column;
+                table.SuspendLayout();
+                if (wanted < minWidth)
+                {
+                    SetStyle(style, SizeType.Absolute, minWidth);
+                }
+                else if (wanted > maxWidth)
+                {
+                    SetStyle(style, SizeType.Absolute, maxWidth);
+                    if (hasFill)
+                    {
+                        var fill = table.ColumnStyles[fillColumn];
+                        if (fillStyle == null)
+                            fillStyle = new ColumnStyle(fill.SizeType, fill.Width);
+                        SetStyle(fill, SizeType.Percent, 100f);
+                    }
+                }
+                else
+                {
+                    SetStyle(style, sizeType, size);
+                }
+                if (hasFill && fillStyle != null && !(wanted > maxWidth))
+                {
+                    SetStyle(table.ColumnStyles[fillColumn], fillStyle.SizeType, fillStyle.Width);
+                    fillStyle = null;
+                }
+                table.ResumeLayout(true);
+            };
+        }
+
+        private static void SetStyle(ColumnStyle style, SizeType sizeType, float width)
+        {
+            if (style.SizeType != sizeType)
+                style.SizeType = sizeType;
+            if (style.Width != width)
+                style.Width = width;
+        }
+
         private sealed class Resume : System.IDisposable
         {
             private System.Action _resume;

@@ -23,11 +23,12 @@ using DevExpress.XtraVerticalGrid.Events;
 using CSC = CentralServer.Common;
 using Csc.Utilities;
 using Csc.Infrastructure.Utililities;
-using ImageStore = Garvanex.Controls.Imaging.ImageStore<Csc.ImageType>;
+using ImageStore = Garvanex.Controls.Imaging.ImageStore<Csc.Data.ImageType>;
 using Texts = Csc.Data.Properties.Resources;
 using D2D = Csc.D2D;
 using DevExpress.Utils.Menu;
 using DevExpress.LookAndFeel;
+using Csc.Data;
 
 namespace Garvanex.Controls.Map
 {

@@ -7,6 +7,8 @@ using static VMSManagedDevices.Serialization.ConfigSerializer;
 
 namespace Garvanex.Shell.ViewModels
 {
+    using Garvanex.Shell.Views.DetailViews;
+
     /// <summary>
     /// Edits a channel's video file paths and delays. Values come from the channel configuration in
     /// Load and go back out through Update.

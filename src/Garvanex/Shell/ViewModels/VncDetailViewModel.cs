@@ -9,6 +9,8 @@ using VMSManagedDevices.Serialization.Data;
 
 namespace Garvanex.Shell.ViewModels
 {
+    using Garvanex.Shell.Views.DetailViews;
+
     /// <summary>
     /// Edits a channel's crop region, with each value a fraction of the full frame between 0 and 1.
     /// </summary>

@@ -9,6 +9,8 @@ using VMSManagedDevices.Serialization;
 
 namespace Garvanex.Shell.ViewModels
 {
+    using Garvanex.Shell.Views.DetailViews;
+
     /// <summary>
     /// Edits a web page channel's auto-refresh interval and whether certificate errors are ignored.
     /// </summary>

@@ -1,7 +1,7 @@
 using Csc.Data;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Extensions.ContextSwitcher;
+using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common.DataWebServiceError;

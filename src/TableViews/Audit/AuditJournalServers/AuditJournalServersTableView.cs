@@ -19,7 +19,7 @@ using Garvanex.Controls;
 using Garvanex.Controls.Factories;
 using Garvanex.Controls.Grids.Linq;
 using Garvanex.Controls.Properties;
-using Csc.Infrastructure.Extensions.ContextSwitcher;
+using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Csc.Data.AuditRecords;
 using Garvanex.Shell.Localization;
 using Resources = Garvanex.Shell.Properties.Resources;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Extensions.ContextSwitcher;
+using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Garvanex.Shell.Localization;
 using Garvanex.Shell.Views.Common;
 using Csc.Data.AuditRecords;

@@ -116,7 +116,7 @@ public class AuditJournalUsersTableViewModel : TableViewModel<AuditJournalTableI
     Update();
     try
     {
-      if (AuditQuery.EditAuditQuery())
+      if (Utils.EditAuditQuery(AuditQuery))
       {
         // Data is reloaded only when the filter dialog reports a change.
         await RefreshAsync();

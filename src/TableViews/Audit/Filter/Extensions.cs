@@ -1,7 +1,7 @@
 using Csc.Data.AuditRecords;
 using Csc.Data;
 using Csc.Infrastructure.Extensions;
-using Csc.Infrastructure.Extensions.ContextSwitcher;
+using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.TableViews.Audit.Filter;
 using System.Threading;

@@ -2,6 +2,7 @@ using CentralServer;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.ExternalDatabases
 {

@@ -4,6 +4,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.FormattersAndConverters;
 using Garvanex.Shell.Views.TableViews;
 using DevExpress.Utils;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.ExternalDatabases
 {

@@ -11,7 +11,6 @@ using Garvanex.Shell.Views.Common;
 using DevExpress.XtraEditors;
 using CentralServer;
 
-using ViewType = Csc.Infrastructure.UiState.ViewType;
 
 /// <summary>
 /// Table of failover clusters with the standard resource columns.

@@ -10,6 +10,7 @@ using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using DevExpress.XtraTreeList.Columns;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
 {

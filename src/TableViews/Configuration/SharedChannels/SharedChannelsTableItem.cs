@@ -1,6 +1,7 @@
 using Garvanex.Shell.Data;
 
 using CentralServer;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.SharedChannels
 {

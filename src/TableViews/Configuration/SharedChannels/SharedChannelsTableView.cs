@@ -8,6 +8,7 @@ using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Shell.Data;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.SharedChannels
 {	

@@ -8,7 +8,6 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using DevExpress.XtraGrid;
 using CentralServer;
-using ViewType = Csc.Infrastructure.UiState.ViewType;
 using Garvanex.Controls.Grids.Helpers;
 
 /// <summary>

@@ -1,6 +1,7 @@
 using System.Linq.Expressions;
 using Garvanex.Shell.Properties;
 using CentralServer;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Counters
 {

@@ -18,7 +18,6 @@ using System.Windows.Forms;
 using Resources = Garvanex.Shell.Properties.Resources;
 using Environment = System.Environment;
 using Schedule = CentralServer.Schedule;
-using UserAction = Garvanex.Controls.UserControls.UserAction;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules
 {

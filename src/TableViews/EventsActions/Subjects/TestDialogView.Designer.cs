@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         /// </summary>
         private void InitializeComponent()
         {
-            this.multiPageView1 = new Garvanex.Shell.Views.TableViews.EventsActions.Subjects.MultiPageView();
+            this.multiPageView1 = new Garvanex.Shell.Views.MultiPageView();
             this.SuspendLayout();
             // 
             // multiPageView1
@@ -53,6 +53,6 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 
         #endregion
 
-        private Garvanex.Shell.Views.TableViews.EventsActions.Subjects.MultiPageView multiPageView1;
+        private Garvanex.Shell.Views.MultiPageView multiPageView1;
     }
 }

@@ -5,6 +5,7 @@ using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.ComponentModel.Serializables;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Tables.Monitoring.ArchiveStats;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

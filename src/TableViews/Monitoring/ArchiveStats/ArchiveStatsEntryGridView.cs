@@ -4,6 +4,7 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Shell.Tables.Monitoring.ArchiveStats;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Shell.Properties;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

@@ -5,6 +5,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 	using Csc.Infrastructure.Bindings;
 	using Csc.Infrastructure.Bindings.Commands;
 	using Garvanex.Shell.Helpers;
+	using Csc.Data;
 
 	/// <summary>
 	/// Dialog wrapper around the recording profiles table model.

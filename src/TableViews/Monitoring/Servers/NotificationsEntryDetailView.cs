@@ -5,7 +5,7 @@ using Garvanex.Controls.Controls;
 using Csc.Data;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Extensions.ContextSwitcher;
+using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Infrastructure.Bindings;

@@ -2,6 +2,7 @@ using System.Drawing;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
 {

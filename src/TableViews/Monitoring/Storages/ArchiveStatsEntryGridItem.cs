@@ -1,6 +1,7 @@
 using System;
 using CentralServer;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {

@@ -4,6 +4,7 @@ using Garvanex.Shell.DockManagerTableItems.Monitoring;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.UiGlobals;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {

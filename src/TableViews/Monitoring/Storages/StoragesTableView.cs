@@ -13,6 +13,7 @@ using Garvanex.Shell.Services.DataParticipationServicDefinitions.DataContracts.M
 using CentralServerClient;
 using Garvanex.Shell.Services.DataParticipationServicDefinitions.DataContracts.Infrastructure;
 using VMS.IoT.Devices.Serialization;
+using Csc.Data;
 using Resources=Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages

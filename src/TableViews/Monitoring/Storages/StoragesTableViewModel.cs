@@ -3,7 +3,7 @@ using Garvanex.Controls.Helpers;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Extensions.ContextSwitcher;
+using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Garvanex.Shell.Properties;
 using System;
 using System.Collections.Generic;

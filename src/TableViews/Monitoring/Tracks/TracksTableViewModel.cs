@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
 using Csc.Data;
-using Csc.Infrastructure.Extensions.ContextSwitcher;
+using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Csc.Infrastructure.Reporting;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;

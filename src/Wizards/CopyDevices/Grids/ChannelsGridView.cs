@@ -10,6 +10,7 @@ using Csc.Views.Grids;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Views.Grid;
+using Csc.Data;
 // ReSharper disable ConvertToLambdaExpression
 namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
 {

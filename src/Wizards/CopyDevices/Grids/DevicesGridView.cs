@@ -14,6 +14,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using Csc.Data;
 // ReSharper disable ConvertToLambdaExpression
 namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
 {

@@ -18,6 +18,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids
 {

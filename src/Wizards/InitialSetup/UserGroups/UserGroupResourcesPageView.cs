@@ -64,7 +64,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserGroupResourcesPageView));
             this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
-            this._listView = new Garvanex.Controls.ListView();
+            this._listView = new ListView();
             this.cscSplitterControl1 = new Garvanex.Controls.Controls.CscSplitterControl();
             this._resourcesView = new Garvanex.Shell.Views.DetailViews.Shared.Permissions.PermissionsView();
             this.SuspendLayout();

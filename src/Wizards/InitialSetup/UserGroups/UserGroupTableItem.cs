@@ -2,6 +2,8 @@ using CentralServer;
 using Csc.Data.Local;
 using Csc.Infrastructure.Annotations;
 using Csc.Views.Grids;
+using Csc.Data;
+using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 {

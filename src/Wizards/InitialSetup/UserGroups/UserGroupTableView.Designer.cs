@@ -2,6 +2,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 {
     using System.Windows.Forms;
     using Csc.Infrastructure.Bindings;
+    using Csc.Data;
 
     public partial class UserGroupTableView : Garvanex.Controls.Controls.CscXtraView
     {

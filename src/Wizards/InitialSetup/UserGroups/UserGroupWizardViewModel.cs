@@ -7,6 +7,7 @@ using Csc.Resources.Client;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 {

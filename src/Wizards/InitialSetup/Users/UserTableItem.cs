@@ -5,6 +5,8 @@ using Garvanex.Shell.Views.Common.SelectionViews.Models;
 using Csc.Views.Grids;
 
 using CentralServer;
+using Csc.Data;
+using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 {

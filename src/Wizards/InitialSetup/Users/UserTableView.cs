@@ -13,6 +13,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users {
     using Garvanex.Controls.Validation;
     using Csc.Infrastructure.Bindings;
     using Garvanex.Shell.Properties;
+    using Csc.Data;
 
     /// <summary>
     /// Read-only, multi-select table of user accounts. Grid columns are defined once, in the

@@ -9,6 +9,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
     using Garvanex.Shell.Properties;
     using Garvanex.Shell.Views.TableViews;
     using Csc.Views.Grids;
+    using Csc.Data;
 
     public partial class ChannelsGridView : TableView, IView, ISearchable, IInputEventPerformer
     {

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
 {

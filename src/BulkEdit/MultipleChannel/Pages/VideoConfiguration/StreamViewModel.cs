@@ -5,6 +5,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.DetailViews.Channel;
 using VMSManagedDevices.Serialization.Data;
+using Garvanex.Shell.Views.Common.GenericEditor;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration
 {

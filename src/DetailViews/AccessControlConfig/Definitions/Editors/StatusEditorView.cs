@@ -27,6 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
 	using DevExpress.XtraGrid.Views.Grid;
 	using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 	using Garvanex.Shell.Common.Models.UserControlSelectors;
+	using Csc.Data;
 	using static Garvanex.Shell.Helpers.CsObjectHelpers;
 	using Ui = Garvanex.Controls.Helpers.Ui;
 

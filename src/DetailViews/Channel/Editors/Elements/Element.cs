@@ -6,6 +6,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
 using static Garvanex.Shell.Globals;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
 {
@@ -123,7 +124,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
             _checkLinkedResourcesFunction = delegate
             {
                 // Looks up the linked resource in the cached central data, not on the server.
-                var resource = Globals.Globals.CurrentSession.DataReader.GetCachedItem<Resource>(counter.LinkedResourceId, CentralServer.DatabaseType.Central);
+                var resource = Globals.CurrentSession.DataReader.GetCachedItem<Resource>(counter.LinkedResourceId, CentralServer.DatabaseType.Central);
                 if (resource == null)
                 {
                     // Resets a link whose resource is not in the cache, so a later check looks up

@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MappingPageView));
-            this._mappings = new Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers.MappingView();
+            this._mappings = new Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MappingView();
             this.SuspendLayout();
             // 
             // Header

@@ -1,6 +1,7 @@
 using VMSManagedDevices.Serialization.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {

@@ -7,6 +7,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages;
 using Csc.Views;
 using VMSManagedDevices.Serialization.Data;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {

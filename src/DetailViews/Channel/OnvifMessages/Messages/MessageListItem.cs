@@ -2,6 +2,7 @@ using System;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
 using VMSManagedDevices.Serialization.Data;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
 {

@@ -9,6 +9,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using VMSManagedDevices.Serialization;
 using VMSManagedDevices.Serialization.Data;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
 {

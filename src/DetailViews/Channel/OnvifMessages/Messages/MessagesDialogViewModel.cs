@@ -3,6 +3,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
 {

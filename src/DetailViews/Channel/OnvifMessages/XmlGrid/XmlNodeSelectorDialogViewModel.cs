@@ -2,6 +2,7 @@ using AG = Csc.ActiveGuard.Serialization;
 using Garvanex.Shell.Helpers;
 using P = Csc.Resources.Resources;
 using Garvanex.Shell.Views.Common;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
 {

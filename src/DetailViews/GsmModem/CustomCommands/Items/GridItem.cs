@@ -4,6 +4,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
 using Csc.Views.Grids;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items
 {

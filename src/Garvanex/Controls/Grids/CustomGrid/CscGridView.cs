@@ -55,14 +55,6 @@ namespace Garvanex.Controls.Grids.CustomGrid
 
         public RowColoringMode RowColoringMode { get; set; }
 
-        public Color HotTrackBackColor { get; set; }
-
-        [DefaultValue(false)]
-        public bool IsHotTrackEnabled { get; set; }
-
-        [DefaultValue(false)]
-        public bool IsGroupHotTrackEnabled { get; set; }
-
         [DefaultValue(false)]
         public bool DrawGroupLines { get; set; }
 
@@ -74,9 +66,6 @@ namespace Garvanex.Controls.Grids.CustomGrid
 
         [DefaultValue(false)]
         public bool IsAllGroupSelectedOnGroupClick { get; set; }
-
-        [DefaultValue(0)]
-        public int MinRowHeight { get; set; }
 
         [DefaultValue(0)]
         public int MaxRowHeight { get; set; }

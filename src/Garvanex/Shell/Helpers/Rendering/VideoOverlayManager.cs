@@ -4,6 +4,7 @@ namespace Garvanex.Shell.Helpers.Rendering {
     using Garvanex.Shell.Views.DetailViews.Channel.Editors;
     using System.Windows.Forms;
     using ViewPortRendering;
+    using Garvanex.Shell.Views.DetailViews.Channel;
 
     /// <summary>
     /// Creates and controls video overlays.

@@ -9,6 +9,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using DevExpress.XtraGrid.Views.Grid;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
     public partial class AddDevicesView : CscXtraUserControl, IView, ISearchable, IInputEventPerformer {

@@ -11,6 +11,7 @@ using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
+using Csc.Data;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.ChannelSettings

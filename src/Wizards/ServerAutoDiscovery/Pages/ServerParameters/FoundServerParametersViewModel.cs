@@ -12,6 +12,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids;
 using Csc.Infrastructure.Bindings;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Pages.ServerParameters
 {

@@ -42,6 +42,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
 
+        /// <summary>Raised for each group row before it is drawn; a handler may replace its text.</summary>
+        public event EventHandler<GroupRowDisplayTextEventArgs> CalculatingGroupRowDisplayText;
+
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
 
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
@@ -93,6 +96,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         public string NewItemRowText { get; set; }
 
         public bool IsSizingState => false;
+
+        /// <summary>The back color of the row under the mouse when hot tracking is on; empty keeps the row's own color.</summary>
+        public Color HotTrackBackColor { get; set; }
+
+        public bool IsHotTrackEnabled { get; set; }
+
+        public bool IsGroupHotTrackEnabled { get; set; }
+
+        /// <summary>The least height of a row; 0 sets no limit.</summary>
+        public int MinRowHeight { get; set; }
+
+        /// <summary>Whether the rows keeper (which keeps selection and expanded groups over a data refresh) is used the other way round from its default.</summary>
+        public bool InvertUseRowsKeeper { get; private set; }
+
+        public void SetInvertUseRowsKeeper(bool invert) => InvertUseRowsKeeper = invert;
 
         public void ExpandAllGroups() => SetAllGroupsExpanded(true);
 
@@ -158,6 +176,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Raises CustomDrawGroupRow; a handler may change the group text or paint the row itself.</summary>
         protected override bool DrawGroupRow(GraphicsCache cache, Rectangle bounds, int rowHandle, ref string text)
         {
+            if (CalculatingGroupRowDisplayText != null)
+            {
+                var display = new GroupRowDisplayTextEventArgs(rowHandle, GetGroupRowInfo(rowHandle).Column, text);
+                CalculatingGroupRowDisplayText(this, display);
+                text = display.Text;
+            }
             if (CustomDrawGroupRow == null)
             {
                 return false;

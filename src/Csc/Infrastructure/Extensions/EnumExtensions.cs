@@ -1,0 +1,34 @@
+using System;
+
+namespace Csc.Infrastructure.Extensions
+{
+    public static class EnumExtensions
+    {
+        /// <summary>
+        /// True when the value has at least one of the flags set.
+        /// </summary>
+        public static bool HasAnyFlag(this Enum value, Enum flags)
+        {
+            if (value == null || flags == null)
+            {
+                return false;
+            }
+
+            return (ToBits(value) & ToBits(flags)) != 0;
+        }
+
+        private static ulong ToBits(Enum value)
+        {
+            switch (value.GetTypeCode())
+            {
+                case TypeCode.SByte:
+                case TypeCode.Int16:
+                case TypeCode.Int32:
+                case TypeCode.Int64:
+                    return unchecked((ulong)Convert.ToInt64(value));
+                default:
+                    return Convert.ToUInt64(value);
+            }
+        }
+    }
+}
