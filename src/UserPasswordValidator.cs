@@ -4,7 +4,6 @@ using Csc.Data.CyberSecurity;
 using Clt;
 using Csc.Infrastructure.Bindings;
 using Zxcvbn;
-using Csc.Data.Users;
 
 namespace Garvanex.Shell.Views
 {

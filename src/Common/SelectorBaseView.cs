@@ -7,8 +7,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Text;
-using Garvanex.Shell.Resources;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 

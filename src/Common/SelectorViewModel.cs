@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Text;
-using Garvanex.ObjectModel;
 using Csc.Views.Grids;
 using DevExpress.XtraTreeList.Nodes;
 

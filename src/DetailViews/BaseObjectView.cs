@@ -20,7 +20,6 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
 using CommonResources = Csc.Properties.Resources;
 using static Garvanex.Shell.Events;
-using Garvanex.Shell.Misc;
 using Csc.Views;
 using GarvanexControlStyle = Garvanex.Controls.Helpers.ControlStyleKind;
 using GarvanexStyle = Garvanex.Controls.Helpers.StyleControllers.Style;

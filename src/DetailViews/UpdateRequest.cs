@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Garvanex;using Garvanex.Controls.CustomRepositoryItem.Generic;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
-using Garvanex.Shell.Views.DetailViews.Database.Editors;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews

@@ -1,7 +1,6 @@
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Folder;
 using Csc.Views;
-using Csc.Views.ObjectViews;
 using System.Windows.Forms;
 using Csc.Data;
 using Garvanex.Shell.Views.DetailViews;

@@ -1,6 +1,5 @@
 using CentralServer;
 using Garvanex.Shell.Views.DetailViews.Folder;
-using Csc.Views.ObjectViews;
 using Garvanex.Shell.Views.DetailViews;
 
 namespace Garvanex.Shell.Views.ObjectViews

@@ -2,7 +2,6 @@ using CentralServer;
 
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Tools;
-using Garvanex.Shell.Commands;
 using Garvanex.Shell.Properties;
 using Csc.Views.Grids;
 using Csc.Infrastructure.Utililities;

@@ -36,6 +36,36 @@ namespace CentralServer
         }
 
         /// <summary>
+        /// The software and upgrade state of each server: the in-process server (the first) runs this build and does
+        /// no upgrade; any other server is not reached (ServerNotAvailable).
+        /// </summary>
+        public InstallationStatus GetInstallationStatus()
+        {
+            ThrowIfClosed();
+            var status = new InstallationStatus();
+            var servers = _server.GetObjects<Server>();
+            for (var i = 0; i < servers.Count; i++)
+            {
+                status.ServerStatuses.Add(i == 0
+                    ? new InstallationServerStatus
+                    {
+                        ObjectId = servers[i].Id,
+                        InstalationState = InstallationStates.Idle,
+                        ProductArchitecture = Environment.Is64BitProcess ? 64 : 32,
+                        ProductVersion = typeof(LocalServer).Assembly.GetName().Version
+                    }
+                    : new InstallationServerStatus
+                    {
+                        ObjectId = servers[i].Id,
+                        ConnectionResult = unchecked((int)ServerErrorCode.ServerNotAvailable),
+                        InstalationState = InstallationStates.Idle
+                    });
+            }
+
+            return status;
+        }
+
+        /// <summary>
         /// The server's own folders on its computer.
         /// </summary>
         public Dictionary<ServerFolder, string> GetServerFolders()

@@ -11,9 +11,12 @@ namespace CentralServer
 {
     public partial class AdminSession
     {
+        private const int DefaultVmsPort = 60554;
+
         /// <summary>
         /// The server with the address (Host, "address:port") at which it is reached: its stored connection's address
-        /// and port, else the loopback address of the in-process server. ObjectNotFound for an unknown server.
+        /// (else localhost, where the in-process server is) and VMS port (else 60554). ObjectNotFound for an unknown
+        /// server.
         /// </summary>
         public Server GetServerWithConnection(int serverId)
         {
@@ -21,8 +24,26 @@ namespace CentralServer
             var server = _server.GetObject<Server>(serverId) ?? throw new CSException(ServerErrorCode.ObjectNotFound);
             var connection = _server.GetObjects<Connection>().FirstOrDefault(x => x.ResourceId == serverId);
             var address = string.IsNullOrWhiteSpace(connection?.Address) ? "localhost" : connection.Address.Trim();
-            server.Host = connection != null && connection.VmsPort > 0 ? address + ":" + connection.VmsPort : address;
+            server.Host = address + ":" + (connection != null && connection.VmsPort > 0 ? connection.VmsPort : DefaultVmsPort);
             return server;
+        }
+
+        /// <summary>
+        /// Gives the stored server the failover server the copy names (its FailoverServerId), as a saved change
+        /// (ObjectsChanged is raised). ObjectNotFound for an unknown server; a refused change is thrown with its code.
+        /// </summary>
+        public void AssignFailoverServer(Server server)
+        {
+            ThrowIfClosed();
+            var stored = (server == null ? null : _server.GetObject<Server>(server.Id)) ?? throw new CSException(ServerErrorCode.ObjectNotFound);
+            stored.FailoverServerId = server.FailoverServerId;
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(stored.ToUpdateRequestObject());
+            var result = _server.UpdateObjects(DatabaseType.Main, new List<UpdateRequest> { request })[0];
+            if (result.ErrorCode != 0)
+            {
+                throw new CSException(result.ErrorCode);
+            }
         }
 
         /// <summary>
@@ -46,10 +67,10 @@ namespace CentralServer
         /// <summary>
         /// The lens profiles the server holds for a dewarping type; the stand-in holds none.
         /// </summary>
-        public List<TitleIdPair> GetLensList(DewarpTypes dewarpType)
+        public List<LensInfo> GetLensList(DewarpTypes dewarpType)
         {
             ThrowIfClosed();
-            return new List<TitleIdPair>();
+            return new List<LensInfo>();
         }
 
         /// <summary>
@@ -79,6 +100,37 @@ namespace CentralServer
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// A search for devices, run by the server.
+        /// </summary>
+        public NetworkDevicesSearch CreateNetworkDevicesSearch()
+        {
+            ThrowIfClosed();
+            return new NetworkDevicesSearch();
+        }
+
+        /// <summary>
+        /// A search for servers; it finds the in-process server at the loopback address, on its stored VMS port
+        /// (60554 when none is stored).
+        /// </summary>
+        public NetworkServerSearch CreateNetworkServerSearch()
+        {
+            ThrowIfClosed();
+            var server = _server.GetObjects<Server>().FirstOrDefault();
+            if (server == null)
+            {
+                return new NetworkServerSearch();
+            }
+
+            var connection = _server.GetObjects<Connection>().FirstOrDefault(x => x.ResourceId == server.Id);
+            return new NetworkServerSearch(new FoundNetworkServer
+            {
+                Host = "127.0.0.1",
+                Port = connection != null && connection.VmsPort > 0 ? connection.VmsPort : DefaultVmsPort,
+                ServerId = server.Key
+            });
         }
 
         /// <summary>

@@ -42,6 +42,17 @@ namespace CentralServer
         /// </summary>
         public int ErrorCode { get; }
 
+        /// <summary>
+        /// Throws a CSException of the code unless it is success.
+        /// </summary>
+        public static void ThrowIfFailed(ServerErrorCode errorCode)
+        {
+            if (errorCode != ServerErrorCode.Succeeded)
+            {
+                throw new CSException(errorCode);
+            }
+        }
+
         public static string GetErrorMessage(int errorCode)
         {
             if (errorCode == 0)

@@ -188,5 +188,12 @@ namespace CentralServer
         ClientUnit,
         ClientUnitGroup,
         RecordingScheduleItem,
+        DirectoryKey,
+        ChannelItem,
+        DeviceModule,
+        OutputDeviceChannel,
+        ServerConfigChunk,
+        SmartCloud,
+        ClientEventSchedule,
     }
 }

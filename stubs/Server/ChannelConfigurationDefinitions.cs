@@ -33,5 +33,10 @@ namespace CentralServer
         public List<Variable> Variables { get; set; } = new List<Variable>();
 
         public List<VcaCounter> VcaCounters { get; set; } = new List<VcaCounter>();
+
+        /// <summary>
+        /// The events (analytics rules) the channel's device defines.
+        /// </summary>
+        public List<ChannelEventDef> Events { get; set; } = new List<ChannelEventDef>();
     }
 }

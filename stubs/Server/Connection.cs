@@ -6,8 +6,12 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.Connection;
 
-        public class CloudConfigurationFlags
+        [System.Flags]
+        public enum CloudConfigurationFlags
         {
+            None = 0,
+            EnableUpnp = 1 << 0,
+            EnableManualPortForwarding = 1 << 1,
         }
 
         public string Address { get; set; }

@@ -14,6 +14,11 @@ namespace CentralServer
 
         public string IconData { get; set; }
 
-        public int ItemId { get; set; }
+        /// <summary>
+        /// The id of the item in the control panel's own list (the source it was picked from).
+        /// </summary>
+        public string ItemId { get; set; }
+
+        public ControlPanels.Managed.ItemType Type { get; set; }
     }
 }

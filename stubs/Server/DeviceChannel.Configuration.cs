@@ -16,6 +16,20 @@ namespace CentralServer
             configuration.Encode(this);
         }
 
+        /// <summary>
+        /// The channel's motion grid; a grid that detects motion everywhere while none is stored.
+        /// </summary>
+        public MotionGrid GetMotionGrid()
+        {
+            var grid = ParameterHelper.Decode<MotionGrid>(this);
+            return grid.Width > 0 && grid.Height > 0 && grid.DataArray?.Length == grid.Width * grid.Height ? grid : MotionGrid.CreateDefault();
+        }
+
+        public void SetMotionGrid(MotionGrid grid)
+        {
+            grid.Encode(this);
+        }
+
         public PosOverlayConfig GetPosOverlayConfig()
         {
             return ParameterHelper.Decode<PosOverlayConfig>(this);

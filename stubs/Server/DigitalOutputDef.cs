@@ -1,12 +1,15 @@
-// Stand-in for the video management server's DigitalOutputDef data, with the members the console uses.
+// Stand-in for the video management server's DigitalOutputDef data: a digital output as an action can name it, with
+// the states it can be switched to.
+
+using System.Collections.Generic;
 
 namespace CentralServer
 {
     public class DigitalOutputDef
     {
-        public int Id { get; set; }
+        public string Id { get; set; }
 
-        public string Modes { get; set; }
+        public List<DigitalOutputMode> Modes { get; set; } = new List<DigitalOutputMode>();
 
         public string Title { get; set; }
     }

@@ -4,6 +4,11 @@ namespace CentralServer
 {
     public class EventActionRule : Resource
     {
+        /// <summary>
+        /// The longest pause after a rule ran (one day).
+        /// </summary>
+        public const int MaximumPauseTimeMs = 24 * 60 * 60 * 1000;
+
         public override CSObjectTypes ObjectType => CSObjectTypes.EventActionRule;
 
         public int ActionId { get; set; }

@@ -1,5 +1,8 @@
 // Stand-in for the video management server's ExternalService configuration object, with the members the console uses.
 
+using System.Collections.Generic;
+using System.Linq;
+
 namespace CentralServer
 {
     public class ExternalService : Resource
@@ -21,5 +24,35 @@ namespace CentralServer
         public string Configuration { get; set; }
 
         public string SearchCriteria { get; set; }
+
+        /// <summary>
+        /// The events the service can send (id and title), as its configuration pages set them.
+        /// </summary>
+        public List<TitleIdPair> TargetEvents { get; set; } = new List<TitleIdPair>();
+
+        /// <summary>
+        /// The actions the service can carry out (id and title).
+        /// </summary>
+        public List<TitleIdPair> TargetActions { get; set; } = new List<TitleIdPair>();
+
+        public List<TitleIdPair> GetTargetEventList()
+        {
+            return Copy(TargetEvents);
+        }
+
+        public void SetTargetEventList(List<TitleIdPair> events)
+        {
+            TargetEvents = Copy(events);
+        }
+
+        public List<TitleIdPair> GetTargetActionList()
+        {
+            return Copy(TargetActions);
+        }
+
+        private static List<TitleIdPair> Copy(IEnumerable<TitleIdPair> list)
+        {
+            return (list ?? Enumerable.Empty<TitleIdPair>()).Where(x => x != null).Select(x => new TitleIdPair { Id = x.Id, Title = x.Title }).ToList();
+        }
     }
 }

@@ -11,5 +11,19 @@ namespace CentralServer
         public string Password { get; set; }
 
         public byte[] PrivateKey { get; set; }
+
+        /// <summary>
+        /// Drops the certificate and its private key.
+        /// </summary>
+        public void ResetCertificate()
+        {
+            Certificate = null;
+            PrivateKey = null;
+        }
+
+        public void ResetPassword()
+        {
+            Password = null;
+        }
     }
 }

@@ -39,5 +39,36 @@ namespace CentralServer
             copy.Features = new List<string>(Features);
             return copy;
         }
+
+        /// <summary>
+        /// The licence a channel of the model licence draws on: the licence holds one channel count, so each model
+        /// licence is its own requirement.
+        /// </summary>
+        public static ModelLicenses GetRequredLicence(ModelLicenses modelLicense)
+        {
+            return modelLicense;
+        }
+
+        /// <summary>
+        /// A display name of the model licence: its name in words ("BasicMultichannel" -> "Basic multichannel").
+        /// </summary>
+        public static string GetModelLicenseName(ModelLicenses modelLicense)
+        {
+            var name = modelLicense.ToString();
+            var text = new System.Text.StringBuilder();
+            for (var i = 0; i < name.Length; i++)
+            {
+                if (i > 0 && char.IsUpper(name[i]))
+                {
+                    text.Append(' ').Append(char.ToLowerInvariant(name[i]));
+                }
+                else
+                {
+                    text.Append(name[i]);
+                }
+            }
+
+            return text.ToString();
+        }
     }
 }

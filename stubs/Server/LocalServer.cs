@@ -22,6 +22,10 @@
 //   adminSession.ObjectsChanged (and LocalServer.ObjectsChanged): raised after every applied request of any session.
 //   adminSession.GetLicense() -> copy of the licence (IsValid false while none), GetSessionInfo(), Close().
 //   CSException.ErrorCode is an int (cast a ServerErrorCode with (ServerErrorCode)e.ErrorCode).
+//   The session's other calls (AdminSession.*.cs) answer from the server's own state; what only a device, camera,
+//   cloud service, database, access control system or report generator could tell is empty, or refused with
+//   ObjectNotFound (unknown object) / ServerNotAvailable or NotConfigured (known object, nothing reached). Searches
+//   (CreateNetworkServerSearch, CreateNetworkDevicesSearch) find only the in-process server and no device.
 // The server starts from the plain seed data embedded as "Garvanex.Stubs.seed.json": one server, two devices with
 // channels, a storage, the user admin with an empty password, some events and actions.
 
@@ -219,7 +223,8 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// Sets a user's new password when the old one is right; else access denied.
+        /// Sets a user's new password when the old one is right and the account may change it (the change also ends
+        /// a demanded change); else access denied.
         /// </summary>
         public ServerErrorCode ChangePassword(string user, string oldPassword, string newPassword)
         {
@@ -227,12 +232,14 @@ namespace CentralServer
             {
                 var account = _objects.Values.OfType<User>()
                     .FirstOrDefault(x => string.Equals(x.Title, user, StringComparison.OrdinalIgnoreCase));
-                if (account == null || (account.Password ?? string.Empty) != (oldPassword ?? string.Empty))
+                if (account == null || (account.Password ?? string.Empty) != (oldPassword ?? string.Empty)
+                    || account.Flags.HasFlag(UserFlags.CannotChangePassword))
                 {
                     return ServerErrorCode.AccessDenied;
                 }
 
                 account.Password = newPassword ?? string.Empty;
+                account.Flags &= ~UserFlags.MustChangePassword;
             }
 
             return ServerErrorCode.Succeeded;
@@ -251,7 +258,8 @@ namespace CentralServer
                     UserName = user?.Title,
                     License = _license.Clone(),
                     AdminPermissions = Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>().ToList(),
-                    AllowedObjectTypes = Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().ToList()
+                    AllowedObjectTypes = Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().ToList(),
+                    ServerVersion = typeof(LocalServer).Assembly.GetName().Version
                 };
             }
         }
@@ -516,7 +524,8 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The object hangs under the parent: its child resource, or a relation of it.
+        /// The object hangs under the parent: its child resource, a relation of it, or an object that names it as its
+        /// ParentId or ResourceId.
         /// </summary>
         private static bool IsAttachedTo(CSObject item, int parentId)
         {
@@ -527,7 +536,8 @@ namespace CentralServer
                 case Resource resource:
                     return resource.ParentId == parentId && resource.Id != parentId;
                 default:
-                    return GetReferenceProperties(item.GetType()).Any(x => x.Name == "ParentId" && (int)x.GetValue(item) == parentId);
+                    // a resource's own parts (connection, channel items, permissions…) name it by ResourceId
+                    return GetReferenceProperties(item.GetType()).Any(x => (x.Name == "ParentId" || x.Name == "ResourceId") && (int)x.GetValue(item) == parentId);
             }
         }
 

@@ -1,10 +1,36 @@
 // Stand-in for the video management server's OAuth2AuthProvider configuration object, with the members the console uses.
 
+using System;
+
 namespace CentralServer
 {
     public class OAuth2AuthProvider : Resource
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.OAuth2AuthProvider;
+
+        public enum ProviderTypes
+        {
+            Generic,
+            Custom,
+            Google,
+            Apple,
+            GitHub,
+            Microsoft,
+            Okta,
+        }
+
+        public enum GrantTypes
+        {
+            AuthorizationCode,
+            Implicit,
+        }
+
+        [Flags]
+        public enum Flags
+        {
+            None = 0,
+            ListenerUsesDynamicPort = 1 << 0,
+        }
 
         public string AccessTokenUrl { get; set; }
 
@@ -16,13 +42,13 @@ namespace CentralServer
 
         public string ClientSecret { get; set; }
 
-        public string GrantType { get; set; }
+        public GrantTypes GrantType { get; set; }
 
         public bool IsEnabled { get; set; }
 
-        public int ProviderFlags { get; set; }
+        public Flags ProviderFlags { get; set; }
 
-        public int ProviderType { get; set; }
+        public ProviderTypes ProviderType { get; set; }
 
         public string Scope { get; set; }
 

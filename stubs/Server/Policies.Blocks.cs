@@ -55,6 +55,16 @@ namespace CentralServer
             configuration.Encode(this);
         }
 
+        public AccessControlConfiguration GetAccessControlConfiguration()
+        {
+            return ParameterHelper.Decode<AccessControlConfiguration>(this);
+        }
+
+        public void SetAccessControlConfiguration(AccessControlConfiguration configuration)
+        {
+            configuration.Encode(this);
+        }
+
         public VideoSharingServiceConfiguration GetVideoSharingServiceConfiguration()
         {
             return ParameterHelper.Decode<VideoSharingServiceConfiguration>(this);

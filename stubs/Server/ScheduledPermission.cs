@@ -1,5 +1,8 @@
 // Stand-in for the video management server's ScheduledPermission configuration object, with the members the console uses.
 
+using System.Collections.Generic;
+using System.Linq;
+
 namespace CentralServer
 {
     public class ScheduledPermission : Resource
@@ -15,5 +18,25 @@ namespace CentralServer
         public int TimeTo { get; set; }
 
         public bool AutoDelete { get; set; }
+
+        public long PermissionFlags { get; set; }
+
+        public Flags<UserPermissions> GetFlags()
+        {
+            return new Flags<UserPermissions>(PermissionFlags);
+        }
+
+        public void SetFlags(Flags<UserPermissions> flags)
+        {
+            PermissionFlags = flags?.Value ?? 0;
+        }
+
+        /// <summary>
+        /// The single permissions granted for the time span.
+        /// </summary>
+        public List<UserPermissions> GetUserPermissions()
+        {
+            return GetFlags().GetFlags().ToList();
+        }
     }
 }

@@ -10,28 +10,53 @@ namespace CentralServer
 
         protected override ResourceType DefaultType => ResourceType.Server;
 
-        public class ConfigMode
+        /// <summary>
+        /// Where a server takes a setting (time source, syslog target) from. Several names stand for one choice, as
+        /// the pages name them.
+        /// </summary>
+        public enum ConfigMode
         {
-            public string Alternative { get; set; }
+            /// <summary>The server's own default (no target of its own).</summary>
+            Disabled = 0,
+            Default = Disabled,
 
-            public string Centralized { get; set; }
+            /// <summary>The setting given centrally for all servers (for syslog: a host and port).</summary>
+            Centralized = 1,
+            CS = Centralized,
+            ExternalIP = Centralized,
 
-            public bool Default { get; set; }
+            /// <summary>A setting of this server's own.</summary>
+            Custom = 2,
+            Manual = Custom,
+            Alternative = Custom,
 
+            /// <summary>A source on the internet.</summary>
+            Internet = 3,
         }
 
         public class SyslogServer
         {
-            public string Format { get; set; }
+            public enum ProtocolType
+            {
+                Udp,
+                Tcp,
+            }
+
+            public enum FormatType
+            {
+                Rfc3164,
+                Rfc5424,
+            }
 
             public string Host { get; set; }
 
-            public string Mode { get; set; }
+            public ConfigMode Mode { get; set; }
 
             public int Port { get; set; }
 
-            public string Protocol { get; set; }
+            public ProtocolType Protocol { get; set; }
 
+            public FormatType Format { get; set; }
         }
 
         public int FailoverClusterId { get; set; }

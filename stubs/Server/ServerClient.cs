@@ -3,6 +3,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Clt;
 using Clt.TwoFactorAuthentication;
 
@@ -65,15 +66,15 @@ namespace CentralServer
         /// <summary>
         /// The external (OAuth2) login providers configured on the server.
         /// </summary>
-        public List<OAuth2ClientAuthData> GetOAuth2Clients(string callbackUrl)
+        public List<VMS.OAuth2ClientAuthData> GetOAuth2Clients(string callbackUrl)
         {
             ThrowIfClosed();
-            var list = new List<OAuth2ClientAuthData>();
+            var list = new List<VMS.OAuth2ClientAuthData>();
             foreach (var provider in _server.GetObjects<OAuth2AuthProvider>())
             {
                 if (provider.IsEnabled)
                 {
-                    list.Add(new OAuth2ClientAuthData
+                    list.Add(new VMS.OAuth2ClientAuthData
                     {
                         ProviderId = provider.Id,
                         ProviderName = provider.Title,
@@ -106,12 +107,17 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The password rules of the server; the stand-in has none configured.
+        /// The password rules of the server for the user last given to <see cref="Login"/>: the stand-in has no
+        /// length or character rules configured; whether the user may change their password comes from the account.
         /// </summary>
         public UserPasswordPolicies GetUserPasswordPolicies()
         {
             ThrowIfClosed();
-            return new UserPasswordPolicies();
+            var account = _server.GetObjects<User>().FirstOrDefault(x => string.Equals(x.Title, _user, StringComparison.OrdinalIgnoreCase));
+            return new UserPasswordPolicies
+            {
+                UserCannotChangePassword = account != null && account.Flags.HasFlag(UserFlags.CannotChangePassword)
+            };
         }
 
         /// <summary>

@@ -18,5 +18,10 @@ namespace CentralServer
         public List<AdminPermissions> AdminPermissions { get; set; } = new List<AdminPermissions>();
 
         public List<CSObjectTypes> AllowedObjectTypes { get; set; } = new List<CSObjectTypes>();
+
+        /// <summary>
+        /// The version of the server's software.
+        /// </summary>
+        public System.Version ServerVersion { get; set; }
     }
 }

@@ -14,5 +14,27 @@ namespace CentralServer
         {
             configuration.Encode(this);
         }
+
+        // A video platform target has the shape of a generic RTMP target; the channel keeps one target, of its Type.
+
+        public GenericRtmpConfig GetConfigAsYoutube()
+        {
+            return GetConfigAsGenericRtmp();
+        }
+
+        public void SetYoutubeConfig(GenericRtmpConfig configuration)
+        {
+            SetGenericRtmpConfig(configuration);
+        }
+
+        public GenericRtmpConfig GetConfigAsWowza()
+        {
+            return GetConfigAsGenericRtmp();
+        }
+
+        public void SetWowzaConfig(GenericRtmpConfig configuration)
+        {
+            SetGenericRtmpConfig(configuration);
+        }
     }
 }

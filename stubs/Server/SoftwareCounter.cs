@@ -10,7 +10,14 @@ namespace CentralServer
 
         public int AutoResetValueLimit { get; set; }
 
-        public int CounterFlags { get; set; }
+        [System.Flags]
+        public enum Flags
+        {
+            None = 0,
+            EnableAutoReset = 1 << 0,
+        }
+
+        public Flags CounterFlags { get; set; }
 
         public int ResetValue { get; set; }
 

@@ -25,5 +25,25 @@ namespace CentralServer
         public string UserName { get; set; }
 
         public StorageDirectoryWritingMode WritingMode { get; set; }
+
+        /// <summary>
+        /// Turns encryption on with the cipher; the returned key (saved beside the directory) holds the password's
+        /// hash and the hint.
+        /// </summary>
+        public DirectoryKey EnableEncryption(EncryptionCipher encryptionCipher, string password, string hint)
+        {
+            IsEncryptionEnabled = true;
+            EncryptionCipher = encryptionCipher;
+            return DirectoryKey.Create(Id, encryptionCipher, password, hint);
+        }
+
+        /// <summary>
+        /// Turns encryption off for what is written from now on.
+        /// </summary>
+        public void DisableEncription()
+        {
+            IsEncryptionEnabled = false;
+            EncryptionCipher = EncryptionCipher.None;
+        }
     }
 }

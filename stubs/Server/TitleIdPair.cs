@@ -1,10 +1,10 @@
-// Stand-in for the video management server's TitleIdPair data, with the members the console uses.
+// Stand-in for the video management server's TitleIdPair data: an item named by a text id and a title.
 
 namespace CentralServer
 {
     public class TitleIdPair
     {
-        public int Id { get; set; }
+        public string Id { get; set; }
 
         public string Title { get; set; }
     }

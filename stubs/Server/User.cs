@@ -24,7 +24,7 @@ namespace CentralServer
 
         public string Password { get; set; }
 
-        public int Flags { get; set; }
+        public UserFlags Flags { get; set; }
 
         public string PhoneNumber { get; set; }
 

@@ -10,7 +10,6 @@ using Csc.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
-using Csc.Views.BulkEdit;
 using Utils = Garvanex.Shell.Views.Common.Utils;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device

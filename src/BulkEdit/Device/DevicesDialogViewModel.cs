@@ -1,5 +1,4 @@
 using System.Drawing;
-using Garvanex.Shell.Views.Setup.Models;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device
 {

@@ -1,12 +1,9 @@
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Extensions;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.Extensions;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Extensions;
 using Csc.Views;
 using System;
 using System.Collections.Generic;

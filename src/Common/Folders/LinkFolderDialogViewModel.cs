@@ -14,7 +14,6 @@ using Garvanex.Controls.Controls;
 using System.Windows.Forms;
 using Csc.Data.Caching;
 using Garvanex.Controls.Validation;
-using Garvanex.Shell.Data.CacheObject;
 
 
 namespace Garvanex.Shell.Views.Common.Folders

@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Helpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Data;

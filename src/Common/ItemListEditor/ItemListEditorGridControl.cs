@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.Grids.ValueConverters;
 using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Translation;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common.ItemListEditor

@@ -1,6 +1,5 @@
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Validation;
-using Garvanex.Res.Views.Common.ItemListEditor;
 using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Common.ItemListEditor

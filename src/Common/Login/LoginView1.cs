@@ -13,7 +13,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
-using Garvanex.Shell.Exceptions;
 
 namespace Garvanex.Shell.Views.Common.Login
 {

@@ -81,6 +81,12 @@ namespace Csc.Data
 
         public DataManager DataManager { get; }
 
+        /// <summary>
+        /// The version of the server while connected, else null. The server runs in the console's
+        /// process, so its version is that of its own assembly.
+        /// </summary>
+        public ServerVersionInfo ServerVersionInfo => IsConnected ? new ServerVersionInfo(typeof(ServerClient).Assembly.GetName().Version) : null;
+
         public static CscConnection CreateConnection(ConnectionArgs args)
         {
             if (args == null)
@@ -317,7 +323,7 @@ namespace Csc.Data
             return RequireClient().GetClientUpgradeData();
         }
 
-        public List<OAuth2ClientAuthData> GetOAuth2Clients(string callbackUrl)
+        public List<VMS.OAuth2ClientAuthData> GetOAuth2Clients(string callbackUrl)
         {
             return RequireClient().GetOAuth2Clients(callbackUrl);
         }

@@ -16,6 +16,8 @@ namespace Csc.Data
     /// </summary>
     public class Session : IDisposable
     {
+        private static Session _current;
+        private readonly Dictionary<CsId, RecordState> _recordStates = new Dictionary<CsId, RecordState>();
         private readonly ISet<Feature> _allowedFeatures = new HashSet<Feature>();
         private readonly ISet<Feature> _disabledFeatures = new HashSet<Feature>();
         private readonly object _sync = new object();
@@ -78,6 +80,63 @@ namespace Csc.Data
         public ICollection<AdminPermissions> AllAdminPermissions { get; } = new SortedSet<AdminPermissions>(Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>());
 
         public ICollection<CSObjectTypes> AllowedObjectTypes { get; private set; } = new SortedSet<CSObjectTypes>();
+
+        /// <summary>
+        /// The version of the server the console is connected to.
+        /// </summary>
+        public ServerVersionInfo ServerVersionInfo => Connection.ServerVersionInfo;
+
+        /// <summary>
+        /// For each kind of action, the kinds of resource it may act on: those the configured actions
+        /// of that kind aim at, in the order of the resource types.
+        /// </summary>
+        public IDictionary<ActionTypes, IList<ResourceType>> ActionTypeMap
+        {
+            get
+            {
+                var resources = DataReader.GetCache<Resource>();
+                return DataReader.GetCache<CentralServer.Action>().Values
+                    .Where(x => resources.ContainsKey(x.TargetId))
+                    .GroupBy(x => x.ActionType)
+                    .OrderBy(x => x.Key)
+                    .ToDictionary(x => x.Key, x => (IList<ResourceType>)x.Select(a => resources[a.TargetId].Type).Distinct().OrderBy(t => t).ToList());
+            }
+        }
+
+        /// <summary>
+        /// For each kind of event, the kinds of resource it may come from: the sources of the
+        /// configured events of that kind, keyed in the order of the event types.
+        /// </summary>
+        public IDictionary<EventTypes, IList<ResourceType>> EventTypeMap
+        {
+            get
+            {
+                var resources = DataReader.GetCache<Resource>();
+                return DataReader.GetCache<Event>().Values
+                    .Where(x => resources.ContainsKey(x.SourceId))
+                    .GroupBy(x => x.EventType)
+                    .OrderBy(x => x.Key)
+                    .ToDictionary(x => x.Key, x => (IList<ResourceType>)x.Select(e => resources[e.SourceId].Type).Distinct().OrderBy(t => t).ToList());
+            }
+        }
+
+        /// <summary>
+        /// The pairs of resource kinds that the server's relations join (parent, child).
+        /// </summary>
+        public ICollection<RelationType> RelationTypes
+        {
+            get
+            {
+                var resources = DataReader.GetCache<Resource>();
+                return DataReader.GetCache<Relation>().Values
+                    .Where(x => resources.ContainsKey(x.ParentId) && resources.ContainsKey(x.ChildId))
+                    .Select(x => new { Parent = resources[x.ParentId].Type, Child = resources[x.ChildId].Type })
+                    .Distinct()
+                    .OrderBy(x => x.Parent).ThenBy(x => x.Child)
+                    .Select(x => new RelationType(x.Parent, x.Child))
+                    .ToList();
+            }
+        }
 
         public bool IsCentralServer => Server != null && Server.IsCentral();
 
@@ -145,6 +204,107 @@ namespace Csc.Data
         private int SystemFolderId => DataReader.GetCache<Folder>().Values.Where(x => x.ParentId == 0).Select(x => x.Id).DefaultIfEmpty().Min();
 
         /// <summary>
+        /// Runs a call on the admin session of the session last initialized.
+        /// </summary>
+        public static Task<TResult> CurrentGetDataAsync<TResult>(Func<AdminSession, TResult> func, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            return GetCurrent().DataManager.DoAsync(func, cancellationToken);
+        }
+
+        /// <summary>
+        /// Reads the resources with the ids from the server (by the session last initialized); ids
+        /// the server does not know are left out.
+        /// </summary>
+        public static async Task<ResourcesResult> GetResourcesAsync(IEnumerable<int> ids, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var request = new ObjectRequestEx();
+            var wanted = new HashSet<int>(ids ?? Enumerable.Empty<int>());
+            foreach (var id in wanted)
+            {
+                request.Resources.Add(new Resource { Id = id });
+            }
+
+            if (wanted.Count == 0)
+            {
+                return new ResourcesResult(new List<Resource>());
+            }
+
+            var result = await GetCurrent().DataManager.GetObjectsAsync(request, cancellationToken).ConfigureAwait(false);
+            return new ResourcesResult(result.GetCsObjects<Resource>().Where(x => wanted.Contains(x.Id)).GroupBy(x => x.Id).Select(x => x.First()).ToList());
+        }
+
+        /// <summary>
+        /// Whether the object was made or changed on the server while the session ran.
+        /// </summary>
+        public RecordState GetObjectRecordState(ICSObject csObject)
+        {
+            if (csObject == null)
+            {
+                return RecordState.None;
+            }
+
+            lock (_sync)
+            {
+                return _recordStates.TryGetValue(new CsId(csObject.ObjectType, csObject.Id), out var state) ? state : RecordState.None;
+            }
+        }
+
+        /// <summary>
+        /// The number of channels the licence allows for each model licence. The licence holds one
+        /// channel count, so every model licence draws on it; none while the licence is not valid.
+        /// </summary>
+        public IDictionary<ModelLicenses, int> GetModelLicenses()
+        {
+            var license = License;
+            var count = license != null && license.IsValid ? license.ChannelCount : 0;
+            return Enum.GetValues(typeof(ModelLicenses)).Cast<ModelLicenses>().Distinct().ToDictionary(x => x, x => count);
+        }
+
+        /// <summary>
+        /// The model licence a device of the model takes: the model's own when the session knows
+        /// the model, else the basic channel licence.
+        /// </summary>
+        public ModelLicenses GetDeviceLicenseForModel(int modelId)
+        {
+            var model = DataReader.GetCachedItem<DeviceModelWrapper>(modelId);
+            return model?.GetModelLicenses() ?? ModelLicenses.BasicMultichannel;
+        }
+
+        /// <summary>
+        /// Whether <paramref name="count"/> more channels of the model licence fit into the licence
+        /// beside the channels the server runs already.
+        /// </summary>
+        public bool CanAddLicense(ModelLicenses license, int count)
+        {
+            GetModelLicenses().TryGetValue(license, out var licensed);
+            var active = DataManager.Do(x => x.GetActiveChannelCount());
+            // The licence's one channel count is shared by all model licences.
+            var used = active?.Values.Sum() ?? 0;
+            return (long)licensed - used >= count;
+        }
+
+        /// <summary>
+        /// The channels the licence allows beyond the enabled channels the server runs (never less
+        /// than 0).
+        /// </summary>
+        public async Task<int> GetFreeChannelCount(CancellationToken cancellationToken)
+        {
+            var license = await DataManager.DoAsync(x => x.GetLicense(), cancellationToken).ConfigureAwait(false);
+            var active = await DataManager.DoAsync(x => x.GetActiveChannelCount(), cancellationToken).ConfigureAwait(false);
+            var licensed = license != null && license.IsValid ? license.ChannelCount : 0;
+            return (int)Math.Max(0L, (long)licensed - (active?.Values.Sum() ?? 0));
+        }
+
+        /// <summary>
+        /// Two-factor authentication is switched on in the server's authentication policy.
+        /// </summary>
+        public bool GetIs2FaEnabled()
+        {
+            var policies = DataReader.GetCache<Policies>().Values.FirstOrDefault();
+            return policies?.GetAuthServiceConfiguration()?.Enabled ?? false;
+        }
+
+        /// <summary>
         /// Adds features to and removes features from those of the licence (development settings).
         /// </summary>
         public void OverrideFeatures(IEnumerable<Feature> allowed, IEnumerable<Feature> disabled)
@@ -175,6 +335,7 @@ namespace Csc.Data
             cancellationToken.ThrowIfCancellationRequested();
             await Task.Run(() => ReadSessionInfo(), cancellationToken).ConfigureAwait(false);
             _isInitialized = true;
+            _current = this;
         }
 
         public void Dispose()
@@ -185,8 +346,14 @@ namespace Csc.Data
             }
 
             _disposed = true;
+            Interlocked.CompareExchange(ref _current, null, this);
             Connection.ConnectionStateChanged -= Connection_ConnectionStateChanged;
             WatchAdminSession(null);
+        }
+
+        private static Session GetCurrent()
+        {
+            return _current ?? throw new Csc.Infrastructure.Exceptions.CscException(Properties.Resources.CscConnection_Connection_failed);
         }
 
         private void ReadSessionInfo()
@@ -299,6 +466,25 @@ namespace Csc.Data
             if (types.Count == 0 || _disposed)
             {
                 return;
+            }
+
+            lock (_sync)
+            {
+                foreach (var id in e.Created)
+                {
+                    _recordStates[id] = RecordState.Created;
+                }
+
+                foreach (var id in e.Updated)
+                {
+                    _recordStates.TryGetValue(id, out var state);
+                    _recordStates[id] = state | RecordState.Updated;
+                }
+
+                foreach (var id in e.Deleted)
+                {
+                    _recordStates.Remove(id);
+                }
             }
 
             try

@@ -12,7 +12,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions;
 using Csc.Views;
-using Csc.Views.Helpers;
 
 using DevExpress.XtraEditors.Repository;
 

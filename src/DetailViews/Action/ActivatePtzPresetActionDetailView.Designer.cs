@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using Garvanex.Controls.Editors.PropertyGridLookUpEdit.RepositoryItems;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Csc.D2D;

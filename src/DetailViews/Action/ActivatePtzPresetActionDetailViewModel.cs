@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using CentralServer;
 using Csc.Data;
 using Csc.Data.Localization;
-using Garvanex.DataVisualization.ManagedDevices.CloudPtz;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;

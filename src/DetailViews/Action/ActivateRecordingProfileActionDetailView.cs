@@ -1,6 +1,5 @@
 using CentralServer;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.BackgroundProcessing;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;

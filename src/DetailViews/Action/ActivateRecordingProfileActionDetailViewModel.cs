@@ -6,10 +6,8 @@ using Csc.Data.Services;
 using Csc.Data.Services.DataProviders;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.BackgroundProcessing;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.UpdateHelpers;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

@@ -7,8 +7,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Csc.Data.Localization;
-using Garvanex.Shell.Controls.Rules;
-using Garvanex.Shell.Services;
 using Action = CentralServer.Action;
 
 

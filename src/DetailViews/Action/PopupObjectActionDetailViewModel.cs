@@ -10,10 +10,8 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.BackgroundProcessing;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.UpdateHelpers;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
 

@@ -4,7 +4,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using CentralServer;
 using DevExpress.XtraBars;
-using CscMessage = Garvanex.Controls.Messages.CscMessage;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {

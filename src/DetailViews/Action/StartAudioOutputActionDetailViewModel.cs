@@ -10,7 +10,6 @@ using Garvanex.Shell.Presentation.Collections;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Services;
 using CentralServer;
-using CscMessage = Garvanex.Controls.Messages.CscMessage;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {

@@ -9,7 +9,6 @@ using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Controls;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Infrastructure;
 
 
 namespace Garvanex.Shell.Views.DetailViews.AuthNotification

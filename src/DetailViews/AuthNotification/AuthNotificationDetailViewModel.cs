@@ -8,7 +8,6 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
 using Csc.Infrastructure;
-using Garvanex.Shell.ExceptionHandling;
 
 namespace Garvanex.Shell.Views.DetailViews.AuthNotification
 {

@@ -15,7 +15,6 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Shell.ViewModels.DetailViews.AuthProvider;
 
 namespace Garvanex.Shell.Views.DetailViews.AuthProvider
 {

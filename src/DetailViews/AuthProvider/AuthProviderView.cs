@@ -1,5 +1,4 @@
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.UI.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Data;

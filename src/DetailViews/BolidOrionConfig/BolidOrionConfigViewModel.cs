@@ -1,17 +1,12 @@
 using System.Linq.Expressions;
 using CentralServer;
-using CentralServer.Data.Shell;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.Information;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Services;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Shell.IO;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Utilities;
 
 namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig
 {

@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
-using Csc.Linq;
 using Garvanex.Shell.Properties;
 using Csc.Infrastructure;
-using Csc.Infrastructure.Plugins;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.Scheduler;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

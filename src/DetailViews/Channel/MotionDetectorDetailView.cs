@@ -3,8 +3,6 @@ using Garvanex.Controls.Helpers;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Presenters.DetailViews.Channel;
-using Garvanex.Shell.Presenters.DetailViews.Channel.AsyncData;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

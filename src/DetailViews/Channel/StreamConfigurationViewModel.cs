@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-using ActiveGuard.Common;
 
-using Garvanex.DevExpressExtensions;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Logging;
 using Csc.Resources;

@@ -7,7 +7,6 @@ using Csc.D2D.VideoOverlay;
 using Csc.D2D.VideoRenderer;
 using Garvanex.Shell.Helpers.Rendering;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Bindings;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
 

@@ -7,7 +7,6 @@ using CentralServer;
 using DevExpress.Utils;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Csc.Utilities;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSource {
 	/// <summary>

@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Shell.Utilities;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSource {
 	public class DataSourceViewModel : ResourceViewModel<CentralServer.DataSource> {

@@ -1,7 +1,6 @@
 using CentralServer;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Common.Controls.Tooltips;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Device

@@ -1,5 +1,3 @@
-using Csc.D2D.Controls;
-using Garvanex.Shell.Views.Grids;
 using DevExpress.XtraVerticalGrid.Events;
 
 namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate

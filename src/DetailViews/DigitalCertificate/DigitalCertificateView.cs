@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Csc.CentralServerClient.CSObjectsHelper;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

@@ -2,7 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using Garvanex.Controls.Common;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;

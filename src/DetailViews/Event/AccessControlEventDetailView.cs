@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Configuration;
 using Garvanex.Shell.Helpers;
 using Resources = Garvanex.Shell.Properties.Resources;
 

@@ -15,7 +15,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.DataRepositories;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Resources = Garvanex.Shell.Properties.Resources;

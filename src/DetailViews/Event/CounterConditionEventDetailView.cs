@@ -1,12 +1,8 @@
 using Garvanex.Controls.Editors.CustomIconTextEdit;
-using Garvanex.Shell.Commands;
-using Garvanex.Shell.Formatters;
 using Garvanex.Shell.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.ViewModels.Event;
-using Garvanex.Shell.ViewModels.Resource;
 using System;
 
 namespace Garvanex.Shell.Views.DetailViews.Event

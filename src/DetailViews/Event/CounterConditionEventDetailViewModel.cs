@@ -8,7 +8,6 @@ using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Csc.Infrastructure.Validation;
-using Globals = Garvanex.Shell.Configuration.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

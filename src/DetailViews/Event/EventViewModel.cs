@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       // Sorted by display name, so FirstOrDefault in LoadContext picks the alphabetically first
       // offered type, not the first one yielded.
       KnownNewEventTypes = GetNewEventTypes()
-        .OrderBy(x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), Globals.Comparers.DefaultStringComparer)
+        .OrderBy(x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), Comparers.DefaultStringComparer)
         .ToList();
 
       // A page is visible, enabled and loadable only while the current EventType maps to it.
@@ -212,7 +212,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       var viewModel = new SingleItemSelectorViewModel<CategorizedItemGridItem>(
           () =>
             items.OrderBy(x => x.Category)
-              .ThenBy(x => x.Text, Globals.Comparers.DefaultStringComparer))
+              .ThenBy(x => x.Text, Comparers.DefaultStringComparer))
       {
         Caption = Resources.EventViewModel_Select_event_type,
         Current = current,

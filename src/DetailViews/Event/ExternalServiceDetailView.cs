@@ -10,8 +10,6 @@ using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ViewModels.Main.Tree;
-using Garvanex.Shell.ViewModels.Shell;
 
 using CentralServer;
 

@@ -2,7 +2,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.ViewModels.DetailViewModels.Event;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Extensions;
 using Garvanex.Shell.Helpers;
 using DevExpress.XtraEditors.Repository;
 using Garvanex.Controls.Controls;

@@ -8,7 +8,6 @@ using CentralServer;
 using Csc.Migration;
 using Csc.Data;
 using Csc.Data.Localization;
-using Garvanex.Shell.Views.Pickers;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

@@ -6,7 +6,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
-using Garvanex.Shell.Views.DetailViews.Resource;
 using Csc.Views;
 using DevExpress.XtraVerticalGrid.Rows;
 using Csc.Data;

@@ -1,6 +1,5 @@
 using CentralServer;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.BrokenRules;
 using Csc.Infrastructure.Diagnostics;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;

@@ -1,5 +1,4 @@
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Resources.Extensions;
 using Csc.Views;
 using System;
 

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Csc.Data;
 using Csc.D2D;
-using Garvanex.Shell.Views.DetailViews.Map.UiProperties;
-using Garvanex.Shell.Views.DetailViews.Map.MapItems;
 using Garvanex.Shell.Views.DetailViews.GeoMap.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap

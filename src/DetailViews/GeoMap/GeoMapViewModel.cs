@@ -1,11 +1,8 @@
 using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Ui;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.DetailViews.Map.MapItems;
-using Garvanex.Shell.Views.DetailViews.Map.UiProperties;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap

@@ -5,7 +5,7 @@ using System.Linq;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions;
-using CentralServer.GsmModem;
+using static CentralServer.GsmModem;
 using System.Windows.Forms;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Shell.Helpers;

@@ -10,7 +10,7 @@ using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using CentralServer;
-using CentralServer.GsmModem;
+using static CentralServer.GsmModem;
 using Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.DataSource;

@@ -5,7 +5,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;
 using CentralServer;
-using CentralServer.GsmModem;
 using Csc.Data;
 
 #endregion

@@ -1,7 +1,7 @@
 #region
 
 using CentralServer;
-using CentralServer.GsmModem;
+using static CentralServer.GsmModem;
 
 #endregion
 

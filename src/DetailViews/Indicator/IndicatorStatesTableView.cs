@@ -7,7 +7,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
-using Csc.Infrastructure.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views.Grids;
 

@@ -1,10 +1,8 @@
 using System;
-using Garvanex.Controls.Bindings;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Csc.Infrastructure.ViewModels.Detail;
 using Garvanex.Shell.Properties;
 using Csc.Views;
 using DevExpress.XtraEditors.Repository;

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.BrokenRules;
 using Csc.Infrastructure.Validation;
 using CentralServer;
 using Garvanex.Shell.Helpers;

@@ -1,7 +1,5 @@
 using CentralServer;
-using Csc.Infrastructure.Application;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Tracing;
 
 namespace Garvanex.Shell.Views.DetailViews.MailServer
 {

@@ -9,7 +9,6 @@ using Garvanex.Shell.Views.DetailViews.User;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews.Map;
-using Garvanex.Shell.Views.Dialogs.BitmapEditDialog;
 using Csc.Views;
 using Csc.Data;
 using Resources = Garvanex.Shell.Properties.Resources;

@@ -3,13 +3,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using CentralServer;
-using Csc.Graphics;
 using Csc.Infrastructure.Logging;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Exceptions;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Services.Map;
-using Garvanex.Shell.Views.Dialogs.Map.MapImport;
 
 namespace Garvanex.Shell.Views.DetailViews.Map
 {

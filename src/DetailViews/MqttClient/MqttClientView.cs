@@ -4,7 +4,6 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Csc.Views;
 
-using DevExpress.Internal;
 
 using System.Windows.Forms;
 

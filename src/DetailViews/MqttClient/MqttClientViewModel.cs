@@ -1,4 +1,3 @@
-using Garvanex.Shell.Views.DeviceManagement;
 
 namespace Garvanex.Shell.Views.DetailViews.MqttClient
 {

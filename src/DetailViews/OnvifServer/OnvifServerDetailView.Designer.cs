@@ -5,7 +5,6 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Container;
 
 namespace Garvanex.Shell.Views.DetailViews.OnvifServer
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Garvanex.Shell.Controls;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

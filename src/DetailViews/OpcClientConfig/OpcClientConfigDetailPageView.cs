@@ -8,11 +8,8 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Services;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Forms.Dependencies;
-using Garvanex.Shell.Views.Dialogs;
 
 namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
 {

@@ -1,15 +1,8 @@
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Services;
-using CentralServer.Data.Shell;
 using Garvanex.Shell.Properties;
 using System.Windows.Forms;
-using Csc.Data.Shell.Interfaces;
-using Csc.Data.Shell;
-using Garvanex.Controls.Dialogs;
-using Garvanex.Shell.Forms.Dependencies;
 using Csc.Infrastructure.Exceptions;
-using Garvanex.Shell.Views.Dialogs;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig

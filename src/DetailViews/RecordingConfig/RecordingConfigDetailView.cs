@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Csc.Infrastructure.Bindings.Framework;
-using Csc.Infrastructure.Framework;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;

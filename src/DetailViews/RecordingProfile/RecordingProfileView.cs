@@ -1,7 +1,6 @@
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewInfos;
 using Csc.Views;
 using Csc.Data;
 

@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Shell.ViewModelInfos;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 {

@@ -8,7 +8,6 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Helpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.Health;
 
 namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 {

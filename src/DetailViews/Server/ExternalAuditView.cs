@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Presentation;
 using Garvanex.Shell.Views.Common;
 using DevExpress.XtraEditors.Controls;
 using CentralServer;

@@ -1,8 +1,6 @@
 using System;
 using Garvanex.Controls;
 using Garvanex.Controls.Editors;
-using Garvanex.Controls.LiveVideo.Landmarks.LandmarkDataSources;
-using Garvanex.Controls.Modal;
 using Csc.Data;
 using Csc.Resources;
 using Csc.Views;

@@ -13,7 +13,6 @@ using Csc.Infrastructure.Extensions;
 using Csc.Server.ObjectAccess;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Shell.Vms;
 using Feature = Csc.Data.Feature;
 using Resources = Garvanex.Shell.Properties.Resources;
 using ServerHelpers = Garvanex.Shell.Helpers.ServerHelpers;

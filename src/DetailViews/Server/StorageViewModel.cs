@@ -15,7 +15,6 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.MainView.CyberSecurity;
 using Garvanex.Shell.Views.Common;
 #pragma warning disable 436
-using Metadata = CentralServer.Metadata;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

@@ -5,7 +5,6 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
 using Csc.Views;
 using CentralServer;
-using Csc.Infrastructure.Bindings.Dialogs;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Properties;

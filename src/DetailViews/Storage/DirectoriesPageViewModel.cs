@@ -6,7 +6,6 @@ using Csc.Data.Localization;
 using CentralServer;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.STA;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Views.DetailViews.Server;
 using Csc.Views;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UserControls.CloudPropertiesControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Csc.Resources;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using Csc.Views;
 
-using DevExpress.Internal;
 
 using System;
 

@@ -6,7 +6,6 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Resources;
-using Garvanex.Shell.Base.Controls;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase;
 using Csc.Views;

@@ -1,14 +1,8 @@
 using Csc.Collections;
 using Csc.Infrastructure.Validation;
-using Garvanex.Networking;
-using Garvanex.Shell.Extensions;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Services;
-using Garvanex.Shell.Support;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;
-using Garvanex.Shell.Workspaces;
 using Csc.Views;
-using Garvanex.Text;
 using System;
 using System.Windows.Threading;
 using VMSTimeSeriesDatabases.Serialization;

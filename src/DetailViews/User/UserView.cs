@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.DetailViews.Shared.DropDowns;
 using Csc.Views;
 using Csc.Data;
 

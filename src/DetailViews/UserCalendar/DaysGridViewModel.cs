@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Controls.Wizard;
 using Csc.Views;
 using Csc.Views.Grids;
 

@@ -2,13 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.ScheduleItemMappingLayer;
-using Garvanex.Shell.Session;
-using Garvanex.Shell.Validation.ScheduleItem;
 using Csc.Infrastructure.Utililities;
 using Csc.Data;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ManagedUtilities.ExtensionMethods;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar
 {

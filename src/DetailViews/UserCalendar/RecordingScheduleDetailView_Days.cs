@@ -8,14 +8,10 @@ using Garvanex.Controls.Views;
 using Csc.D2D;
 using Csc.Helpers;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.ApplicationStates;
-using Garvanex.Shell.Session;
-using Garvanex.Shell.Views.Helpers;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Globals = Garvanex.Shell.Globals;
-using SessionData = Garvanex.Shell.Session.Session;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar
 {

@@ -4,14 +4,9 @@ using Csc.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Bindings;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ManagedUtilities.Bindings.Validation;
-using Garvanex.Shell.ManagedUtilities.ExtensionMethods;
-using Garvanex.Shell.Session;
 using Csc.Data;
-using Garvanex.Shell.Views.DetailViews.RecordingScheduleViews;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar

@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 using System.Windows.Forms;
-using Garvanex.Controls.Base;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Grids.CustomGrid;

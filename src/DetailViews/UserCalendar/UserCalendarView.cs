@@ -1,24 +1,8 @@
 using CentralServer;
-using Garvanex.Controls.Extensions;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Bindings;
-using Garvanex.Shell.EventHandlers;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Notifications;
 using Garvanex.Shell.Properties;
-using VMSManagedDevices.Utility.Axis;
-using VMSManagedDevices.Utility.Exacq;
-using VMSManagedDevices.Utility.Milestone;
-using VMSManagedDevices.Utility.Pelco;
-using VMSManagedDevices.Utility.Salient;
-using Garvanex.Shell.Session;
-using Csc.Services.EventHandlers;
-using Garvanex.Shell.Views.DetailViews.RecordingScheduleViews;
-using Garvanex.Shell.Views.DetailViews.SystemEvents;
-using Garvanex.Shell.Views.DetailViews.UserTaskViews;
-using VMSTimeSeriesDatabases.Serialization.DataContracts;
 using Csc.Views;
-using Garvanex.Shell.Views.DialogViews.UserTask;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar

@@ -12,7 +12,6 @@ using Garvanex.Shell.Properties;
 using Csc.Views;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using AlignmentHelper = Garvanex.Controls.Layouts.AlignmentHelper;
 
 namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 {

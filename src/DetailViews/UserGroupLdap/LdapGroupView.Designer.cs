@@ -1,4 +1,3 @@
-using Garvanex.Shell.Core;
 using Garvanex.Shell.Helpers;
 using CscViewInfo = Garvanex.Shell.Views.DetailViews.ViewInfo;
 using Garvanex.Shell.Views.Common;

@@ -9,7 +9,6 @@ using System.Drawing;
 using Garvanex.Controls.BaseUserControls;
 using DevExpress.XtraEditors.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Shell.Views.Base;
 
 namespace Garvanex.Shell.Views.DetailViews.Variable
 {

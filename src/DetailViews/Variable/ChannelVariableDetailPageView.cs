@@ -2,7 +2,6 @@ using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Mvvm;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Classes;
 using Garvanex.Shell.Helpers;
 using DevExpress.XtraEditors.Repository;
 using System;

@@ -1,8 +1,6 @@
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.Grids.Repository;
 using CentralServer;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Core.Commands;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Csc.Data;
-using Csc.Infrastructure.Utility;
 using Garvanex.Shell.Views.Common.Login;
 
 namespace Garvanex.Shell

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Csc.Infrastructure.Annotations;
 using System.Configuration;
-using ManagedUtilities;
 
 namespace Garvanex.Shell
 {

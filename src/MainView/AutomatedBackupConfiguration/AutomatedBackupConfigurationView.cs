@@ -5,7 +5,6 @@ using Garvanex.Controls.NavBar;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Reports;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration

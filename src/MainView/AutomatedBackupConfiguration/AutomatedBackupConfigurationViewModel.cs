@@ -6,7 +6,6 @@ using Garvanex.Controls.NavBar;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Reports;
 using Csc.Views;
 using Csc.Data;
 

@@ -7,11 +7,11 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 	public class CyberSecurityReportGridItem : TableItem
 	{
 		private readonly CyberSecurityTreeItem _sourceItem;
-		private readonly Csc.Data.CyberSecurity.CyberSecurityWarning _warning;
+		private readonly CyberSecurityWarning _warning;
 
 		public CyberSecurityReportGridItem
 		(
-			Csc.Data.CyberSecurity.CyberSecurityWarning warning,
+			CyberSecurityWarning warning,
 			CyberSecurityTreeItem sourceItem
 		)
 		{

@@ -3,7 +3,6 @@ using Csc.Data.CyberSecurity;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Utilities;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.MainView.CyberSecurity

@@ -1,5 +1,4 @@
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Properties;
 using Csc.Infrastructure.Bindings;
 
 

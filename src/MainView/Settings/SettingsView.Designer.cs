@@ -1,5 +1,4 @@
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Properties;
 using Garvanex.Controls.Layouts;
 
 namespace Garvanex.Shell.Views.MainView.Settings

@@ -3,12 +3,10 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Shell.Properties;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Design;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Views.Helpers;
 using Csc.Infrastructure;
 using CentralServer;
 

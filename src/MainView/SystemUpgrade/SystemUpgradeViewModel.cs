@@ -3,7 +3,6 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 	using Csc.Data;
 	using Csc.Infrastructure.Bindings;
 	using Garvanex.Shell.Properties;
-	using Garvanex.Shell.Views.MainView.ServersSystemDetails;
 	using Csc.Views;
 	using CentralServer;
 
@@ -16,7 +15,6 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 	using Garvanex.Controls;
 	using Garvanex.Controls.NavBar;
 	using Csc.Infrastructure;
-	using Csc.Infrastructure.Security;
 	using Csc.Infrastructure.Serialization;
 	using Garvanex.Shell.Helpers;
 

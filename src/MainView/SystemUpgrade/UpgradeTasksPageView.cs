@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Views.SystemUpgrade.MainView;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Properties;
 

@@ -3,9 +3,7 @@
 using System;
 using Csc.Infrastructure.Bindings;
 using Csc.Views;
-using Garvanex.Shell.Views.SystemUpgrade.MainView;
 using Garvanex.Shell.Properties;
-using Csc.TableView.ViewModelState;
 
 #endregion
 

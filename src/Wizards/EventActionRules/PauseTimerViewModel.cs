@@ -1,33 +1,18 @@
 using System;
 using System.Linq.Expressions;
-using Garvanex.Controls.GridControl;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Commands;
 using Csc.Infrastructure.Logging;
-using Csc.Infrastructure.Removability;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Common;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews;
 using CentralServer;
 using Csc.Data;
-using Csc.Data.Attributes;
-using Garvanex.Shell.CreateParamsMapping;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.DetailsMapping;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Reader;
-using Garvanex.Shell.Session;
-using Garvanex.Shell.Session.Cache;
-using Garvanex.Shell.Views.Filtering;
-using Garvanex.Shell.Views.Shared.Actions;
-using Garvanex.Shell.Views.Wizards.Resources.Event;
-using Garvanex.Shell.Views.Wizards.Shared;
-using Garvanex.Shell.Views.Wizards.Shared.Plugins;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules
 {

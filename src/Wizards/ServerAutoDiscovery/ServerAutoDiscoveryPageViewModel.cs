@@ -1,6 +1,4 @@
-using Csc.Infrastructure.Bindings.AggregatedProperties.Primitives;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Common.UserList;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 {

@@ -110,6 +110,7 @@ namespace DevExpress.XtraEditors
             _checkBox.ThreeState = properties.AllowGrayed;
             _checkBox.CheckAlign = properties.GlyphAlignment == DevExpress.Utils.HorzAlignment.Far ? ContentAlignment.MiddleRight : properties.GlyphAlignment == DevExpress.Utils.HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
             _checkBox.Appearance = System.Windows.Forms.Appearance.Normal;
+            _checkBox.TextAlign = properties.CenterCaption == DevExpress.Utils.DefaultBoolean.True ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
             if (properties.AutoWidth)
             {
                 Width = _checkBox.PreferredSize.Width;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraEditors LabelControl: a label drawing its text and image with its appearance; sizes itself by AutoSizeMode.
+// Stand-in for DevExpress XtraEditors LabelControl: a label drawing its text and image (disabled, hover and pressed images from its appearance) with its appearance; sizes itself by AutoSizeMode.
 using System;
 using System.Drawing;
 using System.Linq;
@@ -10,6 +10,8 @@ namespace DevExpress.XtraEditors
     public class LabelControl : BaseControl
     {
         private LabelAutoSizeMode _autoSizeMode = LabelAutoSizeMode.Default;
+        private bool _hovered;
+        private bool _pressed;
 
         public LabelControl()
         {
@@ -24,7 +26,7 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler<HyperlinkClickEventArgs> HyperlinkClick;
 
-        public AppearanceObject Appearance { get; }
+        public LabelControlAppearanceObject Appearance { get; }
 
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 
@@ -102,7 +104,7 @@ namespace DevExpress.XtraEditors
         public override Size CalcBestSize() => GetPreferredSize(Size.Empty);
 
         /// <summary>Creates the label's appearance; a derived label may return a richer appearance type.</summary>
-        protected virtual AppearanceObject CreateAppearance() => new AppearanceObject();
+        protected virtual LabelControlAppearanceObject CreateAppearance() => new LabelControlAppearanceObject();
 
         protected string PlainText => AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text ?? string.Empty, "<[^>]*>", string.Empty) : Text ?? string.Empty;
 
@@ -141,6 +143,56 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The image for the label's state: disabled, pressed or hovered images when set, else Appearance.Image.</summary>
+        private Image CurrentImage
+        {
+            get
+            {
+                if (!Enabled && Appearance.DisabledImage != null)
+                {
+                    return Appearance.DisabledImage;
+                }
+                if (_pressed && Appearance.PressedImage != null)
+                {
+                    return Appearance.PressedImage;
+                }
+                if (_hovered && Appearance.HoverImage != null)
+                {
+                    return Appearance.HoverImage;
+                }
+                return Appearance.Image;
+            }
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            _hovered = true;
+            Invalidate();
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            _hovered = false;
+            _pressed = false;
+            Invalidate();
+            base.OnMouseLeave(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            _pressed = e.Button == MouseButtons.Left;
+            Invalidate();
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            _pressed = false;
+            Invalidate();
+            base.OnMouseUp(e);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -153,7 +205,7 @@ namespace DevExpress.XtraEditors
                     e.Graphics.FillRectangle(brush, ClientRectangle);
                 }
             }
-            var image = Appearance.Image;
+            var image = CurrentImage;
             if (image != null && ImageAlignToText != ImageAlignToText.None)
             {
                 var imageBounds = new Rectangle(bounds.Location, image.Size);

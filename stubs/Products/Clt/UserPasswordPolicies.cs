@@ -13,6 +13,11 @@ namespace Clt
         public bool RequireSpecialCharacter { get; set; }
 
         /// <summary>
+        /// The logged-in user may not change their own password.
+        /// </summary>
+        public bool UserCannotChangePassword { get; set; }
+
+        /// <summary>
         /// True when password meets every rule; otherwise false with message naming the rules it breaks.
         /// </summary>
         public bool ValidatePassword(string password, out string message)

@@ -9,5 +9,10 @@ namespace VMS
         public int ProviderId { get; set; }
         public string ProviderName { get; set; }
         public string AuthUrl { get; set; }
+
+        public override string ToString()
+        {
+            return ProviderName;
+        }
     }
 }

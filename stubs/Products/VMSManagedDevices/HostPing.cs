@@ -1,4 +1,5 @@
-// Stand-in for the device library's host ping: pings a host on a worker thread and hands the result to its handler.
+// Stand-in for the device library's host ping: on a worker thread, pings a loopback host for real and hands the result
+// to its handler; any other host is unreachable, as the stand-in server reaches nothing beyond this machine.
 using System;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
@@ -28,6 +29,11 @@ namespace VMSManagedDevices.Serialization.Data
                 var response = new HostPingResponse();
                 try
                 {
+                    if (!IsLoopback(host))
+                    {
+                        response.ErrorCode = (int)IPStatus.DestinationHostUnreachable;
+                    }
+                    else
                     using (var ping = new Ping())
                     {
                         var reply = ping.Send(host, timeoutMs);
@@ -44,6 +50,12 @@ namespace VMSManagedDevices.Serialization.Data
                     handler = _disposed ? null : _handler;
                 handler?.OnHostPingComplete(response);
             });
+        }
+
+        private static bool IsLoopback(string host)
+        {
+            return string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase)
+                || (System.Net.IPAddress.TryParse(host, out var address) && System.Net.IPAddress.IsLoopback(address));
         }
 
         public void Dispose()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Garvanex.Controls.Common;
 using Garvanex.Controls.Editors.GlyphSkinnedTextEdit;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Csc.Infrastructure.Bindings;

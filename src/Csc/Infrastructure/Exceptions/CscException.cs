@@ -1,4 +1,5 @@
 using System;
+using CentralServer;
 
 namespace Csc.Infrastructure.Exceptions
 {
@@ -19,6 +20,20 @@ namespace Csc.Infrastructure.Exceptions
 
         public CscException(string message, Exception innerException)
             : base(message, innerException)
+        {
+        }
+
+        /// <summary>
+        /// A failed server call: the server's result code is kept as the inner CSException, where
+        /// the handlers read it back.
+        /// </summary>
+        public CscException(string message, int errorCode)
+            : base(message, new CSException(errorCode))
+        {
+        }
+
+        public CscException(string message, ServerErrorCode errorCode)
+            : this(message, unchecked((int)errorCode))
         {
         }
 

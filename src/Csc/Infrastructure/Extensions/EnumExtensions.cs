@@ -17,6 +17,17 @@ namespace Csc.Infrastructure.Extensions
             return (ToBits(value) & ToBits(flags)) != 0;
         }
 
+        /// <summary>
+        /// The value with the flag's bits set (value true) or cleared (false); the other bits are kept.
+        /// </summary>
+        public static T SetFlag<T>(this T value, T flag, bool set) where T : struct, IConvertible
+        {
+            var bits = ToBits((Enum)(object)value);
+            var flagBits = ToBits((Enum)(object)flag);
+            bits = set ? bits | flagBits : bits & ~flagBits;
+            return (T)Enum.ToObject(typeof(T), bits);
+        }
+
         private static ulong ToBits(Enum value)
         {
             switch (value.GetTypeCode())

@@ -1,5 +1,4 @@
 using Garvanex.Controls;
-using Garvanex.Controls.Charts;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.NavBar;
 using Garvanex.Controls.UserControls;

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomPropertyGrid;
 using DevExpress.XtraVerticalGrid;
-using Garvanex.Shell.Controls;
-using Garvanex.Shell.Core.MVVM;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

@@ -5,7 +5,6 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Data.VideoAnalytics;
-using Garvanex.Shell.GeneratedResources;
 using Garvanex.Shell.Views.Common;
 using DevExpress.Utils;
 using System;

@@ -3,7 +3,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Data.VideoAnalytics;
 using DevExpress.Utils;

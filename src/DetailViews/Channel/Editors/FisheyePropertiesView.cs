@@ -4,16 +4,9 @@ using System.Linq;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Csc.Data.Localization;
-using Csc.Data.Serialization.Other;
-using Csc.Data.Serialization.ViewModels;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Controls;
-using Garvanex.Shell.Core.Mvvm.Bindings;
-using Garvanex.Shell.Core.MVVM;
 using CentralServer;
-using CentralServer.DomainModel.Objects2.View;
-using CentralServer.Service;
 using Utils = Csc.Data.Localization.Utils;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors

@@ -7,7 +7,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data.VideoAnalytics;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.DetailViews.Channel.Editors.EventComponents;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

@@ -2,8 +2,6 @@ using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerEleme
 using System;
 using System.Windows.Forms;
 using Csc.Infrastructure.Bindings;
-using AG = Csc.ActiveGuard.Serialization;
-using CP = Garvanex.Controls.Dialogs.MessageDialogs;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages
 {

@@ -9,7 +9,6 @@ using Csc.Infrastructure.Accessors;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.ControlPanels.Serialization;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -20,7 +19,6 @@ using Globals = Garvanex.Shell.Globals;
 using Helpers = Csc.Infrastructure.Bindings.Helpers;
 using Resources = Csc.Data.Properties.Resources;
 
-using Garvanex.Shell.ControlPanels.Managed;
 
 using Garvanex.Shell.Views.DetailViews.ControlPanel.Items.Editors;
 

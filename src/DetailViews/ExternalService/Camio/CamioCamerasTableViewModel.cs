@@ -1,6 +1,5 @@
 using System.Linq;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Views.DetailViews.Camera;
 using Csc.Views.Grids;
 using CentralServer;
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Controls.Layouts;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
-using Garvanex.Shell.Views.Pages;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 {

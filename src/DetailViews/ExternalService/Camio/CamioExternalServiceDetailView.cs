@@ -1,6 +1,5 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Shell.Views.DetailViews.ServerResource.ManagedResource.Camera.Run;
 using System;
 using System.Windows.Forms;
 using Garvanex.Shell.Helpers;

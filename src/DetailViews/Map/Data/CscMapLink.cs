@@ -10,7 +10,6 @@ using Csc.D2D.Maps;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Serialization;
-using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;

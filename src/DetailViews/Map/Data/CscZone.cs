@@ -12,7 +12,6 @@ using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Utililities.ObjectModel;
 using Garvanex.Shell.Helpers;
 using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.UIEditors;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data

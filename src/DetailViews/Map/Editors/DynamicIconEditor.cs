@@ -14,7 +14,6 @@ using Garvanex.Controls.LookIdentifiersEditors;
 using Garvanex.Controls.UserControls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using ButtonsPanelControlButton = Garvanex.Controls.UserControls.ButtonsPanelControlButton;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Editors
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Csc.Data;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Views.Common.Menus;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport
 {

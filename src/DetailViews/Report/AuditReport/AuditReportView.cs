@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Bindings.PageView;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;

@@ -10,7 +10,6 @@ using Csc.Infrastructure.ViewModelBase;
 using Csc.Infrastructure.Views;
 using Csc.Linq;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.DetailViewModels.Report.ExternalServicesReport;
 using CentralServerClient.Data;
 using Csc.Views.Grids;
 using DevExpress.Utils;

@@ -1,6 +1,5 @@
 using CentralServer;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Editors.PropertyEditors;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;

@@ -1,4 +1,3 @@
-using Garvanex.Shell.ViewModels.DetailViewModels;
 using CentralServer;
 using DevExpress.XtraEditors;
 using Csc.Infrastructure;

@@ -7,7 +7,6 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.TimeBasedAccess
     using Garvanex.Controls.Editors.CustomIconTextEdit;
     using Csc.Infrastructure.Bindings;
     using Csc.Infrastructure.Bindings.Commands;
-    using Csc.Resources.Enums;
     using Garvanex.Shell.Helpers;
     using Garvanex.Shell.Views.Common;
 

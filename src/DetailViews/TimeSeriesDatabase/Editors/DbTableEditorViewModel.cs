@@ -1,10 +1,8 @@
-using Garvanex.Functional;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Helpers;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Services;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;
 using Csc.Views;
 using System;

@@ -10,7 +10,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Resources.Tools;
-using Garvanex.Shell.Tools;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
 {

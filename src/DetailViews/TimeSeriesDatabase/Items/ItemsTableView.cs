@@ -1,15 +1,8 @@
 using Garvanex.Controls;
-using Garvanex.Controls.BindingFormatters;
-using Garvanex.Controls.Bindings.GridBinding;
-using Garvanex.Controls.Bindings.UserControlsBinding;
-using Garvanex.Controls.Collections;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.DxControls.Menus;
-using Garvanex.Controls.Menus.Templating;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Tools;
 using System;
 using System.Collections.Generic;
 using Csc.Infrastructure.Utililities;

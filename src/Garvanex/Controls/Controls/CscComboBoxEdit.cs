@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using DevExpress.XtraEditors.Controls;
 using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Controls.Controls
@@ -10,5 +11,17 @@ namespace Garvanex.Controls.Controls
     {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        /// <summary>How much the editor shows: Full shows its text box and button, Minimum only the button.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public DetailLevel DetailLevel { get; private set; } = DetailLevel.Full;
+
+        /// <summary>Shows the editor at <paramref name="detailLevel"/> (see <see cref="DetailLevel"/>).</summary>
+        public void UpdateDetailLevel(DetailLevel detailLevel)
+        {
+            DetailLevel = detailLevel;
+            MaskBox.Visible = detailLevel != DetailLevel.Minimum;
+        }
     }
 }

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Controls.Controls
@@ -10,10 +9,5 @@ namespace Garvanex.Controls.Controls
     /// </summary>
     public class CscRepositoryItemColorEdit : RepositoryItemColorEdit
     {
-        [DefaultValue(false)]
-        public bool IsInstantUpdate { get; set; }
-
-        [DefaultValue(false)]
-        public bool UseChangedBackColor { get; set; }
     }
 }

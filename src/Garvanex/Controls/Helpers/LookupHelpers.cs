@@ -66,6 +66,17 @@ namespace Garvanex.Controls.Helpers
         }
 
         /// <summary>
+        /// An emptied editor takes the value <paramref name="emptyValue"/> and shows
+        /// <paramref name="emptyText"/>.
+        /// </summary>
+        public static RepositoryItemLookUpEditManager HandleEmpty(this RepositoryItemLookUpEdit properties, object emptyValue, string emptyText = null)
+        {
+            var manager = (properties as Controls.CscRepositoryItemLookUpEdit)?.RepositoryItemLookUpEditManager
+                          ?? new RepositoryItemLookUpEditManager(properties);
+            return manager.HandleEmpty(emptyValue, emptyText);
+        }
+
+        /// <summary>
         /// Binds a drop-down list's entries and, on request, handles text typed into it that names
         /// no entry: <see cref="NotInList"/> asks the owner for the value of that text.
         /// </summary>
@@ -74,6 +85,7 @@ namespace Garvanex.Controls.Helpers
             private readonly RepositoryItemLookUpEdit _properties;
             private bool _handlesNotInList;
             private bool _handlesEmpty;
+            private Func<object, string> _notInListText;
 
             public RepositoryItemLookUpEditManager(RepositoryItemLookUpEdit properties)
             {
@@ -111,8 +123,11 @@ namespace Garvanex.Controls.Helpers
                     _properties.ProcessNewValue -= Properties_ProcessNewValue;
                 if (_handlesEmpty)
                     _properties.EditValueChanging -= Properties_EditValueChanging;
+                if (_notInListText != null)
+                    _properties.CustomDisplayText -= Properties_CustomDisplayText;
                 _handlesNotInList = false;
                 _handlesEmpty = false;
+                _notInListText = null;
             }
 
             private void Properties_EditValueChanging(object sender, ChangingEventArgs e)
@@ -139,6 +154,35 @@ namespace Garvanex.Controls.Helpers
                     _properties.ProcessNewValue += Properties_ProcessNewValue;
                 }
                 return this;
+            }
+
+            /// <summary>
+            /// A value that no entry has is shown with the text <paramref name="getText"/> gives
+            /// for it.
+            /// </summary>
+            public RepositoryItemLookUpEditManager HandleNotInList(Func<object, string> getText)
+            {
+                if (getText == null)
+                    throw new ArgumentNullException(nameof(getText));
+                if (_notInListText == null)
+                    _properties.CustomDisplayText += Properties_CustomDisplayText;
+                _notInListText = getText;
+                return this;
+            }
+
+            /// <summary>
+            /// A value that no entry has is shown as <paramref name="text"/>; a later call replaces
+            /// the text.
+            /// </summary>
+            public RepositoryItemLookUpEditManager HandleNotInList(string text)
+            {
+                return HandleNotInList(x => text);
+            }
+
+            private void Properties_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
+            {
+                if (_notInListText != null && e.Value != null && !(e.Value is DBNull) && _properties.GetDataSourceRowByKeyValue(e.Value) == null)
+                    e.DisplayText = _notInListText(e.Value);
             }
 
             private void Properties_ProcessNewValue(object sender, ProcessNewValueEventArgs e)

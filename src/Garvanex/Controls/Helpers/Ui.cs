@@ -68,7 +68,7 @@ namespace Garvanex.Controls.Helpers
         /// Gives a tree one of the named looks: the compact look has no indicator, no header
         /// lines and low rows.
         /// </summary>
-        public static void ApplyUiStyle(TreeList treeList, ControlStyles style)
+        public static void ApplyUiStyle(this TreeList treeList, ControlStyles style)
         {
             DefaultUi(treeList);
             if (style == ControlStyles.CompactTreeGridStyle)
@@ -101,6 +101,14 @@ namespace Garvanex.Controls.Helpers
         public static TreeList SingleSelect(this TreeList treeList)
         {
             treeList.OptionsSelection.MultiSelect = false;
+            return treeList;
+        }
+
+        /// <summary>Cells cannot be edited.</summary>
+        public static TreeList Readonly(this TreeList treeList)
+        {
+            treeList.OptionsBehavior.Editable = false;
+            treeList.OptionsBehavior.ReadOnly = true;
             return treeList;
         }
 

@@ -20,7 +20,6 @@ using Csc.D2D.Maps;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraVerticalGrid.Events;
-using CSC = CentralServer.Common;
 using Csc.Utilities;
 using Csc.Infrastructure.Utililities;
 using ImageStore = Garvanex.Controls.Imaging.ImageStore<Csc.Data.ImageType>;

@@ -31,7 +31,7 @@ namespace Garvanex.Controls.UserControls
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public RepositoryItemLookUpEdit LookUpEditProperties
+        public CscRepositoryItemLookUpEdit LookUpEditProperties
         {
             get { return _lookUpEdit.Properties; }
         }

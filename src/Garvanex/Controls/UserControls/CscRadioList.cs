@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,7 +16,8 @@ namespace Garvanex.Controls.UserControls
     public class CscRadioList : CscXtraUserControl
     {
         private readonly CscFlowLayoutPanel _panel;
-        private readonly List<RadioListItem> _items = new List<RadioListItem>();
+        private readonly ObservableCollection<RadioListItem> _items = new ObservableCollection<RadioListItem>();
+        private bool _settingData;
         private readonly List<RadioButton> _buttons = new List<RadioButton>();
         private object _selectedValue;
 
@@ -31,12 +33,18 @@ namespace Garvanex.Controls.UserControls
                 AutoSizeMode = AutoSizeMode.GrowAndShrink
             };
             Controls.Add(_panel);
+            _items.CollectionChanged += (s, e) =>
+            {
+                if (!_settingData)
+                    Rebuild();
+            };
         }
 
         public event EventHandler SelectedValueChanged;
 
+        /// <summary>The choices; adding or removing one shows the change at once.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IReadOnlyList<RadioListItem> Items
+        public Collection<RadioListItem> Items
         {
             get { return _items; }
         }
@@ -62,15 +70,33 @@ namespace Garvanex.Controls.UserControls
         /// </summary>
         public void SetData(IEnumerable<RadioListItem> items)
         {
+            _settingData = true;
+            try
+            {
+                _items.Clear();
+                foreach (var item in items ?? Enumerable.Empty<RadioListItem>())
+                    _items.Add(item);
+            }
+            finally
+            {
+                _settingData = false;
+            }
+            Rebuild();
+        }
+
+        /// <summary>
+        /// Shows a radio button (and its description) for each item; the selection stays when its
+        /// value is still among them.
+        /// </summary>
+        private void Rebuild()
+        {
             _panel.SuspendLayout();
             _panel.Controls.Clear();
-            _items.Clear();
             _buttons.Clear();
-            foreach (var item in items ?? Enumerable.Empty<RadioListItem>())
+            foreach (var item in _items)
             {
                 var button = new RadioButton { Text = item.Text, AutoSize = true, Tag = item, Checked = Equals(item.Key, _selectedValue) };
                 button.CheckedChanged += Button_CheckedChanged;
-                _items.Add(item);
                 _buttons.Add(button);
                 _panel.Controls.Add(button);
                 if (!string.IsNullOrEmpty(item.Description))

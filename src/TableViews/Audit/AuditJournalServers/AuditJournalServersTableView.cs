@@ -13,7 +13,6 @@ using Garvanex.Shell.Views.Common;
 using DevExpress.XtraEditors.Repository;
 using Csc.Data.Properties;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Enums;
 using MetaLinq;
 using Garvanex.Controls;
 using Garvanex.Controls.Factories;
@@ -21,7 +20,6 @@ using Garvanex.Controls.Grids.Linq;
 using Garvanex.Controls.Properties;
 using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Csc.Data.AuditRecords;
-using Garvanex.Shell.Localization;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers {

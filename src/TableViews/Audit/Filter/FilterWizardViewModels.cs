@@ -1,7 +1,5 @@
 using CentralServer;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Logger;
-using Garvanex.Logger.UserLog;
 using Garvanex.Shell.Views.Common;
 using System.Windows.Forms;
 using static Garvanex.Controls.UiGlobals;

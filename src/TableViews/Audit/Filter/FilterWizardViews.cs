@@ -17,7 +17,6 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
 using Garvanex.Shell.Widgets.WidgetConfigurations.AuditTrailWidgets.Helpers;
 using Csc.Views;
-using IListHelpers = Garvanex.Shell.Helpers.IListHelpers;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 {

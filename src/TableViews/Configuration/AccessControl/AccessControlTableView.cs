@@ -1,5 +1,4 @@
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services.Providers;
 using Garvanex.Shell.Views.Common;
 
 using Garvanex.Controls;

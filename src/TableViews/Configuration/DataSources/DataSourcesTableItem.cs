@@ -1,12 +1,10 @@
 using System.Web.UI;
 using CentralServer;
 using Csc.Infrastructure.Extensions;
-using Csc.Infrastructure.Resources;
 using static Csc.Infrastructure.Utililities.Conversion;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.FormattersAndConverters;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.DataSources
 {

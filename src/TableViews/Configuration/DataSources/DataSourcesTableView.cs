@@ -6,10 +6,7 @@ using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.FormattersAndConverters;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Shell.Views.TableViews.Configuration.DataSourceProfiles;
-using Garvanex.Shell.Views.TableViews.Configuration.DataSources.TableBanner;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.DataSources
 {

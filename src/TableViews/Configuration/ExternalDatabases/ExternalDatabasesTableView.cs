@@ -1,7 +1,6 @@
 using CentralServer;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.FormattersAndConverters;
 using Garvanex.Shell.Views.TableViews;
 using DevExpress.Utils;
 using Csc.Data;

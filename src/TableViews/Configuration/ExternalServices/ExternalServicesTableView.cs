@@ -4,8 +4,6 @@ using Csc.Infrastructure;
 using Csc.Infrastructure.Utililities.Controls;
 using CentralServer;
 using Csc.Data;
-using Garvanex.Shell.Common;
-using Garvanex.Shell.Infrastructure;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.ExternalServices

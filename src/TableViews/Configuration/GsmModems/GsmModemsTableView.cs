@@ -3,7 +3,6 @@ using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.DataFormats;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Utililities.Controls;
-using Garvanex.Shell.Presentation.ModelViewServer.Tables;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using CentralServer;

@@ -1,4 +1,3 @@
-using Garvanex.Shell.Module;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Recording

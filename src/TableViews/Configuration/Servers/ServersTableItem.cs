@@ -1,4 +1,3 @@
-using Csc.Infrastructure.TypeModel;
 using Garvanex.Shell.Helpers;
 using CentralServer;
 

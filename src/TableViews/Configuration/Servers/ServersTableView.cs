@@ -1,7 +1,6 @@
 using System.Drawing;
 using Garvanex.Controls.Grids.Helpers;
 using static Garvanex.Controls.UiGlobals;
-using Garvanex.Shell.Views.TableViewComponents;
 using CentralServer;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;

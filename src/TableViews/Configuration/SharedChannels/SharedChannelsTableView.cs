@@ -1,7 +1,6 @@
 using System;
 
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services.Providers;
 using Garvanex.Shell.Views.Common;
 
 using CentralServer;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services.Providers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 

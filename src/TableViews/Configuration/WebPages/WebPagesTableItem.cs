@@ -5,7 +5,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.DetailViews;
 using JetBrains.Annotations;
-using Csc.Resources.CentralServer;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.WebPages
 {

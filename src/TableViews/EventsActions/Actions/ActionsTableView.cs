@@ -7,9 +7,7 @@ using Csc.Infrastructure.Services;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.Helpers;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.TableViews.Common;
 using DevExpress.XtraGrid;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Actions

@@ -4,7 +4,6 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
 using Csc.Data;
-using Csc.Data.Client;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers;

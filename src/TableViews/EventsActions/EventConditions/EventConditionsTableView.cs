@@ -9,10 +9,7 @@ using Csc.Resources;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.Helpers;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.TableViews.Common;
-using Garvanex.Shell.Views.TableViews.Servers;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.EventConditions
 {

@@ -6,12 +6,9 @@ using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Services;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Models;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.Helpers;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.TableViews.Common;
 using DevExpress.XtraGrid;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Events

@@ -9,9 +9,7 @@ using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.Helpers;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.TableViews.Common;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.GlobalEvents
 {

@@ -1,5 +1,4 @@
 using CentralServer;
-using CentralServer.Connections;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Indicators
 {

@@ -7,17 +7,12 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities.Controls;
 using Csc.Resources.Localization.Extensions;
-using Garvanex.Shell.Contexts;
-using Garvanex.Shell.Services;
-using Garvanex.Shell.Views.Bindings.ValueBindings;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.TableViews.Tools.Applications.ActiveQueriesTable;
 using Csc.Views;
 using DevExpress.XtraEditors;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews.EventsActions.Tags;
 using Garvanex.Controls.Grids.CustomGrid;
-using Garvanex.Shell.ClientLogic;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using CentralServer;
-using Garvanex.Controls.Buttons;
 using Garvanex.Controls.Grids;
 using Csc.Data;
 using static Csc.Infrastructure.Bindings.Helpers;
 using Csc.Resources;
-using Garvanex.Shell.Commands.General;
-using Garvanex.Shell.ItemModels;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

@@ -3,9 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer.ArchiveStatistic;
-using Garvanex.Shell.ComponentModel.Serializables;
-using Garvanex.Shell.Tables.Helpers.TableColors;
-using Garvanex.Shell.Tables.Monitoring.ArchiveStats;
 using Garvanex.Shell.ViewModels;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats

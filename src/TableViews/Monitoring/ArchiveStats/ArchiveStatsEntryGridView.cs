@@ -1,7 +1,6 @@
 using System;
 using CentralServer;
 using Garvanex.Controls.Helpers;
-using Garvanex.Shell.Tables.Monitoring.ArchiveStats;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Data;

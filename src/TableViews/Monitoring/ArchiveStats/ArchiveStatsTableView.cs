@@ -5,7 +5,6 @@ using Garvanex.Controls.Grids.Helpers;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Tables.Monitoring.ArchiveStats;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using static Garvanex.Controls.Grids.TableExtensions;

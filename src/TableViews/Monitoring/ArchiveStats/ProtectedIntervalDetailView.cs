@@ -4,16 +4,13 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.Images;
 using Garvanex.Controls.Layouts;
 using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Resources;
-using Garvanex.Shell.Commands.General;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.UiGlobals;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

@@ -2,9 +2,7 @@ using System;
 using Garvanex.Controls.Grids;
 using static Garvanex.Controls.UiGlobals;
 using Csc.Data;
-using Garvanex.Shell.Commands.General;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.UiGlobals;
 using DevExpress.XtraGrid;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats

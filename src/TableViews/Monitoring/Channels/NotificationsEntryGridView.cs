@@ -1,9 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using CentralServer;
-using Garvanex.Controls.Grids.Interfaces;
 using static Garvanex.Controls.UiGlobals;
-using Csc.Infrastructure.Enums;
 using Csc.Resources;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors.Controls;

@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 	using Garvanex.Controls;
 	using Garvanex.Controls.Controls;
 	using Csc.Infrastructure.Bindings;
-	using Garvanex.Shell.Helpers.ObjectRenderers;
 
 	/// <summary>
 	/// Dialog listing the active recording profiles of one channel per stream. It has no accept

@@ -6,7 +6,6 @@ using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.TableViews.ControlStations;
 using DevExpress.XtraEditors.Repository;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.DataSources

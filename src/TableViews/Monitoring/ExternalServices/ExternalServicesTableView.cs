@@ -2,7 +2,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities.Controls;
-using Garvanex.Shell.Projections;
 using Garvanex.Shell.Views.Common;
 using System;
 using Garvanex.Controls;

@@ -1,7 +1,6 @@
 using System;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Shell.Controls.Grids.Helpers;
 using CentralServer;
 using Garvanex.Controls;
 using Csc.Infrastructure.Utililities.Controls;

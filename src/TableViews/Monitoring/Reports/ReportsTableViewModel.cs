@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
 using Garvanex.Shell.Helpers;
-using Log = Csc.Infrastructure.Logging.Log;
 using DatabaseType = CentralServer.DatabaseType;
 using Resources = Garvanex.Shell.Properties.Resources;
 

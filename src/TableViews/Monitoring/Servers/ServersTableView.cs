@@ -2,7 +2,6 @@ using System;
 
 using Csc.Resources;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Locations;
 using Csc.Maps;
 
 

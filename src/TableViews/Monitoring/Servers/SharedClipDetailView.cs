@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Controls;
 using Csc.Data;
-using Csc.Infrastructure.Helpers;
 using Version = System.Version;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Garvanex.Controls.Constants;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
 

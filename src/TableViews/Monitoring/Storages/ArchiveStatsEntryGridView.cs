@@ -1,8 +1,6 @@
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Shell.DockManagerTableItems.Monitoring;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.UiGlobals;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
 using Csc.Data;
 

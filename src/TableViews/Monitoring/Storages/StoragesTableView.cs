@@ -5,14 +5,8 @@ using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using Garvanex.Controls;
-using Garvanex.Controls.Common;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ServicesProxy;
-using Garvanex.Shell.Services.DataParticipationServicDefinitions.DataContracts.Monitoring;
-using CentralServerClient;
-using Garvanex.Shell.Services.DataParticipationServicDefinitions.DataContracts.Infrastructure;
-using VMS.IoT.Devices.Serialization;
 using Csc.Data;
 using Resources=Garvanex.Shell.Properties.Resources;
 

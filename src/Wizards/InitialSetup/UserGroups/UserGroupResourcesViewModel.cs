@@ -8,7 +8,6 @@ using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Views.DetailViews.Scenes;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
 using CentralServer;
 

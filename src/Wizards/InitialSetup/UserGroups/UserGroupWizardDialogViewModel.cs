@@ -1,6 +1,5 @@
 using System.Drawing;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Views.Other;
 using CoreProperties = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups

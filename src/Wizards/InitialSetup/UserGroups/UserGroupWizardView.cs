@@ -1,4 +1,3 @@
-using Garvanex.Shell.Views.Other;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 {

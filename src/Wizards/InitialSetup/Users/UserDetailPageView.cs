@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Extensions;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users

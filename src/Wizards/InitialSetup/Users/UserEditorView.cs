@@ -4,10 +4,8 @@ using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Helpers.Wrappers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Shell.ViewModels.Wizards.InitialSetup.Users;
 using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
 using System.ComponentModel;
 

@@ -9,7 +9,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.SelectionViews.Models;
 
 using CentralServer;
 

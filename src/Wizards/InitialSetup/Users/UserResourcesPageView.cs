@@ -2,9 +2,7 @@ using Garvanex.Controls.Controls;
 using Csc.Data.Local;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Views.Common.SelectionViews.Models;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
-using Garvanex.Shell.Views.Grids;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users

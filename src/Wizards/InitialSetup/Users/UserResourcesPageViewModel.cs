@@ -1,7 +1,6 @@
 using System;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Views.Common.SelectionViews.Models;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users

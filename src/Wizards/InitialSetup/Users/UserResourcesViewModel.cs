@@ -10,7 +10,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.SelectionViews.Models;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
 
 using CentralServer;

@@ -1,7 +1,6 @@
 using Csc.Data.Local;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Views.Common.SelectionViews.Models;
 using Csc.Views.Grids;
 
 using CentralServer;

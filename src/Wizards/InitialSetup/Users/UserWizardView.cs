@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Garvanex.Controls.Dialogs;
 using Garvanex.Controls.NavBar;
 using Csc.Data.Local;
 using Csc.Infrastructure.Bindings;

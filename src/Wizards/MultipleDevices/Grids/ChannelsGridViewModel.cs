@@ -7,7 +7,6 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
     using Csc.Infrastructure.Bindings.Commands.Generic;
     using Csc.Infrastructure.Validation;
     using Csc.Infrastructure.Validation.Generic;
-    using Garvanex.Shell.Views.DeviceViews;
     using Csc.Views.Grids;
     using System.Collections.Generic;
     using Garvanex.Shell.Helpers;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Presentation.Bindings;
 using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids

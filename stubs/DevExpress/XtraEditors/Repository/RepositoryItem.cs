@@ -69,6 +69,12 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AutoHeight { get; set; } = true;
 
+        /// <summary>Whether the editor shows a value the user changed in the changed-field back colour.</summary>
+        public bool UseChangedBackColor { get; set; }
+
+        /// <summary>Whether each change the user makes is passed on at once rather than when the editor is left.</summary>
+        public bool IsInstantUpdate { get; set; }
+
         public BorderStyles BorderStyle { get; set; }
 
         public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
@@ -132,6 +138,8 @@ namespace DevExpress.XtraEditors.Repository
             _enabled = item._enabled;
             AllowFocused = item.AllowFocused;
             AutoHeight = item.AutoHeight;
+            UseChangedBackColor = item.UseChangedBackColor;
+            IsInstantUpdate = item.IsInstantUpdate;
             BorderStyle = item.BorderStyle;
             AllowHtmlDraw = item.AllowHtmlDraw;
             HtmlImages = item.HtmlImages;

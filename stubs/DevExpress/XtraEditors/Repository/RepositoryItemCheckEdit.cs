@@ -22,6 +22,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public int RadioGroupIndex { get; set; } = -1;
 
+        /// <summary>True centres the caption in the editor.</summary>
+        public DevExpress.Utils.DefaultBoolean CenterCaption { get; set; } = DevExpress.Utils.DefaultBoolean.Default;
+
         /// <summary>The check state that an edit value stands for.</summary>
         public CheckState CheckStateFromValue(object value)
         {

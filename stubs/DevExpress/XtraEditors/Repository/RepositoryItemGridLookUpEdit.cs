@@ -11,6 +11,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public int PopupFormWidth { get; set; }
 
+        /// <summary>How many rows the drop-down shows before it scrolls; 0 leaves it to the list.</summary>
+        public int MaxRows { get; set; }
+
         public override BaseEdit CreateEditor()
         {
             var edit = new GridLookUpEdit();

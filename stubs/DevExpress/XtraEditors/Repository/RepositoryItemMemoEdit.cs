@@ -17,6 +17,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public int LinesCount { get; set; }
 
+        /// <summary>How many lines of text the editor's preferred height holds; 0 keeps the editor's own height.</summary>
+        public int PreferredHeightLinesCount { get; set; }
+
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -27,6 +30,7 @@ namespace DevExpress.XtraEditors.Repository
                 AcceptsReturn = source.AcceptsReturn;
                 AcceptsTab = source.AcceptsTab;
                 LinesCount = source.LinesCount;
+                PreferredHeightLinesCount = source.PreferredHeightLinesCount;
             }
         }
 

@@ -24,6 +24,20 @@ namespace DevExpress.XtraEditors.Repository
 
         public char EditValueSeparatorChar { get; set; } = ',';
 
+        /// <summary>The separators between typed tokens, as one array (the same list as <see cref="Separators"/>).</summary>
+        public string[] SeparatorArray
+        {
+            get => Separators.ToArray();
+            set
+            {
+                Separators.Clear();
+                if (value != null)
+                {
+                    Separators.AddRange(value);
+                }
+            }
+        }
+
         public TokenEditMode EditMode { get; set; }
 
         public TokenEditTokenPopupateMode TokenPopulateMode { get; set; }

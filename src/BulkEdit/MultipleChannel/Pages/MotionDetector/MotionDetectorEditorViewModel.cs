@@ -7,8 +7,6 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.BulkEdit.MultipleChannel.Grids;
-using Garvanex.Shell.Views.Shared.LightDatas;
-using Csc.Windows.CentralServerClient;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.MotionDetector

@@ -2,8 +2,6 @@ using Garvanex.Controls.Controls;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration;
 
-using Garvanex.Controls.DataBindings;
-using Garvanex.Controls.Events;
 
 using Csc.Infrastructure.Bindings.Commands;
 

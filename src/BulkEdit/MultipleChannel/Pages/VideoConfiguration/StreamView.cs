@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Garvanex.Controls.Controls.Commands;
-using Csc.Infrastructure.Helpers;
 using DevExpress.Utils;
 
 namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.VideoConfiguration

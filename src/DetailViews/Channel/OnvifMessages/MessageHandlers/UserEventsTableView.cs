@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.ViewModels;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.TableViews;

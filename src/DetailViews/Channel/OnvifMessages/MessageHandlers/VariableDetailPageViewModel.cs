@@ -1,6 +1,5 @@
 using System;
 using VMSManagedDevices.Serialization.Data;
-using Garvanex.BaseTypes;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;

@@ -1,6 +1,4 @@
-using AG = Csc.ActiveGuard.Serialization;
 using Garvanex.Shell.Helpers;
-using P = Csc.Resources.Resources;
 using Garvanex.Shell.Views.Common;
 using Csc.Data;
 

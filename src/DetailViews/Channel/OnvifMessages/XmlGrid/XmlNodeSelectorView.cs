@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Shell.Views.Common;
-using P = Csc.Resources.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
 {

@@ -11,16 +11,8 @@ using Csc.Data.DataSource.CommandParameters;
 using Csc.Infrastructure.Archive;
 using Csc.Resources;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Models.DataSources;
-using Garvanex.Shell.Models.DataSources.DataAccessPoints;
-using Garvanex.Shell.Ui.Services;
-using Garvanex.Shell.Ui.Workspaces;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Shell.ViewModels.Providers;
-using Garvanex.Shell.Ui.Workspaces.Docked;
-using Garvanex.Shell.Ui.Workspaces.DataSources;
 using Garvanex.Shell.Views.Common;
-using P = Csc.Resources.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
 {

@@ -6,7 +6,6 @@ using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
-using Garvanex.Shell.Views.Map;
 using ItemType = ControlPanels.Managed.ItemType;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items.Editors

@@ -1,5 +1,5 @@
 using System;
-using CentralServer.GsmModem;
+using static CentralServer.GsmModem;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CentralServer.GsmModem;
+using static CentralServer.GsmModem;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;

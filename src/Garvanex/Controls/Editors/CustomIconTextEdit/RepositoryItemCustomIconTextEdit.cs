@@ -16,9 +16,6 @@ namespace Garvanex.Controls.Editors.CustomIconTextEdit
         [DefaultValue(ImageHorizontalAlignment.Default)]
         public ImageHorizontalAlignment ImageHorizontalAlignment { get; set; }
 
-        [DefaultValue(false)]
-        public bool UseChangedBackColor { get; set; }
-
         /// <summary>The images that an HTML text may show.</summary>
         [DefaultValue(null)]
         public DevExpress.Utils.ImageCollection HtmlImages { get; set; }

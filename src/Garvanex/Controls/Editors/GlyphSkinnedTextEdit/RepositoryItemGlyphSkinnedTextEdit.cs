@@ -16,8 +16,5 @@ namespace Garvanex.Controls.Editors.GlyphSkinnedTextEdit
 
         [DefaultValue(null)]
         public ImageCollection HtmlImages { get; set; }
-
-        [DefaultValue(false)]
-        public bool IsInstantUpdate { get; set; }
     }
 }

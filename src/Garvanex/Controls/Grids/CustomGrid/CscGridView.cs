@@ -206,6 +206,65 @@ namespace Garvanex.Controls.Grids.CustomGrid
         [DefaultValue(false)]
         public bool AutoUpdateFocusedRowHandleOnEnter { get; set; }
 
+        /// <summary>
+        /// Rows cannot be selected: one row at a time, and neither the selected nor the focused row
+        /// is highlighted.
+        /// </summary>
+        public CscGridView DisableSelection()
+        {
+            OptionsSelection.MultiSelect = false;
+            OptionsSelection.EnableAppearanceFocusedRow = false;
+            OptionsSelection.EnableAppearanceFocusedCell = false;
+            OptionsSelection.EnableAppearanceHideSelection = false;
+            return this;
+        }
+
+        /// <summary>The handle of the visible row after <paramref name="rowHandle"/>, or int.MinValue when there is none.</summary>
+        public int GetNextVisibleRow(int rowHandle)
+        {
+            var index = GetVisibleIndex(rowHandle);
+            return index >= 0 && index + 1 < RowCount ? GetVisibleRowHandle(index + 1) : int.MinValue;
+        }
+
+        /// <summary>The handle of the visible row before <paramref name="rowHandle"/>, or int.MinValue when there is none.</summary>
+        public int GetPrevVisibleRow(int rowHandle)
+        {
+            var index = GetVisibleIndex(rowHandle);
+            return index > 0 && index - 1 < RowCount ? GetVisibleRowHandle(index - 1) : int.MinValue;
+        }
+
+        /// <summary>Enter moves the focus to the next row, as in a spreadsheet.</summary>
+        public CscGridView ExcelLikeEnterKey()
+        {
+            KeyDown -= ExcelLikeEnterKey_KeyDown;
+            KeyDown += ExcelLikeEnterKey_KeyDown;
+            return this;
+        }
+
+        /// <summary>
+        /// <paramref name="backColor"/> (the view's row colour when empty) tinted with
+        /// <paramref name="tint"/>: each channel moves halfway to the tint, weighted by the tint's
+        /// alpha.
+        /// </summary>
+        public Color BlendBackColor(Color backColor, Color tint)
+        {
+            if (backColor.IsEmpty)
+                backColor = Appearance.Row.Options.UseBackColor ? Appearance.Row.BackColor : SystemColors.Window;
+            if (tint.IsEmpty)
+                return backColor;
+            var weight = tint.A / 255f / 2f;
+            int Mix(int from, int to) => (int)Math.Round(from + (to - from) * weight);
+            return Color.FromArgb(Math.Max(backColor.A, tint.A), Mix(backColor.R, tint.R), Mix(backColor.G, tint.G), Mix(backColor.B, tint.B));
+        }
+
+        private void ExcelLikeEnterKey_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyCode != System.Windows.Forms.Keys.Enter || e.Modifiers != System.Windows.Forms.Keys.None)
+                return;
+            MoveNext();
+            e.Handled = true;
+        }
+
         private void CscGridView_DoubleClick(object sender, EventArgs e)
         {
             int handle = FocusedRowHandle;

@@ -53,6 +53,23 @@ namespace Garvanex.Controls.Grids.CustomTreeList
             public TreeListNode Node { get; }
         }
 
+        /// <summary>
+        /// The check state all <paramref name="nodes"/> share, Indeterminate when they differ,
+        /// null when there are none.
+        /// </summary>
+        public static CheckState? GetCommonState(TreeListNodes nodes)
+        {
+            CheckState? common = null;
+            foreach (TreeListNode node in nodes)
+            {
+                if (common == null)
+                    common = node.CheckState;
+                else if (common != node.CheckState)
+                    return CheckState.Indeterminate;
+            }
+            return common;
+        }
+
         public event EventHandler<HeaderCheckboxEventArgs> HeaderCheckboxClicked;
 
         public event EventHandler<HeaderCheckboxEventArgs> HeaderCheckboxState;
@@ -164,6 +181,8 @@ namespace Garvanex.Controls.Grids.CustomTreeList
             Garvanex.Controls.Helpers.Ui.DefaultUi(this);
             return this;
         }
+
+        void ICscTreeList2.DefaultUi() => DefaultUi();
 
         public CscTreeList2 SingleSelect()
         {

@@ -6,5 +6,8 @@ namespace Garvanex.Controls.Grids.CustomTreeList
     public interface ICscTreeList2
     {
         bool IsDataReset { get; }
+
+        /// <summary>Gives the tree the console's usual look.</summary>
+        void DefaultUi();
     }
 }

@@ -46,6 +46,28 @@ namespace Garvanex.Controls.Grids.Helpers
             return gridView;
         }
 
+        /// <summary>
+        /// Rows can be selected only one by one with the mouse or keyboard, not all at once by
+        /// Ctrl+A.
+        /// </summary>
+        public static GridView RestrictSelection(this GridView gridView)
+        {
+            if (gridView is CustomGrid.CscGridView cscGridView)
+            {
+                cscGridView.RestrictSelection();
+                return gridView;
+            }
+            gridView.KeyDown -= SuppressSelectAll;
+            gridView.KeyDown += SuppressSelectAll;
+            return gridView;
+        }
+
+        private static void SuppressSelectAll(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.Control && e.KeyCode == System.Windows.Forms.Keys.A)
+                e.Handled = true;
+        }
+
         public static GridView SingleSelect(this GridView gridView)
         {
             gridView.OptionsSelection.MultiSelect = false;

@@ -10,8 +10,6 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
-using Garvanex.Shell.Application.Greenhound;
-using Garvanex.Shell.Application.Presenters.Global;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 

@@ -7,7 +7,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Application.Greenhound;
 using Garvanex.Shell.Helpers;
 
 #endregion

@@ -17,6 +17,23 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public GridView View => _view;
 
+        /// <summary>Where the view's parts lie: the row area is the grid's client area below the column headers.</summary>
+        public GridViewRects ViewRects
+        {
+            get
+            {
+                var grid = _view.GridControl?.InnerGrid;
+                if (grid == null)
+                {
+                    return new GridViewRects(Rectangle.Empty);
+                }
+                var area = grid.DisplayRectangle;
+                var header = grid.ColumnHeadersVisible ? grid.ColumnHeadersHeight : 0;
+                var rows = new Rectangle(area.X + grid.Left, area.Y + grid.Top + header, area.Width, System.Math.Max(0, area.Height - header));
+                return new GridViewRects(rows);
+            }
+        }
+
         /// <summary>The rows currently displayed.</summary>
         public List<GridRowInfo> RowsInfo
         {
