@@ -1,6 +1,6 @@
 namespace Garvanex.Shell.Views.BulkEdit.Device
 {
-	public partial class DeviceView : Csc.Views.BulkEdit.MultiDetailPageView
+	public partial class DeviceView : Garvanex.Shell.Views.MultiDetailPageView
 	{
 		#region Constructors
 

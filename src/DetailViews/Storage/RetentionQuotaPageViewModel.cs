@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage;
 /// </summary>
 [ViewAttribute(typeof(RetentionQuotaPageView))]
 public class RetentionQuotaPageViewModel 
-	: Csc.Views.PageViewModel
+	: Csc.Infrastructure.Bindings.PageViewModel
 {
     private readonly CentralServer.Server _server;
 

@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 
 	[View(typeof(CloudStatusPageView))]
 	public class
-	CloudStatusPageViewModel : Csc.Views.PageViewModel
+	CloudStatusPageViewModel : Csc.Infrastructure.Bindings.PageViewModel
 	{
 		private CentralServer.ServerCloudStatus _serverCloudStatus = null;
 		private CancellationTokenSource cancellationTokenSource;

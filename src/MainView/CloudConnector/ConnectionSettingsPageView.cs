@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 
 	[View(typeof(ConnectionSettingsPageView))]
 	public class
-	ConnectionSettingsPageViewModel : Csc.Views.PageViewModel
+	ConnectionSettingsPageViewModel : Csc.Infrastructure.Bindings.PageViewModel
 	{
 		private CentralServer.Connection _connection;
 		[TrackChanges]

@@ -272,6 +272,14 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// The registered sub-models that are set, by name.
+        /// </summary>
+        protected IEnumerable<KeyValuePair<string, object>> Children =>
+            _subModels.ToArray()
+                .Select(x => new KeyValuePair<string, object>(x.Key, x.Value()))
+                .Where(x => x.Value != null && !ReferenceEquals(x.Value, this));
+
+        /// <summary>
         /// Sets a sub-model field: the new value replaces the old one among the sub-models.
         /// </summary>
         protected bool SetSubmodel<T>(ref T field, T value, [CallerMemberName] string propertyName = null)

@@ -186,6 +186,15 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// The places of the data this view model validates beyond its own properties, so broken
+        /// rules can be traced to nested editors; none by default.
+        /// </summary>
+        public virtual IEnumerable<DataObjectSource> GetDataObjectSources()
+        {
+            return Enumerable.Empty<DataObjectSource>();
+        }
+
+        /// <summary>
         /// Builds the validation result; a derived class adds its sub-models' broken rules.
         /// </summary>
         protected virtual ValidationResult DoValidation(bool force)

@@ -136,7 +136,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
                 _gridViewCollection.Controls.Add((Control)viewInfo.View);
                 // Every grid view model must implement IValidatableGridViewModel; otherwise this
                 // cast throws during construction.
-                ViewModel.GridViewModelMap[pair.Key] = (Csc.Views.Grids.IValidatableGridViewModel)viewInfo.View.ViewModel;
+                ViewModel.GridViewModelMap[pair.Key] = (Csc.Infrastructure.Bindings.IValidatableGridViewModel)viewInfo.View.ViewModel;
             }
             foreach (var pair in _viewInfos)
             {

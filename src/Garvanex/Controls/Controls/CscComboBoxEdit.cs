@@ -9,6 +9,8 @@ namespace Garvanex.Controls.Controls
     /// </summary>
     public class CscComboBoxEdit : DevExpress.XtraEditors.ComboBoxEdit, ICscControl
     {
+        private TextEditStyles _fullTextEditStyle;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
 
@@ -20,6 +22,17 @@ namespace Garvanex.Controls.Controls
         /// <summary>Shows the editor at <paramref name="detailLevel"/> (see <see cref="DetailLevel"/>).</summary>
         public void UpdateDetailLevel(DetailLevel detailLevel)
         {
+            if (DetailLevel == detailLevel)
+                return;
+            if (detailLevel == DetailLevel.Minimum)
+            {
+                _fullTextEditStyle = Properties.TextEditStyle;
+                Properties.TextEditStyle = TextEditStyles.HideTextEditor;
+            }
+            else
+            {
+                Properties.TextEditStyle = _fullTextEditStyle;
+            }
             DetailLevel = detailLevel;
             MaskBox.Visible = detailLevel != DetailLevel.Minimum;
         }

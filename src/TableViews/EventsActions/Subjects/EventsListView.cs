@@ -14,7 +14,7 @@ using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 {
     [Csc.Infrastructure.Bindings.View(typeof(EventsListView))]
-    public class EventsPageViewModel : Csc.Views.PageViewModel
+    public class EventsPageViewModel : Csc.Infrastructure.Bindings.PageViewModel
     {
         public EventsPageViewModel()
         {

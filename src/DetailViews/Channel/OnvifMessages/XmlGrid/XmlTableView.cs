@@ -1,14 +1,9 @@
-using Csc.ActiveGuard.Serialization;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Dialogs.MessageDialogs;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools;
 using System;
 using System.Windows.Forms;
-using ActiveGuard.Export;
-using Csc.Data.DataSource.CommandParameters;
-using Csc.Infrastructure.Archive;
 using Csc.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels;
