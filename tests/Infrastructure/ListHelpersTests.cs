@@ -153,7 +153,6 @@ namespace Garvanex.Shell.Tests.Infrastructure
             Assert.Null(BindingHelpers.ParseInt("x"));
             Assert.Equal(7, BindingHelpers.ParseInt("", 7));
             Assert.Equal(System.Drawing.Color.FromArgb(255, 0x10, 0x20, 0x30), BindingHelpers.ParseColor("#102030"));
-            Assert.Equal(new BindingHelpers.O<int?>(3), new BindingHelpers.O<int?>(3));
         }
     }
 }

@@ -122,6 +122,8 @@ namespace Garvanex.Shell.Tests.Infrastructure
             Assert.Equal("1.5 KiB", 1536.FormatWith(Csc.Infrastructure.Tools.Formatters.BytesFormatter.CreateBinaryByteFormatter(), null).Replace(',', '.'));
             Assert.Equal("12 Mbit/s", 12_000_000L.FormatWith(Csc.Infrastructure.Tools.Formatters.BytesFormatter.CreateDecimalBitPerSecondFormatter()));
             Assert.Equal("no", false.FormatWith(new Csc.Infrastructure.Tools.Formatters.BoolFormatter("yes", "no")));
+            Assert.Equal("3", 2.FormatWith(new Csc.Infrastructure.Tools.Formatters.DisplayIndexFormatter()));
+            Assert.Equal("2.5 s", 2.5.FormatWith(new Csc.Infrastructure.Tools.Formatters.GenericFormatter(), "{0:0.0} s").Replace(',', '.'));
             Assert.Equal("0xFF", 255.FormatWith(new Csc.Infrastructure.Tools.Formatters.HexFormatter()));
             Assert.Equal("1, 2", new[] { 1, 2 }.FormatWith(new Csc.Infrastructure.Tools.Formatters.ListFormatter(null)));
             Assert.Equal("a & b" + Environment.NewLine + "c", "<b>a &amp; b</b><br/>c".FormatWith(new Csc.Infrastructure.Tools.Formatters.HtmlToPlainTextFormatter()));

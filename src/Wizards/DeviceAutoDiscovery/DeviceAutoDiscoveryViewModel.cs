@@ -14,7 +14,7 @@ using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
-using Csc.Infrastructure.Utililities.CollectionHelpers;
+using static Csc.Infrastructure.Utililities.CollectionHelpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids;

@@ -15,7 +15,7 @@ namespace Csc.Data.Localization
         /// The value's Display or Description name when it has one, else its name split into words
         /// ("DeviceAdvancedEvent" gives "Device advanced event"); null for null.
         /// </summary>
-        public static string GetDisplayName(Enum value)
+        public static string GetDisplayName(this Enum value)
         {
             if (value == null)
             {

@@ -215,35 +215,6 @@ namespace Csc.Infrastructure.Bindings
             control.VisibleChanged += handler;
         }
 
-        /// <summary>
-        /// A value shown as a lookup item: equal to another holder of an equal value, shown as the
-        /// value's text.
-        /// </summary>
-        public sealed class O<T>
-        {
-            public O(T value)
-            {
-                Value = value;
-            }
-
-            public T Value { get; }
-
-            public override bool Equals(object obj)
-            {
-                return obj is O<T> other && EqualityComparer<T>.Default.Equals(Value, other.Value);
-            }
-
-            public override int GetHashCode()
-            {
-                return Value == null ? 0 : EqualityComparer<T>.Default.GetHashCode(Value);
-            }
-
-            public override string ToString()
-            {
-                return Value?.ToString() ?? string.Empty;
-            }
-        }
-
         private sealed class Resume : IDisposable
         {
             private Action _action;

@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Data
         /// Indexer lookup throws KeyNotFoundException for a type with no entry; use
         /// TryGetCsObjectInfo when absence is expected.
         /// </summary>
-        public static CsObjectInfo GetCsObjectInfo(Type objectType)
+        public static CsObjectInfo GetCsObjectInfo(this Type objectType)
         {
             return ServerDataExtensions.CsObjectInfoMapByType[objectType];
         }
@@ -114,12 +114,12 @@ namespace Garvanex.Shell.Data
             return ServerDataExtensions.CsObjectInfoMapByCsObjectTypes.TryGetValue(csObjectTypes, out info);
         }
 
-        public static CsObjectInfo GetCsObjectInfo(CSObjectTypes csObjectTypes)
+        public static CsObjectInfo GetCsObjectInfo(this CSObjectTypes csObjectTypes)
         {
             return ServerDataExtensions.CsObjectInfoMapByCsObjectTypes[csObjectTypes];
         }
 
-        public static CsObjectInfo GetCsObjectInfo(ResourceType resourceType)
+        public static CsObjectInfo GetCsObjectInfo(this ResourceType resourceType)
         {
             return ServerDataExtensions.CsObjectInfoMapByCsObjectTypes[resourceType.ToCSObjectTypes()];
         }

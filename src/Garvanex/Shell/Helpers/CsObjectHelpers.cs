@@ -861,7 +861,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="cache">The cache with server model.</param>
         /// <param name="resourceId">The ID of resource.</param>
         /// <returns>The CS object info for a resource with specified ID.</returns>
-        public static CsObjectInfo GetResourceInfo(IReadOnlyEntitySet cache, int resourceId) {
+        public static CsObjectInfo GetResourceInfo(this IReadOnlyEntitySet cache, int resourceId) {
             if (cache == null) {
                 throw new ArgumentNullException("cache");
             }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using CentralServer;
 using Csc.Data;
-using Csc.Infrastructure.Extensions.EnumHelpers;
+using static Csc.Infrastructure.Extensions.EnumHelpers;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
 using DeviceChannel = CentralServer.DeviceChannel;

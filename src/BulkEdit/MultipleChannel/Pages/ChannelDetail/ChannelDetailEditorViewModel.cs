@@ -2,7 +2,7 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Utililities.CollectionHelpers;
+using static Csc.Infrastructure.Utililities.CollectionHelpers;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
