@@ -17,7 +17,7 @@ namespace CentralServer
 
         public TimeSpan FilterToTime { get; set; }
 
-        public int FilterWeekDays { get; set; }
+        public HashSet<DayOfWeek> FilterWeekDays { get; set; } = new HashSet<DayOfWeek>();
 
         public int GroupingInterval { get; set; }
 

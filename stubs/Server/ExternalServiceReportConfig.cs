@@ -1,6 +1,7 @@
 // Stand-in for the video management server's ExternalServiceReportConfig data, with the members the console uses.
 
 using System;
+using System.Collections.Generic;
 
 namespace CentralServer
 {
@@ -16,7 +17,7 @@ namespace CentralServer
 
         public TimeSpan FilterToTime { get; set; }
 
-        public int FilterWeekDays { get; set; }
+        public HashSet<DayOfWeek> FilterWeekDays { get; set; } = new HashSet<DayOfWeek>();
 
         public int GroupingInterval { get; set; }
 

@@ -4,6 +4,7 @@ namespace CentralServer
 {
     public enum ModelLicenses
     {
+        None = 0,
         LicWebPage,
         WebPain,
         BasicMultichannel,

@@ -12,7 +12,7 @@ namespace Csc.Infrastructure.Bindings
         /// Shows a progress window (caption, text, a bar, and Cancel when cts is given) while the
         /// task runs, and returns when it has ended; its exception is passed on.
         /// </summary>
-        public static async Task DoWithUiProgressAsync(Task task, string caption, string text = null, CancellationTokenSource cts = null)
+        public static async Task DoWithUiProgressAsync(this Task task, string caption, string text = null, CancellationTokenSource cts = null)
         {
             using (var window = new ProgressWindow(caption, text, cts))
             {
@@ -28,7 +28,7 @@ namespace Csc.Infrastructure.Bindings
             }
         }
 
-        public static async Task<T> DoWithUiProgressAsync<T>(Task<T> task, string caption, string text = null, CancellationTokenSource cts = null)
+        public static async Task<T> DoWithUiProgressAsync<T>(this Task<T> task, string caption, string text = null, CancellationTokenSource cts = null)
         {
             await DoWithUiProgressAsync((Task)task, caption, text, cts);
             return task.Result;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Csc.Infrastructure.Bindings;
 
 namespace Csc.Views.Grids
 {
@@ -11,7 +12,7 @@ namespace Csc.Views.Grids
     /// The rows of a grid (<see cref="Items"/>), with the current row, the selected rows and a
     /// search string that hides the rows not matching it (<see cref="GetIsItemVisible(int)"/>).
     /// </summary>
-    public class BaseGridViewModel<T> : IGridViewModel, INotifyPropertyChanged
+    public class BaseGridViewModel<T> : IGridViewModel, INotifyPropertyChanged, IViewModel
     {
         private T _current;
         private List<T> _selectedItems = new List<T>();

@@ -1,5 +1,5 @@
 // Stand-in for the map library's geographic coordinate (degrees).
-namespace Csc.D2D.Maps.GeoMap
+namespace Csc.Infrastructure.Ui
 {
     public struct GeoCoordinate
     {

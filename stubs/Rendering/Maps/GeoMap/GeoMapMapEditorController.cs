@@ -33,7 +33,12 @@ namespace Csc.D2D.Maps.GeoMap
         {
             var home = Data?.HomePosition;
             if (home != null)
+            {
                 ZoomLevel = home.Zoom;
+                Data.CenterCoordinate = home.Coordinate;
+                Data.ZoomLevel = home.Zoom;
+                Data.RelativeZoom = home.RelativeZoom;
+            }
             base.Reset();
         }
 

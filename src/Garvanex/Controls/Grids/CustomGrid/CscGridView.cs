@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
+using System.Linq;
+using Csc.Infrastructure.Bindings;
 using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
@@ -72,6 +75,54 @@ namespace Garvanex.Controls.Grids.CustomGrid
 
         [DefaultValue(0)]
         public int FixedLineWidth { get; set; }
+
+        /// <summary>
+        /// Gives the search the texts of the visible searchable columns as the grid shows them.
+        /// </summary>
+        public void FillSearchableEventArgs(SearchableEventArgs e)
+        {
+            e.RowReader = new RowReader(this);
+        }
+
+        /// <summary>
+        /// Reads a data-source row through the view: its shown text when the row is in the view,
+        /// otherwise its value formatted as the column formats it (rows hidden by a search).
+        /// </summary>
+        private sealed class RowReader : IRowReader
+        {
+            private readonly CscGridView _view;
+
+            public RowReader(CscGridView view)
+            {
+                _view = view;
+                SearchableColumnsInfo = view.VisibleColumns
+                    .Where(x => !string.IsNullOrEmpty(x.FieldName) && ((x as CscGridColumn)?.IsSearchable ?? true))
+                    .Select(x => x.FieldName)
+                    .ToArray();
+            }
+
+            public string[] SearchableColumnsInfo { get; }
+
+            public string GetDisplayText(int rowIndex, string fieldName)
+            {
+                var column = _view.Columns.ColumnByFieldName(fieldName);
+                if (column == null)
+                    return string.Empty;
+                var rowHandle = _view.GetRowHandle(rowIndex);
+                if (rowHandle != GridControl.InvalidRowHandle)
+                    return _view.GetRowCellDisplayText(rowHandle, column);
+
+                var list = _view.DataSource as IList;
+                if (list == null || rowIndex < 0 || rowIndex >= list.Count)
+                    return string.Empty;
+                var row = list[rowIndex];
+                var value = row == null ? null : TypeDescriptor.GetProperties(row)[fieldName]?.GetValue(row);
+                var text = column.ColumnEdit != null
+                    ? column.ColumnEdit.GetDisplayText(column.DisplayFormat.IsEmpty ? column.ColumnEdit.DisplayFormat : column.DisplayFormat, value)
+                    : column.DisplayFormat.GetDisplayText(value);
+                return text ?? string.Empty;
+            }
+        }
 
         /// <summary>The console's usual grid look (see <see cref="GridViewExtensions.DefaultUi"/>).</summary>
         public CscGridView DefaultUi()

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
+using Csc.Infrastructure.Bindings;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
@@ -51,6 +53,39 @@ namespace Garvanex.Controls.Grids.CustomTreeList
             }
 
             public TreeListNode Node { get; }
+        }
+
+        /// <summary>
+        /// Gives the search the texts of the visible columns as the tree shows them.
+        /// </summary>
+        public void FillSearchingEventArgs(SearchableEventArgs e)
+        {
+            e.RowReader = new RowReader(this);
+        }
+
+        /// <summary>
+        /// Reads a data-source row through the node made for it (a node's id is its row index).
+        /// </summary>
+        private sealed class RowReader : IRowReader
+        {
+            private readonly CscTreeList2 _tree;
+
+            public RowReader(CscTreeList2 tree)
+            {
+                _tree = tree;
+                SearchableColumnsInfo = tree.Columns
+                    .Where(x => x.Visible && !string.IsNullOrEmpty(x.FieldName))
+                    .Select(x => x.FieldName)
+                    .ToArray();
+            }
+
+            public string[] SearchableColumnsInfo { get; }
+
+            public string GetDisplayText(int rowIndex, string fieldName)
+            {
+                var node = _tree.FindNodeByID(rowIndex);
+                return node?.GetDisplayText(fieldName) ?? string.Empty;
+            }
         }
 
         /// <summary>

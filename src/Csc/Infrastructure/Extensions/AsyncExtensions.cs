@@ -1,0 +1,84 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Csc.Infrastructure.Extensions
+{
+    /// <summary>
+    /// Waiting for tasks with a cancellation token, and running async work on a synchronization
+    /// context.
+    /// </summary>
+    public static class AsyncExtensions
+    {
+        /// <summary>
+        /// Waits for the task until it ends or the token is cancelled; on cancellation an
+        /// OperationCanceledException is thrown and the task goes on unobserved.
+        /// </summary>
+        public static async Task WaitAsync(this Task task, CancellationToken cancellationToken)
+        {
+            if (!cancellationToken.CanBeCanceled || task.IsCompleted)
+            {
+                await task;
+                return;
+            }
+
+            var cancelled = new TaskCompletionSource<bool>();
+            using (cancellationToken.Register(() => cancelled.TrySetResult(true)))
+            {
+                if (await Task.WhenAny(task, cancelled.Task) != task)
+                {
+                    ObserveException(task);
+                    throw new OperationCanceledException(cancellationToken);
+                }
+            }
+
+            await task;
+        }
+
+        public static async Task<T> WaitAsync<T>(this Task<T> task, CancellationToken cancellationToken)
+        {
+            await ((Task)task).WaitAsync(cancellationToken);
+            return task.Result;
+        }
+
+        /// <summary>
+        /// Runs the async work on the context (the UI thread); the task ends when the work has
+        /// ended, with its exception.
+        /// </summary>
+        public static Task PostAsync(this SynchronizationContext context, Func<Task> work)
+        {
+            var completion = new TaskCompletionSource<bool>();
+            SendOrPostCallback callback = async state =>
+            {
+                try
+                {
+                    await work();
+                    completion.TrySetResult(true);
+                }
+                catch (OperationCanceledException)
+                {
+                    completion.TrySetCanceled();
+                }
+                catch (Exception e)
+                {
+                    completion.TrySetException(e);
+                }
+            };
+            if (context != null)
+            {
+                context.Post(callback, null);
+            }
+            else
+            {
+                callback(null);
+            }
+
+            return completion.Task;
+        }
+
+        private static void ObserveException(Task task)
+        {
+            task.ContinueWith(t => _ = t.Exception, TaskContinuationOptions.OnlyOnFaulted | TaskContinuationOptions.ExecuteSynchronously);
+        }
+    }
+}
