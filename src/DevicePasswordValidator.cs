@@ -97,7 +97,7 @@ namespace Garvanex.Shell.Views
 				if (string.IsNullOrEmpty(password))
 					return new Result();
 
-				return Core.EvaluatePassword(password, KnownPasswords.Select(x => x.Value));
+				return Zxcvbn.Zxcvbn.MatchPassword(password, KnownPasswords.Select(x => x.Value));
 			}
 			catch
 			{

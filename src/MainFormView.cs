@@ -10,7 +10,6 @@ using static Csc.Data.Localization.Utils;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
-using Csc.Infrastructure.Web;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.MainView;
 using Csc.Views;
@@ -153,7 +152,7 @@ namespace Garvanex.Shell.Views
                     return;
                 }
 
-                var latestVersionString = await Helpers.ReadContent(source);
+                var latestVersionString = await Csc.Infrastructure.Bindings.Helpers.ReadContent(source);
                 if (!Version.TryParse(latestVersionString, out var latestVersion))
                 {
                     return;

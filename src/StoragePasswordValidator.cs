@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views
 				if (string.IsNullOrEmpty(password))
 					return new Result();
 
-				return Core.EvaluatePassword(password);
+				return Zxcvbn.Zxcvbn.MatchPassword(password);
 			}
 			catch
 			{

@@ -6,7 +6,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
-using static Garvanex.Controls.UiGlobals;
+using Garvanex.Controls;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids;
 using DevExpress.Data;

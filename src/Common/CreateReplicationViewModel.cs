@@ -5,7 +5,6 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Common.Channels;
 using Garvanex.Shell.Views.Common.Folders;
 using Garvanex.Shell.Views.DetailViews.Channel;
 using CentralServer;

@@ -8,7 +8,6 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews;
 using CentralServer;
-using CentralServer.Client;
 using Garvanex.Controls;
 using Garvanex.Shell.Helpers;
 
@@ -27,7 +26,7 @@ namespace Garvanex.Shell.Views.Common
 
 		public EditableCsObjectSelectorViewModel(bool isEditable,
 			Func<IEnumerable<T>> getObjectsDelegate,
-			IList<CSObjectTypes> newObjectTypes)
+			params CSObjectTypes[] newObjectTypes)
 			: base(() => getObjectsDelegate().OrderBy(x => !(x is ICsObjectSurrogate s) || !s.IsDefault)
 					.ThenBy(x => !(x is ICsObjectSurrogate))
 					.ThenBy(x => x.ObjectType)
@@ -54,7 +53,7 @@ namespace Garvanex.Shell.Views.Common
 
 		public void AddCreateAction(CSObjectTypes csObjectType)
 		{
-			foreach (var creationParameters in csObjectType.GetCsObjectCreationParameters())
+			foreach (var creationParameters in ServerModelHelpers.GetCsObjectCreationParameters(csObjectType))
 				AddCreateAction(creationParameters);
 		}
 

@@ -39,7 +39,7 @@ namespace Garvanex.Shell.Views.Common
             try
             {
                 var product = InformationHelper.GetServerProductType();
-                return (product == eServerProductType.VmsServer || product == eServerProductType.Acm)
+                return (product == ProductTypes.VmsServer || product == ProductTypes.Acm)
                     && Globals.CurrentSession.DataManager.Do(x => x.IsConnectedToLocalServer());
             }
             catch (Exception)

@@ -45,7 +45,7 @@ namespace Garvanex.Shell.Views.Common
 			// 
 			resources.ApplyResources(this._rightCommandFlowLayout, "_rightCommandFlowLayout");
 			this._rightCommandFlowLayout.Controls.Add(this._addButon);
-			this._rightCommandFlowLayout.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.FlowLayout;
+			this._rightCommandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
 			this._rightCommandFlowLayout.Name = "_rightCommandFlowLayout";
 			// 
 			// _addButon
@@ -60,7 +60,7 @@ namespace Garvanex.Shell.Views.Common
 			// 
 			resources.ApplyResources(this._leftCommandFlowLayout, "_leftCommandFlowLayout");
 			this._leftCommandFlowLayout.Controls.Add(this._removeButton);
-			this._leftCommandFlowLayout.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.FlowLayout;
+			this._leftCommandFlowLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.FlowLayout;
 			this._leftCommandFlowLayout.Name = "_leftCommandFlowLayout";
 			// 
 			// _removeButton

@@ -13,6 +13,8 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Garvanex.Shell.Views.Common
 {
+	using Helpers = Csc.Infrastructure.Bindings.Helpers;
+
 	public partial class ResourceSelectorView : Controls.Controls.CscXtraView, ISearchable, IInputEventPerformer
 	{
 		public ResourceSelectorView()

@@ -14,7 +14,7 @@ using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.Wizards;
 using Csc.Data.Helpers;
-using static Garvanex.Controls.UiGlobals;
+using Garvanex.Controls;
 
 namespace Garvanex.Shell.Views.Common
 {

@@ -365,7 +365,7 @@ namespace Garvanex.Shell.Views.Common
 			return res != null && res.ErrorCode == (int)ServerError.OK;
 		}
 
-		public static CsObjectViewDialogResult CreateResource<T>(ResourceContext context)
+		public static CsObjectViewDialogResult CreateResource<T>(ResourceContext context = null)
 			where T : ICSObject
 		{
 			return CreateCSObject(typeof (T), context);
@@ -1526,7 +1526,7 @@ namespace Garvanex.Shell.Views.Common
 				null);
 		}
 
-		public static bool SelectServerForDevice(ref IResource resource, bool allowNone, bool refresh)
+		public static bool SelectServerForDevice(ref IResource resource, bool allowNone = false, bool refresh = false)
 		{			
 			// Failover nodes and data-source servers cannot host devices, so they are not offered.
 			Func<Server, bool> predicate = s => !s.IsFailoverNode() && !s.HasRole(ServerRoles.ServerDataSource);
@@ -1576,7 +1576,7 @@ namespace Garvanex.Shell.Views.Common
 				null);
 		}
 
-		public static bool SelectServerStorageId(ref int storageId, ResourceContext context, bool isEditable, bool allowDisabled)
+		public static bool SelectServerStorageId(ref int storageId, ResourceContext context, bool isEditable = false, bool allowDisabled = false)
 		{			
 			// Id 0 always stays in the list. A system storage is listed only when allowDisabled is
 			// set. Other storages must belong to context.Server, so context and its Server must

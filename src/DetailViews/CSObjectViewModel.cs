@@ -11,7 +11,6 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Routing;
 using Garvanex.Shell.Views.TableViews;
 using Ralsavel.Diagnostics;
 

@@ -18,6 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// is true.
         /// </summary>
         bool CanValidate { get; }
+        Csc.Infrastructure.Validation.ValidationResult LastValidationResult { get; }
         /// <summary>
         /// Each page writes its own fields into a shared request object passed in by the caller.
         /// </summary>

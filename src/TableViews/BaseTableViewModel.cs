@@ -13,7 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-using DevExpress.Printing;
 using DevExpress.Utils.Menu;
 
 using Garvanex.Controls.NavBar;
@@ -23,8 +22,6 @@ using Csc.Infrastructure.Exceptions;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Other;
-using Garvanex.Shell.Views.Services;
 using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.TableViews

@@ -1,4 +1,5 @@
 using Csc.Data;
+using CentralServer;
 using Garvanex.Shell.Views.TableViews.Monitoring;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using Csc.Data;
+using CentralServer;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -139,7 +139,7 @@ namespace Garvanex.Shell.Views.TableViews
             _up.AutoWidthInLayoutControl = true;
             _up.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
             _up.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
-            _up.Image = Garvanex.Shell.Resources.Images.icon_16_shevron_up;
+            _up.Image = Garvanex.Shell.Images.icon_16_shevron_up;
             _up.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             _up.Name = "_up";
             // 
@@ -157,7 +157,7 @@ namespace Garvanex.Shell.Views.TableViews
             _down.AutoWidthInLayoutControl = true;
             _down.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
             _down.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
-            _down.Image = Garvanex.Shell.Resources.Images.icon_16_shevron_down;
+            _down.Image = Garvanex.Shell.Images.icon_16_shevron_down;
             _down.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             _down.Name = "_down";
             // 
@@ -167,7 +167,7 @@ namespace Garvanex.Shell.Views.TableViews
             _freezeButton.AutoWidthInLayoutControl = true;
             _freezeButton.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolStrip;
             _freezeButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Single;
-            _freezeButton.Image = Garvanex.Shell.Resources.Images.icon_16_column_freeze_on;
+            _freezeButton.Image = Garvanex.Shell.Images.icon_16_column_freeze_on;
             _freezeButton.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             _freezeButton.Name = "_freezeButton";
             // 

@@ -9,7 +9,7 @@ using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Library.Enums;
+using Garvanex.Controls.Grids.CustomGrid;
 using Csc.Infrastructure.Utililities;
 
 
@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.TableViews
             ControlBindings.AddCommandBinding(_down, vm.MoveDownCommand, BindingOptions.Default);
             // The freeze button's image tracks which command FreezeUnfreezeCommand currently
             // holds: the freeze-on icon while it is FreezeCommand, the freeze-off icon otherwise.
-            ControlBindings.AddCommandBinding(_freezeButton, vm, x => x.FreezeUnfreezeCommand, x => _freezeButton.Image = x == vm.FreezeCommand ? Garvanex.Shell.Resources.Images.icon_16_column_freeze_on : Garvanex.Shell.Resources.Images.icon_16_column_freeze_off, BindingOptions.Default);
+            ControlBindings.AddCommandBinding(_freezeButton, vm, x => x.FreezeUnfreezeCommand, x => _freezeButton.Image = x == vm.FreezeCommand ? Garvanex.Shell.Images.icon_16_column_freeze_on : Garvanex.Shell.Images.icon_16_column_freeze_off, BindingOptions.Default);
         }
 
         private void TableColumnsPageView_ViewModelUnbinding(object sender, EventArgs e)

@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.TableViews
                 if (_resources != null && _resources.Count == 1 && _resources[0] is IResource)
                 {
                     Parent = (IResource)_resources[0];
-                    ParentGroup = Parent.Type.GetIsGroup() ? Parent : null;
+                    ParentGroup = ServerModelHelpers.GetIsGroup(Parent.Type) ? Parent : null;
                 }
                 else
                 {

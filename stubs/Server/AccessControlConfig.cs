@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class AccessControlConfig : Resource
+    public class AccessControlConfig : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.AccessControlConfig;
 

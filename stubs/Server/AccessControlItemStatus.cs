@@ -9,5 +9,15 @@ namespace CentralServer
         public int ItemId { get; set; }
 
         public DateTime? Time { get; set; }
+
+        /// <summary>
+        /// The item's state, one bit per state that its descriptions name.
+        /// </summary>
+        public long State { get; set; }
+
+        public bool IsBitSet(int bitIndex)
+        {
+            return (State & (1L << bitIndex)) != 0;
+        }
     }
 }

@@ -1,13 +1,16 @@
-// Stand-in for the video management server's AccessControlStatuses data, with the members the console uses.
+// Stand-in for the video management server's access control state report: the state of each access control item
+// as bits, and the descriptions that name the bits of each kind of item.
+
+using System.Collections.Generic;
 
 namespace CentralServer
 {
     public class AccessControlStatuses
     {
-        public string Descriptions { get; set; }
+        public List<AccessControlStatusDescription> Descriptions { get; set; } = new List<AccessControlStatusDescription>();
 
-        public string ItemIdToDescriptionIdDict { get; set; }
+        public Dictionary<int, int> ItemIdToDescriptionIdDict { get; set; } = new Dictionary<int, int>();
 
-        public string ItemStatuses { get; set; }
+        public List<AccessControlItemStatus> ItemStatuses { get; set; } = new List<AccessControlItemStatus>();
     }
 }

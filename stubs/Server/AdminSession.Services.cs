@@ -172,6 +172,36 @@ namespace CentralServer
             return new TestMailServerResult { Error = unchecked((int)ServerErrorCode.ServerNotAvailable), ErrorText = "This server sends no mail." };
         }
 
+        /// <summary>
+        /// The state of a GSM modem as JSON. The stand-in reaches no modem: it reports the modem's settings and that
+        /// no device answers; ObjectNotFound for an unknown modem.
+        /// </summary>
+        public string GetGsmModemStatus(int gsmModemId)
+        {
+            ThrowIfClosed();
+            var modem = _server.GetObject<GsmModem>(gsmModemId);
+            if (modem == null)
+            {
+                throw new CSException(ServerErrorCode.ObjectNotFound);
+            }
+
+            return Newtonsoft.Json.JsonConvert.SerializeObject(new { modem.Title, modem.IsEnabled, Port = modem.GetComPortConfig(), Connected = false });
+        }
+
+        /// <summary>
+        /// Sends a test SMS. The stand-in sends none: ObjectNotFound for an unknown modem, else ServerNotAvailable.
+        /// </summary>
+        public TestGsmModemResponse TestGsmModem(TestGsmModemRequest request)
+        {
+            ThrowIfClosed();
+            if (request == null || _server.GetObject<GsmModem>(request.GsmModemId) == null)
+            {
+                return new TestGsmModemResponse { Error = unchecked((int)ServerErrorCode.ObjectNotFound) };
+            }
+
+            return new TestGsmModemResponse { Error = unchecked((int)ServerErrorCode.ServerNotAvailable), AdditionaInfo = "This server sends no SMS." };
+        }
+
         public List<Counter> GetCounters()
         {
             ThrowIfClosed();

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class BolidOrionConfig : Resource
+    public class BolidOrionConfig : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.BolidOrionConfig;
 

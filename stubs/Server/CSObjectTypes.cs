@@ -195,5 +195,6 @@ namespace CentralServer
         ServerConfigChunk,
         SmartCloud,
         ClientEventSchedule,
+        CitectConfigurationEntity,
     }
 }

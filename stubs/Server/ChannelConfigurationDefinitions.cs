@@ -26,6 +26,11 @@ namespace CentralServer
 
         public string AudioInputs { get; set; }
 
+        /// <summary>
+        /// The channel's configuration as JSON, read element by element.
+        /// </summary>
+        public string Configuration { get; set; }
+
         public string DigitalInputs { get; set; }
 
         public string DigitalOutputs { get; set; }

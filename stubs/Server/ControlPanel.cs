@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class ControlPanel : Resource
+    public class ControlPanel : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.ControlPanel;
 

@@ -7,11 +7,11 @@ namespace CentralServer
 {
     public class CounterReportConfig
     {
-        public string ChartType { get; set; }
+        public ReportChartTypes ChartType { get; set; }
 
         public List<Counter> Counters { get; set; } = new List<Counter>();
 
-        public string FileType { get; set; }
+        public ReportOutputFileType FileType { get; set; }
 
         public TimeSpan FilterFromTime { get; set; }
 
@@ -19,14 +19,14 @@ namespace CentralServer
 
         public HashSet<DayOfWeek> FilterWeekDays { get; set; } = new HashSet<DayOfWeek>();
 
-        public int GroupingInterval { get; set; }
+        public ReportGroupingIntervals GroupingInterval { get; set; }
 
-        public string PieGroupType { get; set; }
+        public ReportPieGroupTypes PieGroupType { get; set; }
 
         public bool ShowLabels { get; set; }
 
         public bool SumCounters { get; set; }
 
-        public string ValueType { get; set; }
+        public ReportValueTypes ValueType { get; set; }
     }
 }

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public partial class DataSource : Resource
+    public partial class DataSource : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DataSource;
 

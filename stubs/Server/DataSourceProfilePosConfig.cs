@@ -9,7 +9,7 @@ namespace CentralServer
     {
         public class Rule
         {
-            public string DbField { get; set; }
+            public VMSTimeSeriesDatabases.Serialization.DbField DbField { get; set; }
 
             public PosConfigRuleFlags Flags { get; set; }
 

@@ -4,14 +4,33 @@ using System;
 
 namespace CentralServer
 {
-    public partial class DeviceChannel : Resource
+    public partial class DeviceChannel : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DeviceChannel;
 
         protected override ResourceType DefaultType => ResourceType.DeviceChannel;
 
-        public class VideoAnalyticsFlags
+        [Flags]
+        public enum ChannelFlag
         {
+            None = 0,
+            Passive = 1,
+            KeepServiceConnection = 2,
+        }
+
+        [Flags]
+        public enum VideoAnalyticsFlags
+        {
+            None = 0,
+            Regular = 1,
+            License = 2,
+            Face = 4,
+            Garvanex_Vca = 8,
+            CloudConnector_Vca = 16,
+            Ava300 = 32,
+            CameraMetadata = 64,
+            ExternalMetadata = 128,
+            ExternalServiceMetadata = 256,
         }
 
         public int AudioSourceId { get; set; }

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class EventActionRule : Resource
+    public class EventActionRule : Resource, IEnableable
     {
         /// <summary>
         /// The longest pause after a rule ran (one day).

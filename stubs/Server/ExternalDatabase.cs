@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class ExternalDatabase : Resource
+    public class ExternalDatabase : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.ExternalDatabase;
 
@@ -13,6 +13,11 @@ namespace CentralServer
             History,
             Server,
         }
+
+        /// <summary>
+        /// What the database holds (the resource type stays in <see cref="Resource.Type"/>).
+        /// </summary>
+        public new ExternalDatabaseType Type { get; set; }
 
         public bool IsEnabled { get; set; }
 

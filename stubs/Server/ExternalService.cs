@@ -5,19 +5,19 @@ using System.Linq;
 
 namespace CentralServer
 {
-    public class ExternalService : Resource
+    public class ExternalService : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.ExternalService;
 
         protected override ResourceType DefaultType => ResourceType.ExternalService;
 
-        public string ActiveGuardServiceType { get; set; }
+        public const string ActiveGuardServiceType = "ActiveGuard";
 
-        public string CamioServiceType { get; set; }
+        public const string CamioServiceType = "Camio";
 
         public int ServerId { get; set; }
 
-        public ExternalService ServiceType { get; set; }
+        public string ServiceType { get; set; }
 
         public bool IsEnabled { get; set; }
 

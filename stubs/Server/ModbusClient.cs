@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class ModbusClient : Resource
+    public class ModbusClient : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.ModbusClient;
 

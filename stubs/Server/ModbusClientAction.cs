@@ -1,15 +1,15 @@
-// Stand-in for the video management server's ModbusClientAction data, with the members the console uses.
+// Stand-in for the video management server's Modbus client action parameters: which register or coil of a Modbus device is written, and the value.
 
 namespace CentralServer
 {
     public class ModbusClientAction
     {
-        public string Address { get; set; }
+        public uint Address { get; set; }
 
-        public string DataModel { get; set; }
+        public ModbusDataModel DataModel { get; set; }
 
-        public int Size { get; set; }
+        public uint Size { get; set; }
 
-        public int Value { get; set; }
+        public uint Value { get; set; }
     }
 }

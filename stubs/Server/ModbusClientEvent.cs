@@ -1,19 +1,36 @@
-// Stand-in for the video management server's ModbusClientEvent data, with the members the console uses.
+// Stand-in for the video management server's Modbus client event parameters: which register or coil of a Modbus
+// device is watched and the condition on its value that raises the event.
 
 namespace CentralServer
 {
     public class ModbusClientEvent
     {
-        public string Address { get; set; }
+        public const EventTypes MyEventType = EventTypes.Modbus;
 
-        public string DataModel { get; set; }
+        public enum ConditionOperators
+        {
+            Ignore,
+            Match,
+            Different,
+            Greater,
+            GreaterOrEqual,
+            Less,
+            LessOrEqual,
+            RangeInside,
+            RangeOutside,
+            BitMask,
+        }
 
-        public string Operator { get; set; }
+        public uint Address { get; set; }
 
-        public int Size { get; set; }
+        public ModbusDataModel DataModel { get; set; }
 
-        public int Value { get; set; }
+        public ConditionOperators Operator { get; set; }
 
-        public string Value2 { get; set; }
+        public uint Size { get; set; }
+
+        public uint Value { get; set; }
+
+        public uint Value2 { get; set; }
     }
 }

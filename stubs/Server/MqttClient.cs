@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public partial class MqttClient : Resource
+    public partial class MqttClient : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.MqttClient;
 

@@ -4,7 +4,7 @@ using System;
 
 namespace CentralServer
 {
-    public class OAuth2AuthProvider : Resource
+    public class OAuth2AuthProvider : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.OAuth2AuthProvider;
 

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class OnvifServer : Resource
+    public class OnvifServer : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.OnvifServer;
 

@@ -4,13 +4,18 @@ namespace CentralServer
 {
     public class OpcClientActionData
     {
+        public enum ActionOperators
+        {
+            Equal,
+        }
+
         public double DoubleValue { get; set; }
 
         public int IntValue { get; set; }
 
         public string StringValue { get; set; }
 
-        public string ValueType { get; set; }
+        public VariableValueTypes ValueType { get; set; }
 
         public string VariableName { get; set; }
     }

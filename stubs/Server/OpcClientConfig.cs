@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class OpcClientConfig : Resource
+    public class OpcClientConfig : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.OpcClientConfig;
 

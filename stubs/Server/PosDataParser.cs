@@ -58,7 +58,7 @@ namespace CentralServer
                         continue;
                     }
 
-                    item.DataId = rule.DbField;
+                    item.DataId = rule.DbField?.Id;
                     item.Flags = rule.Flags;
                     if (!string.IsNullOrEmpty(rule.VariableName))
                     {

@@ -7,5 +7,9 @@ namespace CentralServer
         None,
         RecordingServer,
         ConsoleMonitoringServer,
+        StandardServer,
+        StandardSharedLimitDevicesServer,
+        VmsServer,
+        Acm,
     }
 }

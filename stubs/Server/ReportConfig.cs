@@ -8,15 +8,15 @@ namespace CentralServer
 
         public bool Auto { get; set; }
 
-        public string DateRange { get; set; }
+        public ReportDateRanges DateRange { get; set; }
 
         public string Email { get; set; }
 
-        public int ExecutionInterval { get; set; }
+        public ReportDateRanges ExecutionInterval { get; set; }
 
         public int MailServerId { get; set; }
 
-        public int ReportType { get; set; }
+        public ReportTypes ReportType { get; set; }
 
         public string ReportParameters { get; set; }
     }

@@ -1,5 +1,6 @@
 // Stand-in for the video management server's ScheduledPermission configuration object, with the members the console uses.
 
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -13,9 +14,9 @@ namespace CentralServer
 
         public int ResourceId { get; set; }
 
-        public int TimeFrom { get; set; }
+        public DateTime TimeFrom { get; set; }
 
-        public int TimeTo { get; set; }
+        public DateTime TimeTo { get; set; }
 
         public bool AutoDelete { get; set; }
 

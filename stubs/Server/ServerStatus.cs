@@ -33,7 +33,7 @@ namespace CentralServer
 
         public int FailoverStatus { get; set; }
 
-        public string PerformanceStatus { get; set; }
+        public PerformanceServerStatus PerformanceStatus { get; set; }
 
         public int ProductVersion { get; set; }
 

@@ -2,9 +2,14 @@
 
 namespace CentralServer
 {
-    public partial class SharedChannel : Resource
+    public partial class SharedChannel : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SharedChannel;
+
+        /// <summary>
+        /// How the channel is shared (the resource type stays in <see cref="Resource.Type"/>).
+        /// </summary>
+        public new SharedChannelTypes Type { get; set; }
 
         public bool IsEnabled { get; set; }
 

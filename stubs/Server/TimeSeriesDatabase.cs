@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class TimeSeriesDatabase : Resource
+    public class TimeSeriesDatabase : Resource, IEnableable
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.TimeSeriesDatabase;
 
@@ -14,6 +14,6 @@ namespace CentralServer
 
         public bool IsEnabled { get; set; }
 
-        public int SystemId { get; set; }
+        public string SystemId { get; set; }
     }
 }

@@ -10,9 +10,9 @@ namespace CentralServer
 
         protected override ResourceType DefaultType => ResourceType.User;
 
-        public DateTime? AccountExpirationTime { get; set; }
+        public DateTime AccountExpirationTime { get; set; }
 
-        public DateTime? AccountLockExpirationTime { get; set; }
+        public DateTime AccountLockExpirationTime { get; set; }
 
         public string EMail { get; set; }
 

@@ -11,7 +11,7 @@ namespace CentralServer
 
         public UserConnectionTypes ConnectionType { get; set; }
 
-        public string PerformanceStatus { get; set; }
+        public PerformanceServerStatus PerformanceStatus { get; set; }
 
         public int ProductVersion { get; set; }
 

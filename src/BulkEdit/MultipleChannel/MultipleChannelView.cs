@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Helpers.Images;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.NavBar;
 using Garvanex.Controls.UserControls;
@@ -193,7 +192,7 @@ public class MultipleChannelView : CscXtraView, IDialogView
     private void ViewModel_ActiveGridViewChanged(object sender, ViewChangedEventArgs<MultipleChannelGridViewType> e)
     {
         var view = _gridViewInfos[e.ViewType].View;
-        _gridViewCollection.SelectedControl = view;
+        _gridViewCollection.SelectedControl = (Control)view;
         // The handler writes the shown view's view model back into the event args so the raiser
         // gets it. With no view, the ?. leaves it null.
         e.ViewModel = view?.ViewModel;
@@ -204,7 +203,7 @@ public class MultipleChannelView : CscXtraView, IDialogView
     private void ViewModel_ActiveViewChanged(object sender, ViewChangedEventArgs<MultipleChannelViewType> e)
     {
         var view = _viewInfos[e.ViewType].View;
-        _actionViewCollection.SelectedControl = view;
+        _actionViewCollection.SelectedControl = (Control)view;
         e.ViewModel = view?.ViewModel;
     }
 
@@ -223,7 +222,7 @@ public class MultipleChannelView : CscXtraView, IDialogView
         {
             var viewInfo = _gridViewInfos[viewType];
             viewInfo.CreateView();
-            _gridViewCollection.Controls.Add(viewInfo.View);
+            _gridViewCollection.Controls.Add((Control)viewInfo.View);
             // The grid view model must implement IValidatableGridViewModel or this cast throws;
             // the map filled here is keyed by the same enum as _gridViewInfos.
             ViewModel.GridViewModelMap[viewType] = (IValidatableGridViewModel)viewInfo.View.ViewModel;
@@ -233,7 +232,7 @@ public class MultipleChannelView : CscXtraView, IDialogView
         {
             var viewInfo = _viewInfos[viewType];
             viewInfo.CreateView();
-            _actionViewCollection.Controls.Add(viewInfo.View);
+            _actionViewCollection.Controls.Add((Control)viewInfo.View);
             // Each page view model must derive from ChangeableViewModel, or this cast throws.
             ViewModel.ViewModelMap[viewType] = (ChangeableViewModel)viewInfo.View.ViewModel;
         }

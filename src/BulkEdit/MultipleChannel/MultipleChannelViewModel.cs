@@ -3,13 +3,10 @@ using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Enums;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Session;
 using Garvanex.Shell.Views.BulkEdit.MultipleChannel.Grids;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.System.Sessions;
 using Csc.Views.Grids;
 using System;
 using System.Collections.Generic;
@@ -25,7 +22,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel
     /// Dialog model for bulk-editing channels. Each settings view maps to a grid type, and each
     /// grid type may have a validatable grid model that is checked before anything is saved.
     /// </summary>
-    public class MultipleChannelViewModel : DialogViewModel
+    public partial class MultipleChannelViewModel : DialogViewModel
     {
         #region Private Fields
 

@@ -9,6 +9,8 @@ using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.Common.ExternalDatabases
 {
+  using Helpers = Csc.Infrastructure.Bindings.Helpers;
+
   public partial class PostgresConnectionView : CscXtraView
   {
     /// <summary>

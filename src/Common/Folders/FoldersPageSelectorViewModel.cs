@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CentralServer;
 using static Garvanex.Controls.UiGlobals;
 using Csc.Data;
-using Garvanex.Shell.Views.Common.Resources;
 using Garvanex.Shell.Views.DetailViews;
 using UpdateRequest = Garvanex.Shell.Views.DetailViews.UpdateRequest;
 

@@ -1,19 +1,15 @@
 using CentralServer;
-using Csc.Infrastructure.Events;
 using Garvanex.Shell.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Data;
 using Garvanex.Controls;
-using Garvanex.Controls.CommonDialogs;
 using Garvanex.Controls.Editors;
 using Csc.Infrastructure;
 using DevExpress.XtraEditors;
 using Garvanex.Shell.Views;
 using Garvanex.Controls.Controls;
 using System.Windows.Forms;
-using Csc.Data.Caching;
-using Garvanex.Controls.Validation;
 
 
 namespace Garvanex.Shell.Views.Common.Folders

@@ -10,6 +10,8 @@ using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common.GenericEditor
 {
+    using Helpers = Csc.Infrastructure.Bindings.Helpers;
+
     /// <summary>
     /// Provides a strongly typed implementation of <see cref="LookupProperty"/>.
     /// </summary>

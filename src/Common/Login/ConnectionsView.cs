@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls;
-using Garvanex.Controls.Buttons;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Grids.CustomGrid;
@@ -411,7 +410,7 @@ namespace Garvanex.Shell.Views.Common.Login
             this._edit.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FramelessButtonUi;
             this._edit.DialogResult = System.Windows.Forms.DialogResult.None;
             this._edit.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._edit.Image = global::Garvanex.Shell.Properties.Images.icon_16_details;
+            this._edit.Image = global::Garvanex.Shell.Images.icon_16_details;
             this._edit.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._edit.Inflate = 0;
             this._edit.IsRounded = false;
@@ -434,7 +433,7 @@ namespace Garvanex.Shell.Views.Common.Login
             this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FramelessButtonUi;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._delete.Image = global::Garvanex.Shell.Properties.Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._delete.Inflate = 0;
             this._delete.IsRounded = false;

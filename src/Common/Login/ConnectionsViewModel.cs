@@ -4,7 +4,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Models;
 using Garvanex.Shell.Properties;
 using Csc.Views;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using Garvanex.Controls.Buttons;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Controls.XtraInternalMRUEditFormWrapper;
 using Garvanex.Controls.Helpers;

@@ -5,14 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using Garvanex.Controls;
-using Garvanex.Controls.Buttons;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Controllers.TableActions;
 using Garvanex.Shell.Views.TableViews;
 using Csc.Infrastructure.Tools;
 using DevExpress.Utils.Menu;
@@ -186,7 +184,7 @@ namespace Garvanex.Shell.Views.Common.Login
         private void QuickConnectionView_Load(object sender, EventArgs e)
         {
             // Focus starts in the search box so the user can type a filter straight away.
-            Helpers.ActivateControl(_header.SearchControl);
+            Csc.Infrastructure.Bindings.Helpers.ActivateControl(_header.SearchControl);
         }
 
         private void QuickConnectionView_ViewModelBinding(object sender, EventArgs e)
@@ -443,7 +441,7 @@ namespace Garvanex.Shell.Views.Common.Login
             _edit.Appearance.PressedImage = ((Image)(resources.GetObject("_edit.Appearance.PressedImage")));
             _edit.AutoSizeMode = LabelAutoSizeMode.Vertical;
             _edit.CscControlProperties.ControlStyle = ControlStyleKind.NavigationButton;
-            _edit.CscControlProperties.UiStyleConrtollerStyle = StyleControllers.Style.NavigationButton;
+            _edit.CscControlProperties.UiStyleConrtollerStyle = Style.NavigationButton;
             _edit.DialogResult = DialogResult.None;
             _edit.Dock = DockStyle.Fill;
             _edit.Image = Images.icon_16_details;
@@ -466,7 +464,7 @@ namespace Garvanex.Shell.Views.Common.Login
             _delete.Appearance.PressedImage = ((Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             _delete.AutoSizeMode = LabelAutoSizeMode.Vertical;
             _delete.CscControlProperties.ControlStyle = ControlStyleKind.NavigationButton;
-            _delete.CscControlProperties.UiStyleConrtollerStyle = StyleControllers.Style.NavigationButton;
+            _delete.CscControlProperties.UiStyleConrtollerStyle = Style.NavigationButton;
             _delete.DialogResult = DialogResult.None;
             _delete.Dock = DockStyle.Fill;
             _delete.Image = Images.icon_16_delete;
@@ -500,7 +498,7 @@ namespace Garvanex.Shell.Views.Common.Login
             // 
             _caption.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
             _caption.CscControlProperties.ControlStyle = ControlStyleKind.Inverse;
-            _caption.CscControlProperties.UiStyleConrtollerStyle = StyleControllers.Style.Inverse;
+            _caption.CscControlProperties.UiStyleConrtollerStyle = Style.Inverse;
             _caption.Dock = DockStyle.Fill;
             _caption.Location = new Point(15, 10);
             _caption.Margin = new Padding(5);
@@ -568,7 +566,7 @@ namespace Garvanex.Shell.Views.Common.Login
             _cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             _cancelButton.AutoSize = true;
             _cancelButton.CscControlProperties.ControlStyle = ControlStyleKind.SecondaryButton;
-            _cancelButton.CscControlProperties.UiStyleConrtollerStyle = StyleControllers.Style.PrimaryButton;
+            _cancelButton.CscControlProperties.UiStyleConrtollerStyle = Style.PrimaryButton;
             _cancelButton.Location = new Point(529, 15);
             _cancelButton.Margin = new Padding(5);
             _cancelButton.MinimumSize = new Size(100, 30);
@@ -584,7 +582,7 @@ namespace Garvanex.Shell.Views.Common.Login
             _okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             _okButton.AutoSize = true;
             _okButton.CscControlProperties.ControlStyle = ControlStyleKind.SecondaryButton;
-            _okButton.CscControlProperties.UiStyleConrtollerStyle = StyleControllers.Style.PrimaryButton;
+            _okButton.CscControlProperties.UiStyleConrtollerStyle = Style.PrimaryButton;
             _okButton.Location = new Point(419, 15);
             _okButton.Margin = new Padding(5);
             _okButton.MinimumSize = new Size(100, 30);

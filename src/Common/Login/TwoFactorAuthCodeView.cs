@@ -88,7 +88,7 @@ namespace Garvanex.Shell.Views.Common.Login
 			ControlBindings.AddCommandBinding(_submit, viewModel.SubmitAuthenticationCodeCommand, BindingOptions.UpdateOnNotification);
 			ControlBindings.AddCommandBinding(_cancelButton, viewModel.CancelCommand, BindingOptions.UpdateOnNotification);
 			// The submit button shows a loading image while the server call runs.
-			ControlBindings.AddActionBinding(_submit, viewModel, x => x.IsBusy, (control, model) => { control.Image = model.IsBusy ? Controls.UiGlobals.LoadingImage16 : null; });
+			ControlBindings.AddActionBinding(_submit, viewModel, x => x.IsBusy, (control, model) => { control.Image = model.IsBusy ? Garvanex.Controls.UiGlobals.LoadingImage16 : null; });
 			
 			((ValidatableViewModel)viewModel).FieldNames["NotificationMethod"] = _codeWrapper.Caption;
 		}

@@ -6,7 +6,7 @@ namespace Csc.Data
     /// A resource that is no server object: the choice offered beside the real ones (for instance
     /// "None" with id 0), of a given object type and resource type.
     /// </summary>
-    public class DefaultResource : Resource
+    public class DefaultResource : Resource, ICsObjectSurrogate
     {
         private readonly CSObjectTypes _objectType;
 
@@ -19,5 +19,9 @@ namespace Csc.Data
         }
 
         public override CSObjectTypes ObjectType => _objectType;
+
+        public bool IsDefault => true;
+
+        public bool ShowIcon => false;
     }
 }

@@ -54,6 +54,11 @@ namespace Csc.Data
         public IDictionary<string, object> DataDictionary { get; set; } = new Dictionary<string, object>();
 
         /// <summary>
+        /// The server's model that this wraps.
+        /// </summary>
+        public DeviceModel DeviceModel => new DeviceModel { Id = Id, Title = Title, Capabilities = Capabilities };
+
+        /// <summary>
         /// The port the device is reached on by default: 80 for models reached over HTTP or the
         /// network, 0 for others.
         /// </summary>

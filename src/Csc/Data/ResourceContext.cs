@@ -42,7 +42,10 @@ namespace Csc.Data
         /// </summary>
         public Server Server { get; set; }
 
-        public int FolderId { get; set; }
+        /// <summary>
+        /// The folder a new resource is made in; null for the session's default folder.
+        /// </summary>
+        public int? FolderId { get; set; }
 
         public int DeviceChannelId { get; set; }
 

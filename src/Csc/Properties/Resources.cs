@@ -9,6 +9,7 @@ namespace Csc.Properties
         public static string DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Select_file => "Select file";
         public static string DataSourceProfileConfigurationViewModel_ValidateRegexp_ErrorInRegexp => "The regular expression is not valid: {0}";
         public static string DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices => "The number of devices exceeds the limit of the licence.";
+        public static string DialogUtils_DoNotShowAgain => "Do not show this message again";
         public static string DialogUtils_Warning => "Warning";
         public static string GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat => "{0} cannot be empty or consist of spaces only.";
         public static string GenericValidation_NotValidHost_ErrorFormat => "The host is not valid.";

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Commands;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data;

@@ -1,10 +1,7 @@
 using CentralServer;
-using CentralServer.Api;
 using Clt;
 using Garvanex.Controls.UserControls;
-using Garvanex.Controls.ListControls;
 using Csc.D2D.VideoOverlay;
-using Csc.D2D.VideoRenderer;
 using Garvanex.Shell.Helpers.Rendering;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -16,7 +13,6 @@ using System.Linq;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
-using Csc.Infrastructure.Utililities.WPF;
 using System.Collections.Generic;
 using Csc.Infrastructure.Utililities.Controls;
 using Csc.Infrastructure.Extensions;

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 			_resource = (CentralServer.Server)resource.Clone();
 			// SingleOrDefault throws if more than one Policies object is present. If there is
 			// none, the severities stay unloaded and Save skips them.
-			_policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == VmsClassId.Policies);
+			_policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
 
 			if (_policies != null)
 			{

@@ -129,7 +129,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _resource = (CentralServer.Server)resource.Clone();
             // Throws if the parent holds more than one Policies object.
             _policies = (Policies)ParentViewModel.Objects
-                .SingleOrDefault(x => x.ObjectType == ObjectType.Policies);
+                .SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
             // ListChanged is held back while the list is rebuilt, so loading does not react to
             // each added item.
             using (SelectedEvents.SuspendListChangedEvents(true))

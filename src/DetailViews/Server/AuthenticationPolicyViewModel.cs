@@ -233,7 +233,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _resource = (CentralServer.Server)resource.Clone();
             // SingleOrDefault throws if the parent holds more than one policies object; when it
             // holds none, the fields keep their defaults and Save writes nothing.
-            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectType.CsPolicies);
+            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
             if (_policies != null)
             {
                 AuthServiceConfiguration config = _policies.GetAuthServiceConfiguration();

@@ -58,7 +58,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _resource = (Server) ((ICloneable) resource).Clone();
             // Null when no Policies object exists, which leaves the fields unchanged.
             // SingleOrDefault throws if there are several.
-            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == ResourceTypes.Policies);
+            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
             if (_policies != null)
             {
                 ServerBookmarkPolicy bookmarkPolicy = _policies.GetBookmarkPolicy();

@@ -178,7 +178,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // If several audit databases exist, the one with the highest Id is edited and the
             // others are left untouched.
             var externalDatabase = (ExternalDatabase)ParentViewModel.Objects
-                .Where(x => x.ObjectType == ObjectType.ExternalDatabase && x is ExternalDatabase database &&
+                .Where(x => x.ObjectType == CSObjectTypes.ExternalDatabase && x is ExternalDatabase database &&
                             database.Type == ExternalDatabase.ExternalDatabaseType.Audit)
                 .OrderBy(x => x.Id)
                 .LastOrDefault();

@@ -348,7 +348,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _resource = (Server)((ICloneable)resource).Clone();
 
             //inspect the parent first 
-            var securityPolicy = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == ObjectType.Policies);
+            var securityPolicy = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
 
             if (securityPolicy != null)
             {

@@ -15,13 +15,10 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Logging;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
-using Csc.Infrastructure.Validation.Extensions;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Certificates;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Common.Log;
-using Garvanex.Shell.Views.Common.PingProgress;
 using Garvanex.Shell.Views.MainView.CyberSecurity;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
@@ -232,7 +229,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _network = _connection.NetworkId == 0 ? null : Globals.CurrentSession.DataReader.GetData<CentralServer.Network>().GetValueOrDefault(_connection.NetworkId);
             NetworkId = _connection.NetworkId;
             DigitalCertificateId = _connection.CertId;
-            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == EntityType.ServerPolicy);
+            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
 
             var systemPolicies = _policies?.GetSystemPolicies();
             // The cipher lives in the system policies, not the connection; with no policies it
@@ -381,7 +378,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                         });
 
                         // A failed step is logged and the loop continues with the next block size.
-                        if (response.Error == Result.Ok)
+                        if (response.Error == ErrorCode.NoError)
                         {
                             logViewModel.AddLog($"{text} : {response.SpeedBytesPerSecond.FormatWith(Globals.Formatters.BytesPerSecondFormatter)}", EventSeverity.Info);
                         }

@@ -27,14 +27,14 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         private readonly string VeczhPluginCongigurationPath = @"C:\ProgramData\Incoresoft\VEZHA Plugin\PluginSettings.json";
         private readonly string VezhaPluginPath = @"C:\Program Files\Incoresoft\VEZHA Plugin\vezha-ralsavel-plugin.exe";
 
-        private Csc.Data.Server _resource;
+        private CentralServer.Server _resource;
         private bool _isShowOpenVcaCommandBusy;
 
         private Dictionary<ServerCapability, int> _caps = null;
 
         public ServerDetailViewModel()
         {
-            _resource = new Csc.Data.Server();
+            _resource = new CentralServer.Server();
             RaiseEmptyPropertyChanged = false;
 
             // Title must contain at least one non-whitespace character before the page validates.
@@ -112,7 +112,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
         public void Load(ICSObject resource, ObjectResult response)
         {
-            _resource = (Csc.Data.Server)resource;
+            _resource = (CentralServer.Server)resource;
             // Change tracking is reset after the new resource is assigned, so the loaded values
             // become the baseline rather than edits.
             ResetChanges();
@@ -122,7 +122,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
         public void Save(ICSObject resource, UpdateRequest request)
         {
-            var server = (Csc.Data.Server)resource;
+            var server = (CentralServer.Server)resource;
             // When the target is the instance this page already edits, the setters have changed it
             // in place; values are copied only into a different instance.
             if (server == _resource)

@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _idComparer = new EqualityComparer(x => ((Id?)x.Directory?.Id)?.Value ?? 0);
             _updateComparer = new EqualityComparer(x => x.ToUpdateRequestObject());
 
-            OpenStoragePropertiesCommand = new DelegateCommand(
+            OpenStoragePropertiesCommand = new HardCommand(
                 ExecuteOpenStoragePropertiesCommand,
                 CanExecuteOpenStoragePropertiesCommand);
 

@@ -315,7 +315,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         public void Load(ICSObject resource, ObjectResult response)
         {
             this._resource = (CentralServer.Server)((ICloneable)resource).Clone();
-            this._policies = (Policies)this.ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == ObjectType.Policies);
+            this._policies = (Policies)this.ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
 
             if (this._policies != null)
             {
@@ -405,7 +405,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // validator then judges what would be stored, not what was loaded. When _policies is
             // null the clone is null and the static Save does nothing.
             Save(this, resource, policies, null);
-            ServerCyberSecurityValidator serverValidator = new ServerCyberSecurityValidator(resource, policies: policies);
+            ServerCyberSecurityValidator serverValidator = new ServerCyberSecurityValidator(resource, null, policies, null);
             CyberSecurityWarning[] warnings = await serverValidator.Validate(Globals.CurrentCyberSecuritySettings);
             // ToDictionary throws if the validator returns two warnings with the same
             // CyberSecurityId, so the rule relies on one warning per id.

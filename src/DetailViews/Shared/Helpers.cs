@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared
         public static UserProfile GetOrCreateUserProfile(ICSObject resource, ObjectResult response, ICscObjectViewModel objectViewModel)
         {
             // SingleOrDefault throws if the view model already holds more than one profile.
-            var profile = objectViewModel.Objects.SingleOrDefault(x => x.ObjectType == ObjectType.UserProfile);
+            var profile = objectViewModel.Objects.SingleOrDefault(x => x.ObjectType == CentralServer.CSObjectTypes.UserProfile);
 
             if (profile != null)
             {

@@ -279,7 +279,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage {
             // it.
             if(IsNew || Password.IsPasswordSet.ValueT || IsPropertyChanged(nameof(Username))) {
                 var result = conn.DataManager.Do(x => x.GetDirectoryInfo(dir, null));
-                if(result.Result != Result.Success) {
+                if(result.Result != DirectoryInfoResult.Status.OK) {
                     DialogUtils.ShowError(string.Format(Resources.Strings_ErrorFormat, result.Result.FormatWith(Globals.Formatters.ResultFormatter)));
                     return;
                 }
@@ -305,7 +305,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage {
                             DialogUtils.ShowDialog(dialog);
                             if(!dialog.Result.IsSuccess) return;
                             result = conn.DataManager.Do(x => x.GetDirectoryInfo(dir, ep.Pass.ValueT));
-                            if(result.Result != Result.Success) {
+                            if(result.Result != DirectoryInfoResult.Status.OK) {
                                 DialogUtils.ShowError(
                                     string.Format(Resources.Strings_ErrorFormat, result.Result.FormatWith(Globals.Formatters.ResultFormatter)));
                                 return;

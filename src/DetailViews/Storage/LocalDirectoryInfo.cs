@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CentralServer;
-using Garvanex.Controls.Dialogs;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;

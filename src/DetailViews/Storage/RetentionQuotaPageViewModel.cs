@@ -1,5 +1,4 @@
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.ViewAttributes;
 using Garvanex.Shell.Views.DetailViews.Server;
 
 using System;

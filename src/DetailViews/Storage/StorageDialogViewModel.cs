@@ -1,5 +1,4 @@
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.ViewAttributes;
 
 using System;
 using System.Drawing;

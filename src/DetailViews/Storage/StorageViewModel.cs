@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             Server = server;
             Directories = directories;
 
-            Groups.Add(new NavBarGroupViewModel {Image = ImageHelper.GetImage16(CscImages.Storage), Text = Resources.StorageDialogViewModel_Text});
+            Groups.Add(new NavBarGroupViewModel {Image = ImageHelper.GetImage16(ImageType.Storage), Text = Resources.StorageDialogViewModel_Text});
 
             // Each nav item is added before its page, with Value set to Pages.Count. That makes
             // Value equal the index the page will take: 0, 1 and 2.
@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 NavBarItemViewModel
                 {
                     Text = Resources.DirectoriesPageViewModel_Text,
-                    Image = ImageHelper.GetImage16(CscImages.Folder),
+                    Image = ImageHelper.GetImage16(ImageType.Folder),
                     Group = Groups[0],
                     Value = Pages.Count,
                     IsNotificationVisible = true
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 NavBarItemViewModel
                 {
                     Text = Resources.DurationQuotaPageViewModel_DurationQuotaPageViewModel_Text,
-                    Image = ImageHelper.GetImage16(CscImages.Time),
+                    Image = ImageHelper.GetImage16(ImageType.Time),
                     Group = Groups[0],
                     Value = Pages.Count,
                 });
@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 NavBarItemViewModel
                 {
                     Text = Resources.RetentionPageViewModel_Text,
-                    Image = ImageHelper.GetImage16(CscImages.HourGlass),
+                    Image = ImageHelper.GetImage16(ImageType.HourGlass),
                     Group = Groups[0],
                     Value = Pages.Count,
                 });

@@ -60,7 +60,7 @@ namespace Garvanex.Controls
         /// Replaces each [Key] in <paramref name="text"/> by the product string of that key; tags
         /// without a string stay as they are.
         /// </summary>
-        public static string ToUi(string text)
+        public static string ToUi(this string text)
         {
             if (string.IsNullOrEmpty(text))
                 return text;

@@ -16,8 +16,6 @@ using CentralServer;
 using Ralsavel.Diagnostics;
 using VMS;
 using Csc;
-using Csc.ApplicationServices;
-using Csc.CommandLine;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.UserControls;
@@ -29,7 +27,6 @@ using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Localization;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
-using Csc.Maps.MapControl;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -231,7 +228,7 @@ namespace Garvanex.Shell
             strings.AddFrom(resStrings);
             UiGlobals.ExpandStrings(strings);
             UiGlobals.Strings = strings;
-            CustomGrid.CscGridColumn.DefaultMaxBestFitWidth = (int)Math.Ceiling(Garvanex.Controls.Helpers.Utils.MeasureString(new string('W', 60), Garvanex.Controls.Helpers.ControlStyles.DefaultFont, 860).Width);
+            Garvanex.Controls.Grids.CustomGrid.CscGridColumn.DefaultMaxBestFitWidth = (int)Math.Ceiling(Garvanex.Controls.Helpers.Utils.MeasureString(new string('W', 60), Garvanex.Controls.Helpers.ControlStyles.DefaultFont, 860).Width);
             DialogUtils.KeepScreen = true;
             DialogUtils.Screen = Views.Common.Utils.GetMainFormScreen();
             Trace.Write("Application has configured ui");
@@ -755,7 +752,7 @@ namespace Garvanex.Shell
                     OAuth2ClientAuthData provider;
                     if (providers.Count > 1)
                     {
-                        var providersViewModel = new Views.Common.SingleItemSelectorViewModel<OAuth2ClientAuthData>(providers)
+                        var providersViewModel = new Views.Common.SingleItemSelectorViewModel<OAuth2ClientAuthData>(() => providers)
                         {
                             Current = providers.FirstOrDefault(x => x.ProviderId == context.AuthenticationProviderId),
                             Caption = Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_AuthProviders,

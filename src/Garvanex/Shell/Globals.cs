@@ -10,7 +10,6 @@ using Csc.Infrastructure.Tools.Formatters;
 using Csc.Resources;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Utilities;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.MainView;
 using Garvanex.Shell.Views.TableViews;

@@ -115,8 +115,8 @@ namespace Garvanex.Shell.Views.MainView.About
 			{
 				// Licence management is offered only for the two standard server types while
 				// connected to the local server. Any exception disables the command.
-				return (InformationHelper.GetServerProductType() == SessionStartResultProductType.StandardServer ||
-						InformationHelper.GetServerProductType() == SessionStartResultProductType.StandardSharedLimitDevicesServer)
+				return (InformationHelper.GetServerProductType() == ProductTypes.StandardServer ||
+						InformationHelper.GetServerProductType() == ProductTypes.StandardSharedLimitDevicesServer)
 					&& Globals.CurrentSession.DataManager.Do(x => x.IsConnectedToLocalServer());
 			}
 			catch (Exception)

@@ -1,9 +1,11 @@
+using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.NavBar;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews;
 using Csc.Views;
+using Csc.Infrastructure.Bindings;
 using System;
 using System.ComponentModel;
 using System.Linq;

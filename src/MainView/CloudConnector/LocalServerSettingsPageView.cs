@@ -160,7 +160,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
 			this._header.ControlPanel.Name = "Panel";
 			this._header.DrawLine = true;
-			this._header.HeaderMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.FormHeader;
+			this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.FormHeader;
 			this._header.IsFormHeader = true;
 			this._header.Name = "_header";
 			// 

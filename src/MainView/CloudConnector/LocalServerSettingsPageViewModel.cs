@@ -12,6 +12,7 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
 using Newtonsoft.Json;
+using static CentralServer.CSObjectExtensions;
 
 namespace Garvanex.Shell.Views.MainView.CloudConnector
 {
@@ -176,7 +177,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 							var cloudSession = await cloudConnectorClient.GetSessionAsync(authArgs, cancellationToken);
 							if (cloudSession == null) return;
 
-							var server = Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Server>(SystemId.BuiltInCentralServerId, CentralServer.DatabaseType.Auxiliary);
+							var server = Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Server>(CentralServer.SystemId.BuiltInCentralServerId, CentralServer.DatabaseType.Auxiliary);
 							var serverRegistrationArgs = new CloudConnectorAdministration.ServerRegistrationArgs
 							{
 								ServerId = server.Key,
@@ -262,7 +263,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			if (_isCloudCommandExecuting) return;
 
 			if (DialogUtils.ShowConfirmation(Properties.Resources.LocalServerSettingsPageViewModel_Unregistered_server_question,
-				    Properties.Resources.LocalServerSettingsPageViewModel_Unregistered_server_text).DialogResult != DialogResult.Yes)
+				    Properties.Resources.LocalServerSettingsPageViewModel_Unregistered_server_text) != DialogResult.Yes)
 				return;
 
 			_isCloudCommandExecuting = true;
@@ -275,7 +276,7 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 					var cancellationToken = cts.Token;
 					var cloudConnectorClient = CloudConnectorAdministration.CloudConnectorFactory.Default.GetClient(GetCloudUri());
 
-					var server = Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Server>(SystemId.BuiltInCentralServerId, CentralServer.DatabaseType.Auxiliary);
+					var server = Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Server>(CentralServer.SystemId.BuiltInCentralServerId, CentralServer.DatabaseType.Auxiliary);
 					var serverRegistrationArgs = new CloudConnectorAdministration.ServerRegistrationArgs
 					{
 						ServerId = server.Key,

@@ -8,7 +8,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
         /// Source is the server or user the warning is about, so the message can be tied back to
         /// that object.
         /// </summary>
-        public CyberSecurityWarning(CyberSecurityId cyberSecurityId, string message, CentralServer.ICSObject source)
+        public CyberSecurityWarning(CyberSecurityId cyberSecurityId, string message, CentralServer.ICSObject source = null)
         {
             CyberSecurityId = cyberSecurityId;
             Message = message;

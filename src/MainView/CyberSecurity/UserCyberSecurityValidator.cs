@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
                     {
                         // Only enabled users of the Standard type are flagged. Any enabled
                         // Standard user warns at High, since no expiry setting is read here.
-                        if ((_user.Flags & User.UserControlFlags.Enabled) != User.UserControlFlags.None)
+                        if ((_user.Flags & UserFlags.Enabled) != UserFlags.None)
                         {
                             if (_user.UserType == UserTypeManaged.Standard)
                             {
@@ -42,7 +42,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
                     // or not.
                     if (level == CyberSecurityLevel.Medium || level == CyberSecurityLevel.High)
                     {
-                        if ((_user.Flags & User.UserControlFlags.NeverLockAccountOnBadPassword) != User.UserControlFlags.None)
+                        if ((_user.Flags & UserFlags.NeverLockAccountOnBadPassword) != UserFlags.None)
                         {
                             return Task.FromResult(new CyberSecurityWarning(cyberSecurityId, Resources.CyberSecurity_NeverLockAccountOnBadPassword_Message, _user));
                         }

@@ -61,13 +61,13 @@ namespace Garvanex.Shell.Views.TableViews.Audit
             // 
             resources.ApplyResources(this._buttons, "_buttons");
             this._buttons.Controls.Add(this._ok);
-            this._buttons.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.AutoFlowLayoutPanelFooter;
+            this._buttons.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.AutoFlowLayoutPanelFooter;
             this._buttons.Name = "_buttons";
             // 
             // _ok
             // 
-            this._ok.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Footer;
-            this._ok.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Button;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Footer;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
             resources.ApplyResources(this._ok, "_ok");
             this._ok.Name = "_ok";
             // 
@@ -79,7 +79,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit
             // 
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
-            this._header.HeaderMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.ControlHeader;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.ControlHeader;
             this._header.IsFormHeader = false;
             this._header.Name = "_header";
             // 

@@ -38,7 +38,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit
 
         public IDialogViewModel DialogViewModel
         {
-            get { return this.ViewModel; }
+            get { return (IDialogViewModel)this.ViewModel; }
         }
 
         public IButtonControl AcceptButton

@@ -1,4 +1,3 @@
-using Garvanex.Controls.GridBinderExtenders;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;

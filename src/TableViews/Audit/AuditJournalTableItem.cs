@@ -2,7 +2,6 @@ using static Garvanex.Controls.UiGlobals;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.CodeGenerators;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using static Csc.Infrastructure.Bindings.Helpers;
@@ -12,7 +11,6 @@ using System.Linq;
 using AuditData = Csc.Data.AuditRecords;
 using CentralServer.Audit;
 using Csc.Infrastructure.Utililities;
-using Csc.Infrastructure.Utililities.Times;
 
 namespace Garvanex.Shell.Views.TableViews.Audit
 {

@@ -1,6 +1,5 @@
 using System;
 using CentralServer;
-using CentralServerBrowser.Helpers;
 using Csc.Data;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Utililities;

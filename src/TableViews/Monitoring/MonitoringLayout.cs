@@ -9,27 +9,14 @@ using Csc.Data;
 using Csc.Infrastructure.Tools;
 using Csc.Resources;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Archiving.Common;
 using Garvanex.Shell.Views.Common.Folders;
-using Garvanex.Shell.Visualization.Monitoring;
-using Garvanex.Shell.Visualization.Monitoring.D2D;
-using Garvanex.Shell.Visualization.MonitoringVae;
 using DevExpress.XtraEditors;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Settings;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Utilities;
-using Garvanex.Shell.Views.Common.Accessibilities.Servers;
-using Garvanex.Shell.Views.TableViews.Camera;
-using Garvanex.Shell.Views.TableViews.ThreatEvents;
 using Csc.Infrastructure.Extensions;
 using DevExpress.Utils.Menu;
-using Garvanex.Shell.Views.TableViews.ObjectEvents;
-using Garvanex.Shell.Visualization.Monitoring.VmdCamera;
-using Garvanex.Shell.Visualization.Monitoring.Vvd; 
 using DevExpress.XtraPdfViewer;
-using Garvanex.Shell.Visualization;
 using System.Web;
 
 #endregion

@@ -8,15 +8,13 @@ using System.Windows.Forms;
 using Csc.Data;
 using Csc.Resources;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Common.Accessibilities.Servers;
-using Garvanex.Shell.Views.TableViews.ObjectEvents;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
-using Csc.Infrastructure.Settings;
 using Csc.Infrastructure.Tools;
 using DevExpress.Utils.Menu;
-using Garvanex.Shell.Utilities;
+using CentralServer;
+using Csc.Infrastructure.Utililities;
 
 #endregion
 

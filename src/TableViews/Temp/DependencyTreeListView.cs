@@ -1,19 +1,15 @@
-using Csc.Api;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.TreeListHelpers;
 using Csc.D2D;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.DataItems;
 using Csc.Views.Grids;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Registry;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
@@ -155,7 +151,7 @@ namespace Garvanex.Shell.Views.TableViews.Temp
 						// has an opaque core over the node image.
 						rectangle2.Inflate(-5, -1);
 						e.Graphics.FillRectangle(e.Cache.GetSolidBrush(Color.White), rectangle2);
-						e.Graphics.DrawImage(Helpers.ImageHelper.GetImage16(Managed.Common.ImageType.BadDependency), rectangle);
+						e.Graphics.DrawImage(Helpers.ImageHelper.GetImage16(ImageType.BadDependency), rectangle);
 						break;
 					}
 				case DependencyItemStatus.RequiredToPerform:

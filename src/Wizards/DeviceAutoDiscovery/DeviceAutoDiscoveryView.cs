@@ -7,6 +7,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.NavBar;
 using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews;
@@ -62,7 +63,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                                       {
                                                                                                                           View = new FoundDevicesGridView( (FoundDevicesGridViewModel)vm ),
                                                                                                                           Caption = Properties.Resources.DeviceAutoDiscoveryView_DiscoveredDevices_Caption,
-                                                                                                                          ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Caption,
+                                                                                                                          ViewHeaderControlMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Caption,
                                                                                                                           IsFormWrapper = false
                                                                                                                       },
                                                                                             ViewModelGenerator = () =>
@@ -85,7 +86,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                              {
                                                                                                                  View = new ChannelsGridView( (ChannelsGridViewModel)vm ),
                                                                                                                  Caption = Properties.Resources.DeviceAutoDiscoveryView_Channels_Caption,
-                                                                                                                 ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Caption,
+                                                                                                                 ViewHeaderControlMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Caption,
                                                                                                                  IsFormWrapper = false
                                                                                                              },
                                                                                    ViewModelGenerator = () =>
@@ -112,7 +113,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                              {
                                                                                                                  View = new DeviceParametersView( (DeviceParametersViewModel)vm ),
                                                                                                                  Caption = Properties.Resources.DeviceAutoDiscoveryView_DeviceParameters_Caption,
-                                                                                                                 ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
+                                                                                                                 ViewHeaderControlMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
                                                                                                                  IsFormWrapper = false
                                                                                                              },
                                                                                    Image = ImageHelper.GetImage16( CentralServer.ResourceType.Country16BitTif ),
@@ -127,7 +128,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                                                                                                             {
                                                                                                                 View = new ChannelsView( (ChannelsViewModel)vm ),
                                                                                                                 Caption = Properties.Resources.DeviceAutoDiscoveryView_ChannelSettings_Caption,
-                                                                                                                ViewHeaderControlMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
+                                                                                                                ViewHeaderControlMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.CaptionAndDescription,
                                                                                                                 IsFormWrapper = false
                                                                                                             },
                                                                                   ViewModelGenerator = () => new ChannelsViewModel( ViewModel ),

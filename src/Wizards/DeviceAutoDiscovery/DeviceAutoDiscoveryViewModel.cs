@@ -26,7 +26,7 @@ using ICommand = Csc.Infrastructure.Bindings.Commands.ICommand;
 
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 {
-    public class DeviceAutoDiscoveryViewModel : DialogViewModel
+    public partial class DeviceAutoDiscoveryViewModel : DialogViewModel
     {
         public readonly EntitySet LocalSet;
         public readonly ResourceUniqueStringsManager ResourceUniqueStringsManager = new ResourceUniqueStringsManager { ResourceTitleUniquenssStrategy = new ResourceNamingStrategy() };
@@ -479,7 +479,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 
             public void OnProgress(int percent, List<NetworkDevicesSearchDevice> list)
             {
-                Helpers.Post(_synchronizationContext, () =>
+                Csc.Infrastructure.Bindings.Helpers.Post(_synchronizationContext, () =>
                 {
                     try
                     {
@@ -498,7 +498,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
 
             public void OnComplete(int errorCode, List<NetworkDevicesSearchDevice> list)
             {
-                Helpers.Post(_synchronizationContext, () =>
+                Csc.Infrastructure.Bindings.Helpers.Post(_synchronizationContext, () =>
                 {
                     try
                     {

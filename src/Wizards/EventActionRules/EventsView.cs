@@ -24,7 +24,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Globals = Garvanex.Shell.Globals;
-using Image = Garvanex.Controls.UiGlobals.Images;
 
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules

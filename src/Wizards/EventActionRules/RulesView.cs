@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using static Garvanex.Controls.UiGlobals;
+using UiGlobals = Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;

@@ -163,7 +163,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			UpdateUpdateRequest(csObjectDataSet, updateRequest);
 			UpdateResult updateResult = Utils.UpdateObjects(updateRequest, DatabaseType.System);
 			// A null result or any error code fails the step.
-			if (updateResult == null || updateResult.ErrorCode != MessageCodes.NoError)
+			if (updateResult == null || updateResult.ErrorCode != ErrorCode.NoError)
 			{
 				return WizardStepResult.Failed(null);
 			}
@@ -202,7 +202,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			UpdateRequest updateRequest = new UpdateRequest();
 			UpdateUpdateRequest(csObjectDataSet, updateRequest);
 			UpdateResult updateResult = Utils.UpdateObjects(updateRequest, DatabaseType.System);
-			if (updateResult == null || updateResult.ErrorCode != MessageCodes.NoError)
+			if (updateResult == null || updateResult.ErrorCode != ErrorCode.NoError)
 			{
 				return WizardStepResult.Failed(null);
 			}

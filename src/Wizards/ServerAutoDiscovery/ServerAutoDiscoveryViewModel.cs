@@ -350,7 +350,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 
 			// On a failed update the dialog stays open so the user can retry.
 			var updateResult = Common.Utils.UpdateObjects(updateRequest);
-			if (updateResult == null || updateResult.ErrorCode != ErrorCodes.NoError)
+			if (updateResult == null || updateResult.ErrorCode != ErrorCode.NoError)
 			{
 				return;
 			}
@@ -473,7 +473,7 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery
 			// The search is disposed via the global context with a local copy, since the field is
 			// cleared right after the post.
 			var ns = _activeNetworkServerSearch;
-			Helpers.Post(Globals.SynchronizationContext, () =>
+			Csc.Infrastructure.Bindings.Helpers.Post(Globals.SynchronizationContext, () =>
 			{
 				ns.Dispose();
 			});

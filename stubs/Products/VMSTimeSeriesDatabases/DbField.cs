@@ -11,6 +11,7 @@ namespace VMSTimeSeriesDatabases.Serialization
         public string ColumnName { get; set; }
         public string Alias { get; set; }
         public string DisplayName { get; set; }
+        public string Title { get; set; }
         public DataType DataType { get; set; }
         public bool IsReference { get; set; }
         public bool IsSystem { get; set; }

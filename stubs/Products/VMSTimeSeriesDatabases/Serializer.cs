@@ -11,6 +11,11 @@ namespace VMSTimeSeriesDatabases.Serialization
             return JsonConvert.SerializeObject(value);
         }
 
+        public static string Serialize(object value, Formatting formatting)
+        {
+            return JsonConvert.SerializeObject(value, formatting);
+        }
+
         public static T Deserialize<T>(string json)
         {
             return JsonConvert.DeserializeObject<T>(json);

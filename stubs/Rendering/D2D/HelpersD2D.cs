@@ -35,5 +35,48 @@ namespace Csc.D2D
         {
             return new System.Windows.Point(point.X, point.Y);
         }
+    
+        /// <summary>
+        /// The point as a fraction of the bounds: (0, 0) is the top left corner, (1, 1) the bottom right.
+        /// </summary>
+        public static System.Windows.Point ToRelative(this System.Windows.Point point, System.Windows.Size bounds)
+        {
+            return new System.Windows.Point(point.X / bounds.Width, point.Y / bounds.Height);
+        }
+
+        public static System.Windows.Point ToAbsolute(this System.Windows.Point point, System.Windows.Size bounds)
+        {
+            return new System.Windows.Point(point.X * bounds.Width, point.Y * bounds.Height);
+        }
+
+        public static System.Windows.Size ToRelative(this System.Windows.Size size, System.Windows.Size bounds)
+        {
+            return new System.Windows.Size(size.Width / bounds.Width, size.Height / bounds.Height);
+        }
+
+        public static System.Windows.Size ToAbsolute(this System.Windows.Size size, System.Windows.Size bounds)
+        {
+            return new System.Windows.Size(size.Width * bounds.Width, size.Height * bounds.Height);
+        }
+
+        public static SharpDX.Vector2 ToVector2(this System.Windows.Point point)
+        {
+            return new SharpDX.Vector2((float)point.X, (float)point.Y);
+        }
+
+        public static SharpDX.Size2F ToSize2F(this System.Windows.Size size)
+        {
+            return new SharpDX.Size2F((float)size.Width, (float)size.Height);
+        }
+
+        public static SharpDX.Size2F ToSize2F(this System.Drawing.SizeF size)
+        {
+            return new SharpDX.Size2F(size.Width, size.Height);
+        }
+
+        public static System.Windows.Size ToSize(this SharpDX.Size2F size)
+        {
+            return new System.Windows.Size(size.Width, size.Height);
+        }
     }
 }

@@ -13,6 +13,10 @@ namespace Csc.D2D.VideoOverlay
             Label = other.Label;
             IsLabelSet = other.IsLabelSet;
             ShapeType = other.ShapeType;
+            BackColor = other.BackColor;
+            ForeColor = other.ForeColor;
+            FontName = other.FontName;
+            FontSize = other.FontSize;
         }
 
         public override VideoOverlayItemType VideoOverlayItemType => VideoOverlayItemType.Portal;
@@ -24,6 +28,14 @@ namespace Csc.D2D.VideoOverlay
         public bool IsLabelSet { get; set; }
 
         public ShapeType ShapeType { get; set; } = ShapeType.ByValue;
+
+        public SharpDX.Color BackColor { get; set; }
+
+        public SharpDX.Color ForeColor { get; set; }
+
+        public string FontName { get; set; }
+
+        public double FontSize { get; set; }
 
         /// <summary>
         /// The text the portal shows: its label when set, else its title.

@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Grids
             // Each channel supplies its own row, so the grid reuses that instance instead of
             // building a new one.
             var channelsGridItemFunc = new System.Func<ChannelViewModel, ChannelsGridItem>(c => c.ChannelsGridItem);
-            Helpers.CreateSynchronizationManager(
+            Csc.Infrastructure.Bindings.Helpers.CreateSynchronizationManager(
                     ParentViewModel.Channels,
                     Items,
                     channelsGridItemFunc)

@@ -16,7 +16,7 @@ namespace Csc.Infrastructure.Bindings
     /// UpdateState refreshes its commands (CanExecuteChanged of every ICommand property), announces
     /// the registered dependent properties and raises StateChanged.
     /// </summary>
-    public class CommandViewModel : ICommandViewModel, IViewModel, IDisposable
+    public class CommandViewModel : ICommandViewModel, IViewModel, IDisposable, ISupportUpdate
     {
         private static readonly ConcurrentDictionary<Type, PropertyInfo[]> CommandProperties = new ConcurrentDictionary<Type, PropertyInfo[]>();
         private static readonly ConcurrentDictionary<Type, PropertyInfo[]> NotifyingProperties = new ConcurrentDictionary<Type, PropertyInfo[]>();
@@ -143,6 +143,22 @@ namespace Csc.Infrastructure.Bindings
             }
         }
 
+        /// <summary>
+        /// Ends a SuspendUpdates; the last one runs UpdateState when <paramref name="update"/> is
+        /// true.
+        /// </summary>
+        public void ResumeUpdates(bool update)
+        {
+            if (update)
+            {
+                ResumeUpdates();
+            }
+            else if (_updateSuspendCount > 0)
+            {
+                _updateSuspendCount--;
+            }
+        }
+
         public void Dispose()
         {
             Dispose(true);
@@ -196,7 +212,7 @@ namespace Csc.Infrastructure.Bindings
             return SetField2(ref field, value, propertyName);
         }
 
-        protected bool SetProperty2<T>(ref T field, T value, string propertyName)
+        protected bool SetProperty2<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             return SetField2(ref field, value, propertyName);
         }
@@ -211,7 +227,7 @@ namespace Csc.Infrastructure.Bindings
             OnPropertyChanged(ReflectionHelpers.GetPropertyName(property));
         }
 
-        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        public void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             OnPropertyChanged(propertyName);
         }

@@ -26,16 +26,39 @@ namespace Csc.Infrastructure.Bindings
         public int Count => _items.Count;
 
         /// <summary>
-        /// Two-way binding: toControl and toViewModel convert the values when given.
+        /// Two-way binding: formatter converts the view-model value for the control and parser the
+        /// control value for the view model, when given. ignoreMode is taken for the callers'
+        /// sake; the binding follows updateMode either way.
         /// </summary>
         public PropertyBinding AddBinding<TControl, TControlProperty, TViewModel, TViewModelProperty>(
             TControl control, Expression<Func<TControl, TControlProperty>> controlProperty,
             TViewModel viewModel, Expression<Func<TViewModel, TViewModelProperty>> viewModelProperty,
-            Func<TViewModelProperty, TControlProperty> toControl = null, Func<TControlProperty, TViewModelProperty> toViewModel = null,
-            DataSourceUpdateMode updateMode = DataSourceUpdateMode.OnPropertyChanged, bool formattingEnabled = true)
+            Func<TViewModelProperty, TControlProperty> formatter = null, Func<TControlProperty, TViewModelProperty> parser = null,
+            DataSourceUpdateMode updateMode = DataSourceUpdateMode.OnPropertyChanged, bool ignoreMode = false)
         {
             return Add(new PropertyBinding(control, MemberPath.From(controlProperty), viewModel, MemberPath.From(viewModelProperty),
-                Wrap(toControl), Wrap(toViewModel), true, true, updateMode));
+                Wrap(formatter), Wrap(parser), true, true, updateMode));
+        }
+
+        /// <summary>
+        /// Two-way binding that writes the control value to the view model as
+        /// <paramref name="dataSourceUpdateMode"/> says; formatter converts the view-model value
+        /// for the control when given.
+        /// </summary>
+        public PropertyBinding AddBinding<TControl, TControlProperty, TViewModel, TViewModelProperty>(
+            TControl control, Expression<Func<TControl, TControlProperty>> controlProperty,
+            TViewModel viewModel, Expression<Func<TViewModel, TViewModelProperty>> viewModelProperty,
+            Func<TViewModelProperty, TControlProperty> formatter, DataSourceUpdateMode dataSourceUpdateMode)
+        {
+            return AddBinding(control, controlProperty, viewModel, viewModelProperty, formatter, null, dataSourceUpdateMode);
+        }
+
+        public PropertyBinding AddBinding<TControl, TControlProperty, TViewModel, TViewModelProperty>(
+            TControl control, Expression<Func<TControl, TControlProperty>> controlProperty,
+            TViewModel viewModel, Expression<Func<TViewModel, TViewModelProperty>> viewModelProperty,
+            DataSourceUpdateMode dataSourceUpdateMode, bool ignoreMode = false)
+        {
+            return AddBinding(control, controlProperty, viewModel, viewModelProperty, null, null, dataSourceUpdateMode, ignoreMode);
         }
 
         /// <summary>

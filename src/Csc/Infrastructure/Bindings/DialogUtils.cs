@@ -46,6 +46,23 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// An information (or warning) message that the user may hide: for good, or for one of
+        /// <paramref name="snoozeIntervals"/> when given. The choice is remembered under
+        /// <paramref name="snoozeGroupName"/> by the handlers of DialogShowing and DialogProcessed;
+        /// Shown is false when it hid the message this time.
+        /// </summary>
+        public static SnoozeDialogResult ShowInformation(string header, string message, string caption,
+            MessageBoxIcon icon = MessageBoxIcon.Information, string snoozeGroupName = null,
+            System.Collections.Generic.IEnumerable<SnoozeInterval> snoozeIntervals = null)
+        {
+            using (var form = new SnoozeMessageForm(snoozeGroupName, caption ?? DefaultCaption, header, message, icon, snoozeIntervals))
+            {
+                var result = ShowDialog(form);
+                return new SnoozeDialogResult(!form.IsBypassed, result);
+            }
+        }
+
+        /// <summary>
         /// A Yes/No question; Yes when the user agrees.
         /// </summary>
         public static DialogResult ShowConfirmation(string header, string message = null, string caption = null,

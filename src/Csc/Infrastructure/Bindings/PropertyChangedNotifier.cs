@@ -49,7 +49,7 @@ namespace Csc.Infrastructure.Bindings
             return true;
         }
 
-        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        public void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             OnPropertyChanged(propertyName);
         }

@@ -164,11 +164,20 @@ namespace Csc.Infrastructure.Bindings
         /// Adds a rule on the property named by the expression: rule gets the source object and
         /// tells whether the value is acceptable, message gives the text shown when it is not.
         /// </summary>
-        public ValidationRule AddValidationRule<TProperty, TSource>(Expression<Func<TProperty>> property, Func<TSource> source,
+        public ValidationRule AddValidationRule<TSource, TProperty>(Expression<Func<TProperty>> property, Func<TSource> source,
             Func<TSource, bool> rule, Func<TSource, string> message, ValidationSeverity severity = ValidationSeverity.Error)
         {
             var name = ReflectionHelpers.GetPropertyName(property);
             return AddRule(name, source, rule, message, severity);
+        }
+
+        /// <summary>
+        /// As above, with a source that is given this view model.
+        /// </summary>
+        public ValidationRule AddValidationRule<TSource, TProperty>(Expression<Func<TProperty>> property, Func<object, TSource> source,
+            Func<TSource, bool> rule, Func<TSource, string> message, ValidationSeverity severity = ValidationSeverity.Error)
+        {
+            return AddValidationRule(property, () => source(this), rule, message, severity);
         }
 
         /// <summary>

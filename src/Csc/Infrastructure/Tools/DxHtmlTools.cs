@@ -36,7 +36,7 @@ namespace Csc.Infrastructure.Tools
             Pt70
         }
 
-        public static string EscapeHtmlTags(string text)
+        public static string EscapeHtmlTags(this string text)
         {
             if (string.IsNullOrEmpty(text))
             {

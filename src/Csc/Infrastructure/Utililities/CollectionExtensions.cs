@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Collections;
+using System.Linq;
+using System.Resources;
 
 namespace Csc.Infrastructure.Utililities
 {
@@ -39,5 +42,60 @@ namespace Csc.Infrastructure.Utililities
         {
             return function(obj);
         }
+
+        /// <summary>
+        /// Adds the key with the value unless the dictionary has the key already; true when added.
+        /// </summary>
+        public static bool TryAdd<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            if (dictionary.ContainsKey(key))
+            {
+                return false;
+            }
+
+            dictionary.Add(key, value);
+            return true;
+        }
+
+        /// <summary>
+        /// The value of the key; when there is none, the one <paramref name="create"/> makes, which
+        /// is added under the key.
+        /// </summary>
+        public static TValue GetOrCreate<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, Func<TValue> create)
+        {
+            if (!dictionary.TryGetValue(key, out var value))
+            {
+                value = create();
+                dictionary.Add(key, value);
+            }
+
+            return value;
+        }
+
+        /// <summary>
+        /// Sets each pair of <paramref name="source"/> in <paramref name="target"/>, adding new keys
+        /// and overwriting the values of keys it has.
+        /// </summary>
+        public static void AddFrom<TKey, TValue>(this IDictionary<TKey, TValue> target, IEnumerable<KeyValuePair<TKey, TValue>> source)
+        {
+            foreach (var pair in source)
+            {
+                target[pair.Key] = pair.Value;
+            }
+        }
+
+        public static Dictionary<TKey, TValue> ToDictionary<TKey, TValue>(this IEnumerable<KeyValuePair<TKey, TValue>> pairs)
+        {
+            return pairs.ToDictionary(x => x.Key, x => x.Value);
+        }
+
+        /// <summary>
+        /// The resources of the set by name.
+        /// </summary>
+        public static Dictionary<string, object> ToDictionary(this ResourceSet resourceSet)
+        {
+            return resourceSet.Cast<DictionaryEntry>().ToDictionary(x => (string)x.Key, x => x.Value);
+        }
     }
 }
+

@@ -28,7 +28,7 @@ namespace Csc.Infrastructure.Utililities
         /// The color lightened (factor above 0, towards white) or darkened (below 0, towards
         /// black) by the factor's part of the way; alpha is kept.
         /// </summary>
-        public static Color ChangeColorBrightness(Color color, float correctionFactor)
+        public static Color ChangeColorBrightness(this Color color, float correctionFactor)
         {
             float red = color.R;
             float green = color.G;

@@ -34,7 +34,7 @@ namespace Csc.Infrastructure.Utililities
             throw new ArgumentException("The expression does not name a member: " + expression, nameof(expression));
         }
 
-        public static string GetPropertyName<T, TProperty>(Expression<Func<T, TProperty>> expression)
+        public static string GetPropertyName<T, TProperty>(this Expression<Func<T, TProperty>> expression)
         {
             return GetPropertyName((LambdaExpression)expression);
         }

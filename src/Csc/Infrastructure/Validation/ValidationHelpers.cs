@@ -29,12 +29,21 @@ namespace Csc.Infrastructure.Validation
             return value.CompareTo(min) >= 0 && value.CompareTo(max) <= 0;
         }
 
-        public static bool IsValidPort(int port)
+        public static bool IsValidPort(this int port)
         {
             return port >= 1 && port <= 65535;
         }
 
-        public static bool IsValidIpAddress(string value)
+        /// <summary>
+        /// Whether the text is a valid port number.
+        /// </summary>
+        public static bool IsValidPort(this string port)
+        {
+            return int.TryParse(port?.Trim(), System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out var value)
+                   && IsValidPort(value);
+        }
+
+        public static bool IsValidIpAddress(this string value)
         {
             if (string.IsNullOrWhiteSpace(value))
             {
@@ -75,7 +84,7 @@ namespace Csc.Infrastructure.Validation
             return IsValidIpAddress(parts[1]);
         }
 
-        public static bool IsValidHostName(string value)
+        public static bool IsValidHostName(this string value)
         {
             if (string.IsNullOrWhiteSpace(value))
             {
@@ -203,7 +212,7 @@ namespace Csc.Infrastructure.Validation
             return !string.IsNullOrEmpty(value) && DataPropertyNameRegex.IsMatch(value);
         }
 
-        public static bool IsValidPhoneNumber(string value)
+        public static bool IsValidPhoneNumber(this string value)
         {
             return !string.IsNullOrWhiteSpace(value) && PhoneNumberRegex.IsMatch(value.Trim()) && value.Any(char.IsDigit);
         }

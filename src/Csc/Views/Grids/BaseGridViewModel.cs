@@ -19,8 +19,16 @@ namespace Csc.Views.Grids
         private string _searchString = string.Empty;
 
         public BaseGridViewModel()
+            : this(null)
         {
-            Items = new BindingList<T>();
+        }
+
+        /// <summary>
+        /// The rows are <paramref name="items"/> (a new list when null).
+        /// </summary>
+        public BaseGridViewModel(BindingList<T> items)
+        {
+            Items = items ?? new BindingList<T>();
             Items.ListChanged += (s, e) => OnStateChanged();
         }
 
@@ -35,6 +43,9 @@ namespace Csc.Views.Grids
         /// <summary>Raised after <see cref="Refresh"/> changed the rows.</summary>
         public event EventHandler Refreshed;
 
+        /// <summary>Raised when a row changed its values (see <see cref="OnListItemUpdated"/>).</summary>
+        public event EventHandler<ListItemUpdatedEventArgs> ListItemUpdated;
+
         public BindingList<T> Items { get; }
 
         IList IBaseGridViewModel.ItemsSource
@@ -47,7 +58,7 @@ namespace Csc.Views.Grids
             get { return Items; }
         }
 
-        public T Current
+        public virtual T Current
         {
             get { return _current; }
             set
@@ -76,14 +87,14 @@ namespace Csc.Views.Grids
             get { return _searchString.Length > 0; }
         }
 
-        public T[] GetSelectedItems()
+        public IList<T> GetSelectedItems()
         {
             return _selectedItems.ToArray();
         }
 
         IList IBaseGridViewModel.GetSelectedItems()
         {
-            return GetSelectedItems();
+            return (IList)GetSelectedItems();
         }
 
         public void SetSelectedItems(IEnumerable<T> items)
@@ -161,6 +172,27 @@ namespace Csc.Views.Grids
 
         protected virtual void OnRefreshed()
         {
+        }
+
+        /// <summary>
+        /// Tells the listeners that the row at e.Index changed its values.
+        /// </summary>
+        protected virtual void OnListItemUpdated(ListItemUpdatedEventArgs e)
+        {
+            ListItemUpdated?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Sets <paramref name="field"/> and raises PropertyChanged when the value differs; true
+        /// when it did.
+        /// </summary>
+        protected bool SetField2<TValue>(ref TValue field, TValue value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<TValue>.Default.Equals(field, value))
+                return false;
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
         }
 
         protected void OnStateChanged()

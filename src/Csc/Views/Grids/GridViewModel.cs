@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace Csc.Views.Grids
 {
@@ -10,6 +11,18 @@ namespace Csc.Views.Grids
     public class GridViewModel<T> : BaseGridViewModel<T>
     {
         private bool _isValid = true;
+
+        public GridViewModel()
+        {
+        }
+
+        /// <summary>
+        /// The rows are <paramref name="items"/> (a new list when null).
+        /// </summary>
+        public GridViewModel(BindingList<T> items)
+            : base(items)
+        {
+        }
 
         public event EventHandler IsValidChanged;
 

@@ -5,7 +5,6 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.GeneratedResources;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using System;

@@ -15,7 +15,6 @@ using Csc.Infrastructure.Validation;
 using Csc.Infrastructure.Bindings.Commands;
 using System.ComponentModel;
 using Csc.Infrastructure.Tools;
-using Garvanex.Shell.GeneratedResources;
 using Garvanex.Shell.Properties;
 using Csc.Data;
 

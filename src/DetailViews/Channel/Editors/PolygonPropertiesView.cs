@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using System.ComponentModel;
 using Csc.Infrastructure.Utililities;
-using Csc.Infrastructure.Controls;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

@@ -5,7 +5,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using DevExpress.Utils;
-using Garvanex.Controls.UserControls.ProgressBarItem;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Shell.ViewModels;

@@ -10,7 +10,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
-using Csc.Infrastructure.Helpers;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data.VideoAnalytics;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements;

@@ -12,7 +12,6 @@ using Garvanex.Controls.Imaging;
 using Garvanex.Controls.UserControls;
 using Csc.D2D;
 using Csc.D2D.VideoOverlay;
-using Garvanex.Devices;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
@@ -27,11 +26,9 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using System.Linq;
 using Garvanex.Controls.Controls;
-using Garvanex.Types;
 using Garvanex.Controls;
 using Garvanex.Shell.Helpers;
 using Csc.Views;
-using Csc.Services;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors

@@ -437,7 +437,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 		private void ElementsTable_CurrentChanged(object sender, EventArgs e)
 		{
 			// The command list is rebuilt silently and the view is notified once by Update.
-			using (Helpers.SuspendListChangedEvents(ListCommands, true))
+			using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(ListCommands, true))
 			{
 				ListCommands.Clear();
 

@@ -8,7 +8,6 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Csc.D2D.Scene.UiProperties;
 using Csc.D2D.VideoOverlay;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Csc.D2D;

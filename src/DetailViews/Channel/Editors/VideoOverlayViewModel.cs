@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Garvanex.Controls.ErrorHandling;
 using Csc.D2D.VideoOverlay;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;

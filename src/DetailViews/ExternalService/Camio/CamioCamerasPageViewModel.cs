@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
          }
          // Mirrors the parent's box list into CamioBoxes, and every change there rebinds the rows
          // through CamioBoxes_ListChanged.
-         Helpers.CreateSynchronizationManager(parent.CamioBoxes, CamioBoxes, x => x).Start();
+         Csc.Infrastructure.Bindings.Helpers.CreateSynchronizationManager(parent.CamioBoxes, CamioBoxes, x => x).Start();
       }
 
       private void CamioBoxes_ListChanged(object sender, ListChangedEventArgs e)

@@ -306,7 +306,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile
 			{
 				// Change events are held during the rebuild so the tree does not react to each
 				// Clear and Add.
-				using (Helpers.SuspendListChangedEvents(this, true)) {
+				using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(this, true)) {
 					Clear();
 
 					// Each category row is added before its permission rows. A category stays

@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile
         {
             _resource = (ICSObject) resource.Clone();
             _profile = Helpers.GetOrCreateUserProfile(resource, response, ParentViewModel);
-            using (Helpers.SuspendListChangedEvents(Permissions))
+            using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Permissions))
             {
                 ReadPermissions(_profile, Permissions);
             }

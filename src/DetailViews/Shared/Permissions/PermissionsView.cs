@@ -87,7 +87,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
 
       // List-change events are suspended so clearing many items does not refresh the grid once per
       // item.
-      using (Helpers.SuspendListChangedEvents(PermissionsViewModel.PermissionGridItems, true))
+      using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(PermissionsViewModel.PermissionGridItems, true))
       {
         foreach (var item in PermissionsViewModel.PermissionGridItems)
         {
@@ -122,7 +122,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
 
     private void ClearButton_Click(object sender, EventArgs e)
     {
-      using (Helpers.SuspendListChangedEvents(PermissionsViewModel.PermissionGridItems, true))
+      using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(PermissionsViewModel.PermissionGridItems, true))
       {
         foreach (var item in PermissionsViewModel.PermissionGridItems)
         {
@@ -206,7 +206,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
       var grids = new BindingList<ResourceTableItem>();
       // Mirrors Resources into ResourceTableItem rows. The same list feeds both grids, and the row
       // filter splits it.
-      Helpers.CreateSynchronizationManager(PermissionsViewModel.Resources, grids,
+      Csc.Infrastructure.Bindings.Helpers.CreateSynchronizationManager(PermissionsViewModel.Resources, grids,
           (item) => new ResourceTableItem(item), null).Start();
 
       _assignedResourcesGrid.GridControl.DataSource = grids;

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Garvanex.Controls.Controls.XtraInternalMRUEditFormWrapper;
 using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Controls.Controls
@@ -8,7 +9,22 @@ namespace Garvanex.Controls.Controls
     /// </summary>
     public class CscMRUEdit : DevExpress.XtraEditors.MRUEdit, ICscControl
     {
+        public CscMRUEdit()
+        {
+            base.RemovedMRUItem += OnEditorRemovedMRUItem;
+        }
+
+        /// <summary>
+        /// Raised after an entry has left the drop-down list.
+        /// </summary>
+        public new event RemovedMRUItemEventHandler RemovedMRUItem;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        private void OnEditorRemovedMRUItem(object sender, DevExpress.XtraEditors.Controls.RemovedMRUItemEventArgs e)
+        {
+            RemovedMRUItem?.Invoke(this, new RemovedMRUItemEventArgs(e.Item));
+        }
     }
 }

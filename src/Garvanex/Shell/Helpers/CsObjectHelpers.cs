@@ -79,7 +79,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="index">Channel index.</param>
         /// <param name="addIndex"><c>true</c> if channel index should be added.</param>
         /// <returns>String containing composed device channel title.</returns>
-        public static string ComposeDeviceChannelTitle(string modelTitle, string deviceTitle, int index, bool addIndex) {
+        public static string ComposeDeviceChannelTitle(this string modelTitle, string deviceTitle, int index, bool addIndex) {
             // When deviceTitle is null, empty or whitespace the model title stands in, so a
             // channel of an unnamed device is labelled by its model.
             if (!addIndex) {
@@ -261,7 +261,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="actionParameter">The action parameter.</param>
         /// <param name="set">The read-only entity set with entities.</param>
         /// <returns>The action HTML display string.</returns>
-        public static string GetActionHtmlDisplayString(int actionId, int targetId, int actionParameter, IReadOnlyEntitySet set) {
+        public static string GetActionHtmlDisplayString(this int actionId, int targetId, int actionParameter, IReadOnlyEntitySet set) {
             // Action id 0 means no action is assigned, so there is nothing to display.
             if (actionId == 0) {
                 return null;
@@ -917,7 +917,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="defaultResourceOrder">The dictionary with resource IDs as keys and default order indexes as values.</param>
         /// <returns>The comparison result. IIf the id1 resource should be before the id2 resource, it will return <see cref="int"/> less then <c>0</c>. If id1 resource
         /// should be after the id2 resource, it will return <see cref="int"/> more then <c>0</c>. If resource places does not matter, it will return <c>0</c>.</returns>
-        public static int CompareByDictionary(int id1, int id2, [NotNull] IReadOnlyDictionary<int, int> defaultResourceOrder) {
+        public static int CompareByDictionary(this int id1, int id2, [NotNull] IReadOnlyDictionary<int, int> defaultResourceOrder) {
             if (defaultResourceOrder == null) {
                 throw new ArgumentNullException("defaultResourceOrder");
             }

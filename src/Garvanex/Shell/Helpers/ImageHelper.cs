@@ -1,6 +1,7 @@
 using CentralServer;
 using Garvanex.Controls;
 using Csc.Data;
+using Garvanex.Shell.Data;
 
 namespace Garvanex.Shell.Helpers
 {
@@ -9,9 +10,9 @@ namespace Garvanex.Shell.Helpers
     /// </summary>
     public static class ImageHelper
     {
-        public static System.Drawing.Image GetImage16(ImageType imageType)
+        public static System.Drawing.Bitmap GetImage16(this ImageType imageType)
         {
-            return UiGlobals.ImageStore16.GetImage(imageType);
+            return (System.Drawing.Bitmap)UiGlobals.ImageStore16.GetImage(imageType);
         }
         public static System.Drawing.Image GetImage16(ResourceType resourceType)
         {

@@ -8,6 +8,7 @@ using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Extensions;
 using AuditData = Csc.Data.AuditRecords;
+using Garvanex.Controls.Grids.CustomGrid;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
 {

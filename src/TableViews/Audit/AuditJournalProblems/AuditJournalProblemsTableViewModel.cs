@@ -13,7 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using CentralServer.Audit;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Shell.ViewModels.Dialogs;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
 {

@@ -2,25 +2,19 @@ using System;
 using System.Linq;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using Garvanex.Controls.Forms;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.Tabs;
-using Garvanex.Controls.Ui;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.Common;
 using DevExpress.XtraEditors.Repository;
 using Csc.Data.Properties;
 using Garvanex.Shell.Properties;
-using MetaLinq;
 using Garvanex.Controls;
-using Garvanex.Controls.Factories;
-using Garvanex.Controls.Grids.Linq;
-using Garvanex.Controls.Properties;
 using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Csc.Data.AuditRecords;
 using Resources = Garvanex.Shell.Properties.Resources;
+using Garvanex.Controls.Grids.CustomGrid;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers {
     public partial class AuditJournalServersTableView : TableView<AuditJournalTableItem, AuditJournalServersTableViewModel> {

@@ -6,10 +6,10 @@ using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using static Csc.Infrastructure.Extensions.ContextSwitcher;
-using Garvanex.Shell.Localization;
 using Garvanex.Shell.Views.Common;
 using Csc.Data.AuditRecords;
 using System.Windows.Forms;
+using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers {
     public class AuditJournalServersTableViewModel : TableViewModel<AuditJournalTableItem> {

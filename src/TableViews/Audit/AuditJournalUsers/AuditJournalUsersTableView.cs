@@ -13,6 +13,7 @@ using System.Linq;
 using static Garvanex.Controls.UiGlobals;
 using Resources = Garvanex.Shell.Properties.Resources;
 using AuditData = Csc.Data.AuditRecords;
+using Garvanex.Controls.Grids.CustomGrid;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
 

@@ -1,6 +1,4 @@
 using Csc.Infrastructure.Bindings;
-using Garvanex.Logger;
-using Garvanex.Logger.UserLog;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
 using System;

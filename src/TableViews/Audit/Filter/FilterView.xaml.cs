@@ -10,7 +10,6 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Bindings.Commands.Generic;
-using Csc.Infrastructure.Bindings.Mediators;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter {

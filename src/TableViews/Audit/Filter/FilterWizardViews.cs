@@ -10,12 +10,8 @@ using static Garvanex.Controls.UserControls.CscViewHeaderControl;
 using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Logger;
-using Garvanex.Logger.UserLog;
-using Garvanex.Shell.UiGlobals;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
-using Garvanex.Shell.Widgets.WidgetConfigurations.AuditTrailWidgets.Helpers;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.Filter

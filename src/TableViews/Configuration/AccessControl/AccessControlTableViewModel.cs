@@ -1,12 +1,10 @@
 using Csc.Infrastructure.Annotations;
 using CentralServer;
 using Csc.Data;
-using Garvanex.Shell.Common;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItemsSync;
-using Garvanex.Shell.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;

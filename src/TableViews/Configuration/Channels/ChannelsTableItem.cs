@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using CentralServer;
 using Csc.Data;
 using static Csc.Infrastructure.Extensions.EnumHelpers;
+using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
 using DeviceChannel = CentralServer.DeviceChannel;

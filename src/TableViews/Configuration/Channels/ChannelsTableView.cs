@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
                 .AddColumn(c => c.NewTextColumn<ChannelsTableItem, int?>(Properties.Resources.ChannelsTableView_PortColumn_Caption,
                     100, x => x.Port)
                     .AlignText(DevExpress.Utils.HorzAlignment.Far))
-                .AddColumn(c => c.NewColumn<ChannelsTableItem, bool?>(Controls.Grids.Helpers.GridColumnType.Boolean,
+                .AddColumn(c => c.NewColumn<ChannelsTableItem, bool?>(Garvanex.Controls.Grids.Helpers.GridColumnType.Boolean,
                         Properties.Resources.ChannelsTableView_IsEnabledColumn_Caption,
                         75, x => x.IsEnabled)
                         .AlignText(DevExpress.Utils.HorzAlignment.Near)

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
-using CentralServer.Ui;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
@@ -25,7 +24,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.DataChannels
         private ItemsSnapshot _lastResult;
 
         public DataChannelsTableViewModel()
-            : base(true, allowRootResources: true)
+            : base(true, true)
         {
             // Two counting filters, one for groups and one for channels; ComposeText puts the
             // count into the resource format.

@@ -411,7 +411,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.DataSources
             await RefreshAsync().ConfigureAwait(false);
 
             if (updatedId != 0)
-                SetFocusedItemTask(updatedId).Forget();
+                SetFocusedItemTask(updatedId);
         }
 
         /// <summary>

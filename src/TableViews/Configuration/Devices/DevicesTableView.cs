@@ -1,5 +1,4 @@
 using Csc.Data;
-using Garvanex.Shell.Module;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
@@ -15,10 +14,10 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
                 .AddColumn(c => c
                     .NewTextColumn(Resources.DevicesTableView_ServerNameColumn_Caption, 200, x => x.ServerId)
                     .FormatAsHtmlResource()
-                    .SetAllowed(Module.Globals.Features.Contains(Feature.Recording)))
+                    .SetAllowed(Globals.Features.Contains(Feature.Recording)))
                 .AddColumn(c => c
                     .NewTextColumn(Resources.DeviceModelColumn_Caption, 200, x => x.ModelId)
-                    .FormatWith(Module.Globals.Formatters.DeviceModelDisplayNameFormatter)
+                    .FormatWith(Globals.Formatters.DeviceModelDisplayNameFormatter)
                     .FormatAsText())
                 .AddColumn(c => c
                     .NewTextColumn(Resources.DevicesTableView_HostColumn_Caption, 200, x => x.Host)

@@ -1,17 +1,13 @@
-using Garvanex.Controls.XtraGrid;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Extensions;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.BulkEdit.ChannelSetting;
 using Garvanex.Shell.Views.BulkEdit.Device;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;

@@ -6,7 +6,6 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.WizardViews;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;

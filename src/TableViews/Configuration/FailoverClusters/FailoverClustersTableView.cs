@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Garvanex.Controls;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.UiState;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;

@@ -1,5 +1,9 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.FailoverClusters;
 
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings.Commands;
@@ -17,7 +21,7 @@ using CentralServer;
 public class FailoverClustersTableViewModel : ConfigurationResourceTableViewModel<FailoverClustersTableItem>
 {
     public FailoverClustersTableViewModel() 
-        : base(autoPopulate: true, supportsDeletionDependencies: true)
+        : base(true, true)
     {
         // Create is the default action and is limited by an object type restriction for
         // FailoverCluster.

@@ -16,8 +16,6 @@ using Csc.Infrastructure.Utililities.Controls;
 using static Csc.Infrastructure.Utililities.Conversion;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.TableViews.Configuration.DataSourceProfiles;
-using Garvanex.Shell.Views.TableViews.Configuration.Profiles;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Folders {
     public partial class FolderResourcesView {

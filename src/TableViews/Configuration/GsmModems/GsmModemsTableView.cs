@@ -1,6 +1,5 @@
 using Garvanex.Controls;
 using Garvanex.Controls.Grids;
-using Garvanex.Controls.Grids.DataFormats;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;

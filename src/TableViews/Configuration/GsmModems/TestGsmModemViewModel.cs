@@ -1,8 +1,5 @@
-using Csc.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Communication;
-using Csc.Infrastructure.Encryption;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;

@@ -1,5 +1,6 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.LayoutTemplates;
 
+using System;
 using Garvanex.Shell.Properties;
 using CentralServer;
 

@@ -1,5 +1,9 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.LayoutTemplates;
 
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Data;
@@ -14,7 +18,7 @@ using CentralServer;
 public class LayoutTemplatesTableViewModel : ConfigurationResourceTableViewModel<LayoutTemplatesTableItem>
 {
     public LayoutTemplatesTableViewModel()
-        : base(autoPopulate: true, supportsDeletionDependencies: true)
+        : base(true, true)
     {
         // Create is the default action and is limited by an object type restriction for
         // LayoutTemplate.

@@ -6,7 +6,6 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.ComponentModel;
 using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
@@ -25,7 +24,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Layouts
         private ItemsSnapshot _lastResult;
 
         public LayoutsTableViewModel()
-            : base(enableMultiselect: true, isStatusColumnVisible: true)
+            : base(true, true)
         {
             Filters.Add(new TableFilter<LayoutsTableItem>
             {

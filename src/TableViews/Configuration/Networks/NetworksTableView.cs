@@ -3,6 +3,7 @@ using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
+using CentralServer;
 using Garvanex.Shell.Views.Common;
 using Resources = Garvanex.Shell.Properties.Resources;
 

@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.ComponentModel;
-using Csc.Infrastructure.Database;
 using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.Common;
@@ -23,7 +21,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Networks
     public class NetworksTableViewModel : ConfigurationResourceTableViewModel<NetworksTableItem>
     {
         public NetworksTableViewModel()
-            : base(enableMultiselect: true, isStatusColumnVisible: true)
+            : base(true, true)
         {
             Actions.Add(new UserAction(ExecuteCreateNetworkCommand)
             {
@@ -97,7 +95,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Networks
                 return;
 
             // Opens the servers view with the chosen network passed along.
-            ChangeView(ViewType.Servers, network);
+            ChangeView(ViewType.Servers, new[] { network });
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
-using CentralServer.Ui;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings.Commands;
@@ -18,7 +17,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.OnvifServers
     public class OnvifServersTableViewModel : ConfigurationResourceTableViewModel<OnvifServersTableItem>
     {
         public OnvifServersTableViewModel()
-            : base(true, allowRootResources: true)
+            : base(true, true)
         {
             Actions.Add(new UserAction(ExecuteCreateOnvifServerCommand)
             {

@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.QuickAccess
                                            .SetFixedWidth()
                                            .Search(false).Do(x => x.GridColumn.FieldNameSortGroup = "ObjectType").Do(x => x.GridColumn.OptionsColumn.AllowMove = false))
                             .AddColumn(c => c.NewTextColumn<QuickAccessTableItem, int>(Properties.Resources.ResourceColumn_Caption, 200, x => x.QuickAccessItem.ResourceId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
-                                             .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer).Do(x => x.GridColumn.OptionsColumn.AllowMove = false))
+                                             .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer).Do(x => x.GridColumn.OptionsColumn.AllowMove = false))
                             .AddColumn(c => c.NewColumn<BaseCsObjectTableItem, int>(Properties.Resources.IdColumn_Caption, 75, x => x.Id)
                                              .FormatWith(Globals.Formatters.IdFormatter).SetAllowed(Garvanex.Shell.Properties.Settings.Default.ShowIds).Do(x => x.GridColumn.OptionsColumn.AllowMove = false))
                             .AddColumn(c => c.NewTextColumn<QuickAccessTableItem, string>(Properties.Resources.QuickAccessIdColumn_Caption, 200, x => x.QuickAccessItem.QuickAccessId).FormatAsText());

@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Reports
         /// </summary>
         public int? MailServerId { get; private set; }
 
-        public ReportExecutionIntervals? ReportExecutionInterval { get; private set; }
+        public ReportDateRanges? ReportExecutionInterval { get; private set; }
 
         public ReportTypes ReportType { get; private set; }
     }

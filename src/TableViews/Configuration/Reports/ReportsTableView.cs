@@ -1,6 +1,5 @@
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services.Providers;
 using Garvanex.Shell.Views.Common;
 
 using CentralServer;
@@ -21,7 +20,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Reports
 			// The interval, type and automation columns sort by their formatted display text, not
 			// by the raw enum or bool value.
 			GridViewBinder.AddResourceColumns<ReportsTableItem>().AddColumn(
-				c => c.NewTextColumn<ReportsTableItem, ReportExecutionIntervals?>(
+				c => c.NewTextColumn<ReportsTableItem, ReportDateRanges?>(
 					Resources.Table_ReportExecutionIntervalColumn_Caption,
 					100,
 					x => x.ReportExecutionInterval)

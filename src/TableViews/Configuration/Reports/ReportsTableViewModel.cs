@@ -7,10 +7,8 @@ using System.Threading.Tasks;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Report;
-using Garvanex.Shell.Views.TableViews.Configuration.Resources;
 
 using CentralServer;
-using CentralServer.Data;
 
 using Garvanex.Controls.Grids;
 using Csc.Data;

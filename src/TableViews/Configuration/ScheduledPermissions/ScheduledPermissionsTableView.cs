@@ -16,10 +16,10 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.ScheduledPermissions
             // string, so the order follows the text rather than the number.
             GridViewBinder.AddColumn(c => c.NewTextColumn<ScheduledPermissionsTableItem, int>(Properties.Resources.Caption_Recipient, 200, x => x.RecipientId)
                                            .FormatAsHtmlResource()
-                                           .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                                           .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                             .AddColumn(c => c.NewTextColumn<ScheduledPermissionsTableItem, int>(Properties.Resources.ResourceColumn_Caption, 200, x => x.ResourceId)
                                              .FormatAsHtmlResource()
-                                             .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                                             .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                             .AddColumn(c => c.NewTextColumn<ScheduledPermissionsTableItem, DateTime>(Properties.Resources.Caption_StartTime, 200, x => x.StartTime)
                                              .FormatWith(Globals.Formatters.GeneralDateTimeFormatter).Do(x => x.GridColumn.ColumnEdit.ExportMode = ExportMode.DisplayText))
                             .AddColumn(c => c.NewTextColumn<ScheduledPermissionsTableItem, DateTime>(Properties.Resources.Caption_EndTime, 200, x => x.EndTime)

@@ -2,6 +2,7 @@ using System.Drawing;
 using Garvanex.Controls.Grids.Helpers;
 using static Garvanex.Controls.UiGlobals;
 using CentralServer;
+using Csc.Data;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;

@@ -1,12 +1,9 @@
 using Csc.Data;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.Authentication;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.MainView.CyberSecurity;
-using Garvanex.Shell.Views.TableViews.Configuration.Resources;
-using Garvanex.Shell.Views.TableViewComponents;
 using CentralServer;
 using Garvanex.Shell.Properties;
 using System;

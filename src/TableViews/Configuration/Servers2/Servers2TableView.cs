@@ -2,7 +2,6 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2;
 
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.UiState;
 using Garvanex.Shell.Properties;
 using CentralServer;
 using DevExpress.Data;

@@ -1,5 +1,9 @@
 namespace Garvanex.Shell.Views.TableViews.Configuration.Servers2;
 
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Properties;
@@ -17,7 +21,7 @@ public class Servers2TableViewModel : ConfigurationResourceTableViewModel<Server
     #region Constructors
 
     public Servers2TableViewModel()
-        : base(autoPopulate: true, supportsDeletionDependencies: true)
+        : base(true, true)
     {
         this.Actions.Add(new UserAction(this.ExecuteAddServerCommand, this.CanExecuteAddServerCommand) { Text = Resources.Servers2TableViewModel_Actions_AddServer_Text, ActionType = UserActionType.Other });
         this.Actions.Add(new

@@ -6,8 +6,6 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.ComponentModel;
-using Csc.Infrastructure.Database;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -22,7 +20,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.UserButtons
     public class UserButtonsTableViewModel : ConfigurationResourceTableViewModel<UserButtonsTableItem>
     {
         public UserButtonsTableViewModel()
-            : base(enableMultiselect: true, isStatusColumnVisible: true)
+            : base(true, true)
         {
             Filters.Add(new TableFilter<UserButtonsTableItem>
             {

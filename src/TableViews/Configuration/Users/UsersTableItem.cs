@@ -3,10 +3,8 @@ using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.DetailViews.Helpers.ServerData;
 using Csc.Data;
 using CentralServer;
-using Csc.Resources.CentralServer;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Users
 {

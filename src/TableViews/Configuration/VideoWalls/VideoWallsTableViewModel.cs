@@ -7,7 +7,6 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.ComponentModel;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -22,7 +21,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.VideoWalls
     public class VideoWallsTableViewModel : ConfigurationResourceTableViewModel<VideoWallsTableItem>
     {
         public VideoWallsTableViewModel()
-            : base(enableMultiselect: true, isStatusColumnVisible: true)
+            : base(true, true)
         {
             // Filter counts follow the item kind, so a group and a wall each land in exactly one
             // of the two filters.
@@ -104,8 +103,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.VideoWalls
             var groups = new List<VideoWallsTableItem>();
             // Walls are added before groups and no sort is applied here, so row order is left to
             // the base table.
-            groups.AddRange(videoWalls.Select(x => new VideoWallsTableItem(resource: x.Value)));
-            groups.AddRange(videoWallGroups.Select(x => new VideoWallsTableItem(resource: x.Value)));
+            groups.AddRange(videoWalls.Select(x => new VideoWallsTableItem(x.Value)));
+            groups.AddRange(videoWallGroups.Select(x => new VideoWallsTableItem(x.Value)));
 
             return new GetDataResponse(groups);
         }

@@ -1,7 +1,9 @@
+using Garvanex.Controls;
+using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Controls.Grids;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Csc.Resources.CentralServer;
+using CentralServer;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.WebPages
 {

@@ -12,7 +12,6 @@ using Garvanex.Shell.Data;
 using Unit = CentralServer.Unit;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.WizardViews;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.WebPages

@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Counters
         /// </summary>
         public IDialogViewModel DialogViewModel
         {
-            get { return this.ViewModel; }
+            get { return (IDialogViewModel)this.ViewModel; }
         }
 
         public IButtonControl AcceptButton

@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Counters
         /// Two create actions, each restricted to its own object type, so a user sees only the
         /// create command for the counter kind they are allowed to create.
         /// </summary>
-        public CountersTableViewModel() : base(isVisibleInStatusList: true)
+        public CountersTableViewModel() : base(isFolderFilterAvailable: true)
         {
             Actions.Add(new UserAction(ExecuteCreateSoftwareCounterCommand)
             {

@@ -3,7 +3,6 @@ using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.Services;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;

@@ -1,10 +1,7 @@
 using CentralServer;
 using Garvanex.Controls;
-using Garvanex.Controls.Ribbons;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.Properties;
-using Csc.Infrastructure.Services;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;

@@ -1,4 +1,3 @@
-using Csc.Const;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;

@@ -17,7 +17,6 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews.EventsActions.Indicators;
 using CentralServer;
-using CentralServer.Connections;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Indicators
 {

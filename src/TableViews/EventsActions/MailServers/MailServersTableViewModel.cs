@@ -7,7 +7,6 @@ using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Extensions.String;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;

@@ -16,7 +16,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews.EventsActions.Opc;
 using CentralServer;
-using CentralServer.Connections;
+using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Opc
 {

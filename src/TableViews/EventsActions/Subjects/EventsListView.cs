@@ -8,7 +8,6 @@ using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Utililities.Controls;
-using Csc.Migration;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 
 namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects

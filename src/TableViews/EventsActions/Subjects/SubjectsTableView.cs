@@ -49,7 +49,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 
         #region Constructor
 
-        public SubjectsTableViewModel() : base(isVisibleInStatusList: false)
+        public SubjectsTableViewModel() : base(isFolderFilterAvailable: false)
         {
             AddDefaultCreateUserActions(CSObjectTypes.SubjectLpr);
             AddDefaultCreateUserActions(CSObjectTypes.SubjectFr);

@@ -1,12 +1,9 @@
 using System.Windows.Threading;
 using CentralServer;
-using CentralServerClient;
 using Garvanex.Controls.Grids.Helpers;
-using Csc.Data.SdkWrappers.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities.Controls;
-using Csc.Resources.Localization.Extensions;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
 using DevExpress.XtraEditors;
@@ -41,7 +38,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         public TestQueryViewModel()
         {
             Caption = Resources.TestQueryViewModel_TestQueryViewModel_Test_query;
-            IconBitmap = Properties.Images.icon_16_subjects;
+            IconBitmap = Images.icon_16_subjects;
             ChangeTargetCommand = new HardCommand(ExecuteChangeTargetCommand, null);
             OkCommand = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand);
             CancelCommand = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand);

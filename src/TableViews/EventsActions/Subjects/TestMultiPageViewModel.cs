@@ -9,7 +9,6 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Views;
-using Csc.Ui;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 using Garvanex.Shell.Views.TableViews.EventsActions.Subjects;
@@ -125,7 +124,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // Tag rows come straight from the test result's resources, not from the fetched ones,
             // and use the same ordering as subjects.
             IEnumerable<TagsTableItem> tagsTableItems = result.Resources.Select(x => new TagsTableItem(x)).OrderByDescending(x => x.Resource.Type).ThenBy(x => x.Resource.Title);
-            TagsPageViewModel.ResourcesGridViewModel.Refresh(tagsTableItems);
+            TagsPageViewModel.TagsGridViewModel.Refresh(tagsTableItems);
             _isQueryCommandExecuting = false;
             QueryCommand.SetCanExecute();
         }

@@ -49,7 +49,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Tags
     {
         #region Constructor
 
-        public TagsTableViewModel() : base(isVisibleInStatusList: false)
+        public TagsTableViewModel() : base(isFolderFilterAvailable: false)
         {
             AddDefaultCreateUserActions(CSObjectTypes.Tag);
             AddDefaultEditAction();

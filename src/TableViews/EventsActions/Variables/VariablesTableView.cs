@@ -49,7 +49,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Variables
         /// Variables appear in the status list and get the standard create, edit and delete
         /// actions.
         /// </summary>
-        public VariablesTableViewModel() : base(isVisibleInStatusList: true)
+        public VariablesTableViewModel() : base(isFolderFilterAvailable: true)
         {
             AddDefaultCreateUserActions(CSObjectTypes.Variable);
             AddDefaultEditAction();

@@ -1,5 +1,4 @@
 using System.Linq;
-using Garvanex.Shell.Converters;
 using Garvanex.Shell.Helpers;
 using CentralServer;
 using CentralServer.AccessControls;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Csc.Data;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Providers;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.AccessControl

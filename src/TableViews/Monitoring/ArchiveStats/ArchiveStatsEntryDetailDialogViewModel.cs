@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
             OkCommand = new HardCommand(ExecuteOkCommand, null);
         }
 
-        public override Bitmap IconBitmap => ImageHelper.GetImage16(ImageType.Channel);
+        public override Bitmap IconBitmap => (Bitmap)ImageHelper.GetImage16(ImageType.Channel);
         public ArchiveStatsEntryDetailViewModel InnerModel { get; private set; }
         public ICommand OkCommand { get; private set; }
 

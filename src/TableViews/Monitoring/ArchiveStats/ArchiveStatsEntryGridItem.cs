@@ -2,9 +2,7 @@ using System;
 using CentralServer;
 using CentralServer.ArchiveStatistic;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.ComponentModel.Serializables;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Tables.Monitoring.ArchiveStats;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats

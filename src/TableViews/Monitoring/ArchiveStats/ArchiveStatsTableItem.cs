@@ -5,9 +5,7 @@ using CentralServer;
 using CentralServer.ArchiveStatistic;
 using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.ComponentModel.Serializables;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Tables.Monitoring.ArchiveStats;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats

@@ -7,7 +7,7 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using static Garvanex.Controls.Grids.TableExtensions;
+using Garvanex.Controls.Grids.CustomGrid;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

@@ -4,6 +4,7 @@ using static Garvanex.Controls.UiGlobals;
 using Csc.Data;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraGrid;
+using Garvanex.Controls.Grids.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

@@ -6,16 +6,9 @@ using System.Windows;
 using CentralServer;
 using Garvanex.Controls.Grids;
 using Csc.Data;
-using Csc.Data.Serialization;
-using Csc.Definitions;
-using Csc.Infrastructure.DataTypes;
-using Csc.Infrastructure.Enums;
 using Csc.Infrastructure.Utililities;
 using Csc.Resources;
-using Garvanex.Shell.Diagnostics;
-using Garvanex.Shell.Helpers.Fixers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Forms.Cameras;
 using Garvanex.Shell.Views.TableViews;
 
 using Resources = Garvanex.Shell.Properties.Resources;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
-using Csc.Infrastructure.DataTypes;
-using Csc.Infrastructure.Enums;
 using Csc.Infrastructure.Utililities;
 using Csc.Resources;
 using Garvanex.Shell.Helpers;

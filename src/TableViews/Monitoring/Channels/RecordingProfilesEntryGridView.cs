@@ -4,7 +4,6 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 	using CentralServer;
 	using Csc.Infrastructure.Bindings.Commands;
 	using Garvanex.Shell.Helpers;
-	using Garvanex.Shell.Helpers.ObjectRenderers;
 
 	/// <summary>
 	/// Stream type is shown by its enum display name. Profile id is formatted as an HTML resource.

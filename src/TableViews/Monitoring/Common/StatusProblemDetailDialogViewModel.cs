@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Common
             OkCommand = new HardCommand(ExecuteOkCommand);
         }
 
-        public override System.Drawing.Bitmap IconBitmap => Helpers.ImageHelper.GetImage16(ImageType.Status);
+        public override System.Drawing.Bitmap IconBitmap => (System.Drawing.Bitmap)Helpers.ImageHelper.GetImage16(ImageType.Status);
 
         public StatusProblemDetailViewModel InnerModel { get; }
 

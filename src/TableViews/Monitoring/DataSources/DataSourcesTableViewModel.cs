@@ -6,7 +6,6 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings.Commands.Generic;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Services;
 using Garvanex.Shell.Views.TableViews.Monitoring.Common;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.DataSources

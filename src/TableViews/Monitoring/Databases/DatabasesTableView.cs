@@ -1,7 +1,5 @@
 using CentralServer;
 using Garvanex.Controls;
-using Garvanex.Controls.Tables;
-using Garvanex.Controls.Tables.Helpers;
 using static Garvanex.Controls.UiGlobals;
 using Garvanex.Shell.Views.TableViews.Monitoring.Common;
 using Garvanex.Shell.Properties;

@@ -8,7 +8,6 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Bindings.Commands.Generic;
-using Csc.Infrastructure.CSData.Async;
 using Csc.Infrastructure.Logging;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CentralServer;
-using CentralServer.Serialization.Data;
 using Garvanex.Controls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands.Generic;
@@ -250,7 +249,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Devices {
                             // is compressed; it must be decompressed before deserializing.
                             var json = await conn.DataManager.DoAsync( x => x.GetDeviceLog( device.Id, requestJson, out isCompressed ), token );
 
-                            var data = isCompressed ? Helpers.Decompress( json ) : json;
+                            var data = isCompressed ? VMSManagedDevices.Serialization.Helpers.Decompress( json ) : json;
 
                             return Serializer.Default.Deserialize<LogResponse>( data );
                         } catch (Exception) {

@@ -2,11 +2,10 @@ using System;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Tools;
 using Csc.Resources;
-using Garvanex.Shell.Controls.Grids.Helpers;
 using CentralServer;
-using Garvanex.Shell.Controls;
 using Garvanex.Shell.Helpers;
 using Resources = Garvanex.Shell.Properties.Resources;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Indicators
 {

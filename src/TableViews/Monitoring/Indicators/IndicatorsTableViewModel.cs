@@ -93,7 +93,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Indicators
                 //// No other statuses, they are manual indicators or the user does not have permission to see the status
 
                 //// Now fill in any gaps using last server indicator map
-                result.AddRange(from x in indicatorMap where !filteredIndicators || serverFilter.Any(s => s.Id == x.Value.ServerId) select new IndicatorsResourceTableItem(x.Value));
+                result.AddRange(from x in indicatorMap where !filteredIndicators || serverFilter.Any(s => s.Id == x.Value.ServerId) select new IndicatorsResourceTableItem(x.Value, null, null));
             }
 
             // Sorted by item type, then title, so status rows and status-less rows group apart.

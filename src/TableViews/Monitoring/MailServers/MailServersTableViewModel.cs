@@ -25,8 +25,8 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.MailServers
         public MailServersTableViewModel()
         {
             _defaultCommand = new HardCommand<MailServersResourceTableItem>(
-                execute: ExecuteShowNotificationsCommand,
-                canExecute: item =>
+                executeHandler: ExecuteShowNotificationsCommand,
+                canExecuteHandler: item =>
                 {
                     return true;
                 });

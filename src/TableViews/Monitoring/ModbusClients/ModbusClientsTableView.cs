@@ -1,7 +1,6 @@
 #region
 
 using Garvanex.Controls;
-using Garvanex.Controls.Grids.Columns;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities.Controls;

@@ -1,7 +1,6 @@
 using CentralServer;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Services.User;
 using System;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.MqttClients

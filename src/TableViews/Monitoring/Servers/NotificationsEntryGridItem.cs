@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Shell.Extensions;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using System;

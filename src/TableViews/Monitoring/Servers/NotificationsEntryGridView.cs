@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
                 .AddColumn(c => c.NewTextColumn<NotificationsEntryGridItem, int>(
                         Properties.Resources.ServersTableView_Result_Caption, 200,
                         x => x.Result)
-                    .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer)
+                    .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer)
                     .FormatWith(Globals.Formatters.ResultFormatter));
 
             // Newest notifications first. This must follow the AddColumn chain, because GetColumn

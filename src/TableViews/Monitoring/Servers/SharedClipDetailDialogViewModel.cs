@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
 
         public SharedClipDetailViewModel InnerModel { get; }
 
-        public override Bitmap IconBitmap => ImageHelper.GetImage16(ImageType.Event);
+        public override Bitmap IconBitmap => (Bitmap)ImageHelper.GetImage16(ImageType.Event);
         public ICommand OkCommand { get; }
         /// <summary>
         /// The default only closes the dialog with a true result. It is virtual so derived dialogs

@@ -1,4 +1,3 @@
-using Garvanex.Controls.Utils;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
 {

@@ -6,6 +6,7 @@ using static Csc.Infrastructure.Extensions.ContextSwitcher;
 using Garvanex.Shell.Helpers;
 using CentralServer;
 using Csc.Data;
+using Csc.Infrastructure.Extensions;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
 {

@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
                         Properties.Resources.Table_ParentIdColumn_Caption, 200,
                         x => x.ParentId)
                     .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
-                    .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                    .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => c.NewColumn(
                         Properties.Resources.Caption_StartTime, 200,
                         x => x.StartTime)
@@ -31,20 +31,20 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
                 .AddColumn(c => c.NewTextColumn(
                         Properties.Resources.Caption_Description, 200,
                         x => x.Description)
-                    .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                    .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => c.NewTextColumn(
                         Properties.Resources.UserTableView_EmailColumn_Caption, 200,
                         x => x.Email)
-                    .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                    .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => c.NewTextColumn(
                         Properties.Resources.Caption_Uid, 200,
                         x => x.ClipGuid)
-                    .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                    .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => c.NewTextColumn(
                         Properties.Resources.Caption_User, 200,
                         x => x.UserId)
                     .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
-                    .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
+                    .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => c.NewColumn(
                         Properties.Resources.Caption_Created, 200,
                         x => x.CreatedTime)

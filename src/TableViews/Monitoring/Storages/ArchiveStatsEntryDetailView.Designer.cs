@@ -49,13 +49,13 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
             // 
             resources.ApplyResources(this._buttons, "_buttons");
             this._buttons.Controls.Add(this._ok);
-            this._buttons.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.InnerPanel;
+            this._buttons.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.InnerPanel;
             this._buttons.Name = "_buttons";
             // 
             // _ok
             // 
-            this._ok.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.NormalToolStrip;
-            this._ok.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.EditorButtonStyle;
+            this._ok.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.NormalToolStrip;
+            this._ok.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.EditorButtonStyle;
             resources.ApplyResources(this._ok, "_ok");
             this._ok.Name = "_ok";
             // 
@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
             resources.ApplyResources(this._header.ControlPanel, "_header.Panel");
             this._header.ControlPanel.Name = "Panel";
             this._header.DrawLine = true;
-            this._header.HeaderMode = Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Icon;
+            this._header.HeaderMode = Garvanex.Controls.UserControls.CscViewHeaderControl.ViewHeaderControlMode.Icon;
             this._header.IsFormHeader = true;
             this._header.Name = "_header";
             // 

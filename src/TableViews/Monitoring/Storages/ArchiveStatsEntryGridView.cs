@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
             GridViewBinder
                 .AddColumn(
                     c =>
-                    c.NewColumn<ArchiveStatsEntryGridItem, Controls.ImageType>(GridColumnType.Image, null, 30, x => x.ImageType)
+                    c.NewColumn<ArchiveStatsEntryGridItem, Csc.Data.ImageType>(GridColumnType.Image, null, 30, x => x.ImageType)
                         .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                         .AllowHtmlDraw()
                         .SetFixedWidth()

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using Garvanex.Controls;
 using Csc.Data;
-using Garvanex.Shell.DockManagerTableItems.Monitoring;
 using Garvanex.Shell.Helpers;
 using CentralServer;
-using CentralServer.Data;
-using Garvanex.Shell.UiGlobals;
 using System.Linq;
-using Garvanex.Shell.Extensions;
 using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages

@@ -12,6 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using ArchiveStorage = CentralServer.ArchiveStatistic.Storage;
 using Server = CentralServer.Server;
+using Csc.Infrastructure.Extensions;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {

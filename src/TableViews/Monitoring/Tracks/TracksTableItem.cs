@@ -1,5 +1,6 @@
 using System;
 using Garvanex.Shell.Helpers;
+using Csc.Data;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
 {

@@ -6,9 +6,9 @@ using System.Threading.Tasks;
 using CentralServer;
 using Csc.Data;
 using static Csc.Infrastructure.Extensions.ContextSwitcher;
-using Csc.Infrastructure.Reporting;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
+using Csc.Infrastructure.Extensions;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
 {

@@ -7,7 +7,6 @@ using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using CentralServerClient;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Views.Common;

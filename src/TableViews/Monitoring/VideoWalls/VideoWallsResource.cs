@@ -3,7 +3,6 @@ using Garvanex.Controls.Grids.Helpers;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities.Controls;
-using Csc.Infrastructure.Utililities.ObjectModel;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using CentralServer;

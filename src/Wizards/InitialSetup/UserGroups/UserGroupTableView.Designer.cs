@@ -170,7 +170,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             GridViewBinder = new Controls.Grids.Helpers.GridViewBinder(_gridView);
             GridViewBinder
                 .AddColumn(c => c.NewFillerColumn(0, "_dummy"))
-                .AddColumn(c => c.NewColumn<UserGroupTableItem, ImageType>(Controls.Grids.Helpers.GridColumnType.Image, null, 30, x => x.ImageType, null)
+                .AddColumn(c => c.NewColumn<UserGroupTableItem, ImageType>(Garvanex.Controls.Grids.Helpers.GridColumnType.Image, null, 30, x => x.ImageType, null)
                     .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                     .AllowHtmlDraw(Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection)
                     .SetFixedWidth()

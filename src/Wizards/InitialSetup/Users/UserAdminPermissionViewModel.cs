@@ -48,7 +48,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
             set
             {
                 _current = value;
-                using (Helpers.SuspendListChangedEvents(_permissions, true))
+                using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(_permissions, true))
                 {
                     if (_current == null)
                     {

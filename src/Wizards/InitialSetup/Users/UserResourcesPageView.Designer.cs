@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserResourcesPageView));
             this.garvanexSplitterControl1 = new Garvanex.Controls.Controls.CscSplitterControl();
             this._header = new Garvanex.Controls.UserControls.CscViewHeaderControl();
-            this._listView = new Garvanex.Shell.Views.Common.SelectionViews.ListView();
+            this._listView = new Garvanex.Shell.Views.Wizards.InitialSetup.ListView();
             this._resourcesView = new Garvanex.Shell.Views.DetailViews.Shared.Permissions.PermissionsView();
             this.SuspendLayout();
             // 
@@ -80,7 +80,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 
         #endregion
 
-        private Views.Common.SelectionViews.ListView _listView;
+        private Views.Wizards.InitialSetup.ListView _listView;
         private Controls.Controls.CscSplitterControl garvanexSplitterControl1;
         private Controls.UserControls.CscViewHeaderControl _header;
         private Views.DetailViews.Shared.Permissions.PermissionsView _resourcesView;

@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
             // Mirrors the parent's Channels into Items, wrapping each channel with CreateItem.
             // Starting it here makes Items follow the channels added or removed later when a
             // device's model changes.
-            Helpers.CreateSynchronizationManager(parentViewModel.Channels, Items, CreateItem).Start();
+            Csc.Infrastructure.Bindings.Helpers.CreateSynchronizationManager(parentViewModel.Channels, Items, CreateItem).Start();
 
             _deleteCommand = new HardCommand<IEnumerable<ChannelsGridItem>>(ExecuteDeleteCommand, CanExecuteDeleteCommand);
 
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
 
         private void ExecuteDeleteCommand(IEnumerable<ChannelsGridItem> parameter)
         {
-            using (Helpers.SuspendListChangedEvents(ParentViewModel.Channels, true))
+            using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(ParentViewModel.Channels, true))
             {
                 foreach (var device in parameter)
                 {

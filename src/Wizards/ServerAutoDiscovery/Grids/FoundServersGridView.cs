@@ -38,6 +38,32 @@ namespace Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids
             InitializeComponent();
             _gridView.DefaultUi();
         }
+
+        public FoundServersGridView(FoundServersGridViewModel viewModel)
+            : this()
+        {
+            ViewModel = viewModel;
+            _gridViewBinder = new GridViewBinder(_gridView);
+            _gridViewHandler = new GridViewHandler(_gridView);
+            _gridViewShortKeyHandler = new GridViewShortKeyHandler(_gridView);
+
+            _gridViewBinder
+                .SetRowVisibilityByDataSourceRowIndex(x => ViewModel.GetIsItemVisible(x))
+                .AddColumn(c => c.NewFillerColumn(0, "_dummy"))
+                .AddColumn(c => c.NewColumn<FoundServer, Csc.Data.ImageType>(GridColumnType.Image, Resources.FoundServersGridView_ImageColumn_Caption, 30,
+                    x => x.ImageType).SetFixedWidth().Search(false).Sort(false))
+                .AddColumn(c => c.NewColumn<FoundServer, string>(Resources.FoundServersGridView_ServerTitleColumn_Caption, 300,
+                    x => x.ServerTitle))
+                .AddColumn(c => c.NewColumn<FoundServer, bool>(GridColumnType.CheckBox, Resources.FoundServersGridView_IsFailoverNodeColumn_Caption, 100,
+                    x => x.IsFailoverNode))
+                .AddColumn(c => c.NewColumn<FoundServer, int>(Resources.FoundServersGridView_FailoverClusterIdColumn_Caption, 100,
+                    x => x.FailoverClusterId))
+                .AddColumn(c => c.NewCheckedColumn<FoundServer, bool>(x => x.IsSelected));
+
+            _gridView
+                .MultiSelect()
+                .CapitalizeColumnCaptions();
+        }
         #endregion
 
         public FoundServersGridViewModel ViewModel { get; set; }

@@ -9,10 +9,24 @@ namespace Csc.Infrastructure.Bindings.Commands
     /// </summary>
     public class HardCommand : ICommand, IRaiseCanExecuteChanged
     {
-        private readonly Action _executeHandler;
-        private readonly Func<bool> _canExecuteHandler;
+        private readonly Action<object> _executeHandler;
+        private readonly Func<object, bool> _canExecuteHandler;
 
         public HardCommand(Action executeHandler, Func<bool> canExecuteHandler = null)
+        {
+            if (executeHandler == null)
+            {
+                throw new ArgumentNullException(nameof(executeHandler));
+            }
+
+            _executeHandler = x => executeHandler();
+            _canExecuteHandler = canExecuteHandler == null ? (Func<object, bool>)null : x => canExecuteHandler();
+        }
+
+        /// <summary>
+        /// A command whose handlers get the parameter of Execute and CanExecute.
+        /// </summary>
+        public HardCommand(Action<object> executeHandler, Func<object, bool> canExecuteHandler)
         {
             _executeHandler = executeHandler ?? throw new ArgumentNullException(nameof(executeHandler));
             _canExecuteHandler = canExecuteHandler;
@@ -29,7 +43,7 @@ namespace Csc.Infrastructure.Bindings.Commands
 
         public bool CanExecute(object parameter = null)
         {
-            return _canExecuteHandler == null || _canExecuteHandler();
+            return _canExecuteHandler == null || _canExecuteHandler(parameter);
         }
 
         /// <summary>
@@ -42,7 +56,7 @@ namespace Csc.Infrastructure.Bindings.Commands
                 return;
             }
 
-            _executeHandler();
+            _executeHandler(parameter);
         }
 
         public void RaiseCanExecuteChanged()

@@ -3,25 +3,19 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
 using Garvanex.Controls;
+using Garvanex.Controls.Utils;
 
 namespace Csc.Infrastructure.Utililities.Controls
 {
     /// <summary>
-    /// Texts as the user sees them: product placeholders filled in, enum values by their display
-    /// names.
+    /// Enum values as the user sees them: by their display names (texts are filled in by
+    /// <see cref="UiGlobals.ToUi"/>).
     /// </summary>
     public static class UiTextExtensions
     {
         /// <summary>
-        /// The text with each [Key] placeholder replaced by the product's string for it.
-        /// </summary>
-        public static string ToUi(this string text)
-        {
-            return UiGlobals.ToUi(text);
-        }
-
-        /// <summary>
-        /// The value's [Display] name (read from its resource type when it has one), else its
+        /// The name given in <see cref="EnumDisplayNameCache"/>, else the value's [Display] name (read
+        /// from its resource type when it has one), else its
         /// [Description], else its name; flags combinations list the names of their parts.
         /// </summary>
         public static string GetEnumDisplayName(this Enum value)
@@ -29,6 +23,11 @@ namespace Csc.Infrastructure.Utililities.Controls
             if (value == null)
             {
                 return null;
+            }
+
+            if (EnumDisplayNameCache.TryGet(value, out var cached))
+            {
+                return cached;
             }
 
             var type = value.GetType();

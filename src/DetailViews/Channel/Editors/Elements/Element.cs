@@ -189,6 +189,29 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="Element" /> class for a counter resource
+        /// the server reports for the specified zone
+        /// </summary>
+        /// <param name="vcaCounter">The counter resource</param>
+        /// <param name="parent">The zone element</param>
+        public Element(CentralServer.VcaCounter vcaCounter, Element parent)
+        {
+            Id = Guid.NewGuid().ToString();
+            ParentId = parent.Id;
+            Parent = parent;
+            ItemType = ItemType.Resource;
+            // The server's counters follow the zone's configuration; they are kept in step by
+            // the view model and are neither deleted nor cloned by the user.
+            IsDeleteAllowed = false;
+            IsCloneable = false;
+            IsVisual = false;
+            Object = vcaCounter;
+
+            _getTitle = () => vcaCounter.Title?.EscapeHtmlTags();
+            _getImageType = () => vcaCounter.GetImageType();
+        }
+
+        /// <summary>
         /// Gets the ID
         /// </summary>
         public string Id { get; set; }

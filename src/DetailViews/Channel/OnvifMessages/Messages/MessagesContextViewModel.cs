@@ -63,7 +63,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
       var viewModel = new TableSelectorDialogViewModel(MessagesTable)
       {
         Caption = "Select notification message",
-        IconBitmap = ImageHelper.GetImage16(ImageType.Messages)
+        IconBitmap = (System.Drawing.Bitmap)ImageHelper.GetImage16(ImageType.Messages)
       };
       
       if (!(bool)DialogUtils.ShowDialogView(new MessageSelectorView {ViewModel = viewModel}))

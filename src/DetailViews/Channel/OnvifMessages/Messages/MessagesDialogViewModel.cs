@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
 
     public MessageHandlersViewModel MessageHandlersViewModel { get; }
 
-    public override Bitmap IconBitmap => ImageHelper.GetImage16(Garvanex.Shell.ImageType.Messages);
+    public override Bitmap IconBitmap => (Bitmap)ImageHelper.GetImage16(Csc.Data.ImageType.Messages);
 
     public MessagesDialogViewModel(MessageHandlersViewModel messageHandlersContext)
     {

@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
             : base(table)
         {
             Caption = "Select node";
-            IconBitmap = ImageHelper.GetImage16(ImageType.MapFileElements);
+            IconBitmap = (System.Drawing.Bitmap)ImageHelper.GetImage16(ImageType.MapFileElements);
         }
 
         /// <summary>

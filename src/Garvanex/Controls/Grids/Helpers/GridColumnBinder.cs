@@ -31,6 +31,11 @@ namespace Garvanex.Controls.Grids.Helpers
 
         public GridColumnType GridColumnType { get; }
 
+        /// <summary>
+        /// Whether the binder reads the values itself (else the view gives them).
+        /// </summary>
+        internal bool HasGetter => _getter != null;
+
         /// <summary>Whether the column is offered at all (a column not allowed is never shown).</summary>
         public bool IsAllowed { get; private set; }
 

@@ -59,6 +59,34 @@ namespace Garvanex.Controls.Grids.Helpers
             return this;
         }
 
+        /// <summary>
+        /// Places a column made before (by one of the New... methods) after the columns added so
+        /// far.
+        /// </summary>
+        public GridViewBinder AddColumn(GridColumnBinder columnBinder)
+        {
+            if (columnBinder == null)
+                throw new ArgumentNullException(nameof(columnBinder));
+            if (!_columns.Contains(columnBinder))
+                _columns.Add(columnBinder);
+            var column = columnBinder.GridColumn;
+            if (!GridView.Columns.Contains(column))
+                GridView.Columns.Add(column);
+            if (column.Visible)
+                column.VisibleIndex = GridView.Columns.Where(x => x != column && x.Visible).Select(x => x.VisibleIndex).DefaultIfEmpty(-1).Max() + 1;
+            return this;
+        }
+
+        /// <summary>
+        /// An unbound column whose values the view itself gives (in CustomUnboundColumnData).
+        /// </summary>
+        public GridColumnBinder NewColumn(GridColumnType columnType, string caption, int width, UnboundColumnType unboundType)
+        {
+            var binder = Add(columnType, caption, width, null, null, typeof(object), null);
+            binder.GridColumn.UnboundType = unboundType;
+            return binder;
+        }
+
         public GridColumnBinder NewColumn<T, TCol>(string caption, int width, Expression<Func<T, TCol>> bindCol)
         {
             return NewColumn(GridColumnType.Text, caption, width, bindCol);
@@ -111,6 +139,23 @@ namespace Garvanex.Controls.Grids.Helpers
         public GridColumnBinder NewTextColumn<T, TCol>(string caption, int width, Expression<Func<T, TCol>> bindCol)
         {
             return NewColumn(GridColumnType.Text, caption, width, bindCol);
+        }
+
+        /// <summary>
+        /// An unbound text column whose values the view itself gives (in CustomUnboundColumnData).
+        /// </summary>
+        public GridColumnBinder NewTextColumn(string caption, int width, UnboundColumnType unboundType)
+        {
+            return NewColumn(GridColumnType.Text, caption, width, unboundType);
+        }
+
+        /// <summary>
+        /// A computed text column: <paramref name="getter"/> gives the value, named
+        /// <paramref name="name"/> (or a generated name).
+        /// </summary>
+        public GridColumnBinder NewTextColumn<T, TCol>(string caption, int width, Func<T, TCol> getter, string name = null)
+        {
+            return NewTextColumn(caption, width, UnboundColumnType.Object, getter, name);
         }
 
         /// <summary>
@@ -254,7 +299,7 @@ namespace Garvanex.Controls.Grids.Helpers
             if (!e.IsGetData)
                 return;
             var binder = Find(e.Column);
-            if (binder != null)
+            if (binder != null && binder.HasGetter)
                 e.Value = binder.GetValue(e.Row);
         }
 

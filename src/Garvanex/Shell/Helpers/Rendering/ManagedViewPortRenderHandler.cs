@@ -64,10 +64,10 @@ namespace Garvanex.Shell.Helpers.Rendering
                 {
                     // The SharpDX wrappers release one reference when disposed, so one is added
                     // first to leave the caller's own reference intact.
-                    renderTarget.AddReference();
+                    ((SharpDX.IUnknown)renderTarget).AddReference();
                     using (var directWriteFactory = new FactoryDw(directWriteFactoryPtr))
                     {
-                        directWriteFactory.AddReference();
+                        ((SharpDX.IUnknown)directWriteFactory).AddReference();
                         lock (_renderLock)
                         {
                             if (_isDisposed)

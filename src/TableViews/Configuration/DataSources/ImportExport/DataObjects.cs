@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using JsonSubTypes;
+using static JsonSubTypes.JsonSubtypes;
 using Newtonsoft.Json;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.DataSources.ImportExport

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CentralServer.Migration;
 using VMSTimeSeriesDatabases.Serialization;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.DataSources.ImportExport;

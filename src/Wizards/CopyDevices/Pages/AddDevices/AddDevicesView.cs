@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
+using Garvanex.Controls.Grids.CustomGrid;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
+using Garvanex.Controls.Grids.CustomGrid;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;

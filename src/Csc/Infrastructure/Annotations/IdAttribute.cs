@@ -1,6 +1,6 @@
 using System;
 
-namespace Csc.Infrastructure.Bindings
+namespace Csc.Infrastructure.Annotations
 {
     /// <summary>
     /// A fixed identifier (a GUID string) of a view model class, under which its state and

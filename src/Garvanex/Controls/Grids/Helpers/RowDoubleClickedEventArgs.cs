@@ -1,6 +1,6 @@
 using System;
 
-namespace Garvanex.Controls.Grids.CustomGrid
+namespace Garvanex.Controls.Grids.Helpers
 {
     /// <summary>
     /// The row item that was double-clicked.

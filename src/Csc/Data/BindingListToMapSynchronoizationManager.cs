@@ -1,0 +1,44 @@
+using System;
+using System.ComponentModel;
+using CentralServer;
+
+namespace Csc.Data
+{
+    /// <summary>
+    /// Keeps a map of a set in step with a binding list: whenever the list changes, the map holds the objects of its
+    /// items, by id.
+    /// </summary>
+    public class BindingListToMapSynchronoizationManager<TSource, T> where T : ICSObject
+    {
+        private readonly BindingList<TSource> _source;
+        private readonly EntityMap<T> _map;
+        private readonly Func<TSource, T> _convert;
+
+        public BindingListToMapSynchronoizationManager(BindingList<TSource> source, EntityMap<T> map, Func<TSource, T> convert)
+        {
+            _source = source;
+            _map = map;
+            _convert = convert;
+            _source.ListChanged += Source_ListChanged;
+            Synchronize();
+        }
+
+        private void Source_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            Synchronize();
+        }
+
+        private void Synchronize()
+        {
+            _map.Clear();
+            foreach (var item in _source)
+            {
+                var value = _convert(item);
+                if (value != null)
+                {
+                    _map.AddOrUpdate(value.Id, value);
+                }
+            }
+        }
+    }
+}

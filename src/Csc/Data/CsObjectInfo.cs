@@ -1,0 +1,46 @@
+using System;
+using CentralServer;
+
+namespace Csc.Data
+{
+    /// <summary>
+    /// What the console knows of one kind of server object: its class and type code, its name, icon and table, the
+    /// view that makes and edits it, and which resources a group of it holds.
+    /// </summary>
+    public class CsObjectInfo
+    {
+        public Type Type { get; set; }
+
+        public CSObjectTypes CsObjectType { get; set; }
+
+        public string Name { get; set; }
+
+        public string NewItemCommandTitle { get; set; }
+
+        public string TableName { get; set; }
+
+        public ImageType ImageType { get; set; }
+
+        public bool IsGroup { get; set; }
+
+        public bool IsNewAllowed { get; set; }
+
+        /// <summary>
+        /// The view that makes a new object of the kind, null where the console has none.
+        /// </summary>
+        public Type DefaultViewType { get; set; }
+
+        /// <summary>
+        /// Which resources a group of this kind may hold beside the relation types; null for any.
+        /// </summary>
+        public Func<IResource, bool> MemberPredicate { get; set; }
+
+        /// <summary>
+        /// The view that edits the object: the kind's own view.
+        /// </summary>
+        public Type GetEditViewType(ICSObject csObject)
+        {
+            return DefaultViewType;
+        }
+    }
+}

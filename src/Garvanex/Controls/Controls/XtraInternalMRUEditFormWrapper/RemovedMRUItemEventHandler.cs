@@ -1,0 +1,4 @@
+namespace Garvanex.Controls.Controls.XtraInternalMRUEditFormWrapper
+{
+    public delegate void RemovedMRUItemEventHandler(object sender, RemovedMRUItemEventArgs e);
+}
