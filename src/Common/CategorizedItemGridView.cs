@@ -7,10 +7,8 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using Garvanex.Shell.Properties;
 using System.Linq;
-using Garvanex.Controls.Grids.Options;
 using DevExpress.XtraGrid.Views.Base;
 using System.Linq.Expressions;
-using Garvanex.Controls.Globals;
 namespace Garvanex.Shell.Views.Common
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using CentralServer.Data;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Csc.Infrastructure.Bindings;

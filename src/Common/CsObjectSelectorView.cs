@@ -16,10 +16,8 @@ using Csc.Data;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Helpers;
 using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Ui.Controls;
 using Garvanex.Shell.Views.Common.Folders;
 using Garvanex.Shell.Views.TableViews;
 using DevExpress.Data;
@@ -426,7 +424,7 @@ namespace Garvanex.Shell.Views.Common
                     CscControlProperties =
                     {
                         ControlStyle = ControlStyleKind.GridSelectorSecondaryActionButton,
-                        UiStyleConrtollerStyle = StyleControllers.Style.Dialogs,
+                        UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Dialogs,
                     },
                     AutoSize = true,
                 };

@@ -50,9 +50,6 @@ namespace Garvanex.Shell.Views.Common
             this.Controls.SetChildIndex(_tableHeader, 1);
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public HeaderOptions HeaderOptions => _header.HeaderOptions;
-
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public CscTableHeaderControl TableHeader => _tableHeader;
 

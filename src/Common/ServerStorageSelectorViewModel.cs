@@ -13,7 +13,6 @@ using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.Wizards;
-using Csc.Data.Helpers;
 using Garvanex.Controls;
 
 namespace Garvanex.Shell.Views.Common
@@ -136,7 +135,7 @@ namespace Garvanex.Shell.Views.Common
           var result = await Utils.UpdateObjectsAsync(updateRequest, Current.DatabaseType,
             CancellationToken.None);
           // If the update fails or returns nothing, the list is left as it is.
-          if (result == null || result.ErrorCode != CsErrorCodes.NoError)
+          if (result == null || result.ErrorCode != ErrorCode.NoError)
             {
               return;
             }

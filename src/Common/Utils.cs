@@ -193,6 +193,25 @@ namespace Garvanex.Shell.Views.Common
 		}
 
 		/// <summary>
+		/// Channels whose recording configuration (of the main stream, or of the substream) records on motion need
+		/// their motion detector: when one of them, on a device of the map, has it disabled, the user is asked whether
+		/// to go on. False when the user declines.
+		/// </summary>
+		public static bool CheckMotionDetection(IList<DeviceChannel> channels, IReadOnlyDictionary<int, Device> devices, bool isMain = true, bool isSubStream = false)
+		{
+			IReadOnlyEntitySet cache = Globals.CurrentSession.DataReader.Cache;
+			bool withoutDetector = channels.Any(channel => devices.ContainsKey(channel.ParentId)
+				&& (channel.MDMode == MotionDetectorModes.Disabled || channel.MDMode == MotionDetectorModes.None)
+				&& new[] { isMain ? channel.RecordingGroupId : 0, isSubStream ? channel.SubstreamRecordingGroupId : 0 }
+					.Select(id => cache.GetItemOrDefault<RecordingConfig>(id))
+					.Any(config => config != null && CheckMotionDetection(config, cache)));
+			return !withoutDetector
+				|| DialogUtils.ShowConfirmation(Resources.MotionDetectorDetailViewModel_RecordingConfigurationChanging_Question_Header,
+					Resources.MotionDetectorDetailViewModel_RecordingConfigurationChanging_Question_Text,
+					Resources.MotionDetectorDetailViewModel_RecordingConfigurationChanging_Question_Caption) == DialogResult.Yes;
+		}
+
+		/// <summary>
 		/// Returns true when the configuration records on motion. A direct recording profile is
 		/// used when one is set. Otherwise any profile referenced by an item of the schedule
 		/// counts. If both are 0, the result is false.

@@ -36,6 +36,11 @@ namespace Garvanex.Shell.Views.DetailViews
 
 		public T CsObject { get; protected set; }
 
+		/// <summary>
+		/// A system object is shown but not edited.
+		/// </summary>
+		public bool IsEditable => !(CsObject?.IsSystemObject ?? false);
+
 		public bool IsLoading { get; private set; }
 
 		public bool IsLoaded { get; private set; }

@@ -3,7 +3,6 @@ namespace Garvanex.Shell.Views.DetailViews
 	using System.Linq;
 
 	using CentralServer;
-	using CentralServer.Data;
 
 	using Csc.Data;
 	using Csc.Infrastructure.Bindings;

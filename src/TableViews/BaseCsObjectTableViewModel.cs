@@ -184,7 +184,7 @@ namespace Garvanex.Shell.Views.TableViews {
             UpdateResult result = await Utils.UpdateObjectsAsync( request, GetRequestDatabaseType( ), CancellationToken.None );
             // On a null result or any error code, Deleted is not raised and the list is not
             // refreshed.
-            if( result == null || result.ErrorCode != RequestErrorCode.NoError ) {
+            if( result == null || result.ErrorCode != ErrorCode.NoError ) {
                return;
             }
 

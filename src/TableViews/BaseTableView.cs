@@ -57,6 +57,7 @@ namespace Garvanex.Shell.Views.TableViews
 		private bool _isBusy;
 		private SettingsManager _settingsManager;
 		private IContainer components;
+		private GridViewBinder<T> _gridViewBinder;
 
 		private CscPanel _panel;
 		protected CscGridControl _grid;
@@ -124,7 +125,7 @@ namespace Garvanex.Shell.Views.TableViews
 
 		#region Members
 
-		protected GridViewBinder GridViewBinder => _gridView.GridViewBinder;
+		protected GridViewBinder<T> GridViewBinder => _gridViewBinder ?? (_gridViewBinder = new GridViewBinder<T>(_gridView));
 
 		protected GridViewHandler GridViewHandler => _gridView.GridViewHandler;
 

@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.TableViews
 	/// filters, and nests BeginUpdate/EndUpdate notifications.
 	/// </summary>
 	public abstract class BaseTableViewModel<T> : ChangeableViewModel,
-	                                              ITableViewModel
+	                                              ITableViewModel, ICurrent, ISelectItems<T>
 		where T : class, ITableItem
 	{
 		private readonly UserAction _clearAllFiltersCommand;
@@ -347,7 +347,7 @@ namespace Garvanex.Shell.Views.TableViews
 			ScheduledAction.PostOnce(RefreshFiltersInternal);
 		}
 
-		protected void SetData(List<T> data, CancellationToken cancellationToken)
+		protected void SetData(List<T> data, CancellationToken cancellationToken = default)
 		{
 			var sw = Stopwatch.StartNew();
 

@@ -15,6 +15,7 @@ using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
+using Garvanex.Controls.Controlling;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;

@@ -15,7 +15,7 @@ using DevExpress.Data;
 
 namespace Garvanex.Shell.Views.TableViews
 {
-    public static class TableExtensions
+    public static partial class TableExtensions
     {
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace CentralServer
     {
         public int ItemId { get; set; }
 
-        public DateTime? Time { get; set; }
+        public DateTime Time { get; set; }
 
         /// <summary>
         /// The item's state, one bit per state that its descriptions name.

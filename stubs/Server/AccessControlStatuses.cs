@@ -7,7 +7,7 @@ namespace CentralServer
 {
     public class AccessControlStatuses
     {
-        public List<AccessControlStatusDescription> Descriptions { get; set; } = new List<AccessControlStatusDescription>();
+        public List<AccessControls.AccessControlItemStatusDescription> Descriptions { get; set; } = new List<AccessControls.AccessControlItemStatusDescription>();
 
         public Dictionary<int, int> ItemIdToDescriptionIdDict { get; set; } = new Dictionary<int, int>();
 

@@ -86,6 +86,34 @@ namespace CentralServer
         /// <summary>
         /// The fixed disks of the server's computer (the console's own computer) with their size and free space.
         /// </summary>
+        /// <summary>
+        /// Looks at a recording directory on this machine: NotFound when the path does not exist, AccessDenied when it
+        /// cannot be read. The stand-in keeps no archives in directories, so none needs a password.
+        /// </summary>
+        public DirectoryInfoResult GetDirectoryInfo(StorageDirectory directory, string password)
+        {
+            ThrowIfClosed();
+            var result = new DirectoryInfoResult { Directory = directory };
+            try
+            {
+                if (directory == null || string.IsNullOrEmpty(directory.Path) || !System.IO.Directory.Exists(directory.Path))
+                {
+                    result.Result = DirectoryInfoResult.Status.NotFound;
+                    return result;
+                }
+
+                var drive = new DriveInfo(System.IO.Path.GetPathRoot(System.IO.Path.GetFullPath(directory.Path)));
+                result.TotalSpaceMB = drive.TotalSize / (1024L * 1024L);
+                result.FreeSpaceMB = drive.AvailableFreeSpace / (1024L * 1024L);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException)
+            {
+                result.Result = DirectoryInfoResult.Status.AccessDenied;
+            }
+
+            return result;
+        }
+
         public List<RecordingDiskInformation> GetRecordingDiskInformation()
         {
             ThrowIfClosed();
@@ -102,8 +130,9 @@ namespace CentralServer
                     list.Add(new RecordingDiskInformation
                     {
                         Path = drive.RootDirectory.FullName,
-                        TotalSpaceMB = drive.TotalSize / (1024.0 * 1024.0),
-                        FreeSpaceMB = drive.AvailableFreeSpace / (1024L * 1024L)
+                        TotalSpaceMB = drive.TotalSize / (1024L * 1024L),
+                        FreeSpaceMB = drive.AvailableFreeSpace / (1024L * 1024L),
+                        WritingModes = Enum.GetValues(typeof(StorageDirectoryWritingMode)).Cast<StorageDirectoryWritingMode>().ToList()
                     });
                 }
                 catch (IOException)

@@ -39,7 +39,7 @@ namespace CentralServer
             stored.FailoverServerId = server.FailoverServerId;
             var request = new UpdateRequest();
             request.UpdateRequestObjects.Add(stored.ToUpdateRequestObject());
-            var result = _server.UpdateObjects(DatabaseType.Main, new List<UpdateRequest> { request })[0];
+            var result = _server.UpdateObjects(DatabaseType.Main, new List<UpdateRequest> { request }, UserId)[0];
             if (result.ErrorCode != 0)
             {
                 throw new CSException(result.ErrorCode);

@@ -29,7 +29,7 @@ namespace CentralServer
             var code = unchecked((int)ServerErrorCode.NotConfigured);
             responseJson = Serializer.Serialize(new CommandResponse
             {
-                Result = code,
+                Result = (CommandResult)code,
                 Message = "This server has no external database service."
             });
             return code;

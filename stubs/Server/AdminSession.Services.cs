@@ -100,8 +100,8 @@ namespace CentralServer
                 var status = new ServerStatus
                 {
                     ResourceId = server.Id,
-                    ConnectionTime = StartTime,
-                    StatusTime = DateTime.Now
+                    ConnectionTime = StartTime.ToOADate(),
+                    StatusTime = DateTime.Now.ToOADate()
                 };
                 foreach (var channel in channels.Where(x => x.ServerId == server.Id))
                 {
@@ -200,6 +200,47 @@ namespace CentralServer
             }
 
             return new TestGsmModemResponse { Error = unchecked((int)ServerErrorCode.ServerNotAvailable), AdditionaInfo = "This server sends no SMS." };
+        }
+
+        /// <summary>
+        /// Deletes the values recorded for a counter. The stand-in records no counter values: an unknown counter is
+        /// refused with ObjectNotFound, a known one has nothing to delete.
+        /// </summary>
+        public void DeleteCounterData(Counter counter)
+        {
+            ThrowIfClosed();
+            if (counter == null || _server.GetObject<Counter>(counter.Id) == null)
+            {
+                throw new CSException(ServerErrorCode.ObjectNotFound);
+            }
+        }
+
+        /// <summary>
+        /// Measures the connection to a server by moving the buffers. The servers of the stand-in share this process,
+        /// so the buffers are copied in memory: ObjectNotFound for an unknown server, Timeout when the time runs out.
+        /// </summary>
+        public TestConnectionResponse TestServerConnection(TestConnectionRequest request)
+        {
+            ThrowIfClosed();
+            if (request == null || _server.GetObject<Server>(request.ServerId) == null)
+            {
+                return new TestConnectionResponse { Error = unchecked((int)ServerErrorCode.ObjectNotFound) };
+            }
+
+            var source = new byte[Math.Max(0, request.BufferSize)];
+            var target = new byte[source.Length];
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            for (var i = 0; i < request.BufferCount; i++)
+            {
+                Buffer.BlockCopy(source, 0, target, 0, source.Length);
+                if (request.MaxExecutionTimeMs > 0 && watch.ElapsedMilliseconds > request.MaxExecutionTimeMs)
+                {
+                    return new TestConnectionResponse { Error = unchecked((int)ServerErrorCode.Timeout) };
+                }
+            }
+
+            var seconds = Math.Max(watch.Elapsed.TotalSeconds, 1e-6);
+            return new TestConnectionResponse { SpeedBytesPerSecond = (double)source.Length * request.BufferCount / seconds };
         }
 
         public List<Counter> GetCounters()

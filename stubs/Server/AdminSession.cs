@@ -33,6 +33,11 @@ namespace CentralServer
 
         public bool IsClosed => _closed;
 
+        /// <summary>
+        /// The server the session is open on.
+        /// </summary>
+        internal LocalServer Host => _server;
+
         public License GetLicense()
         {
             ThrowIfClosed();
@@ -66,7 +71,16 @@ namespace CentralServer
         public List<UpdateResult> UpdateObjects(DatabaseType databaseType, List<UpdateRequest> requests)
         {
             ThrowIfClosed();
-            return _server.UpdateObjects(databaseType, requests);
+            return _server.UpdateObjects(databaseType, requests, UserId);
+        }
+
+        /// <summary>
+        /// Copies of the server's audit journal entries from the id on, oldest first.
+        /// </summary>
+        public List<Audit.AuditEntry> GetAuditJournal(long minId)
+        {
+            ThrowIfClosed();
+            return _server.GetAuditJournal(minId);
         }
 
         public UpdateResult UpdateObjects(DatabaseType databaseType, UpdateRequest request)

@@ -14,6 +14,7 @@ namespace CentralServer
             { (uint)ServerErrorCode.InvalidArgument, "The request is not valid." },
             { (uint)ServerErrorCode.ObjectNotFound, "The object does not exist on the server." },
             { (uint)ServerErrorCode.ServerNotAvailable, "The server is not available." },
+            { (uint)ServerErrorCode.Timeout, "The operation timed out." },
             { (uint)ServerErrorCode.SecurityTokenRequired, "A security token is required." },
             { (uint)ServerErrorCode.InvalidPassword, "The password must be changed." },
             { (uint)ServerErrorCode.TwoFactorAuthRequired, "Two-factor authentication is required." },

@@ -18,7 +18,7 @@ namespace CentralServer
         /// <summary>
         /// A deep copy of any data object, made through its JSON form.
         /// </summary>
-        public static T CloneBySerialization<T>(this T value)
+        internal static T CloneBySerialization<T>(this T value)
         {
             return value == null ? default(T) : JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(value));
         }

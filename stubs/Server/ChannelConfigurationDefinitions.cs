@@ -24,16 +24,26 @@ namespace CentralServer
             Onvif = 1 << 10,
         }
 
-        public string AudioInputs { get; set; }
+        public List<ChannelAudioInput> AudioInputs { get; set; } = new List<ChannelAudioInput>();
 
         /// <summary>
         /// The channel's configuration as JSON, read element by element.
         /// </summary>
         public string Configuration { get; set; }
 
-        public string DigitalInputs { get; set; }
+        public List<ChannelDigitalInput> DigitalInputs { get; set; } = new List<ChannelDigitalInput>();
 
-        public string DigitalOutputs { get; set; }
+        public List<DeviceDigitalOutput> DigitalOutputs { get; set; } = new List<DeviceDigitalOutput>();
+
+        /// <summary>
+        /// The states the device reports for its digital inputs; the stand-in reaches no device, so none.
+        /// </summary>
+        public List<DeviceDigitalState> DigitalInputStates { get; set; } = new List<DeviceDigitalState>();
+
+        /// <summary>
+        /// The states the device reports for its digital outputs; none in the stand-in.
+        /// </summary>
+        public List<DeviceDigitalState> DigitalOutputStates { get; set; } = new List<DeviceDigitalState>();
 
         public List<Variable> Variables { get; set; } = new List<Variable>();
 

@@ -1,14 +1,15 @@
 // Stand-in for the video management server's ChannelStatus data, with the members the console uses.
 
 using System;
+using System.Collections.Generic;
 
 namespace CentralServer
 {
     public class ChannelStatus
     {
-        public string ActiveRecordingProfiles { get; set; }
+        public Dictionary<ChannelStreamType, List<int>> ActiveRecordingProfiles { get; set; } = new Dictionary<ChannelStreamType, List<int>>();
 
-        public string AnalyticsStatus { get; set; }
+        public ChannelAnalyticsStatus AnalyticsStatus { get; set; }
 
         public int CacheSizeKb { get; set; }
 
@@ -24,37 +25,37 @@ namespace CentralServer
 
         public int MainStreamBitrate { get; set; }
 
-        public string MainStreamCodec { get; set; }
+        public Clt.ImageCodec? MainStreamCodec { get; set; }
 
-        public double? MainStreamFps { get; set; }
+        public double MainStreamFps { get; set; }
 
         public int MainStreamGopSize { get; set; }
 
         public int? MainStreamJitterMs { get; set; }
 
-        public string MainStreamVideoResolution { get; set; }
+        public System.Windows.Size? MainStreamVideoResolution { get; set; }
 
-        public string NotificationHistory { get; set; }
+        public List<ChannelNotification> NotificationHistory { get; set; } = new List<ChannelNotification>();
 
-        public string RecordingStreamStatuses { get; set; }
+        public Dictionary<RecordingStreamTypes, RecordingStreamStatus> RecordingStreamStatuses { get; set; } = new Dictionary<RecordingStreamTypes, RecordingStreamStatus>();
 
         public double? SliMainStreamVideoOnline { get; set; }
 
         public int SubStreamBitrate { get; set; }
 
-        public string SubstreamCodec { get; set; }
+        public Clt.ImageCodec? SubstreamCodec { get; set; }
 
-        public double? SubStreamFps { get; set; }
+        public double SubStreamFps { get; set; }
 
         public int SubStreamGopSize { get; set; }
 
         public int? SubStreamJitterMs { get; set; }
 
-        public DateTime? SubstreamVideoLostTime { get; set; }
+        public double SubstreamVideoLostTime { get; set; }
 
-        public string SubStreamVideoResolution { get; set; }
+        public System.Windows.Size? SubStreamVideoResolution { get; set; }
 
-        public int VideoLostTime { get; set; }
+        public double VideoLostTime { get; set; }
 
         public int ResourceId { get; set; }
     }

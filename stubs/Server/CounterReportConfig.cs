@@ -7,6 +7,18 @@ namespace CentralServer
 {
     public class CounterReportConfig
     {
+        /// <summary>
+        /// A counter the report shows: the channel's counter and the name it is shown under.
+        /// </summary>
+        public class Counter
+        {
+            public int ChannelId { get; set; }
+
+            public int DeviceCounterId { get; set; }
+
+            public string Name { get; set; }
+        }
+
         public ReportChartTypes ChartType { get; set; }
 
         public List<Counter> Counters { get; set; } = new List<Counter>();

@@ -4,12 +4,9 @@ using System;
 
 namespace CentralServer
 {
-    public class DataSourceStatus
+    public class DataSourceStatus : GenericStatus
     {
-        public DateTime? LastDataReceivingTime { get; set; }
+        public DateTime LastDataReceivingTime { get; set; }
 
-        public DateTime? Time { get; set; }
-
-        public int Id { get; set; }
     }
 }

@@ -8,6 +8,14 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DeviceChannel;
 
+        /// <summary>
+        /// A deep copy of the channel.
+        /// </summary>
+        public DeviceChannel CloneEx()
+        {
+            return (DeviceChannel)Clone();
+        }
+
         protected override ResourceType DefaultType => ResourceType.DeviceChannel;
 
         [Flags]
@@ -35,7 +43,7 @@ namespace CentralServer
 
         public int AudioSourceId { get; set; }
 
-        public int ChannelFlags { get; set; }
+        public ChannelFlag ChannelFlags { get; set; }
 
         public string ConfigurationData { get; set; }
 
@@ -85,7 +93,7 @@ namespace CentralServer
 
         public string IndexData { get; set; }
 
-        public string SelectedVideoAnalyticsEngines { get; set; }
+        public VideoAnalyticsFlags SelectedVideoAnalyticsEngines { get; set; }
 
         public string VideoAnalyticsConfig { get; set; }
 

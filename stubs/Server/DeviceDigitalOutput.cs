@@ -1,6 +1,7 @@
 // Stand-in for the video management server's DeviceDigitalOutput data, with the members the console uses.
 
 using System;
+using System.Collections.Generic;
 
 namespace CentralServer
 {
@@ -46,8 +47,18 @@ namespace CentralServer
 
         public float PulseTimeFloat { get; set; }
 
-        public string PulseTimeList { get; set; }
+        public List<float> PulseTimeList { get; set; } = new List<float>();
 
         public string Title { get; set; }
+
+        /// <summary>
+        /// A copy of the output's settings (its own pulse time list).
+        /// </summary>
+        public DeviceDigitalOutput Clone()
+        {
+            var copy = (DeviceDigitalOutput)MemberwiseClone();
+            copy.PulseTimeList = new List<float>(PulseTimeList ?? new List<float>());
+            return copy;
+        }
     }
 }

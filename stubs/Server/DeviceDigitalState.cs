@@ -1,9 +1,22 @@
-// Stand-in for the video management server's DeviceDigitalState values, with the members the console uses.
+// Stand-in for the video management server's state of one digital input or output of a device, as the device
+// reports it.
 
 namespace CentralServer
 {
-    public enum DeviceDigitalState
+    public class DeviceDigitalState
     {
-        States,
+        public enum States
+        {
+            Unknown,
+            Inactive,
+            Active,
+        }
+
+        /// <summary>
+        /// The input's or output's id.
+        /// </summary>
+        public int Id { get; set; }
+
+        public States State { get; set; }
     }
 }

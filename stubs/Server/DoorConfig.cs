@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class DoorConfig : Resource
+    public class DoorConfig : Resource, IAccessControlItem
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DoorConfig;
 
@@ -12,6 +12,6 @@ namespace CentralServer
 
         public int ChannelId { get; set; }
 
-        public int SystemId { get; set; }
+        public string SystemId { get; set; }
     }
 }

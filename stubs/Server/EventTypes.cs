@@ -47,5 +47,7 @@ namespace CentralServer
         SecurityPartition,
         SecurityZone,
         Undefined,
+        EventWarmBootCluster,
+        EventColdBootCluster,
     }
 }

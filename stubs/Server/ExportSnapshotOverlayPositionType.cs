@@ -1,9 +1,13 @@
-// Stand-in for the video management server's ExportSnapshotOverlayPositionType values, with the members the console uses.
+// Stand-in for the video management server's places of the caption drawn on an exported snapshot.
 
 namespace CentralServer
 {
     public enum ExportSnapshotOverlayPositionType
     {
         None,
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight,
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the video management server's ExternalServiceReportConfig data, with the members the console uses.
+// Stand-in for the video management server's ExternalServiceReportConfig data, with the members the console uses: the
+// chart and grouping settings and, per external service (group), the targets (channels) the report covers.
 
 using System;
 using System.Collections.Generic;
@@ -7,11 +8,23 @@ namespace CentralServer
 {
     public class ExternalServiceReportConfig
     {
+        /// <summary>
+        /// The targets of one external service (group) the report covers.
+        /// </summary>
+        public class ExternalServiceTargets
+        {
+            public int ServiceId { get; set; }
+
+            public string Name { get; set; }
+
+            public List<IdTitlePair> Targets { get; set; } = new List<IdTitlePair>();
+        }
+
         public string AdditionalData { get; set; }
 
-        public string ChartType { get; set; }
+        public ReportChartTypes ChartType { get; set; }
 
-        public string FileType { get; set; }
+        public ReportOutputFileType FileType { get; set; }
 
         public TimeSpan FilterFromTime { get; set; }
 
@@ -19,16 +32,16 @@ namespace CentralServer
 
         public HashSet<DayOfWeek> FilterWeekDays { get; set; } = new HashSet<DayOfWeek>();
 
-        public int GroupingInterval { get; set; }
+        public ReportGroupingIntervals GroupingInterval { get; set; }
 
-        public string PieGroupType { get; set; }
+        public ReportPieGroupTypes PieGroupType { get; set; }
 
-        public string ServiceTargets { get; set; }
+        public List<ExternalServiceTargets> ServiceTargets { get; set; } = new List<ExternalServiceTargets>();
 
         public bool ShowLabels { get; set; }
 
         public bool SumCounters { get; set; }
 
-        public string ValueType { get; set; }
+        public ReportValueTypes ValueType { get; set; }
     }
 }

@@ -11,14 +11,16 @@ namespace CentralServer
     {
         public List<StatusProblem> Problems { get; set; } = new List<StatusProblem>();
 
-        public DateTime? Time { get; set; }
+        public int Id { get; set; }
+
+        public DateTime Time { get; set; }
 
         /// <summary>
         /// No state was ever reported for the item.
         /// </summary>
         public bool IsUnknown()
         {
-            return Time == null && (Problems == null || Problems.Count == 0);
+            return Time == default(DateTime) && (Problems == null || Problems.Count == 0);
         }
 
         /// <summary>

@@ -1,5 +1,7 @@
 // Stand-in for the video management server's Indicator configuration object, with the members the console uses.
 
+using System.Collections.Generic;
+
 namespace CentralServer
 {
     public class Indicator : Resource
@@ -10,7 +12,7 @@ namespace CentralServer
 
         public class State
         {
-            public string ArgbColor { get; set; }
+            public int ArgbColor { get; set; }
 
             public string Title { get; set; }
 
@@ -18,7 +20,7 @@ namespace CentralServer
 
         public int ServerId { get; set; }
 
-        public string States { get; set; }
+        public List<State> States { get; set; } = new List<State>();
 
         public bool SaveState { get; set; }
     }

@@ -6,15 +6,15 @@ namespace CentralServer
 {
     public class IndicatorStatus
     {
-        public string Color { get; set; }
+        public System.Drawing.Color Color { get; set; }
 
         public bool Connected { get; set; }
 
-        public string IndicatorState { get; set; }
+        public int IndicatorState { get; set; }
 
         public string StateTitle { get; set; }
 
-        public DateTime? Time { get; set; }
+        public DateTime Time { get; set; }
 
         public int IndicatorId { get; set; }
     }

@@ -1,4 +1,6 @@
-// Stand-in for the video management server's InstallationPackages values, with the members the console uses.
+// Stand-in for the video management server's InstallationPackages values, with the members the console uses. The
+// console names each client package in more than one way (Console32X, Console32 and Console are the 32-bit
+// console); such names are one value.
 
 namespace CentralServer
 {
@@ -17,14 +19,17 @@ namespace CentralServer
         CscServerUpgradePackage64,
         CscServerHotFixPackage32,
         CscServerHotFixPackage64,
-        Console,
-        Console32,
-        Console64,
-        Recording32,
-        Recording64,
-        Monitor32,
-        Monitor64,
-        HotFix32,
-        HotFix64,
+        Console = Console32X,
+        Console32 = Console32X,
+        Console64 = Console64X,
+        Recording = Recording32X,
+        Recording32 = Recording32X,
+        Recording64 = Recording64X,
+        Monitor = Monitor32X,
+        Monitor32 = Monitor32X,
+        Monitor64 = Monitor64X,
+        HotFix = Hotfix32X,
+        HotFix32 = Hotfix32X,
+        HotFix64 = Hotfix64X,
     }
 }

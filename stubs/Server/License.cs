@@ -33,10 +33,24 @@ namespace CentralServer
         /// </summary>
         public List<string> Features { get; set; } = new List<string>();
 
+        /// <summary>
+        /// How many channels of each model licence the licence allows.
+        /// </summary>
+        public Dictionary<ModelLicenses, int> ModelLicenseCounts { get; set; } = new Dictionary<ModelLicenses, int>();
+
+        /// <summary>
+        /// A verifier that counts channels against what this licence allows.
+        /// </summary>
+        public LicenseVerifier CreateVerifier()
+        {
+            return new LicenseVerifier(ModelLicenseCounts);
+        }
+
         public License Clone()
         {
             var copy = (License)MemberwiseClone();
             copy.Features = new List<string>(Features);
+            copy.ModelLicenseCounts = new Dictionary<ModelLicenses, int>(ModelLicenseCounts);
             return copy;
         }
 

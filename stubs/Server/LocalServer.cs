@@ -20,6 +20,9 @@
 //       all or nothing: New objects get ids (UpdateResult.Map: temporary id -> new id, also applied to the other
 //       objects' *Id references in the same request), Update replaces, Delete removes. ErrorCode 0 = applied.
 //   adminSession.ObjectsChanged (and LocalServer.ObjectsChanged): raised after every applied request of any session.
+//   adminSession.GetAuditJournal(minId) -> copies of the audit journal's entries from that id on: the server writes
+//       logins (refused ones too, and those refused for want of a licence), logouts, password changes and every
+//       object a request creates, changes or deletes (CentralServer.Audit.AuditEntry), in memory while it runs.
 //   adminSession.GetLicense() -> copy of the licence (IsValid false while none), GetSessionInfo(), Close().
 //   CSException.ErrorCode is an int (cast a ServerErrorCode with (ServerErrorCode)e.ErrorCode).
 //   The session's other calls (AdminSession.*.cs) answer from the server's own state; what only a device, camera,
@@ -35,6 +38,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using CentralServer.Audit;
 using Newtonsoft.Json.Linq;
 
 namespace CentralServer
@@ -42,6 +46,7 @@ namespace CentralServer
     public class LocalServer
     {
         private const string SeedResourceName = "Garvanex.Stubs.seed.json";
+        private const string LoopbackAddress = "127.0.0.1";
 
         private static readonly object InstanceSync = new object();
         private static LocalServer _instance;
@@ -54,6 +59,9 @@ namespace CentralServer
         private readonly Guid _activationId = Guid.NewGuid();
         private License _license = new License { IsValid = false, Type = LicenseTypes.None };
         private int _lastId;
+        private readonly List<AuditEntry> _journal = new List<AuditEntry>();
+        private long _lastAuditId;
+        private readonly Dictionary<string, Dictionary<DateTime, DateTime>> _protectedIntervals = new Dictionary<string, Dictionary<DateTime, DateTime>>(StringComparer.OrdinalIgnoreCase);
 
         private LocalServer(IEnumerable<CSObject> objects)
         {
@@ -151,15 +159,29 @@ namespace CentralServer
                     .FirstOrDefault(x => string.Equals(x.Title, user, StringComparison.OrdinalIgnoreCase));
                 if (account == null || !account.Enabled || (account.Password ?? string.Empty) != (password ?? string.Empty))
                 {
+                    WriteSessionAudit(EventType.UserLoginFailed, account?.Id ?? 0, user, ServerErrorCode.AccessDenied);
                     return ServerErrorCode.AccessDenied;
                 }
 
                 if (!_license.IsValid)
                 {
+                    WriteAudit(new AuditEntry
+                    {
+                        Class = EventClass.Error,
+                        Subclass = EventSubclass.Status,
+                        Event = EventType.InvalidLicense,
+                        UserId = account.Id,
+                        UserName = account.Title,
+                        RemoteAddress = LoopbackAddress,
+                        ConnectionType = UserConnectionTypes.Console,
+                        Result = unchecked((int)ServerErrorCode.InvalidLicense),
+                        ProblemText = "The server has no valid licence: the login of " + account.Title + " was refused."
+                    });
                     return ServerErrorCode.InvalidLicense;
                 }
 
                 userId = account.Id;
+                WriteSessionAudit(EventType.UserLoggedIn, account.Id, account.Title, ServerErrorCode.Succeeded);
                 return ServerErrorCode.Succeeded;
             }
         }
@@ -200,7 +222,68 @@ namespace CentralServer
         {
             lock (_sync)
             {
-                _sessions.Remove(session);
+                if (_sessions.Remove(session))
+                {
+                    var user = _objects.TryGetValue(session.UserId, out var found) ? found as User : null;
+                    WriteSessionAudit(EventType.UserLoggedOut, session.UserId, user?.Title, ServerErrorCode.Succeeded);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies of the audit journal's entries whose id is at least <paramref name="minId"/>, oldest first.
+        /// </summary>
+        public List<AuditEntry> GetAuditJournal(long minId)
+        {
+            lock (_sync)
+            {
+                return _journal.Where(x => x.Id >= minId).Select(x => x.Clone()).ToList();
+            }
+        }
+
+        private void WriteSessionAudit(EventType eventType, int userId, string userName, ServerErrorCode result)
+        {
+            WriteAudit(new AuditEntry
+            {
+                Class = EventClass.Security,
+                Subclass = EventSubclass.Session,
+                Event = eventType,
+                UserId = userId,
+                UserName = userName,
+                RemoteAddress = LoopbackAddress,
+                ConnectionType = UserConnectionTypes.Console,
+                Result = unchecked((int)result)
+            });
+        }
+
+        /// <summary>
+        /// Adds the entry to the journal with the next id, the time and the server's id, unless the audit policy
+        /// ignores its event; then drops what the policy no longer keeps (older than MaxDaysToHold days, beyond
+        /// MaxRecordsToHold entries; 0 = no limit). Called under the lock.
+        /// </summary>
+        private void WriteAudit(AuditEntry entry)
+        {
+            var policy = _objects.Values.OfType<Policies>().OrderBy(x => x.Id).FirstOrDefault()?.GetAuditPolicy() ?? new AuditPolicy();
+            if (policy.IgnoredEvents != null && policy.IgnoredEvents.Contains(entry.Event))
+            {
+                return;
+            }
+
+            var now = DateTime.Now;
+            entry.Id = ++_lastAuditId;
+            entry.Timestamp = now.ToOADate();
+            entry.ServerId = _objects.Values.OfType<Server>().OrderBy(x => x.Id).FirstOrDefault()?.Id ?? 0;
+            _journal.Add(entry);
+
+            if (policy.MaxDaysToHold > 0)
+            {
+                var oldest = now.AddDays(-policy.MaxDaysToHold).ToOADate();
+                _journal.RemoveAll(x => x.Timestamp < oldest);
+            }
+
+            if (policy.MaxRecordsToHold > 0 && _journal.Count > policy.MaxRecordsToHold)
+            {
+                _journal.RemoveRange(0, _journal.Count - policy.MaxRecordsToHold);
             }
         }
 
@@ -217,7 +300,7 @@ namespace CentralServer
                     UserId = x.UserId,
                     StartTime = x.StartTime,
                     ConnectionType = UserConnectionTypes.Console,
-                    RemoteAddress = "127.0.0.1"
+                    RemoteAddress = LoopbackAddress
                 }).ToList();
             }
         }
@@ -240,6 +323,7 @@ namespace CentralServer
 
                 account.Password = newPassword ?? string.Empty;
                 account.Flags &= ~UserFlags.MustChangePassword;
+                WriteSessionAudit(EventType.UserPasswordChanged, account.Id, account.Title, ServerErrorCode.Succeeded);
             }
 
             return ServerErrorCode.Succeeded;
@@ -267,6 +351,23 @@ namespace CentralServer
         /// <summary>
         /// Copies of all stored objects of type <typeparamref name="T"/>.
         /// </summary>
+        /// <summary>
+        /// The protected intervals of a track's archive (start to end), kept while the process runs.
+        /// </summary>
+        internal Dictionary<DateTime, DateTime> GetProtectedIntervals(string trackId)
+        {
+            lock (_protectedIntervals)
+            {
+                if (!_protectedIntervals.TryGetValue(trackId ?? string.Empty, out var intervals))
+                {
+                    intervals = new Dictionary<DateTime, DateTime>();
+                    _protectedIntervals[trackId ?? string.Empty] = intervals;
+                }
+
+                return intervals;
+            }
+        }
+
         public List<T> GetObjects<T>() where T : CSObject
         {
             lock (_sync)
@@ -334,6 +435,14 @@ namespace CentralServer
 
         public List<UpdateResult> UpdateObjects(DatabaseType databaseType, IList<UpdateRequest> requests)
         {
+            return UpdateObjects(databaseType, requests, 0);
+        }
+
+        /// <summary>
+        /// Applies the requests for the user (0 = the server itself); the journal names the user.
+        /// </summary>
+        internal List<UpdateResult> UpdateObjects(DatabaseType databaseType, IList<UpdateRequest> requests, int userId)
+        {
             if (requests == null)
             {
                 throw new CSException(ServerErrorCode.InvalidArgument);
@@ -347,6 +456,10 @@ namespace CentralServer
                 lock (_sync)
                 {
                     result = Apply(request, out change);
+                    if (change != null)
+                    {
+                        WriteChangeAudit(change, userId);
+                    }
                 }
 
                 results.Add(result);
@@ -451,6 +564,30 @@ namespace CentralServer
 
             change = new ObjectsChangedEventArgs(created, updated, deleted);
             return result;
+        }
+
+        private void WriteChangeAudit(ObjectsChangedEventArgs change, int userId)
+        {
+            var user = _objects.TryGetValue(userId, out var found) ? found as User : null;
+            var changes = change.Created.Select(x => new KeyValuePair<EventType, CsId>(EventType.ObjectCreated, x))
+                .Concat(change.Updated.Select(x => new KeyValuePair<EventType, CsId>(EventType.ObjectChanged, x)))
+                .Concat(change.Deleted.Select(x => new KeyValuePair<EventType, CsId>(EventType.ObjectDeleted, x)));
+            foreach (var item in changes)
+            {
+                WriteAudit(new AuditEntry
+                {
+                    Class = EventClass.Configuration,
+                    Subclass = EventSubclass.Configuration,
+                    Event = item.Key,
+                    UserId = userId,
+                    UserName = user?.Title,
+                    RemoteAddress = user != null ? LoopbackAddress : null,
+                    ConnectionType = UserConnectionTypes.Console,
+                    ObjectType = item.Value.ObjectType,
+                    ObjectId = item.Value.Id,
+                    ObjectTitle = _objects.TryGetValue(item.Value.Id, out var stored) ? (stored as IResource)?.Title : null
+                });
+            }
         }
 
         private void FillDependencies(ObjectRequestEx request, ObjectResult result)

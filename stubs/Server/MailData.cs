@@ -10,19 +10,19 @@ namespace CentralServer
 
         public string Body { get; set; }
 
-        public int Flags { get; set; }
+        public ExportSnapshotFlags Flags { get; set; }
 
-        public uint OverlayBackground { get; set; }
+        public int OverlayBackground { get; set; }
 
         public string OverlayFont { get; set; }
 
         public int OverlayFontSize { get; set; }
 
-        public uint OverlayForeground { get; set; }
+        public int OverlayForeground { get; set; }
 
-        public string OverlayPosition { get; set; }
+        public MailAttacmentOverlayPositionType OverlayPosition { get; set; }
 
-        public uint OverlayShadow { get; set; }
+        public int OverlayShadow { get; set; }
 
         public string OverlayText { get; set; }
 

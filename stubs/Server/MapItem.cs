@@ -1,4 +1,5 @@
-// Stand-in for the video management server's MapItem configuration object, with the members the console uses.
+// Stand-in for the video management server's MapItem configuration object, with the members the console uses: the
+// kind of map item is a number (the console's map item types); the resource type stays in Resource.Type.
 
 namespace CentralServer
 {
@@ -15,5 +16,15 @@ namespace CentralServer
         public string UIData { get; set; }
 
         public int ResourceId { get; set; }
+
+        public new int Type { get; set; }
+
+        /// <summary>
+        /// A deep copy of the map item.
+        /// </summary>
+        public MapItem CloneEx()
+        {
+            return (MapItem)Clone();
+        }
     }
 }

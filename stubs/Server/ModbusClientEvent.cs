@@ -18,7 +18,8 @@ namespace CentralServer
             LessOrEqual,
             RangeInside,
             RangeOutside,
-            BitMask,
+            BitMask0,
+            BitMask1,
         }
 
         public uint Address { get; set; }

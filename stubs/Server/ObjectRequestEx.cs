@@ -13,7 +13,21 @@ namespace CentralServer
             Dependencies,
         }
 
+        public ObjectRequestEx()
+        {
+        }
+
+        public ObjectRequestEx(DatabaseType databaseType)
+        {
+            DatabaseType = databaseType;
+        }
+
         public Type RequestType { get; set; }
+
+        /// <summary>
+        /// A query of the database instead of a list of object kinds.
+        /// </summary>
+        public GetRequest Get { get; set; }
 
         public DatabaseType DatabaseType { get; set; }
 

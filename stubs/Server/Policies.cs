@@ -5,5 +5,13 @@ namespace CentralServer
     public partial class Policies : CSObject
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.Policies;
+
+        /// <summary>
+        /// A deep copy of the policies.
+        /// </summary>
+        public Policies CloneEx()
+        {
+            return (Policies)Clone();
+        }
     }
 }

@@ -4,12 +4,12 @@ namespace CentralServer
 {
     public class PosOverlayConfig
     {
-        public string ArgbColor { get; set; }
+        public int ArgbColor { get; set; }
 
         public int LineCount { get; set; }
 
         public int LineTimeout { get; set; }
 
-        public string Rect { get; set; }
+        public System.Windows.Rect Rect { get; set; }
     }
 }

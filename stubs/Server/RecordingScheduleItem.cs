@@ -12,6 +12,9 @@ namespace CentralServer
 
         public int ResourceId { get; set; }
 
-        public DateTime? Time { get; set; }
+        /// <summary>
+        /// The start of the slot, in seconds of the week (server time).
+        /// </summary>
+        public int Time { get; set; }
     }
 }

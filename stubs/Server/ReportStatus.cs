@@ -13,15 +13,15 @@ namespace CentralServer
             None,
         }
 
-        public string ErrorCode { get; set; }
+        public int ErrorCode { get; set; }
 
         public string ErrorText { get; set; }
 
-        public DateTime? ExecutionTime { get; set; }
+        public double ExecutionTime { get; set; }
 
-        public DateTime? NextExecutionTime { get; set; }
+        public double NextExecutionTime { get; set; }
 
-        public string Status { get; set; }
+        public ReportStatuses Status { get; set; }
 
         public int ReportId { get; set; }
     }

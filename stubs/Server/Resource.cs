@@ -10,6 +10,11 @@ namespace CentralServer
             Type = DefaultType;
         }
 
+        public Resource(ResourceType type)
+        {
+            Type = type;
+        }
+
         public override CSObjectTypes ObjectType => CSObjectTypes.Resource;
 
         public string Title { get; set; }

@@ -4,10 +4,19 @@ namespace CentralServer
 {
     public class SecurityItemRaw
     {
-        public int SystemId { get; set; }
+        public SecurityItemRaw()
+        {
+        }
+
+        public SecurityItemRaw(ResourceType type)
+        {
+            Type = type;
+        }
+
+        public string SystemId { get; set; }
 
         public string Title { get; set; }
 
-        public string Type { get; set; }
+        public ResourceType Type { get; set; }
     }
 }

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class SecurityOutputConfig : Resource
+    public class SecurityOutputConfig : Resource, IAccessControlItem
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SecurityOutputConfig;
 
@@ -12,6 +12,6 @@ namespace CentralServer
 
         public int ChannelId { get; set; }
 
-        public int SystemId { get; set; }
+        public string SystemId { get; set; }
     }
 }

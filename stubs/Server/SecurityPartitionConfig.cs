@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class SecurityPartitionConfig : Resource
+    public class SecurityPartitionConfig : Resource, IAccessControlItem
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SecurityPartitionConfig;
 
@@ -12,6 +12,6 @@ namespace CentralServer
 
         public int ChannelId { get; set; }
 
-        public int SystemId { get; set; }
+        public string SystemId { get; set; }
     }
 }

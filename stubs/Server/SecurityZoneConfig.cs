@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class SecurityZoneConfig : Resource
+    public class SecurityZoneConfig : Resource, IAccessControlItem
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SecurityZoneConfig;
 
@@ -12,6 +12,6 @@ namespace CentralServer
 
         public int ChannelId { get; set; }
 
-        public int SystemId { get; set; }
+        public string SystemId { get; set; }
     }
 }

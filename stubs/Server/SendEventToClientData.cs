@@ -6,7 +6,7 @@ namespace CentralServer
     {
         public int AudioId { get; set; }
 
-        public int Flags { get; set; }
+        public SendEventToClientFlags Flags { get; set; }
 
         public string Message { get; set; }
     }

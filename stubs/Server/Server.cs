@@ -67,13 +67,15 @@ namespace CentralServer
 
         public ServerRoles Roles { get; set; }
 
+        public ServerSyncMode SyncMode { get; set; }
+
         public string Storages { get; set; }
 
         public DateTime? UpdateTime { get; set; }
 
-        public string EraserTimeIntervalFromTime { get; set; }
+        public double EraserTimeIntervalFromTime { get; set; }
 
-        public string EraserTimeIntervalToTime { get; set; }
+        public double EraserTimeIntervalToTime { get; set; }
 
         public bool FailoverAutoRecovery { get; set; }
 

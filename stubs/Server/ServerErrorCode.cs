@@ -40,5 +40,8 @@ namespace CentralServer
 
         /// <summary>The item is not configured.</summary>
         NotConfigured = 0x81360051,
+
+        /// <summary>The operation did not end in the time it was given.</summary>
+        Timeout = 0x800705B4,
     }
 }

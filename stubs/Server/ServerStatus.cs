@@ -9,74 +9,76 @@ namespace CentralServer
     {
         public List<ChannelStatus> ChannelStatuses { get; set; } = new List<ChannelStatus>();
 
-        public string CloudServiceStatuses { get; set; }
+        public List<CloudServiceStatus> CloudServiceStatuses { get; set; } = new List<CloudServiceStatus>();
 
-        public DateTime? ConfigurationLoadingTime { get; set; }
+        public TimeSpan ConfigurationLoadingTime { get; set; }
 
-        public string ConfigurationUpdateResult { get; set; }
+        public int ConfigurationUpdateResult { get; set; }
 
         public string ConfigurationUpdateResultText { get; set; }
 
-        public string ConnectionResult { get; set; }
+        public int ConnectionResult { get; set; }
 
         public string ConnectionResultText { get; set; }
 
-        public DateTime? ConnectionTime { get; set; }
+        public double ConnectionTime { get; set; }
 
         public int DatabaseVersion { get; set; }
 
-        public string ExternalAuditSyncStatuses { get; set; }
+        public List<ExternalAuditSyncStatus> ExternalAuditSyncStatuses { get; set; } = new List<ExternalAuditSyncStatus>();
 
         public int FailoverClusterId { get; set; }
 
         public int FailoverServerId { get; set; }
 
-        public int FailoverStatus { get; set; }
+        public FailoverServerStatus FailoverStatus { get; set; }
 
         public PerformanceServerStatus PerformanceStatus { get; set; }
 
-        public int ProductVersion { get; set; }
+        public Version ProductVersion { get; set; }
 
-        public string RecordingDiskStatuses { get; set; }
+        public List<RecordingDiskStatus> RecordingDiskStatuses { get; set; } = new List<RecordingDiskStatus>();
 
         public int RemoteServerId { get; set; }
 
         public int ResourceId { get; set; }
 
-        public DateTime? StatusTime { get; set; }
+        public double StatusTime { get; set; }
 
-        public string SynchronizationResult { get; set; }
+        public int SynchronizationResult { get; set; }
 
         public string SynchronizationResultText { get; set; }
 
-        public string SyncStatuses { get; set; }
+        public List<SyncStatus> SyncStatuses { get; set; } = new List<SyncStatus>();
 
-        public string VaHistoryExternalDbStatuses { get; set; }
+        public List<VaHistoryExternalDbStatus> VaHistoryExternalDbStatuses { get; set; } = new List<VaHistoryExternalDbStatus>();
 
         public GenericStatus VideoSharingServiceStatus { get; set; }
 
         public AccessControlStatuses AccessControlStatuses { get; set; }
 
-        public string DatabaseStatuses { get; set; }
+        public List<GenericStatus> DatabaseStatuses { get; set; } = new List<GenericStatus>();
 
         public List<DataSourceStatus> DataSourceStatuses { get; set; } = new List<DataSourceStatus>();
 
         public List<DeviceStatus> DeviceStatuses { get; set; } = new List<DeviceStatus>();
 
-        public string ExternalUserGroupStatuses { get; set; }
+        public List<GenericStatus> ExternalUserGroupStatuses { get; set; } = new List<GenericStatus>();
 
-        public string GsmModemStatuses { get; set; }
+        public List<GenericStatus> GsmModemStatuses { get; set; } = new List<GenericStatus>();
 
         public List<IndicatorStatus> IndicatorStatuses { get; set; } = new List<IndicatorStatus>();
 
-        public string MailSenderStatuses { get; set; }
+        public List<GenericStatus> MailSenderStatuses { get; set; } = new List<GenericStatus>();
 
-        public string MqttClientStatuses { get; set; }
+        public List<GenericStatus> ModbusClientStatuses { get; set; } = new List<GenericStatus>();
 
-        public string OpcClientStatuses { get; set; }
+        public List<GenericStatus> MqttClientStatuses { get; set; } = new List<GenericStatus>();
+
+        public List<OpcClientStatus> OpcClientStatuses { get; set; } = new List<OpcClientStatus>();
 
         public List<ReportStatus> ReportStatuses { get; set; } = new List<ReportStatus>();
 
-        public string ServiceStatuses { get; set; }
+        public List<GenericStatus> ServiceStatuses { get; set; } = new List<GenericStatus>();
     }
 }

@@ -20,6 +20,11 @@ namespace CentralServer
         public List<CSObjectTypes> AllowedObjectTypes { get; set; } = new List<CSObjectTypes>();
 
         /// <summary>
+        /// The server's permission definitions; null when it sends none.
+        /// </summary>
+        public List<ResourcesPermission> ResourcesPermissions { get; set; }
+
+        /// <summary>
         /// The version of the server's software.
         /// </summary>
         public System.Version ServerVersion { get; set; }

@@ -10,13 +10,13 @@ namespace CentralServer
 
         public bool IsEncryptionEnabled { get; set; }
 
-        public int Password { get; set; }
+        public string Password { get; set; }
 
         public string Path { get; set; }
 
         public int PriorityIndex { get; set; }
 
-        public double QuotaSpace { get; set; }
+        public long QuotaSpace { get; set; }
 
         public int ServerId { get; set; }
 

@@ -8,9 +8,9 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SubjectFr;
 
-        public string ArgbColor { get; set; }
+        public int ArgbColor { get; set; }
 
-        public int Flags { get; set; }
+        public SubjectFlags Flags { get; set; }
 
         public string Guid { get; set; }
 

@@ -10,7 +10,7 @@ namespace CentralServer
 
         protected override ResourceType DefaultType => ResourceType.Tag;
 
-        public string ArgbColor { get; set; }
+        public int ArgbColor { get; set; }
 
         public TagFlags Flags { get; set; }
 

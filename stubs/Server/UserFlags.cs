@@ -13,5 +13,6 @@ namespace CentralServer
         CannotChangePassword = 1 << 2,
         MustChangePassword = 1 << 3,
         NeverLockAccountOnBadPassword = 1 << 4,
+        Enabled = 1 << 5,
     }
 }

@@ -13,13 +13,13 @@ namespace CentralServer
 
         public PerformanceServerStatus PerformanceStatus { get; set; }
 
-        public int ProductVersion { get; set; }
+        public Version ProductVersion { get; set; }
 
         public string ProductVersionInfo { get; set; }
 
         public string RemoteAddress { get; set; }
 
-        public DateTime? StartTime { get; set; }
+        public DateTime StartTime { get; set; }
 
         public int UserId { get; set; }
 

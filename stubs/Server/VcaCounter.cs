@@ -10,6 +10,6 @@ namespace CentralServer
 
         public string VcaCounterName { get; set; }
 
-        public int VcaCounterToken { get; set; }
+        public string VcaCounterToken { get; set; }
     }
 }

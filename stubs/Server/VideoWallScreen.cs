@@ -9,5 +9,15 @@ namespace CentralServer
         public string Rect { get; set; }
 
         public string SequenceLayouts { get; set; }
+
+        /// <summary>
+        /// The video wall the screen belongs to (in a session's status: the wall a connected screen shows).
+        /// </summary>
+        public int VideoWallId { get; set; }
+
+        /// <summary>
+        /// The screen's place on its wall.
+        /// </summary>
+        public int Index { get; set; }
     }
 }

@@ -39,10 +39,10 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             ControlBindings.AddBinding(_host.TextEdit, x => x.EditValue, viewModel, x => x.Server);
             // Port text that does not parse becomes -1. The view model then leaves the port out of
             // the server part, as it does for the default port.
-            ControlBindings.AddBinding(source: _port.TextEdit, controlPropertyExpression: x => x.EditValue,
-                viewModelObject: viewModel, viewModelPropertyExpression: x => x.Port,
-                viewModelToControlConversion: x => x, 
-                controlToviewModelConversion: x => Csc.Infrastructure.Bindings.Helpers.ParseInt(text: x, defaultValue: -1));
+            ControlBindings.AddBinding(control: _port.TextEdit, controlProperty: x => x.EditValue,
+                viewModel: viewModel, viewModelProperty: x => x.Port,
+                formatter: x => x, 
+                parser: x => Csc.Infrastructure.Bindings.Helpers.ParseInt(x, defaultValue: -1));
             ControlBindings.AddBinding(_username.TextEdit, x => x.EditValue, viewModel, x => x.Username);
             ControlBindings.AddBinding(_password.TextEdit, x => x.EditValue, viewModel, x => x.Password);
             ControlBindings.AddBinding(_database.TextEdit, x => x.EditValue, viewModel, x => x.Database);

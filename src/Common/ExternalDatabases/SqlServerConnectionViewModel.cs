@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _database; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _database))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _database))
                 {
                     Update();
                 }
@@ -53,7 +53,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _server; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _server))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _server))
                 {
                     Update();
                 }
@@ -66,7 +66,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _isNew; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _isNew))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _isNew))
                 {
                     Update();
                 }
@@ -79,7 +79,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _password; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _password))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _password))
                 {
                     Update();
                 }
@@ -92,7 +92,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _port; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _port))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _port))
                 {
                     Update();
                 }
@@ -105,7 +105,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _username; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _username))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _username))
                 {
                     Update();
                 }

@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             {
                 // Update runs only when SetField reports a change, so assigning the same value
                 // again does nothing.
-                if (PropertyChangedNotifier.SetField(value: value, field: out _path))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _path))
                 {
                     Update();
                 }
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _username; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _username))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _username))
                 {
                     Update();
                 }
@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             get { return _password; }
             set
             {
-                if (PropertyChangedNotifier.SetField(value: value, field: out _password))
+                if (PropertyChangedNotifier.SetField(value: value, field: ref _password))
                 {
                     Update();
                 }

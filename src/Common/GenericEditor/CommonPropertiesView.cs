@@ -12,7 +12,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools.Formatters;
 using Csc.Infrastructure.Utililities;
-using Csc.Infrastructure.Utililities.Converters;
 using Csc.Infrastructure.Utililities.Controls;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -69,10 +69,10 @@ namespace Garvanex.Shell.Views.Common.Login
 
             // The filler column takes the remaining width so the single title column does not
             // stretch across the grid.
-            GridViewBinder.AddColumn(c => c.NewTextColumn<ConnectionGridItem>(Resources.TitleColumn_Caption, 200, x => x.HtmlDisplayName)
+            GridViewBinder.AddColumn(c => c.NewTextColumn<ConnectionGridItem, string>(Resources.TitleColumn_Caption, 200, x => x.HtmlDisplayName)
                 .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection))
                 .SetDefaultRowVisibility()
-                .AddColumn(c => c.NewFillerColumn(_dummyColumnName: "_dummy"));
+                .AddColumn(c => c.NewFillerColumn(fieldName: "_dummy"));
             _gridView.CapitalizeColumnCaptions().SingleSelect().Readonly()
                 .ColumnAutoWidth(true);
             _gridView.RowDoubleClicked += GridRowDoubleClicked;

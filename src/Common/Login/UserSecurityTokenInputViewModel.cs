@@ -1,7 +1,7 @@
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Helpers;
+using Garvanex.Controls;
 
 namespace Garvanex.Shell.Views.Common.Login
 {
@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.Common.Login
         public UserSecurityTokenInputViewModel()
         {
             Caption = Properties.Resources.UserSecurityTokenInputViewModel_TokenCaption;
-            IconBitmap = ImageHelper.GetImage16(ImageType.Lock);
+            IconBitmap = (System.Drawing.Bitmap)UiGlobals.ImageStore16.GetImage(ImageType.Lock);
 
             OkCommand = new HardCommand(() => Close(true), () => !string.IsNullOrEmpty(TokenText));
             CancelCommand = new HardCommand(() => Close(false), () => true);

@@ -12,8 +12,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Res.Views.Common.Tokens;
-using Garvanex.Res.Views.Common;
 using Csc.Resources;
 using Csc.Views.Grids;
 using DevExpress.XtraEditors.Repository;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
+using Csc.Data.AuditRecords;
 using Csc.Infrastructure.Exceptions;
 
 namespace Csc.Data
@@ -136,6 +137,31 @@ namespace Csc.Data
         public Task<List<UpdateResult>> UpdateObjectsAsync(DatabaseType databaseType, List<UpdateRequest> requests, CancellationToken cancellationToken = default(CancellationToken))
         {
             return Task.Run(() => UpdateObjects(databaseType, requests), cancellationToken);
+        }
+
+        /// <summary>
+        /// The audit journal entries the filter asks for. The server keeps one journal (its own,
+        /// also what the central, selected, all-servers and temporary sources read); it has no
+        /// external audit database, so that source fails.
+        /// </summary>
+        public Task<AuditRecordsResult> GetAuditRecordsAsync(AuditRecordsFilter filter, SourceDatabase database, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            if (filter == null)
+            {
+                throw new ArgumentNullException(nameof(filter));
+            }
+
+            return Task.Run(() =>
+            {
+                if (database == SourceDatabase.External)
+                {
+                    throw new CscException(Properties.Resources.AuditRecords_NoExternalDatabase);
+                }
+
+                var entries = Do(x => x.GetAuditJournal(filter.MinId));
+                cancellationToken.ThrowIfCancellationRequested();
+                return new AuditRecordsResult { Records = AuditJournalQuery.Select(entries, filter) };
+            }, cancellationToken);
         }
 
         private AdminSession GetAdminSession()

@@ -51,6 +51,14 @@ namespace Csc.Data
         }
 
         /// <summary>
+        /// The cached object; the console keeps one cache for all databases.
+        /// </summary>
+        public T GetCachedItem<T>(int id, DatabaseType databaseType)
+        {
+            return _cache.GetItemOrDefault<T>(id);
+        }
+
+        /// <summary>
         /// Reads the objects of type <typeparamref name="T"/> from the server (into the cache too).
         /// </summary>
         public IReadOnlyEntityMap<T> GetData<T>(DatabaseType databaseType = default(DatabaseType))

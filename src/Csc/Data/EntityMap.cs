@@ -65,6 +65,27 @@ namespace Csc.Data
             AddOrUpdate(id, (T)item);
         }
 
+        /// <summary>
+        /// Replaces the map's objects of the kind with those of the result.
+        /// </summary>
+        public void Update(CSObjectTypes objectType, ObjectResult result)
+        {
+            foreach (var id in _items.Where(x => x.Value is ICSObject item && item.ObjectType == objectType).Select(x => x.Key).ToList())
+            {
+                _items.Remove(id);
+            }
+
+            foreach (var item in result?.Objects ?? new List<ICSObject>())
+            {
+                if (item != null && item.ObjectType == objectType && item is T typed)
+                {
+                    _items[item.Id] = typed;
+                }
+            }
+
+            _titleIndex = null;
+        }
+
         public bool Remove(int id)
         {
             _titleIndex = null;

@@ -1,3 +1,5 @@
+using CentralServer;
+
 namespace Csc.Data
 {
     /// <summary>
@@ -19,6 +21,11 @@ namespace Csc.Data
         /// Adds the object under the id, or replaces the one there.
         /// </summary>
         void AddObject(int id, object item);
+
+        /// <summary>
+        /// Replaces the map's objects of the kind with those of the result.
+        /// </summary>
+        void Update(CSObjectTypes objectType, ObjectResult result);
 
         bool Remove(int id);
 

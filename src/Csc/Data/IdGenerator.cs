@@ -10,6 +10,18 @@ namespace Csc.Data
     {
         private int _lastId;
 
+        public IdGenerator()
+        {
+        }
+
+        /// <summary>
+        /// Ids counted down from <paramref name="start"/> (exclusive), for instance from -100.
+        /// </summary>
+        public IdGenerator(int start)
+        {
+            _lastId = start;
+        }
+
         public int GetNextId()
         {
             return Interlocked.Decrement(ref _lastId);

@@ -277,5 +277,8 @@ namespace Csc.Data
         icon_16_settings,
         icon_16_shape,
         onviftb,
+        Storage,
+        Time,
+        HourGlass,
     }
 }

@@ -60,6 +60,14 @@ namespace Csc.Data
             return csObject is IResource resource ? resource.Type.GetImageType() : GetImageType(csObject.ObjectType);
         }
 
+        /// <summary>
+        /// The class of the objects of the kind; null for a kind the client library has no class for.
+        /// </summary>
+        public static Type GetObjectType(this CSObjectTypes csObjectTypes)
+        {
+            return CsObjectInfoMapByCsObjectTypes.TryGetValue(csObjectTypes, out var info) ? info.Type : null;
+        }
+
         public static IEnumerable<CsObjectCreationParameters> CreateDefaultCsObjectCreationParameters(this CSObjectTypes csObjectTypes)
         {
             if (!CsObjectInfoMapByCsObjectTypes.TryGetValue(csObjectTypes, out var info) || !info.IsNewAllowed)
@@ -107,7 +115,7 @@ namespace Csc.Data
             return new EntitySet(Infos.Value.Select(x => x.Type));
         }
 
-        private static ImageType GetImageType(CSObjectTypes csObjectTypes)
+        public static ImageType GetImageType(this CSObjectTypes csObjectTypes)
         {
             return CsObjectInfoMapByCsObjectTypes.TryGetValue(csObjectTypes, out var info) ? info.ImageType : ImageType.None;
         }

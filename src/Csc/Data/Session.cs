@@ -34,6 +34,7 @@ namespace Csc.Data
             _synchronizationContext = SynchronizationContext.Current;
             DataManager = connection.DataManager;
             DataReader = new DataReader(DataManager);
+            CachingServices = new CachingServices(DataManager);
             IdGenerator = new IdGenerator();
             _isActive = connection.ConnectionState == ConnectionState.Authorized;
             Connection.ConnectionStateChanged += Connection_ConnectionStateChanged;
@@ -55,6 +56,11 @@ namespace Csc.Data
         public DataReader DataReader { get; }
 
         public DataManager DataManager { get; }
+
+        /// <summary>
+        /// Reads that remember what they delivered (the audit journal's problems).
+        /// </summary>
+        public CachingServices CachingServices { get; }
 
         public IdGenerator IdGenerator { get; }
 
@@ -80,6 +86,12 @@ namespace Csc.Data
         public ICollection<AdminPermissions> AllAdminPermissions { get; } = new SortedSet<AdminPermissions>(Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>());
 
         public ICollection<CSObjectTypes> AllowedObjectTypes { get; private set; } = new SortedSet<CSObjectTypes>();
+
+        /// <summary>
+        /// The server's permission definitions (which permissions one resource type may hold on another); null when
+        /// not loaded.
+        /// </summary>
+        public IList<ResourcesPermission> ResourcesPermissions { get; private set; }
 
         /// <summary>
         /// The version of the server the console is connected to.
@@ -351,6 +363,11 @@ namespace Csc.Data
             WatchAdminSession(null);
         }
 
+        /// <summary>
+        /// The data manager of the current session.
+        /// </summary>
+        internal static DataManager CurrentDataManager => GetCurrent().DataManager;
+
         private static Session GetCurrent()
         {
             return _current ?? throw new Csc.Infrastructure.Exceptions.CscException(Properties.Resources.CscConnection_Connection_failed);
@@ -364,6 +381,7 @@ namespace Csc.Data
             _serverId = info.ServerId;
             AdminPermissions = new SortedSet<AdminPermissions>(info.AdminPermissions ?? Enumerable.Empty<AdminPermissions>());
             AllowedObjectTypes = new SortedSet<CSObjectTypes>(info.AllowedObjectTypes ?? Enumerable.Empty<CSObjectTypes>());
+            ResourcesPermissions = info.ResourcesPermissions;
             UpdateFeatures();
         }
 

@@ -9,8 +9,12 @@ namespace Csc.Properties
         public static string DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Select_file => "Select file";
         public static string DataSourceProfileConfigurationViewModel_ValidateRegexp_ErrorInRegexp => "The regular expression is not valid: {0}";
         public static string DevicesTableViewModel_ExecuteCreateDeviceCommand_TooManyDevices => "The number of devices exceeds the limit of the licence.";
+        public static string DialogUtils_DoNotAskAgain => "Do not ask again";
         public static string DialogUtils_DoNotShowAgain => "Do not show this message again";
         public static string DialogUtils_Warning => "Warning";
+        public static string EnterPasswordDialogViewModel_Caption => "Enter password";
+        public static string EnterPasswordView_HintFormat => "Hint: {0}";
+        public static string EnterPasswordView_Password => "Password";
         public static string GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat => "{0} cannot be empty or consist of spaces only.";
         public static string GenericValidation_NotValidHost_ErrorFormat => "The host is not valid.";
         public static string ImportCertificateDialogViewModel_All_files_Filter => "All files (*.*)|*.*";
@@ -25,6 +29,12 @@ namespace Csc.Properties
         public static string ImportCertificateDialogViewModel_Select_private_key_file => "Select private key file";
         public static string LoginViewModel_Caption => "Log in";
         public static string Menu_New => "New";
+        public static string SetPasswordDialogViewModel_Caption => "Set password";
+        public static string SetPasswordDialogViewModel_Passwords_do_not_match => "The passwords do not match.";
+        public static string SetPasswordView_ConfirmPassword => "Confirm password";
+        public static string SetPasswordView_ExistingPassword => "Current password";
+        public static string SetPasswordView_Hint => "Hint";
+        public static string SetPasswordView_NewPassword => "New password";
         public static string Strings_ChangedCaptionFormat => "{0} *";
     }
 }

@@ -58,7 +58,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._actionId.EditMaximumSize = new System.Drawing.Size(380, 0);
 			this._actionId.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
 			this._actionId.IconTextEditProperties.Image = null;
-			this._actionId.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._actionId.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._actionId.IconTextEditProperties.ReadOnly = true;
 			this._actionId.IsButtonVisible = true;
 			this._actionId.Name = "_actionId";
@@ -69,7 +69,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._target.EditMaximumSize = new System.Drawing.Size(380, 0);
 			this._target.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
 			this._target.IconTextEditProperties.Image = null;
-			this._target.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._target.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._target.IconTextEditProperties.ReadOnly = true;
 			this._target.IsButtonVisible = true;
 			this._target.Name = "_target";
@@ -86,7 +86,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._actionType.EditMaximumSize = new System.Drawing.Size(380, 0);
 			this._actionType.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
 			this._actionType.IconTextEditProperties.Image = null;
-			this._actionType.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._actionType.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._actionType.IconTextEditProperties.ReadOnly = true;
 			this._actionType.IsButtonVisible = true;
 			this._actionType.Name = "_actionType";

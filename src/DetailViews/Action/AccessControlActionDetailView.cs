@@ -21,8 +21,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             // Throws InvalidCastException if the bound view model is of any other type.
             ManageAccessControlSecurityItemActionDetailViewModel vm = (ManageAccessControlSecurityItemActionDetailViewModel)this.ViewModel;
-            this.ControlBindings.AddBinding( this._actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, vm.ParentViewModel, x => x.ActionType, x => x.FormatWith( Globals.Formatters.EnumDisplayNameFormatter ) );
-            this.ControlBindings.AddCommandBinding( this._actionType.CscIconTextEditButton.SimpleButton, vm.ParentViewModel.SelectActionTypeCommand );
+            this.ControlBindings.AddBinding( this._actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, ((ActionViewModel)vm.ParentViewModel), x => x.ActionType, x => x.FormatWith( Globals.Formatters.EnumDisplayNameFormatter ) );
+            this.ControlBindings.AddCommandBinding( this._actionType.CscIconTextEditButton.SimpleButton, ((ActionViewModel)vm.ParentViewModel).SelectActionTypeCommand );
             this.ControlBindings.AddBinding( this._title.TextEdit, x => x.Text, vm, x => x.Title );
             this.ControlBindings.BindResourceId( this._target.CscIconTextEditButton.IconTextEdit, vm, x => x.TargetId );
             this.ControlBindings.AddCommandBinding( this._target.CscIconTextEditButton.SimpleButton, vm.ChangeTargetCommand );

@@ -3,11 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using CentralServer;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Editors.PropertyGridLookUpEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.LookupEntries;
-using Csc.Infrastructure.AppSupport.EventBus;
-using Csc.Infrastructure.Bindings.BindingHierarchies;
 using Csc.Infrastructure.Utililities;
 using static Garvanex.Shell.Events;
 using Garvanex.Shell.Helpers;
@@ -40,11 +36,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
-                viewModel.ParentViewModel,
+                ((ActionViewModel)viewModel.ParentViewModel),
                 x => x.ActionType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
-            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
+            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit,
                 x => x.Text,

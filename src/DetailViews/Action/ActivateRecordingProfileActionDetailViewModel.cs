@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using CentralServer;
 using Csc.Data;
-using Csc.Data.Services;
-using Csc.Data.Services.DataProviders;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;

@@ -40,10 +40,10 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // The action type belongs to the parent view model and is shown by its enum display
             // name.
             ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
-                viewModel.ParentViewModel, x => x.ActionType,
+                ((ActionViewModel)viewModel.ParentViewModel), x => x.ActionType,
                 x => x.FormatWith(Formatters.EnumDisplayNameFormatter));
             ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton,
-                viewModel.ParentViewModel.SelectActionTypeCommand);
+                ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);
 

@@ -26,8 +26,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
             
             // Action type belongs to the parent view model, which also handles picking another
             // type.
-            ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel.ParentViewModel, x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
-            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
+            ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, ((ActionViewModel)viewModel.ParentViewModel), x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
             
             ControlBindings.AddBinding(_title.TextEdit, x => x.Text, viewModel, x => x.Title, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             ControlBindings.BindResourceId(_target.CscIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);

@@ -51,14 +51,14 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			// changed only through the button command.
 			ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit,
 				x => x.EditValue,
-				vm.ParentViewModel,
+				((ActionViewModel)vm.ParentViewModel),
 				x => x.ActionType,
 				x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter, null),
 				null,
 				DataSourceUpdateMode.OnPropertyChanged,
 				false);
 			ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton,
-				vm.ParentViewModel.SelectActionTypeCommand);
+				((ActionViewModel)vm.ParentViewModel).SelectActionTypeCommand);
 
 			ControlBindings.AddBinding(_title.TextEdit,
 				x => x.Text,

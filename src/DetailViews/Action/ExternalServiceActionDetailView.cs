@@ -53,8 +53,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
 			// Action type lives on the parent view model, not this one, and is shown by its enum
 			// display name.
-			ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel.ParentViewModel, x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
-			ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
+			ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, ((ActionViewModel)viewModel.ParentViewModel), x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
+			ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
 
 			ControlBindings.AddBinding(_title.TextEdit, x => x.Text, viewModel, x => x.Title);
 			ControlBindings.BindResourceId(_target.CscIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);

@@ -1,7 +1,6 @@
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.Validation;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
@@ -14,7 +13,6 @@ using System.Linq.Expressions;
 using Garvanex.Shell.Views.Common;
 using Csc.Data;
 using Csc.Data.Localization;
-using CentralServer.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {

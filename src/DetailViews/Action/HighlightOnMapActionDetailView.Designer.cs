@@ -62,7 +62,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._highlightOn.EditMaximumSize = new System.Drawing.Size( 380, 0 );
 			this._highlightOn.IconTextEditButtonMaximumSize = new System.Drawing.Size( 0, 0 );
 			this._highlightOn.IconTextEditProperties.Image = null;
-			this._highlightOn.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._highlightOn.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._highlightOn.IconTextEditProperties.ReadOnly = true;
 			this._highlightOn.IsButtonVisible = true;
 			this._highlightOn.Name = "_highlightOn";
@@ -76,7 +76,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._target.EditMaximumSize = new System.Drawing.Size( 380, 0 );
 			this._target.IconTextEditButtonMaximumSize = new System.Drawing.Size( 0, 0 );
 			this._target.IconTextEditProperties.Image = null;
-			this._target.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._target.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._target.IconTextEditProperties.ReadOnly = true;
 			this._target.IsButtonVisible = true;
 			this._target.Name = "_target";
@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._actionType.EditMaximumSize = new System.Drawing.Size( 380, 0 );
 			this._actionType.IconTextEditButtonMaximumSize = new System.Drawing.Size( 0, 0 );
 			this._actionType.IconTextEditProperties.Image = null;
-			this._actionType.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._actionType.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._actionType.IconTextEditProperties.ReadOnly = true;
 			this._actionType.IsButtonVisible = true;
 			this._actionType.Name = "_actionType";

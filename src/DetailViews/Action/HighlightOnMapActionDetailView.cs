@@ -27,11 +27,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			// The action type lives on the parent view model and is shown through the enum display
 			// name formatter.
 			ControlBindings.AddBinding( _actionType.CscIconTextEditButton.IconTextEdit,
-				x => x.EditValue, viewModel.ParentViewModel, x => x.ActionType,
+				x => x.EditValue, ((ActionViewModel)viewModel.ParentViewModel), x => x.ActionType,
 				x => x.FormatWith( Globals.Formatters.EnumDisplayNameFormatter, null ) );
 
 			ControlBindings.AddCommandBinding( _actionType.CscIconTextEditButton.SimpleButton,
-				viewModel.ParentViewModel.SelectActionTypeCommand );
+				((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand );
 
 			ControlBindings.AddBinding( _title.TextEdit, x => x.EditValue, viewModel, x => x.Title );
 

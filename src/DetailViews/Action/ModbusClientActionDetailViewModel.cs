@@ -12,7 +12,6 @@ using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.SelectViews.Resource;
 using Csc.Views;
 
 #endregion

@@ -2,7 +2,6 @@ using System;
 using Csc.Data;
 using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Messages;
 using Csc.Infrastructure.Validation;
 using CentralServer;
 

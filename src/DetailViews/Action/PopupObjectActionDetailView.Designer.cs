@@ -85,7 +85,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._videoWall.EditMaximumSize = new System.Drawing.Size( 380, 0 );
 			this._videoWall.IconTextEditButtonMaximumSize = new System.Drawing.Size( 0, 0 );
 			this._videoWall.IconTextEditProperties.Image = null;
-			this._videoWall.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._videoWall.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._videoWall.IconTextEditProperties.ReadOnly = true;
 			this._videoWall.IsButtonVisible = true;
 			this._videoWall.Name = "_videoWall";
@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._target.EditMaximumSize = new System.Drawing.Size( 380, 0 );
 			this._target.IconTextEditButtonMaximumSize = new System.Drawing.Size( 0, 0 );
 			this._target.IconTextEditProperties.Image = null;
-			this._target.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._target.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._target.IconTextEditProperties.ReadOnly = true;
 			this._target.IsButtonVisible = true;
 			this._target.Name = "_target";
@@ -122,7 +122,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			this._actionType.EditMaximumSize = new System.Drawing.Size( 380, 0 );
 			this._actionType.IconTextEditButtonMaximumSize = new System.Drawing.Size( 0, 0 );
 			this._actionType.IconTextEditProperties.Image = null;
-			this._actionType.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
+			this._actionType.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
 			this._actionType.IconTextEditProperties.ReadOnly = true;
 			this._actionType.IsButtonVisible = true;
 			this._actionType.Name = "_actionType";

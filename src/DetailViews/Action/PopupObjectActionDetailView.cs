@@ -40,11 +40,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			var viewModel = (PopupObjectActionDetailViewModel)ViewModel;
 
 			ControlBindings.AddBinding( _actionType.CscIconTextEditButton.IconTextEdit,
-				x => x.EditValue, viewModel.ParentViewModel, x => x.ActionType,
+				x => x.EditValue, ((ActionViewModel)viewModel.ParentViewModel), x => x.ActionType,
 				x => x.FormatWith( Globals.Formatters.EnumDisplayNameFormatter, null ) );
 
 			ControlBindings.AddCommandBinding( _actionType.CscIconTextEditButton.SimpleButton,
-				viewModel.ParentViewModel.SelectActionTypeCommand );
+				((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand );
 
 			ControlBindings.AddBinding( _title.TextEdit, x => x.EditValue, viewModel, x => x.Title );
 

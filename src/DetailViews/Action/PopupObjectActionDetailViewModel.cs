@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Linq;
 using CentralServer;
 using Csc.Data;
-using Csc.Data.Services;
-using Csc.Data.Services.DataProviders;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;

@@ -94,11 +94,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // Action type and its command come from the parent view model, not from this one.
             ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
-                viewModel.ParentViewModel,
+                ((ActionViewModel)viewModel.ParentViewModel),
                 x => x.ActionType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
-            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
+            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit, 
                 x => x.Text, 

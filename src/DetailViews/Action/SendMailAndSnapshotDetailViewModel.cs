@@ -1,12 +1,10 @@
+using System.Collections.Generic;
+using Csc.Infrastructure.Utililities;
 using Csc.Data;
 using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Networking;
-using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
-using Garvanex.ServerUtility;
 using CentralServer;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Collections;

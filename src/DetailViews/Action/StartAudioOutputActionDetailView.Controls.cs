@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                     x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
             ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton,
-                vm.ParentViewModel.SelectActionTypeCommand);
+                ((ActionViewModel)vm.ParentViewModel).SelectActionTypeCommand);
 
             // Title
             ControlBindings

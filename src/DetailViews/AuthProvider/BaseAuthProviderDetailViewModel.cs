@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using CentralServer;
 using Csc.Data;
-using Csc.Data.CscServer;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;

@@ -13,7 +13,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Channel.Dialogs;
 using Garvanex.Shell.Views.TableViews;
 using Csc.Views;
-using Csc.Views.ViewModels;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

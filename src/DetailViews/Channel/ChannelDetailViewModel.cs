@@ -87,7 +87,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 // SetFlag returns false when the flag already had the requested value; the early
                 // return stops a re-assignment from re-syncing KeepServiceConnection and calling
                 // Update again.
-                if (!_channelFlags.SetFlag(DeviceChannel.ChannelFlag.Passive, value))
+                if (!EnumHelpers.SetFlag(ref _channelFlags, DeviceChannel.ChannelFlag.Passive, value))
                     return;
 
                 // Turning passive mode on also turns KeepServiceConnection on, and turning it off
@@ -105,7 +105,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             get => _channelFlags.HasFlag(DeviceChannel.ChannelFlag.KeepServiceConnection);
             set
             {
-                if (_channelFlags.SetFlag(DeviceChannel.ChannelFlag.KeepServiceConnection, value))
+                if (EnumHelpers.SetFlag(ref _channelFlags, DeviceChannel.ChannelFlag.KeepServiceConnection, value))
                     Update();
             }
         }

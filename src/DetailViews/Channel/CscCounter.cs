@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Csc.D2D;
-using DevExpress.Utils.Serializing;
 using SharpDX;
 using Csc.Infrastructure.Utililities;
 using D2DCounter = Csc.D2D.VideoOverlay.Counter;

@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     using Csc.Infrastructure.Utililities;
     using Garvanex.Shell.Helpers.Rendering;
     using Garvanex.Shell.Views.Common;
-    using Images = Resources.Images.Images;
+    using Images = Garvanex.Shell.Images;
     using System.ComponentModel;
     using System.Linq;
     using System.Windows;

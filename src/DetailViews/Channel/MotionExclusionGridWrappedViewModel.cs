@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
     using Garvanex.Shell.Views.DetailViews.Channel.Editors;
-    using Images = Garvanex.Shell.Properties.Images.Images;
+    using Images = Garvanex.Shell.Images;
     using System.Drawing;
 
     /// <summary>

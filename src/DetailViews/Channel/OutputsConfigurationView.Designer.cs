@@ -63,7 +63,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 			// 
 			// _warningLabel
 			// 
-			this._warningLabel.Appearance.Image = global::Garvanex.Shell.Properties.Images.icon_16_yellow_alert;
+			this._warningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
 			this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 			resources.ApplyResources( this._warningLabel, "_warningLabel" );
 			this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Header;

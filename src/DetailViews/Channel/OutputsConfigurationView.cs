@@ -1,5 +1,4 @@
 using System;
-using Garvanex.Controls.Binders;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Validation;

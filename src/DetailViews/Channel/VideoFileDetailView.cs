@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Utililities;
-using Csc.Infrastructure.Views.Services.Dialog;
 using Csc.Properties;
 using DevExpress.XtraNavBar;
 using Garvanex.Shell.ViewModels;

@@ -39,6 +39,21 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         private DeviceChannel _resource1;
         #endregion
 
+        /// <summary>
+        /// Overlay items are matched by Id; a matched item whose values differ counts as modified.
+        /// The channel and its POS overlay are compared by all their values.
+        /// </summary>
+        public VideoOverlaysViewModel()
+        {
+            _itemIdComparer = new EqualityComparer();
+            _itemIdComparer.Clear<ChannelItem>();
+            _itemIdComparer.AddProperty<ChannelItem, int>(x => x.Id);
+            _itemUpdateComparer = new EqualityComparer();
+            _resourceComparer = new EqualityComparer();
+
+            ShowVideoOverlayViewCommand = new HardCommand(ExecuteShowVideoOverlayViewCommand, CanExecuteShowVideoOverlayViewCommand);
+        }
+
         #region Properties
         /// <summary>
         /// Show video overlay view command.

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Csc.Globals;
 using Csc.Infrastructure.Bindings;
 using Csc.Data;
 using static Csc.Infrastructure.Bindings.Helpers;
@@ -19,6 +18,18 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel
         private List<ControlPanelItem> _items;
         private List<ControlPanelItem> _originalItems;
         private CentralServer.ControlPanel _resource;
+
+        public ControlPanelItemsPageViewModel(ControlPanelViewModel controlPanelViewModel)
+        {
+            // Items are matched by Id; a matched item whose values differ counts as modified.
+            _itemIdComparer = new EqualityComparer();
+            _itemIdComparer.Clear<ControlPanelItem>();
+            _itemIdComparer.AddProperty<ControlPanelItem, int>(x => x.Id);
+            _itemUpdateComparer = new EqualityComparer();
+
+            ControlPanelItemsViewModel = new ControlPanelItemsViewModel(controlPanelViewModel);
+            ControlPanelItemsViewModel.ItemsTable.Items.ListChanged += Items_ListChanged;
+        }
 
         /// <summary>
         /// Rebuilds _items from the table and compares it with the loaded originals. IsListChanged

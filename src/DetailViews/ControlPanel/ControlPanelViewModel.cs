@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
 using ControlPanels.Managed;
+using ControlPanelItem = ControlPanels.Managed.ControlPanelItem;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;

@@ -3,7 +3,6 @@ using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Service;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Csc.Views;

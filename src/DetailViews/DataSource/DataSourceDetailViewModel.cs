@@ -3,12 +3,9 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Resources.Extensions;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Utilities;
 using Garvanex.Shell.Views.Common;
-using Csc.Utilities;
 using Resources = Garvanex.Shell.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSource {

@@ -8,7 +8,6 @@ using static Garvanex.Controls.UiGlobals;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Cache;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.TableViews;
@@ -331,7 +330,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             }
 
             // Sorted by Title with the UI string comparer, so the actions appear in display order.
-            list = list.OrderBy(x => x.Title, UiGlobals.Comparers.DefaultStringComparer).ToList();
+            list = list.OrderBy(x => x.Title, Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer).ToList();
             return list;
         }
     }

@@ -3,14 +3,11 @@
 using System;
 using System.Linq;
 using CentralServer;
-using Csc.CentralServerClient;
-using Csc.CentralServerClient.Data.Tasks;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Tasks;
 using Csc.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

@@ -1,3 +1,4 @@
+using Csc.Infrastructure.Utililities;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -8,8 +9,6 @@ using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.Ui.Views;
-using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using DevExpress.XtraEditors.Controls;
@@ -46,11 +45,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // The event type belongs to ParentViewModel, not to this view model, so both the text
             // and the select button bind there.
             ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit,
-                x => x.EditValue, viewModel.ParentViewModel,
+                x => x.EditValue, ((EventViewModel)viewModel.ParentViewModel),
                 x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
             ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton,
-                viewModel.ParentViewModel.SelectEventTypeCommand);
+                ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);
 

@@ -1,8 +1,6 @@
 using System;
 using Garvanex.Controls.Helpers;
-using Csc.Infrastructure.Conditions;
 using Csc.Infrastructure.Utililities;
-using Csc.Linq.Queryinator;
 using Csc.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
@@ -13,7 +11,6 @@ using Csc.Infrastructure.Bindings;
 using static Garvanex.Controls.UiGlobals;
 using System.Windows.Forms;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.Style;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
@@ -94,11 +91,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // Event type lives on the parent view model, not on this model, so this view shares it
             // with the parent.
             ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit,
-                x => x.EditValue, model.ParentViewModel, x => x.EventType,
+                x => x.EditValue, ((EventViewModel)model.ParentViewModel), x => x.EventType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter),
                 null);
             ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton,
-                                   model.ParentViewModel.SelectEventTypeCommand);
+                                   ((EventViewModel)model.ParentViewModel).SelectEventTypeCommand);
 
             // OnPropertyChanged pushes each edit to Title as it is typed rather than when the
             // editor validates.

@@ -5,7 +5,6 @@ using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Utililities;
 using static CentralServer.ConditionData;
 using CentralServer;
-using Csc.Resources.DataReaders;
 using Garvanex.Shell.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Csc.Infrastructure.Extensions;
@@ -50,13 +49,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // EventType and its select command belong to the parent view model, not to this
             // condition view model.
             ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit,
-                x => x.EditValue, viewModel.ParentViewModel, x => x.EventType,
+                x => x.EditValue, ((EventViewModel)viewModel.ParentViewModel), x => x.EventType,
                 x => Conversion.FormatWith(x, formatter: Globals.Formatters.EnumDisplayNameFormatter),
                 null,
                 DataSourceUpdateMode.OnPropertyChanged);
 
 
-            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectEventTypeCommand);
+            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit,x => x.EditValue,viewModel,x => x.Title,
                 null, null, DataSourceUpdateMode.OnPropertyChanged);

@@ -1,5 +1,4 @@
 using CentralServer;
-using CentralServer.Data.Context;
 using Garvanex.Shell.Properties;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;

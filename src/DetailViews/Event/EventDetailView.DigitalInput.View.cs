@@ -58,10 +58,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             ControlBindings.AddBinding
             (
                 _eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
-                vm.ParentViewModel, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter)
+                ((EventViewModel)vm.ParentViewModel), x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter)
             );
 
-            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, vm.ParentViewModel.SelectEventTypeCommand);
+            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, ((EventViewModel)vm.ParentViewModel).SelectEventTypeCommand);
 
             ControlBindings.AddBinding
             (

@@ -52,11 +52,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // Тип
             // ---------------------------------------------------------------
 
-            ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, model.ParentViewModel, x => x.EventType,
+            ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, ((EventViewModel)model.ParentViewModel), x => x.EventType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             // The event type and its selection command belong to the parent view model, not to
             // this detail model.
-            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, model.ParentViewModel.SelectEventTypeCommand);
+            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, ((EventViewModel)model.ParentViewModel).SelectEventTypeCommand);
 
             // ---------------------------------------------------------------
             // Название

@@ -135,7 +135,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 				// The operator list depends on the value type; if the current operator is no
 				// longer offered, the first one is taken, and that setter updates the parameter
 				// fields.
-				Helpers.Reset(Operators, GetOperators(value));
+				Csc.Infrastructure.Bindings.Helpers.Reset(Operators, GetOperators(value));
 				if (!Operators.Contains(Operator))
 				{
 					Operator = Operators.FirstOrDefault();

@@ -11,14 +11,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
-using Csc.Resources.Globals;
-using Csc.Resources.Helpers;
-using Garvanex.Shell.Code;
-using Garvanex.Shell.Code.Controls;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Helpers.CommonControls;
-using Garvanex.Shell.RemoteApi.CentralServerClient;
-using Garvanex.Shell.Views.Controls;
 using CentralServer;
 using Garvanex.Controls.Grids.CustomGrid;
 

@@ -25,11 +25,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // Event type.
             ControlBindings.AddBinding(
                 _eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue,
-                viewModel.ParentViewModel, x => x.EventType,
+                ((EventViewModel)viewModel.ParentViewModel), x => x.EventType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
             ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton,
-                viewModel.ParentViewModel.SelectEventTypeCommand);
+                ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
 
             // Title.
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);

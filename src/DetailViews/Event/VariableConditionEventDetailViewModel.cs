@@ -128,7 +128,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
 				// List change events are held back while the list is rebuilt, so bound controls
 				// see one update instead of a clear and many adds.
-				using (Helpers.SuspendListChangedEvents(Operators, true))
+				using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents(Operators, true))
 				{
 					Operators.Clear();
 					foreach (ConditionData.ConditionOperators op in operators)

@@ -32,8 +32,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // The event type lives on the parent view model, which also owns the command that
             // selects it.
-            ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, vm.ParentViewModel, x => x.EventType, x => Utililities.Conversion.FormatWith(x, Globals.Formatters.EnumDisplayNameFormatter));
-            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, vm.ParentViewModel.SelectEventTypeCommand);
+            ControlBindings.AddBinding(_eventType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, ((EventViewModel)vm.ParentViewModel), x => x.EventType, x => Csc.Infrastructure.Utililities.Conversion.FormatWith(x, Globals.Formatters.EnumDisplayNameFormatter));
+            ControlBindings.AddCommandBinding(_eventType.CscIconTextEditButton.SimpleButton, ((EventViewModel)vm.ParentViewModel).SelectEventTypeCommand);
             #endregion
 
             #region Title Binding
@@ -45,7 +45,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             #region Source Binding
 
             // A SourceId of 0 means no source: the box shows None and no icon.
-            ControlBindings.AddOneWayBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.SourceId, x => x == 0 ? Resources.None : Utililities.Conversion.FormatWith(x, Globals.Formatters.ResourceDisplayNameFormatter));
+            ControlBindings.AddOneWayBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.EditValue, vm, x => x.SourceId, x => x == 0 ? Resources.None : Csc.Infrastructure.Utililities.Conversion.FormatWith(x, Globals.Formatters.ResourceDisplayNameFormatter));
             ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.CscIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.SourceId, x => x != 0 ? ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)) : null);
             ControlBindings.AddCommandBinding(_source.CscIconTextEditButton.SimpleButton, vm.ChangeSourceCommand);
             ControlBindings.AddCommandBinding(_reload, vm.LoadServerDataCommand);

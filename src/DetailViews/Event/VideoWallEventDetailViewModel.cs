@@ -5,7 +5,6 @@ using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
 using CentralServer;
-using Csc.Migration;
 using Csc.Data;
 using Csc.Data.Localization;
 

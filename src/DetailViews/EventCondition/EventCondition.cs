@@ -177,7 +177,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventCondition
             _serverEdit.EditMaximumSize = new System.Drawing.Size(380, 0);
             _serverEdit.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
             _serverEdit.IconTextEditProperties.Image = null;
-            _serverEdit.IconTextEditProperties.ImageHorizontalAlignment = CustomIconTextEdit.ImageHorizontalAlignment.Left;
+            _serverEdit.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
             _serverEdit.IconTextEditProperties.ReadOnly = true;
             _serverEdit.IsButtonVisible = true;
             _serverEdit.Name = "_serverEdit";

@@ -1,9 +1,8 @@
+using Csc.Data;
+using Csc.Views;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Helpers;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Bindings;
-using Csc.Views;
-using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
 {

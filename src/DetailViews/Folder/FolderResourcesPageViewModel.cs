@@ -6,7 +6,6 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Csc.Views.ObjectViews;
 using Garvanex.Shell.Views.TableViews;
 using CentralServer;
 

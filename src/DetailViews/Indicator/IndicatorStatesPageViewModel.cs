@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Csc.D2D.Collections;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;

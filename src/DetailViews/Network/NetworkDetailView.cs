@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Network
 	/// Detail page for a network's title, local address with mask, and optional public address or
 	/// host.
 	/// </summary>
-	public class NetworkDetailView : DetailView
+	public class NetworkDetailView : Csc.Views.DetailView
 	{
 		#region Private Members
 

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CentralServer.Data.Shell;
-using CentralServer.Data.Shell.Trigger;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.UserControls.Grids;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Properties;

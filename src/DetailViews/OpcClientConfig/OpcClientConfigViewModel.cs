@@ -6,7 +6,6 @@ using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common;
 using S = Garvanex.Shell.Properties.Resources;
 using CentralServer;
-using CentralServer.Data;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig

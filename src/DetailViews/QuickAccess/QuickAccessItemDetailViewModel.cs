@@ -6,10 +6,8 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Localization;
-using Csc.Infrastructure.Search;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services.Security;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.QuickAccess

@@ -1,8 +1,6 @@
 using System.Linq.Expressions;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.Framework;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModelInfos;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 {

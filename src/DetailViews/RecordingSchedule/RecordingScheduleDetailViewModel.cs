@@ -9,9 +9,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
     using Csc.Infrastructure;
     using Csc.Infrastructure.Bindings;
     using Csc.Infrastructure.Bindings.Commands;
-    using Csc.Infrastructure.Plugins;
     using Csc.Infrastructure.Utililities;
-    using Csc.Services.Common;
     using Garvanex.Shell.Properties;
     using Garvanex.Shell.Views.Common;
     using Csc.Views;

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
                                           c.NewTextColumn<RecordingScheduleGridItem, int>(Properties.Resources.RecordingScheduleDetailView_DayColumn_Caption, 100, x => x.DayId).FormatWith(Globals.Formatters.DayFormatter)
                                               .Do(x => x.GridColumn.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending))
                 .AddColumn(c => c.NewTextColumn<RecordingScheduleGridItem, DateTime>(Properties.Resources.RecordingScheduleDetailView_TimeColumn_Caption, 100, x => x.Time).FormatWith(Globals.Formatters.ShortTimeFormatter))
-                .AddColumn(c => c.NewTextColumn<RecordingScheduleGridItem, int>(Properties.Resources.RecordingScheduleDetailView_ProfileIdColumn_Caption, 200, x => x.ProfileId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter).CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer, DevExpress.XtraGrid.ColumnSortMode.DisplayText))
+                .AddColumn(c => c.NewTextColumn<RecordingScheduleGridItem, int>(Properties.Resources.RecordingScheduleDetailView_ProfileIdColumn_Caption, 200, x => x.ProfileId).FormatWith(Globals.Formatters.ResourceDisplayNameFormatter).CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer, DevExpress.XtraGrid.ColumnSortMode.DisplayText))
                 .AddColumn(c => c.NewFillerColumn(0, "_dummy"))
                 .SetDefaultRowVisibility();
 

@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
             this._recipientId.EditMaximumSize = new System.Drawing.Size(380, 0);
             this._recipientId.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
             this._recipientId.IconTextEditProperties.Image = null;
-            this._recipientId.IconTextEditProperties.ImageHorizontalAlignment = CustomIconTextEdit.ImageHorizontalAlignment.Left;
+            this._recipientId.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
             this._recipientId.IconTextEditProperties.ReadOnly = true;
             this._recipientId.IsButtonVisible = true;
             this._recipientId.Name = "_recipientId";
@@ -92,7 +92,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
             this._resourceId.EditMaximumSize = new System.Drawing.Size(380, 0);
             this._resourceId.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
             this._resourceId.IconTextEditProperties.Image = null;
-            this._resourceId.IconTextEditProperties.ImageHorizontalAlignment = CustomIconTextEdit.ImageHorizontalAlignment.Left;
+            this._resourceId.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
             this._resourceId.IconTextEditProperties.ReadOnly = true;
             this._resourceId.IsButtonVisible = true;
             this._resourceId.Name = "_resourceId";

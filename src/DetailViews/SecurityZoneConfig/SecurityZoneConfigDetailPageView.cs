@@ -5,7 +5,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Helpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 

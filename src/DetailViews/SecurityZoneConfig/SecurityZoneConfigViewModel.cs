@@ -1,5 +1,4 @@
 using CentralServer;
-using CentralServer.Errors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Infrastructure.Annotations;

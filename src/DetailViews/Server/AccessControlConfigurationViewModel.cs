@@ -3,7 +3,6 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration;
-using Csc.Viii.Serialization;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

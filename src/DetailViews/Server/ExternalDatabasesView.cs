@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Garvanex.Controls.Editors.CustomTextEdit;
 using Garvanex.Controls.Helpers;
 using Csc.Data;
-using Csc.Infrastructure.Controls;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;

@@ -1,5 +1,4 @@
 using System;
-using Garvanex.Controls.Dialogs;
 using Csc.Data;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Bindings;
@@ -8,7 +7,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Csc.Views;
-using Csc.Windows;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Server {

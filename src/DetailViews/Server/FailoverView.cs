@@ -1,6 +1,5 @@
 using System;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.Bindings;
 using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers;
 using Csc.Views;

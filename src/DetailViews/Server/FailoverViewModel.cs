@@ -6,10 +6,8 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Consts;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Session;
 using Garvanex.Shell.Views.Common;
 using ICSObject = CentralServer.ICSObject;
 

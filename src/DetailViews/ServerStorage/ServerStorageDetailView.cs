@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.ServerStorage
 	/// <summary>
 	/// Detail page for a server storage's title.
 	/// </summary>
-	public class ServerStorageDetailView : DetailView
+	public class ServerStorageDetailView : Csc.Views.DetailView
 	{
 		#region Private Members
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.Dialogs;
 using CentralServer;
 using Garvanex.Shell.Views;
 using Csc.Views;

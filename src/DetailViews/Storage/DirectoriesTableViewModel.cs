@@ -34,7 +34,7 @@ public class DirectoriesTableViewModel : ChangeableViewModel, ISearchable, ISele
     // Warns when the security settings require storage directory encryption and this directory's
     // cipher is None. If the settings or their items are null, the rule passes.
     _validator.AddRule(x => x.Path,
-      x => !(Globals.CurrentCyberSecuritySettings?.Items?.Contains(CyberSecurityId.StorageDirectoryEncryption) ?? false) || x.Directory.EncryptionCipher != StorageEncryptionCipher.None,
+      x => !(Globals.CurrentCyberSecuritySettings?.Items?.Contains(CyberSecurityId.StorageDirectoryEncryption) ?? false) || x.Directory.EncryptionCipher != EncryptionCipher.None,
       x => Resources.CyberSecurity_ServerStorageEncryption_Message2,
       ValidationSeverity.Warning);
 

@@ -422,7 +422,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage {
                 }
                 // When no disk is known, the only mode offered is WriteToNewFile, and the
                 // WritingMode rule checks against this list.
-                Helpers.Reset(WritingModes, _currentRecordingDiskInfo?.WritingModes ?? new List<StorageDirectoryWritingMode> { StorageDirectoryWritingMode.WriteToNewFile });
+                Csc.Infrastructure.Bindings.Helpers.Reset(WritingModes, _currentRecordingDiskInfo?.WritingModes ?? new List<StorageDirectoryWritingMode> { StorageDirectoryWritingMode.WriteToNewFile });
             } finally {
                 IsReading = false;
                 // Change tracking is reset after all fields are loaded, so loading does not count

@@ -61,8 +61,8 @@ namespace Garvanex.Shell.Views.DetailViews.SubjectLpr
             // 
             // _color
             // 
-            this._color.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Solid;
-            this._color.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Changed;
+            this._color.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Solid;
+            this._color.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Changed;
             resources.ApplyResources(this._color, "_color");
             this._color.Name = "_color";
             this._color.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {

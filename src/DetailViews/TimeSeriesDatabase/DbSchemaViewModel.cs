@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
         public static void Load(ItemsTable itemsTable, DbSchema schema, string tableName = null,
                                 bool mapping = true, bool hidden = false)
         {
-            using (Helpers.SuspendListChangedEvents<Item>(itemsTable.Items, true))
+            using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents<Item>(itemsTable.Items, true))
             {
                 if (schema.Tables != null)
                 {
@@ -215,7 +215,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
         /// </summary>
         public void Load(DbSchema schema)
         {
-            using (Helpers.SuspendListChangedEvents<Item>(ItemsTable.Items, true))
+            using (Csc.Infrastructure.Bindings.Helpers.SuspendListChangedEvents<Item>(ItemsTable.Items, true))
             {
                 ItemsTable.Items.Clear();
                 if (schema.Tables != null)
@@ -461,7 +461,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
                 case ListChangedType.Reset:
                     {
                         var tables = ItemsTable.Items.Select(x => x.Object).OfType<DbTableViewModel>();
-                        Helpers.Reset(Tables, tables);
+                        Csc.Infrastructure.Bindings.Helpers.Reset(Tables, tables);
                     }
                     break;
                 case ListChangedType.ItemAdded:

@@ -1,4 +1,3 @@
-using Csc.Collections;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;

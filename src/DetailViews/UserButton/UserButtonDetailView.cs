@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
 	/// <summary>
 	/// Detail page for a user button's title and icon.
 	/// </summary>
-	public class UserButtonDetailView : DetailView
+	public class UserButtonDetailView : Csc.Views.DetailView
 	{
 		#region Private Members
 

@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 using System.Windows.Forms;
-using Garvanex.Controls.Base;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Grids.CustomGrid;
@@ -123,7 +122,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserCalendar
 			this._add.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.PrimaryButton;
 			this._add.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ActionButton;
 			resources.ApplyResources(this._add, "_add");
-			this._add.Image = global::Garvanex.Shell.Views.DetailViews.UserCalendar.Images.icon_16_add;
+			this._add.Image = global::Garvanex.Shell.Images.icon_16_add;
 			this._add.ImageLocation = DevExpress.XtraEditors.ImageLocation.TopCenter;
 			this._add.Name = "_add";
 			// 

@@ -1,6 +1,5 @@
 using CentralServer;
 using Garvanex.Controls.Grids.CustomGrid;
-using Csc.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Validation;

@@ -1,6 +1,5 @@
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Mvvm;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using DevExpress.XtraEditors.Repository;

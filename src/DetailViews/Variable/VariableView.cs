@@ -1,10 +1,7 @@
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Logging;
-using Csc.Infrastructure.Mvvm;
-using Garvanex.Shell.Classes;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.Base;
 using Csc.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Variable

@@ -7,7 +7,6 @@ using System.Linq;
 using Csc.Infrastructure.Bindings;
 using CentralServer;
 using Csc.D2D.VideoWall;
-using CentralServer.Messaging;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;

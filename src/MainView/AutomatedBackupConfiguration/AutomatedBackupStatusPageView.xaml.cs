@@ -11,9 +11,9 @@ namespace Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration
         public AutomatedBackupStatusPageViewModel(AutomatedBackupConfigurationViewModel parent)
         {
             Parent = parent;
-            RegisterProperty(x => x.LastTime);
-            RegisterProperty(x => x.NextTime);
-            RegisterProperty(x => x.LastError);
+            RegisterProperty(() => LastTime);
+            RegisterProperty(() => NextTime);
+            RegisterProperty(() => LastError);
         }
 
         public AutomatedBackupConfigurationViewModel Parent { get; private set; }

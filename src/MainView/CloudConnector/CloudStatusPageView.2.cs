@@ -7,7 +7,6 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 	using Csc.Infrastructure.Tools;
 	using Garvanex.Shell.Helpers;
 	using Garvanex.Shell.Views.DetailViews;
-	using Garvanex.Shell.Views.MultiView;
 	using System;
 	using System.ComponentModel;
 	using System.Linq;

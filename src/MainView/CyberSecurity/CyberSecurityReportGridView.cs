@@ -2,6 +2,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 {
 	using Garvanex.Controls.Grids.CustomGrid;
 	using Garvanex.Controls.Grids.Helpers;
+	using Garvanex.Controls;
 	using static Garvanex.Controls.UiGlobals;
 	using Garvanex.Shell.Views.TableViews;
 	using DevExpress.Utils;
@@ -21,7 +22,7 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 			// SourceType, so rows cluster by object type rather than by image.
 			TableExtensions.AddImageTypeColumn
 			(
-				GridViewBinder.AddColumn(c => c.NewFillerColumn(Order: 0, Name: "_dummy").Do(x =>
+				GridViewBinder.AddColumn(c => c.NewFillerColumn(0, "_dummy").Do(x =>
 				{
 					x.GridColumn.OptionsColumn.Printable = DefaultBoolean.False;
 				})),
@@ -32,9 +33,9 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 
 				c.NewTextColumn
 				(
-					Name: "Source",
-					Width: 200,
-					property: x => x.Source
+					"Source",
+					200,
+					x => x.Source
 				)
 				.AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
 				.CompareWith(UiGlobals.Comparers.DefaultStringComparer)
@@ -42,9 +43,9 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
 			.AddColumn(c =>
 				c.NewTextColumn
 				(
-					Name: "Problem",
-					Width: 200,
-					property: x => x.Problem
+					"Problem",
+					200,
+					x => x.Problem
 				)
 				.CompareWith(UiGlobals.Comparers.DefaultStringComparer)
 				);

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using CentralServer;
 using Csc.Data;
 using Csc.Data.CyberSecurity;
-using Csc.EventViewer.Events;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Tools;

@@ -1,6 +1,5 @@
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Types;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Csc.Views;
@@ -19,7 +18,7 @@ namespace Garvanex.Shell.Views.MainView.Settings
 
             ResetMonitoringWarningsCommand = new HardCommand(ExecuteResetMonitoringWarningsCommand);
             
-            AddValidationRule(() => AutoRefreshInterval, x => x, x => x.AutoRefreshInterval.IsInRange(0, 3600),
+            AddValidationRule(() => AutoRefreshInterval, () => this, x => x.AutoRefreshInterval.IsInRange(0, 3600),
                               x => string.Format(Resources.GenericValidation_FieldMustBeInRange_ErrorFormat, 0, 3600));
         }
 

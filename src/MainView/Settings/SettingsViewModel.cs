@@ -2,7 +2,6 @@ using Garvanex.Controls.NavBar;
 using Csc.Views;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Csc.Infrastructure.Events;
 using Garvanex.Controls;
 using System.ComponentModel;
 using Garvanex.Shell.Views.TableViews;

@@ -282,7 +282,7 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
                 // Built from the product version parts, not the file version parts.
                 version = new Version(fileVersionInfo.ProductMajorPart, fileVersionInfo.ProductMinorPart, fileVersionInfo.ProductBuildPart, fileVersionInfo.ProductPrivatePart);
 
-                if (Misc.NewVersion(serverVersion, 3) > Misc.NewVersion(version, 3))
+                if (Csc.Infrastructure.Utililities.VersionExtensions.NewVersion(serverVersion, 3) > Csc.Infrastructure.Utililities.VersionExtensions.NewVersion(version, 3))
                 {
                     DialogResult result = DialogUtils.ShowQuestion(string.Format(Resources.FileLocationsPageViewModel_ExecuteSelectFileCommand_InstalltionVersionIsLessThanExpected, fileVersionInfo.ProductVersion, serverVersion), true);
 

@@ -3,7 +3,6 @@
 using System;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Bindings.Commands.Generic;
-using Garvanex.Shell.Views.SystemUpgrade.MainView;
 using Csc.Views.Grids;
 using CentralServer;
 using System.ComponentModel;

@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.TableViews.Temp
 
         /// <summary>
         /// An object changed by the deletion is affected; one deleted with it is deletable unless
-        /// it is a system object or the user may not edit objects of its type.
+        /// it is a system object.
         /// </summary>
         private static DependencyItemStatus GetInitialStatus(ObjectResult.Dependency dependency, ICSObject csObject)
         {
@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.TableViews.Temp
                 return DependencyItemStatus.Affected;
             }
 
-            if (csObject != null && (csObject.IsSystemObject || !Globals.GetCsObjectEditRestriction(csObject.ObjectType).CheckAccess()))
+            if (csObject != null && csObject.IsSystemObject)
             {
                 return DependencyItemStatus.Blocker;
             }

@@ -14,13 +14,13 @@ namespace Csc.Views.Grids
     /// </summary>
     public class TableView : CscXtraView
     {
-        protected CscViewHeaderControl _header;
+        protected CscTableHeaderControl _header;
         protected CscGridControl _grid;
         protected CscGridView _gridView;
 
         public TableView()
         {
-            _header = new CscViewHeaderControl { Name = "_header", Dock = DockStyle.Top };
+            _header = new CscTableHeaderControl { Name = "_header", Dock = DockStyle.Top };
             _grid = new CscGridControl { Name = "_grid", Dock = DockStyle.Fill };
             _gridView = new CscGridView { Name = "_gridView" };
 
@@ -42,6 +42,14 @@ namespace Csc.Views.Grids
         protected GridViewBinder GridViewBinder => _gridView.GridViewBinder;
 
         protected GridViewHandler GridViewHandler => _gridView.GridViewHandler;
+
+        /// <summary>
+        /// Shows only the rows that match the search text.
+        /// </summary>
+        public void Search(string criteria)
+        {
+            GridViewBinder.SetSearchString(criteria);
+        }
 
         protected override void BindViewModel()
         {

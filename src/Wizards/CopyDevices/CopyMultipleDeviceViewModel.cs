@@ -3,7 +3,6 @@ using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Controls.Grids;
 using Csc.Infrastructure.Validation;
 using Csc.Infrastructure.Validation.Generic;
 using Garvanex.Shell.Helpers;
@@ -118,8 +117,8 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                         new ChannelsGridViewModel(this)               
             };
 
-            OkCommand = new RelayCommand(ExecuteOkCommand, CanExecuteOkCommand);
-            CancelCommand = new RelayCommand(ExecuteCancelCommand, CanExecuteCancelCommand);
+            OkCommand = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand);
+            CancelCommand = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand);
 
             _deviceGridItems.ListChanged += _devices_ListChanged;
             _chanellGridItems.ListChanged += _channels_ListChanged;

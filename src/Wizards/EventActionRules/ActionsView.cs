@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Controls.Grids.Helpers.Bindings;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using static Garvanex.Controls.UiGlobals;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garvanex.Controls.Common.Shell;
 using Garvanex.Shell;
 using Csc.Data;
 using Csc.Infrastructure;

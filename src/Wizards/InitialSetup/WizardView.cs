@@ -1,12 +1,9 @@
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Langauge;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.UiStyleConroller;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.Messages;
 using Csc.Infrastructure.Utililities.Controls;
 using System;
 using System.Drawing;

@@ -7,6 +7,7 @@ using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Wizards.ServerAutoDiscovery.Grids;
 using Csc.Views.Grids;

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace DevExpress.Utils
 {
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         public ImageCollection()
         {
@@ -40,5 +40,13 @@ namespace DevExpress.Utils
         public int AddImage(Image image, string key) => Images.Add(image, key);
 
         public void Clear() => Images.Clear();
+    
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

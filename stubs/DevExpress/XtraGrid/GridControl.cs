@@ -128,6 +128,9 @@ namespace DevExpress.XtraGrid
 
         public bool UseEmbeddedNavigator { get; set; }
 
+        /// <summary>The record navigator shown under the grid when UseEmbeddedNavigator is set; it carries its layout.</summary>
+        public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
+
         /// <summary>Whether a data refresh keeps the focused and selected rows (the views keep them unless this is False).</summary>
         public DevExpress.Utils.DefaultBoolean AllowRestoreSelectionAndFocusedRow { get; set; }
 

@@ -1112,7 +1112,7 @@ namespace DevExpress.XtraTreeList
             InnerGrid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             InnerGrid.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
             InnerGrid.BorderStyle = _borderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
-            if (Appearance.Empty.Options.UseBackColor)
+            if (Appearance.Empty.Options.UseBackColor && !Appearance.Empty.BackColor.IsEmpty)
             {
                 InnerGrid.BackgroundColor = Appearance.Empty.BackColor;
             }

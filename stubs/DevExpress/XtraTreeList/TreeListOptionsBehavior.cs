@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XtraTreeList TreeListOptionsBehavior: behaviour settings of a tree list (editing, recursive checking, expanding, scrolling).
 using System;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraTreeList
 {
@@ -32,7 +33,7 @@ namespace DevExpress.XtraTreeList
 
         public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
 
-        public bool AllowPixelScrolling { get; set; }
+        public DefaultBoolean AllowPixelScrolling { get; set; }
 
         public bool AutoNodeHeight { get; set; } = true;
 

@@ -1,6 +1,7 @@
 // Stand-in for the cloud connector client a console uses to reach servers through the cloud. A client token is
 // base64 text of UTF-8 JSON naming the token ({"Name": "...", "Key": "..."}); the client reads and checks it locally.
 using System;
+using System.Collections.Generic;
 using System.Text;
 using Newtonsoft.Json.Linq;
 
@@ -27,6 +28,20 @@ namespace CloudConnectorClient
         public static bool ValidateToken(string token)
         {
             return ReadName(token) != null;
+        }
+
+        /// <summary>
+        /// The servers registered for the client token; the stand-in reaches no cloud service, so this always fails
+        /// with CloudServiceUnreachableException.
+        /// </summary>
+        public List<ServerData> GetServers()
+        {
+            if (ClientToken == null)
+            {
+                throw new InvalidOperationException("No client token is set.");
+            }
+
+            throw new CloudConnectorAdministration.CloudServiceUnreachableException(null);
         }
 
         private static string ReadName(string token)

@@ -6,7 +6,7 @@ namespace CloudConnectorAdministration
     public class CloudServiceUnreachableException : Exception
     {
         public CloudServiceUnreachableException(Uri cloudUri)
-            : base($"The cloud service at {cloudUri} cannot be reached.")
+            : base(cloudUri == null ? "The cloud service cannot be reached." : $"The cloud service at {cloudUri} cannot be reached.")
         {
             CloudUri = cloudUri;
         }

@@ -6,7 +6,9 @@ namespace CloudConnectorAdministration
 {
     public interface IAuthenticationSession
     {
-        AuthenticationProviderType Provider { get; }
+        AuthenticationProviderType AuthenticationProvider { get; }
+
+        string Email { get; }
         string AccessToken { get; }
     }
 }

@@ -6,7 +6,7 @@ namespace VMSManagedDatabases.Serialization
 {
     public class CommandResponse
     {
-        public int Result { get; set; }
+        public CommandResult Result { get; set; }
         public string Message { get; set; }
         public string Log { get; set; }
         public Dictionary<string, object> Data { get; set; }

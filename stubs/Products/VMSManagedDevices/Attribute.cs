@@ -8,5 +8,8 @@ namespace VMSManagedDevices.Serialization.Data
     {
         public string Name { get; set; }
         public string XPath { get; set; }
+        public string Statement { get; set; }
+        public bool IsRegExp { get; set; }
+        public bool IsCaseSensitive { get; set; }
     }
 }

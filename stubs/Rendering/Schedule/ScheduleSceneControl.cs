@@ -21,7 +21,7 @@ namespace Csc.D2D2.Schedule
 
         public event EventHandler DataUpdated;
 
-        public event CancelEventHandler SelectionStart;
+        public event EventHandler<CancelEventArgs> SelectionStart;
 
         /// <summary>
         /// Tells listeners that the schedule's data changed.

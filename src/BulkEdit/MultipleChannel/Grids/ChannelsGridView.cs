@@ -13,6 +13,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Grids
 	using static Garvanex.Controls.UserControls.CscViewHeaderControl;
 	using Csc.Infrastructure.Bindings;
 	using Csc.Infrastructure.Utililities;
+	using Csc.Data;
 	using Csc.Views.Grids;
 	using Garvanex.Shell.Views.TableViews;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Garvanex.Controls.Common;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Csc.Infrastructure.Bindings;
-using Garvanex.Shell.Bindings;
 using Csc.Views.Grids;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Repository;

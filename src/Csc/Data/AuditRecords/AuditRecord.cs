@@ -42,5 +42,26 @@ namespace Csc.Data.AuditRecords
         /// The result code of what the entry reports; 0 for success.
         /// </summary>
         public int Result { get; set; }
+
+        /// <summary>
+        /// The kind of the object the entry is about (a CentralServer.CSObjectTypes value); 0 for none.
+        /// </summary>
+        public int ObjectType { get; set; }
+
+        /// <summary>
+        /// The id of the object the entry is about; 0 for none.
+        /// </summary>
+        public int ObjectId { get; set; }
+
+        /// <summary>
+        /// The object's title when the entry was written.
+        /// </summary>
+        public string ObjectTitle { get; set; }
+
+        /// <summary>
+        /// What went wrong, for an entry that reports a problem; entries the console itself
+        /// reports start with "[Client".
+        /// </summary>
+        public string ProblemText { get; set; }
     }
 }

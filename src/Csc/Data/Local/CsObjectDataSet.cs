@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using CentralServer;
 using Action = CentralServer.Action;
@@ -73,6 +74,32 @@ namespace Csc.Data.Local
         }
 
         /// <summary>
+        /// The collection that takes rows of objects of the kind: the kind's own collection, else
+        /// <see cref="Resources"/> for any other kind of resource.
+        /// </summary>
+        public IRowCollection GetCollection(CSObjectTypes objectType)
+        {
+            var type = objectType.GetObjectType();
+            if (type != null)
+            {
+                for (var current = type; current != null; current = current.BaseType)
+                {
+                    if (current != typeof(Resource) && _collections.TryGetValue(current, out var collection))
+                    {
+                        return collection;
+                    }
+                }
+
+                if (typeof(IResource).IsAssignableFrom(type))
+                {
+                    return _collections[typeof(Resource)];
+                }
+            }
+
+            throw new KeyNotFoundException("The data set has no collection of " + objectType + ".");
+        }
+
+        /// <summary>
         /// A new row around the object, of the row type of the collection for the object's type.
         /// </summary>
         public ICsObjectRow GetNewRow(ICSObject csObject)
@@ -85,6 +112,24 @@ namespace Csc.Data.Local
             return (ICsObjectRow)Activator.CreateInstance(typeof(CsObjectRow<>).MakeGenericType(csObject.GetType()), csObject);
         }
 
+        private void MirrorIntoResources(NotifyCollectionChangedEventArgs e)
+        {
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                return;
+            }
+
+            foreach (ICsObjectRow row in e.OldItems ?? new ICsObjectRow[0])
+            {
+                Resources.Remove((ICsObjectRow<IResource>)row);
+            }
+
+            foreach (ICsObjectRow row in e.NewItems ?? new ICsObjectRow[0])
+            {
+                Resources.Add((ICsObjectRow<IResource>)row);
+            }
+        }
+
         private RowCollection<ICsObjectRow<T>> Register<T>() where T : ICSObject
         {
             return Register<T, T>();
@@ -94,6 +139,12 @@ namespace Csc.Data.Local
         {
             var collection = new RowCollection<ICsObjectRow<TRow>>();
             _collections[typeof(T)] = collection;
+            if (typeof(T) != typeof(Resource) && typeof(IResource).IsAssignableFrom(typeof(T)))
+            {
+                // rows of a kind of resource are in Resources too
+                collection.CollectionChanged += (sender, e) => MirrorIntoResources(e);
+            }
+
             return collection;
         }
     }

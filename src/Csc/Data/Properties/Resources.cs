@@ -7,7 +7,25 @@ namespace Csc.Data.Properties
     {
         public static string AccessControlItem => "Access control item";
 
+        public static string AuditEventGroups_Configuration => "Configuration";
+
         public static string AuditEventGroups_ServerSecurity => "Server security";
+
+        public static string AuditEventGroups_ServerStatus => "Server status";
+
+        public static string AuditEventGroups_Sessions => "Sessions";
+
+        public static string AuditEventGroups_Users => "Users";
+
+        public static string AuditRecordFieldType_ObjectId => "Object";
+
+        public static string AuditRecordFieldType_ObjectTitle => "Title";
+
+        public static string AuditRecordFieldType_ObjectType => "Object type";
+
+        public static string AuditRecordFieldType_ProblemText => "Problem";
+
+        public static string AuditRecords_NoExternalDatabase => "The server has no external audit database.";
 
         public static string Column_Type => "Type";
 

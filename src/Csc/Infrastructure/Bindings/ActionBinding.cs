@@ -44,7 +44,8 @@ namespace Csc.Infrastructure.Bindings
 
         private void Source_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _propertyName)
+            // Without a property name every change counts.
+            if (_propertyName == null || string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _propertyName)
             {
                 UpdateTarget();
             }

@@ -30,6 +30,7 @@ namespace Csc.Infrastructure.Bindings
         private readonly List<Action> _resetChangesDelegates = new List<Action>();
         private readonly bool _autoInitialize = true;
         private bool _initialized;
+        private int _initializerCount;
         private bool _isChanged;
         private bool _detecting;
 
@@ -80,11 +81,35 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// True while an <see cref="Initializer"/> of this view model is alive: its values are
+        /// being loaded, so changes are not detected and the state is not updated.
+        /// </summary>
+        [NotifyPropertyChanged(false)]
+        public bool IsInitializing => _initializerCount > 0;
+
+        internal void BeginInitialize()
+        {
+            _initializerCount++;
+            SuspendUpdates();
+        }
+
+        internal void EndInitialize()
+        {
+            if (_initializerCount == 0)
+            {
+                return;
+            }
+
+            _initializerCount--;
+            ResumeUpdates();
+        }
+
+        /// <summary>
         /// Compares the tracked values with their original values and updates IsChanged.
         /// </summary>
         public virtual void DetectChanges()
         {
-            if (_detecting)
+            if (_detecting || IsInitializing)
             {
                 return;
             }
@@ -116,7 +141,7 @@ namespace Csc.Infrastructure.Bindings
                 var changed = _changedProperties.Count > 0;
                 foreach (var subModel in GetSubModels().OfType<IChangeable>())
                 {
-                    subModel.DetectChanges();
+                    (subModel as ChangeableViewModel)?.DetectChanges();
                     changed |= subModel.IsChanged;
                 }
 
@@ -158,6 +183,36 @@ namespace Csc.Infrastructure.Bindings
             OnReset();
             IsChanged = false;
             ChangesReset?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Whether the view model has changes (same as IsChanged).
+        /// </summary>
+        public bool GetHasChanges()
+        {
+            return IsChanged;
+        }
+
+        /// <summary>
+        /// Whether the part named <paramref name="category"/> has changes: the sub-model registered
+        /// under that name (see RegisterSubModel); no name means the whole view model.
+        /// </summary>
+        public bool GetHasChanges(string category)
+        {
+            if (string.IsNullOrEmpty(category))
+            {
+                return IsChanged;
+            }
+
+            return Children.Any(x => x.Key == category && x.Value is IChangeable changeable && changeable.IsChanged);
+        }
+
+        /// <summary>
+        /// True when the tracked property differs from its original value.
+        /// </summary>
+        public bool IsPropertyChanged<T>(Expression<Func<T>> property)
+        {
+            return IsPropertyChanged(ReflectionHelpers.GetPropertyName(property));
         }
 
         /// <summary>
@@ -442,7 +497,7 @@ namespace Csc.Infrastructure.Bindings
                 var current = _getter(owner);
                 if (current is IChangeable changeable && !ReferenceEquals(changeable, owner) && ReferenceEquals(current, snapshot.Value))
                 {
-                    changeable.DetectChanges();
+                    (changeable as ChangeableViewModel)?.DetectChanges();
                     return changeable.IsChanged;
                 }
 

@@ -16,7 +16,7 @@ namespace Csc.Infrastructure.Bindings
     /// UpdateState refreshes its commands (CanExecuteChanged of every ICommand property), announces
     /// the registered dependent properties and raises StateChanged.
     /// </summary>
-    public class CommandViewModel : ICommandViewModel, IViewModel, IDisposable, ISupportUpdate
+    public class CommandViewModel : ViewModel, ICommandViewModel, IViewModel, IDisposable, ISupportUpdate
     {
         private static readonly ConcurrentDictionary<Type, PropertyInfo[]> CommandProperties = new ConcurrentDictionary<Type, PropertyInfo[]>();
         private static readonly ConcurrentDictionary<Type, PropertyInfo[]> NotifyingProperties = new ConcurrentDictionary<Type, PropertyInfo[]>();
@@ -29,8 +29,6 @@ namespace Csc.Infrastructure.Bindings
             RaiseEmptyPropertyChanged = true;
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
         public event EventHandler StateChanged;
 
         /// <summary>
@@ -38,6 +36,11 @@ namespace Csc.Infrastructure.Bindings
         /// handlers can bring dependent state up to date.
         /// </summary>
         public event EventHandler Updating;
+
+        /// <summary>
+        /// Raised at the end of UpdateState, after the commands and properties were announced.
+        /// </summary>
+        public event EventHandler Updating2;
 
         /// <summary>
         /// When true (the default), UpdateState also raises PropertyChanged with an empty name, so
@@ -76,6 +79,7 @@ namespace Csc.Infrastructure.Bindings
             }
 
             OnStateChanged();
+            Updating2?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -179,6 +183,34 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Registers the property named by <paramref name="property"/> (whose parameter is not
+        /// used) and, with <paramref name="notifyNow"/>, announces it at once.
+        /// </summary>
+        protected void RegisterProperty<T>(Expression<Func<object, T>> property, bool notifyNow)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            AddRegisteredProperty(name);
+            if (notifyNow)
+            {
+                OnPropertyChanged(name);
+            }
+        }
+
+        /// <summary>
+        /// Registers the property (see above) and, with <paramref name="notifyNow"/>, announces it
+        /// at once.
+        /// </summary>
+        protected void RegisterProperty<TViewModel, T>(Expression<Func<TViewModel, T>> property, bool notifyNow)
+        {
+            var name = ReflectionHelpers.GetPropertyName(property);
+            AddRegisteredProperty(name);
+            if (notifyNow)
+            {
+                OnPropertyChanged(name);
+            }
+        }
+
+        /// <summary>
         /// Sets the field and announces the property when the value differs; true when it did.
         /// </summary>
         protected bool SetField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
@@ -207,7 +239,36 @@ namespace Csc.Infrastructure.Bindings
             return true;
         }
 
-        protected bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        /// <summary>
+        /// Sets a value kept elsewhere (read by <paramref name="getter"/>, written by
+        /// <paramref name="setter"/>) when it differs, announces the property and updates the
+        /// state; true when it changed.
+        /// </summary>
+        protected bool SetProperty2<T>(Func<T> getter, Action<T> setter, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(getter(), value))
+            {
+                return false;
+            }
+
+            setter(value);
+            OnPropertyChanged(propertyName);
+            UpdateState();
+            return true;
+        }
+
+        /// <summary>
+        /// The same as the SetProperty2 of a value kept elsewhere.
+        /// </summary>
+        protected bool SetProperty<T>(Func<T> getter, Action<T> setter, T value, [CallerMemberName] string propertyName = null)
+        {
+            return SetProperty2(getter, setter, value, propertyName);
+        }
+
+        /// <summary>
+        /// SetField2: sets the field, announces the property and updates the state.
+        /// </summary>
+        protected new bool SetProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             return SetField2(ref field, value, propertyName);
         }
@@ -215,11 +276,6 @@ namespace Csc.Infrastructure.Bindings
         protected bool SetProperty2<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             return SetField2(ref field, value, propertyName);
-        }
-
-        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         protected void OnPropertyChanged<T>(Expression<Func<T>> property)

@@ -99,9 +99,9 @@ namespace Csc.Infrastructure.Bindings
         /// <summary>
         /// Binds a clickable control to a command, run with parameter.
         /// </summary>
-        public CommandBinding AddCommandBinding(object control, ICommand command, BindingOptions options = BindingOptions.Default, object parameter = null)
+        public CommandBinding AddCommandBinding(object control, ICommand command, BindingOptions options = BindingOptions.Default, object param = null)
         {
-            return Add(new CommandBinding(control, command, options, parameter, null));
+            return Add(new CommandBinding(control, command, options, param, null));
         }
 
         /// <summary>
@@ -115,6 +115,41 @@ namespace Csc.Infrastructure.Bindings
             var flags = options.Aggregate(BindingOptions.Default, (a, b) => a | b);
             var command = commandProperty.Compile()(viewModel);
             return Add(new CommandBinding(control, command, flags, null, viewModel as ICommandViewModel));
+        }
+
+        /// <summary>
+        /// Binds a clickable control to the command a view-model property holds, following the
+        /// property: each time it is announced the control is bound to the command it now holds and
+        /// <paramref name="commandChanged"/> runs with it (also once now).
+        /// </summary>
+        public ActionBinding AddCommandBinding<TControl, TViewModel, TCommand>(TControl control, TViewModel viewModel,
+            Expression<Func<TViewModel, TCommand>> commandProperty, Action<TCommand> commandChanged, params BindingOptions[] options)
+            where TCommand : ICommand
+        {
+            var flags = options.Aggregate(BindingOptions.Default, (a, b) => a | b);
+            var getter = commandProperty.Compile();
+            var path = MemberPath.From(commandProperty);
+            CommandBinding current = null;
+            return Add(new ActionBinding(viewModel, path.FirstName, () =>
+            {
+                if (current != null)
+                {
+                    current.Dispose();
+                    _items.Remove(current);
+                }
+
+                var command = getter(viewModel);
+                current = Add(new CommandBinding(control, command, flags, null, viewModel as ICommandViewModel));
+                commandChanged?.Invoke(command);
+            }));
+        }
+
+        /// <summary>
+        /// Runs action(control, viewModel) now and whenever the view model announces a change.
+        /// </summary>
+        public ActionBinding AddActionBinding<TControl, TViewModel>(TControl control, TViewModel viewModel, Action<TControl, TViewModel> action)
+        {
+            return Add(new ActionBinding(viewModel, null, () => action(control, viewModel)));
         }
 
         /// <summary>
@@ -187,6 +222,11 @@ namespace Csc.Infrastructure.Bindings
         private T Add<T>(T binding) where T : IDisposable
         {
             _items.Add(binding);
+            if (binding is BindingBase added)
+            {
+                added.Owner = this;
+            }
+
             return binding;
         }
 

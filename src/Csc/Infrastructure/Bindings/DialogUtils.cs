@@ -49,12 +49,18 @@ namespace Csc.Infrastructure.Bindings
         /// An information (or warning) message that the user may hide: for good, or for one of
         /// <paramref name="snoozeIntervals"/> when given. The choice is remembered under
         /// <paramref name="snoozeGroupName"/> by the handlers of DialogShowing and DialogProcessed;
-        /// Shown is false when it hid the message this time.
+        /// Shown is false when it hid the message this time. Without a group name it is a plain
+        /// message box.
         /// </summary>
         public static SnoozeDialogResult ShowInformation(string header, string message, string caption,
             MessageBoxIcon icon = MessageBoxIcon.Information, string snoozeGroupName = null,
             System.Collections.Generic.IEnumerable<SnoozeInterval> snoozeIntervals = null)
         {
+            if (snoozeGroupName == null)
+            {
+                return new SnoozeDialogResult(true, ShowMessageBox(caption, header, message, MessageBoxButtons.OK, icon));
+            }
+
             using (var form = new SnoozeMessageForm(snoozeGroupName, caption ?? DefaultCaption, header, message, icon, snoozeIntervals))
             {
                 var result = ShowDialog(form);
@@ -160,7 +166,7 @@ namespace Csc.Infrastructure.Bindings
         /// Puts the view on a new dialog form: the view model's caption and icon, its accept and
         /// cancel buttons, closed when the view model asks to close.
         /// </summary>
-        public static Form CreateDialog(Control view, DialogOptions options = null)
+        public static ViewDialogForm CreateDialog(Control view, DialogOptions options = null)
         {
             if (view == null)
             {
@@ -169,7 +175,7 @@ namespace Csc.Infrastructure.Bindings
 
             options = options ?? new DialogOptions();
             var control = view;
-            var form = new Form
+            var form = new ViewDialogForm
             {
                 StartPosition = options.StartPosition,
                 WindowState = options.WindowState,
@@ -193,6 +199,7 @@ namespace Csc.Infrastructure.Bindings
                 form.CancelButton = dialogView.CancelButton;
             }
 
+            form.ViewModel = viewModel;
             if (viewModel != null)
             {
                 form.Text = viewModel.Caption;
@@ -211,6 +218,7 @@ namespace Csc.Infrastructure.Bindings
                     form.Close();
                 };
                 viewModel.RequestClose += requestClose;
+                form.Shown += (sender, e) => (viewModel as DialogViewModel)?.OnShown();
                 form.FormClosing += (sender, e) =>
                 {
                     if (e.CloseReason == CloseReason.UserClosing && !viewModel.IsAccepted.HasValue)
@@ -218,7 +226,11 @@ namespace Csc.Infrastructure.Bindings
                         e.Cancel = !viewModel.OnClosingByUser(false);
                     }
                 };
-                form.FormClosed += (sender, e) => viewModel.RequestClose -= requestClose;
+                form.FormClosed += (sender, e) =>
+                {
+                    viewModel.RequestClose -= requestClose;
+                    (viewModel as DialogViewModel)?.OnClosed(form.DialogResult == DialogResult.OK);
+                };
             }
             else
             {

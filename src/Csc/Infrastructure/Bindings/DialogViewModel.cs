@@ -20,6 +20,23 @@ namespace Csc.Infrastructure.Bindings
 
         public event EventHandler<ClosingEventArgs> RequestClose;
 
+        /// <summary>
+        /// Raised when the form showing the dialog is first shown.
+        /// </summary>
+        public event EventHandler Shown;
+
+        /// <summary>
+        /// Raised after the form showing the dialog closed.
+        /// </summary>
+        public event EventHandler<ClosedEventArgs> Closed;
+
+        /// <summary>
+        /// Whether the result the Cancel button gives is kept as the dialog's result; read by the
+        /// views that offer the button.
+        /// </summary>
+        [NotifyPropertyChanged(false)]
+        public bool KeepCancelButtonResult { get; set; }
+
         [NotifyPropertyChanged(false)]
         public string Caption
         {
@@ -102,6 +119,22 @@ namespace Csc.Infrastructure.Bindings
             }
 
             return CanClose && Close(accepted);
+        }
+
+        /// <summary>
+        /// Raises Shown: the form showing the dialog is on the screen.
+        /// </summary>
+        internal void OnShown()
+        {
+            Shown?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Raises Closed: the form showing the dialog has closed, accepted or not.
+        /// </summary>
+        internal void OnClosed(bool accepted)
+        {
+            Closed?.Invoke(this, new ClosedEventArgs(accepted));
         }
 
         /// <summary>

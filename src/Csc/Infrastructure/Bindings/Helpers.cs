@@ -56,6 +56,43 @@ namespace Csc.Infrastructure.Bindings
             }
         }
 
+        /// <summary>
+        /// Adds the items at the end, in order.
+        /// </summary>
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                collection.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Replaces the items of the list by <paramref name="items"/>, with one reset notification.
+        /// </summary>
+        public static void Refresh<T>(this BindingList<T> list, IEnumerable<T> items)
+        {
+            var raise = list.RaiseListChangedEvents;
+            list.RaiseListChangedEvents = false;
+            try
+            {
+                list.Clear();
+                foreach (var item in items ?? Enumerable.Empty<T>())
+                {
+                    list.Add(item);
+                }
+            }
+            finally
+            {
+                list.RaiseListChangedEvents = raise;
+            }
+
+            if (raise)
+            {
+                list.ResetBindings();
+            }
+        }
+
         public static BindingListSynchronizationManager<TSource, TTarget> CreateSynchronizationManager<TSource, TTarget>(
             this IList<TSource> source, IList<TTarget> target, Func<TSource, TTarget> converter, Func<TSource, bool> filter = null)
         {
@@ -96,6 +133,14 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// The same for a typed binding list.
+        /// </summary>
+        public static IDisposable SuspendListChangedEvents<T>(BindingList<T> list, bool reset = true)
+        {
+            return SuspendListChangedEvents((IEnumerable)list, reset);
+        }
+
+        /// <summary>
         /// Replaces the list's items with the given ones, with one Reset event.
         /// </summary>
         public static void Reset<T>(this IList<T> list, IEnumerable<T> items)
@@ -114,6 +159,25 @@ namespace Csc.Infrastructure.Bindings
         public static int? ParseInt(string text, int? defaultValue = null)
         {
             return int.TryParse(text?.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out var value) ? value : defaultValue;
+        }
+
+        /// <summary>
+        /// The value as a whole number: an integer as it is, anything else parsed from its text;
+        /// <paramref name="defaultValue"/> when it is none.
+        /// </summary>
+        public static int? ParseInt(this object value, int? defaultValue)
+        {
+            switch (value)
+            {
+                case null:
+                    return defaultValue;
+                case int number:
+                    return number;
+                case string text:
+                    return ParseInt(text, defaultValue);
+                default:
+                    return ParseInt(Convert.ToString(value, CultureInfo.CurrentCulture), defaultValue);
+            }
         }
 
         public static double? ParseDouble(string text, double? defaultValue = null)

@@ -7,6 +7,11 @@ namespace Csc.Infrastructure.Bindings
     /// </summary>
     public interface IInitializeView
     {
+        /// <summary>
+        /// The size the view chose for itself in InitializeView.
+        /// </summary>
+        Size InitialSize { get; }
+
         void InitializeView(Size proposedSize, Size maximumSize);
     }
 }

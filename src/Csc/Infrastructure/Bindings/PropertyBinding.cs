@@ -12,7 +12,7 @@ namespace Csc.Infrastructure.Bindings
     /// control raises "{Property}Changed" (or Validated, for DataSourceUpdateMode.OnValidation),
     /// after which the view model's UpdateState runs.
     /// </summary>
-    public class PropertyBinding : BindingBase
+    public class PropertyBinding : ControlBinding
     {
         private readonly object _control;
         private readonly MemberPath _controlPath;
@@ -66,6 +66,11 @@ namespace Csc.Infrastructure.Bindings
                 UpdateSource();
             }
         }
+
+        /// <summary>
+        /// The binding itself, for callers that read or write its value (ReadValue).
+        /// </summary>
+        public PropertyBinding Binding => this;
 
         public override void UpdateTarget()
         {

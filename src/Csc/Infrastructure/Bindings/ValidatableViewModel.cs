@@ -181,6 +181,16 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Adds a rule on the property named <paramref name="propertyName"/>: rule tells whether
+        /// the value is acceptable, message gives the text shown when it is not.
+        /// </summary>
+        public ValidationRule AddValidationRule(string propertyName, Func<bool> rule, Func<string> message,
+            ValidationSeverity severity = ValidationSeverity.Error)
+        {
+            return AddRule(propertyName, () => this, x => rule(), x => message(), severity);
+        }
+
+        /// <summary>
         /// Adds a rule on the view model as a whole.
         /// </summary>
         public ValidationRule AddValidationRule<TSource>(Func<TSource> source, Func<TSource, bool> rule, Func<TSource, string> message,

@@ -25,7 +25,11 @@ namespace Csc.Infrastructure.Bindings
         /// <summary>
         /// Same as IsAccepted.
         /// </summary>
-        public bool IsSuccess => IsAccepted;
+        public bool IsSuccess
+        {
+            get { return IsAccepted; }
+            set { IsAccepted = value; }
+        }
 
         /// <summary>
         /// Always true: a result exists (as a bool? that is not null).

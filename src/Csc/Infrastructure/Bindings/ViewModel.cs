@@ -5,8 +5,9 @@ using System.Runtime.CompilerServices;
 namespace Csc.Infrastructure.Bindings
 {
     /// <summary>
-    /// A plain view model: raises PropertyChanged for the properties it sets through
-    /// <see cref="SetProperty{T}"/>.
+    /// The root of the view models: raises PropertyChanged for the properties it sets through
+    /// <see cref="SetProperty{T}"/> (CommandViewModel and the view models built on it add commands,
+    /// validation and change tracking).
     /// </summary>
     public class ViewModel : INotifyPropertyChanged
     {

@@ -42,6 +42,45 @@ namespace Csc.Infrastructure.Extensions
         }
 
         /// <summary>
+        /// Waits for <paramref name="task"/> to end, also when it is cancelled (no exception for
+        /// that); other failures are thrown.
+        /// </summary>
+        public static async Task WaitCompleteAsync(this Task task)
+        {
+            try
+            {
+                await task;
+            }
+            catch (OperationCanceledException)
+            {
+                // The caller looks at its token itself.
+            }
+        }
+
+        /// <summary>
+        /// The task's result, waited for on the calling thread while its window keeps handling
+        /// messages (so work the task posts to the UI thread can run).
+        /// </summary>
+        public static T WaitSync<T>(this Task<T> task)
+        {
+            WaitWithDoEvents(task, CancellationToken.None);
+            return task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Waits on the UI thread for <paramref name="task"/> to end (or for the token to be
+        /// cancelled) while the window keeps handling its messages.
+        /// </summary>
+        public static void WaitWithDoEvents(this Task task, CancellationToken cancellationToken)
+        {
+            while (!task.IsCompleted && !cancellationToken.IsCancellationRequested)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
         /// Runs the async work on the context (the UI thread); the task ends when the work has
         /// ended, with its exception.
         /// </summary>

@@ -17,6 +17,52 @@ namespace Csc.Infrastructure.Extensions
             return new ThreadPoolAwaitable();
         }
 
+        /// <summary>
+        /// Lets the awaits inside a using block go on on pool threads.
+        /// </summary>
+        public static class ThreadPoolContextSwitcher
+        {
+            /// <summary>
+            /// Takes the synchronization context (the UI thread's) off the current thread until
+            /// the result is disposed, so the awaits in between continue on pool threads;
+            /// Switched tells whether there was a context to take off.
+            /// </summary>
+            public static ContextSwitch SwitchOnce()
+            {
+                return new ContextSwitch(SynchronizationContext.Current);
+            }
+        }
+
+        public sealed class ContextSwitch : IDisposable
+        {
+            private readonly SynchronizationContext _context;
+            private readonly int _threadId;
+
+            internal ContextSwitch(SynchronizationContext context)
+            {
+                _context = context;
+                _threadId = Thread.CurrentThread.ManagedThreadId;
+                if (context != null)
+                {
+                    SynchronizationContext.SetSynchronizationContext(null);
+                }
+            }
+
+            public bool Switched => _context != null;
+
+            /// <summary>
+            /// Gives the context back, on the thread it was taken from (a pool thread that the
+            /// block ended on keeps none).
+            /// </summary>
+            public void Dispose()
+            {
+                if (_context != null && Thread.CurrentThread.ManagedThreadId == _threadId)
+                {
+                    SynchronizationContext.SetSynchronizationContext(_context);
+                }
+            }
+        }
+
         public struct ThreadPoolAwaitable : INotifyCompletion
         {
             public ThreadPoolAwaitable GetAwaiter()

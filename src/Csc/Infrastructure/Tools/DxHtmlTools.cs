@@ -56,7 +56,7 @@ namespace Csc.Infrastructure.Tools
             return "<i>" + html + "</i>";
         }
 
-        public static string Color(string html, Color color)
+        public static string Color(this string html, Color color)
         {
             return "<color=" + ToHtml(color) + ">" + html + "</color>";
         }
@@ -106,6 +106,14 @@ namespace Csc.Infrastructure.Tools
         }
 
         /// <summary>
+        /// The tag of one of the library's other images.
+        /// </summary>
+        public static string CreateImageTag(Csc.Resources.BmpResource resource, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default, Size size = default(Size))
+        {
+            return CreateImageTag(resource.ToString(), alignment, size);
+        }
+
+        /// <summary>
         /// The tag of the named image, with its size when given and its alignment.
         /// </summary>
         public static string CreateImageTag(string imageName, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default, Size size = default(Size))
@@ -128,10 +136,16 @@ namespace Csc.Infrastructure.Tools
         /// <summary>
         /// The markup followed by the image tag (a null markup counts as empty).
         /// </summary>
-        public static string AppendImageTag(string html, ImageType imageType, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default,
+        public static string AppendImageTag(this string html, ImageType imageType, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default,
             Size size = default(Size))
         {
             return (html ?? string.Empty) + CreateImageTag(imageType, alignment, size);
+        }
+
+        public static string AppendImageTag(this string html, Csc.Resources.BmpResource resource, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default,
+            Size size = default(Size))
+        {
+            return (html ?? string.Empty) + CreateImageTag(resource, alignment, size);
         }
 
         /// <summary>

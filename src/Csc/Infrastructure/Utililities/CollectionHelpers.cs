@@ -14,7 +14,7 @@ namespace Csc.Infrastructure.Utililities
         /// (matched but different) and unchanged ones (the new versions); true when nothing was
         /// added, deleted or updated.
         /// </summary>
-        public static bool Compare<T>(IEnumerable<T> oldItems, IEnumerable<T> newItems,
+        public static bool Compare<T>(this IEnumerable<T> oldItems, IEnumerable<T> newItems,
             IEqualityComparer<T> keyEqualityComparer, IEqualityComparer<T> updateEqualityComparer,
             out IList<T> added, out IList<T> deleted, out IList<T> updated, out IList<T> unchanged)
         {
@@ -66,7 +66,7 @@ namespace Csc.Infrastructure.Utililities
         /// <summary>
         /// The same with the items' own equality: added and deleted items only.
         /// </summary>
-        public static bool Compare<T>(IEnumerable<T> oldItems, IEnumerable<T> newItems, out IList<T> added, out IList<T> deleted)
+        public static bool Compare<T>(this IEnumerable<T> oldItems, IEnumerable<T> newItems, out IList<T> added, out IList<T> deleted)
         {
             return Compare(oldItems, newItems, null, null, out added, out deleted, out _, out _);
         }
@@ -74,7 +74,7 @@ namespace Csc.Infrastructure.Utililities
         /// <summary>
         /// True when both lists hold the same items (by the items' own equality).
         /// </summary>
-        public static bool Compare<T>(IEnumerable<T> oldItems, IEnumerable<T> newItems)
+        public static bool Compare<T>(this IEnumerable<T> oldItems, IEnumerable<T> newItems)
         {
             return Compare(oldItems, newItems, out _, out _);
         }

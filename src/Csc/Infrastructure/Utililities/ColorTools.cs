@@ -19,7 +19,7 @@ namespace Csc.Infrastructure.Utililities
             return Color.FromArgb((int)(rgba & 0xFF), (int)((rgba >> 24) & 0xFF), (int)((rgba >> 16) & 0xFF), (int)((rgba >> 8) & 0xFF));
         }
 
-        public static uint ToRgba(Color color)
+        public static uint ToRgba(this Color color)
         {
             return ((uint)color.R << 24) | ((uint)color.G << 16) | ((uint)color.B << 8) | color.A;
         }
@@ -53,10 +53,18 @@ namespace Csc.Infrastructure.Utililities
         /// <summary>
         /// Black on light colors, white on dark ones (by perceived brightness).
         /// </summary>
-        public static Color CalculateContrastingBlackOrWhiteColor(Color background)
+        public static Color CalculateContrastingBlackOrWhiteColor(this Color background)
         {
             var luminance = (0.299 * background.R + 0.587 * background.G + 0.114 * background.B) / 255;
             return luminance > 0.5 ? Color.Black : Color.White;
+        }
+
+        /// <summary>
+        /// The same colour fully opaque.
+        /// </summary>
+        public static Color RemoveAlpha(this Color color)
+        {
+            return Color.FromArgb(255, color.R, color.G, color.B);
         }
 
         /// <summary>

@@ -18,6 +18,21 @@ namespace Csc.Infrastructure.Utililities
 
         private readonly Dictionary<Type, List<PropertyInfo>> _properties = new Dictionary<Type, List<PropertyInfo>>();
         private readonly Dictionary<Type, object> _typeComparers = new Dictionary<Type, object>();
+        private readonly HashSet<Type> _chosen = new HashSet<Type>();
+        private readonly Func<object, object> _key;
+
+        public EqualityComparer()
+        {
+        }
+
+        /// <summary>
+        /// Compares objects by the value <paramref name="key"/> selects from them (compared as
+        /// above).
+        /// </summary>
+        public EqualityComparer(Func<dynamic, object> key)
+        {
+            _key = x => key(x);
+        }
 
         public static EqualityComparer Default { get; } = new EqualityComparer();
 
@@ -27,6 +42,7 @@ namespace Csc.Infrastructure.Utililities
         public void Clear<T>()
         {
             _properties[typeof(T)] = new List<PropertyInfo>();
+            _chosen.Add(typeof(T));
         }
 
         /// <summary>
@@ -35,6 +51,22 @@ namespace Csc.Infrastructure.Utililities
         public void Reset<T>()
         {
             _properties.Remove(typeof(T));
+            _chosen.Remove(typeof(T));
+        }
+
+        /// <summary>
+        /// Compares T by the property <paramref name="property"/> names; the first property chosen
+        /// for T ends the comparison by all its properties.
+        /// </summary>
+        public EqualityComparer AddProperty<T, TProperty>(System.Linq.Expressions.Expression<Func<T, TProperty>> property)
+        {
+            AddProperty(typeof(T), ReflectionHelpers.GetPropertyName(property));
+            return this;
+        }
+
+        public EqualityComparer AddProperty<T>(System.Linq.Expressions.Expression<Func<T, object>> property)
+        {
+            return AddProperty<T, object>(property);
         }
 
         /// <summary>
@@ -53,23 +85,33 @@ namespace Csc.Infrastructure.Utililities
 
         public bool Compare(object x, object y)
         {
-            return AreEqual(x, y, 0);
+            return Equals(x, y);
         }
 
         public new bool Equals(object x, object y)
         {
+            if (_key != null && x != null && y != null)
+            {
+                return AreEqual(_key(x), _key(y), 0);
+            }
+
             return AreEqual(x, y, 0);
         }
 
         public int GetHashCode(object obj)
         {
-            return Hash(obj, 0);
+            return Hash(_key != null && obj != null ? _key(obj) : obj, 0);
         }
 
         internal void AddProperty(Type type, string name)
         {
             var property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public)
                            ?? throw new ArgumentException("No public property " + name + " on " + type.Name, nameof(name));
+            if (_chosen.Add(type))
+            {
+                _properties[type] = new List<PropertyInfo>();
+            }
+
             var list = GetProperties(type);
             if (!list.Contains(property))
             {

@@ -12,11 +12,12 @@ namespace Csc.Views.Grids
     /// The rows of a grid (<see cref="Items"/>), with the current row, the selected rows and a
     /// search string that hides the rows not matching it (<see cref="GetIsItemVisible(int)"/>).
     /// </summary>
-    public class BaseGridViewModel<T> : IGridViewModel, INotifyPropertyChanged, IViewModel
+    public class BaseGridViewModel<T> : IGridViewModel, INotifyPropertyChanged, IViewModel, IBindingSourceService
     {
         private T _current;
         private List<T> _selectedItems = new List<T>();
         private string _searchString = string.Empty;
+        private IRowReader _rowReader;
 
         public BaseGridViewModel()
             : this(null)
@@ -43,6 +44,17 @@ namespace Csc.Views.Grids
         /// <summary>Raised after <see cref="Refresh"/> changed the rows.</summary>
         public event EventHandler Refreshed;
 
+        /// <summary>
+        /// Raised when a search starts: the view showing the rows gives a row reader, so the rows
+        /// are searched by the texts the view shows.
+        /// </summary>
+        public event EventHandler<SearchableEventArgs> Searching;
+
+        /// <summary>
+        /// Raised when the rows have errors the view should show (see ActivateError).
+        /// </summary>
+        public event EventHandler GridError;
+
         /// <summary>Raised when a row changed its values (see <see cref="OnListItemUpdated"/>).</summary>
         public event EventHandler<ListItemUpdatedEventArgs> ListItemUpdated;
 
@@ -54,6 +66,11 @@ namespace Csc.Views.Grids
         }
 
         public BindingList<T> ItemsSource
+        {
+            get { return Items; }
+        }
+
+        object IBindingSourceService.ItemsSource
         {
             get { return Items; }
         }
@@ -113,6 +130,14 @@ namespace Csc.Views.Grids
         }
 
         /// <summary>
+        /// Tells the grid to show the rows' current values (the rows stay).
+        /// </summary>
+        public void Refresh()
+        {
+            Items.ResetBindings();
+        }
+
+        /// <summary>
         /// Replaces the rows by <paramref name="items"/>, keeping the current row when it is still
         /// among them.
         /// </summary>
@@ -138,6 +163,13 @@ namespace Csc.Views.Grids
         public void Search(string searchString)
         {
             _searchString = (searchString ?? string.Empty).Trim();
+            _rowReader = null;
+            if (_searchString.Length > 0)
+            {
+                var searching = new SearchableEventArgs();
+                Searching?.Invoke(this, searching);
+                _rowReader = searching.RowReader;
+            }
             OnPropertyChanged(nameof(IsSearch));
             OnStateChanged();
         }
@@ -147,7 +179,15 @@ namespace Csc.Views.Grids
         /// </summary>
         public bool GetIsItemVisible(int index)
         {
-            return index >= 0 && index < Items.Count && GetIsItemVisible(Items[index]);
+            if (index < 0 || index >= Items.Count)
+                return false;
+            var columns = _rowReader?.SearchableColumnsInfo;
+            if (IsSearch && columns != null && columns.Length > 0)
+            {
+                return columns.Any(x => (_rowReader.GetDisplayText(index, x) ?? string.Empty)
+                    .IndexOf(_searchString, StringComparison.CurrentCultureIgnoreCase) >= 0);
+            }
+            return GetIsItemVisible(Items[index]);
         }
 
         /// <summary>
@@ -193,6 +233,14 @@ namespace Csc.Views.Grids
             field = value;
             OnPropertyChanged(propertyName);
             return true;
+        }
+
+        /// <summary>
+        /// Raises GridError.
+        /// </summary>
+        protected void OnGridError()
+        {
+            GridError?.Invoke(this, EventArgs.Empty);
         }
 
         protected void OnStateChanged()

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using Csc.Infrastructure.Bindings;
 using System.ComponentModel;
 
 namespace Csc.Views.Grids
@@ -8,7 +10,7 @@ namespace Csc.Views.Grids
     /// <see cref="GetIsValid"/> answers (by default, true), read again on each
     /// <see cref="BaseGridViewModel{T}.Update"/>; <see cref="IsValidChanged"/> tells when it changes.
     /// </summary>
-    public class GridViewModel<T> : BaseGridViewModel<T>
+    public class GridViewModel<T> : BaseGridViewModel<T>, IValidatableGridViewModel
     {
         private bool _isValid = true;
 
@@ -41,6 +43,30 @@ namespace Csc.Views.Grids
                 IsValidChanged?.Invoke(this, EventArgs.Empty);
             }
             base.Update();
+        }
+
+        /// <summary>
+        /// Checks the rows again (see <see cref="GetIsValid"/>); true when they are valid.
+        /// </summary>
+        public bool Validate()
+        {
+            Update();
+            return IsValid;
+        }
+
+        /// <summary>
+        /// Makes the first row with broken rules the current row and raises GridError, so the view
+        /// shows the error.
+        /// </summary>
+        public void ActivateError()
+        {
+            var row = Items.FirstOrDefault(x => x is ValidatableGridItem item && !item.Validate());
+            if (row != null)
+            {
+                Current = row;
+            }
+
+            OnGridError();
         }
 
         /// <summary>

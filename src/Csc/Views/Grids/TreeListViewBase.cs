@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
+using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomTreeList;
 
@@ -9,7 +10,7 @@ namespace Csc.Views.Grids
     /// Base of the views that show their model as a tree: owns the tree (<c>_tree</c>), which fills
     /// the view.
     /// </summary>
-    public class TreeListViewBase : CscXtraView
+    public class TreeListViewBase : CscXtraView, ISearchable
     {
         protected CscTreeList2 _tree;
 
@@ -27,6 +28,22 @@ namespace Csc.Views.Grids
         {
             get { return _tree.AutoExpand; }
             set { _tree.AutoExpand = value; }
+        }
+
+        /// <summary>
+        /// Passes the search text to the view model when it searches (see ISearching).
+        /// </summary>
+        public void Search(string criteria)
+        {
+            switch (ViewModel)
+            {
+                case ISearching searching:
+                    searching.Search(criteria);
+                    break;
+                case ISearchable searchable:
+                    searchable.Search(criteria);
+                    break;
+            }
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Csc.Views.Grids
     /// through a getter and a setter). The rules of the row come from the validator it is given
     /// (none when null); rows may also override the error methods.
     /// </summary>
-    public class ValidatableGridItem : CommandViewModel, IDXDataErrorInfo
+    public class ValidatableGridItem : CommandViewModel, IDXDataErrorInfo, IValidatableGridItem
     {
         private readonly IValidator _validator;
 

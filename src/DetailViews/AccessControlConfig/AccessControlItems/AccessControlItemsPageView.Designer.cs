@@ -58,7 +58,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
             // 
             // _warningLabel
             // 
-            this._warningLabel.Appearance.Image = global::Garvanex.Shell.Views.Images.icon_16_yellow_alert;
+            this._warningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
             this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
             resources.ApplyResources(this._warningLabel, "_warningLabel");
             this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelSearchHint;
@@ -88,7 +88,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
             this._refresh.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this._refresh.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this._refresh, "_refresh");
-            this._refresh.Image = global::Garvanex.Shell.Views.Images.icon_16_refresh;
+            this._refresh.Image = global::Garvanex.Shell.Images.icon_16_refresh;
             this._refresh.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._refresh.IndentBetweenImageAndText = 2;
             this._refresh.Name = "_refresh";

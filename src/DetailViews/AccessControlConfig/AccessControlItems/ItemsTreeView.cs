@@ -1,8 +1,6 @@
 using System;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Shell.ViewModels.DetailViewModels.AccessControlConfig.AccessControlItems;
-using Garvanex.Shell.ViewModels.Pages.AccessControlItemsPages;
 using DevExpress.XtraTreeList;
 using Csc.Resources;
 
@@ -23,10 +21,10 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
             // Both columns bind Html-prefixed fields, so markup is rendered, and HtmlImages lets
             // it use the shared 16-pixel images.
             _textEdit.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
-            _textEdit.HtmlImages = Controls.UiGlobals.ImageStore16.ImageCollection;
+            _textEdit.HtmlImages = Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection;
 
             _optionsEdit.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
-            _optionsEdit.HtmlImages = Controls.UiGlobals.ImageStore16.ImageCollection;
+            _optionsEdit.HtmlImages = Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection;
 
             _tree.IsHotTrackEnabled = true;
             _tree.ShowCheckboxInHeader = false;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
-using CentralServer.Interfaces;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;

@@ -109,7 +109,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
             this._warning.Panel.BackColor = System.Drawing.Color.Transparent;
             this._warning.Panel.Controls.Add(this._warningLabel);
             this._warning.Panel.Name = "Panel";
-            this._warningLabel.Appearance.Image = global::Garvanex.Shell.Properties.Images.icon_16_yellow_alert;
+            this._warningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
             this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
             resources.ApplyResources(this._warningLabel, "_warningLabel");
             this._warningLabel.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.DialogContentRed;
@@ -138,7 +138,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
             this._refresh.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this._refresh.DialogResult = System.Windows.Forms.DialogResult.None;
             resources.ApplyResources(this._refresh, "_refresh");
-            this._refresh.Image = global::Garvanex.Shell.Properties.Images.icon_16_refresh;
+            this._refresh.Image = global::Garvanex.Shell.Images.icon_16_refresh;
             this._refresh.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._refresh.IndentBetweenImageAndText = 2;
             this._refresh.Name = "_refresh";

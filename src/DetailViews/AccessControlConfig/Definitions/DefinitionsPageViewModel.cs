@@ -565,7 +565,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
             }
 
             // Replaces the list contents in one go from the built list.
-            Helpers.Reset(ItemsTable.Items, items);
+            Csc.Infrastructure.Bindings.Helpers.Reset(ItemsTable.Items, items);
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 {
     using Controls.Controls;
-    using Controls.Grids.CustomGrid;
+    using Garvanex.Controls.Grids.CustomGrid;
     using Controls.Layouts;
     using Controls.UserControls;
     using TableViews;
@@ -72,7 +72,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this._line.Location = new System.Drawing.Point(0, 50);
             this._line.Margin = new System.Windows.Forms.Padding(0);
             this._line.Name = "_line";
-            this._line.Orientation = Controls.Editors.Orientation.Horizontal;
+            this._line.Orientation = Garvanex.Controls.Editors.Orientation.Horizontal;
             this._line.Size = new System.Drawing.Size(777, 1);
             this._line.TabIndex = 8;
             // 
@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this._rightActionLayout.AutoSize = true;
             this._rightActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._rightActionLayout.Controls.Add(this._delete);
-            this._rightActionLayout.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.ActionBar;
+            this._rightActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionBar;
             this._rightActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._rightActionLayout.Location = new System.Drawing.Point(706, 0);
             this._rightActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -98,8 +98,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this._delete.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.Image")));
             this._delete.Appearance.PressedImage = ((System.Drawing.Image)(resources.GetObject("_delete.Appearance.PressedImage")));
             this._delete.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._delete.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Button;
-            this._delete.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.IconButton;
+            this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.IconButton;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.Dock = System.Windows.Forms.DockStyle.Fill;
             this._delete.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Image")));
@@ -120,7 +120,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             this._leftActionLayout.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this._leftActionLayout.Controls.Add(this._new);
             this._leftActionLayout.Controls.Add(this._caption);
-            this._leftActionLayout.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.ActionBar;
+            this._leftActionLayout.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ActionBar;
             this._leftActionLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this._leftActionLayout.Location = new System.Drawing.Point(0, 0);
             this._leftActionLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -133,8 +133,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             // _new
             // 
             this._new.AutoSize = true;
-            this._new.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Button;
-            this._new.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.DropDownButton;
+            this._new.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
+            this._new.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.DropDownButton;
             this._new.Dock = System.Windows.Forms.DockStyle.Fill;
             this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
             this._new.Image = ((System.Drawing.Image)(resources.GetObject("_new.Image")));
@@ -150,8 +150,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
             // _caption
             // 
             this._caption.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this._caption.CscControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Label;
-            this._caption.CscControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.Caption;
+            this._caption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label;
+            this._caption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Caption;
             this._caption.Location = new System.Drawing.Point(121, 10);
             this._caption.Margin = new System.Windows.Forms.Padding(5);
             this._caption.MinimumSize = new System.Drawing.Size(0, 30);

@@ -3,7 +3,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
     using System;
     using Common;
     using Controls.Controls;
-    using Controls.Grids.CustomGrid;
+    using Garvanex.Controls.Grids.CustomGrid;
     using Csc.Infrastructure.Bindings;
     using Csc.Infrastructure.Bindings.Commands;
     using Csc.Infrastructure.Utililities;
@@ -17,11 +17,11 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
         {
             InitializeComponent();
 
-            _gridView.GridViewBinder.AddColumn(c => c.NewColumn<ActionGridItem, string>(Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.TitleColumn_Caption, 200, x => x.Title))
-                .AddColumn(c => c.NewColumn<ActionGridItem, string>(Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.Column_Type, 200, x => x.Type)
+            _gridView.GridViewBinder.AddColumn(c => c.NewColumn<ActionGridItem, string>(Garvanex.Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.TitleColumn_Caption, 200, x => x.Title))
+                .AddColumn(c => c.NewColumn<ActionGridItem, string>(Garvanex.Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.Column_Type, 200, x => x.Type)
                     .FormatWith(_actionTypeFormatter))
-                .AddColumn(c => c.NewColumn<ActionGridItem, int?>(Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.Column_Priority, 50, x => x.Priority))
-                .AddColumn(c => c.NewColumn<ActionGridItem, string>(Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.Column_Message, 200, x => x.Message))
+                .AddColumn(c => c.NewColumn<ActionGridItem, int?>(Garvanex.Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.Column_Priority, 50, x => x.Priority))
+                .AddColumn(c => c.NewColumn<ActionGridItem, string>(Garvanex.Controls.Grids.Helpers.GridColumnType.Text, Properties.Resources.Column_Message, 200, x => x.Message))
                 .AddColumn(c => c.NewFillerColumn().Do(x => x.GridColumn.OptionsColumn.Printable = DevExpress.Utils.DefaultBoolean.False).Do(x => x.GridColumn.IsSystemColumn = true))
                 .SetDefaultRowVisibility();
 

@@ -10,7 +10,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.GenericAdapter
 	using Csc.Infrastructure.Bindings;
 	using CentralServer;
 	using Csc.Infrastructure.Validation;
-	using Csc.Migration;
 	using Garvanex.Shell.Properties;
 
 	public partial class GenericAdapterConfigView : CscXtraView

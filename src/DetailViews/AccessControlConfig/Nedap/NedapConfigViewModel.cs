@@ -1,6 +1,5 @@
 using System;
 using CentralServer;
-using CentralServer.Serialization;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;

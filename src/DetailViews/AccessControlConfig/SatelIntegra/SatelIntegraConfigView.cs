@@ -1,4 +1,3 @@
-using Garvanex.Controls.Helpers.Frameworks;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;

@@ -1,3 +1,4 @@
+using Garvanex.Controls.UserControls;
 using System;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,8 +9,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Tile.LogicTile.TileControl.Internal;
-using Garvanex.Controls.UserControls;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;

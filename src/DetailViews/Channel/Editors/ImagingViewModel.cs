@@ -1,8 +1,8 @@
+using Csc.Views.PropertiesView;
 using System.Collections.Generic;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
-using Csc.Views.PropertiesView;
 using VMSManagedDevices.Serialization.Data;
 using Garvanex.Shell.Views.Common.GenericEditor;
 
@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // This must run after every group is constructed and registered, because GetProperties
             // reads each group's Properties. The sequence passed on follows GetProperties, with
             // focus first, not the constructor's order.
-            Helpers.Reset(Properties, GetProperties());
+            Csc.Infrastructure.Bindings.Helpers.Reset(Properties, GetProperties());
             // The command reads ApplyCommand each time it runs or is queried, so the owner can
             // assign or replace ApplyCommand after construction. While it is null, the command
             // cannot execute, and Execute does nothing.

@@ -1,3 +1,4 @@
+using Csc.Infrastructure.Annotations;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -5,8 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
-using Csc.Infrastructure.Accessors;
-using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
@@ -17,6 +16,7 @@ using Csc.Views;
 using DevExpress.XtraGrid.Columns;
 using Globals = Garvanex.Shell.Globals;
 using Helpers = Csc.Infrastructure.Bindings.Helpers;
+using ControlPanelItem = ControlPanels.Managed.ControlPanelItem;
 using Resources = Csc.Data.Properties.Resources;
 
 

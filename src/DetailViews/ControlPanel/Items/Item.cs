@@ -6,7 +6,6 @@ using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.ControlPanels.Serialization.Helpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Csc.Views.Grids;

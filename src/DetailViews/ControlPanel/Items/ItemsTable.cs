@@ -4,7 +4,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.Common.Table;
 using Csc.Views.Grids;
 
 

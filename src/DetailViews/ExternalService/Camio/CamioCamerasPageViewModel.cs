@@ -6,9 +6,7 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Managers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.DetailViews.Directory;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio

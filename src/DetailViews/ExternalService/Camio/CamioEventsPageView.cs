@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Helpers.ThemeHelpers;
 using Csc.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio

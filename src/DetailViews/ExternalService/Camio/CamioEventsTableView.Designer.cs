@@ -89,7 +89,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
             this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
             this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Hoverable;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
-            this._delete.Image = global::Garvanex.Shell.Views.Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._delete.Inflate = 0;
             this._delete.IsRounded = false;
@@ -109,7 +109,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
             this._new.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ToolbarButton;
             this._new.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.HoverableMenu;
             this._new.DropDownArrowStyle = DevExpress.XtraEditors.DropDownArrowStyle.Hide;
-            this._new.Image = Garvanex.Shell.Views.Images.icon_16_add;
+            this._new.Image = Garvanex.Shell.Images.icon_16_add;
             this._new.Name = "_new";
             // 
             // _caption

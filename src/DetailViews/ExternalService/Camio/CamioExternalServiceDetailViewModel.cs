@@ -256,7 +256,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 
                 if (camioBoxes != null)
                 {
-                    Helpers.Reset(CamioBoxes, camioBoxes);
+                    Csc.Infrastructure.Bindings.Helpers.Reset(CamioBoxes, camioBoxes);
                 }
 
                 // Re-runs validation so the Token rule picks up the new _tokenExceptionMessage.

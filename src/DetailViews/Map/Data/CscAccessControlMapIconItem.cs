@@ -6,12 +6,10 @@ using Garvanex.Controls.Grids.CustomPropertyGrid;
 using Csc.D2D;
 using Csc.D2D.Maps;
 using Csc.Data;
-using Csc.Data.Interfaces;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
-using Garvanex.Shell.Views.DetailViews.Map.Editors.UIEditors;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Map.Data

@@ -12,7 +12,6 @@ using Csc.D2D;
 using Csc.D2D.Maps;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.Math;
 using Csc.Infrastructure.Serialization;
 using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Utililities;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using CentralServer;
-using CentralServer.BaseTypes;
 using Csc.Data;
 using Garvanex.Shell.Views.Common;
 using PublicResx = Garvanex.Shell.Properties.Resources;

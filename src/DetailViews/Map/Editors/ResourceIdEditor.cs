@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CentralServer;
-using CentralServer.BaseTypes;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem;
 using Garvanex.Controls.Editors.CustomIconTextEdit;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Garvanex.Controls;
 using Garvanex.Controls.Editors;
-using Garvanex.Controls.Grids.ColumnFilter;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Imaging;

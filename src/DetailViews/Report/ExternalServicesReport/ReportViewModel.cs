@@ -427,7 +427,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
             GroupBy = CustomRequestData.TagName;
 
             IList<TreeListGridItem> treeListGridItems = CreateTreeListGridItems(reportConfigExt.ServiceTargets, out _hasNameChanges);
-            Helpers.Reset(ExternalServicesTargets.Items, treeListGridItems);
+            Csc.Infrastructure.Bindings.Helpers.Reset(ExternalServicesTargets.Items, treeListGridItems);
 
             // Fills the criteria manager with the services of the selected channels before the
             // stored tags are resolved against it below.
@@ -511,8 +511,8 @@ namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
                             }
                             else if (filter.Name == CustomRequestData.TemperatureName)
                             {
-                                ExternalServicesFilterViewModel.MinTemperature = Helpers.ParseDouble(filter.From, null);
-                                ExternalServicesFilterViewModel.MaxTemperature = Helpers.ParseDouble(filter.To, null);
+                                ExternalServicesFilterViewModel.MinTemperature = Csc.Infrastructure.Bindings.Helpers.ParseDouble(filter.From, null);
+                                ExternalServicesFilterViewModel.MaxTemperature = Csc.Infrastructure.Bindings.Helpers.ParseDouble(filter.To, null);
                             }
                             else if (filter.Name == CustomRequestData.GenderName)
                             {
@@ -996,7 +996,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
             // token sources on every click.
             if (!_servicesCriteriaManager.Services.OrderBy(x => x.Id).ToList().SequenceEqual(services))
             {
-                Helpers.Reset(_servicesCriteriaManager.Services, services);
+                Csc.Infrastructure.Bindings.Helpers.Reset(_servicesCriteriaManager.Services, services);
             }
         }
 

@@ -1,10 +1,8 @@
-using CentralServer;
-using Csc.Collections;
 using Csc.Data;
+using CentralServer;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
-using Garvanex.Shell.Views.DetailViews.Shared.ResourcePage;
 using Garvanex.Shell.Views.TableViews;
 using Csc.Infrastructure.Utililities;
 using System;

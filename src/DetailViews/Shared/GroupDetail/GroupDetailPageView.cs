@@ -9,7 +9,6 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.GroupDetail
     using System.Drawing;
     using Garvanex.Controls;
     using Garvanex.Controls.Helpers;
-    using Csc.Presentation;
 
     /// <summary>
     /// Edits a group's title and icon through a GroupDetailPageViewModel&lt;T&gt;.

@@ -9,7 +9,6 @@ using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Infrastructure;
 using Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions

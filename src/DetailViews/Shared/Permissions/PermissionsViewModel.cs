@@ -45,7 +45,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
 
       // Resources are reset only after the maps are filled, so selection and inheritance queries
       // see the loaded permissions.
-      Helpers.Reset(Resources, GetResources());
+      Csc.Infrastructure.Bindings.Helpers.Reset(Resources, GetResources());
 
       ResetChanges();
       UpdateState();

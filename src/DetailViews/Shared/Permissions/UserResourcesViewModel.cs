@@ -1,10 +1,9 @@
+using Csc.Data;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using CentralServer;
-using CentralServer.Collections;
-using Csc.Data;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;

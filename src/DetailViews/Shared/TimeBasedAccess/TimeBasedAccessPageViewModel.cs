@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.TimeBasedAccess
 		{
 			_resource = (CentralServer.ICSObject)resource.Clone();
 			// The profile comes from the response or is created through the parent view model.
-			_profile = Helpers.GetOrCreateUserProfile(resource, response, ParentViewModel);
+			_profile = Shared.Helpers.GetOrCreateUserProfile(resource, response, ParentViewModel);
 
 			ScheduleId = _profile.ScheduleId;
 

@@ -1,7 +1,6 @@
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Helpers;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items;
 using Csc.Views;

@@ -1,11 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using Garvanex.Controls.Bindings.GridBinding;
-using Garvanex.Controls.TermGridColumns;
-using Csc.Data.Models;
 using Csc.Infrastructure.Utililities;
-using Csc.Resources.Tools;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -1,7 +1,4 @@
 using Garvanex.Controls;
-using Garvanex.Controls.BindingFormatters;
-using Garvanex.Controls.Bindings.GridBinding;
-using Garvanex.Controls.Collections;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Layouts;
@@ -9,7 +6,6 @@ using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Resources.Tools;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
 {

@@ -1,16 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Csc.Bindings;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids;
 using Garvanex.Controls.Grids.CustomTreeList;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Collections;
-using Csc.Infrastructure.Events;
-using Csc.Presentation;
 using Csc.Views.Grids;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;

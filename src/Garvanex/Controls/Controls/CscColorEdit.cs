@@ -22,6 +22,8 @@ namespace Garvanex.Controls.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
 
+        protected override DevExpress.XtraEditors.Repository.RepositoryItem CreateRepositoryItem() => new CscRepositoryItemColorEdit();
+
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool IsChanged { get; set; }

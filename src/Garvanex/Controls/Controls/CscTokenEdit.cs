@@ -10,5 +10,16 @@ namespace Garvanex.Controls.Controls
     {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        /// <summary>
+        /// The editor's settings (a <see cref="CscRepositoryItemTokenEdit"/>).
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public new CscRepositoryItemTokenEdit Properties => (CscRepositoryItemTokenEdit)base.Properties;
+
+        protected override DevExpress.XtraEditors.Repository.RepositoryItem CreateRepositoryItem()
+        {
+            return new CscRepositoryItemTokenEdit();
+        }
     }
 }

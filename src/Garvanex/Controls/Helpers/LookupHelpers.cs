@@ -24,6 +24,17 @@ namespace Garvanex.Controls.Helpers
         }
 
         /// <summary>
+        /// The look of the console's combo boxes (also those that remember entered texts): the
+        /// items in the order given, no stepping through them by double click.
+        /// </summary>
+        public static RepositoryItemComboBox DefaultUi(this RepositoryItemComboBox properties)
+        {
+            properties.Sorted = false;
+            properties.CycleOnDblClick = false;
+            return properties;
+        }
+
+        /// <summary>
         /// Shows the entries' Text and keeps their Key as the value.
         /// </summary>
         public static RepositoryItemLookUpEdit FormatForLookupEntry(this RepositoryItemLookUpEdit properties)
@@ -46,9 +57,10 @@ namespace Garvanex.Controls.Helpers
         }
 
         /// <summary>
-        /// Shows as many rows in the drop-down as there are entries, at most <paramref name="maxRows"/>.
+        /// Shows as many rows in the drop-down as there are entries, at most <paramref name="maxRows"/>
+        /// (10 unless given).
         /// </summary>
-        public static RepositoryItemLookUpEdit UpdateRowCount(this RepositoryItemLookUpEdit properties, int maxRows)
+        public static RepositoryItemLookUpEdit UpdateRowCount(this RepositoryItemLookUpEdit properties, int maxRows = 10)
         {
             var count = properties.GetRows()?.Count ?? 0;
             properties.DropDownRows = Math.Max(1, Math.Min(count, maxRows));
@@ -158,12 +170,12 @@ namespace Garvanex.Controls.Helpers
 
             /// <summary>
             /// A value that no entry has is shown with the text <paramref name="getText"/> gives
-            /// for it.
+            /// for it (none for null).
             /// </summary>
             public RepositoryItemLookUpEditManager HandleNotInList(Func<object, string> getText)
             {
-                if (getText == null)
-                    throw new ArgumentNullException(nameof(getText));
+                // Null shows such a value with no text.
+                getText = getText ?? (x => string.Empty);
                 if (_notInListText == null)
                     _properties.CustomDisplayText += Properties_CustomDisplayText;
                 _notInListText = getText;
@@ -171,12 +183,12 @@ namespace Garvanex.Controls.Helpers
             }
 
             /// <summary>
-            /// A value that no entry has is shown as <paramref name="text"/>; a later call replaces
-            /// the text.
+            /// A value that no entry has is shown as <paramref name="text"/> (its text); a later
+            /// call replaces the text.
             /// </summary>
-            public RepositoryItemLookUpEditManager HandleNotInList(string text)
+            public RepositoryItemLookUpEditManager HandleNotInList(object text)
             {
-                return HandleNotInList(x => text);
+                return HandleNotInList(new Func<object, string>(x => text?.ToString() ?? string.Empty));
             }
 
             private void Properties_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)

@@ -61,6 +61,16 @@ namespace Garvanex.Controls.Layouts
         }
 
         /// <summary>
+        /// Holds the layout until the returned object is disposed, then lays out once when
+        /// <paramref name="performLayout"/> is true.
+        /// </summary>
+        public System.IDisposable NoLayout(bool performLayout)
+        {
+            SuspendLayout();
+            return new Resume(() => ResumeLayout(performLayout));
+        }
+
+        /// <summary>
         /// Holds the layout and the drawing until the returned object is disposed, then lays out
         /// and redraws once.
         /// </summary>

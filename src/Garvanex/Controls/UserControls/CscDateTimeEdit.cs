@@ -12,6 +12,7 @@ namespace Garvanex.Controls.UserControls
         private readonly CscDateEdit _dateEdit;
         private readonly CscTimeEdit _timeEdit;
         private bool _isDateVisible = true;
+        private bool _updating;
 
         public CscDateTimeEdit()
         {
@@ -20,6 +21,37 @@ namespace Garvanex.Controls.UserControls
             Controls.Add(_timeEdit);
             Controls.Add(_dateEdit);
             Height = _dateEdit.Height;
+            _dateEdit.EditValueChanged += Part_EditValueChanged;
+            _timeEdit.EditValueChanged += Part_EditValueChanged;
+        }
+
+        /// <summary>
+        /// Raised when the date or the time changed.
+        /// </summary>
+        public event System.EventHandler DateTimeChanged;
+
+        /// <summary>
+        /// The day of the date editor at the time of day of the time editor; setting it sets both.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public System.DateTime DateTime
+        {
+            get { return _dateEdit.DateTime.Date + _timeEdit.Time.TimeOfDay; }
+            set
+            {
+                _updating = true;
+                try
+                {
+                    _dateEdit.DateTime = value.Date;
+                    _timeEdit.Time = value;
+                }
+                finally
+                {
+                    _updating = false;
+                }
+
+                DateTimeChanged?.Invoke(this, System.EventArgs.Empty);
+            }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -42,6 +74,14 @@ namespace Garvanex.Controls.UserControls
             {
                 _isDateVisible = value;
                 _dateEdit.Visible = value;
+            }
+        }
+
+        private void Part_EditValueChanged(object sender, System.EventArgs e)
+        {
+            if (!_updating)
+            {
+                DateTimeChanged?.Invoke(this, System.EventArgs.Empty);
             }
         }
     }

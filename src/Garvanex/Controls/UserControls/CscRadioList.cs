@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
+using Csc.Infrastructure.Utililities;
 
 namespace Garvanex.Controls.UserControls
 {
@@ -82,6 +83,14 @@ namespace Garvanex.Controls.UserControls
                 _settingData = false;
             }
             Rebuild();
+        }
+
+        /// <summary>
+        /// Replaces the choices by lookup entries: each entry's key, text and description.
+        /// </summary>
+        public void SetData(IEnumerable<ILookupEntryWithDescription> entries)
+        {
+            SetData(entries?.Select(x => new RadioListItem(x.Key, x.Text, x.Description)));
         }
 
         /// <summary>

@@ -8,12 +8,15 @@ namespace Garvanex.Controls.UserControls
     /// <summary>
     /// A captioned text field: caption, text editor and optional description.
     /// </summary>
-    public class CscTextBox : EditorWrapper
+    public class CscTextBox : DetailedLabel
     {
         private readonly CscTextEdit _textEdit;
 
         public CscTextBox()
         {
+            // A text box is a tab stop and shows its description only when asked to.
+            IsDescriptionVisible = false;
+            TabStop = true;
             _textEdit = new CscTextEdit { Name = "TextEdit" };
             Content = _textEdit;
         }

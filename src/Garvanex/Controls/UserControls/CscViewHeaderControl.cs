@@ -146,7 +146,8 @@ namespace Garvanex.Controls.UserControls
         private readonly CscSearchControl _searchControl;
         private readonly ErrorHolder _errorHolder;
         private ViewHeaderControlMode _headerMode;
-        private bool _drawLine;
+        private bool? _drawLine;
+        private HeaderOptions _headerOptions;
         private bool _isFormHeader;
         private bool _isButtonPanelVisible = true;
 
@@ -202,6 +203,15 @@ namespace Garvanex.Controls.UserControls
                 _caption.Text = value;
                 base.Text = value;
             }
+        }
+
+        /// <summary>
+        /// The header's settings in one group (for designers).
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public HeaderOptions HeaderOptions
+        {
+            get { return _headerOptions ?? (_headerOptions = new HeaderOptions(this)); }
         }
 
         /// <summary>
@@ -292,8 +302,11 @@ namespace Garvanex.Controls.UserControls
                 _searchControl.Select();
         }
 
-        [DefaultValue(false)]
-        public bool DrawLine
+        /// <summary>
+        /// Whether a line is drawn under the header (null: no line).
+        /// </summary>
+        [DefaultValue(null)]
+        public bool? DrawLine
         {
             get { return _drawLine; }
             set { _drawLine = value; Invalidate(); }
@@ -322,7 +335,7 @@ namespace Garvanex.Controls.UserControls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (!_drawLine)
+            if (_drawLine != true)
                 return;
             using (var pen = new Pen(UiGlobals.LineColor))
             {

@@ -196,6 +196,36 @@ namespace Garvanex.Shell.Data
         }
 
         /// <summary>
+        /// The verbs from the given type to any target type.
+        /// </summary>
+        public static IEnumerable<PermissionDefinition> GetVerbs(ResourceType from)
+        {
+            return GetVerbs(from, (ResourceType)(-1));
+        }
+
+        /// <summary>
+        /// An object kind stands for the resource type of the same name; a kind without one has no
+        /// verbs.
+        /// </summary>
+        public static IEnumerable<PermissionDefinition> GetVerbs(CSObjectTypes from, ResourceType to)
+        {
+            return Enum.TryParse(from.ToString(), out ResourceType fromType)
+                ? GetVerbs(fromType, to)
+                : Enumerable.Empty<PermissionDefinition>();
+        }
+
+        /// <summary>
+        /// An object kind stands for the resource type of the same name; a kind without one has no
+        /// verbs.
+        /// </summary>
+        public static IEnumerable<PermissionDefinition> GetVerbs(ResourceType from, CSObjectTypes to)
+        {
+            return Enum.TryParse(to.ToString(), out ResourceType toType)
+                ? GetVerbs(from, toType)
+                : Enumerable.Empty<PermissionDefinition>();
+        }
+
+        /// <summary>
         /// Passing (ResourceType)(-1) for from or to acts as a wildcard for that side. Yields one
         /// definition per permission for each matching source and target type pair, and nothing
         /// when no session permissions are loaded.

@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="id">Item ID.</param>
         /// <param name="title">Item title.</param>
         /// <returns>String containing composed ID-title string.</returns>
-        public static string ComposeTitleWithId(int id, string title) {
+        public static string ComposeTitleWithId(this int id, string title) {
             var showIds = Globals.ShowIds;
             // Id 0 means no stored object, so it is never appended; the id is appended only when
             // the global ShowIds setting is on.
@@ -635,7 +635,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="default">The default display title.</param>
         /// <param name="missing">The missing display title.</param>
         /// <returns>The resource display title.</returns>
-        public static string GetResourceDisplayTitle<T>(IReadOnlyDictionary<int, T> resources, int id, string @default, string missing)
+        public static string GetResourceDisplayTitle<T>(this IReadOnlyDictionary<int, T> resources, int id, string @default, string missing)
             where T : CentralServer.IResource {
             if (id == 0) {
                 return @default;
@@ -671,7 +671,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="id">The ID of the resource to get the resource image type for.</param>
         /// <param name="set">The read-only entity set with entities.</param>
         /// <returns>The resource image type.</returns>
-        public static ImageType GetResourceImageType(int id, IReadOnlyEntitySet set) {
+        public static ImageType GetResourceImageType(this int id, IReadOnlyEntitySet set) {
             if (id == 0) {
                 return ImageType.Empty;
             }
@@ -881,7 +881,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="list">The list of objects to sort.</param>
         /// <param name="resourceIdGetter">A function that receives the object as a parameter and returns resource ID that object stores.</param>
         /// <param name="defaultResourceOrder">Resource comparator function. A dictionary containing resource IDs as keys and their default order index as the value.</param>
-        public static void SortByDictionary<T>(List<T> list, Func<T, int> resourceIdGetter, IReadOnlyDictionary<int, int> defaultResourceOrder) {
+        public static void SortByDictionary<T>(this List<T> list, Func<T, int> resourceIdGetter, IReadOnlyDictionary<int, int> defaultResourceOrder) {
             // Without an order dictionary the list is left in its current order.
             if (defaultResourceOrder == null) {
                 return;

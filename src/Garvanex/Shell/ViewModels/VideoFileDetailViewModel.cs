@@ -4,6 +4,7 @@ using Csc.Infrastructure.Bindings;
 using VMSManagedDevices.Serialization;
 using VMSManagedDevices.Serialization.Data;
 using static VMSManagedDevices.Serialization.ConfigSerializer;
+using DeviceModelFeature = Csc.Data.DeviceModelFeature;
 
 namespace Garvanex.Shell.ViewModels
 {

@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
                     .FormatWith(Globals.Formatters.IdFormatter)
                     .SetAllowed(Properties.Settings.Default.ShowIds)
                     .Do(x => x.GridColumn.OptionsColumn.AllowMove = false))
-                .AddColumn(c => c.NewTextColumn<AuditJournalTableItem, DateTime>(Properties.Resources.AuditJournalTableView_TimeColumn_Caption, columnWidth: 200, expression: x => x.DateTime)
+                .AddColumn(c => c.NewTextColumn<AuditJournalTableItem, DateTime>(Properties.Resources.AuditJournalTableView_TimeColumn_Caption, width: 200, bindCol: x => x.DateTime)
                     .FormatWith(Globals.Formatters.GeneralDateTimeFormatter)
                     .Do(x => x.GridColumn.ColumnEdit.ExportMode = DevExpress.XtraEditors.Repository.ExportMode.DisplayText)
                     .Do(x => x.GridColumn.OptionsColumn.AllowMove = false))

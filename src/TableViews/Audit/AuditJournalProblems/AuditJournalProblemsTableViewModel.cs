@@ -256,7 +256,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
         {
             foreach(var evet in Csc.Data.AuditRecords.AuditEventHelpers.EventInfoMap.Values)
             {
-                if(eventClasses.Contains(evet.EventClass) && evet.Severity >= EventSeverity.Warning)
+                if(eventClasses.Contains(evet.EventClass) && evet.Severity >= Severity.Warning)
                 {
                     yield return evet;
                 }

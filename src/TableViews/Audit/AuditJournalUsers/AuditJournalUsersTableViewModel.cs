@@ -75,7 +75,7 @@ public class AuditJournalUsersTableViewModel : TableViewModel<AuditJournalTableI
     {
       result = null;
     }
-    var auditRecords = result?.AuditRecords ?? new List<AuditRecord>();
+    var auditRecords = result?.Records ?? new List<AuditRecord>();
     var allowedObjectTypes = Globals.AllowedObjectTypes;
     // Server objects are always refreshed; video sources and test video sources only when the
     // session allows those object types.

@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter
 
             _database.LookUpEdit.Properties.DataSource = viewModel.Databases.ToLookupEntryList(entryDisplayFormatter: Globals.Formatters.EnumDisplayNameFormatter);
 
-            Csc.Views.PropertiesView.PropertiesViewBindingHelpers.Register(ControlBindings, () => _database.LookUpEdit.Properties.DataSource = null);
+            Garvanex.Controls.Helpers.PropertiesViewBindingHelpers.Register(ControlBindings, () => _database.LookUpEdit.Properties.DataSource = null);
 
             ControlBindings.AddBinding(_database.Edit, x => x.EditValue, viewModel, x => x.Database);
             ControlBindings.AddOneWayBinding(_server, x => x.Visible, viewModel, x => x.Database, x => x == Csc.Data.AuditRecords.SourceDatabase.SelectedServer);

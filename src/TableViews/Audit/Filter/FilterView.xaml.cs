@@ -193,7 +193,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.Filter {
                 };
                 var result = await query.GetAuditRecordsResultAsync(cancellationToken);
                 // Null when no records come back; any failure above also yields null.
-                return result.AuditRecords?.FirstOrDefault()?.Timestamp.FromAODate();
+                return result.Records?.FirstOrDefault()?.Timestamp.FromAODate();
             }
             catch
             {

@@ -114,7 +114,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
                     // listed when that folder is selected.
                     var resourceTableItems = Globals.CurrentSession.DataReader
                         .GetCache<Resource>(DatabaseType.CSDatabase).Values
-                        .Where(x => selected.Contains(x.FolderId ?? BuiltInResources.SystemFolderId))
+                        .Where(x => selected.Contains(x.FolderId == 0 ? BuiltInResources.SystemFolderId : x.FolderId))
                         .Select(x => new ResourceTableItem(x))
                         .ToList();
 

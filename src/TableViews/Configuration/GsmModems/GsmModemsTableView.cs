@@ -22,14 +22,14 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
 			GridViewBinder
                 .AddResourceColumns<GsmModemsTableItem>()
 				.AddColumn(c => c.NewTextColumn<GsmModemsTableItem, int>(caption       : Resources.DevicesGridView_ServerIdColumn_Caption,
-                                                fieldName     : x => x.ServerId,
+                                                bindCol       : x => x.ServerId,
                                                 width         : 200)
                               .AlignText(DevExpress.Utils.HorzAlignment.Near)
                               .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)
                               .CompareWith(UiGlobals.Comparers.DefaultStringComparer, DevExpress.XtraGrid.ColumnSortMode.DisplayText))
                 .AddColumn(c => c.NewColumn<GsmModemsTableItem, bool>(GridColumnType.Boolean,
                                                 caption       : Resources.UserTableView_IsEnabledColumn_Caption,
-                                                fieldName     : x => x.IsEnabled,
+                                                bindCol       : x => x.IsEnabled,
                                                 width         : 50)
                               .AlignText(DevExpress.Utils.HorzAlignment.Near)
                               .FormatWith(Globals.Formatters.EnabledDisabledFormatter));

@@ -128,7 +128,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Opc
                 // This runs even when the test throws, so the busy flag is always cleared.
                 // UpdateState then re-evaluates the Test action so it becomes enabled again.
                 this._busy = false;
-                this.UpdateState();
+                this.Update();
             }
         }
     }

@@ -4,6 +4,7 @@ using CentralServer.ArchiveStatistic;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Csc.Data;
+using Server = CentralServer.ArchiveStatistic.Server;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

@@ -7,6 +7,7 @@ using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Csc.Data;
+using Server = CentralServer.ArchiveStatistic.Server;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
             // The icon column sorts and groups by ItemType rather than by the image value it
             // displays, and it is left out of printing and cannot be moved.
             GridViewBinder.AddColumn(c => c.NewColumn(GridColumnType.Image, Resources.IconColumn_Caption, 30,
-                x => x.ImageType).HideCaption().FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw().SetFixedWidth().Search(false).Do(x => x.GridColumn.OptionsColumn.Printable = DevExpress.Utils.DefaultBoolean.False).Do(x => x.GridColumn.FieldNameSortGroup = nameof(ArchiveStatsTableItem.ItemType)).Do(x => x.GridColumn.OptionsColumn.AllowMove = false)).
+                x => x.ImageType).HideCaption().FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw().SetFixedWidth().Search(false).Do(x => x.GridColumn.OptionsColumn.Printable = DevExpress.Utils.DefaultBoolean.False).Do(x => x.GridColumn.FieldNameSortGroup = nameof(ArchiveStatsTableItem.ImageType)).Do(x => x.GridColumn.OptionsColumn.AllowMove = false)).
         AddColumn(c => c.NewTextColumn(Resources.ArchiveStatsTableView_Channel_FieldName, 200,
                 x => x.ChannelTitle).CompareWith(UiGlobals.Comparers.DefaultStringComparer).Do(x => x.GridColumn.OptionsColumn.AllowMove = false)).
             AddColumn(c => c.NewTextColumn(Resources.ChannelsTableView_Monitoring_TableItemStatusColumn_Caption, 100,

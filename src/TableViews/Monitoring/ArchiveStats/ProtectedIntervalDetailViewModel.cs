@@ -206,7 +206,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
                         }
                         if (!connection.IsConnected || connection.DataManager == null)
                         {
-                            interval.Error = connection.Result;
+                            interval.Error = (int)connection.Result;
                             interval.State = ProtectedIntervalItemState.None;
 
                             interval.RaisePropertyChanged("State");
@@ -322,7 +322,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 
                         if (!connection.IsConnected || connection.DataManager == null)
                         {
-                            item.Error = connection.Result;
+                            item.Error = (int)connection.Result;
                             item.State = ProtectedIntervalItemState.None;
 
                             continue;

@@ -1,6 +1,7 @@
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels
 {
 	using CentralServer;
+	using ImageCodec = Clt.ImageCodec;
 
 	/// <summary>
 	/// Copy of a channel's analytics figures taken from ChannelAnalyticsStatus.

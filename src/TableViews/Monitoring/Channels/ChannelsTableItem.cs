@@ -12,6 +12,8 @@ using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews;
 
 using Resources = Garvanex.Shell.Properties.Resources;
+using ImageCodec = Clt.ImageCodec;
+using Garvanex.Shell.Helpers;
 
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels

@@ -7,6 +7,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using System;
 using System.Windows;
+using ImageCodec = Clt.ImageCodec;
 
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Channels

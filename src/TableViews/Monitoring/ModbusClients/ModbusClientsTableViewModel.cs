@@ -73,7 +73,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ModbusClients
             // Statuses come from a separate request; only clients that report a status get a row,
             // so a configured client with no status is not listed.
             var serverStatuses = await Globals.CurrentSession.DataManager.DoAsync(
-                x => x.GetServerStatuses(flags: ServerStatusRequestFlags.ModbusClientsStatus),
+                x => x.GetServerStatuses(serverStatusRequestFlags: ServerStatusRequestFlags.ModbusClientsStatus),
                 cancellationToken);
             if (serverStatuses != null)
                 foreach (var itemStatus in serverStatuses)

@@ -5,6 +5,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Opc
 
     using CentralServer;
 
+    using Garvanex.Controls;
     using Garvanex.Controls.Grids;
     using Garvanex.Controls.Grids.Helpers;
     using Csc.Infrastructure.Bindings;

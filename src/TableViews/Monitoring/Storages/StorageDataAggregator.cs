@@ -3,6 +3,7 @@ using Garvanex.Shell.Helpers;
 using CentralServer;
 using System;
 using System.Collections.Generic;
+using ArchiveStatistic = CentralServer.ArchiveStatistic;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {

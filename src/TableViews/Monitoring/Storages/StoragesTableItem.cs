@@ -6,6 +6,7 @@ using Garvanex.Shell.Helpers;
 using CentralServer;
 using System.Linq;
 using Csc.Infrastructure.Utililities;
+using ArchiveStatistic = CentralServer.ArchiveStatistic;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {

@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
                     .SetFixedWidth()
                     .Search(false)
                     .Do(x => x.GridColumn.OptionsColumn.Printable = DefaultBoolean.False)
-                    .Do(x => x.GridColumn.FieldNameSortGroup = nameof(TracksTableItem.ItemType))
+                    .Do(x => x.GridColumn.FieldNameSortGroup = nameof(TracksTableItem.ImageType))
                     .Do(x => x.GridColumn.OptionsColumn.AllowMove = false))
                 .AddColumn(c => c.NewTextColumn<TracksTableItem, int>(Resources.TracksTableView_Channel_Column, 200, x => x.ChannelId)
                     .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter)

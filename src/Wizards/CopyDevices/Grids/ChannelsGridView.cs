@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
             // id, and the formatter turns that id into a display name for the cell.
             GridViewBinder
                 .AddColumn(c => c.NewFillerColumn(0, "_dummy"))
-                .AddColumn(c => c.NewColumn<ChannelsGridItem, ImageType>(GridColumnType.Imagetype, width: 30, expression: x => x.ImageType)
+                .AddColumn(c => c.NewColumn<ChannelsGridItem, ImageType>(GridColumnType.Imagetype, width: 30, bindCol: x => x.ImageType)
                     .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw().SetFixedWidth().Search(false).Sort(false))
                 .AddColumn(c => c.NewColumn<ChannelsGridItem, string>(Properties.Resources.ChannelsGridView_ChannelNameColumn_Caption, 200,
                         x => x.ChannelName).CompareWith(UiGlobals.Comparers.DefaultStringComparer))

@@ -52,10 +52,10 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Grids
             // stores an id that is shown as a display name. The filler column comes last here,
             // whereas in the channels grid it comes first.
             GridViewBinder
-                .AddColumn(c => c.NewColumn<DevicesGridItem, ImageType>(GridColumnType.Imagetype, width: 30, expression: x => x.ImageType)
+                .AddColumn(c => c.NewColumn<DevicesGridItem, ImageType>(GridColumnType.Imagetype, width: 30, bindCol: x => x.ImageType)
                     .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw().SetFixedWidth().Search(false).Sort(false))
                 .AddColumn(c => c.NewColumn<DevicesGridItem, string>(Properties.Resources.DevicesGridView_DeviceNameColumn_Caption, 200, x => x.DeviceName).CompareWith(UiGlobals.Comparers.DefaultStringComparer))
-                .AddColumn(c => c.NewColumn<DevicesGridItem, string>(Properties.Resources.DevicesGridView_ModelDisplayTitleColumn_Caption, width: 200, expression: x => x.ModelDisplayTitle).CompareWith(UiGlobals.Comparers.DefaultStringComparer))
+                .AddColumn(c => c.NewColumn<DevicesGridItem, string>(Properties.Resources.DevicesGridView_ModelDisplayTitleColumn_Caption, width: 200, bindCol: x => x.ModelDisplayTitle).CompareWith(UiGlobals.Comparers.DefaultStringComparer))
                 .AddColumn(c => c.NewColumn<DevicesGridItem, string>(Properties.Resources.DevicesGridView_HostColumn_Caption, 100, x => x.Host).CompareWith(UiGlobals.Comparers.NaturalStringComparer))
                 .AddColumn(c => c.NewColumn<DevicesGridItem, int>(Properties.Resources.DevicesGridView_PortColumn_Caption, 40, x => x.Port).FormatWith(Globals.Formatters.PortFormatter))
                 .AddColumn(c => c.NewColumn<DevicesGridItem, string>(Properties.Resources.DevicesGridView_UsernameColumn_Caption, 100, x => x.Username).CompareWith(UiGlobals.Comparers.DefaultStringComparer))

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Grids.BindingGrid;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Csc.Infrastructure.Bindings;
@@ -11,7 +10,6 @@ using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Properties;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Globals = Garvanex.Shell.Helpers.Globals;
 
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Csc.Infrastructure.Utililities.Extensions;
 using Csc.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids

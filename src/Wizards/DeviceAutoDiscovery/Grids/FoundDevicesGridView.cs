@@ -3,7 +3,6 @@ using System.ComponentModel;
 using ActiveGuard;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
-using Garvanex.Controls.Grids.Extensions;
 using Garvanex.Controls.Grids.Helpers;
 using static Garvanex.Controls.UiGlobals;
 using Csc.Infrastructure.Annotations;
@@ -54,35 +53,35 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids
 				.SetRowVisibilityByDataSourceRowIndex(x => ViewModel.GetIsItemVisible(x))
 				.AddColumn(c => c.NewFillerColumn(0, "_dummy"))
 				.AddColumn(c => c.NewColumn<DeviceGridItem, ImageType>(GridColumnType.Image, null, width: 30, 
-					path: x => x.ImageType, szum: null).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw()
+					bindCol: x => x.ImageType, columnEdit: null).FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter).AllowHtmlDraw()
 					.SetFixedWidth().Search(false).Sort(false))
 				.AddColumn(c => c.NewColumn<DeviceGridItem, string>(Resources.FoundDevicesGridView_DeviceNameColumn_Caption,
-					width: 300, path: x => x.DeviceTitle).CompareWith(Comparers.DefaultStringComparer))
+					width: 300, bindCol: x => x.DeviceTitle).CompareWith(Comparers.DefaultStringComparer))
 				.AddColumn(
 					c =>
 						c.NewColumn<DeviceGridItem, string>(GridColumnType.Text, Resources.FoundDevicesGridView_ModelDisplayTitleColumn_Caption,
-						width: 200, path: x => x.ModelDisplayTitle, szum: null).AlignText(HorzAlignment.Near, true).CompareWith(Comparers.DefaultStringComparer))
+						width: 200, bindCol: x => x.ModelDisplayTitle, columnEdit: null).AlignText(HorzAlignment.Near, true).CompareWith(Comparers.DefaultStringComparer))
 				.AddColumn(
 					c => c.NewColumn<DeviceGridItem, string>(Resources.FoundDevicesGridView_HostColumn_Caption, width: 100,
-						path: x => x.Host).CompareWith(Comparers.NaturalStringComparer))
+						bindCol: x => x.Host).CompareWith(Comparers.NaturalStringComparer))
 				.AddColumn(
 					c => c.NewColumn<DeviceGridItem, int>(Resources.FoundDevicesGridView_PortColumn_Caption, width: 50,
-						path: x => x.Port).FormatWith(Globals.Formatters.PortFormatter))
+						bindCol: x => x.Port).FormatWith(Globals.Formatters.PortFormatter))
 				.AddColumn(
 					c => c.NewColumn<DeviceGridItem, string>(Resources.FoundDevicesGridView_UsernameColumn_Caption, width: 100,
-						path: x => x.Username).CompareWith(Comparers.DefaultStringComparer))
+						bindCol: x => x.Username).CompareWith(Comparers.DefaultStringComparer))
 				.AddColumn(
 					c => c.NewColumn<DeviceGridItem, string>(Resources.FoundDevicesGridView_PasswordColumn_Caption, width: 100,
-						path: x => x.Password).CompareWith(Comparers.DefaultStringComparer))
+						bindCol: x => x.Password).CompareWith(Comparers.DefaultStringComparer))
 				.AddColumn(
 					c => c.NewColumn<DeviceGridItem, int>(Resources.FoundDevicesGridView_ChannelCountColumn_Caption, width: 100,
-						path: x => x.ChannelCount).Search(false))
+						bindCol: x => x.ChannelCount).Search(false))
 				.AddColumn(
 					c => c.NewColumn<DeviceGridItem, string>(Resources.FoundDevicesGridView_HardwareIdColumn_Caption, width: 300,
-						path: x => x.HardwareId).Readonly().CompareWith(Comparers.DefaultStringComparer))
+						bindCol: x => x.HardwareId).Readonly().CompareWith(Comparers.DefaultStringComparer))
 				.AddColumn(
 					c => c.NewColumn<DeviceGridItem, int>(GridColumnType.Text, Resources.FoundDevicesGridView_ServerIdColumn_Caption,
-						width: 200, path: x => x.ServerId, szum: null).AlignText(HorzAlignment.Near, true).FormatWith(
+						width: 200, bindCol: x => x.ServerId, columnEdit: null).AlignText(HorzAlignment.Near, true).FormatWith(
 							Globals.Formatters.ResourceDisplayNameFormatter).CompareWith(Comparers.DefaultStringComparer))
 				.AddColumn(c => _checkMarkColumnBinder = c.NewCheckedColumn<DeviceGridItem, bool>(x => x.IsSelected));
 

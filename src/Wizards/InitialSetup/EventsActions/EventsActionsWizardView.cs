@@ -1,5 +1,4 @@
 using Garvanex.Controls.BaseUserControls;
-using Garvanex.Controls.Commands;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
@@ -7,8 +6,6 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;
-using Csc.Infrastructure.Messaging;
-using Csc.Infrastructure.Views;
 using Garvanex.Shell.Views.Wizards.InitialSetup;
 using Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions;
 using System.Drawing;
@@ -83,12 +80,12 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions
             ControlBindings.AddOneWayBinding(_archiveRecordingErrorEmailAction.CscIconTextEditButton.IconTextEdit, x => x.Image, EventsActionsWizardViewModel, x => x.EmailNotificationOnArchiveRecordingErrorActionImage);
 
             // OnPropertyChanged writes each toggle to the view model at once, not on validation.
-            ControlBindings.AddBinding(_videoLostEmailNotification, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsEmailNotificationOnVideoLostEnabled, updateSourceMode: DataSourceUpdateMode.OnPropertyChanged, needDispose: false);
-            ControlBindings.AddBinding(_videoLostGenerateWarning, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsGenerateWarningOnVideoLostEnabled, updateSourceMode: DataSourceUpdateMode.OnPropertyChanged, needDispose: false);
+            ControlBindings.AddBinding(_videoLostEmailNotification, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsEmailNotificationOnVideoLostEnabled, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_videoLostGenerateWarning, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsGenerateWarningOnVideoLostEnabled, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             
-            ControlBindings.AddBinding(_archiveRecordingErrorEmail, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsEmailNotificationOnArchiveRecordingErrorEnabled, updateSourceMode: DataSourceUpdateMode.OnPropertyChanged, needDispose: false);
+            ControlBindings.AddBinding(_archiveRecordingErrorEmail, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsEmailNotificationOnArchiveRecordingErrorEnabled, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
-            ControlBindings.AddBinding(_motionDetectionGenerateWarning, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsGenerateWarningOnMotionDetectedEnabled, updateSourceMode: DataSourceUpdateMode.OnPropertyChanged, needDispose: false);
+            ControlBindings.AddBinding(_motionDetectionGenerateWarning, x => x.EditValue, EventsActionsWizardViewModel, x => x.IsGenerateWarningOnMotionDetectedEnabled, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.AddCommandBinding(_videoLostEmailAction.CscIconTextEditButton.SimpleButton, EventsActionsWizardViewModel.ChangeEmailActionForVideoLostCommand, BindingOptions.OneWayToSource, null);
             ControlBindings.AddCommandBinding(_archiveRecordingErrorEmailAction.CscIconTextEditButton.SimpleButton, EventsActionsWizardViewModel.ChangeEmailActionForArchiveRecordingErrorCommand, BindingOptions.OneWayToSource, null);

@@ -4,7 +4,6 @@ using Csc.Data.Local;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Helpers;
 using Csc.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups

@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
     /// Grid row wrapping a CentralServer.UserGroup; edits go straight to the wrapped object. IsNew
     /// marks a group not yet added to the data set.
     /// </summary>
-    public class UserGroupTableItem : ValidatableGridItem, ICsObjectRow<UserGroup>, IResourceTableItem
+    public partial class UserGroupTableItem : ValidatableGridItem, ICsObjectRow<UserGroup>, IResourceTableItem
     {
         private readonly UserGroup _userGroup;
         public UserGroupTableItem(UserGroup userGroup) : base(null) { _userGroup = userGroup; }

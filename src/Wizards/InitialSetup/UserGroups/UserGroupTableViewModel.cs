@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Bindings.Connectors;
 using Garvanex.Shell.Data;
 
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups

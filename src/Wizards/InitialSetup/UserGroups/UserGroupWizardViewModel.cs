@@ -3,7 +3,6 @@ using Garvanex.Controls;
 using Garvanex.Controls.NavBar;
 using Csc.Data.Local;
 using Csc.Infrastructure.Bindings;
-using Csc.Resources.Client;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;

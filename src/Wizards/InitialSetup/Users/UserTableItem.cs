@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
     /// <summary>
     /// Class UserTableItem.
     /// </summary>
-    public class
+    public partial class
         UserTableItem
         : ValidatableGridItem
         , ICsObjectRow<User>

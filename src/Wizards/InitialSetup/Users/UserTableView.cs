@@ -5,12 +5,9 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users {
     using System.Linq.Expressions;
     using System.Windows.Forms;
     using Garvanex.Controls.Controls;
-    using Garvanex.Controls.Dialogs;
     using Garvanex.Controls.Grids.CustomGrid;
     using Garvanex.Controls.Grids.Helpers;
     using Garvanex.Controls.Layouts;
-    using Garvanex.Controls.Styles;
-    using Garvanex.Controls.Validation;
     using Csc.Infrastructure.Bindings;
     using Garvanex.Shell.Properties;
     using Csc.Data;

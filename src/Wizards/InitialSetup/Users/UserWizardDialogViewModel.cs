@@ -4,7 +4,6 @@ using Garvanex.Shell.Properties;
 namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users {
     using System.Drawing;
     using Garvanex.Controls;
-    using Garvanex.Controls.Dialogs;
 
     /// <summary>
     /// Supplies the window caption and the 16-pixel users icon for the user wizard dialog.

@@ -1,7 +1,8 @@
-// Stand-in for the map library's position of a geographic map view: center, zoom level and zoom relative to it.
+// Stand-in for the map library's position of a geographic map view: center, zoom level and zoom relative to it (in
+// namespace Csc.D2D, where its caller finds it).
 using Csc.Infrastructure.Ui;
 
-namespace Csc.D2D.Maps.GeoMap
+namespace Csc.D2D
 {
     public class GeoPosition
     {

@@ -10,8 +10,8 @@ namespace Csc.Infrastructure.Bindings.Commands
     {
         event EventHandler CanExecuteChanged;
 
-        bool CanExecute(object parameter);
+        bool CanExecute(object parameter = null);
 
-        void Execute(object parameter);
+        void Execute(object parameter = null);
     }
 }

@@ -10,6 +10,14 @@ namespace Csc.Infrastructure.Tools.Formatters
     /// </summary>
     public class ImageTypeToHtmlStringFormatter : Formatter
     {
+        /// <summary>
+        /// The HTML tag of the console's image of that type.
+        /// </summary>
+        public static string GetBuiltInImageTag(ImageType imageType)
+        {
+            return DxHtmlTools.CreateImageTag(imageType);
+        }
+
         public override string Format(string format, object arg, IFormatProvider formatProvider)
         {
             switch (arg)

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Garvanex.Common;
 using Csc.Views.Grids;
 using Csc.Infrastructure.Bindings;
 

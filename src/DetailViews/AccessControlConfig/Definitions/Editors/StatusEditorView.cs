@@ -15,7 +15,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
 	using Csc.Infrastructure.Extensions;
 	using Csc.Infrastructure.Tools;
 	using Csc.Infrastructure.Utililities;
-	using Garvanex.Shell.Common.Models;
 	using Garvanex.Shell.Data;
 	using Garvanex.Shell.Helpers;
 	using Garvanex.Shell.Properties;
@@ -26,7 +25,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
 	using DevExpress.XtraEditors.Repository;
 	using DevExpress.XtraGrid.Views.Grid;
 	using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-	using Garvanex.Shell.Common.Models.UserControlSelectors;
 	using Csc.Data;
 	using static Garvanex.Shell.Helpers.CsObjectHelpers;
 	using Ui = Garvanex.Controls.Helpers.Ui;

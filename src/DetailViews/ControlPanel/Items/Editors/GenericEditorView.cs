@@ -11,7 +11,6 @@ using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.ControlPanel.Items;
 using Garvanex.Shell.Views.DetailViews.Map.Editors;
-using Garvanex.Shell.Views.Map;
 using ItemType = ControlPanels.Managed.ItemType;
 
 namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items.Editors

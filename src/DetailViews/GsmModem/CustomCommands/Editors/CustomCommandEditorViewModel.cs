@@ -3,7 +3,6 @@ using static CentralServer.GsmModem;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Helpers;
 using Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Items;
 
 namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Editors

@@ -5,9 +5,10 @@ using DevExpress.XtraEditors.Repository;
 namespace Garvanex.Controls.Editors.HtmlTextEdit
 {
     /// <summary>
-    /// Cell editor that shows HTML-formatted text with the images it names (HtmlImages).
+    /// Cell editor that shows HTML-formatted text with the images it names (HtmlImages, or found
+    /// by the StringImageProvider).
     /// </summary>
-    public class RepositoryItemHtmlTextEdit : RepositoryItemTextEdit
+    public class RepositoryItemHtmlTextEdit : RepositoryItemTextEdit, IStringImageProviderService
     {
         public RepositoryItemHtmlTextEdit()
         {
@@ -19,5 +20,12 @@ namespace Garvanex.Controls.Editors.HtmlTextEdit
 
         [DefaultValue(null)]
         public ImageCollection HtmlImages { get; set; }
+
+        /// <summary>
+        /// Finds the images the text names by id (besides those of HtmlImages).
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public DevExpress.Utils.Text.IStringImageProvider StringImageProvider { get; set; }
     }
 }

@@ -61,8 +61,8 @@ namespace Garvanex.Controls.Grids.CustomGrid
         [DefaultValue(false)]
         public bool DrawGroupLines { get; set; }
 
-        [DefaultValue(false)]
-        public bool EnableInvertSelection { get; set; }
+        [DefaultValue(null)]
+        public bool? EnableInvertSelection { get; set; }
 
         [DefaultValue(false)]
         public bool AllowGroupSelectionWhenNoChildrenSelected { get; set; }
@@ -170,6 +170,13 @@ namespace Garvanex.Controls.Grids.CustomGrid
         public CscGridView RowAutoHeight()
         {
             GridViewExtensions.RowAutoHeight(this);
+            return this;
+        }
+
+        /// <summary>Rows as high as their contents need when <paramref name="enabled"/> (see GridViewExtensions).</summary>
+        public CscGridView RowAutoHeight(bool enabled, int maxHeight = 0)
+        {
+            GridViewExtensions.RowAutoHeight(this, enabled, maxHeight);
             return this;
         }
 

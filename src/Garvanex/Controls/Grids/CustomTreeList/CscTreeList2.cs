@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Csc.Infrastructure.Bindings;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace Garvanex.Controls.Grids.CustomTreeList
@@ -18,6 +20,8 @@ namespace Garvanex.Controls.Grids.CustomTreeList
     /// </summary>
     public class CscTreeList2 : TreeList, ICscTreeList2
     {
+        private CheckNodeEventHandler _beforeCheckNode;
+
         private const int HeaderCheckboxWidth = 20;
 
         public CscTreeList2()
@@ -119,8 +123,12 @@ namespace Garvanex.Controls.Grids.CustomTreeList
         /// <summary>Raised after the tree loaded a new data source.</summary>
         public event EventHandler UpdateCompleted;
 
-        [DefaultValue(false)]
-        public bool AutoRestoreNodesState { get; set; }
+        /// <summary>
+        /// What of the nodes' state is kept when the data source is loaded again (the focused node
+        /// is also kept while <see cref="KeepFocusedNode"/> is set).
+        /// </summary>
+        [DefaultValue(AutoRestoreNodesState.None)]
+        public AutoRestoreNodesState AutoRestoreNodesState { get; set; }
 
         public Color HotTrackBackColor { get; set; }
 
@@ -145,7 +153,9 @@ namespace Garvanex.Controls.Grids.CustomTreeList
             get { return base.DataSource; }
             set
             {
-                var focused = KeepFocusedNode && FocusedNode != null ? GetDataRecordByNode(FocusedNode) : null;
+                var restore = AutoRestoreNodesState;
+                var focused = (KeepFocusedNode || restore.HasFlag(AutoRestoreNodesState.Focused)) && FocusedNode != null ? GetDataRecordByNode(FocusedNode) : null;
+                var state = base.DataSource != null && restore != AutoRestoreNodesState.None ? SaveNodesState() : null;
                 IsDataReset = true;
                 UpdateStarted?.Invoke(this, EventArgs.Empty);
                 try
@@ -155,6 +165,10 @@ namespace Garvanex.Controls.Grids.CustomTreeList
                 finally
                 {
                     IsDataReset = false;
+                }
+                if (state != null)
+                {
+                    RestoreNodesState(state, restore);
                 }
                 if (focused != null)
                 {
@@ -259,9 +273,91 @@ namespace Garvanex.Controls.Grids.CustomTreeList
         }
 
         /// <summary>Fits the columns' widths to their contents.</summary>
-        public void AutoFit()
+        public CscTreeList2 AutoFit()
         {
             BestFitColumns();
+            return this;
+        }
+
+        /// <summary>
+        /// Raised before a node's check state changes (also by <see cref="RaiseBeforeCheckNode"/>);
+        /// a handler may refuse the change or choose another state.
+        /// </summary>
+        public new event CheckNodeEventHandler BeforeCheckNode
+        {
+            add
+            {
+                _beforeCheckNode += value;
+                base.BeforeCheckNode += value;
+            }
+            remove
+            {
+                _beforeCheckNode -= value;
+                base.BeforeCheckNode -= value;
+            }
+        }
+
+        /// <summary>
+        /// Asks the BeforeCheckNode handlers about a change of <paramref name="node"/> from
+        /// <paramref name="oldState"/> to <paramref name="newState"/> made in code; the result
+        /// tells whether it may be made (CanCheck) and the state to set (State).
+        /// </summary>
+        public CheckNodeEventArgs RaiseBeforeCheckNode(TreeListNode node, CheckState oldState, CheckState newState)
+        {
+            var e = new CheckNodeEventArgs(node, oldState, newState);
+            _beforeCheckNode?.Invoke(this, e);
+            return e;
+        }
+
+        /// <summary>Whether the columns share the tree's width (true) or keep their own widths.</summary>
+        public CscTreeList2 ColumnAutoWidth(bool autoWidth)
+        {
+            OptionsView.AutoWidth = autoWidth;
+            return this;
+        }
+
+        private NodesState SaveNodesState()
+        {
+            var nodes = GetNodeList();
+            return new NodesState
+            {
+                Expanded = nodes.Where(x => x.Expanded).Select(GetDataRecordByNode).ToList(),
+                Selected = Selection.Select(GetDataRecordByNode).ToList(),
+                Checked = nodes.Where(x => x.Checked).Select(GetDataRecordByNode).ToList(),
+                FocusedColumn = FocusedColumn,
+                TopVisibleNodeIndex = TopVisibleNodeIndex
+            };
+        }
+
+        private void RestoreNodesState(NodesState state, AutoRestoreNodesState restore)
+        {
+            var nodes = GetNodeList();
+            bool Contains(List<object> records, TreeListNode node) => records.Contains(GetDataRecordByNode(node));
+            foreach (var node in nodes)
+            {
+                if (restore.HasFlag(AutoRestoreNodesState.Expanded) && Contains(state.Expanded, node))
+                    node.Expanded = true;
+                if (restore.HasFlag(AutoRestoreNodesState.RestoreCheckedState))
+                    node.Checked = Contains(state.Checked, node);
+            }
+            if (restore.HasFlag(AutoRestoreNodesState.Selected))
+            {
+                Selection.Clear();
+                Selection.Add(nodes.Where(x => Contains(state.Selected, x)));
+            }
+            if (restore.HasFlag(AutoRestoreNodesState.Column) && state.FocusedColumn != null && Columns.Contains(state.FocusedColumn))
+                FocusedColumn = state.FocusedColumn;
+            if (restore.HasFlag(AutoRestoreNodesState.Scrolling))
+                TopVisibleNodeIndex = Math.Min(state.TopVisibleNodeIndex, Math.Max(0, nodes.Count - 1));
+        }
+
+        private sealed class NodesState
+        {
+            public List<object> Expanded;
+            public List<object> Selected;
+            public List<object> Checked;
+            public TreeListColumn FocusedColumn;
+            public int TopVisibleNodeIndex;
         }
 
         /// <summary>Whether nodes expand as they are loaded.</summary>

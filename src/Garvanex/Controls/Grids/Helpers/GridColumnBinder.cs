@@ -64,7 +64,7 @@ namespace Garvanex.Controls.Grids.Helpers
         public string GetDisplayText(object value)
         {
             if (Formatter != null)
-                return Formatter.Format(null, value, null);
+                return Formatter.Format(Format, value, null);
             return value == null ? string.Empty : Convert.ToString(value);
         }
 
@@ -77,6 +77,35 @@ namespace Garvanex.Controls.Grids.Helpers
             if (SearchFormatter != null)
                 return SearchFormatter.Format(null, value, null) ?? string.Empty;
             return GetDisplayText(value) ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The format string given to the formatter with each value (null: none).
+        /// </summary>
+        public string Format { get; private set; }
+
+        /// <summary>
+        /// The format string given to the text export formatter with each value (null: none).
+        /// </summary>
+        public string TextExportFormat { get; private set; }
+
+        /// <summary>
+        /// Shows the values through <paramref name="formatter"/> with <paramref name="format"/>.
+        /// </summary>
+        public GridColumnBinder FormatWith(ICustomFormatter formatter, string format)
+        {
+            Format = format;
+            return FormatWith(formatter);
+        }
+
+        /// <summary>
+        /// Exports the values as text through <paramref name="formatter"/> with
+        /// <paramref name="format"/>.
+        /// </summary>
+        public GridColumnBinder TextExportWith(ICustomFormatter formatter, string format)
+        {
+            TextExportFormat = format;
+            return TextExportWith(formatter);
         }
 
         public GridColumnBinder FormatWith(ICustomFormatter formatter)

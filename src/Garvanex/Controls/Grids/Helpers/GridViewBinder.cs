@@ -82,14 +82,50 @@ namespace Garvanex.Controls.Grids.Helpers
         /// </summary>
         public GridColumnBinder NewColumn(GridColumnType columnType, string caption, int width, UnboundColumnType unboundType)
         {
-            var binder = Add(columnType, caption, width, null, null, typeof(object), null);
+            return NewColumn(columnType, caption, width, unboundType, (RepositoryItem)null);
+        }
+
+        /// <summary>
+        /// The same with the editor the cells use (null: one made for the column type).
+        /// </summary>
+        public GridColumnBinder NewColumn(GridColumnType columnType, string caption, int width, UnboundColumnType unboundType, RepositoryItem columnEdit)
+        {
+            var binder = Add(columnType, caption, width, null, null, typeof(object), columnEdit);
             binder.GridColumn.UnboundType = unboundType;
             return binder;
+        }
+
+        /// <summary>
+        /// A computed column of the type: <paramref name="getter"/> gives the value.
+        /// </summary>
+        public GridColumnBinder NewColumn<T, TCol>(GridColumnType columnType, string caption, int width,
+            UnboundColumnType unboundType = UnboundColumnType.Object, Func<T, TCol> getter = null)
+        {
+            var binder = Add(columnType, caption, width, null, x => x is T item && getter != null ? (object)getter(item) : null, typeof(TCol), null);
+            binder.GridColumn.UnboundType = unboundType;
+            return binder;
+        }
+
+        /// <summary>
+        /// A computed text column: <paramref name="getter"/> (named by the callers) gives the value.
+        /// </summary>
+        public GridColumnBinder NewColumn<T, TCol>(string caption, int width, UnboundColumnType unboundType = UnboundColumnType.Object,
+            Func<T, TCol> getter = null)
+        {
+            return NewColumn(GridColumnType.Text, caption, width, unboundType, getter);
         }
 
         public GridColumnBinder NewColumn<T, TCol>(string caption, int width, Expression<Func<T, TCol>> bindCol)
         {
             return NewColumn(GridColumnType.Text, caption, width, bindCol);
+        }
+
+        /// <summary>
+        /// A column without caption (an image or check column).
+        /// </summary>
+        public GridColumnBinder NewColumn<T, TCol>(GridColumnType columnType, int width, Expression<Func<T, TCol>> bindCol)
+        {
+            return NewColumn(columnType, null, width, bindCol);
         }
 
         public GridColumnBinder NewColumn<T, TCol>(GridColumnType columnType, string caption, int width, Expression<Func<T, TCol>> bindCol, RepositoryItem columnEdit = null)
@@ -101,9 +137,12 @@ namespace Garvanex.Controls.Grids.Helpers
         /// <summary>
         /// A check box column without caption, bound to <paramref name="bindCol"/>.
         /// </summary>
-        public GridColumnBinder NewCheckedColumn<T, TCol>(Expression<Func<T, TCol>> bindCol)
+        public GridCheckMarkColumnBinder NewCheckedColumn<T, TCol>(Expression<Func<T, TCol>> bindCol)
         {
-            var binder = NewColumn(GridColumnType.CheckBox, string.Empty, 30, bindCol);
+            var getter = bindCol.Compile();
+            var binder = (GridCheckMarkColumnBinder)Add(GridColumnType.CheckBox, string.Empty, 30, GetPropertyPath(bindCol.Body),
+                x => x is T item ? (object)getter(item) : null, typeof(TCol), null, null,
+                (column, type, get) => new GridCheckMarkColumnBinder(GridView, column, type, get));
             binder.GridColumn.OptionsColumn.ShowCaption = false;
             binder.GridColumn.OptionsColumn.FixedWidth = true;
             binder.Search(false);
@@ -255,7 +294,8 @@ namespace Garvanex.Controls.Grids.Helpers
                 .Any(x => x.GetSearchText(item).IndexOf(_searchString, StringComparison.CurrentCultureIgnoreCase) >= 0);
         }
 
-        private GridColumnBinder Add(GridColumnType columnType, string caption, int width, string propertyPath, Func<object, object> getter, Type valueType, RepositoryItem columnEdit, string name = null)
+        private GridColumnBinder Add(GridColumnType columnType, string caption, int width, string propertyPath, Func<object, object> getter, Type valueType, RepositoryItem columnEdit, string name = null,
+            Func<CscGridColumn, GridColumnType, Func<object, object>, GridColumnBinder> createBinder = null)
         {
             var column = new CscGridColumn
             {
@@ -275,7 +315,7 @@ namespace Garvanex.Controls.Grids.Helpers
             }
             column.ColumnEdit = columnEdit ?? CreateEdit(columnType, valueType);
             GridView.Columns.Add(column);
-            var binder = new GridColumnBinder(column, columnType, getter);
+            var binder = createBinder != null ? createBinder(column, columnType, getter) : new GridColumnBinder(column, columnType, getter);
             _columns.Add(binder);
             return binder;
         }

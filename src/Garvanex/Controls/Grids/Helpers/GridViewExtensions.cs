@@ -98,6 +98,16 @@ namespace Garvanex.Controls.Grids.Helpers
         }
 
         /// <summary>
+        /// Rows as high as their contents need when <paramref name="enabled"/>;
+        /// <paramref name="maxHeight"/> 0 sets no limit (the callers' only value).
+        /// </summary>
+        public static GridView RowAutoHeight(this GridView gridView, bool enabled, int maxHeight = 0)
+        {
+            gridView.OptionsView.RowAutoHeight = enabled;
+            return gridView;
+        }
+
+        /// <summary>
         /// Holds the view's data updates until the returned object is disposed.
         /// </summary>
         public static IDisposable WithDataUpdateLock(this GridView gridView)

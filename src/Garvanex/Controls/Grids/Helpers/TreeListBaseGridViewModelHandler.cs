@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Csc.Views.Grids;
+using Garvanex.Controls.Grids.CustomTreeList;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
@@ -23,6 +24,19 @@ namespace Garvanex.Controls.Grids.Helpers
             _tree = tree ?? throw new ArgumentNullException(nameof(tree));
             _tree.FocusedNodeChanged += (s, e) => { if (!_updating) PushCurrent(); };
             _tree.SelectionChanged += (s, e) => { if (!_updating) PushSelection(); };
+        }
+
+        /// <summary>
+        /// The handler of a console tree (a CscTreeList2).
+        /// </summary>
+        public TreeListBaseGridViewModelHandler(ICscTreeList2 tree)
+            : this((TreeList)tree)
+        {
+        }
+
+        public TreeListBaseGridViewModelHandler(CscTreeList2 tree)
+            : this((TreeList)tree)
+        {
         }
 
         /// <summary>

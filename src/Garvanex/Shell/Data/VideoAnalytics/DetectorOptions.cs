@@ -9,6 +9,16 @@ namespace Garvanex.Shell.Data.VideoAnalytics
     /// </summary>
     internal class DetectorOptions : ICloneable
     {
+        /// <summary>
+        /// The engine bit of the detector, as the channel's video analytics flags have it; a
+        /// detector sends it as a number.
+        /// </summary>
+        [Flags]
+        public enum EngineFlags
+        {
+            None = 0
+        }
+
         public DetectorOptions()
         {
             IsSupported = true;
@@ -22,7 +32,7 @@ namespace Garvanex.Shell.Data.VideoAnalytics
 
         public string DetectorType { get; set; }
 
-        public int EngineFlag { get; set; }
+        public EngineFlags EngineFlag { get; set; }
 
         public bool IsSupported { get; set; }
 

@@ -3,7 +3,6 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices {
     using System.ComponentModel;
     using System.Drawing;
     using System.Runtime.CompilerServices;
-    using Garvanex.Controls.Buttons;
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Editors;
     using Garvanex.Controls.Grids;

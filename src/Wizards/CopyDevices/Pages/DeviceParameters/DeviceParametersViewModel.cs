@@ -9,7 +9,6 @@ using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.AggregatedProperties;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Bindings.Properties;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;

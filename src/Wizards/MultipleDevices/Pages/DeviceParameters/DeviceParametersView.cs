@@ -8,7 +8,6 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.AggregatedProperties;
 using Csc.Resources;
 using DevExpress.XtraEditors;
-using Globals = Csc.Data.Globals;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters
 {

@@ -227,7 +227,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     }
                 }
             }
-            if (Appearance.Empty.Options.UseBackColor)
+            if (Appearance.Empty.Options.UseBackColor && !Appearance.Empty.BackColor.IsEmpty)
             {
                 grid.BackgroundColor = Appearance.Empty.BackColor;
             }

@@ -6,34 +6,21 @@ namespace Csc.Infrastructure.Bindings.Commands.Generic
     /// A command whose handlers take a typed parameter; a parameter of another type (or null for
     /// a value type) is passed as default(T).
     /// </summary>
-    public class HardCommand<T> : ICommand, IRaiseCanExecuteChanged
+    public class HardCommand<T> : Commands.HardCommand
     {
         private readonly Action<T> _executeHandler;
         private readonly Func<T, bool> _canExecuteHandler;
 
         public HardCommand(Action<T> executeHandler, Func<T, bool> canExecuteHandler = null)
+            : base(Untyped(executeHandler), canExecuteHandler == null ? null : new Func<object, bool>(x => canExecuteHandler(Convert(x))))
         {
-            _executeHandler = executeHandler ?? throw new ArgumentNullException(nameof(executeHandler));
+            _executeHandler = executeHandler;
             _canExecuteHandler = canExecuteHandler;
-        }
-
-        public event EventHandler CanExecuteChanged;
-
-        public bool CanRaiseCanExecuteChanged => true;
-
-        public bool CanExecute(object parameter)
-        {
-            return _canExecuteHandler == null || _canExecuteHandler(Convert(parameter));
         }
 
         public bool CanExecute(T parameter)
         {
             return _canExecuteHandler == null || _canExecuteHandler(parameter);
-        }
-
-        public void Execute(object parameter)
-        {
-            Execute(Convert(parameter));
         }
 
         public void Execute(T parameter)
@@ -46,9 +33,14 @@ namespace Csc.Infrastructure.Bindings.Commands.Generic
             _executeHandler(parameter);
         }
 
-        public void RaiseCanExecuteChanged()
+        private static Action<object> Untyped(Action<T> executeHandler)
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+            if (executeHandler == null)
+            {
+                throw new ArgumentNullException(nameof(executeHandler));
+            }
+
+            return x => executeHandler(Convert(x));
         }
 
         private static T Convert(object parameter)

@@ -1,4 +1,4 @@
-namespace Csc.Infrastructure.Validation.Generic
+namespace Csc.Infrastructure.Validation
 {
     /// <summary>
     /// Checks an item against a set of rules (all of them, or those of one property).
