@@ -29,6 +29,14 @@ namespace Garvanex.Shell.Views.Common
     }
 
     /// <summary>
+    /// Constructor over a fixed list of items.
+    /// </summary>
+    public SingleItemSelectorViewModel(IEnumerable<T> objects, Func<T, bool> previewOkFunc = null)
+      : this(() => objects, previewOkFunc)
+    {
+    }
+
+    /// <summary>
     /// Refreshes the datasource of the grid.
     /// </summary>
     protected void RefreshData()

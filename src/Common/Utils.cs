@@ -726,7 +726,7 @@ namespace Garvanex.Shell.Views.Common
 		}
 
 		public static bool SelectAddableResource(ref IResource resource, string caption, string tableCaption,
-			Func<IResource, bool> resourcePredicate, IResource defaultResource, List<ResourceType> newResourceTypes, bool isNewAvailable, IList<CSObjectTypes> getTypes, ResourceContext context)
+			Func<IResource, bool> resourcePredicate, IResource defaultResource = null, List<ResourceType> newResourceTypes = null, bool isNewAvailable = false, IList<CSObjectTypes> getTypes = null, ResourceContext context = null)
 		{
 			if (getTypes == null)
 			{
@@ -747,7 +747,7 @@ namespace Garvanex.Shell.Views.Common
 		}
 
 		public static bool SelectAddableResource(ref int resourceId, string caption, string tableCaption,
-			Func<IResource, bool> resourcePredicate, IResource defaultResource, List<ResourceType> newResourceTypes, bool isNewAvailable, IList<CSObjectTypes> getTypes, ResourceContext context)
+			Func<IResource, bool> resourcePredicate, IResource defaultResource = null, List<ResourceType> newResourceTypes = null, bool isNewAvailable = false, IList<CSObjectTypes> getTypes = null, ResourceContext context = null)
 		{
 			if (getTypes == null)
 			{
@@ -772,8 +772,8 @@ namespace Garvanex.Shell.Views.Common
 		/// created resource becomes the selection after the cache is refreshed.
 		/// </summary>
 		public static bool SelectAddableResource(ref IResource resource, string caption, string tableCaption,
-			Func<IEnumerable<IResource>> getResourcesDelegate, IResource defaultResource, List<ResourceType> newResourceTypes, bool isNewAvailable,
-			ResourceContext context)
+			Func<IEnumerable<IResource>> getResourcesDelegate, IResource defaultResource = null, List<ResourceType> newResourceTypes = null, bool isNewAvailable = false,
+			ResourceContext context = null)
 		{
 			// The item source is a delegate, so the list is evaluated when the view model reads
 			// it. Data refreshed inside the delegate is therefore current when the dialog opens.
@@ -808,8 +808,8 @@ namespace Garvanex.Shell.Views.Common
 		}
 
 		public static bool SelectAddableResource(ref int resourceId, string caption, string tableCaption,
-			Func<IEnumerable<IResource>> getResourcesDelegate, IResource defaultResource, List<ResourceType> newResourceTypes, bool isNewAvailable,
-			ResourceContext context)
+			Func<IEnumerable<IResource>> getResourcesDelegate, IResource defaultResource = null, List<ResourceType> newResourceTypes = null, bool isNewAvailable = false,
+			ResourceContext context = null)
 		{
 			SelectSingleResourceSelectorViewModel viewModel = new SelectSingleResourceSelectorViewModel(() => defaultResource != null ? defaultResource.AsEnumerable().Concat(getResourcesDelegate()) : getResourcesDelegate()) {Caption = caption};
 			if (resourceId != 0)
@@ -1037,7 +1037,7 @@ namespace Garvanex.Shell.Views.Common
 				null);
 		}
 
-		public static bool SelectChannel(ref int resourceId, int? serverId, bool allowNone, bool allowReplication, string caption = null)
+		public static bool SelectChannel(ref int resourceId, int? serverId = null, bool allowNone = false, bool allowReplication = true, string caption = null)
 		{
 			return SelectAddableResource(
 				ref resourceId,
@@ -1089,7 +1089,7 @@ namespace Garvanex.Shell.Views.Common
             return ServerHelpers.GetDeviceModel(channel)?.Capabilities.HasFlag(DeviceModelCapabilities.FileBasedReplication) ?? false;
 	    }
 		
-		public static bool SelectDataSource(ref IResource resource, bool allowNone, bool allowDisabled, int? serverId)
+		public static bool SelectDataSource(ref IResource resource, bool allowNone = false, bool allowDisabled = false, int? serverId = null)
 		{
 			return SelectAddableResource(ref resource,
 				Resources.Utils_SelectDataSource_Caption,
@@ -1649,7 +1649,7 @@ namespace Garvanex.Shell.Views.Common
 				null);
 		}
 
-		public static bool SelectUserCalendar(ref int id, ResourceContext context, bool isEditable, bool allowNone)
+		public static bool SelectUserCalendar(ref int id, ResourceContext context = null, bool isEditable = true, bool allowNone = false)
 		{
 			EditableResourceSelectorViewModel viewModel = new EditableResourceSelectorViewModel(
 				isEditable,

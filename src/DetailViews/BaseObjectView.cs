@@ -400,7 +400,7 @@ namespace Garvanex.Shell.Views.DetailViews
             if (!info.IsFeatureDisabled)
             {
                 navigatableItemInfo.Text = info.IsChanged ? string.Format(CommonResources.Strings_ChangedCaptionFormat, viewInfo.Text) : viewInfo.Text;
-                navigatableItemInfo.ForeColor = null;
+                navigatableItemInfo.ForeColor = System.Drawing.Color.Empty;
             }
             else
             {

@@ -1269,7 +1269,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 x => x.Visible,
                 viewModel,
                 x => x.ShowRelatedItems,
-                updateModeTarget: DataSourceUpdateMode.OnPropertyChanged);
+                updateMode: DataSourceUpdateMode.OnPropertyChanged);
         }
 
         private void CsObjectView_ViewModelUnbinding(object sender, EventArgs e)

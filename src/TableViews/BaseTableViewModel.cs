@@ -291,6 +291,15 @@ namespace Garvanex.Shell.Views.TableViews
 				Data = data;
 			}
 
+			public GetDataResponse(List<T> data, string caption, bool switched = false) : this(data)
+			{
+				Caption = caption;
+				Switched = switched;
+			}
+
+			public string Caption { get; }
+			public bool Switched { get; }
+
 			public bool IsSorted { get; set; }
 			public bool HasChanges { get; set; } = true;
 			public List<T> Data { get; set; }

@@ -8,6 +8,6 @@ namespace CentralServer
 
         public bool Secure { get; set; }
 
-        public int TempUnlockSeconds { get; set; }
+        public uint TempUnlockSeconds { get; set; }
     }
 }

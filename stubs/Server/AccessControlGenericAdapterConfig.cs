@@ -4,10 +4,10 @@ namespace CentralServer
 {
     public class AccessControlGenericAdapterConfig
     {
-        public int ConnectionTimeoutSeconds { get; set; }
+        public uint ConnectionTimeoutSeconds { get; set; }
 
         public bool Secure { get; set; }
 
-        public int TempUnlockSeconds { get; set; }
+        public uint TempUnlockSeconds { get; set; }
     }
 }

@@ -4,12 +4,12 @@ namespace CentralServer
 {
     public class AccessControlInnerRangeConfig
     {
-        public int ConnectionTimeoutSeconds { get; set; }
+        public uint ConnectionTimeoutSeconds { get; set; }
 
         public string PathPrefix { get; set; }
 
         public bool Secure { get; set; }
 
-        public int TempUnlockSeconds { get; set; }
+        public uint TempUnlockSeconds { get; set; }
     }
 }

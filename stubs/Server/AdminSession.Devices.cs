@@ -14,6 +14,15 @@ namespace CentralServer
         private const int DefaultVmsPort = 60554;
 
         /// <summary>
+        /// The device models the server can run: the catalogue the console's data layer keeps as its model cache.
+        /// </summary>
+        public List<DeviceModel> GetDeviceModels()
+        {
+            ThrowIfClosed();
+            return _server.GetDeviceModels();
+        }
+
+        /// <summary>
         /// The server with the address (Host, "address:port") at which it is reached: its stored connection's address
         /// (else localhost, where the in-process server is) and VMS port (else 60554). ObjectNotFound for an unknown
         /// server.

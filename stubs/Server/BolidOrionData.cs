@@ -4,6 +4,9 @@ namespace CentralServer
 {
     public class BolidOrionData
     {
-        public OrionCameraEventCodes Code { get; set; }
+        /// <summary>
+        /// The event, camera event or camera action code (OrionEventCodes, OrionCameraEventCodes, OrionCameraActionCodes).
+        /// </summary>
+        public int Code { get; set; }
     }
 }

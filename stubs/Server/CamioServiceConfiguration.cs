@@ -6,7 +6,7 @@ namespace CentralServer
 {
     public class CamioServiceConfiguration
     {
-        public string Cameras { get; set; }
+        public List<CamioCamera> Cameras { get; set; } = new List<CamioCamera>();
 
         public string ClientId { get; set; }
 
@@ -18,6 +18,6 @@ namespace CentralServer
 
         public string Token { get; set; }
 
-        public List<Event> Events { get; set; } = new List<Event>();
+        public List<CamioEvent> Events { get; set; } = new List<CamioEvent>();
     }
 }

@@ -1,15 +1,19 @@
-// Stand-in for the video management server's ChannelAction data, with the members the console uses.
+// Stand-in for the video management server's ChannelAction data: an action a channel's device offers, named by a
+// text id and a title, with the members the console uses.
 
 namespace CentralServer
 {
-    public class ChannelAction
+    public class ChannelAction : TitleIdPair
     {
-        public int ActionFlags { get; set; }
+        [System.Flags]
+        public enum ActionFlags
+        {
+            None = 0,
+            HasParameter = 1 << 0,
+        }
 
-        public int Id { get; set; }
+        public ActionFlags Flags { get; set; }
 
         public string Parameter { get; set; }
-
-        public string Title { get; set; }
     }
 }

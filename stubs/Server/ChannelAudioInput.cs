@@ -12,6 +12,6 @@ namespace CentralServer
 
         public string InternalAudioInput { get; set; }
 
-        public string Type { get; set; }
+        public AudioInputType Type { get; set; }
     }
 }

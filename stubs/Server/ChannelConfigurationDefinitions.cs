@@ -24,6 +24,11 @@ namespace CentralServer
             Onvif = 1 << 10,
         }
 
+        /// <summary>
+        /// The actions the channel's device offers; the stand-in reaches no device, so none.
+        /// </summary>
+        public List<ChannelAction> Actions { get; set; } = new List<ChannelAction>();
+
         public List<ChannelAudioInput> AudioInputs { get; set; } = new List<ChannelAudioInput>();
 
         /// <summary>
@@ -45,9 +50,9 @@ namespace CentralServer
         /// </summary>
         public List<DeviceDigitalState> DigitalOutputStates { get; set; } = new List<DeviceDigitalState>();
 
-        public List<Variable> Variables { get; set; } = new List<Variable>();
+        public List<ChannelVariable> Variables { get; set; } = new List<ChannelVariable>();
 
-        public List<VcaCounter> VcaCounters { get; set; } = new List<VcaCounter>();
+        public List<ChannelVcaCounter> VcaCounters { get; set; } = new List<ChannelVcaCounter>();
 
         /// <summary>
         /// The events (analytics rules) the channel's device defines.

@@ -1,4 +1,5 @@
-// Stand-in for the video management server's ConditionData data, with the members the console uses.
+// Stand-in for the video management server's ConditionData data, with the members the console uses: a condition on a
+// variable's value (its type, the operator, and the one or two values it compares with).
 
 namespace CentralServer
 {
@@ -7,6 +8,7 @@ namespace CentralServer
         public enum ConditionOperators
         {
             IsNull,
+            Equals,
             IsNotEqual,
             IsGreaterOrEqual,
             IsGreaterThan,
@@ -22,17 +24,17 @@ namespace CentralServer
 
         public double DoubleValue { get; set; }
 
-        public string DoubleValue2 { get; set; }
+        public double DoubleValue2 { get; set; }
 
         public int IntValue { get; set; }
 
-        public string IntValue2 { get; set; }
+        public int IntValue2 { get; set; }
 
-        public string Operator { get; set; }
+        public ConditionOperators Operator { get; set; }
 
         public string StringValue { get; set; }
 
-        public string ValueType { get; set; }
+        public VariableValueTypes ValueType { get; set; }
 
         public string VariableName { get; set; }
     }

@@ -10,8 +10,12 @@ namespace CentralServer
             return ParameterHelper.Decode<DataSourceNetworkConfig>(this);
         }
 
-        public void SetNetworkConfig(DataSourceNetworkConfig configuration)
+        /// <summary>
+        /// Makes the data source a network one of the given kind (TCP or UDP) with the settings.
+        /// </summary>
+        public void SetNetworkConfig(DataSourceTypes type, DataSourceNetworkConfig configuration)
         {
+            DataSourceType = type;
             configuration.Encode(this);
         }
 
@@ -20,8 +24,12 @@ namespace CentralServer
             return ParameterHelper.Decode<DataSourceComPortConfig>(this);
         }
 
+        /// <summary>
+        /// Makes the data source a serial port one with the settings.
+        /// </summary>
         public void SetComPortConfig(DataSourceComPortConfig configuration)
         {
+            DataSourceType = DataSourceTypes.ComPort;
             configuration.Encode(this);
         }
     }

@@ -9,7 +9,10 @@ namespace CentralServer
     {
         public class Rule
         {
-            public VMSTimeSeriesDatabases.Serialization.DbField DbField { get; set; }
+            /// <summary>
+            /// The database field a matched value is written to, named by its id and title (null: none).
+            /// </summary>
+            public TitleIdPair DbField { get; set; }
 
             public PosConfigRuleFlags Flags { get; set; }
 

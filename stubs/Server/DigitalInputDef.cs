@@ -4,12 +4,8 @@ using System.Collections.Generic;
 
 namespace CentralServer
 {
-    public class DigitalInputDef
+    public class DigitalInputDef : TitleIdPair
     {
-        public string Id { get; set; }
-
         public List<DigitalInputMode> Modes { get; set; } = new List<DigitalInputMode>();
-
-        public string Title { get; set; }
     }
 }

@@ -2,14 +2,10 @@
 
 namespace CentralServer
 {
-    public class DigitalInputMode
+    public class DigitalInputMode : TitleIdPair
     {
         public const string ActiveId = "1";
 
         public const string InactiveId = "0";
-
-        public string Id { get; set; }
-
-        public string Title { get; set; }
     }
 }

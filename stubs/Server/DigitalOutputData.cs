@@ -4,7 +4,7 @@ namespace CentralServer
 {
     public class DigitalOutputData
     {
-        public int Id { get; set; }
+        public string Id { get; set; }
 
         public string ModeId { get; set; }
 

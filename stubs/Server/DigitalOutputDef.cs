@@ -5,12 +5,8 @@ using System.Collections.Generic;
 
 namespace CentralServer
 {
-    public class DigitalOutputDef
+    public class DigitalOutputDef : TitleIdPair
     {
-        public string Id { get; set; }
-
         public List<DigitalOutputMode> Modes { get; set; } = new List<DigitalOutputMode>();
-
-        public string Title { get; set; }
     }
 }

@@ -2,16 +2,12 @@
 
 namespace CentralServer
 {
-    public class DigitalOutputMode
+    public class DigitalOutputMode : TitleIdPair
     {
         public const string ActiveId = "1";
 
         public const string InactiveId = "0";
 
         public const string PulseId = "pulse";
-
-        public string Id { get; set; }
-
-        public string Title { get; set; }
     }
 }

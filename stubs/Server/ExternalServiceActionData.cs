@@ -6,7 +6,7 @@ namespace CentralServer
     {
         public string Data { get; set; }
 
-        public int Id { get; set; }
+        public string Id { get; set; }
 
         public string Title { get; set; }
     }

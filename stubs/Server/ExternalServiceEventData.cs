@@ -4,7 +4,7 @@ namespace CentralServer
 {
     public class ExternalServiceEventData
     {
-        public int Id { get; set; }
+        public string Id { get; set; }
 
         public string Title { get; set; }
     }

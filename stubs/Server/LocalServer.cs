@@ -62,14 +62,17 @@ namespace CentralServer
         private readonly List<AuditEntry> _journal = new List<AuditEntry>();
         private long _lastAuditId;
         private readonly Dictionary<string, Dictionary<DateTime, DateTime>> _protectedIntervals = new Dictionary<string, Dictionary<DateTime, DateTime>>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<DeviceModel> _deviceModels;
 
-        private LocalServer(IEnumerable<CSObject> objects)
+        private LocalServer(string seed)
         {
-            foreach (var item in objects)
+            foreach (var item in seed == null ? new List<CSObject>() : ReadObjects(seed))
             {
                 _objects[item.Id] = item;
                 _lastId = Math.Max(_lastId, item.Id);
             }
+
+            _deviceModels = seed == null ? new List<DeviceModel>() : ReadDeviceModels(seed);
         }
 
         /// <summary>
@@ -148,7 +151,8 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// Checks a login: the user's id, or an error code.
+        /// Checks a login: the user's id, or an error code (AccessDenied for an unknown or disabled user or a wrong
+        /// password, InvalidPassword while the user must change the password, InvalidLicense without a licence).
         /// </summary>
         public ServerErrorCode CheckLogin(string user, string password, out int userId)
         {
@@ -161,6 +165,13 @@ namespace CentralServer
                 {
                     WriteSessionAudit(EventType.UserLoginFailed, account?.Id ?? 0, user, ServerErrorCode.AccessDenied);
                     return ServerErrorCode.AccessDenied;
+                }
+
+                if (account.Flags.HasFlag(UserFlags.MustChangePassword))
+                {
+                    // The user has to choose a new password first (ServerClient.ChangeUserPassword clears the flag).
+                    WriteSessionAudit(EventType.UserLoginFailed, account.Id, account.Title, ServerErrorCode.InvalidPassword);
+                    return ServerErrorCode.InvalidPassword;
                 }
 
                 if (!_license.IsValid)
@@ -366,6 +377,26 @@ namespace CentralServer
 
                 return intervals;
             }
+        }
+
+        /// <summary>
+        /// The device models the server can run (copies): the catalogue of its seed data.
+        /// </summary>
+        public List<DeviceModel> GetDeviceModels()
+        {
+            return _deviceModels.Select(x => new DeviceModel
+            {
+                Id = x.Id,
+                Title = x.Title,
+                Vendor = x.Vendor,
+                ModelName = x.ModelName,
+                Driver = x.Driver,
+                Priority = x.Priority,
+                ChannelCount = x.ChannelCount,
+                LicenseChannelCount = x.LicenseChannelCount,
+                Capabilities = x.Capabilities,
+                Features = new Dictionary<string, string>(x.Features ?? new Dictionary<string, string>())
+            }).ToList();
         }
 
         public List<T> GetObjects<T>() where T : CSObject
@@ -740,20 +771,32 @@ namespace CentralServer
             return copy;
         }
 
-        private static IEnumerable<CSObject> LoadSeed()
+        private static string LoadSeed()
         {
             using (var stream = typeof(LocalServer).Assembly.GetManifestResourceStream(SeedResourceName))
             {
                 if (stream == null)
                 {
-                    return Enumerable.Empty<CSObject>();
+                    return null;
                 }
 
                 using (var reader = new StreamReader(stream))
                 {
-                    return ReadObjects(reader.ReadToEnd());
+                    return reader.ReadToEnd();
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads the device model catalogue of the seed format: {"deviceModels": [{"Id": 1, "Title": ..., "Capabilities":
+        /// "Video, Camera", "Features": {"ChannelOnvif": "{}"}}, ...]}.
+        /// </summary>
+        public static List<DeviceModel> ReadDeviceModels(string json)
+        {
+            var root = JObject.Parse(json);
+            return (root["deviceModels"]?.Children<JObject>() ?? Enumerable.Empty<JObject>())
+                .Select(x => x.ToObject<DeviceModel>())
+                .ToList();
         }
 
         /// <summary>

@@ -24,9 +24,9 @@ namespace CentralServer
 
         public string Password { get; set; }
 
-        public int ProtocolVersion { get; set; }
+        public MqttProtocolVersion ProtocolVersion { get; set; }
 
-        public int SslProtocolVersion { get; set; }
+        public MqttSslProtocolVersion SslProtocolVersion { get; set; }
 
         public string Username { get; set; }
     }

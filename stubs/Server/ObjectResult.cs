@@ -42,5 +42,13 @@ namespace CentralServer
         {
             return Objects.OfType<T>();
         }
+
+        /// <summary>
+        /// The returned resources of the given resource type.
+        /// </summary>
+        public IEnumerable<ICSObject> GetCsObjects(ResourceType resourceType)
+        {
+            return Objects.Where(x => x is IResource resource && resource.Type == resourceType);
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace CentralServer
     public enum OpcItemAccessRightsFlags
     {
         None = 0,
-        Readable = 1 << 0,
-        Writable = 1 << 1,
+        Read = 1 << 0,
+        Write = 1 << 1,
     }
 }

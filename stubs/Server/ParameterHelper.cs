@@ -28,6 +28,22 @@ namespace CentralServer
             return typeof(T).IsGenericType ? typeof(T).ToString() : typeof(T).Name;
         }
 
+        /// <summary>
+        /// The parameter block as the text a configuration object keeps it in (e.g. AccessControlConfig.Definitions).
+        /// </summary>
+        public static string Encode<T>(T data)
+        {
+            return JsonConvert.SerializeObject(data);
+        }
+
+        /// <summary>
+        /// The parameter block kept as text; a new (default) one when the text is empty.
+        /// </summary>
+        private static T Decode<T>(string encoded) where T : new()
+        {
+            return string.IsNullOrEmpty(encoded) ? new T() : JsonConvert.DeserializeObject<T>(encoded) ?? new T();
+        }
+
         public static void Encode<T>(this T data, ICSObject csObject)
         {
             if (csObject is CSObject item)
@@ -86,9 +102,12 @@ namespace CentralServer
             return Decode<AccessControlRiscoLightSysConfig>(csObject);
         }
 
-        public static AccessControlSatelConfig DecodeAsAccessControlSatelConfig(this ICSObject csObject)
+        /// <summary>
+        /// The Satel (Integra) panel settings stored on the object.
+        /// </summary>
+        public static AccessControlSatelIntegraConfig DecodeAsAccessControlSatelConfig(this ICSObject csObject)
         {
-            return Decode<AccessControlSatelConfig>(csObject);
+            return Decode<AccessControlSatelIntegraConfig>(csObject);
         }
 
         public static AccessControlSystemActionData DecodeAsAccessControlSystemActionData(this ICSObject csObject)
@@ -111,9 +130,12 @@ namespace CentralServer
             return Decode<CamioServiceConfiguration>(csObject);
         }
 
-        public static ChannelActionData DecodeAsChannelActionData(this ICSObject csObject)
+        /// <summary>
+        /// The ChannelAction block stored on the object (the block the console encodes as ChannelAction).
+        /// </summary>
+        public static ChannelAction DecodeAsChannelActionData(this ICSObject csObject)
         {
-            return Decode<ChannelActionData>(csObject);
+            return Decode<ChannelAction>(csObject);
         }
 
         public static ChannelEventData DecodeAsChannelEventData(this ICSObject csObject)
@@ -146,9 +168,12 @@ namespace CentralServer
             return Decode<DigitalOutputData>(csObject);
         }
 
-        public static ExportSnapshotData DecodeAsExportSnapshotData(this ICSObject csObject)
+        /// <summary>
+        /// The ExportSnapshot block stored on the object (the block the console encodes as ExportSnapshot).
+        /// </summary>
+        public static ExportSnapshot DecodeAsExportSnapshotData(this ICSObject csObject)
         {
-            return Decode<ExportSnapshotData>(csObject);
+            return Decode<ExportSnapshot>(csObject);
         }
 
         public static ExternalServiceActionData DecodeAsExternalServiceActionData(this ICSObject csObject)
@@ -201,9 +226,12 @@ namespace CentralServer
             return Decode<PopupObjectData>(csObject);
         }
 
-        public static PtzTourData DecodeAsPtzTourData(this ICSObject csObject)
+        /// <summary>
+        /// The PtzTour block stored on the object (the block the console encodes as PtzTour).
+        /// </summary>
+        public static PtzTour DecodeAsPtzTourData(this ICSObject csObject)
         {
-            return Decode<PtzTourData>(csObject);
+            return Decode<PtzTour>(csObject);
         }
 
         public static RecordingServerConnectionEventData DecodeAsRecordingServerConnectionEventData(this ICSObject csObject)
@@ -221,6 +249,14 @@ namespace CentralServer
             return Decode<SecurityDefinitions>(csObject);
         }
 
+        /// <summary>
+        /// The security definitions an access control configuration keeps as text (AccessControlConfig.Definitions).
+        /// </summary>
+        public static SecurityDefinitions DecodeAsSecurityDefinitions(string encoded)
+        {
+            return Decode<SecurityDefinitions>(encoded);
+        }
+
         public static SendEventToClientData DecodeAsSendEventToClientData(this ICSObject csObject)
         {
             return Decode<SendEventToClientData>(csObject);
@@ -236,9 +272,12 @@ namespace CentralServer
             return Decode<SmsMessageReceivedEvent>(csObject);
         }
 
-        public static StartAudioOutputData DecodeAsStartAudioOutputData(this ICSObject csObject)
+        /// <summary>
+        /// The StartAudioOutput block stored on the object (the block the console encodes as StartAudioOutput).
+        /// </summary>
+        public static StartAudioOutput DecodeAsStartAudioOutputData(this ICSObject csObject)
         {
-            return Decode<StartAudioOutputData>(csObject);
+            return Decode<StartAudioOutput>(csObject);
         }
 
         public static VcaRuleData DecodeAsVcaRuleData(this ICSObject csObject)

@@ -1,9 +1,8 @@
-// Stand-in for the video management server's PtzTour data, with the members the console uses.
+// Stand-in for the video management server's PtzTour data: a camera's PTZ tour, named by a text id and a title.
 
 namespace CentralServer
 {
-    public class PtzTour
+    public class PtzTour : TitleIdPair
     {
-        public int Id { get; set; }
     }
 }

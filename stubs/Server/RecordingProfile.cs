@@ -14,7 +14,7 @@ namespace CentralServer
 
         public bool AudioEnabled { get; set; }
 
-        public int AudioRecordingFlags { get; set; }
+        public RecordingModeFlags AudioRecordingFlags { get; set; }
 
         public bool EventEnabled { get; set; }
 

@@ -4,6 +4,6 @@ namespace CentralServer
 {
     public class RecordingServerConnectionEventData
     {
-        public string OnConnect { get; set; }
+        public bool OnConnect { get; set; }
     }
 }

@@ -4,11 +4,11 @@ namespace CentralServer
 {
     public class SecurityAction
     {
-        public string Type { get; set; }
+        public ResourceType Type { get; set; }
 
-        public int Flags { get; set; }
+        public SecurityActionFlags Flags { get; set; }
 
-        public string Params { get; set; }
+        public string[] Params { get; set; }
 
         public string Title { get; set; }
 

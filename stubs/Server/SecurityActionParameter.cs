@@ -4,12 +4,12 @@ namespace CentralServer
 {
     public class SecurityActionParameter
     {
-        public int Flags { get; set; }
+        public SecurityActionParameterFlags Flags { get; set; }
 
         public string Title { get; set; }
 
         public string Token { get; set; }
 
-        public string Type { get; set; }
+        public SecurityActionParameterTypes Type { get; set; }
     }
 }

@@ -6,6 +6,6 @@ namespace CentralServer
     {
         public string Token { get; set; }
 
-        public int Value { get; set; }
+        public string Value { get; set; }
     }
 }

@@ -4,9 +4,9 @@ namespace CentralServer
 {
     public class SecurityStatus
     {
-        public string Type { get; set; }
+        public ResourceType Type { get; set; }
 
-        public int Flags { get; set; }
+        public SecurityStatusFlags Flags { get; set; }
 
         public AccessControlSeverities Severity { get; set; }
 

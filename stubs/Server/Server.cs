@@ -11,6 +11,11 @@ namespace CentralServer
         protected override ResourceType DefaultType => ResourceType.Server;
 
         /// <summary>
+        /// The host name of the machine the server runs on: the stand-in runs in the console's process, so this one's.
+        /// </summary>
+        public static string HostName => Environment.MachineName;
+
+        /// <summary>
         /// Where a server takes a setting (time source, syslog target) from. Several names stand for one choice, as
         /// the pages name them.
         /// </summary>
@@ -107,7 +112,7 @@ namespace CentralServer
 
         public string NtpServer { get; set; }
 
-        public string NtpServerMode { get; set; }
+        public ConfigMode NtpServerMode { get; set; }
 
         public TimeSpan NtpServerUpdateInterval { get; set; }
 
@@ -117,23 +122,29 @@ namespace CentralServer
 
         public int WatchdogMaintenanceRestartDayOfWeek { get; set; }
 
-        public DateTime? WatchdogMaintenanceRestartFromTime { get; set; }
+        /// <summary>
+        /// The start of the maintenance restart window: the time of day as the fraction of an OLE Automation date.
+        /// </summary>
+        public double WatchdogMaintenanceRestartFromTime { get; set; }
 
-        public DateTime? WatchdogMaintenanceRestartToTime { get; set; }
+        public double WatchdogMaintenanceRestartToTime { get; set; }
 
         public double WatchdogPeriodicRestartPeriod { get; set; }
 
-        public int WatchdogPoolNonpagedMBytesThreshold { get; set; }
+        public double WatchdogPoolNonpagedMBytesThreshold { get; set; }
 
-        public int WatchdogProcessPrivateBytesRatioThreshold { get; set; }
+        /// <summary>
+        /// The ratio (0..1) above which the watchdog acts.
+        /// </summary>
+        public double WatchdogProcessPrivateBytesRatioThreshold { get; set; }
 
-        public int WatchdogProcessVirtualMBytesThreshold { get; set; }
+        public double WatchdogProcessVirtualMBytesThreshold { get; set; }
 
         public int WatchdogRebootFailureCount { get; set; }
 
         public int WatchdogRebootInterval { get; set; }
 
-        public int WatchdogUsedCommitedBytesRatioThreshold { get; set; }
+        public double WatchdogUsedCommitedBytesRatioThreshold { get; set; }
 
         public int WritableDirectoryUnavailabilityTimeout { get; set; }
     }

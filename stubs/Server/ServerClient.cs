@@ -47,6 +47,7 @@ namespace CentralServer
 
         /// <summary>
         /// Logs the user in: Succeeded with an admin session; AccessDenied for a wrong user or password;
+        /// InvalidPassword while the user must change the password (ChangeUserPassword, then log in again);
         /// InvalidLicense while the server holds no licence.
         /// </summary>
         public ServerErrorCode Login(string user, string password, string twoFactorAuthToken, out AdminSession adminSession)

@@ -1,7 +1,5 @@
 // Stand-in for the video management server's Tag configuration object, with the members the console uses.
 
-using System;
-
 namespace CentralServer
 {
     public class Tag : Resource
@@ -14,6 +12,9 @@ namespace CentralServer
 
         public TagFlags Flags { get; set; }
 
-        public Guid Guid { get; set; }
+        /// <summary>
+        /// The tag's own id across servers (a GUID in "D" format).
+        /// </summary>
+        public string Guid { get; set; }
     }
 }

@@ -10,13 +10,13 @@ namespace CentralServer
 
         public string VariableName { get; set; }
 
-        public string ValueType { get; set; }
+        public VariableValueTypes ValueType { get; set; }
 
         public string VariableDataId { get; set; }
 
         public string VariableToken { get; set; }
 
-        public int VariableType { get; set; }
+        public VariableTypes VariableType { get; set; }
 
         public string Key { get; set; }
 

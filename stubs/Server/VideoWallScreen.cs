@@ -6,7 +6,10 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.VideoWallScreen;
 
-        public string Rect { get; set; }
+        /// <summary>
+        /// The screen's place on the wall's grid, relative to the grid (0 to 1).
+        /// </summary>
+        public System.Windows.Rect Rect { get; set; }
 
         public string SequenceLayouts { get; set; }
 

@@ -20,6 +20,14 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
     {
         System.Type _valueType;
 
+        /// <summary>
+        /// A property whose default is the type's default value.
+        /// </summary>
+        public LookupProperty()
+            : this(default(T))
+        {
+        }
+
         public LookupProperty(object @default)
             : base(@default)
         {

@@ -20,6 +20,13 @@ namespace Garvanex.Shell.Views.Common.GenericEditor
         }
 
         /// <summary>
+        /// A property whose default is the type's default value.
+        /// </summary>
+        public RangeProperty() : this(default(T))
+        {
+        }
+
+        /// <summary>
         /// Maximum value.
         /// </summary>
         public new T Max

@@ -23,6 +23,11 @@ namespace Csc.Data
 
         public bool IsGroup { get; set; }
 
+        /// <summary>
+        /// Objects of the kind have a state colour that a map item can show (indicators).
+        /// </summary>
+        public bool IsColorSource { get; set; }
+
         public bool IsNewAllowed { get; set; }
 
         /// <summary>

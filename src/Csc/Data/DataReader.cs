@@ -115,6 +115,16 @@ namespace Csc.Data
             }, cancellationToken);
         }
 
+        public Task RefreshAsync(IEnumerable<CSObjectTypes> objectTypes, DatabaseType databaseType, CancellationToken cancellationToken = default(CancellationToken))
+        {
+            var types = objectTypes.ToList();
+            return Task.Run(() =>
+            {
+                cancellationToken.ThrowIfCancellationRequested();
+                Read(types, databaseType);
+            }, cancellationToken);
+        }
+
         /// <summary>
         /// Reads the whole configuration from the server into the cache.
         /// </summary>
@@ -169,7 +179,8 @@ namespace Csc.Data
             }
 
             var result = _dataManager.GetObjects(request);
-            Store(request.ObjectTypes, result, replaceAll: true);
+            var deviceModels = CreateDeviceModelMap(_dataManager.Do(x => x.GetDeviceModels()));
+            Store(request.ObjectTypes, result, replaceAll: true, deviceModels: deviceModels);
         }
 
         internal EntitySet Read(IList<CSObjectTypes> csTypes, DatabaseType databaseType)
@@ -193,7 +204,7 @@ namespace Csc.Data
         /// types are replaced whole, so objects deleted on the server leave the cache too. Returns the
         /// objects received as a set of their own.
         /// </summary>
-        private EntitySet Store(IEnumerable<CSObjectTypes> requested, ObjectResult result, bool replaceAll)
+        private EntitySet Store(IEnumerable<CSObjectTypes> requested, ObjectResult result, bool replaceAll, EntityMap<DeviceModelWrapper> deviceModels = null)
         {
             var received = new EntitySet();
             var receivedExact = new EntitySet();
@@ -227,6 +238,11 @@ namespace Csc.Data
                     _stored.SetMap(pair.Key, (IEntityMap)pair.Value);
                 }
 
+                if (deviceModels != null)
+                {
+                    _stored.SetMap(typeof(DeviceModelWrapper), deviceModels);
+                }
+
                 // The cache shares the stored maps and adds the map of all resources.
                 var next = new EntitySet();
                 var resources = new EntityMap<Resource>();
@@ -248,6 +264,31 @@ namespace Csc.Data
 
             CacheChanged?.Invoke(this, EventArgs.Empty);
             return received;
+        }
+
+        /// <summary>
+        /// The server's device models as the console picks them, by id.
+        /// </summary>
+        private static EntityMap<DeviceModelWrapper> CreateDeviceModelMap(IEnumerable<DeviceModel> models)
+        {
+            var map = new EntityMap<DeviceModelWrapper>();
+            foreach (var model in models ?? Enumerable.Empty<DeviceModel>())
+            {
+                map.AddOrUpdate(model.Id, new DeviceModelWrapper(model.Id)
+                {
+                    Title = model.Title,
+                    Vendor = model.Vendor,
+                    ModelName = model.ModelName,
+                    DriverData = model.Driver,
+                    Priority = model.Priority,
+                    ChannelCount = model.ChannelCount,
+                    LicenseChannelCount = model.LicenseChannelCount,
+                    Capabilities = model.Capabilities,
+                    DataDictionary = new Dictionary<string, string>(model.Features ?? new Dictionary<string, string>())
+                });
+            }
+
+            return map;
         }
 
         private List<Type> GetTypes(IEnumerable<CSObjectTypes> objectTypes)

@@ -34,9 +34,9 @@ namespace Csc.Data
         /// Whether a detected model name fits a model's feature data: a model without a name filter
         /// fits any name; else the filter must match the whole name (case ignored).
         /// </summary>
-        public static bool CheckDeviceModelFilter(string modelName, IDictionary<string, object> dataDictionary)
+        public static bool CheckDeviceModelFilter(string modelName, IDictionary<string, string> dataDictionary)
         {
-            if (dataDictionary == null || !dataDictionary.TryGetValue(ModelNameFilter, out var value) || !(value is string filter) || filter.Length == 0)
+            if (dataDictionary == null || !dataDictionary.TryGetValue(ModelNameFilter, out var filter) || string.IsNullOrEmpty(filter))
             {
                 return true;
             }

@@ -51,7 +51,11 @@ namespace Csc.Data
 
         public DeviceModelCapabilities Capabilities { get; set; }
 
-        public IDictionary<string, object> DataDictionary { get; set; } = new Dictionary<string, object>();
+        /// <summary>
+        /// The model's feature data by <see cref="DeviceModelFeature"/> key: the feature's default
+        /// configuration as JSON.
+        /// </summary>
+        public IDictionary<string, string> DataDictionary { get; set; } = new Dictionary<string, string>();
 
         /// <summary>
         /// The server's model that this wraps.

@@ -62,7 +62,6 @@ namespace Csc.Data
         CounterConfig,
         CounterDataDetail,
         Counters,
-        CreateImageTag,
         CustomCommands,
         CyberSecurity,
         DataChannels,

@@ -47,7 +47,10 @@ namespace Csc.Data
         /// </summary>
         public int? FolderId { get; set; }
 
-        public int DeviceChannelId { get; set; }
+        /// <summary>
+        /// The channel a new object is made for; null when none.
+        /// </summary>
+        public int? DeviceChannelId { get; set; }
 
         /// <summary>
         /// The wizard data set a new object is added to, instead of the server.

@@ -16,10 +16,10 @@ namespace Csc.Data
     {
         private static readonly Lazy<List<CsObjectInfo>> Infos = new Lazy<List<CsObjectInfo>>(CreateInfos);
         private static readonly Lazy<Dictionary<Type, CsObjectInfo>> ByType =
-            new Lazy<Dictionary<Type, CsObjectInfo>>(() => Infos.Value.ToDictionary(x => x.Type));
+            new Lazy<Dictionary<Type, CsObjectInfo>>(() => Infos.Value.Where(x => x.Type != null).ToDictionary(x => x.Type));
         private static readonly Lazy<Dictionary<CSObjectTypes, CsObjectInfo>> ByCsObjectTypes =
             new Lazy<Dictionary<CSObjectTypes, CsObjectInfo>>(() => Infos.Value.GroupBy(x => x.CsObjectType)
-                .ToDictionary(x => x.Key, x => x.OrderBy(i => i.Type.BaseType == typeof(CSObject) || i.Type.BaseType == typeof(Resource) ? 0 : 1).First()));
+                .ToDictionary(x => x.Key, x => x.OrderBy(i => i.Type == null || i.Type.BaseType == typeof(CSObject) || i.Type.BaseType == typeof(Resource) ? 0 : 1).First()));
 
         public static IReadOnlyDictionary<Type, CsObjectInfo> CsObjectInfoMapByType => ByType.Value;
 
@@ -98,7 +98,7 @@ namespace Csc.Data
         public static EntitySet CreateEntitySet(IEnumerable<CSObjectTypes> objectTypes, bool includeResources = true)
         {
             var map = CsObjectInfoMapByCsObjectTypes;
-            var types = objectTypes.Where(map.ContainsKey).Select(x => map[x].Type).ToList();
+            var types = objectTypes.Where(map.ContainsKey).Select(x => map[x].Type).Where(x => x != null).ToList();
             if (includeResources && types.Any(typeof(Resource).IsAssignableFrom))
             {
                 types.Add(typeof(Resource));
@@ -112,7 +112,7 @@ namespace Csc.Data
         /// </summary>
         public static EntitySet CreateEntitySet(DatabaseType databaseType)
         {
-            return new EntitySet(Infos.Value.Select(x => x.Type));
+            return new EntitySet(Infos.Value.Where(x => x.Type != null).Select(x => x.Type));
         }
 
         public static ImageType GetImageType(this CSObjectTypes csObjectTypes)
@@ -151,8 +151,29 @@ namespace Csc.Data
                     TableName = type.Name,
                     ImageType = Enum.TryParse(type.Name, out ImageType imageType) ? imageType : ImageType.None,
                     IsGroup = type.Name.EndsWith("Group", StringComparison.Ordinal),
+                    IsColorSource = typeof(Indicator).IsAssignableFrom(type),
                     IsNewAllowed = view != null,
                     DefaultViewType = view
+                });
+            }
+
+            // The kinds that have no class of their own are known by their code alone.
+            foreach (CSObjectTypes kind in Enum.GetValues(typeof(CSObjectTypes)))
+            {
+                if (infos.Any(x => x.CsObjectType == kind))
+                {
+                    continue;
+                }
+
+                var name = Regex.Replace(kind.ToString(), "(?<=[a-z])(?=[A-Z])", " ");
+                infos.Add(new CsObjectInfo
+                {
+                    CsObjectType = kind,
+                    Name = name,
+                    NewItemCommandTitle = "New " + name.ToLowerInvariant(),
+                    TableName = kind.ToString(),
+                    ImageType = Enum.TryParse(kind.ToString(), out ImageType imageType) ? imageType : ImageType.None,
+                    IsGroup = kind.ToString().EndsWith("Group", StringComparison.Ordinal)
                 });
             }
 

@@ -15,6 +15,15 @@ namespace Csc.Properties
         public static string EnterPasswordDialogViewModel_Caption => "Enter password";
         public static string EnterPasswordView_HintFormat => "Hint: {0}";
         public static string EnterPasswordView_Password => "Password";
+        public static string FieldMenu_Action => "Action";
+        public static string FieldMenu_Channel => "Channel";
+        public static string FieldMenu_Code => "Verification code";
+        public static string FieldMenu_Date => "Date";
+        public static string FieldMenu_Event => "Event";
+        public static string FieldMenu_EventType => "Event type";
+        public static string FieldMenu_Server => "Server";
+        public static string FieldMenu_Source => "Event source";
+        public static string FieldMenu_Time => "Time";
         public static string GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat => "{0} cannot be empty or consist of spaces only.";
         public static string GenericValidation_NotValidHost_ErrorFormat => "The host is not valid.";
         public static string ImportCertificateDialogViewModel_All_files_Filter => "All files (*.*)|*.*";

@@ -133,7 +133,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			// When the parent context has a DataSet, the target picker is limited to it.
 			if (((IResourceContextProvider) ParentViewModel).Context?.DataSet != null)
 			{
-				if (Utils.SelectActionTarget(ref target, MyActionType, _targetUse, new ResourceContext {DataSet = ((IResourceContextProvider) ParentViewModel).Context.DataSet}))
+				if (Utils.SelectActionTarget2(ref target, MyActionType, _targetUse, new ResourceContext {DataSet = ((IResourceContextProvider) ParentViewModel).Context.DataSet}))
 				{
 					// TargetId changes only when the picker returns true.
 					TargetId = target.Id;

@@ -12,7 +12,6 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Enums;
 using Csc.Infrastructure.Extensions;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;

@@ -11,7 +11,6 @@ using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.Action;
 using Csc.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

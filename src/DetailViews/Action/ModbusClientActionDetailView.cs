@@ -13,7 +13,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Event;
-using Garvanex.Shell.Views.DetailViews.Resource;
 using Csc.Views;
 using DevExpress.XtraEditors.Repository;
 using Action = CentralServer.Action;

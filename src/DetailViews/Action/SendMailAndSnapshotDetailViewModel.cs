@@ -64,7 +64,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // Unknown is left out of the choices. Load replaces any stored mode missing from this
             // list, so the editor never shows a value it cannot offer.
             _mailAttachmentModes = Csc.Data.Localization.Utils.ToLookupEntries(
-                (from MailAttacmentModes x in System.Enum.GetValues(typeof(MailAttacmentModes)) where x != MailAttacmentModes.Unknown select x)).ToList();
+                (from MailAttacmentModes x in System.Enum.GetValues(typeof(MailAttacmentModes)) where x != MailAttacmentModes.Unknown select x)).ToList<ILookupEntry<MailAttacmentModes>>();
 
             AddValidationRule(() => To, () => this, x => !string.IsNullOrWhiteSpace(x.To),
                 x => string.Format(Shell.Properties.Resources.GenericValidation_FieldIsEmpty_ErrorFormat), ValidationSeverity.Error);
@@ -321,8 +321,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             // Each overlay checkbox maps to one ExportSnapshotFlags bit, and Save rebuilds the
             // same two bits.
-            _isExternalDataOverlayEnabled = data.Flags.HasFlag(ExportSnapshotFlags.WithOverlay);
-            _isVcaObjectsOverlayEnabled = data.Flags.HasFlag(ExportSnapshotFlags.WithObjects);
+            _isExternalDataOverlayEnabled = data.Flags.HasFlag(ExportSnapshotFlags.ExternalDataOverlayEnabled);
+            _isVcaObjectsOverlayEnabled = data.Flags.HasFlag(ExportSnapshotFlags.VcaObjectsOverlayEnabled);
 
             // This must follow the field assignments, or the loaded values would show as unsaved
             // changes.
@@ -353,7 +353,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 OverlayFont = SubtitlesFont.Name,
                 OverlayFontSize = (int) SubtitlesFont.SizeInPoints,
                 OverlayText = IsSubtitlesEnabled ? SubtitlesText : null,
-                Flags = (IsVcaObjectsOverlayEnabled ? ExportSnapshotFlags.WithObjects : 0) | (IsExternalDataOverlayEnabled ? ExportSnapshotFlags.WithOverlay : 0)
+                Flags = (IsVcaObjectsOverlayEnabled ? ExportSnapshotFlags.VcaObjectsOverlayEnabled : 0) | (IsExternalDataOverlayEnabled ? ExportSnapshotFlags.ExternalDataOverlayEnabled : 0)
             };
             ParameterHelper.Encode(data, action);
         }

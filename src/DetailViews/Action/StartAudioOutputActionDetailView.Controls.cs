@@ -1,5 +1,6 @@
 using System;
 using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using CentralServer;

@@ -3,12 +3,8 @@ using System.Linq.Expressions;
 using Csc.Data;
 using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Host;
-using Csc.Infrastructure.Messages;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Presentation.Collections;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

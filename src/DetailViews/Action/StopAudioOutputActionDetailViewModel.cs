@@ -4,7 +4,6 @@ using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

@@ -6,6 +6,7 @@ using System;
 using CentralServer;
 using VMSManagedDevices.Serialization;
 using VMSManagedDevices.Serialization.Data;
+using DeviceModelFeature = Csc.Data.DeviceModelFeature;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

@@ -38,7 +38,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 x => x.ReplicationOffsetDays);
 
             // Shows validation errors from the view model on the bound controls.
-            ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });
+            ControlBindings.Register(new Garvanex.Controls.Helpers.DxPropertyErrorManager(this) { DataSource = ViewModel });
             // Keyed by the property name that the validation rule is registered under.
             viewModel.FieldNames[nameof(FileBasedReplicationConfigurationViewModel.ReplicationOffsetDays)] = _replicationOffsetDays.Caption;
         }

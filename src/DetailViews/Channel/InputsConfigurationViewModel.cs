@@ -1,15 +1,10 @@
 using CentralServer;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Collections.Generic;
 using Csc.Infrastructure.Localization;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
-using Csc.Infrastructure.Session;
-using Garvanex.Shell.Controls;
 using Garvanex.Shell.Data;
-using Garvanex.Shell.Session;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Storage.ServerComponents;
 using Garvanex.Shell.Views;
 using Csc.Views.Grids;
 using System;
@@ -22,7 +17,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 using Timer = System.Threading.Timer;
-using Csc.Events;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

@@ -10,9 +10,7 @@ using Csc.Infrastructure.Utililities;
 using Csc.D2D.ExclusionGrid;
 using Garvanex.Shell.Helpers.Rendering;
 using Csc.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.Common;
 using SharpDX;
-using Garvanex.Shell.Controls;
 using Clt;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel

@@ -11,6 +11,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using VMSManagedDevices.Serialization;
 using VMSManagedDevices.Serialization.Data;
+using DeviceModelFeature = Csc.Data.DeviceModelFeature;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using VMSManagedDevices.Serialization;
 using VMSManagedDevices.Serialization.Data;
-using VMSManagedDevices.Serialization.Data.Configurations;
+using DeviceModelFeature = Csc.Data.DeviceModelFeature;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {

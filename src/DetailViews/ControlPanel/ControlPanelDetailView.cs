@@ -30,28 +30,28 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 
 			ControlBindings.AddBinding(
 				control: _title.TextEdit,
-				controlPropertyExpression: x => x.EditValue,
+				controlProperty: x => x.EditValue,
 				viewModel: vm,
-				viewmodelPropertyExpression: x => x.Title,
-				onViewModelToControlConversion: null,
-				onControlToViewModelConversion: null,
-				dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged,
-				isRequried: false);
+				viewModelProperty: x => x.Title,
+				formatter: null,
+				parser: null,
+				updateMode: DataSourceUpdateMode.OnPropertyChanged,
+				ignoreMode: false);
 
 			ControlBindings.AddBinding(
 				control: _enabled.Edit,
-				controlPropertyExpression: x => x.EditValue,
+				controlProperty: x => x.EditValue,
 				viewModel: vm,
-				viewmodelPropertyExpression: x => x.IsEnabled,
-				onViewModelToControlConversion: null,
-				onControlToViewModelConversion: null,
-				dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged,
-				isRequried: false);
+				viewModelProperty: x => x.IsEnabled,
+				formatter: null,
+				parser: null,
+				updateMode: DataSourceUpdateMode.OnPropertyChanged,
+				ignoreMode: false);
 
 			ControlBindings.BindResourceId(
 				textEdit: _server.CscIconTextEditButton.IconTextEdit,
-				viewModel: vm,
-				viewModelPropertyExpression: x => x.ServerId);
+				vm: vm,
+				viewModelPropertySelector: x => x.ServerId);
 
 			ControlBindings.AddCommandBinding(_server.CscIconTextEditButton.SimpleButton, vm, x => x.SelectServerCommand, Csc.Infrastructure.Bindings.Commands.BindingOptions.BindId, Csc.Infrastructure.Bindings.Commands.BindingOptions.BindCommandEnabledState);
 

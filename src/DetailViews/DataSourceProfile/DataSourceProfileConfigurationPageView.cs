@@ -832,12 +832,12 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
             foreach (var (flagValue, menu) in _ruleFlagMenuItems)
             {
                 this.ControlBindings.AddCommandBinding(
-                    buttonItem:
+                    control:
                     menu,
                     command:
                     ViewModel.DataProfileEditor.SetRuleTextCommand,
-                    bindingOptions: BindingOptions.OneWay,
-                    data: flagValue);
+                    options: BindingOptions.OneWay,
+                    param: flagValue);
                 richEdit.Menu.Items.Add(menu);
             }
 

@@ -2,7 +2,6 @@
 using System.ComponentModel;
 using System.Linq.Expressions;
 using CentralServer;
-using CentralServerClient.Client.View.Data;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;

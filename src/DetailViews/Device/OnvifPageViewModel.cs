@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 		/// </summary>
 		void IConfigurationMapUpdater.Update(IDictionary<string, object> configuration)
 		{
-			configuration[VMSManagedDevices.Serialization.DeviceModelFeature.DeviceOnvif] = new DeviceOnvifConfiguration()
+			configuration[Csc.Data.DeviceModelFeature.DeviceOnvif] = new DeviceOnvifConfiguration()
 				{
 					UseLegacyAuthentication = this.UseLegacyAuthentication,
 					DisableCache = this.DisableCache,

@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
 
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                 x => string.Format(Garvanex.Shell.Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat),
-                validationType: ValidationSeverity.Error);
+                severity: ValidationSeverity.Error);
 
             // Valid only while _certMessage is null; the message itself is the error text.
             AddValidationRule(() => this, x => _certMessage == null, x => _certMessage);
@@ -57,7 +57,7 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
                 var info = CertificateHelper.GetCertificateInfo(_resource);
                 // The dump's "\n" breaks become Environment.NewLine so the memo shows them as
                 // separate lines.
-                Info = info?.Dump.Replace1("\n", System.Environment.NewLine);
+                Info = info?.Dump.Replace("\n", System.Environment.NewLine);
                 if (Info == null)
                 {
                     Info = _resource.IsNew() ? "No certificate" : "Failed to load certificate";
@@ -159,7 +159,7 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
             try
             {
                 var info = CertificateHelper.GetCertificateInfo(_resource);
-                Info = info.Dump.Replace1("\n", System.Environment.NewLine);
+                Info = info.Dump.Replace("\n", System.Environment.NewLine);
                 _certMessage = CertificateHelper.ValidateCertificate(_resource) ? null : "Invalid certificate";
             }
             catch

@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.DoorConfig
             ViewInfos.Add(PageViewType.Details, new ViewInfo
             {
                 Text = Properties.Resources.DoorView_Text,
-                Image = ImageHelper.GetImage16(Csc.Resources.ImageType.Door),
+                Image = ImageHelper.GetImage16(Csc.Data.ImageType.Door),
                 ViewGenerator = vm => new DoorConfigDetailPageView {Margin = new System.Windows.Forms.Padding(0), ViewModel = vm},
                 ViewModelGenerator = () => new GarvanexPageViewModelCategoryWrapper(dvm, "Details")
             });

@@ -9,9 +9,7 @@ using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using Csc.Resources;
-using Garvanex.Shell.Models.EventTypes;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.ViewModels.VersionsApi;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Csc.Infrastructure.Bindings;
-using Csc.Resources.Graphics;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Views;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Csc.AxialResources;
-using Garvanex.Controls.Grid;
 using static Garvanex.Controls.UiGlobals;
 using Garvanex.Controls.UserControls;
 using Csc.Data;

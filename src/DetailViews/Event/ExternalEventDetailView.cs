@@ -6,10 +6,8 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.BaseUserControls;
 using Csc.Infrastructure.Utililities;
-using Garvanex.Shell.Views.Pickers;
 using Garvanex.Shell.Views.Common;
 using CentralServer;
-using Csc.Migration;
 using Csc.Data;
 using Csc.Data.Localization;
 

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Csc.Data;
 using Csc.Data.Localization;
 using Csc.Infrastructure.Bindings;
-using Csc.Infrastructure.Proxies;
 using Csc.Infrastructure.Validation;
-using Garvanex.Shell.Models;
 using Garvanex.Shell.Properties;
 using CentralServer;
 

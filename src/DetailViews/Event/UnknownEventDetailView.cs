@@ -4,6 +4,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Event

@@ -6,7 +6,6 @@ using CentralServer;
 using Csc.Data;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
-using Csc.Infrastructure.Communication;
 using Csc.Infrastructure.Utililities;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;

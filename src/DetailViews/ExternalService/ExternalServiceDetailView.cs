@@ -47,7 +47,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
             // Two-way binding updated on every property change, so Title and its validation rule
             // follow each keystroke instead of waiting for focus loss.
             ControlBindings.AddBinding<CscTextEdit, string, ExternalServiceDetailViewModel, string>(
-                _titleDetailedTextbox.TextEdit, x => x.Text, vm, x => x.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged,fmtValuesOnly:false);
+                _titleDetailedTextbox.TextEdit, x => x.Text, vm, x => x.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged);
 
 
             // One-way only: the editor is read-only and the group changes only through

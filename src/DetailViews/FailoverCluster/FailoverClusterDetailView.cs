@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.FailoverCluster
 
             // Pushing on every property change checks the title rule while typing. Leaving the
             // value untrimmed lets the rule see a title made only of spaces.
-            this.ControlBindings.AddBinding(_titleDetailedTextbox.Edit, x => x.EditValue, vm, x => x.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged, trimValue: false);
+            this.ControlBindings.AddBinding(_titleDetailedTextbox.Edit, x => x.EditValue, vm, x => x.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged);
             // Shows the view model's broken rules next to the bound controls.
             this.ControlBindings.Register(new DxPropertyErrorManager(this) {DataSource = ViewModel});
         }

@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             // built.
             this.GridViewBinder
                 .AddColumn(x => x.NewFillerColumn(50, "_dummy"))
-                .AddColumn(c => c.NewColumn<RecordingProfilesGridItem, ImageType>(type: GridColumnType.Image, caption: null, width: 30, getter: x => x.ImageType, propertyName: null)
+                .AddColumn(c => c.NewColumn<RecordingProfilesGridItem, ImageType>(columnType: GridColumnType.Image, caption: null, width: 30, getter: x => x.ImageType)
                                     .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                                     .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                                     .SetFixedWidth()

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using CentralServer;
 using Csc.Views.Grids;
 using Csc.Infrastructure.Validation;
-using CentralServerClient;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 {

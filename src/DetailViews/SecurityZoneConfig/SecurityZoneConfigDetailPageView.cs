@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 
 			// OnPropertyChanged pushes each keystroke to Title, so its validation rule reacts
 			// while typing and not only on leaving the field.
-			ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, vm, x => x.Title, mode: DataSourceUpdateMode.OnPropertyChanged);
+			ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, vm, x => x.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged);
 
 			ControlBindings.BindResourceId(_accessControlId.CscIconTextEditButton.IconTextEdit, vm, x => x.AccessControlConfigId);
 			ControlBindings.AddCommandBinding(_accessControlId.CscIconTextEditButton.SimpleButton, vm, x => x.SelectAccessControlConfigIdCommand, BindingOptions.VisibilityPrepare, BindingOptions.Write);

@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                 {
                     Text = Resources.ServerView_Text,
                     Image = ImageHelper.GetImage16(ImageType.Server),
-                    ViewGenerator = vm => new Csc.Views.ViewWrapper { View = (Csc.Infrastructure.Bindings.IView)new ServerDetailView { ViewModel = vm }, Caption = Resources.ServerView_Caption },
+                    ViewGenerator = vm => new Csc.Views.ViewWrapper { View = new ServerDetailView { ViewModel = vm }, Caption = Resources.ServerView_Caption },
                     ViewModelGenerator = () => new ServerDetailViewModel()
                 });
 

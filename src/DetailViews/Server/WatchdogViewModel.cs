@@ -7,9 +7,6 @@ using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using CentralServer;
-using Csc.Navigation.Interfaces;
-using CentralServerClient;
-using Csc.Navigation;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

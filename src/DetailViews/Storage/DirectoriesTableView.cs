@@ -44,19 +44,19 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                         caption: null,
                         width: 30,
 
-                        getValueExpression: x => x.Directory.PriorityIndex))
+                        bindCol: x => x.Directory.PriorityIndex))
 
 
                 .AddColumn(c => c
                     .NewColumn<DirectoriesTableItem, string>(Properties.Resources.DirectoriesTableView_PathColumn_Caption,
                         200,
-                        getValueExpression: x => x.Path))
+                        bindCol: x => x.Path))
 
                 .AddColumn(c => c
                     .NewColumn<DirectoriesTableItem, ImageType>(GridColumnType.Combobox,
                             caption: null,
                             width: 30,
-                            getValueExpression: x => x.ServerStorageImageType, editorTypeName: null)
+                            bindCol: x => x.ServerStorageImageType, columnEdit: null)
 
                         .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
                         .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                     .NewColumn<DirectoriesTableItem, int>(GridColumnType.Combobox,
                         Properties.Resources.TableColumn_Storage,
                         100,
-                        getValueExpression: x => x.Directory.StorageId)
+                        bindCol: x => x.Directory.StorageId)
 
                         .AlignText(DevExpress.Utils.HorzAlignment.Near,fixedWidth:true)
 
@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 .AddColumn(c => c
                     .NewColumn<DirectoriesTableItem, long>(Properties.Resources.DirectoriesTableView_QuotaColumn_Caption,
                         100,
-                        getValueExpression: x => x.Quota)
+                        bindCol: x => x.Quota)
 
 
 
@@ -90,7 +90,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 .AddColumn(c => c
                     .NewColumn<DirectoriesTableItem, long?>(Properties.Resources.DirectoriesTableView_FreeSpaceColumn_Caption,
                         100,
-                        getValueExpression: x => x.FreeSpace)
+                        bindCol: x => x.FreeSpace)
 
                         .FormatWith(Globals.Formatters.BinaryBytesFormatter)
                         .AlignText(DevExpress.Utils.HorzAlignment.Near, fixedWidth: true)
@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
                 .AddColumn(c => c
                     .NewColumn<DirectoriesTableItem, long?>(Properties.Resources.DirectoriesTableView_TotalSizeColumn_Caption,
                         100,
-                        getValueExpression: x => x.TotalSpace)
+                        bindCol: x => x.TotalSpace)
                         .FormatWith(Globals.Formatters.BinaryBytesFormatter)
                         .AlignText(DevExpress.Utils.HorzAlignment.Near, fixedWidth: true));
 

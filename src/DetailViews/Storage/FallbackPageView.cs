@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             ControlBindings.Register(new ValidationErrorUiInformer(this) { DataSource = ViewModel });            
             // Pushes the editor value into the view model on every change rather than when focus
             // leaves, so range validation reacts while the user is still typing.
-            ControlBindings.AddBinding(_fallbackActivationTimeout, x => x.EditValue, FallbackPageViewModel, x => x.FallbackStorageActivationTimeout, source2: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_fallbackActivationTimeout, x => x.EditValue, FallbackPageViewModel, x => x.FallbackStorageActivationTimeout, updateMode: DataSourceUpdateMode.OnPropertyChanged);
             // The key is the bound property's name, and the value is the label caption as loaded
             // from resources.
             FallbackPageViewModel.FieldNames["FallbackStorageActivationTimeout"] = _fallbackActivationTimeoutLabel.Text;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using CentralServer;
-using CentralServerClient;
 using Csc.Data;
 using Csc.Views;
 

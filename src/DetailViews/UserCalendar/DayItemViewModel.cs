@@ -30,8 +30,8 @@ namespace Garvanex.Shell.Views.DetailViews.UserCalendar
             // The date passes when Items is null or has no entry with the same date. It also
             // passes when the first such entry is the item being edited. DateTime equality
             // includes the time of day.
-            AddValidationRule(expression: () => Date,
-                              target: () => this,
+            AddValidationRule(property: () => Date,
+                              source: () => this,
                               rule: (x) => Items?.FirstOrDefault(i => i.Date == x.Date) is not {} foundItem ||
                                            foundItem == x.RecordingScheduleItem,
                               message: (x) => string.Format(Resources

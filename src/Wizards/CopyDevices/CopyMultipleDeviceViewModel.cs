@@ -40,6 +40,11 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
         private MultipleDevicesPageViewModel _activePageViewModel;
         private MultipleDeviceViewType _activeViewType;
 
+        public CopyMultipleDeviceViewModel()
+            : this(CopyMultipleDeviceParams.FromSession(), new ResourceUniqueStringsManager())
+        {
+        }
+
         /// <summary>
         ///     Initializes a new instance of the <see cref="CopyMultipleDeviceViewModel" /> class.
         /// </summary>
@@ -124,17 +129,14 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
             _chanellGridItems.ListChanged += _channels_ListChanged;
 
             // Set up all the pane information
-            var channelConfigViewModel = new MultipleDevicesPageViewModel
+            var channelConfigViewModel = new MultipleDevicesGridPageViewModel(MultipleDeviceGridViewType.Channels)
             {
-                Title = CSResources.User_Channels,
-                MultipleDeviceGridViewType = MultipleDeviceGridViewType.Channels
+                Title = Resources.ViewType_Channels,
             };
 
-            var devicesConfigViewModel = new MultipleDevicesPageViewModel
+            var devicesConfigViewModel = new MultipleDevicesGridPageViewModel(MultipleDeviceGridViewType.Devices, true)
             {
-                IsDefault = true,
-                Title = CSResources.User_Devices,
-                MultipleDeviceGridViewType = MultipleDeviceGridViewType.Devices
+                Title = Resources.ViewType_Devices,
             };
 
             // Determine initial view
@@ -147,7 +149,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
             // The default page is the Devices page. It sets the initial view and grid through the
             // fields, without raising view-changed events.
             var defaultViewModelPair = _viewModelMap.FirstOrDefault(x => x.Value.IsDefault);
-            ActiveViewType = defaultViewModelPair.Key;
+            _activeViewType = defaultViewModelPair.Key;
             _activePageViewModel = defaultViewModelPair.Value;
             _activeGridViewType = _activePageViewModel.MultipleDeviceGridViewType;
             _activeGridViewModel = _gridViewModelMap[_activeGridViewType];

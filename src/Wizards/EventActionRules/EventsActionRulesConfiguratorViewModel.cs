@@ -8,7 +8,7 @@ using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Helpers.Constants;
+using static Garvanex.Shell.Helpers.Constants;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 

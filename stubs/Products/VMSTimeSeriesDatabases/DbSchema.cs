@@ -65,6 +65,32 @@ namespace VMSTimeSeriesDatabases.Serialization
         }
 
         /// <summary>
+        /// Brings a schema stored in an older form up to the current one, in place: every table gets the system
+        /// fields every table has (its id and its time), and every field its table name and its id ("table.column").
+        /// </summary>
+        public void Upgrade()
+        {
+            foreach (var table in Tables ?? new List<DbTable>())
+            {
+                if (table.Fields == null)
+                    table.Fields = new List<DbField>();
+                foreach (var field in table.Fields)
+                {
+                    if (field.TableName == null)
+                        field.TableName = table.Name;
+                    if (field.Id == null && field.ColumnName != null)
+                        field.Id = table.Name + "." + field.ColumnName;
+                }
+                var systemFields = GetDefaultTable(table.Name).Fields;
+                for (var i = systemFields.Count - 1; i >= 0; i--)
+                {
+                    if (!table.Fields.Any(x => SameField(x, systemFields[i])))
+                        table.Fields.Insert(0, systemFields[i]);
+                }
+            }
+        }
+
+        /// <summary>
         /// The schema as clients see it: tables and fields under their aliases (the name when there is none).
         /// </summary>
         public DataSchema ToDataSchema()

@@ -17,6 +17,14 @@ namespace Csc.D2D
         }
 
         /// <summary>
+        /// The scene data as <typeparamref name="T"/> (e.g. the scene with its bounds), or null when it is none.
+        /// </summary>
+        public static T TryCast<T>(this ISceneData data) where T : class
+        {
+            return data as T;
+        }
+
+        /// <summary>
         /// The scene point shown at client point.
         /// </summary>
         public static Point TransformClientPoint(ISceneData data, Point point)

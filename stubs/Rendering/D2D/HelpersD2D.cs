@@ -26,12 +26,12 @@ namespace Csc.D2D
             return color.IsEmpty ? color : System.Drawing.Color.FromArgb(color.ToArgb());
         }
 
-        public static System.Windows.Point ToPoint(System.Drawing.Point point)
+        public static System.Windows.Point ToPoint(this System.Drawing.Point point)
         {
             return new System.Windows.Point(point.X, point.Y);
         }
 
-        public static System.Windows.Point ToPoint(System.Drawing.PointF point)
+        public static System.Windows.Point ToPoint(this System.Drawing.PointF point)
         {
             return new System.Windows.Point(point.X, point.Y);
         }
@@ -77,6 +77,54 @@ namespace Csc.D2D
         public static System.Windows.Size ToSize(this SharpDX.Size2F size)
         {
             return new System.Windows.Size(size.Width, size.Height);
+        }
+
+        public static System.Windows.Size ToSize(this System.Drawing.Size size)
+        {
+            return new System.Windows.Size(System.Math.Max(0, size.Width), System.Math.Max(0, size.Height));
+        }
+
+        public static System.Windows.Point ToPoint(this SharpDX.Vector2 vector)
+        {
+            return new System.Windows.Point(vector.X, vector.Y);
+        }
+
+        /// <summary>
+        /// The size as the vector from the top left to the bottom right corner (its Length is the diagonal).
+        /// </summary>
+        public static System.Windows.Vector ToVector(this System.Windows.Size size)
+        {
+            return new System.Windows.Vector(size.Width, size.Height);
+        }
+
+        public static System.Windows.Vector ToVector(this System.Drawing.PointF point)
+        {
+            return new System.Windows.Vector(point.X, point.Y);
+        }
+
+        public static System.Windows.Point Center(this System.Windows.Rect rect)
+        {
+            return new System.Windows.Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
+        }
+
+        public static System.Windows.Size ToWindowsSize(this System.Drawing.SizeF size)
+        {
+            return new System.Windows.Size(System.Math.Max(0, size.Width), System.Math.Max(0, size.Height));
+        }
+
+        public static System.Drawing.SizeF ToSizeF(this System.Windows.Size size)
+        {
+            return size.IsEmpty ? System.Drawing.SizeF.Empty : new System.Drawing.SizeF((float)size.Width, (float)size.Height);
+        }
+
+        public static System.Drawing.PointF ToPointF(this System.Windows.Point point)
+        {
+            return new System.Drawing.PointF((float)point.X, (float)point.Y);
+        }
+
+        public static System.Drawing.PointF ToPointF(this System.Windows.Vector vector)
+        {
+            return new System.Drawing.PointF((float)vector.X, (float)vector.Y);
         }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the map library's status of an access control item as a set of status bits.
+using Clt.DomainResources;
+
 namespace Csc.D2D.Maps
 {
     public class AccessControlStatus

@@ -1,5 +1,6 @@
-// Stand-in for the map library's bits of an access control item's status.
-namespace Csc.D2D.Maps
+// Stand-in for the client domain resources' bits of an access control item's status (the map items' door and
+// access control icons set them).
+namespace Clt.DomainResources
 {
     public enum AccessControlStatusBitIndexes
     {

@@ -9,7 +9,13 @@ namespace Csc.D2D.Maps
 
         public Indicator(Indicator other) : base(other)
         {
+            StateTitle = other.StateTitle;
         }
+
+        /// <summary>
+        /// The text shown for the indicator's state.
+        /// </summary>
+        public string StateTitle { get; set; }
 
         public override object Clone()
         {

@@ -44,7 +44,10 @@ namespace Csc.D2D.Maps
 
         public bool ShowState { get; set; }
 
-        public bool LockScale { get; set; }
+        /// <summary>
+        /// The scene zoom at which the item's scale was locked; 0 when its scale is not locked.
+        /// </summary>
+        public double LockScale { get; set; }
 
         public bool IsLocationTrackable { get; set; }
 

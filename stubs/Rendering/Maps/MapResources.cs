@@ -7,7 +7,10 @@ namespace Csc.D2D.Maps
 {
     public class MapResources : SceneResources
     {
-        public Dictionary<string, byte[]> BinaryDatas { get; } = new Dictionary<string, byte[]>();
+        /// <summary>
+        /// The binary data (background images…) the map's items draw, by name.
+        /// </summary>
+        public Dictionary<string, CentralServer.BinaryData> BinaryDatas { get; set; } = new Dictionary<string, CentralServer.BinaryData>();
 
         public object SlippyMapData { get; set; }
 

@@ -8,8 +8,8 @@ namespace Csc.Data.AuditRecords
     /// </summary>
     public enum AuditClass
     {
-        Session = EventClass.Security,
-        GeAuditProperty = EventClass.Configuration,
-        Analytics = EventClass.ServerEvents
+        Session = (int)EventClass.Security,
+        GeAuditProperty = (int)EventClass.Configuration,
+        Analytics = (int)EventClass.ServerEvents
     }
 }

@@ -26,7 +26,7 @@ namespace Csc.Infrastructure.Bindings
         private readonly Dictionary<string, object> _originalValues = new Dictionary<string, object>();
         private readonly HashSet<string> _changedProperties = new HashSet<string>();
         private readonly List<KeyValuePair<string, Func<object>>> _subModels = new List<KeyValuePair<string, Func<object>>>();
-        private readonly List<Func<bool>> _isChangedDelegates = new List<Func<bool>>();
+        private readonly List<KeyValuePair<string, Func<bool>>> _isChangedDelegates = new List<KeyValuePair<string, Func<bool>>>();
         private readonly List<Action> _resetChangesDelegates = new List<Action>();
         private readonly bool _autoInitialize = true;
         private bool _initialized;
@@ -147,7 +147,14 @@ namespace Csc.Infrastructure.Bindings
 
                 foreach (var isChanged in _isChangedDelegates.ToArray())
                 {
-                    changed |= isChanged();
+                    if (isChanged.Value())
+                    {
+                        changed = true;
+                        if (isChanged.Key != null)
+                        {
+                            _changedProperties.Add(isChanged.Key);
+                        }
+                    }
                 }
 
                 IsChanged = changed;
@@ -220,6 +227,14 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         public bool IsPropertyChanged(string propertyName)
         {
+            foreach (var isChanged in _isChangedDelegates.Where(x => x.Key == propertyName && propertyName != null))
+            {
+                if (isChanged.Value())
+                {
+                    return true;
+                }
+            }
+
             var member = GetTrackedMembers().FirstOrDefault(x => x.Name == propertyName);
             if (member == null || (!_initialized && !_autoInitialize))
             {
@@ -359,9 +374,18 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         protected void RegisterGetIsChangedDelegate(Func<bool> isChanged)
         {
+            RegisterGetIsChangedDelegate(isChanged, null);
+        }
+
+        /// <summary>
+        /// The same, the check also telling whether the property named
+        /// <paramref name="propertyName"/> is changed.
+        /// </summary>
+        protected void RegisterGetIsChangedDelegate(Func<bool> isChanged, string propertyName)
+        {
             if (isChanged != null)
             {
-                _isChangedDelegates.Add(isChanged);
+                _isChangedDelegates.Add(new KeyValuePair<string, Func<bool>>(propertyName, isChanged));
             }
         }
 

@@ -165,7 +165,7 @@ namespace Csc.Infrastructure.Bindings
         /// The value as a whole number: an integer as it is, anything else parsed from its text;
         /// <paramref name="defaultValue"/> when it is none.
         /// </summary>
-        public static int? ParseInt(this object value, int? defaultValue)
+        public static int? ParseInt(this object value, int? defaultValue = null)
         {
             switch (value)
             {
@@ -230,7 +230,7 @@ namespace Csc.Infrastructure.Bindings
         /// <summary>
         /// The text of base64 gzip data.
         /// </summary>
-        public static string Decompress(string base64)
+        public static string Decompress(this string base64)
         {
             if (string.IsNullOrEmpty(base64))
             {

@@ -13,6 +13,11 @@ namespace Csc.Infrastructure.Bindings
 
         void UpdateState();
 
+        /// <summary>
+        /// Called after a value changed; updates the state.
+        /// </summary>
+        void Update();
+
         void NotifyCommands();
     }
 }

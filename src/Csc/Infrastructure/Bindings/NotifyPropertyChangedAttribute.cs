@@ -44,5 +44,11 @@ namespace Csc.Infrastructure.Bindings
         }
 
         public bool RaisePropertyChanged { get; }
+
+        /// <summary>
+        /// Whether a change of the property counts as a change of the edited values (false for
+        /// state the view model keeps for itself).
+        /// </summary>
+        public bool NotifyValueChanged { get; set; } = true;
     }
 }

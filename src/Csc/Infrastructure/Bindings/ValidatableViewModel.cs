@@ -181,6 +181,25 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// As above, with the source object itself (a view model) instead of a function giving it.
+        /// </summary>
+        public ValidationRule AddValidationRule<TSource, TProperty>(Expression<Func<TProperty>> property, TSource source,
+            Func<TSource, bool> rule, Func<TSource, string> message, ValidationSeverity severity = ValidationSeverity.Error)
+            where TSource : ICommandViewModel
+        {
+            return AddValidationRule(property, () => source, rule, message, severity);
+        }
+
+        /// <summary>
+        /// As above, with the property named by a member expression on the source (x => x.Name).
+        /// </summary>
+        public ValidationRule AddValidationRule<TSource, TProperty>(Expression<Func<TSource, TProperty>> property, Func<TSource> source,
+            Func<TSource, bool> rule, Func<TSource, string> message, ValidationSeverity severity = ValidationSeverity.Error)
+        {
+            return AddRule(ReflectionHelpers.GetPropertyName(property), source, rule, message, severity);
+        }
+
+        /// <summary>
         /// Adds a rule on the property named <paramref name="propertyName"/>: rule tells whether
         /// the value is acceptable, message gives the text shown when it is not.
         /// </summary>

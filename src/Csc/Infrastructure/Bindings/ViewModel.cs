@@ -29,6 +29,14 @@ namespace Csc.Infrastructure.Bindings
             return true;
         }
 
+        /// <summary>
+        /// The same, the property named by an expression (() => Name).
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, System.Linq.Expressions.Expression<System.Func<T>> property)
+        {
+            return SetProperty(ref field, value, Csc.Infrastructure.Utililities.ReflectionHelpers.GetPropertyName(property));
+        }
+
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 
 namespace Csc.Infrastructure.Extensions
 {
@@ -55,6 +56,48 @@ namespace Csc.Infrastructure.Extensions
             {
                 // The caller looks at its token itself.
             }
+        }
+
+        /// <summary>
+        /// The task's result when it ends; default when it is cancelled (no exception for that);
+        /// other failures are thrown.
+        /// </summary>
+        public static async Task<T> WaitCompleteAsync<T>(this Task<T> task)
+        {
+            try
+            {
+                return await task;
+            }
+            catch (OperationCanceledException)
+            {
+                return default(T);
+            }
+        }
+
+        /// <summary>
+        /// Ends with true when the UI thread that calls it next goes idle (all its pending
+        /// messages handled); cancelled when the token is cancelled first.
+        /// </summary>
+        public static Task<bool> WaitApplicationIdleAsync(this CancellationToken cancellationToken)
+        {
+            var completion = new TaskCompletionSource<bool>();
+            if (cancellationToken.IsCancellationRequested)
+            {
+                completion.SetCanceled();
+                return completion.Task;
+            }
+
+            var registration = cancellationToken.Register(() => completion.TrySetCanceled());
+            EventHandler onIdle = null;
+            onIdle = (sender, e) =>
+            {
+                // Idle handlers belong to the thread that added them, so the handler removes itself.
+                Application.Idle -= onIdle;
+                registration.Dispose();
+                completion.TrySetResult(true);
+            };
+            Application.Idle += onIdle;
+            return completion.Task;
         }
 
         /// <summary>

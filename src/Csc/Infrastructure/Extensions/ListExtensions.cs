@@ -26,7 +26,7 @@ namespace Csc.Infrastructure.Extensions
         /// Moves the item at <paramref name="oldIndex"/> to <paramref name="newIndex"/> (counted in
         /// the list without it; past the end puts it last).
         /// </summary>
-        public static void Move<T>(this List<T> list, int oldIndex, int newIndex)
+        public static void Move<T>(this IList<T> list, int oldIndex, int newIndex)
         {
             var item = list[oldIndex];
             list.RemoveAt(oldIndex);

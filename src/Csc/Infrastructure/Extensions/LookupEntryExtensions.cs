@@ -16,6 +16,16 @@ namespace Csc.Infrastructure.Extensions
         }
 
         /// <summary>
+        /// The same, the formatter given the value <paramref name="displayValue"/> picks from each
+        /// item (the item itself when null) and the format string.
+        /// </summary>
+        public static List<LookupEntry<T>> ToLookupEntryList<T>(this IEnumerable<T> items, ICustomFormatter entryDisplayFormatter,
+            Func<T, object> displayValue, string format)
+        {
+            return items.Select(x => new LookupEntry<T>(x, (displayValue != null ? displayValue(x) : x).FormatWith(entryDisplayFormatter, format))).ToList();
+        }
+
+        /// <summary>
         /// Lookup entries with the key and the text chosen from each item.
         /// </summary>
         public static List<LookupEntry<TKey>> ToLookupEntryList<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key, Func<T, string> text,
@@ -24,9 +34,14 @@ namespace Csc.Infrastructure.Extensions
             return items.Select(x => new LookupEntry<TKey>(key(x), text != null ? text(x) : key(x).FormatWith(entryDisplayFormatter))).ToList();
         }
 
-        public static List<LookupEntry<TKey>> ToLookupEntryList<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key, ICustomFormatter entryDisplayFormatter)
+        /// <summary>
+        /// Lookup entries with the key chosen from each item and the text the formatter gives for
+        /// the item (with the format string).
+        /// </summary>
+        public static List<LookupEntry<TKey>> ToLookupEntryList<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key, ICustomFormatter entryDisplayFormatter,
+            string format = null)
         {
-            return items.Select(x => new LookupEntry<TKey>(key(x), key(x).FormatWith(entryDisplayFormatter))).ToList();
+            return items.Select(x => new LookupEntry<TKey>(key(x), x.FormatWith(entryDisplayFormatter, format))).ToList();
         }
     }
 }

@@ -6,6 +6,27 @@ namespace Csc.Infrastructure.Extensions
     public static class StringExtensions
     {
         /// <summary>
+        /// How often <paramref name="value"/> occurs in the text, counting occurrences that do not
+        /// overlap (ordinal comparison); 0 for an empty value.
+        /// </summary>
+        public static int Count(this string text, string value)
+        {
+            if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(value))
+            {
+                return 0;
+            }
+
+            var count = 0;
+            for (var index = text.IndexOf(value, System.StringComparison.Ordinal); index >= 0;
+                 index = text.IndexOf(value, index + value.Length, System.StringComparison.Ordinal))
+            {
+                count++;
+            }
+
+            return count;
+        }
+
+        /// <summary>
         /// The text with each tab replaced by the spaces up to the next stop (every
         /// <paramref name="tabSize"/> columns, counted from each line start).
         /// </summary>

@@ -14,12 +14,12 @@ namespace Csc.Infrastructure.Serialization
             TypeNameHandling = TypeNameHandling.Auto
         };
 
-        public static string Serialize(object value)
+        public static string Serialize(this object value)
         {
             return JsonConvert.SerializeObject(value, Settings);
         }
 
-        public static T Deserialize<T>(string json)
+        public static T Deserialize<T>(this string json)
         {
             return JsonConvert.DeserializeObject<T>(json, Settings);
         }

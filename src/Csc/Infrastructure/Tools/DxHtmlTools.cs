@@ -100,7 +100,7 @@ namespace Csc.Infrastructure.Tools
             return "<href=" + url + ">" + EscapeHtmlTags(text ?? url) + "</href>";
         }
 
-        public static string CreateImageTag(ImageType imageType, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default, Size size = default(Size))
+        public static string CreateImageTag(this ImageType imageType, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default, Size size = default(Size))
         {
             return CreateImageTag(imageType.ToString(), alignment, size);
         }
@@ -146,6 +146,15 @@ namespace Csc.Infrastructure.Tools
             Size size = default(Size))
         {
             return (html ?? string.Empty) + CreateImageTag(resource, alignment, size);
+        }
+
+        /// <summary>
+        /// The markup followed by the tag of the named image (e.g. an icon id).
+        /// </summary>
+        public static string AppendImageTag(this string html, string imageName, ImageVerticalAlignment alignment = ImageVerticalAlignment.Default,
+            Size size = default(Size))
+        {
+            return (html ?? string.Empty) + CreateImageTag(imageName, alignment, size);
         }
 
         /// <summary>

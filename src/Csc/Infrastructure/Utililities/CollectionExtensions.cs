@@ -17,6 +17,31 @@ namespace Csc.Infrastructure.Utililities
         }
 
         /// <summary>
+        /// The index of the first item from <paramref name="startIndex"/> on that matches, -1 when
+        /// none does.
+        /// </summary>
+        public static int IndexOfFirst<T>(this IList<T> items, int startIndex, Func<T, bool> predicate)
+        {
+            for (var index = Math.Max(0, startIndex); index < items.Count; index++)
+            {
+                if (predicate(items[index]))
+                {
+                    return index;
+                }
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Whether the value equals one of <paramref name="values"/>.
+        /// </summary>
+        public static bool IsAnyOf<T>(this T value, params T[] values)
+        {
+            return values.Contains(value);
+        }
+
+        /// <summary>
         /// The index of the first item that matches, -1 when none does.
         /// </summary>
         public static int IndexOfFirst<T>(this IEnumerable<T> items, Func<T, bool> predicate)

@@ -51,6 +51,15 @@ namespace Csc.Infrastructure.Utililities
         }
 
         /// <summary>
+        /// How bright the colour looks, 0 (black) to 255 (white): its red, green and blue weighted
+        /// as the eye sees them.
+        /// </summary>
+        public static int GetPerceivedBrightness(this Color color)
+        {
+            return (int)Math.Round(0.299 * color.R + 0.587 * color.G + 0.114 * color.B);
+        }
+
+        /// <summary>
         /// Black on light colors, white on dark ones (by perceived brightness).
         /// </summary>
         public static Color CalculateContrastingBlackOrWhiteColor(this Color background)

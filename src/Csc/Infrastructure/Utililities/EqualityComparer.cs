@@ -226,6 +226,11 @@ namespace Csc.Infrastructure.Utililities
                 return this;
             }
 
+            public TypeComparer<T> AddProperty<TProperty>(System.Linq.Expressions.Expression<Func<T, TProperty>> property)
+            {
+                return AddProperty(ReflectionHelpers.GetPropertyName(property));
+            }
+
             /// <summary>
             /// Makes T compared by no property until some are added.
             /// </summary>

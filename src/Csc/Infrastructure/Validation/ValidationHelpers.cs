@@ -62,7 +62,7 @@ namespace Csc.Infrastructure.Validation
         /// <summary>
         /// An address with a prefix length ("10.0.0.0/8") or a dotted mask ("10.0.0.0/255.0.0.0").
         /// </summary>
-        public static bool IsValidIpWithMask(string value)
+        public static bool IsValidIpWithMask(this string value)
         {
             if (string.IsNullOrWhiteSpace(value))
             {
@@ -207,7 +207,16 @@ namespace Csc.Infrastructure.Validation
             return string.Join(";", value.Split(ListSeparators).Select(x => x.Trim()).Where(x => x.Length > 0));
         }
 
-        public static bool IsValidDataPropertyName(string value)
+        /// <summary>
+        /// Whether every part of the list (split at the separators; empty parts left out) passes
+        /// <paramref name="isValid"/>; an empty list passes.
+        /// </summary>
+        public static bool ValidateList(this string value, Func<string, bool> isValid, string[] separators)
+        {
+            return (value ?? string.Empty).Split(separators, StringSplitOptions.RemoveEmptyEntries).All(isValid);
+        }
+
+        public static bool IsValidDataPropertyName(this string value)
         {
             return !string.IsNullOrEmpty(value) && DataPropertyNameRegex.IsMatch(value);
         }

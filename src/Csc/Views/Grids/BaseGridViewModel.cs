@@ -60,7 +60,7 @@ namespace Csc.Views.Grids
 
         public BindingList<T> Items { get; }
 
-        IList IBaseGridViewModel.ItemsSource
+        IBindingList IBaseGridViewModel.ItemsSource
         {
             get { return Items; }
         }

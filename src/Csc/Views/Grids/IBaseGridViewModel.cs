@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
 
 namespace Csc.Views.Grids
 {
@@ -9,8 +10,8 @@ namespace Csc.Views.Grids
     /// </summary>
     public interface IBaseGridViewModel
     {
-        /// <summary>The rows, as the grid's data source.</summary>
-        IList ItemsSource { get; }
+        /// <summary>The rows, as the grid's data source (a list that announces its changes).</summary>
+        IBindingList ItemsSource { get; }
 
         /// <summary>The focused row, or null.</summary>
         object Current { get; set; }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Quanelin.DomainResources.AccessControls.Localization;
 using CentralServer;
 using Garvanex.Controls;
 using Csc.Infrastructure.Bindings;

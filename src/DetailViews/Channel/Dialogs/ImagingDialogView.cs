@@ -104,7 +104,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
                 VideoViewModel videoViewModel = new VideoViewModel(videoSource, channel);
                 ImagingViewModel imagingViewModel = new ImagingViewModel();
                 // Gives the properties view empty settings to show until the server replies.
-                imagingViewModel.Load(configuration: new ImagingConfiguration(), configurationOptions: new ImagingConfigurationOptions());
+                imagingViewModel.Load(configuration: new ImagingConfiguration(), options: new ImagingConfigurationOptions());
 
                 ImagingDialogView imagingDialogView = new ImagingDialogView()
                 {

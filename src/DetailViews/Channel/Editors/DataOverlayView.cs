@@ -14,6 +14,7 @@ using Csc.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers.Rendering;
 using Csc.Views;
 using DevExpress.XtraEditors.Controls;
+using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

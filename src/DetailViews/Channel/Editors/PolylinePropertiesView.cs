@@ -7,7 +7,6 @@ using Csc.Infrastructure.Bindings;
 using DevExpress.Utils;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Shell.ViewModels;
 using Garvanex.Controls;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
@@ -71,10 +70,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // Writes on every keystroke. The view model trims the value and falls back to
             // DefaultTitle when it is blank.
             ControlBindings.AddBinding(_title.TextEdit , x => x.EditValue, viewModel, x => x.Title,
-                mode: DataSourceUpdateMode.OnPropertyChanged, updateOnEnter: true);
+                updateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.AddBinding(_color, x => x.EditValue, viewModel, x => x.Color,
-                mode: DataSourceUpdateMode.OnPropertyChanged);
+                updateMode: DataSourceUpdateMode.OnPropertyChanged);
         
             ControlBindings.AddCommandBinding(_delete, viewModel.DeleteCommand);
         }

@@ -38,7 +38,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             // zone sources get zone events, and any other source gets only events with no
             // ZoneType. The list is built once per binding from the source as it is at that
             // moment.
-            var list = new BindingList<ILookupEntry>(EventId.Events.Where(x => x.ZoneType == (element.ItemType == ItemType.Line ? ZoneType.Line : element.ItemType == ItemType.Zone ? ZoneType.Zone :(ZoneType?)null)).ToList().ToLookupEntryList(x => x.Id, x => x.Title));
+            var list = new BindingList<ILookupEntry>(EventId.Events.Where(x => x.ZoneType == (element.ItemType == ItemType.Line ? ZoneType.Line : element.ItemType == ItemType.Zone ? ZoneType.Zone :(ZoneType?)null)).ToList().ToLookupEntryList(x => x.Id, x => x.Title).ToList<ILookupEntry>());
             _eventId.LookUpEdit.Properties.DataSource = list;
 
             // The source title and icon come from the element captured above, and are re-read when

@@ -7,7 +7,6 @@ using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Extensions;
 using Garvanex.Shell.Views.Common;
-using DevExpress.Data.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 

@@ -250,7 +250,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 			// unchanged.
 			if (!DialogUtils.ShowDialogView(new ViewWrapper
 				{
-					View = view,
+					View = (System.Windows.Forms.Control)view,
 					ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.Standard
 				}) ||
 				viewModel.Current == null)

@@ -7,7 +7,6 @@ using Csc.D2D;
 using static Csc.D2D.Helpers;
 using Csc.D2D.Maps;
 using Csc.Infrastructure.Annotations;
-using Csc.Infrastructure.Safes;
 using Csc.Infrastructure.Ui;
 using Csc.Infrastructure.Utililities;
 using Csc.Maps;

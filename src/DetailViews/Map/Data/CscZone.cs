@@ -8,6 +8,7 @@ using Csc.D2D;
 using Csc.D2D.Maps;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using static Garvanex.Shell.Views.DetailViews.Map.Editors.ResourceIdEditor;
 using CentralServer;

@@ -1,23 +1,15 @@
 using System;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Dialogs;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Memory;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Tools;
 using Csc.Infrastructure.Tools.Formatters;
-using Csc.Infrastructure.ViewModelBase;
-using Csc.Infrastructure.Views;
-using Csc.Linq;
 using Garvanex.Shell.Properties;
-using CentralServerClient.Data;
 using Csc.Views.Grids;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using System.Windows.Forms;
-using Garvanex.Controls.Forms;
-using Garvanex.Controls.Memory.Memory;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 

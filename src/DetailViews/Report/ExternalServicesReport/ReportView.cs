@@ -2,10 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Logging;
-using Garvanex.Shell.PlugIns;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services;
 using Garvanex.Shell.ViewModels;
 using Csc.Views;
 using Csc.Data;

@@ -176,7 +176,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile
 
 			// The inherited-from column is shown only when the view model supports inheritance.
 			ControlBindings.AddBinding(this, x => x.IsInheritedFromVisible,
-				vm: viewModel, mvm: x => x.SupportsPermissionInheritance);
+				viewModel: viewModel, viewModelProperty: x => x.SupportsPermissionInheritance);
 		}
 
 		private void AdministrationProfilePageView_ViewModelUnbinding(object sender, EventArgs e)

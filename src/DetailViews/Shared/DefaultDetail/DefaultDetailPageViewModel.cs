@@ -1,11 +1,9 @@
 using System.Linq;
 using CentralServer;
-using CSC.Common.Rest.Objects;
 using Csc.Infrastructure.Annotations;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
-using Csc.Views.PageViewModels;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.DefaultDetail
 {

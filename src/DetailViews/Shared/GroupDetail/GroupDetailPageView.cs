@@ -44,7 +44,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.GroupDetail
                         return null;
                     }
 
-                    Image bitmap;
+                    System.Drawing.Bitmap bitmap;
                     return UiGlobals.BitmapCache.TryGetValue(x, out bitmap) ? bitmap : null;
                 });
 

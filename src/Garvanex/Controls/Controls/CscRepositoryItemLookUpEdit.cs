@@ -25,6 +25,10 @@ namespace Garvanex.Controls.Controls
         [DefaultValue(false)]
         public bool HandleNotInList { get; set; }
 
+        /// <summary>Whether typed text filters the list by the editor's own filter instead of the list's.</summary>
+        [DefaultValue(false)]
+        public bool UseCustomDataAdapterFilter { get; set; }
+
         /// <summary>The text shown when the value is empty.</summary>
         [DefaultValue(null)]
         public string EmptyText
@@ -62,6 +66,7 @@ namespace Garvanex.Controls.Controls
             {
                 HandleEmptyText = source.HandleEmptyText;
                 HandleNotInList = source.HandleNotInList;
+                UseCustomDataAdapterFilter = source.UseCustomDataAdapterFilter;
                 EmptyValue = source.EmptyValue;
                 NotInList = source.NotInList;
             }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using Garvanex.Controls.Helpers;
 
@@ -8,6 +9,27 @@ namespace Garvanex.Controls.Controls
     /// </summary>
     public class CscSplitContainer : DevExpress.XtraEditors.SplitContainerControl, ICscControl
     {
+        public CscSplitContainer()
+        {
+            base.SplitterMoving += (sender, e) =>
+            {
+                var handler = SplitterMoving;
+                if (handler == null)
+                {
+                    return;
+                }
+
+                var args = new SplitMovingEventArgs(e.SplitX);
+                handler(this, args);
+                e.Cancel = args.Cancel;
+            };
+        }
+
+        /// <summary>
+        /// Raised while the splitter is dragged, before it moves.
+        /// </summary>
+        public new event EventHandler<SplitMovingEventArgs> SplitterMoving;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
     }

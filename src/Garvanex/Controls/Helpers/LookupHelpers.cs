@@ -104,7 +104,7 @@ namespace Garvanex.Controls.Helpers
                 _properties = properties ?? throw new ArgumentNullException(nameof(properties));
             }
 
-            /// <summary>Raised for typed text that names no entry.</summary>
+            /// <summary>Raised for typed text that names no entry, and for a value that no entry has (with HandleNotInList(getText)).</summary>
             public event EventHandler<NotInListEventArgs> NotInList;
 
             /// <summary>
@@ -194,7 +194,12 @@ namespace Garvanex.Controls.Helpers
             private void Properties_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
             {
                 if (_notInListText != null && e.Value != null && !(e.Value is DBNull) && _properties.GetDataSourceRowByKeyValue(e.Value) == null)
-                    e.DisplayText = _notInListText(e.Value);
+                {
+                    // NotInList handlers may give another text for the value.
+                    var args = new NotInListEventArgs(_notInListText(e.Value)) { Value = e.Value };
+                    NotInList?.Invoke(this, args);
+                    e.DisplayText = args.DisplayText;
+                }
             }
 
             private void Properties_ProcessNewValue(object sender, ProcessNewValueEventArgs e)
@@ -207,7 +212,10 @@ namespace Garvanex.Controls.Helpers
                 e.Handled = true;
             }
 
-            /// <summary>The typed text, and the value the handler gives for it.</summary>
+            /// <summary>
+            /// Typed text that names no entry and the value the handler gives for it; or a value no
+            /// entry has and the text the handler gives for it.
+            /// </summary>
             public class NotInListEventArgs : EventArgs
             {
                 public NotInListEventArgs(string displayText)
@@ -215,7 +223,7 @@ namespace Garvanex.Controls.Helpers
                     DisplayText = displayText;
                 }
 
-                public string DisplayText { get; }
+                public string DisplayText { get; set; }
 
                 public object Value { get; set; }
             }

@@ -52,6 +52,40 @@ namespace Garvanex.Controls.Layouts
         }
 
         /// <summary>
+        /// A Resize handler for a table layout: the column <paramref name="columnIndex"/> gets the
+        /// width the other columns leave, kept between <paramref name="minWidth"/> and
+        /// <paramref name="maxWidth"/>.
+        /// </summary>
+        public static System.EventHandler CreateColumnMinMaxWidthHandler(int columnIndex, int minWidth, int maxWidth)
+        {
+            return (sender, e) =>
+            {
+                if (!(sender is TableLayoutPanel table) || columnIndex < 0 || columnIndex >= table.ColumnStyles.Count)
+                {
+                    return;
+                }
+
+                var widths = table.GetColumnWidths();
+                var others = 0;
+                for (var i = 0; i < widths.Length; i++)
+                {
+                    if (i != columnIndex)
+                    {
+                        others += widths[i];
+                    }
+                }
+
+                var width = System.Math.Max(minWidth, System.Math.Min(maxWidth, table.ClientSize.Width - table.Padding.Horizontal - others));
+                var style = table.ColumnStyles[columnIndex];
+                if (style.SizeType != SizeType.Absolute || (int)style.Width != width)
+                {
+                    style.SizeType = SizeType.Absolute;
+                    style.Width = width;
+                }
+            };
+        }
+
+        /// <summary>
         /// Holds the layout until the returned object is disposed, then lays out once.
         /// </summary>
         public System.IDisposable NoLayout()

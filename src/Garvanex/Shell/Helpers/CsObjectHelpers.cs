@@ -621,7 +621,7 @@ namespace Garvanex.Shell.Helpers {
         /// <param name="image">The image string.</param>
         /// <param name="text">The text string.</param>
         /// <returns>Image title HTML string.</returns>
-        public static string CombineImageTitle(string image, string text) {
+        public static string CombineImageTitle(this string image, string text) {
             // Separator is a small image tag placed between icon and text.
             return image + Separator + text;
         }

@@ -153,7 +153,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
                 serverItems = serverItems.OrderBy(x => x.DateTime).ToList();
 
                 // The caption falls back to "N/A" when the host name is null.
-                return new GetDataResponse(serverItems, $"({Server.HostName ?? "N/A"})", switcher.Switched);
+                return new GetDataResponse(serverItems, $"({CentralServer.Server.HostName ?? "N/A"})", switcher.Switched);
             }
         }
 

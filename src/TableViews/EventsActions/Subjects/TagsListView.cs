@@ -65,6 +65,11 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 
         public int ChannelId { get; set; }
 
+        /// <summary>
+        /// How many tags a test query returns at most.
+        /// </summary>
+        public int MaxResults { get; set; } = 100;
+
         [NotifyPropertyChanged(false)]
         [TrackChanges]
         public string Text

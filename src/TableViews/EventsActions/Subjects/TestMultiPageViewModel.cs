@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
         {
             var request = new TaggingTestRequest()
             {
-                Query = TestQueryViewModel.Query,
+                Query = TestQueryViewModel.Text,
                 MaxResults = TestQueryViewModel.MaxResults
             };
 

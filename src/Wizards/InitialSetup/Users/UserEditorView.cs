@@ -5,7 +5,6 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
 using System.ComponentModel;
 

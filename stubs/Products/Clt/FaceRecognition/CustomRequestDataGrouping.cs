@@ -7,7 +7,7 @@ namespace Clt.Serialization.ExternalServices.FaceRecognition
 {
     public static class CustomRequestDataGrouping
     {
-        public static IReadOnlyDictionary<string, List<ReportRequestCriterion>> Groups { get; } =
+        public static Dictionary<string, List<ReportRequestCriterion>> Groups { get; } =
             new Dictionary<string, List<ReportRequestCriterion>>
             {
                 [CustomRequestData.AgeName] = Bands(CustomRequestData.AgeName, 0, 18, 30, 45, 60),

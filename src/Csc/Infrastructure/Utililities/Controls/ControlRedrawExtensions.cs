@@ -19,6 +19,16 @@ namespace Csc.Infrastructure.Utililities.Controls
             });
         }
 
+        /// <summary>
+        /// Suspends the layout of the control until the returned object is disposed, then
+        /// resumes it (laid out at once when <paramref name="performLayout"/> is true).
+        /// </summary>
+        public static IDisposable NoLayout(this Control control, bool performLayout)
+        {
+            control.SuspendLayout();
+            return new Resume(() => control.ResumeLayout(performLayout));
+        }
+
         private sealed class Resume : IDisposable
         {
             private Action _resume;

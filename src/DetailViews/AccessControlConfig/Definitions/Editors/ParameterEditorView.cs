@@ -5,7 +5,6 @@ using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Controls.Intern;
 using Garvanex.Controls.Layouts;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;

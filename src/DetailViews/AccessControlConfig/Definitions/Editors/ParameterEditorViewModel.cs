@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using CentralServer;
-using Garvanex.Shell.Extensions;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Extensions;

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
+using Csc.Infrastructure.Tools;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using VMSManagedDevices.Serialization;

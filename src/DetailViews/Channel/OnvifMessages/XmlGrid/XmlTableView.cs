@@ -6,7 +6,6 @@ using System;
 using System.Windows.Forms;
 using Csc.Resources;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid

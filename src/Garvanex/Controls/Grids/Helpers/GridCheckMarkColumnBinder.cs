@@ -15,6 +15,7 @@ namespace Garvanex.Controls.Grids.Helpers
     public class GridCheckMarkColumnBinder : GridColumnBinder
     {
         private readonly GridView _gridView;
+        private bool _isEnabled = true;
 
         public GridCheckMarkColumnBinder(GridView gridView, CscGridColumn gridColumn, GridColumnType columnType, Func<object, object> getter)
             : base(gridColumn, columnType, getter)
@@ -32,10 +33,33 @@ namespace Garvanex.Controls.Grids.Helpers
         public DisabledItemDrawMode DisabledItemDrawMode { get; set; }
 
         /// <summary>
+        /// Whether the column's check boxes may be ticked at all; false refuses every row.
+        /// </summary>
+        public bool IsEnabled
+        {
+            get { return _isEnabled; }
+            set
+            {
+                if (_isEnabled == value)
+                {
+                    return;
+                }
+
+                _isEnabled = value;
+                _gridView.Invalidate();
+            }
+        }
+
+        /// <summary>
         /// Whether the check box of <paramref name="row"/> may be ticked.
         /// </summary>
         public bool IsRowEnabled(object row)
         {
+            if (!IsEnabled)
+            {
+                return false;
+            }
+
             var e = new RowStateEventArgs(row);
             RowStateRequested?.Invoke(this, e);
             return e.IsEnabled;

@@ -208,7 +208,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
-            grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // A grid with frozen columns cannot fill its width (the DataGridView refuses it): such a grid keeps its widths.
+            grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth && !grid.Columns.Cast<DataGridViewColumn>().Any(x => x.Frozen)
+                ? DataGridViewAutoSizeColumnsMode.Fill
+                : DataGridViewAutoSizeColumnsMode.None;
             grid.AutoSizeRowsMode = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.DisplayedCells : DataGridViewAutoSizeRowsMode.None;
             var horizontal = OptionsView.ShowHorizontalLines != DefaultBoolean.False;
             var vertical = OptionsView.ShowVerticalLines != DefaultBoolean.False;

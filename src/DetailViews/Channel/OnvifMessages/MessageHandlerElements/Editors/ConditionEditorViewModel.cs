@@ -285,7 +285,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
 
             // Only on OK are Name, XPath and Text all overwritten from the node; ShortDisplayName
             // "State" with value "true" gives Name State = "true".
-            if (DialogUtils.ShowDialogView(view, null) is true)
+            if (DialogUtils.ShowDialogView(view, null) == true)
             {
                 XmlGridItem newSelectedNode = table.Current;
                 XPath = newSelectedNode.ValueXPath;

@@ -1,10 +1,10 @@
-// Stand-in for the video management server's ExportSnapshotData: the settings of an "export snapshot" action (which
-// stream, where to: a local path or an FTP server, and the caption and overlays drawn on the picture; colours are
-// RGBA bits held in an int).
+// Stand-in for the video management server's ExportSnapshot parameter block: the settings of an "export snapshot"
+// action (which stream, where to: a local path or an FTP server, and the caption and overlays drawn on the picture;
+// colours are RGBA bits held in an int).
 
 namespace CentralServer
 {
-    public class ExportSnapshotData
+    public class ExportSnapshot
     {
         public ExportSnapshotType ExportType { get; set; }
 
