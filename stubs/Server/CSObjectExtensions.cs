@@ -1,7 +1,4 @@
-// Stand-in for the video management server's object helpers: typed deep copies of configuration objects and of the
-// data they carry.
-
-using Newtonsoft.Json;
+// Stand-in for the video management server's object helpers: typed deep copies of configuration objects.
 
 namespace CentralServer
 {
@@ -13,14 +10,6 @@ namespace CentralServer
         public static T CloneEx<T>(this T csObject) where T : class, ICSObject
         {
             return (T)csObject?.Clone();
-        }
-
-        /// <summary>
-        /// A deep copy of any data object, made through its JSON form.
-        /// </summary>
-        internal static T CloneBySerialization<T>(this T value)
-        {
-            return value == null ? default(T) : JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(value));
         }
     }
 }
