@@ -8,14 +8,17 @@ namespace Garvanex.Shell.Tests.Controls
         [Fact]
         public void ShowsItsCaptionAndEditsItsText()
         {
-            using (var box = new CscTextBox { Caption = "Host", Description = "Server name" })
+            UiThread.Run(() =>
             {
-                box.TextEdit.EditValue = "localhost";
+                using (var box = new CscTextBox { Caption = "Host", Description = "Server name" })
+                {
+                    box.TextEdit.EditValue = "localhost";
 
-                Assert.Equal("Host", box.Caption);
-                Assert.Equal("localhost", box.Edit.Text);
-                Assert.Same(box.TextEdit.Properties, box.TextEditProperties);
-            }
+                    Assert.Equal("Host", box.Caption);
+                    Assert.Equal("localhost", box.Edit.Text);
+                    Assert.Same(box.TextEdit.Properties, box.TextEditProperties);
+                }
+            });
         }
     }
 }

@@ -9,36 +9,42 @@ namespace Garvanex.Shell.Tests.Controls
         [Fact]
         public void SettingAndClearingTheViewModelBindsAndUnbindsIt()
         {
-            var calls = new List<string>();
-            using (var view = new CscXtraView())
+            UiThread.Run(() =>
             {
-                view.ViewModelBinding += (s, e) => calls.Add("binding " + view.ViewModel);
-                view.ViewModelUnbinding += (s, e) => calls.Add("unbinding " + view.ViewModel);
+                var calls = new List<string>();
+                using (var view = new CscXtraView())
+                {
+                    view.ViewModelBinding += (s, e) => calls.Add("binding " + view.ViewModel);
+                    view.ViewModelUnbinding += (s, e) => calls.Add("unbinding " + view.ViewModel);
 
-                view.ViewModel = "first";
-                Assert.True(view.IsBound);
-                view.ViewModel = "second";
-                view.ViewModel = null;
+                    view.ViewModel = "first";
+                    Assert.True(view.IsBound);
+                    view.ViewModel = "second";
+                    view.ViewModel = null;
 
-                Assert.False(view.IsBound);
-                Assert.Equal(new[] { "binding first", "unbinding first", "binding second", "unbinding second" }, calls);
-            }
+                    Assert.False(view.IsBound);
+                    Assert.Equal(new[] { "binding first", "unbinding first", "binding second", "unbinding second" }, calls);
+                }
+            });
         }
 
         [Fact]
         public void SettingTheSameViewModelAgainDoesNotRebind()
         {
-            int bindings = 0;
-            using (var view = new CscXtraView())
+            UiThread.Run(() =>
             {
-                var viewModel = new object();
-                view.ViewModelBinding += (s, e) => bindings++;
+                int bindings = 0;
+                using (var view = new CscXtraView())
+                {
+                    var viewModel = new object();
+                    view.ViewModelBinding += (s, e) => bindings++;
 
-                view.ViewModel = viewModel;
-                view.ViewModel = viewModel;
+                    view.ViewModel = viewModel;
+                    view.ViewModel = viewModel;
 
-                Assert.Equal(1, bindings);
-            }
+                    Assert.Equal(1, bindings);
+                }
+            });
         }
     }
 }

@@ -33,21 +33,24 @@ namespace Garvanex.Shell.Tests.Controls
         [Fact]
         public void ShowsThePropertyErrorOnItsEditorAndClearsItWhenFixed()
         {
-            using (var view = new CscXtraView())
+            UiThread.Run(() =>
             {
-                var title = new CscTextBox { Name = "_title" };
-                view.Controls.Add(title);
-                var model = new Model();
-
-                using (new DxPropertyErrorManager(view) { DataSource = model })
+                using (var view = new CscXtraView())
                 {
-                    Assert.Equal("Title is required", title.TextEdit.ErrorText);
+                    var title = new CscTextBox { Name = "_title" };
+                    view.Controls.Add(title);
+                    var model = new Model();
 
-                    model.Title = "Camera 1";
+                    using (new DxPropertyErrorManager(view) { DataSource = model })
+                    {
+                        Assert.Equal("Title is required", title.TextEdit.ErrorText);
 
-                    Assert.True(string.IsNullOrEmpty(title.TextEdit.ErrorText));
+                        model.Title = "Camera 1";
+
+                        Assert.True(string.IsNullOrEmpty(title.TextEdit.ErrorText));
+                    }
                 }
-            }
+            });
         }
     }
 }

@@ -66,80 +66,92 @@ namespace Garvanex.Shell.Tests.Infrastructure
         [Fact]
         public void TwoWayBindingMovesValuesBothWaysAndUpdatesState()
         {
-            var model = new Model { Port = 80 };
-            model.ResetChanges();
-            var editor = new Editor();
-            var bindings = new ControlBindings(null);
-            bindings.AddBinding(editor, x => x.EditValue, model, x => x.Port);
-            Assert.Equal(80, editor.EditValue);
+            UiThread.Run(() =>
+            {
+                var model = new Model { Port = 80 };
+                model.ResetChanges();
+                var editor = new Editor();
+                var bindings = new ControlBindings(null);
+                bindings.AddBinding(editor, x => x.EditValue, model, x => x.Port);
+                Assert.Equal(80, editor.EditValue);
 
-            model.Port = 81;
-            Assert.Equal(81, editor.EditValue);
+                model.Port = 81;
+                Assert.Equal(81, editor.EditValue);
 
-            editor.EditValue = "82";
-            Assert.Equal(82, model.Port);
-            Assert.True(model.IsChanged);
+                editor.EditValue = "82";
+                Assert.Equal(82, model.Port);
+                Assert.True(model.IsChanged);
 
-            editor.EditValue = "not a number";
-            Assert.Equal(82, model.Port);
+                editor.EditValue = "not a number";
+                Assert.Equal(82, model.Port);
 
-            bindings.Clear();
-            model.Port = 90;
-            Assert.Equal("not a number", editor.EditValue);
+                bindings.Clear();
+                model.Port = 90;
+                Assert.Equal("not a number", editor.EditValue);
+            });
         }
 
         [Fact]
         public void OneWayBindingConvertsAndDoesNotWriteBack()
         {
-            var model = new Model { Title = "a" };
-            var editor = new Editor();
-            var bindings = new ControlBindings(null);
-            bindings.AddOneWayBinding(editor, x => x.EditValue, model, x => x.Title, x => "[" + x + "]");
-            Assert.Equal("[a]", editor.EditValue);
+            UiThread.Run(() =>
+            {
+                var model = new Model { Title = "a" };
+                var editor = new Editor();
+                var bindings = new ControlBindings(null);
+                bindings.AddOneWayBinding(editor, x => x.EditValue, model, x => x.Title, x => "[" + x + "]");
+                Assert.Equal("[a]", editor.EditValue);
 
-            editor.EditValue = "b";
-            Assert.Equal("a", model.Title);
+                editor.EditValue = "b";
+                Assert.Equal("a", model.Title);
 
-            model.Title = "c";
-            model.NotifyProperties();
-            Assert.Equal("[c]", editor.EditValue);
+                model.Title = "c";
+                model.NotifyProperties();
+                Assert.Equal("[c]", editor.EditValue);
+            });
         }
 
         [Fact]
         public void CommandBindingFollowsCanExecuteAndRunsOnClick()
         {
-            var model = new Model();
-            model.ResetChanges();
-            var button = new Editor();
-            var bindings = new ControlBindings(null);
-            bindings.AddCommandBinding(button, model, x => x.SaveCommand, BindingOptions.ToggleVisibility);
-            Assert.False(button.Enabled);
-            Assert.False(button.Visible);
+            UiThread.Run(() =>
+            {
+                var model = new Model();
+                model.ResetChanges();
+                var button = new Editor();
+                var bindings = new ControlBindings(null);
+                bindings.AddCommandBinding(button, model, x => x.SaveCommand, BindingOptions.ToggleVisibility);
+                Assert.False(button.Enabled);
+                Assert.False(button.Visible);
 
-            button.PerformClick();
-            Assert.Equal(0, model.Saved);
+                button.PerformClick();
+                Assert.Equal(0, model.Saved);
 
-            model.Title = "x";
-            model.UpdateState();
-            Assert.True(button.Enabled);
-            Assert.True(button.Visible);
-            button.PerformClick();
-            Assert.Equal(1, model.Saved);
+                model.Title = "x";
+                model.UpdateState();
+                Assert.True(button.Enabled);
+                Assert.True(button.Visible);
+                button.PerformClick();
+                Assert.Equal(1, model.Saved);
+            });
         }
 
         [Fact]
         public void ActionBindingRunsOnItsProperty()
         {
-            var model = new Model();
-            var editor = new Editor();
-            var bindings = new ControlBindings(null);
-            var runs = 0;
-            bindings.AddActionBinding(editor, model, x => x.Port, (e, m) => { runs++; e.EditValue = m.Port * 2; });
-            Assert.Equal(1, runs);
+            UiThread.Run(() =>
+            {
+                var model = new Model();
+                var editor = new Editor();
+                var bindings = new ControlBindings(null);
+                var runs = 0;
+                bindings.AddActionBinding(editor, model, x => x.Port, (e, m) => { runs++; e.EditValue = m.Port * 2; });
+                Assert.Equal(1, runs);
 
-            model.Port = 5;
-            Assert.Equal(10, editor.EditValue);
-            Assert.Equal(2, runs);
+                model.Port = 5;
+                Assert.Equal(10, editor.EditValue);
+                Assert.Equal(2, runs);
+            });
         }
     }
 }

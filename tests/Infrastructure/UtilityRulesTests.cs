@@ -24,109 +24,133 @@ namespace Garvanex.Shell.Tests.Infrastructure
         [Fact]
         public void CompareSplitsByKeyAndContent()
         {
-            var old = new[] { Item(1, "a"), Item(2, "b"), Item(3, "c") };
-            var edited = new[] { Item(2, "b"), Item(3, "x"), Item(4, "d") };
+            UiThread.Run(() =>
+            {
+                var old = new[] { Item(1, "a"), Item(2, "b"), Item(3, "c") };
+                var edited = new[] { Item(2, "b"), Item(3, "x"), Item(4, "d") };
 
-            var same = CollectionHelpers.Compare(old, edited, ByKey, ByAll, out var added, out var deleted, out var updated, out var unchanged);
+                var same = CollectionHelpers.Compare(old, edited, ByKey, ByAll, out var added, out var deleted, out var updated, out var unchanged);
 
-            Assert.False(same);
-            Assert.Equal(new[] { 4 }, added.Select(x => x.Key));
-            Assert.Equal(new[] { 1 }, deleted.Select(x => x.Key));
-            Assert.Equal(new[] { "x" }, updated.Select(x => x.Value));
-            Assert.Equal(new[] { 2 }, unchanged.Select(x => x.Key));
-            Assert.True(CollectionHelpers.ContainSameElements(new[] { 1, 2, 2 }, new[] { 2, 1, 2 }));
-            Assert.False(CollectionHelpers.ContainSameElements(new[] { 1, 2, 2 }, new[] { 1, 1, 2 }));
+                Assert.False(same);
+                Assert.Equal(new[] { 4 }, added.Select(x => x.Key));
+                Assert.Equal(new[] { 1 }, deleted.Select(x => x.Key));
+                Assert.Equal(new[] { "x" }, updated.Select(x => x.Value));
+                Assert.Equal(new[] { 2 }, unchanged.Select(x => x.Key));
+                Assert.True(CollectionHelpers.ContainSameElements(new[] { 1, 2, 2 }, new[] { 2, 1, 2 }));
+                Assert.False(CollectionHelpers.ContainSameElements(new[] { 1, 2, 2 }, new[] { 1, 1, 2 }));
+            });
         }
 
         [Fact]
         public void MergeKeepsLocalEditsOverLoadedItems()
         {
-            var original = new[] { Item(1, "a"), Item(2, "b") };
-            var current = new[] { Item(2, "local"), Item(5, "new") };
-            var loaded = new[] { Item(1, "a"), Item(2, "server"), Item(3, "c") };
+            UiThread.Run(() =>
+            {
+                var original = new[] { Item(1, "a"), Item(2, "b") };
+                var current = new[] { Item(2, "local"), Item(5, "new") };
+                var loaded = new[] { Item(1, "a"), Item(2, "server"), Item(3, "c") };
 
-            CollectionHelpers.Merge(current, original, loaded, ByKey, ByAll, out var merged, out var newOriginal);
+                CollectionHelpers.Merge(current, original, loaded, ByKey, ByAll, out var merged, out var newOriginal);
 
-            Assert.Equal(new[] { "local", "c", "new" }, merged.Select(x => x.Value));
-            Assert.Equal(loaded, newOriginal);
+                Assert.Equal(new[] { "local", "c", "new" }, merged.Select(x => x.Value));
+                Assert.Equal(loaded, newOriginal);
+            });
         }
 
         [Fact]
         public void SetFlagChangesOnlyThatFlag()
         {
-            Assert.Equal(Options.A | Options.B, Options.A.SetFlag(Options.B, true));
-            Assert.Equal(Options.B, (Options.A | Options.B).SetFlag(Options.A, false));
+            UiThread.Run(() =>
+            {
+                Assert.Equal(Options.A | Options.B, Options.A.SetFlag(Options.B, true));
+                Assert.Equal(Options.B, (Options.A | Options.B).SetFlag(Options.A, false));
 
-            var flags = Options.A;
-            Assert.False(EnumHelpers.SetFlag(ref flags, Options.A, true));
-            Assert.True(EnumHelpers.SetFlag(ref flags, Options.A, false));
-            Assert.Equal(Options.None, flags);
-            Assert.Equal(new[] { Options.None, Options.A, Options.B }, EnumHelpers.GetEnumValues<Options>());
+                var flags = Options.A;
+                Assert.False(EnumHelpers.SetFlag(ref flags, Options.A, true));
+                Assert.True(EnumHelpers.SetFlag(ref flags, Options.A, false));
+                Assert.Equal(Options.None, flags);
+                Assert.Equal(new[] { Options.None, Options.A, Options.B }, EnumHelpers.GetEnumValues<Options>());
+            });
         }
 
         [Fact]
         public void SearchNeedsEveryWordInSomeText()
         {
-            var words = "cam  north".ParseSearchText();
-            Assert.Equal(new[] { "cam", "north" }, words);
-            Assert.True(new[] { "Camera 1", "North gate" }.GetIsVisibleAll(words));
-            Assert.False(new[] { "Camera 1", "South gate" }.GetIsVisibleAll(words));
-            Assert.True(SearchHelpers.CalculateVisibility(null, 0, words));
-            Assert.False(SearchHelpers.CalculateVisibility(new Reader(), 1, words));
-            Assert.True(SearchHelpers.CalculateVisibility(new Reader(), 0, words));
+            UiThread.Run(() =>
+            {
+                var words = "cam  north".ParseSearchText();
+                Assert.Equal(new[] { "cam", "north" }, words);
+                Assert.True(new[] { "Camera 1", "North gate" }.GetIsVisibleAll(words));
+                Assert.False(new[] { "Camera 1", "South gate" }.GetIsVisibleAll(words));
+                Assert.True(SearchHelpers.CalculateVisibility(null, 0, words));
+                Assert.False(SearchHelpers.CalculateVisibility(new Reader(), 1, words));
+                Assert.True(SearchHelpers.CalculateVisibility(new Reader(), 0, words));
+            });
         }
 
         [Fact]
         public void MultiplierTakesTheLargestReachedPrefix()
         {
-            var mult = Conversion.Multiplier.GetMultiplier(34_594_560L, Conversion.MultiplierType.Metric);
-            Assert.Equal("M", mult.GetUnit(Conversion.UnitType.Information));
-            Assert.Equal(34.59456, mult.Calculate(34_594_560L), 5);
-            Assert.Equal("Ki", Conversion.Multiplier.GetMultiplier(2048, Conversion.MultiplierType.Binary).GetUnit(Conversion.UnitType.Information));
+            UiThread.Run(() =>
+            {
+                var mult = Conversion.Multiplier.GetMultiplier(34_594_560L, Conversion.MultiplierType.Metric);
+                Assert.Equal("M", mult.GetUnit(Conversion.UnitType.Information));
+                Assert.Equal(34.59456, mult.Calculate(34_594_560L), 5);
+                Assert.Equal("Ki", Conversion.Multiplier.GetMultiplier(2048, Conversion.MultiplierType.Binary).GetUnit(Conversion.UnitType.Information));
+            });
         }
 
         [Fact]
         public void UpdateManagerUpdatesOnceAtTheOutermostEnd()
         {
-            var viewModel = new CommandViewModel();
-            var updates = 0;
-            viewModel.StateChanged += (s, e) => updates++;
-            using (new UpdateManager(viewModel, UpdateManager.UpdateMode.Blocked))
+            UiThread.Run(() =>
             {
-                using (new UpdateManager(viewModel))
+                var viewModel = new CommandViewModel();
+                var updates = 0;
+                viewModel.StateChanged += (s, e) => updates++;
+                using (new UpdateManager(viewModel, UpdateManager.UpdateMode.Blocked))
                 {
+                    using (new UpdateManager(viewModel))
+                    {
+                        viewModel.UpdateState();
+                    }
+
                     viewModel.UpdateState();
+                    Assert.Equal(0, updates);
                 }
 
-                viewModel.UpdateState();
-                Assert.Equal(0, updates);
-            }
-
-            Assert.Equal(1, updates);
+                Assert.Equal(1, updates);
+            });
         }
 
         [Fact]
         public void DayFormatterNamesWeekAndCustomDays()
         {
-            var formatter = new Csc.Infrastructure.Tools.Formatters.DayFormatter();
-            Assert.True(Csc.Infrastructure.Tools.Formatters.DayFormatter.IsWeekDay(6));
-            Assert.True(Csc.Infrastructure.Tools.Formatters.DayFormatter.IsCustomDay(7));
-            Assert.False(Csc.Infrastructure.Tools.Formatters.DayFormatter.IsCustomDay(12));
-            Assert.Equal(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetDayName(DayOfWeek.Monday), 1.FormatWith(formatter));
-            Assert.Equal("Custom day 1", 7.FormatWith(formatter));
+            UiThread.Run(() =>
+            {
+                var formatter = new Csc.Infrastructure.Tools.Formatters.DayFormatter();
+                Assert.True(Csc.Infrastructure.Tools.Formatters.DayFormatter.IsWeekDay(6));
+                Assert.True(Csc.Infrastructure.Tools.Formatters.DayFormatter.IsCustomDay(7));
+                Assert.False(Csc.Infrastructure.Tools.Formatters.DayFormatter.IsCustomDay(12));
+                Assert.Equal(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetDayName(DayOfWeek.Monday), 1.FormatWith(formatter));
+                Assert.Equal("Custom day 1", 7.FormatWith(formatter));
+            });
         }
 
         [Fact]
         public void FormattersShowValuesAsWords()
         {
-            Assert.Equal("1.5 KiB", 1536.FormatWith(Csc.Infrastructure.Tools.Formatters.BytesFormatter.CreateBinaryByteFormatter(), null).Replace(',', '.'));
-            Assert.Equal("12 Mbit/s", 12_000_000L.FormatWith(Csc.Infrastructure.Tools.Formatters.BytesFormatter.CreateDecimalBitPerSecondFormatter()));
-            Assert.Equal("no", false.FormatWith(new Csc.Infrastructure.Tools.Formatters.BoolFormatter("yes", "no")));
-            Assert.Equal("3", 2.FormatWith(new Csc.Infrastructure.Tools.Formatters.DisplayIndexFormatter()));
-            Assert.Equal("2.5 s", 2.5.FormatWith(new Csc.Infrastructure.Tools.Formatters.GenericFormatter(), "{0:0.0} s").Replace(',', '.'));
-            Assert.Equal("0xFF", 255.FormatWith(new Csc.Infrastructure.Tools.Formatters.HexFormatter()));
-            Assert.Equal("1, 2", new[] { 1, 2 }.FormatWith(new Csc.Infrastructure.Tools.Formatters.ListFormatter(null)));
-            Assert.Equal("a & b" + Environment.NewLine + "c", "<b>a &amp; b</b><br/>c".FormatWith(new Csc.Infrastructure.Tools.Formatters.HtmlToPlainTextFormatter()));
+            UiThread.Run(() =>
+            {
+                Assert.Equal("1.5 KiB", 1536.FormatWith(Csc.Infrastructure.Tools.Formatters.BytesFormatter.CreateBinaryByteFormatter(), null).Replace(',', '.'));
+                Assert.Equal("12 Mbit/s", 12_000_000L.FormatWith(Csc.Infrastructure.Tools.Formatters.BytesFormatter.CreateDecimalBitPerSecondFormatter()));
+                Assert.Equal("no", false.FormatWith(new Csc.Infrastructure.Tools.Formatters.BoolFormatter("yes", "no")));
+                Assert.Equal("3", 2.FormatWith(new Csc.Infrastructure.Tools.Formatters.DisplayIndexFormatter()));
+                Assert.Equal("2.5 s", 2.5.FormatWith(new Csc.Infrastructure.Tools.Formatters.GenericFormatter(), "{0:0.0} s").Replace(',', '.'));
+                Assert.Equal("0xFF", 255.FormatWith(new Csc.Infrastructure.Tools.Formatters.HexFormatter()));
+                Assert.Equal("1, 2", new[] { 1, 2 }.FormatWith(new Csc.Infrastructure.Tools.Formatters.ListFormatter(null)));
+                Assert.Equal("a & b" + Environment.NewLine + "c", "<b>a &amp; b</b><br/>c".FormatWith(new Csc.Infrastructure.Tools.Formatters.HtmlToPlainTextFormatter()));
+            });
         }
 
         private static KeyValuePair<int, string> Item(int key, string value) => new KeyValuePair<int, string>(key, value);

@@ -24,49 +24,61 @@ namespace Garvanex.Shell.Tests.Infrastructure
         [Fact]
         public void BrokenErrorRuleBlocksValidateAndGivesItsMessage()
         {
-            var server = new Server { Title = " ", Port = 80 };
+            UiThread.Run(() =>
+            {
+                var server = new Server { Title = " ", Port = 80 };
 
-            Assert.False(server.Validate());
-            var error = server.LastValidationResult.GetError(nameof(Server.Title));
-            Assert.Equal("Title is empty", error.Message);
-            Assert.Same(server, error.Source);
-            Assert.Equal("Title is empty", ((IDataErrorInfo)server)[nameof(Server.Title)]);
+                Assert.False(server.Validate());
+                var error = server.LastValidationResult.GetError(nameof(Server.Title));
+                Assert.Equal("Title is empty", error.Message);
+                Assert.Same(server, error.Source);
+                Assert.Equal("Title is empty", ((IDataErrorInfo)server)[nameof(Server.Title)]);
 
-            server.Title = "main";
-            server.UpdateState();
-            Assert.Null(server.LastValidationResult.GetError(nameof(Server.Title)));
-            Assert.True(server.Validate());
-            Assert.Empty(server.LastValidationResult.ValidationErrors);
+                server.Title = "main";
+                server.UpdateState();
+                Assert.Null(server.LastValidationResult.GetError(nameof(Server.Title)));
+                Assert.True(server.Validate());
+                Assert.Empty(server.LastValidationResult.ValidationErrors);
+            });
         }
 
         [Fact]
         public void MessageIsBuiltFromTheCurrentValues()
         {
-            var server = new Server { Title = "a", Port = 70000 };
+            UiThread.Run(() =>
+            {
+                var server = new Server { Title = "a", Port = 70000 };
 
-            Assert.False(server.Validate());
-            Assert.Equal("Port 70000 is invalid", server.LastValidationResult.GetError(nameof(Server.Port)).Message);
-            Assert.False(server.ValidateProperty(nameof(Server.Port)));
-            Assert.True(server.ValidateProperty(nameof(Server.Title)));
+                Assert.False(server.Validate());
+                Assert.Equal("Port 70000 is invalid", server.LastValidationResult.GetError(nameof(Server.Port)).Message);
+                Assert.False(server.ValidateProperty(nameof(Server.Port)));
+                Assert.True(server.ValidateProperty(nameof(Server.Title)));
+            });
         }
 
         [Fact]
         public void WarningIsReportedButDoesNotBlock()
         {
-            var server = new Server { Title = "a", Port = 8080 };
+            UiThread.Run(() =>
+            {
+                var server = new Server { Title = "a", Port = 8080 };
 
-            Assert.True(server.Validate());
-            var warning = Assert.Single(server.LastValidationResult.ValidationErrors);
-            Assert.Equal(ValidationSeverity.Warning, warning.Severity);
-            Assert.True(server.LastValidationResult.HasWarnings);
+                Assert.True(server.Validate());
+                var warning = Assert.Single(server.LastValidationResult.ValidationErrors);
+                Assert.Equal(ValidationSeverity.Warning, warning.Severity);
+                Assert.True(server.LastValidationResult.HasWarnings);
+            });
         }
 
         [Fact]
         public void DetectChangesOnlyValidationRunsNoRules()
         {
-            var server = new Server { Title = null, Port = 0, Validation = ValidatableViewModel.ValidationType.DetectChanges };
+            UiThread.Run(() =>
+            {
+                var server = new Server { Title = null, Port = 0, Validation = ValidatableViewModel.ValidationType.DetectChanges };
 
-            Assert.True(server.Validate());
+                Assert.True(server.Validate());
+            });
         }
 
         private sealed class Dialog : ChangeableViewModel
@@ -83,18 +95,21 @@ namespace Garvanex.Shell.Tests.Infrastructure
         [Fact]
         public void SubModelErrorsBlockTheParentAndValidatedIsRaised()
         {
-            var dialog = new Dialog();
-            var validated = 0;
-            dialog.Validated += (s, e) => validated++;
-            ValidationErrorEventArgs raised = null;
-            dialog.ValidationErrorRaised += (s, e) => raised = e;
+            UiThread.Run(() =>
+            {
+                var dialog = new Dialog();
+                var validated = 0;
+                dialog.Validated += (s, e) => validated++;
+                ValidationErrorEventArgs raised = null;
+                dialog.ValidationErrorRaised += (s, e) => raised = e;
 
-            Assert.False(dialog.Validate());
-            Assert.Equal(1, validated);
-            Assert.Same(dialog.Inner, Assert.Single(dialog.LastValidationResult.ValidationErrors).Source);
+                Assert.False(dialog.Validate());
+                Assert.Equal(1, validated);
+                Assert.Same(dialog.Inner, Assert.Single(dialog.LastValidationResult.ValidationErrors).Source);
 
-            dialog.RaiseValidationError();
-            Assert.False(raised.Result.IsValid);
+                dialog.RaiseValidationError();
+                Assert.False(raised.Result.IsValid);
+            });
         }
 
         [Theory]
@@ -104,22 +119,28 @@ namespace Garvanex.Shell.Tests.Infrastructure
         [InlineData("bad_host!", false)]
         public void HostNames(string host, bool valid)
         {
-            Assert.Equal(valid, ValidationHelpers.IsValidHostName(host));
+            UiThread.Run(() =>
+            {
+                Assert.Equal(valid, ValidationHelpers.IsValidHostName(host));
+            });
         }
 
         [Fact]
         public void OtherHelpers()
         {
-            Assert.True(5.IsInRange(0, 10));
-            Assert.False(11.IsInRange(0, 10));
-            Assert.False(ValidationHelpers.IsValidPort(0));
-            Assert.True(ValidationHelpers.IsValidEmailList("a@b.com; c@d.org"));
-            Assert.False(ValidationHelpers.IsValidEmailList("a@b.com; nope"));
-            Assert.Equal("a@b.com;c@d.org", ValidationHelpers.TrimValueList(" a@b.com ,; c@d.org "));
-            Assert.True(ValidationHelpers.IsValidHostPort("host:8080"));
-            Assert.False(ValidationHelpers.IsValidHostPort("host:99999"));
-            Assert.False(ValidationHelpers.ValidateRegexp("(", System.Text.RegularExpressions.RegexOptions.None));
-            Assert.True(ValidationHelpers.IsValidUrl("https://example.com/x"));
+            UiThread.Run(() =>
+            {
+                Assert.True(5.IsInRange(0, 10));
+                Assert.False(11.IsInRange(0, 10));
+                Assert.False(ValidationHelpers.IsValidPort(0));
+                Assert.True(ValidationHelpers.IsValidEmailList("a@b.com; c@d.org"));
+                Assert.False(ValidationHelpers.IsValidEmailList("a@b.com; nope"));
+                Assert.Equal("a@b.com;c@d.org", ValidationHelpers.TrimValueList(" a@b.com ,; c@d.org "));
+                Assert.True(ValidationHelpers.IsValidHostPort("host:8080"));
+                Assert.False(ValidationHelpers.IsValidHostPort("host:99999"));
+                Assert.False(ValidationHelpers.ValidateRegexp("(", System.Text.RegularExpressions.RegexOptions.None));
+                Assert.True(ValidationHelpers.IsValidUrl("https://example.com/x"));
+            });
         }
     }
 }

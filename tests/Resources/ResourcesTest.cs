@@ -7,9 +7,12 @@ namespace Garvanex.Shell.Tests.Resources
         [Fact]
         public void ServerTitleTakesNameAndNumber()
         {
-            var title = string.Format(Garvanex.Shell.Properties.Resources.ServerTitle_DisplayName, "Main", 2);
+            UiThread.Run(() =>
+            {
+                var title = string.Format(Garvanex.Shell.Properties.Resources.ServerTitle_DisplayName, "Main", 2);
 
-            Assert.Equal("Main (2)", title);
+                Assert.Equal("Main (2)", title);
+            });
         }
     }
 }

@@ -19,51 +19,54 @@ namespace Garvanex.Shell.Tests.Shell
         [Fact]
         public void BehindTheLicenceTheStartOpensTheMainWindowWithItsPages()
         {
-            LocalServer.InstallLicenseForTests(Enum.GetNames(typeof(Csc.Data.Feature)));
-            Globals.QuickConnectionData = new ConnectionData { Host = "localhost", User = "admin", Password = string.Empty };
-            int categories = 0, pages = 0;
-            string[] servers = null;
-            var started = DateTime.Now;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
+            UiThread.Run(() =>
             {
-                var mainForm = Application.OpenForms.OfType<MainFormView>().FirstOrDefault(x => x.Visible);
-                if (mainForm == null)
+                LocalServer.InstallLicenseForTests(Enum.GetNames(typeof(Csc.Data.Feature)));
+                Globals.QuickConnectionData = new ConnectionData { Host = "localhost", User = "admin", Password = string.Empty };
+                int categories = 0, pages = 0;
+                string[] servers = null;
+                var started = DateTime.Now;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
                 {
-                    if (DateTime.Now - started > TimeSpan.FromSeconds(60))
+                    var mainForm = Application.OpenForms.OfType<MainFormView>().FirstOrDefault(x => x.Visible);
+                    if (mainForm == null)
                     {
-                        timer.Stop();
-                        Application.Exit();
+                        if (DateTime.Now - started > TimeSpan.FromSeconds(60))
+                        {
+                            timer.Stop();
+                            Application.Exit();
+                        }
+
+                        return;
                     }
 
-                    return;
-                }
+                    var mainViewModel = Globals.MainViewModel;
+                    if (servers == null)
+                    {
+                        categories = mainViewModel.Categories.Count;
+                        pages = mainViewModel.Categories.Sum(x => x.Pages.Count);
+                        mainViewModel.ShowView(ViewType.Servers);
+                        servers = new string[0];
+                    }
 
-                var mainViewModel = Globals.MainViewModel;
-                if (servers == null)
-                {
-                    categories = mainViewModel.Categories.Count;
-                    pages = mainViewModel.Categories.Sum(x => x.Pages.Count);
-                    mainViewModel.ShowView(ViewType.Servers);
-                    servers = new string[0];
-                }
+                    var page = mainViewModel.CurrentPageViewModel;
+                    var items = (IList)page.GetType().GetProperty("Items").GetValue(page);
+                    servers = items.OfType<IResourceTableItem>().Select(x => x.Title).ToArray();
+                    if (servers.Length > 0 || DateTime.Now - started > TimeSpan.FromSeconds(60))
+                    {
+                        timer.Stop();
+                        mainForm.Close();
+                    }
+                };
+                timer.Start();
 
-                var page = mainViewModel.CurrentPageViewModel;
-                var items = (IList)page.GetType().GetProperty("Items").GetValue(page);
-                servers = items.OfType<IResourceTableItem>().Select(x => x.Title).ToArray();
-                if (servers.Length > 0 || DateTime.Now - started > TimeSpan.FromSeconds(60))
-                {
-                    timer.Stop();
-                    mainForm.Close();
-                }
-            };
-            timer.Start();
+                ConsoleApplication.Start(new string[0]);
 
-            ConsoleApplication.Start(new string[0]);
-
-            Assert.Equal(4, categories);
-            Assert.True(pages > 10);
-            Assert.Contains("Local server", servers);
+                Assert.Equal(4, categories);
+                Assert.True(pages > 10);
+                Assert.Contains("Local server", servers);
+            });
         }
     }
 }
