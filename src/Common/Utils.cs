@@ -1700,7 +1700,7 @@ namespace Garvanex.Shell.Views.Common
 			}
 		}
 
-		public static bool SelectUserOrUserGroup(ref IResource resource, bool allowNone)
+		public static bool SelectUserOrUserGroup(ref IResource resource, bool allowNone = false)
 		{
 			return SelectAddableResource(
 				ref resource,

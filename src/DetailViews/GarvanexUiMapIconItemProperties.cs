@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews
         }
 
         /// <summary>
-        /// Gets the color of the icon.
+        /// Gets or sets the color of the icon.
         /// </summary>
         /// <value>
         /// The color of the icon.
@@ -116,8 +116,13 @@ namespace Garvanex.Shell.Views.DetailViews
         {
             get
             {
-                // Read-only; a null owner icon color is shown as Color.Empty.
+                // A null owner icon color is shown as Color.Empty, and Empty written back clears it.
                 return Owner.IconColor.HasValue ? HelpersD2D.ToColor(Owner.IconColor.Value) : System.Drawing.Color.Empty;
+            }
+            set
+            {
+                Owner.IconColor = value.IsEmpty ? (SharpDX.Color?) null : HelpersD2D.ToColor(value);
+                OnUpdated();
             }
         }
 

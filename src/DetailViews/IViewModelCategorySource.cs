@@ -1,5 +1,7 @@
+using System;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.DetailViews
 {
@@ -10,5 +12,11 @@ namespace Garvanex.Shell.Views.DetailViews
     public interface IViewModelCategorySource : IChangeable, ICommandViewModel
     {
         bool GetHasChanges(string category);
+
+        event EventHandler DetectingChanges;
+
+        event EventHandler Validated;
+
+        ValidationResult LastValidationResult { get; }
     }
 }

@@ -148,6 +148,11 @@ namespace CentralServer
             return Decode<ConditionData>(csObject);
         }
 
+        public static CreateBookmarkData DecodeAsCreateBookmarkData(this ICSObject csObject)
+        {
+            return Decode<CreateBookmarkData>(csObject);
+        }
+
         public static CounterReportConfig DecodeAsCounterReportConfig(this ICSObject csObject)
         {
             return Decode<CounterReportConfig>(csObject);
@@ -191,6 +196,11 @@ namespace CentralServer
             return Decode<ExternalServiceReportConfig>(csObject);
         }
 
+        public static HttpRequestData DecodeAsHttpRequestData(this ICSObject csObject)
+        {
+            return Decode<HttpRequestData>(csObject);
+        }
+
         public static MailData DecodeAsMailData(this ICSObject csObject)
         {
             return Decode<MailData>(csObject);
@@ -209,6 +219,11 @@ namespace CentralServer
         public static MqttClientAction DecodeAsMqttClientAction(this ICSObject csObject)
         {
             return Decode<MqttClientAction>(csObject);
+        }
+
+        public static MqttClientEvent DecodeAsMqttClientEvent(this ICSObject csObject)
+        {
+            return Decode<MqttClientEvent>(csObject);
         }
 
         public static OpcClientActionData DecodeAsOpcClientActionData(this ICSObject csObject)
@@ -265,6 +280,16 @@ namespace CentralServer
         public static SmsData DecodeAsSmsData(this ICSObject csObject)
         {
             return Decode<SmsData>(csObject);
+        }
+
+        public static RunProgramData DecodeAsRunProgramData(this ICSObject csObject)
+        {
+            return Decode<RunProgramData>(csObject);
+        }
+
+        public static SnmpTrapData DecodeAsSnmpTrapData(this ICSObject csObject)
+        {
+            return Decode<SnmpTrapData>(csObject);
         }
 
         public static SmsMessageReceivedEvent DecodeAsSmsMessageReceivedEvent(this ICSObject csObject)

@@ -45,5 +45,6 @@ namespace Csc.Properties
         public static string SetPasswordView_Hint => "Hint";
         public static string SetPasswordView_NewPassword => "New password";
         public static string Strings_ChangedCaptionFormat => "{0} *";
+        public static string Strings_CommunicationError => "Communication error";
     }
 }

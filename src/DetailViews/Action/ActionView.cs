@@ -127,7 +127,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                     };
                     return wrapper;
                 },
-                ViewModelGenerator = () => new ActivateRecordingProfileActionDetailViewModel(ActionTypes.ActivateCameraProfile)
+                ViewModelGenerator = () => new ActivateRecordingProfileActionDetailViewModel(ActionTypes.ActivateRecordingProfile)
             });
 
             // Same page and view-model class as the recording-profile entry above, built with
@@ -150,7 +150,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                     };
                     return wrapper;
                 },
-                ViewModelGenerator = () => new ActivateRecordingProfileActionDetailViewModel(ActionTypes.ActivateSubstreamCameraProfile)
+                ViewModelGenerator = () => new ActivateRecordingProfileActionDetailViewModel(ActionTypes.ActivateSubstreamRecordingProfile)
             });
 
             this.ViewInfos.Add(PageViewType.SendMailAction, new ViewInfo()

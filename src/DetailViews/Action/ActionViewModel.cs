@@ -242,7 +242,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             // Items are grouped by ActionCategory. Types without a category appear under the
             // "other actions" caption.
-            var items = KnownNewActionTypes.GetItemDescriptionGridItems<CentralServer.ActionTypes, CentralServer.ActionCategory>(default, Resources.SelectActionType_OtherActions);
+            var items = EventActionTreeUtils.GetItemDescriptionGridItems<CentralServer.ActionTypes, CentralServer.ActionCategory>(KnownNewActionTypes, default, Resources.SelectActionType_OtherActions);
             // Preselects the current type. This is null if the current type is not in the list.
             var selected = items.FirstOrDefault(x => Equals(x.Id, ActionType));
 

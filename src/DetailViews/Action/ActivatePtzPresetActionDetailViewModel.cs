@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         public bool HasServer => _channel != null && _channel.ServerId != 0;
 
         public ActivatePtzPresetActionDetailViewModel()
-            : base(ActionTypes.GoToPreset, UseOption.Required)
+            : base(ActionTypes.ActivatePtzPreset, UseOption.Required)
         {
             LoadServerDataCommand = new HardCommand(ExecuteLoadServerDataCommand, CanExecuteLoadServerDataCommand);
 

@@ -21,8 +21,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         public ActivateRecordingProfileActionDetailViewModel(ActionTypes actionTypes)
             : base(actionTypes, UseOption.Mandatory)
         {
-            RegisterProperty(x => x.RecordingProfileTitle);
-            RegisterProperty(x => x.RecordingProfileImage);
+            RegisterProperty((ActivateRecordingProfileActionDetailViewModel x) => x.RecordingProfileTitle);
+            RegisterProperty((ActivateRecordingProfileActionDetailViewModel x) => x.RecordingProfileImage);
 
             ChangeRecordingProfileCommand = new HardCommand(ExecuteChangeRecordingProfileCommand);
 

@@ -24,6 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 	using DevExpress.XtraGrid.Columns;
 
 	using Action = CentralServer.Action;
+	using EqualityComparer = Csc.Infrastructure.Utililities.EqualityComparer;
 
 	public class ChannelActionDetailViewModel : ActionDetailViewModel
 	{
@@ -33,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		private string _parameter;
 
 		public ChannelActionDetailViewModel()
-			: base(ActionTypes.ChannelAction, UseOption.Mandatory)
+			: base(ActionTypes.Channel, UseOption.Mandatory)
 		{
 			Validation = ValidationType.Online;
 

@@ -55,7 +55,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         #region Constructors
 
-        public ExportSnapshotActionDetailViewModel() : this(ActionTypes.SnapshotActionType)
+        public ExportSnapshotActionDetailViewModel() : this(ActionTypes.ExportSnapshot)
         {
         }
 

@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		/// Initializes a new instance of the <see cref="HighlightOnMapActionDetailViewModel"/> class.
 		/// </summary>
 		public HighlightOnMapActionDetailViewModel()
-			: base( ActionTypes.HighlightOnBasemap, UseOption.OptIn )
+			: base( ActionTypes.HighlightOnMap, UseOption.OptIn )
 		{
 			RegisterProperty<HighlightOnMapActionDetailViewModel, string>( x => x.MapTitle, false );
 			RegisterProperty<HighlightOnMapActionDetailViewModel, Image>( x => x.MapImage, false );

@@ -201,35 +201,35 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         public class ManageAccessControlDoorActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlDoorActionDetailViewModel() : base( CentralServer.ActionTypes.ManageAccessControlDoor, CentralServer.ResourceType.AccessControlDoor )
+            public ManageAccessControlDoorActionDetailViewModel() : base( CentralServer.ActionTypes.ControlAccessControlDoor, CentralServer.ResourceType.AccessControlDoor )
             {
             }
         }
 
         public class ManageAccessControlZoneActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlZoneActionDetailViewModel() : base( CentralServer.ActionTypes.ManageAccessControlZone, CentralServer.ResourceType.AccessControlZone )
+            public ManageAccessControlZoneActionDetailViewModel() : base( CentralServer.ActionTypes.ControlAccessControlZone, CentralServer.ResourceType.AccessControlZone )
             {
             }
         }
 
         public class ManageAccessControlPartitionActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlPartitionActionDetailViewModel() : base( CentralServer.ActionTypes.ManageAccessControlPartition, CentralServer.ResourceType.AccessControlPartition )
+            public ManageAccessControlPartitionActionDetailViewModel() : base( CentralServer.ActionTypes.ControlAccessControlPartition, CentralServer.ResourceType.AccessControlPartition )
             {
             }
         }
 
         public class ManageAccessControlOutputActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlOutputActionDetailViewModel() : base( CentralServer.ActionTypes.ManageAccessControlOutput, CentralServer.ResourceType.AccessControlOutput )
+            public ManageAccessControlOutputActionDetailViewModel() : base( CentralServer.ActionTypes.ControlAccessControlOutput, CentralServer.ResourceType.AccessControlOutput )
             {
             }
         }
 
         public class AccessControlActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public AccessControlActionDetailViewModel() : base( CentralServer.ActionTypes.AccessControlAction, CentralServer.ResourceType.AccessControlAction )
+            public AccessControlActionDetailViewModel() : base( CentralServer.ActionTypes.AccessControl, CentralServer.ResourceType.AccessControlAction )
             {
             }
         }

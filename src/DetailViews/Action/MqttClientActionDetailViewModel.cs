@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action {
 
         #region Constructors
 
-        public MqttClientActionDetailViewModel() : base(ActionTypes.MqttClient, UseOption.IgnoreData)
+        public MqttClientActionDetailViewModel() : base(ActionTypes.MqttClientCommand, UseOption.IgnoreData)
         {
             // Null, empty and whitespace-only topics fail this rule; the same rule applies to Text
             // below.

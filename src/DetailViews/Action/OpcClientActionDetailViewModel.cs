@@ -48,7 +48,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         #region Public Constructors
 
         public OpcClientActionDetailViewModel() : base(
-            ActionTypes.OpcClientEvent, UseOption.ReadOnly)
+            ActionTypes.OpcClient, UseOption.ReadOnly)
         {
             // Custom validation lets the rules added below decide validity instead of the default
             // checks.
@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 Validation = ValidatableViewModel.ValidationType.Custom
             };
 
-            Parameter1 = new UiProperty((object) null)
+            Parameter1 = new BaseProperty((object) null)
             {
                 Validation = ValidatableViewModel.ValidationType.Custom
             };
@@ -102,7 +102,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         }
 
         [TrackChanges(TrackChangesDetectionOptions.Manually)]
-        public UiProperty Parameter1 { get; private set; }
+        public BaseProperty Parameter1 { get; private set; }
 
         [NotifyPropertyChanged(false)]
         public ICommand SelectVariableIdCommand { get; private set; }
@@ -400,7 +400,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         /// Returns false with the error format in format. A hidden parameter is always valid. For
         /// Double an empty string counts as missing rather than as a parse failure.
         /// </summary>
-        private bool ValidateParameter(UiProperty parameter, out string format, out IComparable value)
+        private bool ValidateParameter(BaseProperty parameter, out string format, out IComparable value)
         {
             if (!parameter.IsVisible)
             {

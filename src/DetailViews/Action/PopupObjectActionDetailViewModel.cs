@@ -24,12 +24,12 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     public class PopupObjectActionDetailViewModel : ActionDetailViewModel
     {
         public PopupObjectActionDetailViewModel()
-            : base(ActionTypes.PopupObjectAction, UseOption.Optional)
+            : base(ActionTypes.PopupObject, UseOption.Optional)
         {
             Screens = new BindingList<LookupEntry<int>>();
 
-            RegisterProperty(x => x.VideoWallTitle);
-            RegisterProperty(x => x.RecordingProfileImage);
+            RegisterProperty((PopupObjectActionDetailViewModel x) => x.VideoWallTitle);
+            RegisterProperty((PopupObjectActionDetailViewModel x) => x.RecordingProfileImage);
             ChangeVideoWallCommand = new HardCommand(ExecuteChangeVideoWallCommand);
             AddValidationRule(
                 () => VideoWallTitle,

@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private string _subtitlesText;
         private string _to;
 
-        public SendMailAndSnapshotDetailViewModel() : base(ActionTypes.SendMailWithSnapshot, UseOption.Unused)
+        public SendMailAndSnapshotDetailViewModel() : base(ActionTypes.SendMailAndSnapshot, UseOption.Unused)
         {
             // Unknown is left out of the choices. Load replaces any stored mode missing from this
             // list, so the editor never shows a value it cannot offer.

@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 .AddBinding<Controls.Controls.CscIconTextEdit, object, ActionViewModel, ActionTypes>(
                     _actionType.CscIconTextEditButton.IconTextEdit,
                     x => x.EditValue,
-                    vm.ParentViewModel,
+                    (ActionViewModel)vm.ParentViewModel,
                     x => x.ActionType,
                     x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 

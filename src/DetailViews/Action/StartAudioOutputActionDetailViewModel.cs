@@ -42,7 +42,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         /// Initializes a new instance of the <see cref="StartAudioOutputActionDetailViewModel"/> class.
         /// </summary>
         protected StartAudioOutputActionDetailViewModel(ActionTypes actionTypes)
-            : base(actionTypes, Area.ConfigurationDesigner)
+            : base(actionTypes, UseOption.Required)
         {
             _data = new StartAudioOutput();
 

@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         /// Initializes a new instance of the <see cref="StopAudioOutputActionDetailViewModel"/> class.
         /// </summary>
         protected StopAudioOutputActionDetailViewModel(ActionTypes actionTypes)
-            : base(actionTypes, Area.ConfigurationDesigner)
+            : base(actionTypes, UseOption.Required)
         {
         }
 

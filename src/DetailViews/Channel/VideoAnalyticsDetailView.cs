@@ -5,7 +5,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
     using Csc.Infrastructure.Bindings;
     using Csc.Infrastructure.Bindings.Commands;
-    using Csc.Infrastructure.Bindings.Validation;
+    using Garvanex.Controls.Layouts;
     using Garvanex.Controls.Controls;
     using Garvanex.Controls.Helpers;
     using Csc.Views;

@@ -90,7 +90,7 @@ namespace Garvanex.Shell.Views.DetailViews.Counter {
 			}
 			set {
 				// Update runs only when SetFlag returns true.
-				if (this._flags.SetFlag(SoftwareCounter.Flags.EnableAutoReset, value)) {
+				if (EnumHelpers.SetFlag(ref this._flags, SoftwareCounter.Flags.EnableAutoReset, value)) {
 					this.Update();
 				}
 			}

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Garvanex.Controls.Helpers;
 using Csc.Data;
+using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
 using Csc.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;

@@ -275,5 +275,54 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 Properties.Resources.ConditionEventDetailViewModel_GenerateTitle_Format,
                 source, eventTitle);
         }
+
+        /// <summary>
+        /// The operators offered for a value type. The event holds one value, so the range
+        /// operators are not offered; a type not in ValueTypes offers none.
+        /// </summary>
+        private static System.Collections.Generic.IEnumerable<ConditionData.ConditionOperators> GetOperators(VariableValueTypes valueType)
+        {
+            switch (valueType)
+            {
+                case VariableValueTypes.Int:
+                    return new[]
+                    {
+                        ConditionData.ConditionOperators.Equals,
+                        ConditionData.ConditionOperators.IsNotEqual,
+                        ConditionData.ConditionOperators.IsGreaterOrEqual,
+                        ConditionData.ConditionOperators.IsGreaterThan,
+                        ConditionData.ConditionOperators.IsLessOrEqual,
+                        ConditionData.ConditionOperators.IsLessThan,
+                        ConditionData.ConditionOperators.IsInBitmask,
+                        ConditionData.ConditionOperators.HasOnBitmask,
+                        ConditionData.ConditionOperators.HasOffBitmask
+                    };
+                case VariableValueTypes.Float:
+                    return new[]
+                    {
+                        ConditionData.ConditionOperators.Equals,
+                        ConditionData.ConditionOperators.IsNotEqual,
+                        ConditionData.ConditionOperators.IsGreaterOrEqual,
+                        ConditionData.ConditionOperators.IsGreaterThan,
+                        ConditionData.ConditionOperators.IsLessOrEqual,
+                        ConditionData.ConditionOperators.IsLessThan
+                    };
+                case VariableValueTypes.String:
+                    return new[]
+                    {
+                        ConditionData.ConditionOperators.Equals,
+                        ConditionData.ConditionOperators.IsNotEqual,
+                        ConditionData.ConditionOperators.IsMatchedByRegex
+                    };
+                case VariableValueTypes.Bool:
+                    return new[]
+                    {
+                        ConditionData.ConditionOperators.Equals,
+                        ConditionData.ConditionOperators.IsNotEqual
+                    };
+                default:
+                    return new ConditionData.ConditionOperators[0];
+            }
+        }
     }
 }

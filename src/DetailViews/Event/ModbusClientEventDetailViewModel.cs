@@ -362,5 +362,44 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             value = null;
             return false;
         }
+
+        /// <summary>
+        /// The operators offered for a data model: coils and discrete inputs are single bits, so
+        /// they only match or differ; registers also compare, test a range or a bit mask. Any model
+        /// can ignore the value.
+        /// </summary>
+        /// <param name="model">The Modbus data model.</param>
+        private static System.Collections.Generic.IEnumerable<ModbusClientEvent.ConditionOperators> GetOperators(ModbusDataModel model)
+        {
+            switch (model)
+            {
+                case ModbusDataModel.Coil:
+                case ModbusDataModel.DiscreteInput:
+                    return new[]
+                    {
+                        ModbusClientEvent.ConditionOperators.Ignore,
+                        ModbusClientEvent.ConditionOperators.Match,
+                        ModbusClientEvent.ConditionOperators.Different
+                    };
+                case ModbusDataModel.InputRegister:
+                case ModbusDataModel.HoldingRegister:
+                    return new[]
+                    {
+                        ModbusClientEvent.ConditionOperators.Ignore,
+                        ModbusClientEvent.ConditionOperators.Match,
+                        ModbusClientEvent.ConditionOperators.Different,
+                        ModbusClientEvent.ConditionOperators.Greater,
+                        ModbusClientEvent.ConditionOperators.GreaterOrEqual,
+                        ModbusClientEvent.ConditionOperators.Less,
+                        ModbusClientEvent.ConditionOperators.LessOrEqual,
+                        ModbusClientEvent.ConditionOperators.RangeInside,
+                        ModbusClientEvent.ConditionOperators.RangeOutside,
+                        ModbusClientEvent.ConditionOperators.BitMask0,
+                        ModbusClientEvent.ConditionOperators.BitMask1
+                    };
+                default:
+                    return new ModbusClientEvent.ConditionOperators[0];
+            }
+        }
     }
 }

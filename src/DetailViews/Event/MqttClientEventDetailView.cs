@@ -188,7 +188,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			resources.ApplyResources(this._isRegExp, "_isRegExp");
 			this._isRegExp.Checked = false;
 			this._isRegExp.CheckEditProperties.Caption = resources.GetString("_isRegExp.CheckEditProperties.Caption");
-			this._isRegExp.CheckStyle = Garvanex.Controls.Editors.CustomCheckEdit.CheckStyle.CheckBox;
+			this._isRegExp.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.CheckBox;
 			this._isRegExp.IsDescriptionVisible = true;
 			this._isRegExp.Name = "_isRegExp";
 			// 

@@ -490,5 +490,59 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			value = null;
 			return false;
 		}
+
+		/// <summary>
+		/// The operators offered for a value type: numbers compare with one value or a range,
+		/// integers also with a bit mask, strings by equality or a regular expression; every
+		/// offered type can be tested for no value. Other types offer none.
+		/// </summary>
+		private static IEnumerable<ConditionData.ConditionOperators> GetOperators(VariableValueTypes valueType)
+		{
+			switch (valueType)
+			{
+			case VariableValueTypes.Int32:
+			case VariableValueTypes.Int64:
+				return new[]
+				{
+					ConditionData.ConditionOperators.Equals,
+					ConditionData.ConditionOperators.IsNotEqual,
+					ConditionData.ConditionOperators.IsGreaterOrEqual,
+					ConditionData.ConditionOperators.IsGreaterThan,
+					ConditionData.ConditionOperators.IsLessOrEqual,
+					ConditionData.ConditionOperators.IsLessThan,
+					ConditionData.ConditionOperators.IsWithin,
+					ConditionData.ConditionOperators.IsOutsideOf,
+					ConditionData.ConditionOperators.IsInBitmask,
+					ConditionData.ConditionOperators.HasOnBitmask,
+					ConditionData.ConditionOperators.HasOffBitmask,
+					ConditionData.ConditionOperators.IsNull
+				};
+			case VariableValueTypes.Double:
+				return new[]
+				{
+					ConditionData.ConditionOperators.Equals,
+					ConditionData.ConditionOperators.IsNotEqual,
+					ConditionData.ConditionOperators.IsGreaterOrEqual,
+					ConditionData.ConditionOperators.IsGreaterThan,
+					ConditionData.ConditionOperators.IsLessOrEqual,
+					ConditionData.ConditionOperators.IsLessThan,
+					ConditionData.ConditionOperators.IsWithin,
+					ConditionData.ConditionOperators.IsOutsideOf,
+					ConditionData.ConditionOperators.IsNull
+				};
+			case VariableValueTypes.String:
+				return new[]
+				{
+					ConditionData.ConditionOperators.Equals,
+					ConditionData.ConditionOperators.IsNotEqual,
+					ConditionData.ConditionOperators.IsMatchedByRegex,
+					ConditionData.ConditionOperators.IsNull
+				};
+			case VariableValueTypes.Boolean:
+				return new[] { ConditionData.ConditionOperators.IsNull };
+			default:
+				return new ConditionData.ConditionOperators[0];
+			}
+		}
 	}
 }

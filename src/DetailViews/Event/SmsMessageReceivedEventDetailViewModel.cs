@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 		/// IsRegExp is set.
 		/// </summary>
 		public SmsMessageReceivedEventDetailViewModel()
-			: base(EventType.SmsMessageReceived)
+			: base(EventType.SmsMessageReceived, UseOption.Optional)
 		{
 			// Configure basic validation
 			Validation = ValidationType.OnAccept;

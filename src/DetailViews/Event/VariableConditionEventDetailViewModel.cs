@@ -377,5 +377,54 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 				.ConditionEventDetailViewModel_Value_cannot_be_parsed_to_selected_type_Format;
 			return false;
 		}
+
+		/// <summary>
+		/// The operators offered for a value type. The event holds one value, so the range
+		/// operators are not offered; None and the other types offer none.
+		/// </summary>
+		private static System.Collections.Generic.IEnumerable<ConditionData.ConditionOperators> GetOperators(VariableValueTypes valueType)
+		{
+			switch (valueType)
+			{
+				case VariableValueTypes.Integer:
+					return new[]
+					{
+						ConditionData.ConditionOperators.Equals,
+						ConditionData.ConditionOperators.IsNotEqual,
+						ConditionData.ConditionOperators.IsGreaterOrEqual,
+						ConditionData.ConditionOperators.IsGreaterThan,
+						ConditionData.ConditionOperators.IsLessOrEqual,
+						ConditionData.ConditionOperators.IsLessThan,
+						ConditionData.ConditionOperators.IsInBitmask,
+						ConditionData.ConditionOperators.HasOnBitmask,
+						ConditionData.ConditionOperators.HasOffBitmask
+					};
+				case VariableValueTypes.Double:
+					return new[]
+					{
+						ConditionData.ConditionOperators.Equals,
+						ConditionData.ConditionOperators.IsNotEqual,
+						ConditionData.ConditionOperators.IsGreaterOrEqual,
+						ConditionData.ConditionOperators.IsGreaterThan,
+						ConditionData.ConditionOperators.IsLessOrEqual,
+						ConditionData.ConditionOperators.IsLessThan
+					};
+				case VariableValueTypes.String:
+					return new[]
+					{
+						ConditionData.ConditionOperators.Equals,
+						ConditionData.ConditionOperators.IsNotEqual,
+						ConditionData.ConditionOperators.IsMatchedByRegex
+					};
+				case VariableValueTypes.Binary:
+					return new[]
+					{
+						ConditionData.ConditionOperators.Equals,
+						ConditionData.ConditionOperators.IsNotEqual
+					};
+				default:
+					return new ConditionData.ConditionOperators[0];
+			}
+		}
 	}
 }

@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.QuickAccess
         /// </summary>
         [NotifyPropertyChanged(false)]
         [TrackChanges]
-        public string Title => _resource?.ResourceId.FormatWith(Garvanex.Controls.Shared.Globals.Formatters.ResourceDisplayNameFormatter) ?? Resources.None;
+        public string Title => _resource?.ResourceId.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter) ?? Resources.None;
 
         private bool CanExecuteSelectResourceIdCommand()
         {

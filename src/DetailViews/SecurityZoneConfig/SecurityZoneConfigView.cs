@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 				},
 				ViewModelGenerator = () =>
 				{
-					return new Garvanex.Shell.Views.DetailViews.GarvanexPageViewModelCategoryWrapper(szcvm, CategoryMenu.Category.Details.ToString());
+					return new Garvanex.Shell.Views.DetailViews.GarvanexPageViewModelCategoryWrapper(szcvm, PageViewType.Details.ToString());
 				}
 			});
 			ViewModel = szcvm;

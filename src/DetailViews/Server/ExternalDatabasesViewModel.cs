@@ -79,7 +79,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server {
 
             // The id is written back only when the selection returns true; otherwise the current
             // value is kept.
-            if (Utils.SelectExternalDatabase(ref id, ExternalDatabase.ExternalDatabaseType.History, true, context, true))
+            if (Utils.SelectExternalDatabase(ref id, CentralServer.ExternalDatabase.ExternalDatabaseType.History, true, context, true))
                 VAHistoryDatabaseId = id;
 
             // Update runs whether or not the selection changed.

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Csc.Data;
-using CscViewInfo = Garvanex.Shell.ViewInfo;
+using CscViewInfo = Garvanex.Shell.Views.DetailViews.ViewInfo;
 
 namespace Garvanex.Shell.Views.DetailViews.ServerStorage
 {

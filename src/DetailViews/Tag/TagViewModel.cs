@@ -3,7 +3,6 @@ namespace Garvanex.Shell.Views.DetailViews.Tag
     using System;
 
     using CentralServer;
-    using CentralServerClient;
 
     using Csc.Data;
 

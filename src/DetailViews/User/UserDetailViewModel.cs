@@ -451,7 +451,7 @@ namespace Garvanex.Shell.Views.DetailViews.User
                 DialogUtils.ShowConfirmation(
                     Properties.UserDetailViewModel_ExecuteGenerateResetTokenCommand_Question,
                     Properties.UserDetailViewModel_ExecuteGenerateResetTokenCommand_Info,
-                    Properties.UserDetailViewModel_ExecuteGenerateResetTokenCommand_Caption).DialogResult ==
+                    Properties.UserDetailViewModel_ExecuteGenerateResetTokenCommand_Caption) ==
                 System.Windows.Forms.DialogResult.Yes)
             {
                 ResetTokenInternal();

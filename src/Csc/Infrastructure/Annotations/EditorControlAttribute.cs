@@ -6,9 +6,10 @@ namespace Csc.Infrastructure.Annotations
     /// <summary>
     /// Names the editor (a repository item type) the property grid uses for the property, with how
     /// the editor behaves: whether it shows its buttons, whether an edit is posted at once, and the
-    /// editor's null-input and focus settings (Default leaves the editor's own).
+    /// editor's null-input and focus settings (Default leaves the editor's own). On a class it names
+    /// the editor of every property of that type.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = false, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = false, Inherited = true)]
     public sealed class EditorControlAttribute : Attribute
     {
         public EditorControlAttribute(Type editorType, bool showButtons = true, bool immediatePost = false,

@@ -342,12 +342,25 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// The registered sub-models that are set, by name.
+        /// The registered sub-models that are set, by name (in the order they were registered).
         /// </summary>
-        protected IEnumerable<KeyValuePair<string, object>> Children =>
-            _subModels.ToArray()
-                .Select(x => new KeyValuePair<string, object>(x.Key, x.Value()))
-                .Where(x => x.Value != null && !ReferenceEquals(x.Value, this));
+        protected IReadOnlyDictionary<string, object> Children
+        {
+            get
+            {
+                var children = new Dictionary<string, object>();
+                foreach (var subModel in _subModels.ToArray())
+                {
+                    var value = subModel.Value();
+                    if (subModel.Key != null && value != null && !ReferenceEquals(value, this))
+                    {
+                        children[subModel.Key] = value;
+                    }
+                }
+
+                return children;
+            }
+        }
 
         /// <summary>
         /// Sets a sub-model field: the new value replaces the old one among the sub-models.

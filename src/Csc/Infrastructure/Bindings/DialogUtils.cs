@@ -112,8 +112,10 @@ namespace Csc.Infrastructure.Bindings
         /// <summary>
         /// The message box with header and message; customDialogResults (or buttonsText) rename
         /// buttons, which a plain message box cannot, so their texts are listed under the message.
+        /// Without buttons it has OK alone.
         /// </summary>
-        public static DialogResult ShowMessageBox(string caption, string header, string message, MessageBoxButtons buttons, MessageBoxIcon icon,
+        public static DialogResult ShowMessageBox(string caption, string header, string message,
+            MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None,
             MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1,
             System.Collections.Generic.IDictionary<DialogResult, string> customDialogResults = null,
             System.Collections.Generic.IDictionary<DialogResult, string> buttonsText = null)

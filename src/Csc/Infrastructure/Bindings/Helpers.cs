@@ -228,6 +228,22 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// True when the text is null, empty or only white space.
+        /// </summary>
+        public static bool IsNullOrWhiteSpace(this string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
+
+        /// <summary>
+        /// The format filled with the arguments, numbers and dates written culture-independently.
+        /// </summary>
+        public static string FormatWithCultureInvariant(this string format, params object[] args)
+        {
+            return string.Format(CultureInfo.InvariantCulture, format, args);
+        }
+
+        /// <summary>
         /// The text of base64 gzip data.
         /// </summary>
         public static string Decompress(this string base64)

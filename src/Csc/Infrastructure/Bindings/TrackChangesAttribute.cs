@@ -30,7 +30,16 @@ namespace Csc.Infrastructure.Bindings
             EqualityComparerType = equalityComparerType;
         }
 
-        public TrackChangesDetectionOptions Options { get; }
+        public TrackChangesDetectionOptions Options { get; private set; }
+
+        /// <summary>
+        /// The same as <see cref="Options"/>, settable as a named argument.
+        /// </summary>
+        public TrackChangesDetectionOptions DetectionOptions
+        {
+            get { return Options; }
+            set { Options = value; }
+        }
 
         public Type EqualityComparerType { get; }
 

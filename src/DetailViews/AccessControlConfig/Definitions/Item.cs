@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using CentralServer;
+using Clt.DomainResources.AccessControls.Localization;
 using Garvanex.Controls;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Serialization;

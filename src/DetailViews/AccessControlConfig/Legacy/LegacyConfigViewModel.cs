@@ -233,7 +233,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
             // otherwise the record keeps its current password value.
             if (Equals(PasswordBlock.IsPasswordSet.Value, true))
             {
-                resource.Password = PasswordBlock.Password1.Value;
+                resource.Password = (string)PasswordBlock.Password1.Value;
             }
             // Only the key type chosen at construction is encoded into the record; fields that
             // belong to the other types are left out of the save.

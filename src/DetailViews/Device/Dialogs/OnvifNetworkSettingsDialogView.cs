@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
             LookupHelpers.DefaultUi(this._networkInterfaceToken.LookUpEdit.Properties);
             LookupHelpers.FormatForLookupEntry(this._networkInterfaceToken.LookUpEdit.Properties);
 
-            ((RepositoryItemLookUpEditBase)this._networkInterfaceToken.LookUpEdit.Properties).DataSource = EnumHelpers.GetEnumValues<Login.AuthorizationType>().ToList().ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
+            ((RepositoryItemLookUpEditBase)this._networkInterfaceToken.LookUpEdit.Properties).DataSource = EnumHelpers.GetEnumValues<Common.Login.AuthorizationType>().ToList().ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
         }
 
         private void OnViewModelUnbinding(object sender, EventArgs e)

@@ -24,6 +24,9 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
     /// </summary>
     public class CscAccessControlMapIconItem : AccessControlMapIconItem, ICscMapObject
     {
+        /// <summary>The icon of an item whose linked resource is not cached (the editor's access control icon).</summary>
+        public static readonly ImageType DefaultImageType = ImageType.CertificateBlue;
+
         public CscAccessControlMapIconItem()
         {
         }

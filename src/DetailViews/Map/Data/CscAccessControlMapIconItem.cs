@@ -20,6 +20,9 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
     /// </summary>
     public class CscAccessControlMapIconItem : AccessControlMapIconItem, ICscMapObject
     {
+        /// <summary>The icon of an item whose linked resource is not cached (the editor's access control icon).</summary>
+        public static readonly ImageType DefaultImageType = ImageType.CertificateBlue;
+
         #region Fields
 
         private class CscGeneralMapIconItemUiProperties : GarvanexUiMapIconItemProperties<CscAccessControlMapIconItem>
@@ -183,7 +186,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             // An id missing from the cache, including 0, falls back to the default access-control
             // icon.
             var resource = Globals.CurrentSession.DataReader.GetCachedItem<Resource>(LinkedResourceId);
-            var ico = resource != null ? resource.GetImageType() : AccessControlMapIconItem.DefaultImageType;
+            var ico = resource != null ? resource.GetImageType() : DefaultImageType;
             DefaultIconId = ImageHelpers.GetId(ico);
 
             // Id 0 means no link, so the numbered default title is shown.

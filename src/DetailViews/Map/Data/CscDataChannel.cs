@@ -145,7 +145,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [Display(Name        = nameof(Properties.Resources.GarvanexDataChannelUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 200)]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.DataChannelIdEditor>),
+            [EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.DataChannelIdEditor>),
                                                     true,
                                                     true,
                                                     DefaultBoolean.Default,

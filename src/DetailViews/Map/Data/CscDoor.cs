@@ -200,7 +200,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [UsedImplicitly]
             [Category("Appearance")]
             [Display(Name = nameof(Properties.Resources.GarvanexDoorUiProperties_LinkedResource), ResourceType = typeof(Properties.Resources), Order = 200)]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.DoorIdEditor>),
+            [EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.DoorIdEditor>),
                                                     true,
                                                     true,
                                                     DefaultBoolean.Default,
@@ -237,37 +237,37 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [Category("Appearance")]
             [Display(Name = "Door closed", Order = 1000)]
             [UsedImplicitly]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
+            [EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
             public BitmapInfoUiProperties BitmapInfoUiProperties2 { get; private set; }
 
             [Category("Appearance")]
             [Display(Name = "Door open", Order = 1100)]
             [UsedImplicitly]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
+            [EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
             public BitmapInfoUiProperties BitmapInfoUiProperties1 { get; private set; }
 
             [Category("Appearance")]
             [Display(Name = "Door unknown", Order = 1200)]
             [UsedImplicitly]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
+            [EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
             public BitmapInfoUiProperties BitmapInfoUiProperties5 { get; private set; }
 
             [Category("Appearance")]
             [Display(Name = "Door locked", Order = 1300)]
             [UsedImplicitly]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
+            [EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
             public BitmapInfoUiProperties BitmapInfoUiProperties3 { get; private set; }
 
             [Category("Appearance")]
             [Display(Name = "Door unlocked", Order = 1400)]
             [UsedImplicitly]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
+            [EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
             public BitmapInfoUiProperties BitmapInfoUiProperties4 { get; private set; }
 
             [Category("Appearance")]
             [Display(Name = "Lock unknown", Order = 1500)]
             [UsedImplicitly]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
+            [EditorControl(typeof(CustomRepositoryItem<BitmapInfoEditor>), true, true, DefaultBoolean.Default, DefaultBoolean.False)]
             public BitmapInfoUiProperties BitmapInfoUiProperties6 { get; private set; }
 
             #endregion //BitmapInfoUiProperties

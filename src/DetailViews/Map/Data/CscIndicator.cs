@@ -157,7 +157,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [Display(Name        = nameof(Properties.Resources.GarvanexIndicatorUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 200)]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.IndicatorIdEditor>),
+            [EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.IndicatorIdEditor>),
                                                     true,
                                                     true,
                                                     DefaultBoolean.Default,
@@ -173,7 +173,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [Display(Name        = nameof(Properties.Resources.GarvanexIndicatorUiProperties_ShowState),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 1000)]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit),
+            [EditorControl(typeof(DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit),
                                                     false,
                                                     true,
                                                     DefaultBoolean.Default,
@@ -191,7 +191,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [UsedImplicitly]
             [Category("Appearance")]
             [Display(Name = nameof(Properties.Resources.GarvanexUiProperties_LinkedChannel), ResourceType = typeof(Properties.Resources), Order = 1100)]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.ChannelIdEditor>),
+            [EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.ChannelIdEditor>),
                                                     true,
                                                     true,
                                                     DefaultBoolean.Default,

@@ -140,7 +140,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [Display(Name        = nameof(Properties.Resources.GarvanexSharedLayoutUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 200)]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.LayoutIdEditor>),
+            [EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.LayoutIdEditor>),
                                                     true,
                                                     true,
                                                     DefaultBoolean.Default,

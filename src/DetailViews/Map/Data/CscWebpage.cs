@@ -139,7 +139,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             [Display(Name        = nameof(Properties.Resources.GarvanexWebpageUiProperties_LinkedResource),
                      ResourceType = typeof(Properties.Resources),
                      Order        = 100)]
-            [Grids.CustomPropertyGrid.EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.CrossLinkIdEditor>),
+            [EditorControl(typeof(CustomRepositoryItem<Editors.ResourceIdEditor.CrossLinkIdEditor>),
                                                     true,
                                                     true,
                                                     DefaultBoolean.Default,

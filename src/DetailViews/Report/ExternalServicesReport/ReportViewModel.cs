@@ -506,8 +506,8 @@ namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
                         {
                             if (filter.Name == CustomRequestData.AgeName)
                             {
-                                ExternalServicesFilterViewModel.MinAge = Helpers.ParseInt(filter.From, null);
-                                ExternalServicesFilterViewModel.MaxAge = Helpers.ParseInt(filter.To, null);
+                                ExternalServicesFilterViewModel.MinAge = Csc.Infrastructure.Bindings.Helpers.ParseInt(filter.From, null);
+                                ExternalServicesFilterViewModel.MaxAge = Csc.Infrastructure.Bindings.Helpers.ParseInt(filter.To, null);
                             }
                             else if (filter.Name == CustomRequestData.TemperatureName)
                             {

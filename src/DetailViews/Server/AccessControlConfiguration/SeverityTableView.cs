@@ -46,7 +46,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration
                     .Search(false)
                     .GetGridColumn(out m_iconColumn))
                 .AddColumn(c => c.NewTextColumn<SeverityTableItem, AccessControlSeverities>(Resources.SeverityColumn_Caption, 200, x => x.Severity)
-                    .FormatWith(Garvanex.Controls.Shared.Globals.Formatters.EnumDisplayNameFormatter));
+                    .FormatWith(Garvanex.Shell.Globals.Formatters.EnumDisplayNameFormatter));
 
             _gridView.SingleSelect()
                 .Readonly()

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.CustomRepositoryItem;
+using Garvanex.Controls.Grids.CustomPropertyGrid;
 using Garvanex.Controls.Helpers;
 using Csc.Infrastructure.Annotations;
 using Garvanex.Shell.Helpers;

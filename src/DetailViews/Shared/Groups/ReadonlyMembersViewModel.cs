@@ -55,7 +55,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
 			return false;
 		}
 
-		public override void Save(ICSObject resource, UpdateRequest request)
+		public override void Save(ICSObject resource, DetailViews.UpdateRequest request)
 		{
 		}
 

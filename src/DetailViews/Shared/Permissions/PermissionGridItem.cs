@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
     private readonly IPermissionSelector _model;
     private PermissionGridItem _parent;
 
-    public PermissionGridItem(IPermissionSelector model, PermissionBinding permissionBinding, int id, PermissionGridItem parent)
+    public PermissionGridItem(IPermissionSelector model, PermissionBinding permissionBinding, int id, PermissionGridItem parent = null)
     {
       _model = model;
       PermissionBinding = permissionBinding;

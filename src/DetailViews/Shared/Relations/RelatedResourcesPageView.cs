@@ -5,7 +5,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Relations
     using Common;
     using Csc.Data;
     using Csc.Infrastructure.Bindings;
-    using static Helpers;
+    using Garvanex.Shell.Helpers;
 
     public partial class RelatedResourcesPageView : Garvanex.Controls.Controls.CscXtraView, ISearchable
 	{

@@ -51,8 +51,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
     {
       get
       {
-        if (Object is DbFieldViewModel field)
-          return field.TableName;
+        if (Object is DbFieldViewModel @field)
+          return @field.TableName;
 
         return null;
       }
@@ -64,11 +64,11 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       {
         switch (Object)
         {
-          case DbFieldViewModel field:
+          case DbFieldViewModel @field:
             return 
-            field.DisplayName + " " + DxHtmlTools.Color(DxHtmlTools.Italize(
-              "(" + field.ColumnAlias + ": " + 
-              field.DataType.FormatWith(Globals.Formatters.EnumDisplayNameFormatter) + ")"), Color.DarkGray);
+            @field.DisplayName + " " + DxHtmlTools.Color(DxHtmlTools.Italize(
+              "(" + @field.ColumnAlias + ": " + 
+              @field.DataType.FormatWith(Globals.Formatters.EnumDisplayNameFormatter) + ")"), Color.DarkGray);
 
           case DbTableViewModel table:
             return 
@@ -89,8 +89,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
     {
       get 
       {
-        if (Object is DbFieldViewModel field)
-          return field.IsMapping;
+        if (Object is DbFieldViewModel @field)
+          return @field.IsMapping;
 
         return null;
       }
@@ -100,8 +100,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
     {
       get
       {
-        if (Object is DbFieldViewModel field)
-          return field.IsHidden;
+        if (Object is DbFieldViewModel @field)
+          return @field.IsHidden;
 
         return null;
       }
@@ -113,8 +113,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
       {
         switch (Object)
         {
-          case DbFieldViewModel field:
-            return field.ColumnAlias;
+          case DbFieldViewModel @field:
+            return @field.ColumnAlias;
 
           case DbTableViewModel table:
             return table.TableAlias;

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
@@ -86,6 +87,20 @@ namespace Garvanex.Controls.Helpers
         {
             edit.AllowHtmlDraw = DefaultBoolean.True;
             return edit;
+        }
+
+        /// <summary>
+        /// The look of every console drop-down grid: rows without group panel, indicator or column
+        /// headers; typed text filters the rows as <paramref name="popupFilterMode"/> says.
+        /// </summary>
+        public static RepositoryItemGridLookUpEdit DefaultUi(this RepositoryItemGridLookUpEdit properties,
+            PopupFilterMode popupFilterMode = PopupFilterMode.Contains)
+        {
+            properties.PopupFilterMode = popupFilterMode;
+            properties.View.OptionsView.ShowGroupPanel = false;
+            properties.View.OptionsView.ShowIndicator = false;
+            properties.View.OptionsView.ShowColumnHeaders = false;
+            return properties;
         }
 
         /// <summary>

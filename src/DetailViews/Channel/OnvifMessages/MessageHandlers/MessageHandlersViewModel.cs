@@ -13,7 +13,6 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
     using Csc.Infrastructure.Serialization;
     using Csc.Infrastructure.Utililities;
     using DevExpress.XtraGrid.Columns;
-    using DevExpress.XtraGrid.Views.BandedGrid;
     using DevExpress.XtraGrid.Views.Grid;
     using VMSManagedDevices.Serialization;
     using VMSManagedDevices.Serialization.Data;

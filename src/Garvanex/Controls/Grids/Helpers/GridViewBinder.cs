@@ -25,6 +25,7 @@ namespace Garvanex.Controls.Grids.Helpers
         private Func<int, bool> _rowVisibilityByIndex;
         private string _searchString = string.Empty;
         private int _unboundCount;
+        private readonly Dictionary<GridColumn, string> _getterPaths = new Dictionary<GridColumn, string>();
 
         public GridViewBinder(GridView gridView)
         {
@@ -96,13 +97,18 @@ namespace Garvanex.Controls.Grids.Helpers
         }
 
         /// <summary>
-        /// A computed column of the type: <paramref name="getter"/> gives the value.
+        /// A computed column of the type: <paramref name="getter"/> gives the value. Where the getter
+        /// is a property path, <see cref="GetColumn{T,TCol}"/> finds the column by it.
         /// </summary>
         public GridColumnBinder NewColumn<T, TCol>(GridColumnType columnType, string caption, int width,
-            UnboundColumnType unboundType = UnboundColumnType.Object, Func<T, TCol> getter = null)
+            UnboundColumnType unboundType = UnboundColumnType.Object, Expression<Func<T, TCol>> getter = null)
         {
-            var binder = Add(columnType, caption, width, null, x => x is T item && getter != null ? (object)getter(item) : null, typeof(TCol), null);
+            var compiled = getter?.Compile();
+            var binder = Add(columnType, caption, width, null, x => x is T item && compiled != null ? (object)compiled(item) : null, typeof(TCol), null);
             binder.GridColumn.UnboundType = unboundType;
+            var path = getter == null ? null : GetPropertyPath(getter.Body);
+            if (path != null)
+                _getterPaths[binder.GridColumn] = path;
             return binder;
         }
 
@@ -110,7 +116,7 @@ namespace Garvanex.Controls.Grids.Helpers
         /// A computed text column: <paramref name="getter"/> (named by the callers) gives the value.
         /// </summary>
         public GridColumnBinder NewColumn<T, TCol>(string caption, int width, UnboundColumnType unboundType = UnboundColumnType.Object,
-            Func<T, TCol> getter = null)
+            Expression<Func<T, TCol>> getter = null)
         {
             return NewColumn(GridColumnType.Text, caption, width, unboundType, getter);
         }
@@ -225,9 +231,17 @@ namespace Garvanex.Controls.Grids.Helpers
             return _columns.Select(x => x.GridColumn).FirstOrDefault(x => x.FieldName == fieldName);
         }
 
+        /// <summary>
+        /// The column bound to the property path of <paramref name="bindCol"/>, or else the computed
+        /// column whose getter is that path.
+        /// </summary>
         public GridColumn GetColumn<T, TCol>(Expression<Func<T, TCol>> bindCol)
         {
-            return GetColumn(GetPropertyPath(bindCol.Body));
+            var path = GetPropertyPath(bindCol.Body);
+            if (path == null)
+                return null;
+            return GetColumn(path)
+                   ?? _columns.Select(x => x.GridColumn).FirstOrDefault(x => _getterPaths.TryGetValue(x, out var getterPath) && getterPath == path);
         }
 
         /// <summary>

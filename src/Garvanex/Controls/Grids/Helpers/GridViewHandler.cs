@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Csc.Infrastructure.Bindings;
 using Csc.Views.Grids;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -17,6 +18,7 @@ namespace Garvanex.Controls.Grids.Helpers
         private readonly GridView _gridView;
         private GridModelAdapter _model;
         private bool _updating;
+        private int _modelUpdates;
 
         public GridViewHandler(GridView gridView)
         {
@@ -37,8 +39,19 @@ namespace Garvanex.Controls.Grids.Helpers
                 if (ReferenceEquals(_model?.Model, value))
                     return;
                 _model?.RemoveCurrentChanged(DataSource_CurrentChanged);
+                if (_model?.Model is IUpdateNotifier oldNotifier)
+                {
+                    oldNotifier.BeginUpdate -= Model_BeginUpdate;
+                    oldNotifier.EndUpdate -= Model_EndUpdate;
+                }
+                _modelUpdates = 0;
                 _model = value == null ? null : new GridModelAdapter(value);
                 _model?.AddCurrentChanged(DataSource_CurrentChanged);
+                if (value is IUpdateNotifier notifier)
+                {
+                    notifier.BeginUpdate += Model_BeginUpdate;
+                    notifier.EndUpdate += Model_EndUpdate;
+                }
                 UpdateDataSource();
             }
         }
@@ -104,20 +117,38 @@ namespace Garvanex.Controls.Grids.Helpers
 
         private void DataSource_CurrentChanged(object sender, EventArgs e)
         {
-            if (!_updating)
+            if (!_updating && _modelUpdates == 0)
+                SetFocusedItem(_model.Current);
+        }
+
+        /// <summary>
+        /// While the model is in the middle of a change, the grid's focus moves (rows shifting)
+        /// are not passed back to it; at the end the grid focuses the model's current row.
+        /// </summary>
+        private void Model_BeginUpdate(object sender, EventArgs e)
+        {
+            _modelUpdates++;
+        }
+
+        private void Model_EndUpdate(object sender, EventArgs e)
+        {
+            if (_modelUpdates == 0)
+                return;
+            _modelUpdates--;
+            if (_modelUpdates == 0 && _model != null)
                 SetFocusedItem(_model.Current);
         }
 
         private void GridView_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            if (_updating || _model == null)
+            if (_updating || _modelUpdates > 0 || _model == null)
                 return;
             RunUpdating(() => _model.Current = _gridView.GetRow(e.FocusedRowHandle));
         }
 
         private void GridView_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
         {
-            if (_updating || _model == null)
+            if (_updating || _modelUpdates > 0 || _model == null)
                 return;
             var list = _model.Items;
             if (list == null)

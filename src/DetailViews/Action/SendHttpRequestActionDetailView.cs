@@ -1,0 +1,93 @@
+using System;
+using System.Windows.Forms;
+using Csc.Infrastructure.Bindings;
+using Csc.Infrastructure.Utililities;
+using Garvanex.Controls.Helpers;
+using Garvanex.Controls.UserControls;
+using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Properties;
+
+namespace Garvanex.Shell.Views.DetailViews.Action
+{
+    /// <summary>
+    /// Page of the action that sends an HTTP request: action type, title, target, the host and
+    /// port the request goes to and the request, which can hold fields from the field menu.
+    /// </summary>
+    public class SendHttpRequestActionDetailView : Csc.Views.DetailView
+    {
+        private readonly TableLayoutPanel _table;
+        private readonly CscIconEditBox _actionType;
+        private readonly CscTextBox _title;
+        private readonly CscIconEditBox _target;
+        private readonly CscTextBox _host;
+        private readonly CscTextBox _port;
+        private readonly CscMemoBox _request;
+
+        public SendHttpRequestActionDetailView()
+        {
+            _actionType = new CscIconEditBox { Name = "_actionType", Caption = "Action type", IsButtonVisible = true, Dock = DockStyle.Fill };
+            _actionType.IconTextEditProperties.ReadOnly = true;
+            _title = new CscTextBox { Name = "_title", Caption = "Title", Dock = DockStyle.Fill };
+            _target = new CscIconEditBox { Name = "_target", Caption = "Target", IsButtonVisible = true, Dock = DockStyle.Fill };
+            _target.IconTextEditProperties.ReadOnly = true;
+            _host = new CscTextBox { Name = "_host", Caption = "Host", Dock = DockStyle.Fill };
+            _port = new CscTextBox { Name = "_port", Caption = "Port", Dock = DockStyle.Fill };
+            _request = new CscMemoBox { Name = "_request", Caption = "Request", Dock = DockStyle.Fill };
+            _table = new TableLayoutPanel { Name = "_table", Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 6, AutoScroll = true };
+            _table.Controls.Add(_actionType, 0, 0);
+            _table.Controls.Add(_title, 0, 1);
+            _table.Controls.Add(_target, 0, 2);
+            _table.Controls.Add(_host, 0, 3);
+            _table.Controls.Add(_port, 0, 4);
+            _table.Controls.Add(_request, 0, 5);
+
+            SuspendLayout();
+            Controls.Add(_table);
+            Name = "SendHttpRequestActionDetailView";
+            ResumeLayout(false);
+
+            _actionType.CscIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.ActionDetailView_BindViewModel_NullValuePrompt;
+
+            // The request can carry fields of the event that runs the action.
+            FieldMenu.CreateAndAttach(_request.Edit, FieldMenu.GetFieldMap(FieldMenuPopupType.FieldMap));
+            var popupManager = FieldPopupManager.Create(this, FieldMenu.GetFieldMap(FieldMenuPopupType.FieldMap));
+            popupManager.Register(_request.MemoEdit);
+
+            ViewModelType = typeof(SendHttpRequestActionDetailViewModel);
+            ViewModelBinding += OnViewModelBinding;
+            ViewModelUnbinding += OnViewModelUnbinding;
+        }
+
+        private void OnViewModelBinding(object sender, EventArgs e)
+        {
+            var viewModel = (SendHttpRequestActionDetailViewModel)ViewModel;
+
+            // The action type belongs to the parent ActionViewModel.
+            ControlBindings.AddBinding(_actionType.CscIconTextEditButton.IconTextEdit, x => x.EditValue, (ActionViewModel)viewModel.ParentViewModel, x => x.ActionType,
+                                       x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
+            ControlBindings.AddCommandBinding(_actionType.CscIconTextEditButton.SimpleButton, ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
+
+            ControlBindings.AddBinding(_title.TextEdit, x => x.Text, viewModel, x => x.Title);
+
+            // The target box is read-only: the target changes only through its button.
+            ControlBindings.BindResourceId(_target.CscIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);
+            ControlBindings.AddCommandBinding(_target.CscIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand);
+            ControlBindings.AddOneWayBinding(_target, x => x.Visible, viewModel, x => x.IsTargetAssignable);
+
+            ControlBindings.AddBinding(_host.TextEdit, x => x.Text, viewModel, x => x.Host);
+            ControlBindings.AddBinding(_port.TextEdit, x => x.EditValue, viewModel, x => x.Port);
+            ControlBindings.AddBinding(_request.MemoEdit, x => x.Text, viewModel, x => x.Request);
+
+            viewModel.FieldNames[nameof(viewModel.Host)] = _host.Caption;
+            viewModel.FieldNames[nameof(viewModel.Port)] = _port.Caption;
+            viewModel.FieldNames[nameof(viewModel.Request)] = _request.Caption;
+
+            ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = viewModel });
+        }
+
+        private void OnViewModelUnbinding(object sender, EventArgs e)
+        {
+            ControlBindings.Clear();
+        }
+    }
+}
