@@ -615,7 +615,7 @@ namespace Garvanex.Shell.Views.TableViews
 		private void TableViewModel_SelectedItemsChanged(object sender, EventArgs e)
 		{
 			ClearSelectionCommand.Text = string.Format(
-				Resources.TableViewModel_SelectedCount_Format, $"{SelectedCount.ToString(CultureInfo.InvariantCulture)}");
+				Resources.TableViewModel_SelectedCount_Format, $"{SelectedCount.ToString(CultureInfo.InvariantCulture)}", Items.Count);
 		}
 
 		private void TableViewModel_Updating(object sender, EventArgs e)

@@ -85,20 +85,20 @@ namespace Garvanex.Shell.Views.TableViews
         {
             switch (item.Resource.Type)
             {
-                case ResourceType.SERVER_DEFINITION: return ViewType.Servers;
-                case ResourceType.USER_INFO:
-                case ResourceType.USERGROUP_INFO: return ViewType.Users;
-                case ResourceType.DEVICE_DEFINITION: return ViewType.Devices;
-                case ResourceType.CHANNEL: return ViewType.Channels;
-                case ResourceType.VIDEO_WALL: return ViewType.VideoWalls;
-                case ResourceType.USER_BUTTON: return ViewType.UserButtons;
-                case ResourceType.DATA_CHANNEL: return ViewType.DataChannels;
-                case ResourceType.MAP: return ViewType.Maps;
-                case ResourceType.LAYOUT: return ViewType.Layouts;
-                case ResourceType.EXTERNAL_SERVICE: return ViewType.ExternalServices;
-                case ResourceType.VISUAL_GROUP: return ViewType.VisualGroups;
-                case ResourceType.WEBPAGE: return ViewType.WebPages;
-                case ResourceType.CONTROL_PANEL: return ViewType.ControlPanels;
+                case ResourceType.Server: return ViewType.Servers;
+                case ResourceType.User:
+                case ResourceType.UserGroup: return ViewType.Users;
+                case ResourceType.Device: return ViewType.Devices;
+                case ResourceType.DeviceChannel: return ViewType.Channels;
+                case ResourceType.VideoWall: return ViewType.VideoWalls;
+                case ResourceType.UserButton: return ViewType.UserButtons;
+                case ResourceType.DataChannel: return ViewType.DataChannels;
+                case ResourceType.Map: return ViewType.Maps;
+                case ResourceType.Layout: return ViewType.Layouts;
+                case ResourceType.ExternalService: return ViewType.ExternalServices;
+                case ResourceType.VisualGroup: return ViewType.VisualGroups;
+                case ResourceType.WebPages: return ViewType.WebPages;
+                case ResourceType.ControlPanel: return ViewType.ControlPanels;
                 default: return ViewType.None;
             }
         }

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace CentralServer
 {
-    public abstract class CSObject : ICSObject
+    public abstract class CSObject : ICSObject, __n357d8293c859df280bc600b7
     {
         private static readonly JsonSerializerSettings CopySettings = new JsonSerializerSettings
         {

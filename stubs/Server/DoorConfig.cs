@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class DoorConfig : Resource, IAccessControlItem
+    public class DoorConfig : Resource, IAccessControlItem, __nbf8b515297c73186235a374f
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.DoorConfig;
 

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class SecurityOutputConfig : Resource, IAccessControlItem
+    public class SecurityOutputConfig : Resource, IAccessControlItem, __nbc9f26b94fede729eccf848e
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SecurityOutputConfig;
 

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class SecurityPartitionConfig : Resource, IAccessControlItem
+    public class SecurityPartitionConfig : Resource, IAccessControlItem, __nfb50ed7f67e6710c659a73a3
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SecurityPartitionConfig;
 

@@ -2,7 +2,7 @@
 
 namespace CentralServer
 {
-    public class SecurityZoneConfig : Resource, IAccessControlItem
+    public class SecurityZoneConfig : Resource, IAccessControlItem, __n8da117bbf4e71ca0d92cd5fd
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.SecurityZoneConfig;
 

@@ -1,23 +1,24 @@
-// Stand-in for the video management server's VariableValueTypes values, with the members the console uses.
+// Stand-in for the video management server's VariableValueTypes values, with the members the console uses. A new
+// object's parameters keep the default value, which is None (no value type yet); Null is its other name.
 
 namespace CentralServer
 {
     public enum VariableValueTypes
     {
+        None = 0,
+        Null = None,
         Long,
         Text,
         Decimal,
         Unknown,
         Boolean,
         Number,
-        None,
         Double,
         String,
         Byte,
         Bool,
         Int,
         Float,
-        Null,
         Int32,
         Int64,
         Integer,

@@ -10,10 +10,13 @@ namespace Csc.Data
     /// <summary>
     /// The console's knowledge of the server's object kinds, one <see cref="CsObjectInfo"/> each, found from the
     /// object classes of the server's client library and the console's own views (a kind's view is the console
-    /// view named after it, <c>{Kind}DetailView</c> or <c>{Kind}View</c>), and the sets and codes built on it.
+    /// object view named after it, <c>{Kind}View</c> or <c>{Kind}DetailView</c>, for a group kind without one the
+    /// generic group view), and the sets and codes built on it.
     /// </summary>
     public static class ServerDataExtensions
     {
+        private const string ObjectViewBaseTypeName = "Garvanex.Shell.Views.DetailViews.BaseObjectView";
+        private const string GenericGroupViewTypeName = "Garvanex.Shell.Views.DetailViews.GenericGroup.GenericGroupView`1";
         private static readonly Lazy<List<CsObjectInfo>> Infos = new Lazy<List<CsObjectInfo>>(CreateInfos);
         private static readonly Lazy<Dictionary<Type, CsObjectInfo>> ByType =
             new Lazy<Dictionary<Type, CsObjectInfo>>(() => Infos.Value.Where(x => x.Type != null).ToDictionary(x => x.Type));
@@ -122,8 +125,19 @@ namespace Csc.Data
 
         private static List<CsObjectInfo> CreateInfos()
         {
-            var views = typeof(ServerDataExtensions).Assembly.GetTypes()
-                .Where(x => !x.IsAbstract && typeof(IView).IsAssignableFrom(x) && x.GetConstructor(Type.EmptyTypes) != null)
+            // A kind's view is one of the console's object views (the views that edit an object
+            // through their view model); other views may share its name (the bulk-edit dialogs).
+            // Group kinds without a view of their own use the generic group view.
+            var assembly = typeof(ServerDataExtensions).Assembly;
+            var objectViewBase = assembly.GetType(ObjectViewBaseTypeName);
+            var genericGroupView = assembly.GetType(GenericGroupViewTypeName);
+            var views = assembly.GetTypes()
+                .Where(x => !x.IsAbstract && !x.ContainsGenericParameters && typeof(IView).IsAssignableFrom(x)
+                            && x.GetConstructor(Type.EmptyTypes) != null
+                            && (objectViewBase == null || objectViewBase.IsAssignableFrom(x)))
+                .ToList();
+            var viewsByKind = objectViewBase == null ? new Dictionary<Type, Type>() : GetViewsByEditedKind(views);
+            var viewsByName = views
                 .GroupBy(x => x.Name)
                 .ToDictionary(x => x.Key, x => x.First());
             var infos = new List<CsObjectInfo>();
@@ -136,10 +150,21 @@ namespace Csc.Data
 
                 var csObject = (CSObject)Activator.CreateInstance(type);
                 var name = Regex.Replace(type.Name, "(?<=[a-z])(?=[A-Z])", " ");
+                // The kind's object view (Name + "View", whose view model edits the object) comes
+                // first; its inner detail page only where there is no object view.
+                // A view named otherwise (ChannelView for DeviceChannel) is found through the kind its
+                // view model edits.
                 Type view;
-                if (!views.TryGetValue(type.Name + "DetailView", out view))
+                if (!viewsByName.TryGetValue(type.Name + "View", out view)
+                    && !viewsByKind.TryGetValue(type, out view))
                 {
-                    views.TryGetValue(type.Name + "View", out view);
+                    viewsByName.TryGetValue(type.Name + "DetailView", out view);
+                }
+
+                var isGroup = type.Name.EndsWith("Group", StringComparison.Ordinal);
+                if (view == null && isGroup && genericGroupView != null && typeof(IResource).IsAssignableFrom(type))
+                {
+                    view = genericGroupView.MakeGenericType(type);
                 }
 
                 infos.Add(new CsObjectInfo
@@ -150,7 +175,7 @@ namespace Csc.Data
                     NewItemCommandTitle = "New " + name.ToLowerInvariant(),
                     TableName = type.Name,
                     ImageType = Enum.TryParse(type.Name, out ImageType imageType) ? imageType : ImageType.None,
-                    IsGroup = type.Name.EndsWith("Group", StringComparison.Ordinal),
+                    IsGroup = isGroup,
                     IsColorSource = typeof(Indicator).IsAssignableFrom(type),
                     IsNewAllowed = view != null,
                     DefaultViewType = view
@@ -178,6 +203,61 @@ namespace Csc.Data
             }
 
             return infos;
+        }
+
+        /// <summary>
+        /// The object views by the kind their view model edits: a view model class (XViewModel)
+        /// whose generic base is made for a kind (ResourceViewModel&lt;DeviceChannel&gt;) belongs to the
+        /// view of its name beside it (XView). A kind with more than one such view is left out.
+        /// </summary>
+        private static Dictionary<Type, Type> GetViewsByEditedKind(IEnumerable<Type> views)
+        {
+            var viewSet = new HashSet<Type>(views);
+            var candidates = new Dictionary<Type, HashSet<Type>>();
+            foreach (var viewModel in typeof(ServerDataExtensions).Assembly.GetTypes())
+            {
+                if (viewModel.IsAbstract || viewModel.ContainsGenericParameters
+                    || !viewModel.Name.EndsWith("ViewModel", StringComparison.Ordinal))
+                {
+                    continue;
+                }
+
+                var kind = GetEditedKind(viewModel);
+                var viewName = viewModel.Name.Substring(0, viewModel.Name.Length - "Model".Length);
+                var view = kind == null ? null : viewModel.Assembly.GetType(viewModel.Namespace + "." + viewName);
+                if (view == null || !viewSet.Contains(view))
+                {
+                    continue;
+                }
+
+                if (!candidates.TryGetValue(kind, out var kindViews))
+                {
+                    candidates[kind] = kindViews = new HashSet<Type>();
+                }
+
+                kindViews.Add(view);
+            }
+
+            return candidates.Where(x => x.Value.Count == 1).ToDictionary(x => x.Key, x => x.Value.Single());
+        }
+
+        private static Type GetEditedKind(Type viewModel)
+        {
+            for (var type = viewModel.BaseType; type != null; type = type.BaseType)
+            {
+                if (!type.IsGenericType)
+                {
+                    continue;
+                }
+
+                var kind = type.GetGenericArguments().FirstOrDefault(x => x.IsSubclassOf(typeof(CSObject)));
+                if (kind != null)
+                {
+                    return kind;
+                }
+            }
+
+            return null;
         }
     }
 }

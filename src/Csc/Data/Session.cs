@@ -390,7 +390,9 @@ namespace Csc.Data
             var features = new SortedSet<Feature>();
             foreach (var name in License?.Features ?? Enumerable.Empty<string>())
             {
-                if (Enum.TryParse(name, true, out Feature feature))
+                // The enum has names that differ by case only (FOLDERS, Folders): the exact name
+                // wins, case is ignored only when no name matches exactly.
+                if (Enum.TryParse(name, false, out Feature feature) || Enum.TryParse(name, true, out feature))
                 {
                     features.Add(feature);
                 }

@@ -210,7 +210,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 () => SubStreamConfigurationViewModel.Profile,
                 () => this,
                 x => OnvifConfigurationOptions == null || string.IsNullOrEmpty(SubStreamConfigurationViewModel.Profile) || MainStreamConfigurationViewModel.Profile != SubStreamConfigurationViewModel.Profile,
-                x => string.Format(Properties.Resources.VideoConfigurationMapViewModel_Substream_profile_must_be_different_from_main_stream_profile_format));
+                x => string.Format(Properties.Resources.VideoConfigurationMapViewModel_Substream_profile_must_be_different_from_main_stream_profile_format, MainStreamConfigurationViewModel.Profile));
 
             // Keeps the secondary stream's allowed profiles in step with the main profile.
             MainStreamConfigurationViewModel.PropertyChanged += MainStreamConfigurationViewModel_PropertyChanged;

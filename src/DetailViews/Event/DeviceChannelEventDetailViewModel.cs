@@ -69,7 +69,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                    }
                    return true;
                },
-               item => string.Format(Resources.VcaEventDetailViewModel_UnsupportedRule));
+               item => string.Format(Resources.VcaEventDetailViewModel_UnsupportedRule, VcaId));
         }
 
         [NotifyPropertyChanged(false)]

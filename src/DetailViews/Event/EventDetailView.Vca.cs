@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
                     return (true);
                 },
-                x => string.Format(Shell.Properties.Resources.VcaEventDetailViewModel_UnsupportedRule));
+                x => string.Format(Shell.Properties.Resources.VcaEventDetailViewModel_UnsupportedRule, VcaId));
         }
 
         #endregion

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Windows.Forms;
 using CentralServer;
 using Csc.Infrastructure.Bindings;
@@ -14,24 +14,34 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.Common;
+using static Garvanex.Shell.Views.DetailViews.Report.ReportPageBindings;
 
 namespace Garvanex.Shell.Views.DetailViews.Report
 {
     /// <summary>
     /// The Details page of a report, counters or external services: title, chart, aggregation,
-    /// date range, value type, grouping, output file, labels and sums, and the automatic mailing
-    /// (recipients, mail server). It is bound through its page wrapper to the report view model,
-    /// whose properties both report kinds name alike; a field whose property the report lacks is
-    /// hidden.
+    /// date range, value type, grouping, output file, labels and sums, the times and week days
+    /// (where the report edits them here) and the automatic mailing (recipients, mail server).
+    /// It is bound through its page wrapper to the report view model and shows the fields that
+    /// the model marks with the Details page.
     /// </summary>
     public class ReportDetailPageView : CscXtraView
     {
+        private const string Page = nameof(PageViewType.Details);
+
         private readonly CscTextBox _title;
         private readonly CscLookupEditBox2 _chartType;
         private readonly CscLookupEditBox2 _aggregationKind;
         private readonly CscLookupEditBox2 _dateRange;
         private readonly CscLookupEditBox2 _valueType;
         private readonly CscLookupEditBox2 _groupBy;
+        private readonly CscWrapper _timeFromBox;
+        private readonly CscTimeEdit _timeFrom;
+        private readonly CscWrapper _timeToBox;
+        private readonly CscTimeEdit _timeTo;
+        private readonly CscWrapper _weekDaysBox;
+        private readonly CscCheckEdit[] _weekDays;
         private readonly CscLookupEditBox2 _fileType;
         private readonly CscCheckBox _showLabels;
         private readonly CscCheckBox _sumCounters;
@@ -47,6 +57,9 @@ namespace Garvanex.Shell.Views.DetailViews.Report
             _dateRange = CreateLookup("_dateRange", "Date range");
             _valueType = CreateLookup("_valueType", "Value type");
             _groupBy = CreateLookup("_groupBy", "Group by");
+            _timeFromBox = CreateTimeBox("_timeFrom", "Time from", out _timeFrom);
+            _timeToBox = CreateTimeBox("_timeTo", "Time to", out _timeTo);
+            _weekDaysBox = CreateWeekDaysBox("_weekDays", "Week days", out _weekDays);
             _fileType = CreateLookup("_fileType", "File type");
             _showLabels = new CscCheckBox { Name = "_showLabels", Caption = "Show labels", Dock = DockStyle.Top };
             _sumCounters = new CscCheckBox { Name = "_sumCounters", Caption = "Sum counters", Dock = DockStyle.Top };
@@ -56,18 +69,11 @@ namespace Garvanex.Shell.Views.DetailViews.Report
             _mailServer.IconTextEditProperties.ReadOnly = true;
 
             var table = new CscTableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 1, AutoSize = true, Padding = new Padding(5) };
-            table.Controls.Add(_title);
-            table.Controls.Add(_chartType);
-            table.Controls.Add(_aggregationKind);
-            table.Controls.Add(_dateRange);
-            table.Controls.Add(_valueType);
-            table.Controls.Add(_groupBy);
-            table.Controls.Add(_fileType);
-            table.Controls.Add(_showLabels);
-            table.Controls.Add(_sumCounters);
-            table.Controls.Add(_isAutomatic);
-            table.Controls.Add(_sendTo);
-            table.Controls.Add(_mailServer);
+            table.Controls.AddRange(new Control[]
+            {
+                _title, _chartType, _aggregationKind, _dateRange, _valueType, _groupBy, _timeFromBox, _timeToBox,
+                _weekDaysBox, _fileType, _showLabels, _sumCounters, _isAutomatic, _sendTo, _mailServer
+            });
             Controls.Add(table);
             AutoScroll = true;
 
@@ -84,49 +90,42 @@ namespace Garvanex.Shell.Views.DetailViews.Report
         }
 
         /// <summary>
-        /// The selector x => ((report type)x).name, for the report model at hand.
+        /// Entries of a lookup: the model's own entries as they are, enum values with their
+        /// display names.
         /// </summary>
-        private static Expression<Func<ChangeableViewModel, T>> Member<T>(ChangeableViewModel model, string name)
-        {
-            var parameter = Expression.Parameter(typeof(ChangeableViewModel), "x");
-            return Expression.Lambda<Func<ChangeableViewModel, T>>(
-                Expression.Convert(Expression.PropertyOrField(Expression.Convert(parameter, model.GetType()), name), typeof(T)),
-                parameter);
-        }
-
-        private static bool Has(object model, string name)
-        {
-            return model.GetType().GetMember(name).Length > 0;
-        }
-
-        private static object Get(object model, string name)
-        {
-            var member = model.GetType().GetMember(name).First();
-            return member is System.Reflection.PropertyInfo property
-                ? property.GetValue(model)
-                : ((System.Reflection.FieldInfo)member).GetValue(model);
-        }
-
         private void BindLookup<T>(CscLookupEditBox2 box, ChangeableViewModel model, string property, IEnumerable values)
         {
-            box.Visible = Has(model, property) && values != null;
+            box.Visible = IsOnPage(model, property, Page) && values != null;
             if (!box.Visible)
                 return;
 
-            box.LookUpEdit.Properties.DataSource = values.Cast<object>().FirstOrDefault() is ILookupEntry
-                ? values
-                : values.Cast<T>().ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
-            ControlBindings.AddBinding(box.Edit, x => x.EditValue, model, Member<T>(model, property));
-            ControlBindings.BindIsChanged(box.Edit, model, Member<T>(model, property));
+            if (values.Cast<object>().FirstOrDefault() is ILookupEntry)
+            {
+                box.LookUpEdit.Properties.DataSource = values;
+            }
+            else
+            {
+                void Fill() => box.LookUpEdit.Properties.DataSource = values.Cast<T>().ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
+                Fill();
+
+                // A list the model rebuilds (the aggregation kinds follow the chart type) is shown
+                // again after each change.
+                if (values is IBindingList list)
+                {
+                    ListChangedEventHandler refresh = (sender, e) => Fill();
+                    list.ListChanged += refresh;
+                    ControlBindings.Register(new DisposeAction(() => list.ListChanged -= refresh));
+                }
+            }
+            ControlBindings.AddBinding(box.Edit, x => x.EditValue, model, Member<ChangeableViewModel, T>(model, property));
+            ControlBindings.BindIsChanged(box.Edit, model, Member<ChangeableViewModel, T>(model, property));
         }
 
         private void BindCheck(CscCheckBox box, ChangeableViewModel model, string property)
         {
-            box.Visible = Has(model, property);
-            if (!box.Visible)
-                return;
-
-            ControlBindings.AddBinding(box.Edit, x => x.EditValue, model, Member<bool>(model, property));
+            box.Visible = IsOnPage(model, property, Page);
+            if (box.Visible)
+                ControlBindings.AddBinding(box.Edit, x => x.EditValue, model, Member<ChangeableViewModel, bool>(model, property));
         }
 
         private void ReportDetailPageView_ViewModelBinding(object sender, EventArgs e)
@@ -135,32 +134,41 @@ namespace Garvanex.Shell.Views.DetailViews.Report
 
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = model });
 
-            ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, model, Member<string>(model, "Title"));
-            ControlBindings.BindIsChanged(_title.TextEdit, model, Member<string>(model, "Title"));
+            ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, model, Member<ChangeableViewModel, string>(model, "Title"));
+            ControlBindings.BindIsChanged(_title.TextEdit, model, Member<ChangeableViewModel, string>(model, "Title"));
 
             BindLookup<ReportChartTypes>(_chartType, model, "ChartType", EnumHelpers.GetEnumValues<ReportChartTypes>().ToList());
             BindLookup<AggregationKind>(_aggregationKind, model, "AggregationKind", (IEnumerable)Get(model, "AggregationKinds"));
             BindLookup<ReportDateRanges>(_dateRange, model, "DateRange", (IEnumerable)Get(model, "ReportDateRanges"));
-            BindLookup<ReportValueTypes>(_valueType, model, "ValueType", Has(model, "ValueTypes") ? (IEnumerable)Get(model, "ValueTypes") : null);
-            BindLookup<string>(_groupBy, model, "GroupBy", Has(model, "GroupByTypes") ? (IEnumerable)Get(model, "GroupByTypes") : null);
+            BindLookup<ReportValueTypes>(_valueType, model, "ValueType", (IEnumerable)Get(model, "ValueTypes"));
+            BindLookup<string>(_groupBy, model, "GroupBy", (IEnumerable)Get(model, "GroupByTypes"));
             BindLookup<ReportOutputFileType>(_fileType, model, "FileType", (IEnumerable)Get(model, "FileTypes"));
+
+            _timeFromBox.Visible = IsOnPage(model, "TimeFrom", Page);
+            if (_timeFromBox.Visible)
+                BindTime(ControlBindings, _timeFrom, model, "TimeFrom");
+            _timeToBox.Visible = IsOnPage(model, "TimeTo", Page);
+            if (_timeToBox.Visible)
+                BindTime(ControlBindings, _timeTo, model, "TimeTo");
+            _weekDaysBox.Visible = IsOnPage(model, "WeekDays", Page);
+            if (_weekDaysBox.Visible)
+                BindWeekDays(ControlBindings, _weekDays, model, "WeekDays");
 
             BindCheck(_showLabels, model, "ShowLabels");
             BindCheck(_sumCounters, model, "SumCounters");
             BindCheck(_isAutomatic, model, "IsAutomatic");
 
             // The mailing fields are used only for automatic reports.
-            ControlBindings.AddBinding(_sendTo.TextEdit, x => x.EditValue, model, Member<string>(model, "SendTo"));
-            ControlBindings.AddOneWayBinding(_sendTo, x => x.Enabled, model, Member<bool>(model, "IsAutomatic"));
-            ControlBindings.AddOneWayBinding(_mailServer.CscIconTextEditButton.IconTextEdit, x => x.EditValue, model, Member<int>(model, "MailServerId"),
+            ControlBindings.AddBinding(_sendTo.TextEdit, x => x.EditValue, model, Member<ChangeableViewModel, string>(model, "SendTo"));
+            ControlBindings.AddOneWayBinding(_sendTo, x => x.Enabled, model, Member<ChangeableViewModel, bool>(model, "IsAutomatic"));
+            ControlBindings.AddOneWayBinding(_mailServer.CscIconTextEditButton.IconTextEdit, x => x.EditValue, model, Member<ChangeableViewModel, int>(model, "MailServerId"),
                 x => x == 0 ? Resources.None : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
-            ControlBindings.AddOneWayBinding(_mailServer, x => x.Enabled, model, Member<bool>(model, "IsAutomatic"));
+            ControlBindings.AddOneWayBinding(_mailServer, x => x.Enabled, model, Member<ChangeableViewModel, bool>(model, "IsAutomatic"));
             ControlBindings.AddCommandBinding(_mailServer.CscIconTextEditButton.SimpleButton, (ICommand)Get(model, "SelectServerIdCommand"));
 
-            var fieldNames = model.FieldNames;
-            fieldNames["Title"] = _title.Caption;
-            fieldNames["SendTo"] = _sendTo.Caption;
-            fieldNames["MailServerId"] = _mailServer.Caption;
+            model.FieldNames["Title"] = _title.Caption;
+            model.FieldNames["SendTo"] = _sendTo.Caption;
+            model.FieldNames["MailServerId"] = _mailServer.Caption;
         }
 
         private void ReportDetailPageView_ViewModelUnbinding(object sender, EventArgs e)

@@ -95,6 +95,32 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.AccessControlItem
 
         }
 
+        private async void ExecuteReloadConfigurationCommand()
+        {
+            _isBusy = true;
+            try
+            {
+                var response = await Globals.CurrentSession.DataReader.GetDataAsync(new[]
+                {
+                    CSObjectTypes.DoorConfig,
+                    CSObjectTypes.SecurityPartitionConfig,
+                    CSObjectTypes.SecurityZoneConfig,
+                    CSObjectTypes.SecurityOutputConfig
+                });
+                RecreateItems(response, _accessControl.Id);
+                Warning = null;
+            }
+            catch (Exception e)
+            {
+                Warning = e.Message;
+            }
+            finally
+            {
+                _isBusy = false;
+                UpdateState();
+            }
+        }
+
         private bool CanExecuteReloadConfigurationCommand()
         {
             // No reload while one is running or while the configuration is new.

@@ -152,6 +152,14 @@ namespace Garvanex.Controls.BaseUserControls
         }
 
         /// <summary>
+        /// The label that shows the description under the editor.
+        /// </summary>
+        protected CscLabel DescriptionControl
+        {
+            get { return _description; }
+        }
+
+        /// <summary>
         /// The control that shows the caption (a check box in a checked wrapper).
         /// </summary>
         protected virtual Control CaptionControl

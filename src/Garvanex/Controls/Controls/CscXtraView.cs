@@ -6,8 +6,8 @@ namespace Garvanex.Controls.Controls
 {
     /// <summary>
     /// Base of the console's views. Setting <see cref="ViewModel"/> unbinds the previous view model
-    /// (ViewModelUnbinding, UnbindViewModel, ViewModelUnbound) and binds the new one (BindViewModel,
-    /// ViewModelBinding, ViewModelBound); setting null only unbinds.
+    /// (ViewModelUnbinding, UnbindViewModel, ViewModelUnbound), raises ViewModelChanged and binds the
+    /// new one (BindViewModel, ViewModelBinding, ViewModelBound); setting null only unbinds.
     /// </summary>
     public class CscXtraView : CscXtraUserControl, IView
     {
@@ -25,7 +25,10 @@ namespace Garvanex.Controls.Controls
         /// <summary>Raised after the view model has been unbound.</summary>
         public event EventHandler ViewModelUnbound;
 
-        /// <summary>Raised after <see cref="ViewModel"/> changed.</summary>
+        /// <summary>
+        /// Raised when <see cref="ViewModel"/> changed: after the old one is unbound and before the
+        /// new one is bound (handlers prepare what the binding reads).
+        /// </summary>
         public event EventHandler ViewModelChanged;
 
         /// <summary>
@@ -52,9 +55,9 @@ namespace Garvanex.Controls.Controls
                     return;
                 Unbind();
                 _viewModel = value;
+                ViewModelChanged?.Invoke(this, EventArgs.Empty);
                 if (_viewModel != null)
                     Bind();
-                ViewModelChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

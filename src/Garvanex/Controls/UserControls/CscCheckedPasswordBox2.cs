@@ -18,7 +18,6 @@ namespace Garvanex.Controls.UserControls
         private readonly CscTextEdit _textEdit2;
         private readonly Panel _edits;
         private bool _isPanelAutoDisabled = true;
-        private CscLabel _descriptionLabel;
         private bool _isReenterPasswordEnabled;
 
         public CscCheckedPasswordBox2()
@@ -81,18 +80,12 @@ namespace Garvanex.Controls.UserControls
         }
 
         /// <summary>
-        /// A label of the owner that shows the description instead of the field's own.
+        /// The box's own description label (under the editors); owners write its text.
         /// </summary>
-        [DefaultValue(null)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public CscLabel DescriptionLabel
         {
-            get { return _descriptionLabel; }
-            set
-            {
-                _descriptionLabel = value;
-                if (_descriptionLabel != null)
-                    _descriptionLabel.Text = Description;
-            }
+            get { return DescriptionControl; }
         }
 
         [DefaultValue(true)]

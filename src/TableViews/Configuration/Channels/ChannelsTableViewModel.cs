@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 
 			this.Filters.Add(new TableFilter<ChannelsTableItem>
 			{
-				GetIsVisible = x => x.ItemType == ResourceType.Channel,
+				GetIsVisible = x => x.ItemType == ResourceType.DeviceChannel,
 				ComposeText = count => string.Format(Resources.ChannelsTableViewModel_Filters_Channel_Format, count)
 			});
 
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 
 			this.Filters.Add(new TableFilter<ChannelsTableItem>
 			{
-				GetIsVisible = x => x.ItemType == ResourceType.Channel && !x.IsAttached,
+				GetIsVisible = x => x.ItemType == ResourceType.DeviceChannel && !x.IsAttached,
 				ComposeText = count => string.Format(Resources.ChannelsTableViewModel_Filters_IsAttached_Format, count)
 			});
 
@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 
 			_editAction = this.AddDefaultEditAction();
 
-			this.AddAssignGroupAction(ResourceType.Channel);
+			this.AddAssignGroupAction(ResourceType.DeviceChannel);
 
 			this.Actions.Add(new UserAction(ExecuteAssignRecordingConfigCommand, CanExecuteAssignRecordingConfigCommand)
 			{
@@ -134,7 +134,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 
 			// Groups pass unconditionally; channels can be deleted only when none of them is
 			// attached.
-			return items.Where(x => x.ItemType == ResourceType.Channel).All(x => !x.IsAttached);
+			return items.Where(x => x.ItemType == ResourceType.DeviceChannel).All(x => !x.IsAttached);
 		}
 
 		protected override bool CanExecuteEditSelectedItemCommand()
@@ -152,7 +152,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 			// With two or more items, editing becomes a bulk edit, so every selected item must be
 			// a channel and each must pass its own edit command check; one group or one refused
 			// channel disables the action.
-			return !GetSelectedItems().Any(x => x.ItemType != ResourceType.Channel || !GetEditCommandForItem(x).CanExecute(x));
+			return !GetSelectedItems().Any(x => x.ItemType != ResourceType.DeviceChannel || !GetEditCommandForItem(x).CanExecute(x));
 		}
 
 		protected override void ExecuteEditSelectedItemCommand()
@@ -219,7 +219,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 			{
 				// data can be null when the server returned nothing, in which case the response
 				// carries null rather than an empty list.
-				return new GetDataResponse(data?.Where(x => x.ItemType == ResourceType.Channel && x.DeviceChannel.ParentId == resource.Id).ToList())
+				return new GetDataResponse(data?.Where(x => x.ItemType == ResourceType.DeviceChannel && x.DeviceChannel.ParentId == resource.Id).ToList())
 				{
 					IsSorted = devicesCache.IsSorted
 				};
@@ -238,17 +238,17 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 
 		bool CanExecuteCreateReplicationCommand()
 		{
-			return GetSelectedItems().Any(x => x.ItemType == ResourceType.Channel && !x.IsReplication);
+			return GetSelectedItems().Any(x => x.ItemType == ResourceType.DeviceChannel && !x.IsReplication);
 		}
 
 		private bool CanExecuteDisableChannelCommand()
 		{
-			return GetSelectedItems().Any(x => x.ItemType == ResourceType.Channel && x.IsEnabled != null && x.IsEnabled.Value);
+			return GetSelectedItems().Any(x => x.ItemType == ResourceType.DeviceChannel && x.IsEnabled != null && x.IsEnabled.Value);
 		}
 
 		private bool CanExecuteEnableChannelCommand()
 		{
-			return GetSelectedItems().Any(x => x.ItemType == ResourceType.Channel && x.IsEnabled != null && !x.IsEnabled.Value);
+			return GetSelectedItems().Any(x => x.ItemType == ResourceType.DeviceChannel && x.IsEnabled != null && !x.IsEnabled.Value);
 		}
 
 		private bool CanExecuteShowVideoCommand()
@@ -353,7 +353,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 
 		private async void ExecuteBulkEdit2Command()
 		{
-			var channels = GetSelectedItems().Where(x => x.ItemType == ResourceType.Channel).ToList();
+			var channels = GetSelectedItems().Where(x => x.ItemType == ResourceType.DeviceChannel).ToList();
 
 			// The token handed to the dialog is cancelled in finally, so any work the view model
 			// still has running stops once the dialog closes, whatever the outcome.
@@ -395,7 +395,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 			// CanExecuteCreateReplicationCommand, which enables the action when at least one such
 			// source exists.
 			var channels = GetSelectedItems()
-				.Where(x => x.ItemType == ResourceType.Channel && !x.IsReplication)
+				.Where(x => x.ItemType == ResourceType.DeviceChannel && !x.IsReplication)
 				.Select(x => x.DeviceChannel)
 				.ToList();
 
@@ -440,7 +440,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 		/// </summary>
 		private bool IsRecordingConfigApplicable(ChannelsTableItem item, StreamType streamType)
 		{
-			if (item.ItemType == ResourceType.Channel)
+			if (item.ItemType == ResourceType.DeviceChannel)
 			{
 				if (item.CsObject is DeviceChannel deviceChannel)
 				{

@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ExternalServices
                 {
                     CSObjectTypes.ExternalService,
                     CSObjectTypes.ExternalServiceStatus,
-                    CSObjectTypes.VideoWall
+                    CSObjectTypes.VideoWall, CSObjectTypes.Server
                 },
                 cancellationToken);
             // No server data means no response at all, not an empty table.

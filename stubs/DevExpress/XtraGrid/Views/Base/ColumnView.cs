@@ -165,7 +165,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public bool IsGroupRow(int rowHandle) => IsGroupHandle(rowHandle);
 
-        protected bool IsDataHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
+        /// <summary>
+        /// A handle of a shown data row whose source row is still in the list (a list that shrank leaves handles of rows
+        /// that are gone until the rows are built again).
+        /// </summary>
+        protected bool IsDataHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count && _list != null && _rows[rowHandle] < _list.Count;
 
         protected bool IsGroupHandle(int rowHandle) => rowHandle < 0 && _groupRows.ContainsKey(rowHandle);
 
@@ -285,7 +289,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var result = new List<int>();
             for (var i = 0; i < _rows.Count; i++)
             {
-                if (_selected.Contains(_list[_rows[i]]))
+                if (IsDataHandle(i) && _selected.Contains(_list[_rows[i]]))
                 {
                     result.Add(i);
                 }
@@ -335,7 +339,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             for (var i = from; i <= to; i++)
             {
-                if (!_selected.Contains(_list[_rows[i]]))
+                if (IsDataHandle(i) && !_selected.Contains(_list[_rows[i]]))
                 {
                     _selected.Add(_list[_rows[i]]);
                 }

@@ -1,0 +1,313 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CentralServer;
+using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.MainView;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.BulkEdit.MultipleChannel;
+using Garvanex.Shell.Views.TableViews.Configuration.Channels;
+using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Xunit;
+
+namespace Garvanex.Shell.Tests.Shell
+{
+    /// <summary>
+    /// Behind the licence, the console's own start opens the main window; then its pages open from the main view model,
+    /// their rows open the detail views through the tables' own actions, and what those save reaches the server stand-in.
+    /// </summary>
+    public class PagesTests
+    {
+        /// <summary>
+        /// Every page the main view offers opens and reads its rows without an error; the pages of the seed's objects
+        /// list them.
+        /// </summary>
+        [Fact]
+        public void EveryPageOpensAndTheSeedsPagesListTheirObjects()
+        {
+            var failures = new List<string>();
+            var counts = new Dictionary<ViewType, int>();
+            RunConsole(async run =>
+            {
+                foreach (var page in run.Main.Categories.SelectMany(x => x.Pages).ToList())
+                {
+                    try
+                    {
+                        run.Main.ShowView(page.ViewType);
+                        var viewModel = run.Main.CurrentPageViewModel;
+                        if (viewModel is ITableViewModel table && !await Within(table.RefreshAsync(), 20))
+                        {
+                            failures.Add(page.ViewType + ": its rows could not be read");
+                        }
+
+                        counts[page.ViewType] = (viewModel?.GetType().GetProperty("Items")?.GetValue(viewModel) as IList)?.Count ?? -1;
+                    }
+                    catch (Exception e)
+                    {
+                        failures.Add(page.ViewType + ": " + e.GetBaseException().Message);
+                    }
+                }
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            foreach (var viewType in new[] { ViewType.Servers, ViewType.Users, ViewType.Devices, ViewType.Channels, ViewType.Events, ViewType.Actions, ViewType.EventActionRules })
+            {
+                Assert.True(counts[viewType] > 0, viewType + " lists none of the seed's objects");
+            }
+        }
+
+        /// <summary>
+        /// The edit action of the devices page opens the selected device in its detail view.
+        /// </summary>
+        [Fact]
+        public void ADeviceRowOpensItsDetailView()
+        {
+            ICSObject shown = null;
+            DevicesTableItem row = null;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                row = table.Items.First(x => x.ItemType == ResourceType.Device);
+                run.Answer = form =>
+                {
+                    shown = ((form as ViewDialogForm)?.ViewModel as ICSObjectViewModel)?.CsObjectClone;
+                    form.Close();
+                };
+                Edit(table, row);
+            });
+
+            Assert.NotNull(shown);
+            Assert.Equal(row.Id, shown.Id);
+        }
+
+        /// <summary>
+        /// A device's new title, saved through its detail view, reads back from the server after the cache reloads.
+        /// </summary>
+        [Fact]
+        public void AnEditSavedInADetailViewReadsBack()
+        {
+            string title = "Renamed " + Guid.NewGuid().ToString("N").Substring(0, 6), readBack = null;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                var row = table.Items.First(x => x.ItemType == ResourceType.Device);
+                run.Answer = form => Save(form, title);
+                Edit(table, row);
+
+                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.Device });
+                readBack = Globals.CurrentSession.DataReader.GetCachedItem<Device>(row.Id)?.Title;
+            });
+
+            Assert.Equal(title, readBack);
+        }
+
+        /// <summary>
+        /// A device group made with the devices page's create action is listed after the save; its delete action, once
+        /// confirmed, takes it off the server.
+        /// </summary>
+        [Fact]
+        public void ADeviceGroupIsCreatedAndDeleted()
+        {
+            string title = "Group " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            bool created = false, deleted = false;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                var create = table.Actions.FirstOrDefault(x => x.ActionType == UserActionType.Create && x.Text == ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.DeviceGroup).NewItemCommandTitle);
+                Assert.True(create != null, "the devices page offers no action that makes a device group");
+                run.Answer = form => Save(form, title);
+                create.Execute(null);
+                await table.RefreshAsync();
+                var row = table.Items.FirstOrDefault(x => x.Title == title);
+                created = row != null;
+                if (row == null)
+                {
+                    return;
+                }
+
+                table.SetSelectedItems(new[] { row });
+                run.Answer = form => form.DialogResult = DialogResult.Yes;
+                table.Actions.First(x => x.ActionType == UserActionType.Delete).Execute(null);
+                for (var i = 0; i < 50 && table.Items.Any(x => x.Id == row.Id); i++)
+                {
+                    await Task.Delay(100);
+                }
+
+                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.DeviceGroup });
+                deleted = Globals.CurrentSession.DataReader.GetCachedItem<DeviceGroup>(row.Id) == null;
+            });
+
+            Assert.True(created, "the new device group is not listed");
+            Assert.True(deleted, "the deleted device group still reads back");
+        }
+
+        /// <summary>
+        /// With two channels selected, the channels page's edit action opens the bulk edit of both.
+        /// </summary>
+        [Fact]
+        public void TwoChannelRowsOpenTheBulkEdit()
+        {
+            int[] selected = null, shown = null;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<ChannelsTableViewModel>(run, ViewType.Channels);
+                var rows = table.Items.Where(x => x.Resource is DeviceChannel).Take(2).ToList();
+                selected = rows.Select(x => x.Id).ToArray();
+                run.Answer = form =>
+                {
+                    shown = ((form as ViewDialogForm)?.ViewModel as MultipleChannelViewModel)?.Channels.Select(x => x.DeviceChannel.Id).ToArray();
+                    form.Close();
+                };
+                table.SetSelectedItems(rows);
+                table.Actions.First(x => x.ActionType == UserActionType.Edit).Execute(null);
+            });
+
+            Assert.Equal(2, selected.Length);
+            Assert.Equal(selected.OrderBy(x => x), shown?.OrderBy(x => x));
+        }
+
+        private static async Task<T> OpenPage<T>(ConsoleRun run, ViewType viewType) where T : class, ITableViewModel
+        {
+            run.Main.ShowView(viewType);
+            var table = (T)run.Main.CurrentPageViewModel;
+            Assert.True(await Within(table.RefreshAsync(), 20), viewType + " could not read its rows");
+            return table;
+        }
+
+        /// <summary>
+        /// The task's result, or false when it has not ended within the seconds.
+        /// </summary>
+        private static async Task<bool> Within(Task<bool> task, int seconds)
+        {
+            return await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(seconds))) == task && task.Result;
+        }
+
+        /// <summary>
+        /// Selects the row and runs the table's edit action, as the table view's button or a double click does.
+        /// </summary>
+        private static void Edit<T>(BaseCsObjectTableViewModel<T> table, T row) where T : class, IBaseCsObjectTableItem
+        {
+            table.SetSelectedItems(new[] { row });
+            table.Actions.First(x => x.ActionType == UserActionType.Edit).Execute(null);
+        }
+
+        /// <summary>
+        /// Gives the detail view's page of the title (its ITitleProvider) the title and presses OK.
+        /// </summary>
+        private static void Save(Form form, string title)
+        {
+            var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
+            var page = viewModel.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<ITitleProvider>().First();
+            page.GetType().GetProperty(nameof(ITitleProvider.Title)).SetValue(page, title);
+            viewModel.OkCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// Runs the console's own start behind the licence; once the main window shows, drive runs on the UI thread,
+        /// then the window closes. A dialog that opens meanwhile goes to run.Answer (which must close it); any other
+        /// dialog, message box or unhandled error is a failure.
+        /// </summary>
+        private static void RunConsole(Func<ConsoleRun, Task> drive)
+        {
+            UiThread.Run(() =>
+            {
+                LocalServer.InstallLicenseForTests(Enum.GetNames(typeof(Csc.Data.Feature)));
+                Globals.QuickConnectionData = new ConnectionData { Host = "localhost", User = "admin", Password = string.Empty };
+                var run = new ConsoleRun();
+                Exception failure = null;
+                var handled = new HashSet<Form>();
+                var started = DateTime.Now;
+                System.Threading.ThreadExceptionEventHandler onError = (sender, e) => run.Failures.Add("unhandled: " + e.Exception.GetBaseException());
+                Application.ThreadException += onError;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += async (sender, e) =>
+                {
+                    var mainForm = Application.OpenForms.OfType<MainFormView>().FirstOrDefault(x => x.Visible);
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => run.Main != null && x.Visible && !(x is MainFormView) && handled.Add(x)).ToList())
+                    {
+                        var answer = run.Answer;
+                        run.Answer = null;
+                        try
+                        {
+                            answer?.Invoke(dialog);
+                        }
+                        catch (Exception exception)
+                        {
+                            run.Failures.Add("answering " + dialog.Text + ": " + exception);
+                        }
+
+                        if (!dialog.IsDisposed && dialog.Visible && dialog.DialogResult == DialogResult.None)
+                        {
+                            run.Failures.Add("dialog left open: " + dialog.Text + " " + string.Join(" ", dialog.Controls.Cast<Control>().Select(x => x.Text)));
+                            dialog.Close();
+                        }
+                    }
+
+                    if (run.IsDone && mainForm != null)
+                    {
+                        mainForm.Close();
+                    }
+                    else if (run.Main == null && mainForm != null)
+                    {
+                        run.Main = Globals.MainViewModel;
+                        try
+                        {
+                            await drive(run);
+                        }
+                        catch (Exception exception)
+                        {
+                            failure = exception;
+                        }
+
+                        // The window closes from the timer, as closing it from the drive's continuation leaves it open.
+                        run.IsDone = true;
+                    }
+                    else if (run.Main == null && DateTime.Now - started > TimeSpan.FromSeconds(60))
+                    {
+                        timer.Stop();
+                        failure = new TimeoutException("the main window did not open");
+                        Application.Exit();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    ConsoleApplication.Start(new string[0]);
+                }
+                finally
+                {
+                    timer.Dispose();
+                    Application.ThreadException -= onError;
+                }
+
+                if (failure != null)
+                {
+                    ExceptionDispatchInfo.Capture(failure).Throw();
+                }
+
+                Assert.True(run.Failures.Count == 0, string.Join(Environment.NewLine, run.Failures));
+            });
+        }
+
+        private class ConsoleRun
+        {
+            public MainViewModel Main { get; set; }
+
+            /// <summary>
+            /// Answers the next dialog that opens.
+            /// </summary>
+            public Action<Form> Answer { get; set; }
+
+            public List<string> Failures { get; } = new List<string>();
+
+            public bool IsDone { get; set; }
+        }
+    }
+}
