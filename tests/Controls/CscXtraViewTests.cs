@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Garvanex.Controls.Controls;
 using Xunit;
@@ -18,6 +19,8 @@ namespace Garvanex.Shell.Tests.Controls
                     view.ViewModelUnbinding += (s, e) => calls.Add("unbinding " + view.ViewModel);
 
                     view.ViewModel = "first";
+                    Assert.False(view.IsBound);
+                    Assert.NotEqual(IntPtr.Zero, view.Handle);
                     Assert.True(view.IsBound);
                     view.ViewModel = "second";
                     view.ViewModel = null;
@@ -38,6 +41,7 @@ namespace Garvanex.Shell.Tests.Controls
                 {
                     var viewModel = new object();
                     view.ViewModelBinding += (s, e) => bindings++;
+                    Assert.NotEqual(IntPtr.Zero, view.Handle);
 
                     view.ViewModel = viewModel;
                     view.ViewModel = viewModel;

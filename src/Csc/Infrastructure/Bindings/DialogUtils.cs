@@ -193,6 +193,13 @@ namespace Csc.Infrastructure.Bindings
 
             control.Dock = DockStyle.Fill;
             form.Controls.Add(control);
+            // A view binds its view model once it has its handle; it is made here so that what the
+            // binding sets up (the dialog view model, accept and cancel buttons) is read below.
+            if (!control.IsHandleCreated)
+            {
+                _ = control.Handle;
+            }
+
             var dialogView = view as IDialogView;
             var viewModel = dialogView?.DialogViewModel ?? (view as IView)?.ViewModel as IDialogViewModel;
             if (dialogView != null)

@@ -7,7 +7,8 @@ namespace Garvanex.Controls.Controls
     /// <summary>
     /// Base of the console's views. Setting <see cref="ViewModel"/> unbinds the previous view model
     /// (ViewModelUnbinding, UnbindViewModel, ViewModelUnbound), raises ViewModelChanged and binds the
-    /// new one (BindViewModel, ViewModelBinding, ViewModelBound); setting null only unbinds.
+    /// new one (BindViewModel, ViewModelBinding, ViewModelBound) once the view has its handle (at
+    /// once when it has one, else when it is created); setting null only unbinds.
     /// </summary>
     public class CscXtraView : CscXtraUserControl, IView
     {
@@ -56,7 +57,7 @@ namespace Garvanex.Controls.Controls
                 Unbind();
                 _viewModel = value;
                 ViewModelChanged?.Invoke(this, EventArgs.Empty);
-                if (_viewModel != null)
+                if (_viewModel != null && IsHandleCreated)
                     Bind();
             }
         }
@@ -67,7 +68,18 @@ namespace Garvanex.Controls.Controls
         public void RebindViewModel()
         {
             Unbind();
-            if (_viewModel != null)
+            if (_viewModel != null && IsHandleCreated)
+                Bind();
+        }
+
+        /// <summary>
+        /// A view model set before the view has its handle is bound now: the view binds when it is
+        /// about to be shown, after its owner has prepared the view model (loaded its object).
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (_viewModel != null && !IsBound)
                 Bind();
         }
 
