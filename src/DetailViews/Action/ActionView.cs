@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // This entry and the substream entry below share
             // ActivateRecordingProfileActionDetailView and the same view-model class. Only the
             // ActionTypes value passed to the view-model constructor tells them apart:
-            // ActivateCameraProfile here, ActivateSubstreamCameraProfile below. Changing that
+            // ActivateRecordingProfile here, ActivateSubstreamRecordingProfile below. Changing that
             // argument changes which kind of profile the page edits.
             this.ViewInfos.Add(PageViewType.ActivateRecordingProfileAction, new ViewInfo()
             {
@@ -131,7 +131,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             });
 
             // Same page and view-model class as the recording-profile entry above, built with
-            // ActionTypes.ActivateSubstreamCameraProfile. Both entries must stay in step if the
+            // ActionTypes.ActivateSubstreamRecordingProfile. Both entries must stay in step if the
             // view or view model changes.
             this.ViewInfos.Add(PageViewType.ActivateSubstreamRecordingProfileAction, new ViewInfo()
             {

@@ -7,7 +7,7 @@ using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Action {
     /// <summary>
-    /// Edits the topic, text and QoS of an action of type ActionTypes.MqttClient.
+    /// Edits the topic, text and QoS of an action of type ActionTypes.MqttClientCommand.
     /// </summary>
     public class MqttClientActionDetailViewModel : ActionDetailViewModel {
         #region Fields
