@@ -16,6 +16,7 @@ using Garvanex.Shell.Views.BulkEdit.MultipleChannel;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Xunit;
+using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 
 namespace Garvanex.Shell.Tests.Shell
 {
@@ -173,141 +174,10 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(selected.OrderBy(x => x), shown?.OrderBy(x => x));
         }
 
-        private static async Task<T> OpenPage<T>(ConsoleRun run, ViewType viewType) where T : class, ITableViewModel
-        {
-            run.Main.ShowView(viewType);
-            var table = (T)run.Main.CurrentPageViewModel;
-            Assert.True(await Within(table.RefreshAsync(), 20), viewType + " could not read its rows");
-            return table;
-        }
-
-        /// <summary>
-        /// The task's result, or false when it has not ended within the seconds.
-        /// </summary>
-        private static async Task<bool> Within(Task<bool> task, int seconds)
-        {
-            return await Task.WhenAny(task, Task.Delay(TimeSpan.FromSeconds(seconds))) == task && task.Result;
-        }
-
-        /// <summary>
-        /// Selects the row and runs the table's edit action, as the table view's button or a double click does.
-        /// </summary>
-        private static void Edit<T>(BaseCsObjectTableViewModel<T> table, T row) where T : class, IBaseCsObjectTableItem
-        {
-            table.SetSelectedItems(new[] { row });
-            table.Actions.First(x => x.ActionType == UserActionType.Edit).Execute(null);
-        }
-
-        /// <summary>
-        /// Gives the detail view's page of the title (its ITitleProvider) the title and presses OK.
-        /// </summary>
-        private static void Save(Form form, string title)
-        {
-            var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
-            var page = viewModel.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<ITitleProvider>().First();
-            page.GetType().GetProperty(nameof(ITitleProvider.Title)).SetValue(page, title);
-            viewModel.OkCommand.Execute(null);
-        }
-
-        /// <summary>
-        /// Runs the console's own start behind the licence; once the main window shows, drive runs on the UI thread,
-        /// then the window closes. A dialog that opens meanwhile goes to run.Answer (which must close it); any other
-        /// dialog, message box or unhandled error is a failure.
-        /// </summary>
         private static void RunConsole(Func<ConsoleRun, Task> drive)
         {
-            UiThread.Run(() =>
-            {
-                LocalServer.InstallLicenseForTests(Enum.GetNames(typeof(Csc.Data.Feature)));
-                Globals.QuickConnectionData = new ConnectionData { Host = "localhost", User = "admin", Password = string.Empty };
-                var run = new ConsoleRun();
-                Exception failure = null;
-                var handled = new HashSet<Form>();
-                var started = DateTime.Now;
-                System.Threading.ThreadExceptionEventHandler onError = (sender, e) => run.Failures.Add("unhandled: " + e.Exception.GetBaseException());
-                Application.ThreadException += onError;
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += async (sender, e) =>
-                {
-                    var mainForm = Application.OpenForms.OfType<MainFormView>().FirstOrDefault(x => x.Visible);
-                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => run.Main != null && x.Visible && !(x is MainFormView) && handled.Add(x)).ToList())
-                    {
-                        var answer = run.Answer;
-                        run.Answer = null;
-                        try
-                        {
-                            answer?.Invoke(dialog);
-                        }
-                        catch (Exception exception)
-                        {
-                            run.Failures.Add("answering " + dialog.Text + ": " + exception);
-                        }
-
-                        if (!dialog.IsDisposed && dialog.Visible && dialog.DialogResult == DialogResult.None)
-                        {
-                            run.Failures.Add("dialog left open: " + dialog.Text + " " + string.Join(" ", dialog.Controls.Cast<Control>().Select(x => x.Text)));
-                            dialog.Close();
-                        }
-                    }
-
-                    if (run.IsDone && mainForm != null)
-                    {
-                        mainForm.Close();
-                    }
-                    else if (run.Main == null && mainForm != null)
-                    {
-                        run.Main = Globals.MainViewModel;
-                        try
-                        {
-                            await drive(run);
-                        }
-                        catch (Exception exception)
-                        {
-                            failure = exception;
-                        }
-
-                        // The window closes from the timer, as closing it from the drive's continuation leaves it open.
-                        run.IsDone = true;
-                    }
-                    else if (run.Main == null && DateTime.Now - started > TimeSpan.FromSeconds(60))
-                    {
-                        timer.Stop();
-                        failure = new TimeoutException("the main window did not open");
-                        Application.Exit();
-                    }
-                };
-                timer.Start();
-                try
-                {
-                    ConsoleApplication.Start(new string[0]);
-                }
-                finally
-                {
-                    timer.Dispose();
-                    Application.ThreadException -= onError;
-                }
-
-                if (failure != null)
-                {
-                    ExceptionDispatchInfo.Capture(failure).Throw();
-                }
-
-                Assert.True(run.Failures.Count == 0, string.Join(Environment.NewLine, run.Failures));
-            });
-        }
-
-        private class ConsoleRun
-        {
-            public MainViewModel Main { get; set; }
-
-            /// <summary>
-            /// Answers the next dialog that opens.
-            /// </summary>
-            public Action<Form> Answer { get; set; }
-
-            public List<string> Failures { get; } = new List<string>();
-
-            public bool IsDone { get; set; }
+            var failures = ConsoleDriver.Run(drive);
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
         }
     }
 }
