@@ -15,8 +15,8 @@ namespace Garvanex.Shell.Views.MainView
     /// <summary>
     /// The console's main view: the categories and their pages on the left, the current page on
     /// the right under a bar with back and forward, the path of the page, the user and the
-    /// subscription warning. Each page's view is made once, from the type its View attribute
-    /// names, and kept while the main view lives.
+    /// subscription warning; the menu above opens the console's own dialogs. Each page's view
+    /// is made once, from the type its View attribute names, and kept while the main view lives.
     /// </summary>
     public class MainView : CscXtraView
     {
@@ -55,6 +55,26 @@ namespace Garvanex.Shell.Views.MainView
 
             ControlBindings.AddCommandBinding(_backButton, viewModel, x => x.BackCommand);
             ControlBindings.AddCommandBinding(_forwardButton, viewModel, x => x.ForwardCommand);
+            foreach (var item in new[]
+            {
+                (Properties.Resources.MainView_Settings_Caption, viewModel.SettingsCommand),
+                (viewModel.CyberSecurityCaption, viewModel.CyberSecurityCommand),
+                (viewModel.CloudConnectorCaption, viewModel.CloudConnectorCommand),
+                (Properties.Resources.MainView_AutomatedBackupConfiguratio_Caption, viewModel.AutomatedBackupConfigurationCommand),
+                (Properties.Resources.MainView_SystemUpgrade_Caption, viewModel.SystemUpgradeCommand),
+                (Properties.Resources.MainView_Setup_Wizard_Caption, viewModel.SetupWizardCommand),
+                (Properties.Resources.MainView_EditProfile, viewModel.EditProfileCommand),
+                (Properties.Resources.MainView_ChangePassword, viewModel.ChangePasswordCommand),
+                (Properties.Resources.MainView_SwitchServer, viewModel.SwitchServerCommand),
+                (Properties.Resources.MainView_Logoff, viewModel.LogoffCommand),
+                (Properties.Resources.MainView_About_Caption, viewModel.AboutCommand),
+            })
+            {
+                var menuItem = new ToolStripMenuItem(item.Item1);
+                _menu.Items.Add(menuItem);
+                ControlBindings.AddCommandBinding(menuItem, item.Item2);
+            }
+
             ControlBindings.AddOneWayBinding(_userLabel, x => x.Text, viewModel, x => x.UserDisplayName);
             ControlBindings.AddOneWayBinding(_warningLabel, x => x.Text, viewModel, x => x.SubscriptionExpirationWarning);
             ControlBindings.AddOneWayBinding(_warningLabel, x => x.Visible, viewModel, x => x.SubscriptionExpirationWarning, x => !string.IsNullOrEmpty(x));
@@ -74,6 +94,7 @@ namespace Garvanex.Shell.Views.MainView
             var viewModel = (MainViewModel)ViewModel;
             viewModel.ActiveViewChanged -= ViewModel_ActiveViewChanged;
             ControlBindings.Clear();
+            _menu.Items.Clear();
             _folderFilterView.ViewModel = null;
 
             _contentPanel.Controls.Clear();
@@ -230,6 +251,7 @@ namespace Garvanex.Shell.Views.MainView
         private Label _warningLabel;
         private FolderFilterMainView _folderFilterView;
         private Panel _contentPanel;
+        private MenuStrip _menu;
 
         private void InitializeComponent()
         {
@@ -244,6 +266,7 @@ namespace Garvanex.Shell.Views.MainView
             _warningLabel = new Label();
             _folderFilterView = new FolderFilterMainView();
             _contentPanel = new Panel();
+            _menu = new MenuStrip();
             ((System.ComponentModel.ISupportInitialize)_splitContainer).BeginInit();
             _splitContainer.Panel1.SuspendLayout();
             _splitContainer.Panel2.SuspendLayout();
@@ -334,10 +357,16 @@ namespace Garvanex.Shell.Views.MainView
             _contentPanel.Dock = DockStyle.Fill;
             _contentPanel.Name = "_contentPanel";
             // 
+            // _menu
+            // 
+            _menu.Dock = DockStyle.Top;
+            _menu.Name = "_menu";
+            // 
             // MainView
             // 
             AutoScaleMode = AutoScaleMode.Font;
             Controls.Add(_splitContainer);
+            Controls.Add(_menu);
             Name = "MainView";
             Size = new System.Drawing.Size(1000, 700);
             _splitContainer.Panel1.ResumeLayout(false);

@@ -4,7 +4,17 @@ using System.Linq;
 using System.Reflection;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
+using CentralServer;
+using Csc.Data.CyberSecurity;
+using Csc.Views;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Common.Folders;
+using Garvanex.Shell.Views.MainView.AutomatedBackupConfiguration;
+using Garvanex.Shell.Views.MainView.CloudConnector;
+using Garvanex.Shell.Views.MainView.CyberSecurity;
+using Garvanex.Shell.Views.MainView.Settings;
+using Garvanex.Shell.Views.MainView.SystemUpgrade;
 using Garvanex.Shell.Views.TableViews;
 using Properties = Garvanex.Shell.Properties;
 
@@ -35,6 +45,17 @@ namespace Garvanex.Shell.Views.MainView
             BackCommand = new HardCommand(GoBack, () => _backHistory.CanGo);
             ForwardCommand = new HardCommand(GoForward, () => _forwardHistory.CanGo);
             _current = new MainViewNavigationInfo(ViewType.Banner, null);
+            AboutCommand = new HardCommand(Utils.ShowAboutDialog);
+            SettingsCommand = new HardCommand(() => ShowMultiPageDialog(new SettingsViewModel(), new SettingsDialogViewModel(), new SettingsView()));
+            SystemUpgradeCommand = new HardCommand(() => ShowMultiPageDialog(new SystemUpgradeViewModel(), new SystemUpgradeDialogViewModel(), new SystemUpgradeView()));
+            AutomatedBackupConfigurationCommand = new HardCommand(() => ShowMultiPageDialog(new AutomatedBackupConfigurationViewModel(), new AutomatedBackupConfigurationDialogViewModel(), new AutomatedBackupConfigurationView()));
+            CloudConnectorCommand = new HardCommand(() => ShowMultiPageDialog(new CloudConnectorViewModel(), new CloudConnectorDialogViewModel(), new CloudConnectorView()));
+            CyberSecurityCommand = new HardCommand(ShowCyberSecuritySetup);
+            SetupWizardCommand = new HardCommand(() => ConsoleApplication.StartQuickSetupWizard());
+            EditProfileCommand = new HardCommand(() => Utils.EditCSObject(Globals.CurrentSession.DataReader.GetCachedItem<User>(Globals.CurrentSession.UserId)));
+            ChangePasswordCommand = new HardCommand(ChangePassword);
+            SwitchServerCommand = new HardCommand(() => Globals.ConsoleApplication.SwitchServer());
+            LogoffCommand = new HardCommand(Globals.CloseCurrentSession);
 
             Globals.Events.ViewChanged += Events_ViewChanged;
             Globals.Events.ViewChangRequested += Events_ViewChangRequested;
@@ -68,6 +89,28 @@ namespace Garvanex.Shell.Views.MainView
         public ICommand BackCommand { get; }
 
         public ICommand ForwardCommand { get; }
+
+        public ICommand AboutCommand { get; }
+
+        public ICommand SettingsCommand { get; }
+
+        public ICommand SystemUpgradeCommand { get; }
+
+        public ICommand AutomatedBackupConfigurationCommand { get; }
+
+        public ICommand CloudConnectorCommand { get; }
+
+        public ICommand CyberSecurityCommand { get; }
+
+        public ICommand SetupWizardCommand { get; }
+
+        public ICommand EditProfileCommand { get; }
+
+        public ICommand ChangePasswordCommand { get; }
+
+        public ICommand SwitchServerCommand { get; }
+
+        public ICommand LogoffCommand { get; }
 
         /// <summary>
         /// Whether the current page's rows are filtered by the folders chosen in
@@ -268,6 +311,58 @@ namespace Garvanex.Shell.Views.MainView
             }
 
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Loads the pages and shows them in their dialog.
+        /// </summary>
+        private static void ShowMultiPageDialog(MultiPageViewModel viewModel, MultiPageDialogViewModel dialogViewModel, Garvanex.Controls.Controls.CscXtraView view)
+        {
+            viewModel.Load();
+            dialogViewModel.MultiPageViewModel = viewModel;
+            view.ViewModel = dialogViewModel;
+            DialogUtils.ShowDialogView(view);
+        }
+
+        /// <summary>
+        /// Shows the rules of the current cyber security settings; what is chosen there is saved in the server's
+        /// policies and becomes the current settings.
+        /// </summary>
+        private static void ShowCyberSecuritySetup()
+        {
+            var viewModel = new CyberSecuritySetupViewModel();
+            viewModel.TreeViewModel.CyberSecurityLevel = Globals.CurrentCyberSecuritySettings.Level;
+            viewModel.TreeViewModel.Selected = Globals.CurrentCyberSecuritySettings.Items.ToArray();
+            if (!DialogUtils.ShowDialogView(new CyberSecuritySetupView { ViewModel = viewModel }).Coerce())
+            {
+                return;
+            }
+
+            var settings = new CyberSecuritySettings { Level = viewModel.TreeViewModel.CyberSecurityLevel, Items = new HashSet<CyberSecurityId>(viewModel.TreeViewModel.Selected) };
+            var policies = Globals.CurrentSession.DataReader.GetCache<Policies>(default(DatabaseType)).Values.FirstOrDefault()?.CloneEx();
+            if (policies != null)
+            {
+                policies.SetCyberSecuritySettings(settings);
+                var request = new UpdateRequest();
+                request.UpdateRequestObjects.Add(policies.ToUpdateRequestObject());
+                Utils.UpdateObjects(request);
+            }
+
+            Globals.CurrentCyberSecuritySettings = settings;
+        }
+
+        /// <summary>
+        /// The session goes on under the password the user changed.
+        /// </summary>
+        private static async void ChangePassword()
+        {
+            var connection = Globals.CurrentSession.Connection;
+            var password = await ConsoleApplication.ChangePasswordAsync(connection);
+            if (password != null)
+            {
+                connection.Password = password;
+                connection.UpdatePassword();
+            }
         }
 
         private static IReadOnlyList<CategoryItem> CreateCategories()

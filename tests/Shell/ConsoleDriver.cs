@@ -130,12 +130,12 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
-        /// Gives the detail view's page of the title (its ITitleProvider) the title and presses OK.
+        /// Gives the detail view's shown page of the title (its ITitleProvider) the title and presses OK.
         /// </summary>
         public static void Save(Form form, string title)
         {
             var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
-            var page = viewModel.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<ITitleProvider>().First();
+            var page = viewModel.PageViewModelInfos.Values.Where(x => x.IsVisible).Select(x => x.ViewModel).OfType<ITitleProvider>().First();
             page.GetType().GetProperty(nameof(ITitleProvider.Title)).SetValue(page, title);
             viewModel.OkCommand.Execute(null);
         }
