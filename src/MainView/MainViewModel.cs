@@ -287,7 +287,7 @@ namespace Garvanex.Shell.Views.MainView
             var name = Csc.Data.Localization.Utils.GetDisplayName(viewType);
             var notification = (_pageViewModels.TryGetValue(viewType, out var viewModel) ? viewModel as ITableViewModel : null)?.Notification;
             var counts = string.Join(" / ", new[] { notification?.CriticalText, notification?.WarningText }.Where(x => !string.IsNullOrEmpty(x)));
-            return counts.Length == 0 ? name : string.Format(Properties.Resources.MainViewModel_UpdateItem_Text_Format, name, counts);
+            return counts.Length == 0 ? name : $"{name} ({counts})";
         }
 
         protected override void Dispose(bool disposing)

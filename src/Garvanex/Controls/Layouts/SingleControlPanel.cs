@@ -39,6 +39,11 @@ namespace Garvanex.Controls.Layouts
             set { SelectedControl = value >= 0 && value < Controls.Count ? Controls[value] : null; }
         }
 
+        protected override ControlCollection CreateControlsInstance()
+        {
+            return new SingleControlCollection(this);
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
@@ -51,6 +56,28 @@ namespace Garvanex.Controls.Layouts
             base.OnControlRemoved(e);
             if (e.Control == _selectedControl)
                 SelectedControl = null;
+        }
+
+        /// <summary>
+        /// A control joins hidden unless it is the selected one, so that joining makes no handle for a control that
+        /// is not shown.
+        /// </summary>
+        private class SingleControlCollection : ControlCollection
+        {
+            private readonly SingleControlPanel _owner;
+
+            public SingleControlCollection(SingleControlPanel owner)
+                : base(owner)
+            {
+                _owner = owner;
+            }
+
+            public override void Add(Control value)
+            {
+                if (value != null)
+                    value.Visible = value == _owner._selectedControl;
+                base.Add(value);
+            }
         }
 
         private void UpdateVisibility()

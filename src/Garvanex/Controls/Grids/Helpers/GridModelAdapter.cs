@@ -29,12 +29,27 @@ namespace Garvanex.Controls.Grids.Helpers
             if (_gridModel != null)
                 return;
             var type = model.GetType();
-            _itemsSource = type.GetProperty("ItemsSource", BindingFlags.Public | BindingFlags.Instance);
-            _current = type.GetProperty("Current", BindingFlags.Public | BindingFlags.Instance);
+            _itemsSource = GetProperty(type, "ItemsSource");
+            _current = GetProperty(type, "Current");
             _currentChanged = type.GetEvent("CurrentChanged", BindingFlags.Public | BindingFlags.Instance);
             _getSelectedItems = type.GetMethod("GetSelectedItems", BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
             _setSelectedItems = type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
                 .FirstOrDefault(x => x.Name == "SetSelectedItems" && x.GetParameters().Length == 1);
+        }
+
+        /// <summary>
+        /// The most derived public property of the name: one declared with `new` hides the base's.
+        /// </summary>
+        private static PropertyInfo GetProperty(Type type, string name)
+        {
+            for (; type != null; type = type.BaseType)
+            {
+                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (property != null)
+                    return property;
+            }
+
+            return null;
         }
 
         public object Model
