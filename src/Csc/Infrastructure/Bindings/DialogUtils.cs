@@ -238,6 +238,12 @@ namespace Csc.Infrastructure.Bindings
                 form.FormClosed += (sender, e) =>
                 {
                     viewModel.RequestClose -= requestClose;
+                    if (form.DialogResult == DialogResult.OK && viewModel.Result != null)
+                    {
+                        // Closed by a button of the form rather than by the view model.
+                        viewModel.Result.IsAccepted = true;
+                    }
+
                     (viewModel as DialogViewModel)?.OnClosed(form.DialogResult == DialogResult.OK);
                 };
             }

@@ -72,7 +72,7 @@ namespace Csc.Infrastructure.Bindings
         public bool? IsAccepted { get; private set; }
 
         [NotifyPropertyChanged(false)]
-        public ViewDialogResult Result { get; set; }
+        public ViewDialogResult Result { get; set; } = new ViewDialogResult(false);
 
         /// <summary>
         /// Closes the dialog unless a Closing handler cancels; true when it closes.

@@ -36,6 +36,11 @@ namespace Garvanex.Controls.NavBar
 
         public event EventHandler SelectedItemChanged;
 
+        /// <summary>
+        /// Raised with <see cref="SelectedItemChanged"/>, for bindings that follow <see cref="Value"/>.
+        /// </summary>
+        public event EventHandler ValueChanged;
+
         public BindingList<NavBarGroupViewModel> NavigationGroups { get; }
 
         public BindingList<NavBarItemViewModel> NavigationItems { get; }
@@ -60,6 +65,7 @@ namespace Garvanex.Controls.NavBar
                 OnPropertyChanged();
                 OnPropertyChanged(nameof(Value));
                 SelectedItemChanged?.Invoke(this, EventArgs.Empty);
+                ValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
