@@ -65,12 +65,19 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The analytics rules a channel's camera defines; the stand-in reaches no camera, so there are none.
+        /// The analytics rules a channel's camera defines. The stand-in reaches no camera: a channel of a camera or
+        /// encoder model defines the motion rule such a device plainly has (id "motion"); other channels none.
         /// </summary>
         public List<VcaRuleDef> GetVcaRules(DeviceChannel channel)
         {
             ThrowIfClosed();
-            return new List<VcaRuleDef>();
+            var model = _server.GetDeviceModels().FirstOrDefault(x => x.Id == channel?.DeviceModelId);
+            if (model == null || (model.Capabilities & (DeviceModelCapabilities.Camera | DeviceModelCapabilities.Encoder)) == 0)
+            {
+                return new List<VcaRuleDef>();
+            }
+
+            return new List<VcaRuleDef> { new VcaRuleDef { Id = "motion", Title = "Motion" } };
         }
 
         /// <summary>

@@ -18,13 +18,22 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// A device's log for a request (JSON); the stand-in reaches no device.
+        /// A device's log for a request (JSON LogRequest: the lines after its TimeStamp, the count of lines read
+        /// before): the lines the server wrote for the device (loaded, created, configuration applied), as a JSON
+        /// LogResponse whose TimeStamp is the count of lines the log holds.
         /// </summary>
         public string GetDeviceLog(int deviceId, string requestJson, out bool isCompressed)
         {
             ThrowIfClosed();
             isCompressed = false;
-            throw Unreachable(_server.GetObject<Device>(deviceId) != null);
+            if (_server.GetObject<Device>(deviceId) == null)
+            {
+                throw Unreachable(false);
+            }
+
+            var request = VMSManagedDevices.Serialization.Serializer.Default.Deserialize<VMSManagedDevices.Serialization.LogRequest>(requestJson);
+            var entries = _server.ReadLog(deviceId, request?.TimeStamp ?? 0, out var count);
+            return VMSManagedDevices.Serialization.Serializer.Default.Serialize(new VMSManagedDevices.Serialization.LogResponse { TimeStamp = count, Entries = entries });
         }
 
         /// <summary>

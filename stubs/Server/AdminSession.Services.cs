@@ -263,18 +263,30 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// What a channel's device offers (inputs, outputs, counters, metadata…). The stand-in reaches no device, so
-        /// a known channel offers nothing; an unknown channel is refused with ObjectNotFound.
+        /// What a channel's device offers (inputs, outputs, counters, metadata…). The stand-in reaches no device: a
+        /// channel of a camera or encoder model offers what such a device plainly has, one digital input, one digital
+        /// output and its attached audio input (id 0); other channels offer nothing. An unknown channel is refused with
+        /// ObjectNotFound.
         /// </summary>
         public ChannelConfigurationDefinitions GetChannelConfigurationDefinitions(int channelId, ChannelConfigurationDefinitions.DefinitionFlags flags)
         {
             ThrowIfClosed();
-            if (_server.GetObject<DeviceChannel>(channelId) == null)
+            var channel = _server.GetObject<DeviceChannel>(channelId);
+            if (channel == null)
             {
                 throw new CSException(ServerErrorCode.ObjectNotFound);
             }
 
-            return new ChannelConfigurationDefinitions();
+            var definitions = new ChannelConfigurationDefinitions();
+            var model = _server.GetDeviceModels().FirstOrDefault(x => x.Id == channel.DeviceModelId);
+            if (model != null && (model.Capabilities & (DeviceModelCapabilities.Camera | DeviceModelCapabilities.Encoder)) != 0)
+            {
+                definitions.DigitalInputs.Add(new ChannelDigitalInput { Id = 0, Title = "Input 1", IsEnabled = true });
+                definitions.DigitalOutputs.Add(new DeviceDigitalOutput { Id = 0, Title = "Output 1", IsEnabled = true });
+                definitions.AudioInputs.Add(new ChannelAudioInput { Id = 0, ChannelId = channel.Id, Type = AudioInputType.Attached, AttachedAudioInput = "Audio input 1" });
+            }
+
+            return definitions;
         }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the video management server's EventTypes values, with the members the console uses.
+// Stand-in for the video management server's EventTypes values, with the members the console uses; a second name
+// stands for the same value at the end.
 
 namespace CentralServer
 {
@@ -11,7 +12,6 @@ namespace CentralServer
         DataSourceEvent,
         BolidOrionCameraEvent,
         AccessControlDoorEvent,
-        VideoContentAnalytics,
         Condition,
         DigitalInputEvent,
         BolidOrion,
@@ -49,5 +49,8 @@ namespace CentralServer
         Undefined,
         EventWarmBootCluster,
         EventColdBootCluster,
+
+        // the event of a channel's analytics rule, as the event detail view names it
+        VideoContentAnalytics = VcaEvent,
     }
 }

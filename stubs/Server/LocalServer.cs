@@ -13,7 +13,8 @@
 //       two-factor calls likewise (no rules, no codes sent).
 //   adminSession.GetObjects(ObjectRequestEx) -> ObjectResult
 //       objects of the requested ObjectTypes; with Resources: those resources (by id) and their objects of the
-//       requested types (children by ParentId, relations by ParentId/ChildId); RequestType Dependencies: what
+//       requested types (children by ParentId, relations by ParentId/ChildId), with all their own parts (objects
+//       naming them by ParentId/ResourceId) when the resource's own kind is requested; RequestType Dependencies: what
 //       deleting the resources reaches (ObjectResult.Dependencies). Results are copies.
 //   adminSession.GetObject<T>(id), GetObjects<T>() -> copies of stored objects.
 //   adminSession.UpdateObjects(DatabaseType, List<UpdateRequest>) -> List<UpdateResult>, one per request, each request
@@ -23,14 +24,18 @@
 //   adminSession.GetAuditJournal(minId) -> copies of the audit journal's entries from that id on: the server writes
 //       logins (refused ones too, and those refused for want of a licence), logouts, password changes and every
 //       object a request creates, changes or deletes (CentralServer.Audit.AuditEntry), in memory while it runs.
-//   adminSession.GetLicense() -> copy of the licence (IsValid false while none), GetSessionInfo(), Close().
+//   adminSession.GetLicense() -> copy of the licence (IsValid false while none), GetSessionInfo() (with the kinds a
+//       relation may join), Close().
+//   adminSession.GetDeviceLog(deviceId, LogRequest JSON) -> LogResponse JSON: the lines the server wrote in the device's
+//       log (loaded from the seed, created, configuration applied) after the request's TimeStamp (a line count).
 //   CSException.ErrorCode is an int (cast a ServerErrorCode with (ServerErrorCode)e.ErrorCode).
 //   The session's other calls (AdminSession.*.cs) answer from the server's own state; what only a device, camera,
 //   cloud service, database, access control system or report generator could tell is empty, or refused with
 //   ObjectNotFound (unknown object) / ServerNotAvailable or NotConfigured (known object, nothing reached). Searches
 //   (CreateNetworkServerSearch, CreateNetworkDevicesSearch) find only the in-process server and no device.
-// The server starts from the plain seed data embedded as "Garvanex.Stubs.seed.json": one server, two devices with
-// channels, a storage, the user admin with an empty password, some events and actions.
+// The server starts from the plain seed data embedded as "Garvanex.Stubs.seed.json": one server (with its connection
+// and policies), two devices with channels, a storage, the user admin with an empty password in the Administrators
+// group, some events and actions.
 
 using System;
 using System.Collections.Generic;
@@ -52,6 +57,21 @@ namespace CentralServer
         private static LocalServer _instance;
         private static readonly Dictionary<Type, PropertyInfo[]> ReferenceProperties = new Dictionary<Type, PropertyInfo[]>();
 
+        // The kinds a relation may join, parent kind -> child kinds: user groups hold users, LDAP groups and other
+        // user groups; LDAP groups hold users; the groups of the other pages hold the kind they group.
+        private static readonly Dictionary<ResourceType, ResourceType[]> RelationTypes = new Dictionary<ResourceType, ResourceType[]>
+        {
+            [ResourceType.UserGroup] = new[] { ResourceType.User, ResourceType.UserGroup, ResourceType.UserGroupLdap },
+            [ResourceType.UserGroupLdap] = new[] { ResourceType.User },
+            [ResourceType.DeviceGroup] = new[] { ResourceType.Device },
+            [ResourceType.ServerGroup] = new[] { ResourceType.Server },
+            [ResourceType.ControlPanelGroup] = new[] { ResourceType.ControlPanel },
+            [ResourceType.LayoutGroup] = new[] { ResourceType.Layout },
+            [ResourceType.UserButtonGroup] = new[] { ResourceType.UserButton },
+            [ResourceType.VideoWallGroup] = new[] { ResourceType.VideoWall },
+            [ResourceType.DataChannelGroup] = new[] { ResourceType.DataChannel }
+        };
+
         private readonly object _sync = new object();
         private readonly Dictionary<int, CSObject> _objects = new Dictionary<int, CSObject>();
         private readonly List<AdminSession> _sessions = new List<AdminSession>();
@@ -63,6 +83,7 @@ namespace CentralServer
         private long _lastAuditId;
         private readonly Dictionary<string, Dictionary<DateTime, DateTime>> _protectedIntervals = new Dictionary<string, Dictionary<DateTime, DateTime>>(StringComparer.OrdinalIgnoreCase);
         private readonly List<DeviceModel> _deviceModels;
+        private readonly Dictionary<int, List<string>> _logs = new Dictionary<int, List<string>>();
 
         private LocalServer(string seed)
         {
@@ -70,6 +91,7 @@ namespace CentralServer
             {
                 _objects[item.Id] = item;
                 _lastId = Math.Max(_lastId, item.Id);
+                WriteLog(item.Id, "loaded from the configuration");
             }
 
             _deviceModels = seed == null ? new List<DeviceModel>() : ReadDeviceModels(seed);
@@ -354,6 +376,7 @@ namespace CentralServer
                     License = _license.Clone(),
                     AdminPermissions = Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>().ToList(),
                     AllowedObjectTypes = Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().ToList(),
+                    RelationTypes = RelationTypes.ToDictionary(x => x.Key, x => x.Value.ToList()),
                     ServerVersion = typeof(LocalServer).Assembly.GetName().Version
                 };
             }
@@ -454,7 +477,9 @@ namespace CentralServer
                     }
 
                     Add(result, stored, added);
-                    foreach (var item in _objects.Values.Where(x => Matches(x, types) && IsAttachedTo(x, stored.Id)).OrderBy(x => x.Id))
+                    // asked by its own kind, a resource comes with its own parts (its connection, its policies…)
+                    var withParts = types.Contains(stored.ObjectType);
+                    foreach (var item in _objects.Values.Where(x => (Matches(x, types) || withParts && !(x is IResource) && !(x is Relation)) && IsAttachedTo(x, stored.Id)).OrderBy(x => x.Id))
                     {
                         Add(result, item, added);
                     }
@@ -490,6 +515,15 @@ namespace CentralServer
                     if (change != null)
                     {
                         WriteChangeAudit(change, userId);
+                        foreach (var id in change.Created.Select(x => x.Id))
+                        {
+                            WriteLog(id, "created");
+                        }
+
+                        foreach (var id in change.Updated.Select(x => x.Id))
+                        {
+                            WriteLog(id, "configuration applied");
+                        }
                     }
                 }
 
@@ -597,6 +631,30 @@ namespace CentralServer
             return result;
         }
 
+        /// <summary>
+        /// The lines of an object's log after the first <paramref name="after"/> ones (tab-separated: time, source,
+        /// thread, severity, text); <paramref name="count"/> is how many lines it holds.
+        /// </summary>
+        internal string[] ReadLog(int id, long after, out long count)
+        {
+            lock (_sync)
+            {
+                var lines = _logs.TryGetValue(id, out var found) ? found : new List<string>();
+                count = lines.Count;
+                return lines.Skip((int)Math.Max(0, Math.Min(after, lines.Count))).ToArray();
+            }
+        }
+
+        private void WriteLog(int id, string text)
+        {
+            if (!_logs.TryGetValue(id, out var lines))
+            {
+                _logs[id] = lines = new List<string>();
+            }
+
+            lines.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "\tServer\t1\tINFO\t" + text);
+        }
+
         private void WriteChangeAudit(ObjectsChangedEventArgs change, int userId)
         {
             var user = _objects.TryGetValue(userId, out var found) ? found as User : null;
@@ -677,11 +735,11 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The object is of a requested type; the resource list types ask for every resource.
+        /// The object is of a requested type; the resource list types ask for every resource, Relations for the relations.
         /// </summary>
         private static bool Matches(CSObject item, HashSet<CSObjectTypes> types)
         {
-            if (types.Contains(item.ObjectType))
+            if (types.Contains(item.ObjectType) || (item is Relation && types.Contains(CSObjectTypes.Relations)))
             {
                 return true;
             }

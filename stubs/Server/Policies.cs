@@ -7,6 +7,11 @@ namespace CentralServer
         public override CSObjectTypes ObjectType => CSObjectTypes.Policies;
 
         /// <summary>
+        /// The server or user the policies belong to.
+        /// </summary>
+        public int ParentId { get; set; }
+
+        /// <summary>
         /// A deep copy of the policies.
         /// </summary>
         public Policies CloneEx()

@@ -25,6 +25,12 @@ namespace CentralServer
         public List<ResourcesPermission> ResourcesPermissions { get; set; }
 
         /// <summary>
+        /// The kinds of resource that a relation may join: for each parent kind, the kinds it may hold; null when the
+        /// server sends none.
+        /// </summary>
+        public Dictionary<ResourceType, List<ResourceType>> RelationTypes { get; set; }
+
+        /// <summary>
         /// The version of the server's software.
         /// </summary>
         public System.Version ServerVersion { get; set; }

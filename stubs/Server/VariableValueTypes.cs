@@ -17,8 +17,6 @@ namespace CentralServer
         String,
         Byte,
         Bool,
-        Int,
-        Float,
         Int32,
         Int64,
         Integer,

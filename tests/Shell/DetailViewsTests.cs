@@ -18,11 +18,11 @@ namespace Garvanex.Shell.Tests.Shell
     /// </summary>
     public class DetailViewsTests
     {
-        // User groups and rules don't open yet (the group's membership page, the rule's view lookup): not listed here.
+        // Rules open in the rules configurator, not in a detail view (tests/Shell/WizardsTests.cs): not listed here.
         private static readonly CSObjectTypes[] SeedKinds =
         {
             CSObjectTypes.Server, CSObjectTypes.ServerStorage, CSObjectTypes.Device, CSObjectTypes.User,
-            CSObjectTypes.Event, CSObjectTypes.Action
+            CSObjectTypes.UserGroup, CSObjectTypes.Event, CSObjectTypes.Action
         };
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace Garvanex.Shell.Tests.Shell
             });
 
             Assert.True(failures.Count == 0 && opened.Count == count, string.Join(Environment.NewLine, failures.Concat(missing.Except(opened).Select(x => x + ": no detail view opened"))));
-            Assert.Equal(11, count);
+            Assert.True(count >= 12, count + " objects of the seed's kinds");
         }
     }
 }

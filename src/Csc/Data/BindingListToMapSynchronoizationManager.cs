@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ComponentModel;
 using CentralServer;
 
@@ -6,7 +7,7 @@ namespace Csc.Data
 {
     /// <summary>
     /// Keeps a map of a set in step with a binding list: whenever the list changes, the map holds the objects of its
-    /// items, by id.
+    /// items, by id; while the list holds back its change events (a batch of changes), the map reads them from the list.
     /// </summary>
     public class BindingListToMapSynchronoizationManager<TSource, T> where T : ICSObject
     {
@@ -20,12 +21,28 @@ namespace Csc.Data
             _map = map;
             _convert = convert;
             _source.ListChanged += Source_ListChanged;
+            _map.Follow(() =>
+            {
+                if (!_source.RaiseListChangedEvents && !IsInStep())
+                {
+                    Synchronize();
+                }
+            });
             Synchronize();
         }
 
         private void Source_ListChanged(object sender, ListChangedEventArgs e)
         {
             Synchronize();
+        }
+
+        private bool IsInStep()
+        {
+            return _source.Count == _map.Count && _source.All(x =>
+            {
+                var value = _convert(x);
+                return value != null && _map.TryGetValue(value.Id, out var mapped) && Equals(mapped, value);
+            });
         }
 
         private void Synchronize()

@@ -1,5 +1,8 @@
 using System;
 using CentralServer;
+using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Views.DetailViews.Channel;
+using Garvanex.Shell.Views.DetailViews.WebPage;
 
 namespace Csc.Data
 {
@@ -41,10 +44,16 @@ namespace Csc.Data
         public Func<IResource, bool> MemberPredicate { get; set; }
 
         /// <summary>
-        /// The view that edits the object: the kind's own view.
+        /// The view that edits the object: the kind's own view; a channel's is the view of its kind of channel, the
+        /// web page view for a channel of a web page model, else the channel view.
         /// </summary>
         public Type GetEditViewType(ICSObject csObject)
         {
+            if (csObject is DeviceChannel channel)
+            {
+                return channel.GetDeviceModel()?.Capabilities.HasFlag(DeviceModelCapabilities.Web) == true ? typeof(WebPageView) : typeof(ChannelView);
+            }
+
             return DefaultViewType;
         }
     }

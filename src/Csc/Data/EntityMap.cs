@@ -14,44 +14,58 @@ namespace Csc.Data
     {
         private readonly Dictionary<int, T> _items = new Dictionary<int, T>();
         private ILookup<string, int> _titleIndex;
+        private System.Action _follow;
+        private bool _following;
 
-        public int Count => _items.Count;
+        /// <summary>
+        /// The objects, brought up to date first when the map follows a source.
+        /// </summary>
+        private Dictionary<int, T> Items
+        {
+            get
+            {
+                BringUpToDate();
+                return _items;
+            }
+        }
 
-        public ICollection<T> Values => _items.Values;
+        public int Count => Items.Count;
 
-        public IEnumerable<int> Keys => _items.Keys;
+        public ICollection<T> Values => Items.Values;
 
-        IEnumerable<T> IReadOnlyDictionary<int, T>.Values => _items.Values;
+        public IEnumerable<int> Keys => Items.Keys;
 
-        IEnumerable IReadOnlyEntityMap.Values => _items.Values;
+        IEnumerable<T> IReadOnlyDictionary<int, T>.Values => Items.Values;
 
-        public T this[int id] => _items[id];
+        IEnumerable IReadOnlyEntityMap.Values => Items.Values;
+
+        public T this[int id] => Items[id];
 
         public bool ContainsKey(int id)
         {
-            return _items.ContainsKey(id);
+            return Items.ContainsKey(id);
         }
 
         public bool TryGetValue(int id, out T item)
         {
-            return _items.TryGetValue(id, out item);
+            return Items.TryGetValue(id, out item);
         }
 
         public bool TryGetItem(int id, out T item)
         {
-            return _items.TryGetValue(id, out item);
+            return Items.TryGetValue(id, out item);
         }
 
         bool IReadOnlyEntityMap.TryGetItem(int id, out object item)
         {
-            var found = _items.TryGetValue(id, out var value);
+            var found = Items.TryGetValue(id, out var value);
             item = value;
             return found;
         }
 
         public T GetValueOrDefault(int id)
         {
-            return _items.TryGetValue(id, out var item) ? item : default(T);
+            return Items.TryGetValue(id, out var item) ? item : default(T);
         }
 
         public void AddOrUpdate(int id, T item)
@@ -100,6 +114,7 @@ namespace Csc.Data
 
         public void CreateIndices()
         {
+            BringUpToDate();
             if (_titleIndex == null)
             {
                 RecreateIndices();
@@ -126,7 +141,7 @@ namespace Csc.Data
         public EntityMap<T> DeepCopy()
         {
             var copy = new EntityMap<T>();
-            foreach (var pair in _items)
+            foreach (var pair in Items)
             {
                 copy._items[pair.Key] = DeepCopyItem(pair.Value);
             }
@@ -141,7 +156,7 @@ namespace Csc.Data
         public EntityMap<T> Copy()
         {
             var copy = new EntityMap<T>();
-            foreach (var pair in _items)
+            foreach (var pair in Items)
             {
                 copy._items[pair.Key] = pair.Value;
             }
@@ -155,12 +170,42 @@ namespace Csc.Data
 
         public IEnumerator<KeyValuePair<int, T>> GetEnumerator()
         {
-            return _items.GetEnumerator();
+            return Items.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
             return GetEnumerator();
+        }
+
+        /// <summary>
+        /// Makes the map bring itself up to date by the action before each read (a map kept from a list whose change
+        /// events may be held back).
+        /// </summary>
+        internal void Follow(System.Action bringUpToDate)
+        {
+            _follow = bringUpToDate;
+        }
+
+        /// <summary>
+        /// Runs the follow action of a map that follows a source; reads made meanwhile read the map as it is.
+        /// </summary>
+        private void BringUpToDate()
+        {
+            if (_follow == null || _following)
+            {
+                return;
+            }
+
+            _following = true;
+            try
+            {
+                _follow();
+            }
+            finally
+            {
+                _following = false;
+            }
         }
 
         internal static T DeepCopyItem(T item)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using CentralServer;
 using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Views.DetailViews;
 
 namespace Csc.Data
 {
@@ -134,7 +135,7 @@ namespace Csc.Data
             var views = assembly.GetTypes()
                 .Where(x => !x.IsAbstract && !x.ContainsGenericParameters && typeof(IView).IsAssignableFrom(x)
                             && x.GetConstructor(Type.EmptyTypes) != null
-                            && (objectViewBase == null || objectViewBase.IsAssignableFrom(x)))
+                            && (objectViewBase == null || objectViewBase.IsAssignableFrom(x) || IsEditorView(x)))
                 .ToList();
             var viewsByKind = objectViewBase == null ? new Dictionary<Type, Type>() : GetViewsByEditedKind(views);
             var viewsByName = views
@@ -152,8 +153,8 @@ namespace Csc.Data
                 var name = Regex.Replace(type.Name, "(?<=[a-z])(?=[A-Z])", " ");
                 // The kind's object view (Name + "View", whose view model edits the object) comes
                 // first; its inner detail page only where there is no object view.
-                // A view named otherwise (ChannelView for DeviceChannel) is found through the kind its
-                // view model edits.
+                // A view named otherwise is found through the kind its view model edits (DeviceChannel
+                // has two, chosen per channel by CsObjectInfo.GetEditViewType).
                 Type view;
                 if (!viewsByName.TryGetValue(type.Name + "View", out view)
                     && !viewsByKind.TryGetValue(type, out view))
@@ -239,6 +240,15 @@ namespace Csc.Data
             }
 
             return candidates.Where(x => x.Value.Count == 1).ToDictionary(x => x.Key, x => x.Value.Single());
+        }
+
+        /// <summary>
+        /// A view beside a view model of its name that edits an object though it is no object view
+        /// (SharedChannelView: a multi-page dialog whose SharedChannelViewModel edits the shared channel).
+        /// </summary>
+        private static bool IsEditorView(Type view)
+        {
+            return typeof(ICsObjectEditor).IsAssignableFrom(view.Assembly.GetType(view.FullName + "Model") ?? typeof(object));
         }
 
         private static Type GetEditedKind(Type viewModel)

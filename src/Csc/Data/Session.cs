@@ -133,22 +133,9 @@ namespace Csc.Data
         }
 
         /// <summary>
-        /// The pairs of resource kinds that the server's relations join (parent, child).
+        /// The pairs of resource kinds (parent, child) that the server lets a relation join; null when it tells none.
         /// </summary>
-        public ICollection<RelationType> RelationTypes
-        {
-            get
-            {
-                var resources = DataReader.GetCache<Resource>();
-                return DataReader.GetCache<Relation>().Values
-                    .Where(x => resources.ContainsKey(x.ParentId) && resources.ContainsKey(x.ChildId))
-                    .Select(x => new { Parent = resources[x.ParentId].Type, Child = resources[x.ChildId].Type })
-                    .Distinct()
-                    .OrderBy(x => x.Parent).ThenBy(x => x.Child)
-                    .Select(x => new RelationType(x.Parent, x.Child))
-                    .ToList();
-            }
-        }
+        public ICollection<RelationType> RelationTypes { get; private set; }
 
         public bool IsCentralServer => Server != null && Server.IsCentral();
 
@@ -382,6 +369,7 @@ namespace Csc.Data
             AdminPermissions = new SortedSet<AdminPermissions>(info.AdminPermissions ?? Enumerable.Empty<AdminPermissions>());
             AllowedObjectTypes = new SortedSet<CSObjectTypes>(info.AllowedObjectTypes ?? Enumerable.Empty<CSObjectTypes>());
             ResourcesPermissions = info.ResourcesPermissions;
+            RelationTypes = info.RelationTypes?.SelectMany(x => x.Value.Select(child => new RelationType(x.Key, child))).ToList();
             UpdateFeatures();
         }
 

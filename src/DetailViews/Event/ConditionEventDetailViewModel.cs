@@ -32,12 +32,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             : base(CentralServer.EventTypes.Condition, UseOption.Optional)
         {
             _operators = new BindingList<CentralServer.ConditionData.ConditionOperators>();
-            // Bool and Null are handled in Load and Save but are not offered here. The ValueType
+            // Boolean and None are handled in Load and Save but are not offered here. The ValueType
             // rule rejects any type outside this list.
             _valueTypes = new BindingList<VariableValueTypes>
             {
-                VariableValueTypes.Int,
-                VariableValueTypes.Float,
+                VariableValueTypes.Integer,
+                VariableValueTypes.Double,
                 VariableValueTypes.String
             };
 
@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             {
                 switch (ValueType)
                 {
-                    case VariableValueTypes.Float:
+                    case VariableValueTypes.Double:
                         // Uses the current culture, as Save does, so text that passes here also
                         // converts there. A null string converts to 0 and passes.
                         Convert.ToDouble(_value);
@@ -92,12 +92,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                         }
                         format = null;
                         return true;
-                    case VariableValueTypes.Int:
+                    case VariableValueTypes.Integer:
                         Convert.ToInt32(_value);
                         format = null;
                         return true;
-                    case VariableValueTypes.Bool:
-                        // Bool is held as the integer 0 or 1. Text such as "true" fails to parse
+                    case VariableValueTypes.Boolean:
+                        // Boolean is held as the integer 0 or 1. Text such as "true" fails to parse
                         // and gets the parse message, while 2 gets the out-of-range message.
                         var actualValue = Convert.ToInt32(_value);
                         if(actualValue != 0 && actualValue != 1)
@@ -107,8 +107,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                         }
                         format = null;
                         return true;
-                    case VariableValueTypes.Null:
-                        // Null never validates: it falls through to the parse message.
+                    case VariableValueTypes.None:
+                        // None never validates: it falls through to the parse message.
                         break;
                     default:
                         // This is thrown inside the try, so the empty catch also turns it into the
@@ -208,18 +208,18 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             Variable = _data.VariableName;
             switch(_valueType)
             {
-                case VariableValueTypes.Null:
+                case VariableValueTypes.None:
                     Value = null;
                     break;
-                case VariableValueTypes.Float:
-                    // Int and Bool both come from IntValue. Null leaves Value null.
+                case VariableValueTypes.Double:
+                    // Integer and Boolean both come from IntValue. None leaves Value null.
                     Value = Convert.ToString(_data.DoubleValue, CultureInfo.InvariantCulture);
                     break;
                 case VariableValueTypes.String:
                     Value = _data.StringValue;
                     break;
-                case VariableValueTypes.Int:
-                case VariableValueTypes.Bool:
+                case VariableValueTypes.Integer:
+                case VariableValueTypes.Boolean:
                     Value = Convert.ToString(_data.IntValue);
                     break;
                 default:
@@ -232,7 +232,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         }
 
         /// <summary>
-        /// Converts Value again here. Null leaves every value field at its default.
+        /// Converts Value again here. None leaves every value field at its default.
         /// </summary>
         public override void Save(ICSObject resource, UpdateRequest request)
         {
@@ -249,16 +249,16 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             switch(ValueType)
             {
-                case VariableValueTypes.Null:
+                case VariableValueTypes.None:
                     break;
-                case VariableValueTypes.Float:
+                case VariableValueTypes.Double:
                     conditionData.DoubleValue = Convert.ToDouble(Value);
                     break;
                 case VariableValueTypes.String:
                     conditionData.StringValue = Value;
                     break;
-                case VariableValueTypes.Bool:
-                case VariableValueTypes.Int:
+                case VariableValueTypes.Boolean:
+                case VariableValueTypes.Integer:
                     conditionData.IntValue = Convert.ToInt32(Value);
                     break;
             }
@@ -277,14 +277,14 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         }
 
         /// <summary>
-        /// The operators offered for a value type. The event holds one value, so the range
-        /// operators are not offered; a type not in ValueTypes offers none.
+        /// The operators offered for a value type (here and for counter conditions). The event holds one value, so
+        /// the range operators are not offered; a type not in ValueTypes offers none.
         /// </summary>
-        private static System.Collections.Generic.IEnumerable<ConditionData.ConditionOperators> GetOperators(VariableValueTypes valueType)
+        internal static System.Collections.Generic.IEnumerable<ConditionData.ConditionOperators> GetOperators(VariableValueTypes valueType)
         {
             switch (valueType)
             {
-                case VariableValueTypes.Int:
+                case VariableValueTypes.Integer:
                     return new[]
                     {
                         ConditionData.ConditionOperators.Equals,
@@ -297,7 +297,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                         ConditionData.ConditionOperators.HasOnBitmask,
                         ConditionData.ConditionOperators.HasOffBitmask
                     };
-                case VariableValueTypes.Float:
+                case VariableValueTypes.Double:
                     return new[]
                     {
                         ConditionData.ConditionOperators.Equals,
@@ -314,7 +314,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                         ConditionData.ConditionOperators.IsNotEqual,
                         ConditionData.ConditionOperators.IsMatchedByRegex
                     };
-                case VariableValueTypes.Bool:
+                case VariableValueTypes.Boolean:
                     return new[]
                     {
                         ConditionData.ConditionOperators.Equals,

@@ -83,7 +83,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         if (!SetField(ref _valueType, value))
           return;
 
-        var operators = GetOperators(value).ToList();
+        var operators = ConditionEventDetailViewModel.GetOperators(value).ToList();
 
         // Refilled in place because the field is readonly and controls stay bound to this same
         // list.
@@ -268,55 +268,6 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       format = Resources.ConditionEventDetailViewModel_Value_cannot_be_parsed_to_selected_type_Format;
 
       return false;
-    }
-
-    /// <summary>
-    /// The operators offered for a value type. The event holds one value, so the range operators
-    /// are not offered; a type not in ValueTypes offers none.
-    /// </summary>
-    private static System.Collections.Generic.IEnumerable<ConditionData.ConditionOperators> GetOperators(VariableValueTypes valueType)
-    {
-      switch (valueType)
-      {
-        case VariableValueTypes.Integer:
-          return new[]
-          {
-            ConditionData.ConditionOperators.Equals,
-            ConditionData.ConditionOperators.IsNotEqual,
-            ConditionData.ConditionOperators.IsGreaterOrEqual,
-            ConditionData.ConditionOperators.IsGreaterThan,
-            ConditionData.ConditionOperators.IsLessOrEqual,
-            ConditionData.ConditionOperators.IsLessThan,
-            ConditionData.ConditionOperators.IsInBitmask,
-            ConditionData.ConditionOperators.HasOnBitmask,
-            ConditionData.ConditionOperators.HasOffBitmask
-          };
-        case VariableValueTypes.Double:
-          return new[]
-          {
-            ConditionData.ConditionOperators.Equals,
-            ConditionData.ConditionOperators.IsNotEqual,
-            ConditionData.ConditionOperators.IsGreaterOrEqual,
-            ConditionData.ConditionOperators.IsGreaterThan,
-            ConditionData.ConditionOperators.IsLessOrEqual,
-            ConditionData.ConditionOperators.IsLessThan
-          };
-        case VariableValueTypes.String:
-          return new[]
-          {
-            ConditionData.ConditionOperators.Equals,
-            ConditionData.ConditionOperators.IsNotEqual,
-            ConditionData.ConditionOperators.IsMatchedByRegex
-          };
-        case VariableValueTypes.Boolean:
-          return new[]
-          {
-            ConditionData.ConditionOperators.Equals,
-            ConditionData.ConditionOperators.IsNotEqual
-          };
-        default:
-          return new ConditionData.ConditionOperators[0];
-      }
     }
   }
 }

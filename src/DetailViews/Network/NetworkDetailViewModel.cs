@@ -42,7 +42,7 @@ namespace Garvanex.Shell.Views.DetailViews.Network
 
 			AddValidationRule(() => LocalMask,
 			                  () => this,
-			                  x => ValidationHelpers.IsValidIpWithMask(x.LocalMask.Trim()),
+			                  x => ValidationHelpers.IsValidIpWithMask(x.LocalMask?.Trim()),
 			                  x => Garvanex.Shell.Properties.Resources.NetworkDetailViewModel_LocalMaskField_Error,
 			                  ValidationSeverity.Error);
 

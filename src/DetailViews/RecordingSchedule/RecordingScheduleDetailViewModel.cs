@@ -30,6 +30,19 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
         private RecordingSchedule _resource;
         private string _title;
 
+        static RecordingScheduleDetailViewModel()
+        {
+            ScheduleItemIdComparer = new EqualityComparer();
+            ScheduleItemIdComparer.Clear<RecordingScheduleItem>();
+            ScheduleItemIdComparer.AddProperty<RecordingScheduleItem, int>(x => x.Id);
+            ScheduleItemUpdateComparer = new EqualityComparer();
+            ScheduleItemUpdateComparer.Clear<RecordingScheduleItem>();
+            ScheduleItemUpdateComparer.AddProperty<RecordingScheduleItem, int>(x => x.Id);
+            ScheduleItemUpdateComparer.AddProperty<RecordingScheduleItem, int>(x => x.ResourceId);
+            ScheduleItemUpdateComparer.AddProperty<RecordingScheduleItem, int>(x => x.Time);
+            ScheduleItemUpdateComparer.AddProperty<RecordingScheduleItem, int>(x => x.RecordingProfileResourceId);
+        }
+
         public RecordingScheduleDetailViewModel()
         {
             _originalItems = new List<RecordingScheduleItem>();

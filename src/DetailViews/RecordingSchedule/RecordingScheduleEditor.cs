@@ -36,7 +36,9 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
         public RecordingScheduleEditor()
         {
             _profiles = new ListBoxControl { Name = "_profiles", Dock = DockStyle.Left, Width = 180 };
-            _scrollable = new CscXtraScrollableControl { Name = "_scrollable", Dock = DockStyle.Fill };
+            // Mono's auto-scroll throws while the area is about as narrow as its scroll bars (as the page is laid out
+            // before the dialog has its size), so the area is never that narrow.
+            _scrollable = new CscXtraScrollableControl { Name = "_scrollable", Dock = DockStyle.Fill, MinimumSize = new System.Drawing.Size(50, 0) };
             _schedule = new Garvanex.Controls.Schedule.GarvanexWeekSchedule
             {
                 Name = "_schedule",

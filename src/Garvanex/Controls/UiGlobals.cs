@@ -25,9 +25,12 @@ namespace Garvanex.Controls
         public static Color LineColor { get; set; } = Color.FromArgb(200, 200, 200);
 
         /// <summary>
-        /// Bitmaps of the icons that users pick for map items and buttons, by icon id.
+        /// Bitmaps of the icons that users pick for map items and buttons, by icon id: the console's images by
+        /// <see cref="Csc.Data.ImageType"/> name (blank placeholders, as in ImageStore16).
         /// </summary>
-        public static Dictionary<string, Bitmap> BitmapCache { get; } = new Dictionary<string, Bitmap>(StringComparer.OrdinalIgnoreCase);
+        public static Dictionary<string, Bitmap> BitmapCache { get; } = Enum.GetNames(typeof(Csc.Data.ImageType))
+            .Where(x => x != nameof(Csc.Data.ImageType.None))
+            .ToDictionary(x => x, x => new Bitmap(16, 16), StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// The product strings keyed by their tag "[Key]" (see <see cref="Tag"/> and <see cref="ToUi"/>).

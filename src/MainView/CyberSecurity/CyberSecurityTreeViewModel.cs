@@ -96,7 +96,9 @@ namespace Garvanex.Shell.Views.MainView.CyberSecurity
                 _items[level] = treeItems;
             }
 
-            CyberSecurityLevel = default(CyberSecurityLevel);
+            SelectAllItems(CyberSecurityLevel);
+            CyberSecurityItems.Reset(_items[CyberSecurityLevel]);
+            Recalculate();
 
             PopulateProblemCount(CancellationToken.None);
         }

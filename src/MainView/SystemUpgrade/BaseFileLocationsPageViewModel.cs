@@ -73,7 +73,7 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
             // missing-key check.
             foreach (InstallationPackages item in Enum.GetValues(typeof(InstallationPackages)).Cast<InstallationPackages>())
             {
-                _packages.Add(item, GetIsPackageAvailable(item) ? new InstallationPackageData() : null);
+                _packages[item] = GetIsPackageAvailable(item) ? new InstallationPackageData() : null;
             }
 
             // The local is filled by TryGetValue inside the predicate and read by the message

@@ -16,6 +16,7 @@ namespace DevExpress.XtraNavBar
         private NavBarGroup _activeGroup;
         private NavBarItemLink _selectedLink;
         private int _initCount;
+        private bool _layoutPending;
 
         public NavBarControl()
         {
@@ -149,8 +150,33 @@ namespace DevExpress.XtraNavBar
             {
                 _activeGroup = Groups.FirstOrDefault(x => x.Visible);
             }
+            // Once shown, a burst of element changes rebuilds the buttons and links once, after the burst.
+            if (IsHandleCreated)
+            {
+                if (!_layoutPending)
+                {
+                    _layoutPending = true;
+                    BeginInvoke((Action)BuildLayout);
+                }
+                return;
+            }
+            BuildLayout();
+        }
+
+        private void BuildLayout()
+        {
+            _layoutPending = false;
+            if (IsDisposed)
+            {
+                return;
+            }
             _panel.SuspendLayout();
+            var old = _panel.Controls.Cast<Control>().ToList();
             _panel.Controls.Clear();
+            foreach (var control in old)
+            {
+                control.Dispose();
+            }
             var width = Math.Max(20, _panel.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
             foreach (var group in Groups.Where(x => x.Visible))
             {

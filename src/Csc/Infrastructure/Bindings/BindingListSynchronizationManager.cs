@@ -160,6 +160,8 @@ namespace Csc.Infrastructure.Bindings
                 case ListChangedType.ItemChanged:
                     if (e.NewIndex >= 0 && e.NewIndex < _target.Count)
                     {
+                        // The target's own listeners (a grid over it) see the change too.
+                        Synchronize(() => (_target as BindingList<TTarget>)?.ResetItem(e.NewIndex));
                         RaiseTargetListChanged(ListChangedType.ItemChanged, e.NewIndex, _target[e.NewIndex]);
                     }
 

@@ -67,6 +67,12 @@ namespace Garvanex.Controls.Grids.Helpers
             }
         }
 
+        /// <summary>Whether the model gives the rows.</summary>
+        public bool HasItemsSource
+        {
+            get { return _gridModel != null || _itemsSource != null; }
+        }
+
         /// <summary>The rows as the grid's data source.</summary>
         public object ItemsSource
         {

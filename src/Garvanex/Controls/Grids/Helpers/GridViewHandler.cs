@@ -57,11 +57,12 @@ namespace Garvanex.Controls.Grids.Helpers
         }
 
         /// <summary>
-        /// Gives the grid the model's rows again and focuses the model's current row.
+        /// Gives the grid the model's rows again (unless the model has none to give: then the grid keeps the rows its
+        /// owner gave it) and focuses the model's current row.
         /// </summary>
         public void UpdateDataSource()
         {
-            if (_gridView.GridControl != null)
+            if (_gridView.GridControl != null && (_model == null || _model.HasItemsSource))
                 _gridView.GridControl.DataSource = _model?.ItemsSource;
             if (_model != null)
                 SetFocusedItem(_model.Current);

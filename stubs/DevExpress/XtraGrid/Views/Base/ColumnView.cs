@@ -1069,7 +1069,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged)
+            // a changed row is filtered again: it is only redrawn while it stays shown or hidden as it was
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < (_list?.Count ?? 0)
+                && IsShown(e.NewIndex, string.IsNullOrEmpty(_findFilterText) ? null : Columns.Where(x => x.Visible).ToList()) == GetRowHandle(e.NewIndex) >= 0)
             {
                 var handle = GetRowHandle(e.NewIndex);
                 if (handle >= 0)
@@ -1086,6 +1088,29 @@ namespace DevExpress.XtraGrid.Views.Base
             RefreshData();
         }
 
+        /// <summary>Whether the list's row passes the find filter and CustomRowFilter.</summary>
+        private bool IsShown(int index, List<GridColumn> findColumns)
+        {
+            var visible = true;
+            if (findColumns != null)
+            {
+                _rows.Add(index);
+                var handle = _rows.Count - 1;
+                visible = findColumns.Any(c => GetRowCellDisplayText(handle, c).IndexOf(_findFilterText, StringComparison.CurrentCultureIgnoreCase) >= 0);
+                _rows.RemoveAt(handle);
+            }
+            if (CustomRowFilter != null)
+            {
+                var e = new RowFilterEventArgs(index, visible);
+                CustomRowFilter(this, e);
+                if (e.Handled)
+                {
+                    visible = e.Visible;
+                }
+            }
+            return visible;
+        }
+
         private void BuildRows()
         {
             _rows.Clear();
@@ -1096,24 +1121,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var findColumns = string.IsNullOrEmpty(_findFilterText) ? null : Columns.Where(x => x.Visible).ToList();
             for (var i = 0; i < _list.Count; i++)
             {
-                var visible = true;
-                if (findColumns != null)
-                {
-                    _rows.Add(i);
-                    var handle = _rows.Count - 1;
-                    visible = findColumns.Any(c => GetRowCellDisplayText(handle, c).IndexOf(_findFilterText, StringComparison.CurrentCultureIgnoreCase) >= 0);
-                    _rows.RemoveAt(handle);
-                }
-                if (CustomRowFilter != null)
-                {
-                    var e = new RowFilterEventArgs(i, visible);
-                    CustomRowFilter(this, e);
-                    if (e.Handled)
-                    {
-                        visible = e.Visible;
-                    }
-                }
-                if (visible)
+                if (IsShown(i, findColumns))
                 {
                     _rows.Add(i);
                 }
@@ -1141,6 +1149,12 @@ namespace DevExpress.XtraGrid.Views.Base
                     valueCache[(row, column)] = value;
                 }
                 return value;
+            }
+            var grouping = sortColumns.Any(x => x.GroupIndex >= 0);
+            StartSorting?.Invoke(this, EventArgs.Empty);
+            if (grouping)
+            {
+                StartGrouping?.Invoke(this, EventArgs.Empty);
             }
             var ordered = _rows.ToList();
             ordered.Sort((a, b) =>
@@ -1181,6 +1195,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 return a.CompareTo(b);
             });
+            if (grouping)
+            {
+                EndGrouping?.Invoke(this, EventArgs.Empty);
+            }
+            EndSorting?.Invoke(this, EventArgs.Empty);
             _rows.Clear();
             _rows.AddRange(ordered);
         }

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CentralServer;
+using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Shared.Groups;
+using Garvanex.Shell.Views.MainView;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.Users;
+using Xunit;
+using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
+
+namespace Garvanex.Shell.Tests.Shell
+{
+    /// <summary>
+    /// Behind the licence, in the console's own session: users and user groups open in their detail views, and what
+    /// their detail views save reads back from the server stand-in.
+    /// </summary>
+    public class UsersTests
+    {
+        /// <summary>
+        /// Each user and user group of the seed opens in its detail view, as a table's edit action opens it.
+        /// </summary>
+        [Fact]
+        public void EveryUserAndUserGroupOfTheSeedOpensInItsDetailView()
+        {
+            var opened = new List<string>();
+            var names = new List<string>();
+            var failures = ConsoleDriver.Run(run =>
+            {
+                var objects = Globals.CurrentSession.DataReader.GetData(new[] { CSObjectTypes.User, CSObjectTypes.UserGroup, CSObjectTypes.UserGroupLdap }).Values
+                    .SelectMany(x => x.Values.Cast<ICSObject>()).GroupBy(x => x.Id).Select(x => x.First()).ToList();
+                foreach (var csObject in objects)
+                {
+                    var name = csObject.ObjectType + " " + csObject.Id;
+                    names.Add(name);
+                    run.Answer = form =>
+                    {
+                        opened.Add(name);
+                        form.Close();
+                    };
+                    run.Name = name;
+                    try
+                    {
+                        Utils.EditCSObject(csObject);
+                    }
+                    catch (Exception e)
+                    {
+                        run.Failures.Add(name + ": " + e);
+                    }
+                }
+
+                return Task.CompletedTask;
+            });
+
+            Assert.True(failures.Count == 0 && opened.Count == names.Count, string.Join(Environment.NewLine, failures.Concat(names.Except(opened).Select(x => x + ": no detail view opened"))));
+            Assert.Contains(names, x => x.StartsWith(nameof(CSObjectTypes.UserGroup)));
+        }
+
+        /// <summary>
+        /// A user put into a group on the groups page of the user's detail view, and taken out again, reads back from
+        /// the server after each save.
+        /// </summary>
+        [Fact]
+        public void AUsersMembershipChangedInItsDetailViewReadsBack()
+        {
+            var readBack = new List<bool>();
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var title = "user" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var request = new CentralServer.UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Insert, new User { Id = Globals.CurrentSession.IdGenerator.GetNextId(), Title = title, FolderId = 1, Enabled = true, Password = string.Empty }));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                var table = await OpenPage<UsersTableViewModel>(run, ViewType.Users);
+                var user = table.Items.First(x => x.Title == title);
+                var group = table.Items.First(x => x.ItemType == ResourceType.UserGroup).Id;
+                foreach (var add in new[] { true, false })
+                {
+                    run.Answer = form =>
+                    {
+                        var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
+                        var groups = (MembershipViewModel)viewModel.PageViewModelInfos[PageViewType.Membership].ViewModel;
+                        var index = new[] { groups.Resources.IndexOf(groups.Resources.First(x => x.Id == group)) };
+                        groups.SelectLeft(add ? new int[0] : index);
+                        groups.SelectRight(add ? index : new int[0]);
+                        (add ? groups.AddCommand : groups.RemoveCommand).Execute();
+                        viewModel.OkCommand.Execute(null);
+                    };
+                    Edit(table, user);
+                    await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.Relation });
+                    readBack.Add(Globals.CurrentSession.DataReader.GetCache<Relation>().Values.Any(x => x.ChildId == user.Id && x.ParentId == group));
+                }
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(new[] { true, false }, readBack);
+        }
+
+        /// <summary>
+        /// A user group made with the users page's create action is saved, listed and read back from the server.
+        /// </summary>
+        [Fact]
+        public void AUserGroupCreatedFromTheUsersPageReadsBack()
+        {
+            string title = "Group " + Guid.NewGuid().ToString("N").Substring(0, 6), readBack = null;
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var table = await OpenPage<UsersTableViewModel>(run, ViewType.Users);
+                var create = table.Actions.First(x => x.ActionType == UserActionType.Create && x.Text == ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.UserGroup).NewItemCommandTitle);
+                run.Answer = form => Save(form, title);
+                create.Execute(null);
+                await table.RefreshAsync();
+                var row = table.Items.First(x => x.Title == title);
+                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.UserGroup });
+                readBack = Globals.CurrentSession.DataReader.GetCachedItem<UserGroup>(row.Id)?.Title;
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(title, readBack);
+        }
+    }
+}

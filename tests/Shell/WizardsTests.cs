@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Garvanex.Shell.Views.TableViews.Configuration.Servers;
+using Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules;
+using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery;
+using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices;
+using Garvanex.Shell.Views.Wizards.EventActionRules;
+using Garvanex.Shell.Views.Wizards.InitialSetup;
+using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
+using Garvanex.Shell.Views.Wizards.MultipleDevices;
+using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.AddDevices;
+using Xunit;
+using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
+using Texts = Garvanex.Shell.Properties.Resources;
+
+namespace Garvanex.Shell.Tests.Shell
+{
+    /// <summary>
+    /// Behind the licence, the wizards open from where the console offers them (the devices, servers and rules pages'
+    /// actions, the quick setup of the console's start) and run through; what they make reaches the server stand-in.
+    /// </summary>
+    public class WizardsTests
+    {
+        // Each wizard opens from its page's action or the start's quick setup; the device discovery finds nothing and ends;
+        // the quick setup runs through its steps.
+        [Fact]
+        public void EachWizardOpensFromItsPlace()
+        {
+            var opened = new List<string>();
+            string login = "user" + Guid.NewGuid().ToString("N").Substring(0, 6), user = null;
+            Assert.Empty(Run(async run =>
+            {
+                var devices = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                devices.SetSelectedItems(new[] { devices.Items.First(x => x.ItemType == ResourceType.Device) });
+                foreach (var action in new[] { Action(devices, Texts.DevicesTableViewModel_Actions_CreateMultipleIpDevices_Text), Action(devices, Texts.DevicesTableViewModel_Actions_CreateCopyDevice_Text), Action(devices, Texts.DevicesTableViewModel_Actions_DeviceAutodiscovery_Text),
+                    Action(await OpenPage<ServersTableViewModel>(run, ViewType.Servers), Texts.ServersTableViewModel_Actions_PerformServerSearch), Action(await OpenPage<EventActionRulesTableViewModel>(run, ViewType.EventActionRules), Texts.EventActionRulesTableViewModel_Action_OpenConfigurator) })
+                {
+                    var count = opened.Count;
+                    run.Answer = form =>
+                    {
+                        opened.Add(Views(form).First().GetType().Name);
+                        if (!(Views(form).First().ViewModel is FindDevicesViewModel search))
+                        {
+                            form.Close();
+                            return;
+                        }
+
+                        // The device discovery searches an address (the stand-in contacts nothing) and ends.
+                        search.IsScanNetworkAdapter = false;
+                        search.IsScanIpRange = true;
+                        search.FromIp = search.ToIp = "192.0.2.1";
+                        run.Answer = dialog =>
+                        {
+                            var discovery = ViewModel<DeviceAutoDiscoveryViewModel>(dialog);
+                            opened.Add("found " + (Until(() => !discovery.IsSearching) ? discovery.FoundDevices.Count : -1));
+                            discovery.CancelCommand.Execute(null);
+                        };
+                        search.OkCommand.Execute(null);
+                    };
+                    action.Execute(null);
+                    Until(() => opened.Count > count && opened.Last() != "FindDevicesView");
+                }
+
+                Globals.CurrentSession.Server.SetRole(ServerRoles.CentralServer, true);
+                run.Answer = form =>
+                {
+                    var wizard = ViewModel<WizardViewModel>(form);
+                    opened.Add(Views(form).First().GetType().Name);
+                    // Steps 1, 2 and 4: their dialogs cancelled, the steps skipped (Yes); step 3: no user groups, a user made.
+                    Action<Form> skip = dialog => { if (dialog is ViewDialogForm) dialog.Close(); else dialog.DialogResult = DialogResult.Yes; };
+                    Nested(() => wizard.Steps.ToList().ForEach(step =>
+                    {
+                        wizard.ExecuteNextStepCommand.Execute(null);
+                        opened.Add(step.State.ToString());
+                    }), skip, skip, skip, skip, dialog => dialog.DialogResult = DialogResult.No, dialog =>
+                    {
+                        var users = ViewModel<UserWizardDialogViewModel>(dialog);
+                        var editor = users.MultiPageViewModel.Pages.OfType<UserDetailPageViewModel>().Single().EditorViewModel;
+                        editor.Login = login;
+                        editor.Password = editor.Password2 = "Secret-123";
+                        editor.ApplyCommand.Execute(null);
+                        users.OkCommand.Execute(null);
+                    }, skip);
+                    wizard.ExitCommand.Execute(null);
+                };
+                ConsoleApplication.StartQuickSetupWizard();
+                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.User });
+                user = Globals.CurrentSession.DataReader.GetCache<User>().Values.FirstOrDefault(x => x.Title == login)?.Title;
+            }));
+
+            Assert.Equal(new[] { "MultipleDeviceView", "CopyMultipleDeviceView", "FindDevicesView", "found 0", "ServerAutoDiscoveryView", "EventsActionRulesConfiguratorView", "WizardView", "Skipped", "Skipped", "Completed", "Skipped" }, opened);
+            Assert.Equal(login, user);
+        }
+
+        // In the rules page's configurator an event with no rule, an action, a pause and a new condition make a rule.
+        [Fact]
+        public void ARuleMadeInTheConfiguratorReadsBack()
+        {
+            EventActionRule made = null, readBack = null;
+            string condition = "Condition " + Guid.NewGuid().ToString("N").Substring(0, 6), conditionTitle = null;
+            Assert.Empty(Run(async run =>
+            {
+                var rules = await OpenPage<EventActionRulesTableViewModel>(run, ViewType.EventActionRules);
+                run.Answer = form =>
+                {
+                    var configurator = ViewModel<EventsActionRulesConfiguratorViewModel>(form);
+                    var ruled = configurator.RulesViewModel.Items.Select(x => x.Rule.EventId).ToList();
+                    configurator.EventsViewModel.SetSelectedItems(configurator.EventsViewModel.Items.Where(x => !ruled.Contains(x.Item.Id)).Take(1).ToList());
+                    configurator.AddEventCommand.Execute(null);
+                    configurator.ActionsViewModel.SetSelectedItems(configurator.ActionsViewModel.Items.Take(1).ToList());
+                    configurator.AddActionCommand.Execute(null);
+                    made = configurator.RulesViewModel.GetSelectedItems().Single().Rule;
+                    Nested(() => configurator.RulesViewModel.SetTimerCommand.Execute(null), dialog =>
+                    {
+                        var timer = ViewModel<PauseTimerViewModel>(dialog);
+                        timer.Delay = TimeSpan.FromSeconds(5);
+                        timer.OkCommand.Execute(null);
+                    });
+                    Nested(() => configurator.RulesViewModel.SetConditionCommand.Execute(null), dialog => ViewModel<SelectSingleResourceSelectorViewModel>(dialog).Actions.First(x => x.ActionType == UserActionType.Create).Execute(null), dialog => Save(dialog, condition));
+                    configurator.OkCommand.Execute(null);
+                };
+                Action(rules, Texts.EventActionRulesTableViewModel_Action_OpenConfigurator).Execute(null);
+                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.EventActionRule, CSObjectTypes.EventCondition });
+                readBack = Globals.CurrentSession.DataReader.GetCache<EventActionRule>().Values.FirstOrDefault(x => x.EventId == made?.EventId && x.ActionId == made.ActionId);
+                conditionTitle = Globals.CurrentSession.DataReader.GetCachedItem<Resource>(readBack?.ConditionId ?? 0)?.Title;
+            }));
+
+            Assert.Equal(new int?[] { made.EventId, made.ActionId, made.ServerId, 5000 }, new[] { readBack?.EventId, readBack?.ActionId, readBack?.ServerId, readBack?.PauseTimeMs });
+            Assert.Equal(condition, conditionTitle);
+        }
+
+        // The multiple devices wizard, driven to its end, saves the devices it added with their channels; the index of
+        // their titles rises past the titles taken, also those of the devices and channels added at once.
+        [Fact]
+        public void DevicesAddedInTheMultipleDevicesWizardReadBack()
+        {
+            List<string> added = null, readBack = null;
+            Assert.Empty(Run(async run =>
+            {
+                var devices = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                run.Answer = form =>
+                {
+                    var wizard = ViewModel<MultipleDeviceViewModel>(form);
+                    var page = wizard.ViewModelMap.Values.OfType<AddDevicesViewModel>().Single();
+                    page.SelectedModel = page.Models.First(x => x.Capabilities.HasFlag(DeviceModelCapabilities.Network));
+                    page.Amount = 2;
+                    page.AddCommand.Execute(null);
+                    added = wizard.Devices.Select(x => x.Title).Concat(wizard.Channels.Select(x => x.Title)).ToList();
+                    wizard.OkCommand.Execute(null);
+                };
+                Action(devices, Texts.DevicesTableViewModel_Actions_CreateMultipleIpDevices_Text).Execute(null);
+                Until(() => added != null);
+                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.Device, CSObjectTypes.DeviceChannel });
+                readBack = Globals.CurrentSession.DataReader.GetCache<Resource>().Values.Select(x => x.Title).Intersect(added ?? new List<string>()).ToList();
+            }));
+
+            Assert.True(added?.Count > 2, "the wizard added no devices");
+            Assert.Equal(added.OrderBy(x => x), readBack.OrderBy(x => x));
+        }
+
+        private static UserAction Action<T>(BaseTableViewModel<T> table, string text) where T : class, ITableItem => table.Actions.First(x => x.Text == text);
+
+        // Lets the console run until done (at most 40 s); false when it is not.
+        private static bool Until(Func<bool> done)
+        {
+            var started = DateTime.Now;
+            for (; !done() && DateTime.Now - started < TimeSpan.FromSeconds(40); System.Threading.Thread.Sleep(20)) Application.DoEvents();
+            return done();
+        }
+
+        // Runs body (inside an answer, where the driver's timer waits) and answers the dialogs it opens, in turn.
+        private static void Nested(System.Action body, params Action<Form>[] answers)
+        {
+            var handled = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var next = 0;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal && handled.Add(x)).ToList()
+                    .ForEach(x => answers[Math.Min(next++, answers.Length - 1)](x));
+                timer.Start();
+                body();
+            }
+        }
+
+        private static T ViewModel<T>(Form form) => Views(form).Select(x => x.ViewModel).OfType<T>().First();
+
+        private static IEnumerable<IView> Views(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(x => (x is IView view && !(x is Csc.Views.ViewWrapper) ? new[] { view } : new IView[0]).Concat(Views(x)));
+    }
+}
