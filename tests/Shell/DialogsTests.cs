@@ -122,12 +122,13 @@ namespace Garvanex.Shell.Tests.Shell
                 create.Execute(null);
                 await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.DeviceChannel });
                 replica = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.FirstOrDefault(x => x.ReplicationChannelId == source.Id);
+                // Taken off again, as the other tests share the server.
+                Utils.UpdateObjects(new CentralServer.UpdateRequest { UpdateRequestObjects = { new UpdateRequestObject(RequestOperationType.Delete, replica), new UpdateRequestObject(RequestOperationType.Delete, Globals.CurrentSession.DataReader.GetCachedItem<Device>(replica.ParentId)) } });
                 run.Answer = warning => Close(warning, run.Answer = form => Close(form, video = Vm<VideoDialogViewModel>(form)));
                 table.SetSelectedItems(new[] { row });
                 table.Actions.First(x => x.Text == Properties.Resources.TableViewModel_Actions_ShowVideo_Text).Execute(null);
             });
-            Assert.Equal(new int?[] { 2, 3 }, new[] { replication?.ServerId, replication?.MainstreamStorageId });
-            Assert.True(replica != null, "no replication channel of " + source?.Title + " reads back");
+            Assert.Equal(new int?[] { 2, 3, source.Id }, new[] { replication?.ServerId, replication?.MainstreamStorageId, replica?.ReplicationChannelId });
             Assert.Equal(source.Id, video?.VideoViewModel.Channel?.Id);
         }
 
@@ -174,7 +175,6 @@ namespace Garvanex.Shell.Tests.Shell
 
         private static T Page<T>(Form form) => Vm<ICSObjectViewModel>(form).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<T>().First();
 
-        /// <summary>Closes the dialog; the command runs once it has closed.</summary>
         private static void After(Form form, System.Action<object> command) => Close(form, form.BeginInvoke(new System.Action(() => command(null))));
 
         private static void Close(Form form, object taken) => form.Close();

@@ -141,7 +141,7 @@ namespace Garvanex.Shell.Tests.Shell
             RunConsole(async run =>
             {
                 var table = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
-                var rows = table.Items.Where(x => x.ItemType == ResourceType.Device).Take(2).ToList();
+                var rows = table.Items.Where(x => x.ItemType == ResourceType.Device).OrderBy(x => x.Id).Take(2).ToList(); // the seed's, which have a network page
                 run.Answer = form =>
                 {
                     var dialog = (DevicesDialogViewModel)ViewModelOf(form);

@@ -1392,6 +1392,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 catch (InvalidOperationException)
                 {
                 }
+                catch (ArgumentOutOfRangeException)
+                {
+                    // Mono's grid reads the old current row, gone once the rows were rebuilt
+                }
                 finally
                 {
                     _syncing = false;
