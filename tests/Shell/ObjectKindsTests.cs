@@ -21,13 +21,10 @@ namespace Garvanex.Shell.Tests.Shell
     /// </summary>
     public class ObjectKindsTests
     {
-        // The kinds of these pages are other helpers' (action, shared channel); the device autodiscovery opens no dialog
-        // when its scan ends at once, as it does against the server stand-in.
-        private static readonly ViewType[] OthersPages = { ViewType.Actions, ViewType.SharedChannels };
-
         /// <summary>
         /// Each create action that a page's table offers opens its dialog (the detail view of a new object, or the wizard,
-        /// import or search it names) without an error.
+        /// import or search it names) without an error. The device autodiscovery is left out: it opens no dialog when its
+        /// scan ends at once, as it does against the server stand-in.
         /// </summary>
         [Fact]
         public void EveryCreateActionOpensADetailView()
@@ -40,7 +37,7 @@ namespace Garvanex.Shell.Tests.Shell
                     run.Main.ShowView(page.ViewType);
                     var table = run.Main.CurrentPageViewModel as ITableViewModel;
                     var actions = table?.GetType().GetProperty("Actions")?.GetValue(table) as IEnumerable<UserAction>;
-                    if (actions == null || OthersPages.Contains(page.ViewType) || !await Within(table.RefreshAsync(), 20))
+                    if (actions == null || !await Within(table.RefreshAsync(), 20))
                     {
                         continue;
                     }

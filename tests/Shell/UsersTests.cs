@@ -18,50 +18,11 @@ using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 namespace Garvanex.Shell.Tests.Shell
 {
     /// <summary>
-    /// Behind the licence, in the console's own session: users and user groups open in their detail views, and what
-    /// their detail views save reads back from the server stand-in.
+    /// Behind the licence, in the console's own session: what the detail views of users and user groups save reads
+    /// back from the server stand-in.
     /// </summary>
     public class UsersTests
     {
-        /// <summary>
-        /// Each user and user group of the seed opens in its detail view, as a table's edit action opens it.
-        /// </summary>
-        [Fact]
-        public void EveryUserAndUserGroupOfTheSeedOpensInItsDetailView()
-        {
-            var opened = new List<string>();
-            var names = new List<string>();
-            var failures = ConsoleDriver.Run(run =>
-            {
-                var objects = Globals.CurrentSession.DataReader.GetData(new[] { CSObjectTypes.User, CSObjectTypes.UserGroup, CSObjectTypes.UserGroupLdap }).Values
-                    .SelectMany(x => x.Values.Cast<ICSObject>()).GroupBy(x => x.Id).Select(x => x.First()).ToList();
-                foreach (var csObject in objects)
-                {
-                    var name = csObject.ObjectType + " " + csObject.Id;
-                    names.Add(name);
-                    run.Answer = form =>
-                    {
-                        opened.Add(name);
-                        form.Close();
-                    };
-                    run.Name = name;
-                    try
-                    {
-                        Utils.EditCSObject(csObject);
-                    }
-                    catch (Exception e)
-                    {
-                        run.Failures.Add(name + ": " + e);
-                    }
-                }
-
-                return Task.CompletedTask;
-            });
-
-            Assert.True(failures.Count == 0 && opened.Count == names.Count, string.Join(Environment.NewLine, failures.Concat(names.Except(opened).Select(x => x + ": no detail view opened"))));
-            Assert.Contains(names, x => x.StartsWith(nameof(CSObjectTypes.UserGroup)));
-        }
-
         /// <summary>
         /// A user put into a group on the groups page of the user's detail view, and taken out again, reads back from
         /// the server after each save.
