@@ -130,6 +130,7 @@ namespace CentralServer
                     IsValid = true,
                     Type = LicenseTypes.Enterprise,
                     ChannelCount = int.MaxValue,
+                    ModelLicenseCounts = Enum.GetValues(typeof(ModelLicenses)).Cast<ModelLicenses>().ToDictionary(x => x, x => int.MaxValue),
                     Features = features?.ToList() ?? new List<string>()
                 };
             }

@@ -38,6 +38,12 @@ namespace Garvanex.Shell.Tests.Shell
                 timer.Tick += async (sender, e) =>
                 {
                     var mainForm = Application.OpenForms.OfType<MainFormView>().FirstOrDefault(x => x.Visible);
+                    // The setup wizard that the start offers before the main window is closed, as a user would.
+                    foreach (var wizard in Application.OpenForms.OfType<ViewDialogForm>().Where(x => mainForm == null && x.Visible).ToList())
+                    {
+                        wizard.Close();
+                    }
+
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => run.Main != null && x.Visible && !(x is MainFormView) && handled.Add(x)).ToList())
                     {
                         var answer = run.Answer;

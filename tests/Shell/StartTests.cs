@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Tests.Shell
     {
         /// <summary>
         /// Behind the licence, the console's own start logs in (the quick connection the login view would hand on),
-        /// reads the configuration and opens the main window: its four categories offer the pages, and the servers
+        /// reads the configuration, offers the setup wizard and, once it is closed, opens the main window: its four categories offer the pages, and the servers
         /// page lists the server of the configuration. Closing the window ends the start.
         /// </summary>
         [Fact]
@@ -25,6 +25,7 @@ namespace Garvanex.Shell.Tests.Shell
                 Globals.QuickConnectionData = new ConnectionData { Host = "localhost", User = "admin", Password = string.Empty };
                 int categories = 0, pages = 0;
                 string[] servers = null;
+                var offered = new System.Collections.Generic.List<string>();
                 var started = DateTime.Now;
                 var timer = new Timer { Interval = 200 };
                 timer.Tick += (sender, e) =>
@@ -32,6 +33,13 @@ namespace Garvanex.Shell.Tests.Shell
                     var mainForm = Application.OpenForms.OfType<MainFormView>().FirstOrDefault(x => x.Visible);
                     if (mainForm == null)
                     {
+                        // The seed's central server has no camera yet: the start offers the setup wizard first.
+                        foreach (var wizard in Application.OpenForms.OfType<Csc.Infrastructure.Bindings.ViewDialogForm>().Where(x => x.Visible).ToList())
+                        {
+                            offered.Add(wizard.Text);
+                            wizard.Close();
+                        }
+
                         if (DateTime.Now - started > TimeSpan.FromSeconds(60))
                         {
                             timer.Stop();
@@ -63,6 +71,7 @@ namespace Garvanex.Shell.Tests.Shell
 
                 ConsoleApplication.Start(new string[0]);
 
+                Assert.Equal(new[] { Properties.Resources.EnterpriseWizardViewModel_Caption }, offered);
                 Assert.Equal(4, categories);
                 Assert.True(pages > 10);
                 Assert.Contains("Local server", servers);

@@ -69,7 +69,6 @@ namespace Garvanex.Shell.Tests.Shell
                     Until(() => opened.Count > count && opened.Last() != "FindDevicesView");
                 }
 
-                Globals.CurrentSession.Server.SetRole(ServerRoles.CentralServer, true);
                 run.Answer = form =>
                 {
                     var wizard = ViewModel<WizardViewModel>(form);
@@ -91,7 +90,9 @@ namespace Garvanex.Shell.Tests.Shell
                     }, skip);
                     wizard.ExitCommand.Execute(null);
                 };
-                ConsoleApplication.StartQuickSetupWizard();
+                // The seed's server is the central server: the main view's menu item opens the wizard.
+                All(Application.OpenForms.OfType<MainFormView>().Single()).OfType<MenuStrip>().Single()
+                    .Items.Cast<ToolStripItem>().Single(x => x.Text == Texts.MainView_Setup_Wizard_Caption).PerformClick();
                 await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.User });
                 user = Globals.CurrentSession.DataReader.GetCache<User>().Values.FirstOrDefault(x => x.Title == login)?.Title;
             }));
@@ -191,6 +192,8 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         private static T ViewModel<T>(Form form) => Views(form).Select(x => x.ViewModel).OfType<T>().First();
+
+        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         private static IEnumerable<IView> Views(Control control) =>
             control.Controls.Cast<Control>().SelectMany(x => (x is IView view && !(x is Csc.Views.ViewWrapper) ? new[] { view } : new IView[0]).Concat(Views(x)));
