@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CentralServer;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraTreeList;
+using Garvanex.Controls.Controls;
+using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Xunit;
+using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
+
+namespace Garvanex.Shell.Tests.Shell
+{
+    /// <summary>
+    /// What a user sees: each visible field, button and grid of a screen lies inside its parent, down from the
+    /// window, with a width and height above zero.
+    /// </summary>
+    public class LayoutTests
+    {
+        [Fact]
+        public void TheLoginDialogShowsItsFieldsAndButtons()
+        {
+            var offenders = new List<string> { "the login dialog did not open" };
+            UiThread.Run(() =>
+            {
+                Globals.QuickConnectionData = null;
+                var timer = new Timer { Interval = 200, Enabled = true };
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<ViewDialog>().FirstOrDefault(x => x.Visible);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        offenders = Offenders(dialog);
+                        dialog.Close();
+                    }
+                };
+                ConsoleApplication.Start(new string[0]);
+                timer.Dispose();
+            });
+            Assert.True(offenders.Count == 0, string.Join(Environment.NewLine, offenders));
+        }
+
+        // The devices page with its create drop-down, and a device's detail view on its Details page.
+        [Fact]
+        public void TheDevicesPageAndADevicesDetailViewShowTheirFieldsAndButtons()
+        {
+            var offenders = new List<string>();
+            var failures = Run(async run =>
+            {
+                var table = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                var mainForm = Application.OpenForms.OfType<MainFormView>().First();
+                mainForm.Size = new Size(1280, 800);
+                await Task.Delay(500);
+                offenders.AddRange(Offenders(mainForm));
+                run.Answer = form =>
+                {
+                    offenders.AddRange(Offenders(form));
+                    form.Close();
+                };
+                Edit(table, table.Items.First(x => x.ItemType == ResourceType.Device));
+            });
+            Assert.True(failures.Count == 0 && offenders.Count == 0, string.Join(Environment.NewLine, failures.Concat(offenders)));
+        }
+
+        [Fact]
+        public void TheMainViewsDialogsShowTheirFieldsAndButtons()
+        {
+            var offenders = new List<string>();
+            var failures = Run(run =>
+            {
+                foreach (var command in new[]
+                         {
+                             run.Main.AboutCommand, run.Main.SettingsCommand, run.Main.CyberSecurityCommand, run.Main.AutomatedBackupConfigurationCommand,
+                             run.Main.SystemUpgradeCommand, run.Main.CloudConnectorCommand, run.Main.ChangePasswordCommand
+                         })
+                {
+                    run.Answer = form =>
+                    {
+                        offenders.AddRange(Offenders(form));
+                        form.Close();
+                    };
+                    command.Execute(null);
+                }
+
+                return Task.CompletedTask;
+            });
+            Assert.True(failures.Count == 0 && offenders.Count == 0, string.Join(Environment.NewLine, failures.Concat(offenders)));
+        }
+
+        /// <summary>
+        /// The visible controls of the form a user must reach (fields, buttons, lists, grids) that are empty or lie
+        /// outside their parent's client area, or inside a parent that does (an auto-scrolled parent may hold them
+        /// anywhere): each as the form's text, the path of names and the bounds against the parent's client size.
+        /// </summary>
+        internal static List<string> Offenders(Form form)
+        {
+            Application.DoEvents();
+            var offenders = new List<string>();
+            void Walk(Control control)
+            {
+                foreach (var child in control.Controls.Cast<Control>().Where(x => x.Visible))
+                {
+                    if (!(child is BaseEdit || child is IButtonControl || child is TextBoxBase || child is ListControl || child is DataGridView
+                          || child is GridControl || child is TreeList || child is CscDropDownButtonControl))
+                    {
+                        Walk(child);
+                        continue;
+                    }
+
+                    for (var x = child; x != form; x = x.Parent)
+                    {
+                        var client = x.Parent.ClientSize;
+                        if (x.Width <= 0 || x.Height <= 0 || !((x.Parent as ScrollableControl)?.AutoScroll == true || new Rectangle(Point.Empty, client).Contains(x.Bounds)))
+                        {
+                            offenders.Add(form.Text + ": " + Path(form, child) + (x == child ? " " : " in " + Path(form, x) + " ") + x.Bounds + " in " + client);
+                            break;
+                        }
+                    }
+                }
+            }
+
+            Walk(form);
+            return offenders;
+        }
+
+        internal static string Path(Control form, Control control)
+        {
+            return control == form ? string.Empty : Path(form, control.Parent) + "/" + (string.IsNullOrEmpty(control.Name) ? control.GetType().Name : control.Name);
+        }
+    }
+}
