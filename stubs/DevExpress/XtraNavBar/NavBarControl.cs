@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraNavBar NavBarControl: shows its groups as header buttons and the links of the active (or expanded) groups as link labels; clicking a link selects it and raises LinkClicked.
+// Stand-in for DevExpress XtraNavBar NavBarControl: shows its groups as header buttons and the links of the active (or expanded) groups as flat buttons; clicking a link selects it and raises LinkClicked.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -190,21 +190,25 @@ namespace DevExpress.XtraNavBar
                 }
                 foreach (var link in group.ItemLinks.Where(x => x.Visible))
                 {
-                    var label = new LinkLabel
+                    // A flat button rather than a link label: Mono's LinkLabel clips its text on the left by its left padding.
+                    var label = new Button
                     {
                         Text = link.Caption,
                         Image = link.Item.SmallImage,
                         ImageAlign = ContentAlignment.MiddleLeft,
-                        Padding = new Padding(link.Item.SmallImage == null ? 8 : 24, 2, 2, 2),
+                        TextImageRelation = TextImageRelation.ImageBeforeText,
+                        TextAlign = ContentAlignment.MiddleLeft,
+                        FlatStyle = FlatStyle.Flat,
+                        Padding = new Padding(link.Item.SmallImage == null ? 8 : 4, 0, 0, 0),
+                        Margin = new Padding(0),
                         Width = width,
-                        AutoSize = false,
                         Height = Math.Max(20, Font.Height + 8),
                         Enabled = link.Enabled,
                         Tag = link,
-                        LinkBehavior = LinkBehavior.HoverUnderline,
                         BackColor = ReferenceEquals(link, _selectedLink) ? SystemColors.Highlight : Color.Transparent,
-                        LinkColor = ReferenceEquals(link, _selectedLink) ? SystemColors.HighlightText : SystemColors.ControlText
+                        ForeColor = ReferenceEquals(link, _selectedLink) ? SystemColors.HighlightText : SystemColors.ControlText
                     };
+                    label.FlatAppearance.BorderSize = 0;
                     label.Click += (s, e) => ((NavBarItemLink)((Control)s).Tag).PerformClick();
                     _panel.Controls.Add(label);
                 }
