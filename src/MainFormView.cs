@@ -234,6 +234,8 @@ namespace Garvanex.Shell.Views
             // With no saved state, for example on first start, the window opens maximized.
             if (!WindowRestoreState.IsSet)
             {
+                // The working area first, where no window manager maximizes the window (Xvfb).
+                Bounds = Screen.FromControl(this).WorkingArea;
                 WindowState = FormWindowState.Maximized;
             }
 

@@ -274,7 +274,8 @@ namespace DevExpress.XtraEditors
 
         private void UpdateSize()
         {
-            if (_autoSizeMode == LabelAutoSizeMode.Vertical && Width > 0)
+            // A label docked to fill (or to a side) takes the height its dock gives it.
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical && Width > 0 && (Dock == DockStyle.None || Dock == DockStyle.Top || Dock == DockStyle.Bottom))
             {
                 var height = GetPreferredSize(Size.Empty).Height;
                 if (height != Height)
