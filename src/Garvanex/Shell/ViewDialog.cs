@@ -95,6 +95,7 @@ namespace Garvanex.Shell
                 Text = _control.Text;
             }
 
+            ViewDialogForm.FitToView(this, _control);
             base.OnLoad(e);
         }
 

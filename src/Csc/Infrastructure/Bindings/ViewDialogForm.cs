@@ -1,10 +1,15 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Resources;
 using System.Windows.Forms;
 
 namespace Csc.Infrastructure.Bindings
 {
     /// <summary>
     /// The form DialogUtils.CreateDialog puts a view on; <see cref="Result"/> tells how the dialog
-    /// ended.
+    /// ended. It opens at least as large as its view needs.
     /// </summary>
     public class ViewDialogForm : Form
     {
@@ -19,6 +24,71 @@ namespace Csc.Infrastructure.Bindings
         public ViewDialogResult Result
         {
             get { return ViewModel?.Result ?? new ViewDialogResult(DialogResult == DialogResult.OK); }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            FitToView(this, Controls.Cast<Control>().FirstOrDefault());
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Grows the form's client area, within the screen's working area, to the size that shows the
+        /// view; a centered form stays centered.
+        /// </summary>
+        public static void FitToView(Form form, Control view)
+        {
+            if (view == null || form.WindowState != FormWindowState.Normal)
+            {
+                return;
+            }
+
+            var needed = GetNeededSize(view);
+            var area = Screen.FromControl(form).WorkingArea;
+            var border = form.Size - form.ClientSize;
+            var before = form.Size;
+            form.ClientSize = new Size(Math.Min(Math.Max(form.ClientSize.Width, needed.Width), area.Width - border.Width),
+                Math.Min(Math.Max(form.ClientSize.Height, needed.Height), area.Height - border.Height));
+            if (form.StartPosition == FormStartPosition.CenterParent || form.StartPosition == FormStartPosition.CenterScreen)
+            {
+                var location = form.Location - new Size((form.Width - before.Width) / 2, (form.Height - before.Height) / 2);
+                form.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - form.Width)), Math.Max(area.Top, Math.Min(location.Y, area.Bottom - form.Height)));
+            }
+        }
+
+        /// <summary>
+        /// The size a view needs: its layout's preferred size and the size it was designed with (its
+        /// $this.Size resource); a container it holds docked to fill counts with the size that one needs,
+        /// beside the controls docked around it, unless it scrolls.
+        /// </summary>
+        private static Size GetNeededSize(Control control)
+        {
+            var size = control.GetPreferredSize(Size.Empty);
+            try
+            {
+                var designed = new ComponentResourceManager(control.GetType()).GetObject("$this.Size") as Size?;
+                size = new Size(Math.Max(size.Width, designed?.Width ?? 0), Math.Max(size.Height, designed?.Height ?? 0));
+            }
+            catch (MissingManifestResourceException)
+            {
+            }
+
+            var children = control.Controls.Cast<Control>().Where(x => x.Visible).ToList();
+            var fill = children.FirstOrDefault(x => x.Dock == DockStyle.Fill && !x.AutoSize) as ScrollableControl;
+            if (fill == null || fill.AutoScroll)
+            {
+                return size;
+            }
+
+            var inner = GetNeededSize(fill) + (fill.Size - fill.ClientSize) + control.Padding.Size;
+            foreach (var docked in children.Where(x => x != fill))
+            {
+                var dockedSize = docked.AutoSize ? docked.GetPreferredSize(Size.Empty) : docked.Size;
+                inner.Width += docked.Dock == DockStyle.Left || docked.Dock == DockStyle.Right ? dockedSize.Width : 0;
+                inner.Height += docked.Dock == DockStyle.Top || docked.Dock == DockStyle.Bottom ? dockedSize.Height : 0;
+            }
+
+            return new Size(Math.Max(size.Width, inner.Width), Math.Max(size.Height, inner.Height));
         }
     }
 }
