@@ -27,8 +27,9 @@ namespace Garvanex.Shell.Tests.Shell
     public class PagesTests
     {
         /// <summary>
-        /// Every page the main view offers opens and reads its rows without an error; the pages of the seed's objects
-        /// list them.
+        /// Every page the main view offers opens and reads its rows without an error, and no cell of the grid it shows
+        /// holds markup; the pages of the seed's objects list them, and their grids show them under the title column, next
+        /// to the icons.
         /// </summary>
         [Fact]
         public void EveryPageOpensAndTheSeedsPagesListTheirObjects()
@@ -48,7 +49,22 @@ namespace Garvanex.Shell.Tests.Shell
                             failures.Add(page.ViewType + ": its rows could not be read");
                         }
 
-                        counts[page.ViewType] = (viewModel?.GetType().GetProperty("Items")?.GetValue(viewModel) as IList)?.Count ?? -1;
+                        var items = viewModel?.GetType().GetProperty("Items")?.GetValue(viewModel) as IList;
+                        counts[page.ViewType] = items?.Count ?? -1;
+                        var grid = ShownGrid();
+                        var columns = grid?.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).ToList() ?? new List<DataGridViewColumn>();
+                        var cells = Enumerable.Range(0, grid?.RowCount ?? 0).SelectMany(row => columns.Select(x => Convert.ToString(grid[x.Index, row].FormattedValue))).ToList();
+                        failures.AddRange(cells.Where(x => x.Contains("<image=")).Take(1).Select(x => page.ViewType + ": a cell shows its markup: " + x));
+                        if (TitledPages.Contains(page.ViewType))
+                        {
+                            var title = columns.FirstOrDefault(x => string.Equals(x.HeaderText, "Title", StringComparison.OrdinalIgnoreCase));
+                            var shown = Enumerable.Range(0, grid?.RowCount ?? 0).Select(row => Convert.ToString(grid[title?.Index ?? 0, row].FormattedValue)).ToList();
+                            var titles = items.Cast<ITableItem>().Where(x => x.IsVisible).Select(x => (string)x.GetType().GetProperty("Title").GetValue(x)).ToList();
+                            if (columns.IndexOf(title) != 1 || titles.Count == 0 || titles.Except(shown).Any())
+                            {
+                                failures.Add(page.ViewType + ": the grid shows " + string.Join(",", columns.Select(x => x.HeaderText)) + " | " + string.Join(",", shown) + " for " + string.Join(",", titles));
+                            }
+                        }
                     }
                     catch (Exception e)
                     {
@@ -172,6 +188,20 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.Equal(2, selected.Length);
             Assert.Equal(selected.OrderBy(x => x), shown?.OrderBy(x => x));
+        }
+
+        /// <summary>
+        /// Pages of the seed's objects whose grids show their titles.
+        /// </summary>
+        private static readonly ViewType[] TitledPages = { ViewType.Servers, ViewType.Users, ViewType.Devices, ViewType.Channels, ViewType.Events, ViewType.Actions, ViewType.MonitorChannels, ViewType.MonitorUserSessions };
+
+        /// <summary>
+        /// The grid of the page the main window shows.
+        /// </summary>
+        private static DataGridView ShownGrid()
+        {
+            IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+            return Application.OpenForms.OfType<MainFormView>().SelectMany(All).OfType<DataGridView>().FirstOrDefault(x => x.Visible && x.Width > 200);
         }
 
         private static void RunConsole(Func<ConsoleRun, Task> drive)

@@ -187,9 +187,6 @@ namespace Garvanex.Controls.Grids.CustomGrid
             return this;
         }
 
-        [Browsable(false)]
-        public ImageCollection HtmlImages { get; private set; }
-
         /// <summary>Rows can be selected only with the mouse or keyboard, not all at once by Ctrl+A.</summary>
         public CscGridView RestrictSelection()
         {

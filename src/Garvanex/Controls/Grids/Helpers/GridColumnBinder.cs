@@ -51,11 +51,19 @@ namespace Garvanex.Controls.Grids.Helpers
         public IComparer Comparer { get; private set; }
 
         /// <summary>
-        /// The value of this column for <paramref name="row"/>.
+        /// The value of this column for <paramref name="row"/>; none where the getter's path meets a
+        /// member that is null (x => x.Notification.Time of a row without a notification).
         /// </summary>
         public object GetValue(object row)
         {
-            return row == null || _getter == null ? null : _getter(row);
+            try
+            {
+                return row == null || _getter == null ? null : _getter(row);
+            }
+            catch (NullReferenceException)
+            {
+                return null;
+            }
         }
 
         /// <summary>
@@ -152,7 +160,11 @@ namespace Garvanex.Controls.Grids.Helpers
             IsAllowed = allowed;
             GridColumn.IsAllowed = allowed;
             if (!allowed)
+            {
+                // it leaves the grid, so that the places the table settings keep count only the columns offered
                 GridColumn.Visible = false;
+                GridColumn.View?.Columns.Remove(GridColumn);
+            }
             return this;
         }
 
@@ -219,7 +231,10 @@ namespace Garvanex.Controls.Grids.Helpers
             HtmlImages = images;
             var edit = GridColumn.ColumnEdit as RepositoryItemTextEdit;
             if (edit != null)
+            {
                 edit.AllowHtmlDraw = DefaultBoolean.True;
+                edit.HtmlImages = images;
+            }
             return this;
         }
 

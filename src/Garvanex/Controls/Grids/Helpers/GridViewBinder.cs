@@ -26,6 +26,7 @@ namespace Garvanex.Controls.Grids.Helpers
         private string _searchString = string.Empty;
         private int _unboundCount;
         private readonly Dictionary<GridColumn, string> _getterPaths = new Dictionary<GridColumn, string>();
+        private GridColumn _filler;
 
         public GridViewBinder(GridView gridView)
         {
@@ -223,6 +224,7 @@ namespace Garvanex.Controls.Grids.Helpers
             binder.GridColumn.OptionsColumn.ShowCaption = false;
             binder.GridColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
             binder.Search(false);
+            _filler = binder.GridColumn;
             return binder;
         }
 
@@ -316,7 +318,7 @@ namespace Garvanex.Controls.Grids.Helpers
                 Caption = caption ?? string.Empty,
                 Width = width,
                 Visible = true,
-                VisibleIndex = _columns.Count(x => x.GridColumn.Visible)
+                VisibleIndex = _columns.Count(x => x.GridColumn.Visible && x.GridColumn != _filler)
             };
             if (name == null && propertyPath != null)
             {
@@ -327,8 +329,13 @@ namespace Garvanex.Controls.Grids.Helpers
                 column.FieldName = name ?? "_column" + (++_unboundCount);
                 column.UnboundType = UnboundColumnType.Object;
             }
+            // the table settings know a column by its name, and its place (AbsoluteIndex) among those they list
+            column.Name = column.FieldName;
             column.ColumnEdit = columnEdit ?? CreateEdit(columnType, valueType);
-            GridView.Columns.Add(column);
+            var fillerIndex = GridView.Columns.IndexOf(_filler);
+            GridView.Columns.Insert(fillerIndex < 0 ? GridView.Columns.Count : fillerIndex, column);
+            if (_filler != null)
+                _filler.VisibleIndex = column.VisibleIndex + 1;
             var binder = createBinder != null ? createBinder(column, columnType, getter) : new GridColumnBinder(column, columnType, getter);
             _columns.Add(binder);
             return binder;

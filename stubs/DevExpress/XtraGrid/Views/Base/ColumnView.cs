@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraGrid.Views.Base ColumnView: a view with columns over the data source rows: filters and sorts them, focuses and selects rows by handle, reads and writes cell values, and shows them in the grid control's DataGridView.
+// Stand-in for DevExpress XtraGrid.Views.Base ColumnView: a view with columns over the data source rows: filters and sorts them, focuses and selects rows by handle, reads and writes cell values, and shows them in the grid control's DataGridView (HTML text of a cell as its images and texts).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,6 +7,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
+using System.Net;
+using System.Text.RegularExpressions;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
@@ -158,6 +160,9 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public object DataSource => _list;
+
+        /// <summary>The images that HTML text of the cells names (a column's editor may have its own).</summary>
+        public object HtmlImages { get; set; }
 
         public bool IsValidRowHandle(int rowHandle) => IsDataHandle(rowHandle) || IsGroupHandle(rowHandle);
 
@@ -866,7 +871,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var grid = GridControl?.InnerGrid;
             if (grid != null && index >= 0)
             {
-                grid.Columns[index].HeaderText = column.Caption;
+                grid.Columns[index].HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
                 grid.InvalidateColumn(index);
             }
         }
@@ -1354,7 +1359,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 gridColumn.Tag = column;
                 gridColumn.Name = column.Name ?? column.FieldName;
-                gridColumn.HeaderText = column.Caption;
+                gridColumn.HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
                 gridColumn.Width = Math.Max(column.MinWidth, column.Width);
                 gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
@@ -1486,7 +1491,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             else
             {
-                e.Value = GetDisplayText(column, _rows[handle], value);
+                var text = GetDisplayText(column, _rows[handle], value);
+                e.Value = IsHtml(column) ? HtmlCellText.Plain(text) : text;
             }
         }
 
@@ -1543,18 +1549,43 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var grid = (DataGridView)sender;
             var handle = HandleAt(e.RowIndex);
-            if (CustomDrawCell == null || !IsDataHandle(handle) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+            if (!IsDataHandle(handle) || e.ColumnIndex < 0 || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column) || CustomDrawCell == null && !IsHtml(column))
             {
                 return;
             }
+            var html = IsHtml(column) ? GetRowCellDisplayText(handle, column) : null;
+            Action paint = () => PaintCell(e, html, (column.ColumnEdit?.HtmlImages ?? HtmlImages) as ImageCollection);
             var appearance = new AppearanceObject();
             appearance.BackColor = e.CellStyle.BackColor;
             appearance.ForeColor = e.CellStyle.ForeColor;
             appearance.Font = e.CellStyle.Font;
-            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, handle, column, GetRowCellValue(handle, column), Convert.ToString(e.FormattedValue), () => e.Paint(e.ClipBounds, DataGridViewPaintParts.All));
-            CustomDrawCell(this, args);
-            e.Handled = args.Handled;
+            var args = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, appearance, handle, column, GetRowCellValue(handle, column), html ?? Convert.ToString(e.FormattedValue), paint);
+            CustomDrawCell?.Invoke(this, args);
+            if (!args.Handled && html != null)
+            {
+                paint();
+            }
+            e.Handled = args.Handled || html != null;
         }
+
+        /// <summary>Paints a cell as the grid does, or, for HTML text, its background and then the images and texts of the markup.</summary>
+        private static void PaintCell(DataGridViewCellPaintingEventArgs e, string html, ImageCollection images)
+        {
+            if (html == null)
+            {
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+                return;
+            }
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+            var selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            var bounds = Rectangle.FromLTRB(e.CellBounds.Left + 2, e.CellBounds.Top, e.CellBounds.Right - 2, e.CellBounds.Bottom - 1);
+            var state = e.Graphics.Save();
+            e.Graphics.IntersectClip(bounds);
+            HtmlCellText.Draw(e.Graphics, html, bounds, e.CellStyle.Font, selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, images);
+            e.Graphics.Restore(state);
+        }
+
+        private static bool IsHtml(GridColumn column) => column.ColumnEdit?.AllowHtmlDraw == DefaultBoolean.True;
 
         private void OnGridSelectionChanged(object sender, EventArgs e)
         {
@@ -1710,5 +1741,57 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnGridGotFocus(object sender, EventArgs e) => RaiseGotFocus();
 
         private void OnGridLostFocus(object sender, EventArgs e) => RaiseLostFocus();
+
+        /// <summary>DevExpress's HTML text drawing in cells (a column whose editor allows HTML): the images its &lt;image=Name;size=W,H&gt; tags name, from the view's image collection, and its texts; other tags are left out.</summary>
+        private static class HtmlCellText
+        {
+            private const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
+
+            private static readonly Regex Tag = new Regex("<([^<>]*)>");
+
+            /// <summary>The text the markup shows, without its tags.</summary>
+            public static string Plain(string html) => WebUtility.HtmlDecode(Tag.Replace(html ?? string.Empty, string.Empty));
+
+            /// <summary>Draws the markup's images and texts from left to right in the bounds.</summary>
+            public static void Draw(Graphics graphics, string html, Rectangle bounds, Font font, Color color, ImageCollection images)
+            {
+                var x = bounds.X;
+                var at = 0;
+                foreach (Match tag in Tag.Matches(html))
+                {
+                    x = DrawText(graphics, html.Substring(at, tag.Index - at), x, bounds, font, color);
+                    at = tag.Index + tag.Length;
+                    var parts = tag.Groups[1].Value.Split(';');
+                    var image = parts[0].StartsWith("image=", StringComparison.OrdinalIgnoreCase) ? images?.Images[parts[0].Substring(6)] : null;
+                    if (image == null)
+                    {
+                        continue;
+                    }
+                    var size = image.Size;
+                    foreach (var part in parts)
+                    {
+                        var wh = part.StartsWith("size=", StringComparison.OrdinalIgnoreCase) ? part.Substring(5).Split(',') : null;
+                        if (wh?.Length == 2 && int.TryParse(wh[0], out var w) && int.TryParse(wh[1], out var h))
+                        {
+                            size = new Size(w, h);
+                        }
+                    }
+                    graphics.DrawImage(image, new Rectangle(x, bounds.Y + (bounds.Height - size.Height) / 2, size.Width, size.Height));
+                    x += size.Width;
+                }
+                DrawText(graphics, html.Substring(at), x, bounds, font, color);
+            }
+
+            private static int DrawText(Graphics graphics, string text, int x, Rectangle bounds, Font font, Color color)
+            {
+                text = WebUtility.HtmlDecode(text);
+                if (text.Length == 0 || x >= bounds.Right)
+                {
+                    return x;
+                }
+                TextRenderer.DrawText(graphics, text, font, new Rectangle(x, bounds.Y, bounds.Right - x, bounds.Height), color, Flags);
+                return x + TextRenderer.MeasureText(graphics, text, font, new Size(int.MaxValue, bounds.Height), Flags).Width;
+            }
+        }
     }
 }
