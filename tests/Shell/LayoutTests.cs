@@ -5,11 +5,15 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CentralServer;
+using Csc.Infrastructure.Bindings;
+using Csc.Views;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 using Garvanex.Controls.Controls;
+using Garvanex.Controls.NavBar;
 using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Xunit;
@@ -67,6 +71,31 @@ namespace Garvanex.Shell.Tests.Shell
                 Edit(table, table.Items.First(x => x.ItemType == ResourceType.Device));
             });
             Assert.True(failures.Count == 0 && offenders.Count == 0, string.Join(Environment.NewLine, failures.Concat(offenders)));
+        }
+
+        // A page clicked in a device's detail view's nav bar is the one shown, and the bar marks its link.
+        [Fact]
+        public void ThePageChosenInADetailViewsNavBarIsShownAndMarked()
+        {
+            var failures = Run(async run =>
+            {
+                var table = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                run.Answer = form =>
+                {
+                    var pages = Descendants(form).OfType<NavigatorViewsControl>().First();
+                    var links = pages.Navigator.Groups.SelectMany(x => x.ItemLinks).Where(x => x.Visible && x.Enabled).ToList();
+                    Assert.Same(links[0], pages.Navigator.SelectedLink);
+                    var first = pages.ViewCollection.SelectedControl;
+                    links.Last().PerformClick();
+                    Application.DoEvents();
+                    Assert.Same(links.Last(), pages.Navigator.SelectedLink);
+                    Assert.Equal(((NavBarItemViewModel)links.Last().Item.Tag).Value, ((BaseObjectViewModel)((ViewDialogForm)form).ViewModel).ActiveViewType);
+                    Assert.True(pages.ViewCollection.SelectedControl != first && pages.ViewCollection.SelectedControl.Visible);
+                    form.Close();
+                };
+                Edit(table, table.Items.First(x => x.ItemType == ResourceType.Device));
+            });
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
         }
 
         [Fact]
@@ -128,6 +157,11 @@ namespace Garvanex.Shell.Tests.Shell
 
             Walk(form);
             return offenders;
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
         }
 
         internal static string Path(Control form, Control control)

@@ -114,7 +114,13 @@ namespace DevExpress.XtraNavBar
             {
                 link.Group.SelectedLink = link;
             }
-            UpdateLayout();
+            foreach (Control control in _panel.Controls)
+            {
+                if (control.Tag is NavBarItemLink shown)
+                {
+                    ShowSelection(control, shown);
+                }
+            }
             SelectedLinkChanged?.Invoke(this, new NavBarSelectedLinkChangedEventArgs(link?.Group, link));
         }
 
@@ -204,16 +210,21 @@ namespace DevExpress.XtraNavBar
                         Width = width,
                         Height = Math.Max(20, Font.Height + 8),
                         Enabled = link.Enabled,
-                        Tag = link,
-                        BackColor = ReferenceEquals(link, _selectedLink) ? SystemColors.Highlight : Color.Transparent,
-                        ForeColor = ReferenceEquals(link, _selectedLink) ? SystemColors.HighlightText : SystemColors.ControlText
+                        Tag = link
                     };
+                    ShowSelection(label, link);
                     label.FlatAppearance.BorderSize = 0;
                     label.Click += (s, e) => ((NavBarItemLink)((Control)s).Tag).PerformClick();
                     _panel.Controls.Add(label);
                 }
             }
             _panel.ResumeLayout();
+        }
+
+        private void ShowSelection(Control label, NavBarItemLink link)
+        {
+            label.BackColor = ReferenceEquals(link, _selectedLink) ? SystemColors.Highlight : Color.Transparent;
+            label.ForeColor = ReferenceEquals(link, _selectedLink) ? SystemColors.HighlightText : SystemColors.ControlText;
         }
 
         protected override void OnResize(EventArgs e)

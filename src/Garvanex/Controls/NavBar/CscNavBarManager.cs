@@ -59,9 +59,7 @@ namespace Garvanex.Controls.NavBar
                 if (_selectedItem == value)
                     return;
                 _selectedItem = value;
-                NavBarItem item;
-                if (value != null && _items.TryGetValue(value, out item) && item.Links.Count > 0)
-                    _navBar.SelectLink(item.Links[0]);
+                SelectLink();
                 OnPropertyChanged();
                 OnPropertyChanged(nameof(Value));
                 SelectedItemChanged?.Invoke(this, EventArgs.Empty);
@@ -140,6 +138,15 @@ namespace Garvanex.Controls.NavBar
             }
             if (_selectedItem != null && !NavigationItems.Contains(_selectedItem))
                 SelectedItem = null;
+            else
+                SelectLink();
+        }
+
+        private void SelectLink()
+        {
+            NavBarItem item;
+            if (_selectedItem != null && _items.TryGetValue(_selectedItem, out item) && item.Links.Count > 0)
+                _navBar.SelectLink(item.Links[0]);
         }
 
         private void Clear()
