@@ -24,7 +24,7 @@ namespace Csc.Properties
         public static string FieldMenu_Server => "Server";
         public static string FieldMenu_Source => "Event source";
         public static string FieldMenu_Time => "Time";
-        public static string GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat => "{0} cannot be empty or consist of spaces only.";
+        public static string GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat => "The field cannot be empty or consist of spaces only.";
         public static string GenericValidation_NotValidHost_ErrorFormat => "The host is not valid.";
         public static string ImportCertificateDialogViewModel_All_files_Filter => "All files (*.*)|*.*";
         public static string ImportCertificateDialogViewModel_Certificate_file_is_not_selected => "The certificate file is not selected.";
