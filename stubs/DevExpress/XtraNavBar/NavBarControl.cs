@@ -178,6 +178,7 @@ namespace DevExpress.XtraNavBar
             }
             _panel.SuspendLayout();
             var old = _panel.Controls.Cast<Control>().ToList();
+            var focused = old.FirstOrDefault(x => x.Focused)?.Tag;
             _panel.Controls.Clear();
             foreach (var control in old)
             {
@@ -219,6 +220,8 @@ namespace DevExpress.XtraNavBar
                 }
             }
             _panel.ResumeLayout();
+            // The link or group that had the focus keeps it.
+            _panel.Controls.Cast<Control>().FirstOrDefault(x => focused != null && x.Tag == focused)?.Focus();
         }
 
         private void ShowSelection(Control label, NavBarItemLink link)
