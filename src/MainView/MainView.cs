@@ -360,6 +360,8 @@ namespace Garvanex.Shell.Views.MainView
             // _menu
             // 
             _menu.Dock = DockStyle.Top;
+            // The items wrap onto a second row where the window is too narrow for all of them.
+            _menu.LayoutStyle = ToolStripLayoutStyle.Flow;
             _menu.Name = "_menu";
             // 
             // MainView

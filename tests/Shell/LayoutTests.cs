@@ -134,6 +134,9 @@ namespace Garvanex.Shell.Tests.Shell
             var offenders = new List<string>();
             void Walk(Control control)
             {
+                // A menu or tool bar item that found no room in its strip is not shown.
+                offenders.AddRange((control as ToolStrip)?.Items.Cast<ToolStripItem>().Where(x => x.Available && x.Placement == ToolStripItemPlacement.None)
+                    .Select(x => form.Text + ": " + Path(form, control) + "/" + x.Text + " has no room") ?? Enumerable.Empty<string>());
                 foreach (var child in control.Controls.Cast<Control>().Where(x => x.Visible))
                 {
                     if (!(child is BaseEdit || child is IButtonControl || child is TextBoxBase || child is ListControl || child is DataGridView
