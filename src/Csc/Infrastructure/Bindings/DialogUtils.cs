@@ -177,6 +177,7 @@ namespace Csc.Infrastructure.Bindings
 
             options = options ?? new DialogOptions();
             var control = view;
+            var designedSize = control.Size;
             var form = new ViewDialogForm
             {
                 StartPosition = options.StartPosition,
@@ -198,6 +199,16 @@ namespace Csc.Infrastructure.Bindings
             if (!control.IsHandleCreated)
             {
                 _ = control.Handle;
+            }
+
+            // A view that sizes itself does so once bound, from the size it was designed with, within the screen.
+            if (view is IInitializeView initializeView)
+            {
+                initializeView.InitializeView(designedSize, GetActiveScreen().WorkingArea.Size);
+                if (options.SnapToViewFormSize)
+                {
+                    form.ClientSize = initializeView.InitialSize;
+                }
             }
 
             var dialogView = view as IDialogView;
