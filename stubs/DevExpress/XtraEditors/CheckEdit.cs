@@ -14,7 +14,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
-            _checkBox = new CheckBox { Dock = DockStyle.Fill, AutoCheck = true, UseMnemonic = false };
+            _checkBox = new CheckBox { Dock = DockStyle.Fill, AutoCheck = true, UseMnemonic = false, AutoSize = true };
             _checkBox.CheckStateChanged += OnCheckBoxStateChanged;
             ForwardEvents(_checkBox);
             Controls.Add(_checkBox);
@@ -48,6 +48,9 @@ namespace DevExpress.XtraEditors
             get => Properties.Caption;
             set => Properties.Caption = value;
         }
+
+        /// <summary>The check box with its caption.</summary>
+        public override Size GetPreferredSize(Size proposedSize) => _checkBox.GetPreferredSize(Size.Empty);
 
         public void Toggle()
         {

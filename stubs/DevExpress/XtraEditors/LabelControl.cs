@@ -75,10 +75,17 @@ namespace DevExpress.XtraEditors
 
         public bool ShowLineShadow { get; set; }
 
-        public override Size GetPreferredSize(Size proposedSize)
+        /// <summary>A label of AutoSizeMode.Vertical wraps its text within the proposed width, or else its own width.</summary>
+        public override Size GetPreferredSize(Size proposedSize) => Measure(_autoSizeMode != LabelAutoSizeMode.Vertical ? 0 : proposedSize.Width > 0 ? proposedSize.Width : Width);
+
+        /// <summary>The size the text needs on one line.</summary>
+        public override Size CalcBestSize() => Measure(0);
+
+        /// <summary>The size of the text and image with the text wrapped within the width (0: unwrapped); a wrapped label is as wide as that width.</summary>
+        private Size Measure(int wrapWidth)
         {
-            var width = _autoSizeMode == LabelAutoSizeMode.Vertical ? Math.Max(1, Width - Padding.Horizontal) : int.MaxValue;
-            var textSize = TextRenderer.MeasureText(PlainText, Appearance.Options.UseFont ? Appearance.GetFont() : Font, new Size(width, int.MaxValue), GetFlags(_autoSizeMode == LabelAutoSizeMode.Vertical));
+            var width = wrapWidth > 0 ? Math.Max(1, wrapWidth - Padding.Horizontal) : int.MaxValue;
+            var textSize = TextRenderer.MeasureText(PlainText, Appearance.Options.UseFont ? Appearance.GetFont() : Font, new Size(width, int.MaxValue), GetFlags(wrapWidth > 0));
             var image = Appearance.Image;
             if (image != null && ImageAlignToText != ImageAlignToText.None)
             {
@@ -94,14 +101,12 @@ namespace DevExpress.XtraEditors
                 }
             }
             var size = new Size(textSize.Width + Padding.Horizontal, textSize.Height + Padding.Vertical);
-            if (_autoSizeMode == LabelAutoSizeMode.Vertical)
+            if (wrapWidth > 0)
             {
-                size.Width = Width;
+                size.Width = wrapWidth;
             }
             return size;
         }
-
-        public override Size CalcBestSize() => GetPreferredSize(Size.Empty);
 
         /// <summary>Creates the label's appearance; a derived label may return a richer appearance type.</summary>
         protected virtual LabelControlAppearanceObject CreateAppearance() => new LabelControlAppearanceObject();

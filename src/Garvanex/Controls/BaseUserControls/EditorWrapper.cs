@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
+using Garvanex.Controls.Layouts;
 
 namespace Garvanex.Controls.BaseUserControls
 {
@@ -31,7 +32,7 @@ namespace Garvanex.Controls.BaseUserControls
                 Visible = false
             };
             _description.CscControlProperties.ControlStyle = ControlStyleKind.Description;
-            _panel = new Panel
+            _panel = new EditorPanel(this)
             {
                 Name = "Panel",
                 Dock = DockStyle.Top,
@@ -169,19 +170,57 @@ namespace Garvanex.Controls.BaseUserControls
 
         public override Size GetPreferredSize(Size proposedSize)
         {
-            return OverridePreferredSize ? Size : base.GetPreferredSize(proposedSize);
+            if (OverridePreferredSize)
+                return Size;
+            // The caption, the editor and the description stand one under the other; the caption's
+            // text and the editor give the width, within which the description wraps. (A check box
+            // field's caption is its editor.)
+            var size = _panel.GetPreferredSize(Size.Empty);
+            if (_isCaptionVisible && CaptionControl.Parent == this)
+            {
+                var caption = ((DevExpress.XtraEditors.BaseControl)CaptionControl).CalcBestSize();
+                size = new Size(System.Math.Max(size.Width, caption.Width), size.Height + caption.Height);
+            }
+            if (_isDescriptionVisible)
+                size.Height += _description.GetPreferredSize(new Size(size.Width, 0)).Height;
+            return DockLayout.Constrain(size + Padding.Size, MinimumSize, MaximumSize);
         }
 
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
             ApplyEditMaximumSize();
+            // An undocked editor area (CscWrapper.PanelDockStyle null) takes the room under the caption.
+            if (_panel.Dock == DockStyle.None)
+            {
+                var area = DisplayRectangle;
+                var top = _isCaptionVisible ? CaptionControl.Bottom : area.Top;
+                _panel.SetBounds(area.Left, top, area.Width, System.Math.Max(_panel.GetPreferredSize(Size.Empty).Height, area.Bottom - top));
+            }
         }
 
         private void ApplyEditMaximumSize()
         {
             if (_content != null)
                 _content.MaximumSize = _editMaximumSize;
+        }
+
+        /// <summary>
+        /// The editor area: as large as the editors docked in it, within the field's EditMaximumSize.
+        /// </summary>
+        private class EditorPanel : Panel
+        {
+            private readonly EditorWrapper _owner;
+
+            public EditorPanel(EditorWrapper owner)
+            {
+                _owner = owner;
+            }
+
+            public override Size GetPreferredSize(Size proposedSize)
+            {
+                return DockLayout.Constrain(DockLayout.GetPreferredSize(this), Size.Empty, _owner._editMaximumSize);
+            }
         }
     }
 }

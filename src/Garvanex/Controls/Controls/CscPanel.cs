@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraEditors;
 using Garvanex.Controls.Helpers;
+using Garvanex.Controls.Layouts;
 
 namespace Garvanex.Controls.Controls
 {
@@ -26,7 +27,7 @@ namespace Garvanex.Controls.Controls
 
         public override Size GetPreferredSize(Size proposedSize)
         {
-            return OverrideGetPreferredSize ? Size : base.GetPreferredSize(proposedSize);
+            return OverrideGetPreferredSize ? Size : DockLayout.GetPreferredSize(this);
         }
 
         protected override void OnParentChanged(System.EventArgs e)

@@ -1,7 +1,9 @@
 using System.ComponentModel;
 using Csc.Infrastructure.Bindings;
+using System.Drawing;
 using DevExpress.XtraEditors;
 using Garvanex.Controls.Helpers;
+using Garvanex.Controls.Layouts;
 
 namespace Garvanex.Controls.Controls
 {
@@ -24,6 +26,14 @@ namespace Garvanex.Controls.Controls
         public ControlBindings ControlBindings
         {
             get { return _controlBindings ?? (_controlBindings = new ControlBindings(this)); }
+        }
+
+        /// <summary>
+        /// The size its docked parts need, as on the .NET Framework.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return DockLayout.GetPreferredSize(this);
         }
 
         protected override void Dispose(bool disposing)

@@ -16,6 +16,7 @@ namespace Garvanex.Controls.Layouts
         private float _lineWidth;
         private bool _drawLines;
         private bool _drawOuterLines;
+        private TableLayoutSettings _resourceSettings;
 
         public CscTableLayoutPanel()
         {
@@ -24,6 +25,48 @@ namespace Garvanex.Controls.Layouts
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        /// <summary>
+        /// The column and row styles and the children's cells that the designer keeps in a view's
+        /// resources; Mono's table takes no settings read from resources, so the styles are copied
+        /// into this table's own and the cells are given to the children (named there) at the first
+        /// layout, after the designer code has added them.
+        /// </summary>
+        [Localizable(true)]
+        public new TableLayoutSettings LayoutSettings
+        {
+            get { return base.LayoutSettings; }
+            set
+            {
+                ColumnStyles.Clear();
+                foreach (ColumnStyle style in value.ColumnStyles)
+                    ColumnStyles.Add(new ColumnStyle(style.SizeType, style.Width));
+                RowStyles.Clear();
+                foreach (RowStyle style in value.RowStyles)
+                    RowStyles.Add(new RowStyle(style.SizeType, style.Height));
+                ColumnCount = System.Math.Max(ColumnCount, ColumnStyles.Count);
+                RowCount = System.Math.Max(RowCount, RowStyles.Count);
+                _resourceSettings = value;
+            }
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            if (_resourceSettings != null)
+            {
+                foreach (Control control in Controls)
+                {
+                    var position = _resourceSettings.GetCellPosition(control);
+                    if (position.Column < 0 || position.Row < 0)
+                        continue;
+                    SetCellPosition(control, position);
+                    SetColumnSpan(control, _resourceSettings.GetColumnSpan(control));
+                    SetRowSpan(control, _resourceSettings.GetRowSpan(control));
+                }
+                _resourceSettings = null;
+            }
+            base.OnLayout(levent);
+        }
 
         public Color LineColor
         {

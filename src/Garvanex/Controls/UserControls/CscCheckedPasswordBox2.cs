@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
@@ -16,7 +17,7 @@ namespace Garvanex.Controls.UserControls
         private readonly CscCheckEdit _checkEdit;
         private readonly CscTextEdit _textEdit;
         private readonly CscTextEdit _textEdit2;
-        private readonly Panel _edits;
+        private readonly CscPanel _edits;
         private bool _isPanelAutoDisabled = true;
         private bool _isReenterPasswordEnabled;
 
@@ -27,7 +28,7 @@ namespace Garvanex.Controls.UserControls
             _textEdit2.Properties.UseSystemPasswordChar = true;
             _textEdit = new CscTextEdit { Name = "TextEdit", Dock = DockStyle.Top };
             _textEdit.Properties.UseSystemPasswordChar = true;
-            _edits = new Panel { Name = "_edits", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            _edits = new CscPanel { Name = "_edits", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, BorderStyle = BorderStyles.NoBorder };
             _edits.Controls.Add(_textEdit2);
             _edits.Controls.Add(_textEdit);
             CaptionLabel.Visible = false;

@@ -21,7 +21,8 @@ namespace Garvanex.Controls.UserControls
             _iconTextEdit = new CscIconTextEdit { Name = "IconTextEdit", Dock = DockStyle.Fill };
             Controls.Add(_iconTextEdit);
             Controls.Add(_simpleButton);
-            Height = _iconTextEdit.Height;
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -6,7 +6,8 @@ namespace Garvanex.Controls.UserControls
 {
     /// <summary>
     /// A captioned area that holds any controls in <see cref="EditorWrapper.Panel"/>, docked in the
-    /// wrapper by <see cref="PanelDockStyle"/>; null leaves the panel undocked at its own size.
+    /// wrapper by <see cref="PanelDockStyle"/>; null puts the panel under the caption, across the
+    /// wrapper and down to its bottom (at least as high as the panel's content).
     /// </summary>
     public class CscWrapper : EditorWrapper
     {
@@ -17,7 +18,7 @@ namespace Garvanex.Controls.UserControls
             set
             {
                 Panel.Dock = value ?? DockStyle.None;
-                Panel.AutoSize = value != DockStyle.Fill;
+                Panel.AutoSize = value != null && value != DockStyle.Fill;
             }
         }
     }
