@@ -39,5 +39,19 @@ namespace DevExpress.XtraEditors
         public object StyleController { get; set; }
 
         public virtual Size CalcBestSize() => GetPreferredSize(Size.Empty);
+
+        /// <summary>The size within MinimumSize and MaximumSize (a zero side of either leaves that side free), as WinForms keeps a preferred size.</summary>
+        protected Size ApplySizeConstraints(Size size)
+        {
+            if (MaximumSize.Width > 0)
+            {
+                size.Width = System.Math.Min(size.Width, MaximumSize.Width);
+            }
+            if (MaximumSize.Height > 0)
+            {
+                size.Height = System.Math.Min(size.Height, MaximumSize.Height);
+            }
+            return new Size(System.Math.Max(size.Width, MinimumSize.Width), System.Math.Max(size.Height, MinimumSize.Height));
+        }
     }
 }

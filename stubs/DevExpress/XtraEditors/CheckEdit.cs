@@ -50,7 +50,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>The check box with its caption.</summary>
-        public override Size GetPreferredSize(Size proposedSize) => _checkBox.GetPreferredSize(Size.Empty);
+        public override Size GetPreferredSize(Size proposedSize) => ApplySizeConstraints(_checkBox.GetPreferredSize(Size.Empty));
 
         public void Toggle()
         {

@@ -76,7 +76,7 @@ namespace DevExpress.XtraEditors
         public bool ShowLineShadow { get; set; }
 
         /// <summary>A label of AutoSizeMode.Vertical wraps its text within the proposed width, or else its own width.</summary>
-        public override Size GetPreferredSize(Size proposedSize) => Measure(_autoSizeMode != LabelAutoSizeMode.Vertical ? 0 : proposedSize.Width > 0 ? proposedSize.Width : Width);
+        public override Size GetPreferredSize(Size proposedSize) => ApplySizeConstraints(Measure(_autoSizeMode != LabelAutoSizeMode.Vertical ? 0 : proposedSize.Width > 0 ? proposedSize.Width : Width));
 
         /// <summary>The size the text needs on one line.</summary>
         public override Size CalcBestSize() => Measure(0);

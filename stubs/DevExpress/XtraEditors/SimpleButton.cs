@@ -46,7 +46,7 @@ namespace DevExpress.XtraEditors
             var imageSize = image == null ? Size.Empty : ImageSize.IsEmpty ? image.Size : ImageSize;
             var width = text.Width + imageSize.Width + (image != null && text.Width > 0 ? ImageToTextIndent : 0) + Padding.Horizontal + 8;
             var height = Math.Max(text.Height, imageSize.Height) + Padding.Vertical + 6;
-            return new Size(width, height);
+            return ApplySizeConstraints(new Size(width, height));
         }
 
         protected Image CurrentImage => _image ?? (ImageList != null && ImageIndex >= 0 ? ImageList.Images[ImageIndex] : null);
