@@ -173,8 +173,8 @@ namespace Garvanex.Controls.BaseUserControls
             if (OverridePreferredSize)
                 return Size;
             // The caption, the editor and the description stand one under the other; the caption's
-            // text and the editor give the width, within which the description wraps. (A check box
-            // field's caption is its editor.)
+            // text and the editor give the width, and the description wraps within the width the
+            // field is offered or has. (A check box field's caption is its editor.)
             var size = _panel.GetPreferredSize(Size.Empty);
             if (_isCaptionVisible && CaptionControl.Parent == this)
             {
@@ -182,7 +182,10 @@ namespace Garvanex.Controls.BaseUserControls
                 size = new Size(System.Math.Max(size.Width, caption.Width), size.Height + caption.Height);
             }
             if (_isDescriptionVisible)
-                size.Height += _description.GetPreferredSize(new Size(size.Width, 0)).Height;
+            {
+                var width = proposedSize.Width > 0 && proposedSize.Width < int.MaxValue ? proposedSize.Width - Padding.Horizontal : System.Math.Max(size.Width, Width - Padding.Horizontal);
+                size.Height += _description.GetPreferredSize(new Size(width, 0)).Height;
+            }
             return DockLayout.Constrain(size + Padding.Size, MinimumSize, MaximumSize);
         }
 

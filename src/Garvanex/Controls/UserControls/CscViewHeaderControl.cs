@@ -182,9 +182,12 @@ namespace Garvanex.Controls.UserControls
                 Dock = DockStyle.Right,
                 Width = 1
             };
+            // The command area stands in its own slot on the right, as designers dock it to fill that.
+            var controlSlot = new CscPanel { Name = "_controlSlot", Dock = DockStyle.Right, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder };
+            controlSlot.Controls.Add(_controlPanel);
             Controls.Add(_caption);
             Controls.Add(_searchControl);
-            Controls.Add(_controlPanel);
+            Controls.Add(controlSlot);
             Controls.Add(_errorHolder);
             Padding = new Padding(0, 0, 0, 1);
             Height = 30;
