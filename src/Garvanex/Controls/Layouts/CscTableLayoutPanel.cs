@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
@@ -48,6 +49,30 @@ namespace Garvanex.Controls.Layouts
                 RowCount = System.Math.Max(RowCount, RowStyles.Count);
                 _resourceSettings = value;
             }
+        }
+
+        /// <summary>
+        /// Mono gives a percent column a share of the offered width only, so with no width offered
+        /// the table would prefer none for it: it is then measured at the width its columns'
+        /// contents need, as on .NET.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (proposedSize.Width > 0 || !ColumnStyles.Cast<ColumnStyle>().Any(x => x.SizeType == SizeType.Percent))
+                return base.GetPreferredSize(proposedSize);
+            var widths = new int[ColumnCount];
+            for (int i = 0; i < widths.Length && i < ColumnStyles.Count; i++)
+            {
+                if (ColumnStyles[i].SizeType == SizeType.Absolute)
+                    widths[i] = (int)ColumnStyles[i].Width;
+            }
+            foreach (Control control in Controls)
+            {
+                var column = GetPositionFromControl(control).Column;
+                if ((control.Visible || !Visible) && column >= 0 && column < widths.Length && GetColumnSpan(control) == 1 && (column >= ColumnStyles.Count || ColumnStyles[column].SizeType != SizeType.Absolute))
+                    widths[column] = System.Math.Max(widths[column], control.GetPreferredSize(Size.Empty).Width + control.Margin.Horizontal);
+            }
+            return base.GetPreferredSize(new Size(widths.Sum() + Padding.Horizontal, proposedSize.Height));
         }
 
         protected override void OnLayout(LayoutEventArgs levent)
