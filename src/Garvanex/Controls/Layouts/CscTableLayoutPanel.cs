@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
@@ -16,6 +17,7 @@ namespace Garvanex.Controls.Layouts
         private float _lineWidth;
         private bool _drawLines;
         private bool _drawOuterLines;
+        private TableLayoutSettings _resourceSettings;
 
         public CscTableLayoutPanel()
         {
@@ -24,6 +26,72 @@ namespace Garvanex.Controls.Layouts
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
+
+        /// <summary>
+        /// The column and row styles and the children's cells that the designer keeps in a view's
+        /// resources; Mono's table takes no settings read from resources, so the styles are copied
+        /// into this table's own and the cells are given to the children (named there) at the first
+        /// layout, after the designer code has added them.
+        /// </summary>
+        [Localizable(true)]
+        public new TableLayoutSettings LayoutSettings
+        {
+            get { return base.LayoutSettings; }
+            set
+            {
+                ColumnStyles.Clear();
+                foreach (ColumnStyle style in value.ColumnStyles)
+                    ColumnStyles.Add(new ColumnStyle(style.SizeType, style.Width));
+                RowStyles.Clear();
+                foreach (RowStyle style in value.RowStyles)
+                    RowStyles.Add(new RowStyle(style.SizeType, style.Height));
+                ColumnCount = System.Math.Max(ColumnCount, ColumnStyles.Count);
+                RowCount = System.Math.Max(RowCount, RowStyles.Count);
+                _resourceSettings = value;
+            }
+        }
+
+        /// <summary>
+        /// Mono gives a percent column a share of the offered width only, so with no width offered
+        /// the table would prefer none for it: it is then measured at the width its columns'
+        /// contents need, as on .NET.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (proposedSize.Width > 0 || !ColumnStyles.Cast<ColumnStyle>().Any(x => x.SizeType == SizeType.Percent))
+                return base.GetPreferredSize(proposedSize);
+            var widths = new int[ColumnCount];
+            for (int i = 0; i < widths.Length && i < ColumnStyles.Count; i++)
+            {
+                if (ColumnStyles[i].SizeType == SizeType.Absolute)
+                    widths[i] = (int)ColumnStyles[i].Width;
+            }
+            foreach (Control control in Controls)
+            {
+                var column = GetPositionFromControl(control).Column;
+                if ((control.Visible || !Visible) && column >= 0 && column < widths.Length && GetColumnSpan(control) == 1 && (column >= ColumnStyles.Count || ColumnStyles[column].SizeType != SizeType.Absolute))
+                    widths[column] = System.Math.Max(widths[column], control.GetPreferredSize(Size.Empty).Width + control.Margin.Horizontal);
+            }
+            return base.GetPreferredSize(new Size(widths.Sum() + Padding.Horizontal, proposedSize.Height));
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            if (_resourceSettings != null)
+            {
+                foreach (Control control in Controls)
+                {
+                    var position = _resourceSettings.GetCellPosition(control);
+                    if (position.Column < 0 || position.Row < 0)
+                        continue;
+                    SetCellPosition(control, position);
+                    SetColumnSpan(control, _resourceSettings.GetColumnSpan(control));
+                    SetRowSpan(control, _resourceSettings.GetRowSpan(control));
+                }
+                _resourceSettings = null;
+            }
+            base.OnLayout(levent);
+        }
 
         public Color LineColor
         {
