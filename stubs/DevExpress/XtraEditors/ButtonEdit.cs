@@ -84,7 +84,8 @@ namespace DevExpress.XtraEditors
 
         private void AddButtonControl(EditorButton editorButton, bool isLeft)
         {
-            var button = new Button
+            // The editor's own button draws its glyph (Mono's Button leaves glyphs like the combo arrow out).
+            var button = new SimpleButton
             {
                 Text = editorButton.Image == null ? editorButton.GetDisplayText() : editorButton.Caption,
                 Image = editorButton.Image,
@@ -92,11 +93,9 @@ namespace DevExpress.XtraEditors
                 Width = editorButton.Width > 0 ? editorButton.Width : 20,
                 Height = MaskBox.PreferredHeight,
                 Margin = Padding.Empty,
-                FlatStyle = FlatStyle.Flat,
-                TabStop = false,
+                AllowFocus = false,
                 Tag = editorButton
             };
-            button.FlatAppearance.BorderSize = 0;
             button.Click += (s, e) => PerformClick((EditorButton)((Control)s).Tag);
             (isLeft ? _leftButtonPanel : _buttonPanel).Controls.Add(button);
         }

@@ -68,7 +68,7 @@ namespace Garvanex.Controls.Layouts
             }
             foreach (Control control in Controls)
             {
-                var column = GetPositionFromControl(control).Column;
+                var column = GetColumn(control);
                 if ((control.Visible || !Visible) && column >= 0 && column < widths.Length && GetColumnSpan(control) == 1 && (column >= ColumnStyles.Count || ColumnStyles[column].SizeType != SizeType.Absolute))
                     widths[column] = System.Math.Max(widths[column], control.GetPreferredSize(Size.Empty).Width + control.Margin.Horizontal);
             }
