@@ -96,6 +96,8 @@ namespace Garvanex.Shell
             }
 
             ViewDialogForm.FitToView(this, _control);
+            // Sized to its view now; Mono's AutoSize form would leave the view docked to fill at its first size.
+            AutoSize = false;
             base.OnLoad(e);
         }
 
