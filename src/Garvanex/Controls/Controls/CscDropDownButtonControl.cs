@@ -11,7 +11,7 @@ namespace Garvanex.Controls.Controls
     {
         public CscDropDownButtonControl()
         {
-            DropDown = new CscSimpleButton { Name = "DropDown", Dock = DockStyle.Right, Width = 18, Text = "\u25BE" };
+            DropDown = new CscSimpleButton { Name = "DropDown", Dock = DockStyle.Right, Width = 18, AutoSize = true, Text = "\u25BE" };
             Button = new CscSimpleButton { Name = "Button", Dock = DockStyle.Fill };
             Controls.Add(Button);
             Controls.Add(DropDown);
