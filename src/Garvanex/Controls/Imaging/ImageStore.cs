@@ -8,7 +8,7 @@ namespace Garvanex.Controls.Imaging
     /// <summary>
     /// Images of one size by key, kept in an <see cref="DevExpress.Utils.ImageCollection"/> so that
     /// grids and HTML texts can name them by index or tag. A store made with a factory creates the
-    /// image of a key the first time it is asked for.
+    /// images of its keys (of an enum: all of them at once, else each the first time it is asked for).
     /// </summary>
     public class ImageStore<TKey>
     {
@@ -23,6 +23,10 @@ namespace Garvanex.Controls.Imaging
         {
             ImageCollection = new ImageCollection { ImageSize = imageSize };
             _factory = factory;
+            // HTML texts name the images of the collection: each key the factory can make is there from the start
+            if (factory != null && typeof(TKey).IsEnum)
+                foreach (TKey key in Enum.GetValues(typeof(TKey)))
+                    IndexOf(key);
         }
 
         public ImageCollection ImageCollection { get; }

@@ -15,9 +15,5 @@ namespace Garvanex.Controls.Editors.CustomIconTextEdit
 
         [DefaultValue(ImageHorizontalAlignment.Default)]
         public ImageHorizontalAlignment ImageHorizontalAlignment { get; set; }
-
-        /// <summary>The images that an HTML text may show.</summary>
-        [DefaultValue(null)]
-        public DevExpress.Utils.ImageCollection HtmlImages { get; set; }
     }
 }

@@ -13,8 +13,5 @@ namespace Garvanex.Controls.Editors.GlyphSkinnedTextEdit
     {
         [DefaultValue(DefaultBoolean.Default)]
         public DefaultBoolean AllowGlyphSkinning { get; set; }
-
-        [DefaultValue(null)]
-        public ImageCollection HtmlImages { get; set; }
     }
 }

@@ -18,9 +18,6 @@ namespace Garvanex.Controls.Editors.HtmlTextEdit
         [DefaultValue(DefaultBoolean.Default)]
         public DefaultBoolean AllowGlyphSkinning { get; set; }
 
-        [DefaultValue(null)]
-        public ImageCollection HtmlImages { get; set; }
-
         /// <summary>
         /// Finds the images the text names by id (besides those of HtmlImages).
         /// </summary>

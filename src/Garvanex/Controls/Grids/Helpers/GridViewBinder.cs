@@ -337,6 +337,9 @@ namespace Garvanex.Controls.Grids.Helpers
             if (_filler != null)
                 _filler.VisibleIndex = column.VisibleIndex + 1;
             var binder = createBinder != null ? createBinder(column, columnType, getter) : new GridColumnBinder(column, columnType, getter);
+            // an image column of image types shows each value's image
+            if (columnType == GridColumnType.Image && (Nullable.GetUnderlyingType(valueType) ?? valueType) == typeof(Csc.Data.ImageType))
+                binder.FormatWith(new Csc.Infrastructure.Tools.Formatters.ImageTypeToHtmlStringFormatter()).AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection);
             _columns.Add(binder);
             return binder;
         }
