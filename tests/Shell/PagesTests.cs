@@ -3,10 +3,16 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.ExceptionServices;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CentralServer;
 using Csc.Infrastructure.Bindings;
+using DevExpress.Utils;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList;
+using Garvanex.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
@@ -14,6 +20,7 @@ using Garvanex.Shell.Views.MainView;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.BulkEdit.MultipleChannel;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
+using Garvanex.Shell.Views.TableViews.Configuration.DataSources;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
@@ -27,8 +34,8 @@ namespace Garvanex.Shell.Tests.Shell
     public class PagesTests
     {
         /// <summary>
-        /// Every page the main view offers opens and reads its rows without an error, and no cell of the grid it shows
-        /// holds markup; the pages of the seed's objects list them, and their grids show them under the title column, next
+        /// Every page the main view offers opens and reads its rows without an error, and no cell or caption of the grid it
+        /// shows holds markup, whose images are there to draw; the pages of the seed's objects list them, and their grids show them under the title column, next
         /// to the icons.
         /// </summary>
         [Fact]
@@ -55,6 +62,12 @@ namespace Garvanex.Shell.Tests.Shell
                         var columns = grid?.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible).ToList() ?? new List<DataGridViewColumn>();
                         var cells = Enumerable.Range(0, grid?.RowCount ?? 0).SelectMany(row => columns.Select(x => Convert.ToString(grid[x.Index, row].FormattedValue))).ToList();
                         failures.AddRange(cells.Where(x => x.Contains("<image=")).Take(1).Select(x => page.ViewType + ": a cell shows its markup: " + x));
+                        failures.AddRange(columns.Where(x => x.HeaderText.Contains("<")).Take(1).Select(x => page.ViewType + ": a caption shows its markup: " + x.HeaderText));
+                        // the images that the cells' markup names are there to draw (else the text starts where they should be)
+                        var view = (grid?.Parent as GridControl)?.MainView as ColumnView;
+                        var named = Enumerable.Range(0, view?.RowCount ?? 0).SelectMany(row => view.VisibleColumns.Where(x => x.ColumnEdit?.AllowHtmlDraw == DefaultBoolean.True)
+                            .SelectMany(x => Regex.Matches(view.GetRowCellDisplayText(view.GetVisibleRowHandle(row), x), "<image=(\\w+)").Cast<Match>().Select(m => m.Groups[1].Value)));
+                        failures.AddRange(named.Distinct().Where(x => x != "None" && UiGlobals.ImageStore16.ImageCollection.Images[x] == null).Select(x => page.ViewType + ": a cell names an image not there: " + x));
                         if (TitledPages.Contains(page.ViewType))
                         {
                             var title = columns.FirstOrDefault(x => string.Equals(x.HeaderText, "Title", StringComparison.OrdinalIgnoreCase));
@@ -191,6 +204,31 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A new time series database's configuration page shows its tables and fields in a tree list, as their names and
+        /// types, not the markup that gives them.
+        /// </summary>
+        [Fact]
+        public void ATimeSeriesDatabasesTablesShowWithoutMarkup()
+        {
+            List<string> shown = null;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<DataSourcesTableViewModel>(run, ViewType.DataSources);
+                run.Answer = form =>
+                {
+                    ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).ActiveViewType = PageViewType.TimeSeriesDatabaseConfiguration;
+                    Application.DoEvents();
+                    var tree = Descendants(form).OfType<TreeList>().First(x => x.Visible);
+                    shown = Enumerable.Range(0, tree.InnerGrid.RowCount).Select(x => Convert.ToString(tree.InnerGrid[0, x].FormattedValue)).ToList();
+                    form.Close();
+                };
+                table.Actions.First(x => x.Text == ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.TimeSeriesDatabase).NewItemCommandTitle).Execute(null);
+            });
+
+            Assert.True(shown?.Count > 0 && shown.All(x => !x.Contains("<") && x.Contains("(")), "the tree shows " + string.Join(" | ", shown ?? new List<string>()));
+        }
+
+        /// <summary>
         /// Pages of the seed's objects whose grids show their titles.
         /// </summary>
         private static readonly ViewType[] TitledPages = { ViewType.Servers, ViewType.Users, ViewType.Devices, ViewType.Channels, ViewType.Events, ViewType.Actions, ViewType.MonitorChannels, ViewType.MonitorUserSessions };
@@ -200,9 +238,10 @@ namespace Garvanex.Shell.Tests.Shell
         /// </summary>
         private static DataGridView ShownGrid()
         {
-            IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
-            return Application.OpenForms.OfType<MainFormView>().SelectMany(All).OfType<DataGridView>().FirstOrDefault(x => x.Visible && x.Width > 200);
+            return Application.OpenForms.OfType<MainFormView>().SelectMany(Descendants).OfType<DataGridView>().FirstOrDefault(x => x.Visible && x.Width > 200);
         }
+
+        private static IEnumerable<Control> Descendants(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Descendants));
 
         private static void RunConsole(Func<ConsoleRun, Task> drive)
         {

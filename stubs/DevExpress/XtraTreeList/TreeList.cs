@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraTreeList TreeList: a tree with columns over a data source (KeyFieldName/ParentFieldName) or appended nodes; shows expanded nodes in a WinForms DataGridView with indentation, expand buttons, check boxes and state images; sorts, filters, focuses, selects and checks nodes and raises the node events.
+// Stand-in for DevExpress XtraTreeList TreeList: a tree with columns over a data source (KeyFieldName/ParentFieldName) or appended nodes; shows expanded nodes in a WinForms DataGridView with indentation, expand buttons, check boxes, state images and HTML text as the grid draws it; sorts, filters, focuses, selects and checks nodes and raises the node events.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -1134,6 +1134,11 @@ namespace DevExpress.XtraTreeList
             {
                 InnerGrid.DefaultCellStyle.SelectionForeColor = Appearance.FocusedRow.ForeColor;
             }
+            // a selection colour of its own without a text colour keeps the rows' text colour (as the skins' light selections do)
+            if ((Appearance.SelectedRow.Options.UseBackColor || Appearance.FocusedRow.Options.UseBackColor) && !Appearance.SelectedRow.Options.UseForeColor && !Appearance.FocusedRow.Options.UseForeColor)
+            {
+                InnerGrid.DefaultCellStyle.SelectionForeColor = InnerGrid.DefaultCellStyle.ForeColor.IsEmpty ? SystemColors.ControlText : InnerGrid.DefaultCellStyle.ForeColor;
+            }
             InnerGrid.Invalidate();
         }
 
@@ -1206,9 +1211,11 @@ namespace DevExpress.XtraTreeList
             }
             else
             {
-                e.Value = GetNodeDisplayText(node, column);
+                e.Value = IsHtml(column) ? HtmlCellText.Plain(GetNodeDisplayText(node, column)) : GetNodeDisplayText(node, column);
             }
         }
+
+        private static bool IsHtml(TreeListColumn column) => column?.ColumnEdit?.AllowHtmlDraw == DefaultBoolean.True;
 
         private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
@@ -1274,11 +1281,20 @@ namespace DevExpress.XtraTreeList
         private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             var node = GetNodeByVisibleIndex(e.RowIndex);
+            var column = e.ColumnIndex < 0 ? null : InnerGrid.Columns[e.ColumnIndex].Tag as TreeListColumn;
+            if (node != null && IsHtml(column))
+            {
+                HtmlCellText.Paint(e, GetNodeDisplayText(node, column), column.ColumnEdit.HtmlImages as ImageCollection, e.ColumnIndex == 0 ? ContentOffset(node) : 0);
+                e.Handled = true;
+            }
             if (node == null || e.ColumnIndex != 0)
             {
                 return;
             }
-            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            if (!e.Handled)
+            {
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            }
             var bounds = e.CellBounds;
             var x = bounds.X + LevelOffset(node);
             var middle = bounds.Y + bounds.Height / 2;

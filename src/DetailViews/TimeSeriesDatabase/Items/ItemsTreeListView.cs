@@ -249,7 +249,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
             // _repositoryItemGlyphSkinnedTextEdit
             // 
             this._repositoryItemGlyphSkinnedTextEdit.AllowGlyphSkinning = DevExpress.Utils.DefaultBoolean.False;
-            this._repositoryItemGlyphSkinnedTextEdit.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.False;
+            this._repositoryItemGlyphSkinnedTextEdit.AllowHtmlDraw = DevExpress.Utils.DefaultBoolean.True;
             this._repositoryItemGlyphSkinnedTextEdit.AutoHeight = false;
             this._repositoryItemGlyphSkinnedTextEdit.IsInstantUpdate = false;
             this._repositoryItemGlyphSkinnedTextEdit.Name = "_repositoryItemGlyphSkinnedTextEdit";

@@ -146,6 +146,7 @@ namespace DevExpress.XtraGrid.Columns
             set
             {
                 _groupIndex = value;
+                View?.OnColumnsChanged();
                 View?.OnSortingChanged();
             }
         }

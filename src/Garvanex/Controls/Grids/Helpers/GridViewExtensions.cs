@@ -11,7 +11,7 @@ namespace Garvanex.Controls.Grids.Helpers
     {
         /// <summary>
         /// The look of every console grid: no group panel, no indicator, columns built only by the
-        /// binder.
+        /// binder, headers that draw their HTML (captions such as "Source&lt;br&gt;Type").
         /// </summary>
         public static GridView DefaultUi(this GridView gridView)
         {
@@ -19,6 +19,7 @@ namespace Garvanex.Controls.Grids.Helpers
             gridView.OptionsView.ShowIndicator = false;
             gridView.OptionsBehavior.AutoPopulateColumns = false;
             gridView.OptionsSelection.EnableAppearanceFocusedCell = false;
+            gridView.OptionsView.AllowHtmlDrawHeaders = true;
             return gridView;
         }
 

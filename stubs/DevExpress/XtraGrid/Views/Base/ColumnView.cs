@@ -618,6 +618,13 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Whether groups start expanded.</summary>
         protected virtual bool AutoExpandGroups => false;
 
+        /// <summary>Whether the column headers and the group rows draw their HTML text.</summary>
+        protected virtual bool HtmlHeaders => false;
+
+        protected virtual bool HtmlGroups => false;
+
+        private string HeaderText(GridColumn column) => !column.OptionsColumn.ShowCaption ? string.Empty : HtmlHeaders ? HtmlCellText.Plain(column.Caption) : column.Caption;
+
         private void BuildGroups()
         {
             _groupRows.Clear();
@@ -802,7 +809,14 @@ namespace DevExpress.XtraGrid.Views.Base
                     e.Graphics.DrawLine(SystemPens.ControlText, glyph.X + 4, glyph.Y + 2, glyph.X + 4, glyph.Bottom - 2);
                 }
                 var textBounds = new Rectangle(glyph.Right + 6, bounds.Y, Math.Max(0, bounds.Width - glyph.Right - 6), bounds.Height);
-                TextRenderer.DrawText(e.Graphics, text, grid.Font, textBounds, selected ? SystemColors.HighlightText : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                if (HtmlGroups)
+                {
+                    HtmlCellText.Draw(e.Graphics, text, textBounds, grid.Font, selected ? SystemColors.HighlightText : SystemColors.ControlText, HtmlImages as ImageCollection);
+                }
+                else
+                {
+                    TextRenderer.DrawText(e.Graphics, text, grid.Font, textBounds, selected ? SystemColors.HighlightText : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                }
             }
             e.Handled = true;
         }
@@ -871,7 +885,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var grid = GridControl?.InnerGrid;
             if (grid != null && index >= 0)
             {
-                grid.Columns[index].HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
+                grid.Columns[index].HeaderText = HeaderText(column);
                 grid.InvalidateColumn(index);
             }
         }
@@ -1345,7 +1359,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             _columnsDirty = false;
             grid.Columns.Clear();
-            foreach (var column in Columns.Where(x => x.Visible).OrderBy(x => x.VisibleIndex))
+            // a grouped column shows in its group rows, not among the columns
+            foreach (var column in Columns.Where(x => x.Visible && x.GroupIndex < 0).OrderBy(x => x.VisibleIndex))
             {
                 DataGridViewColumn gridColumn;
                 var isCheck = column.ColumnEdit is RepositoryItemCheckEdit || (column.ColumnEdit == null && (GetColumnType(column) == typeof(bool) || GetColumnType(column) == typeof(bool?)));
@@ -1359,11 +1374,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 gridColumn.Tag = column;
                 gridColumn.Name = column.Name ?? column.FieldName;
-                gridColumn.HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
+                gridColumn.HeaderText = HeaderText(column);
                 gridColumn.Width = Math.Max(column.MinWidth, column.Width);
                 gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                 gridColumn.Resizable = column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
+                gridColumn.AutoSizeMode = column.OptionsColumn.FixedWidth ? DataGridViewAutoSizeColumnMode.None : DataGridViewAutoSizeColumnMode.NotSet;
                 gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || column.ColumnEdit?.ReadOnly == true || column.IsUnbound && CustomUnboundColumnData == null;
                 gridColumn.Frozen = column.Fixed == FixedStyle.Left;
                 gridColumn.ToolTipText = column.ToolTip;
@@ -1576,13 +1592,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
                 return;
             }
-            e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
-            var selected = (e.State & DataGridViewElementStates.Selected) != 0;
-            var bounds = Rectangle.FromLTRB(e.CellBounds.Left + 2, e.CellBounds.Top, e.CellBounds.Right - 2, e.CellBounds.Bottom - 1);
-            var state = e.Graphics.Save();
-            e.Graphics.IntersectClip(bounds);
-            HtmlCellText.Draw(e.Graphics, html, bounds, e.CellStyle.Font, selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, images);
-            e.Graphics.Restore(state);
+            HtmlCellText.Paint(e, html, images);
         }
 
         private static bool IsHtml(GridColumn column) => column.ColumnEdit?.AllowHtmlDraw == DefaultBoolean.True;
@@ -1741,57 +1751,83 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnGridGotFocus(object sender, EventArgs e) => RaiseGotFocus();
 
         private void OnGridLostFocus(object sender, EventArgs e) => RaiseLostFocus();
+    }
 
-        /// <summary>DevExpress's HTML text drawing in cells (a column whose editor allows HTML): the images its &lt;image=Name;size=W,H&gt; tags name, from the view's image collection, and its texts; other tags are left out.</summary>
-        private static class HtmlCellText
+    /// <summary>DevExpress's HTML text drawing in grid and tree list cells, group rows and headers (an editor or view that allows HTML): the images its &lt;image=Name;size=W,H&gt; tags name, from the given image collection, its texts and its &lt;br&gt; line breaks; other tags are left out.</summary>
+    internal static class HtmlCellText
+    {
+        private const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
+
+        private static readonly Regex Tag = new Regex("<([^<>]*)>");
+
+        private static readonly Regex Break = new Regex("<br */?>", RegexOptions.IgnoreCase);
+
+        /// <summary>The text the markup shows, without its tags (a line break as a new line).</summary>
+        public static string Plain(string html) => WebUtility.HtmlDecode(Tag.Replace(Break.Replace(html ?? string.Empty, "\n"), string.Empty));
+
+        /// <summary>Paints a cell's background, then the markup's images and texts in its bounds from <paramref name="left"/> on.</summary>
+        public static void Paint(DataGridViewCellPaintingEventArgs e, string html, ImageCollection images, int left = 0)
         {
-            private const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+            var selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            var bounds = Rectangle.FromLTRB(e.CellBounds.Left + Math.Max(2, left), e.CellBounds.Top, e.CellBounds.Right - 2, e.CellBounds.Bottom - 1);
+            Draw(e.Graphics, html, bounds, e.CellStyle.Font, selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, images);
+        }
 
-            private static readonly Regex Tag = new Regex("<([^<>]*)>");
-
-            /// <summary>The text the markup shows, without its tags.</summary>
-            public static string Plain(string html) => WebUtility.HtmlDecode(Tag.Replace(html ?? string.Empty, string.Empty));
-
-            /// <summary>Draws the markup's images and texts from left to right in the bounds.</summary>
-            public static void Draw(Graphics graphics, string html, Rectangle bounds, Font font, Color color, ImageCollection images)
+        /// <summary>Draws the markup's lines, each its images and texts from left to right, centred in the bounds.</summary>
+        public static void Draw(Graphics graphics, string html, Rectangle bounds, Font font, Color color, ImageCollection images)
+        {
+            var state = graphics.Save();
+            graphics.IntersectClip(bounds);
+            var lines = Break.Split(html ?? string.Empty);
+            var height = Math.Max(font.Height, lines.Length == 1 ? bounds.Height : 0);
+            var y = bounds.Y + (bounds.Height - height * lines.Length) / 2;
+            foreach (var line in lines)
             {
-                var x = bounds.X;
-                var at = 0;
-                foreach (Match tag in Tag.Matches(html))
-                {
-                    x = DrawText(graphics, html.Substring(at, tag.Index - at), x, bounds, font, color);
-                    at = tag.Index + tag.Length;
-                    var parts = tag.Groups[1].Value.Split(';');
-                    var image = parts[0].StartsWith("image=", StringComparison.OrdinalIgnoreCase) ? images?.Images[parts[0].Substring(6)] : null;
-                    if (image == null)
-                    {
-                        continue;
-                    }
-                    var size = image.Size;
-                    foreach (var part in parts)
-                    {
-                        var wh = part.StartsWith("size=", StringComparison.OrdinalIgnoreCase) ? part.Substring(5).Split(',') : null;
-                        if (wh?.Length == 2 && int.TryParse(wh[0], out var w) && int.TryParse(wh[1], out var h))
-                        {
-                            size = new Size(w, h);
-                        }
-                    }
-                    graphics.DrawImage(image, new Rectangle(x, bounds.Y + (bounds.Height - size.Height) / 2, size.Width, size.Height));
-                    x += size.Width;
-                }
-                DrawText(graphics, html.Substring(at), x, bounds, font, color);
+                DrawLine(graphics, line, new Rectangle(bounds.X, y, bounds.Width, height), font, color, images);
+                y += height;
             }
+            graphics.Restore(state);
+        }
 
-            private static int DrawText(Graphics graphics, string text, int x, Rectangle bounds, Font font, Color color)
+        private static void DrawLine(Graphics graphics, string html, Rectangle bounds, Font font, Color color, ImageCollection images)
+        {
+            var x = bounds.X;
+            var at = 0;
+            foreach (Match tag in Tag.Matches(html))
             {
-                text = WebUtility.HtmlDecode(text);
-                if (text.Length == 0 || x >= bounds.Right)
+                x = DrawText(graphics, html.Substring(at, tag.Index - at), x, bounds, font, color);
+                at = tag.Index + tag.Length;
+                var parts = tag.Groups[1].Value.Split(';');
+                var image = parts[0].StartsWith("image=", StringComparison.OrdinalIgnoreCase) ? images?.Images[parts[0].Substring(6)] : null;
+                if (image == null)
                 {
-                    return x;
+                    continue;
                 }
-                TextRenderer.DrawText(graphics, text, font, new Rectangle(x, bounds.Y, bounds.Right - x, bounds.Height), color, Flags);
-                return x + TextRenderer.MeasureText(graphics, text, font, new Size(int.MaxValue, bounds.Height), Flags).Width;
+                var size = image.Size;
+                foreach (var wh in parts.Where(p => p.StartsWith("size=", StringComparison.OrdinalIgnoreCase)).Select(p => p.Substring(5).Split(',')))
+                {
+                    if (wh.Length == 2 && int.TryParse(wh[0], out var w) && int.TryParse(wh[1], out var h))
+                    {
+                        size = new Size(w, h);
+                    }
+                }
+                graphics.DrawImage(image, new Rectangle(x, bounds.Y + (bounds.Height - size.Height) / 2, size.Width, size.Height));
+                x += size.Width;
             }
+            DrawText(graphics, html.Substring(at), x, bounds, font, color);
+        }
+
+        private static int DrawText(Graphics graphics, string text, int x, Rectangle bounds, Font font, Color color)
+        {
+            text = WebUtility.HtmlDecode(text);
+            if (text.Length == 0 || x >= bounds.Right)
+            {
+                return x;
+            }
+            TextRenderer.DrawText(graphics, text, font, new Rectangle(x, bounds.Y, bounds.Right - x, bounds.Height), color, Flags);
+            // measured with a mark after it, so that its trailing spaces count
+            return x + TextRenderer.MeasureText(graphics, text + "|", font, new Size(int.MaxValue, bounds.Height), Flags).Width - TextRenderer.MeasureText(graphics, "|", font, new Size(int.MaxValue, bounds.Height), Flags).Width;
         }
     }
 }

@@ -173,6 +173,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected override bool AutoExpandGroups => OptionsBehavior.AutoExpandAllGroups;
 
+        protected override bool HtmlHeaders => OptionsView.AllowHtmlDrawHeaders;
+
+        protected override bool HtmlGroups => OptionsView.AllowHtmlDrawGroups;
+
         /// <summary>Raises CustomDrawGroupRow; a handler may change the group text or paint the row itself.</summary>
         protected override bool DrawGroupRow(GraphicsCache cache, Rectangle bounds, int rowHandle, ref string text)
         {
@@ -208,6 +212,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
+            // a header of more lines (HTML's line breaks) makes the headers as high as it needs
+            var lines = grid.Columns.Cast<DataGridViewColumn>().Select(x => x.HeaderText.Split('\n').Length).DefaultIfEmpty(1).Max();
+            if (lines > 1)
+            {
+                grid.ColumnHeadersHeight = Math.Max(grid.ColumnHeadersHeight, lines * (grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font).Height + 8);
+            }
             // A grid with frozen columns cannot fill its width (the DataGridView refuses it): such a grid keeps its widths.
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth && !grid.Columns.Cast<DataGridViewColumn>().Any(x => x.Frozen)
                 ? DataGridViewAutoSizeColumnsMode.Fill
@@ -251,6 +261,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Appearance.FocusedRow.Options.UseForeColor && !OptionsSelection.MultiSelect)
             {
                 grid.DefaultCellStyle.SelectionForeColor = Appearance.FocusedRow.ForeColor;
+            }
+            // a selection colour of its own without a text colour keeps the rows' text colour (as the skins' light selections do)
+            if ((Appearance.SelectedRow.Options.UseBackColor || Appearance.FocusedRow.Options.UseBackColor) && !Appearance.SelectedRow.Options.UseForeColor && !Appearance.FocusedRow.Options.UseForeColor)
+            {
+                grid.DefaultCellStyle.SelectionForeColor = grid.DefaultCellStyle.ForeColor.IsEmpty ? SystemColors.ControlText : grid.DefaultCellStyle.ForeColor;
             }
             grid.Invalidate();
         }
