@@ -1056,6 +1056,8 @@ namespace DevExpress.XtraTreeList
                     RebuildGridColumns();
                 }
                 var count = InnerGrid.Columns.Count == 0 ? 0 : _visibleNodes.Count;
+                // rows at least as high as their font (the DataGridView draws no text in a lower row)
+                InnerGrid.RowTemplate.Height = Math.Max(InnerGrid.RowTemplate.Height, (InnerGrid.DefaultCellStyle.Font ?? Font).Height + 4);
                 if (InnerGrid.RowCount != count)
                 {
                     InnerGrid.RowCount = count;
@@ -1112,7 +1114,8 @@ namespace DevExpress.XtraTreeList
             InnerGrid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             InnerGrid.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
             InnerGrid.BorderStyle = _borderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
-            if (Appearance.Empty.Options.UseBackColor && !Appearance.Empty.BackColor.IsEmpty)
+            // a transparent colour leaves the window's (the DataGridView paints it black)
+            if (Appearance.Empty.Options.UseBackColor && Appearance.Empty.BackColor.A == 255)
             {
                 InnerGrid.BackgroundColor = Appearance.Empty.BackColor;
             }

@@ -75,8 +75,18 @@ namespace Garvanex.Controls.Grids.Helpers
             if (!GridView.Columns.Contains(column))
                 GridView.Columns.Add(column);
             if (column.Visible)
-                column.VisibleIndex = GridView.Columns.Where(x => x != column && x.Visible).Select(x => x.VisibleIndex).DefaultIfEmpty(-1).Max() + 1;
+                Place(column);
             return this;
+        }
+
+        /// <summary>
+        /// Shows <paramref name="column"/> after the columns shown so far, the filler column after it.
+        /// </summary>
+        private void Place(GridColumn column)
+        {
+            column.VisibleIndex = GridView.Columns.Where(x => x != column && x != _filler && x.Visible).Select(x => x.VisibleIndex).DefaultIfEmpty(-1).Max() + 1;
+            if (_filler != null)
+                _filler.VisibleIndex = column.VisibleIndex + 1;
         }
 
         /// <summary>
@@ -317,8 +327,7 @@ namespace Garvanex.Controls.Grids.Helpers
             {
                 Caption = caption ?? string.Empty,
                 Width = width,
-                Visible = true,
-                VisibleIndex = _columns.Count(x => x.GridColumn.Visible && x.GridColumn != _filler)
+                Visible = true
             };
             if (name == null && propertyPath != null)
             {
@@ -334,8 +343,7 @@ namespace Garvanex.Controls.Grids.Helpers
             column.ColumnEdit = columnEdit ?? CreateEdit(columnType, valueType);
             var fillerIndex = GridView.Columns.IndexOf(_filler);
             GridView.Columns.Insert(fillerIndex < 0 ? GridView.Columns.Count : fillerIndex, column);
-            if (_filler != null)
-                _filler.VisibleIndex = column.VisibleIndex + 1;
+            Place(column);
             var binder = createBinder != null ? createBinder(column, columnType, getter) : new GridColumnBinder(column, columnType, getter);
             // an image column of image types shows each value's image
             if (columnType == GridColumnType.Image && (Nullable.GetUnderlyingType(valueType) ?? valueType) == typeof(Csc.Data.ImageType))

@@ -1753,14 +1753,14 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnGridLostFocus(object sender, EventArgs e) => RaiseLostFocus();
     }
 
-    /// <summary>DevExpress's HTML text drawing in grid and tree list cells, group rows and headers (an editor or view that allows HTML): the images its &lt;image=Name;size=W,H&gt; tags name, from the given image collection, its texts and its &lt;br&gt; line breaks; other tags are left out.</summary>
+    /// <summary>DevExpress's HTML text drawing in grid and tree list cells, group rows and headers (an editor or view that allows HTML): the images its &lt;image=Name;size=W,H&gt; tags name, from the given image collection, its texts and its line breaks (&lt;br&gt; or new lines); other tags are left out.</summary>
     internal static class HtmlCellText
     {
         private const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
 
         private static readonly Regex Tag = new Regex("<([^<>]*)>");
 
-        private static readonly Regex Break = new Regex("<br */?>", RegexOptions.IgnoreCase);
+        private static readonly Regex Break = new Regex("<br */?>|\r?\n", RegexOptions.IgnoreCase);
 
         /// <summary>The text the markup shows, without its tags (a line break as a new line).</summary>
         public static string Plain(string html) => WebUtility.HtmlDecode(Tag.Replace(Break.Replace(html ?? string.Empty, "\n"), string.Empty));
