@@ -570,7 +570,8 @@ namespace DevExpress.XtraTreeList
         public void RefreshNode(TreeListNode node)
         {
             var index = _visibleNodes.IndexOf(node);
-            if (index >= 0)
+            // a tree without columns shows no rows
+            if (index >= 0 && index < InnerGrid.RowCount)
             {
                 InnerGrid.InvalidateRow(index);
             }
