@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraTreeList TreeList: a tree with columns over a data source (KeyFieldName/ParentFieldName) or appended nodes; shows expanded nodes in a WinForms DataGridView with indentation, expand buttons, check boxes and state images; sorts, filters, focuses, selects and checks nodes and raises the node events.
+// Stand-in for DevExpress XtraTreeList TreeList: a tree with columns over a data source (KeyFieldName/ParentFieldName) or appended nodes; shows expanded nodes in a WinForms DataGridView with indentation, expand buttons, check boxes, state images and HTML text as the grid draws it; sorts, filters, focuses, selects and checks nodes and raises the node events.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -570,7 +570,8 @@ namespace DevExpress.XtraTreeList
         public void RefreshNode(TreeListNode node)
         {
             var index = _visibleNodes.IndexOf(node);
-            if (index >= 0)
+            // a tree without columns shows no rows
+            if (index >= 0 && index < InnerGrid.RowCount)
             {
                 InnerGrid.InvalidateRow(index);
             }
@@ -1056,6 +1057,8 @@ namespace DevExpress.XtraTreeList
                     RebuildGridColumns();
                 }
                 var count = InnerGrid.Columns.Count == 0 ? 0 : _visibleNodes.Count;
+                // rows at least as high as their font (the DataGridView draws no text in a lower row)
+                InnerGrid.RowTemplate.Height = Math.Max(InnerGrid.RowTemplate.Height, (InnerGrid.DefaultCellStyle.Font ?? Font).Height + 4);
                 if (InnerGrid.RowCount != count)
                 {
                     InnerGrid.RowCount = count;
@@ -1112,7 +1115,8 @@ namespace DevExpress.XtraTreeList
             InnerGrid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             InnerGrid.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
             InnerGrid.BorderStyle = _borderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
-            if (Appearance.Empty.Options.UseBackColor && !Appearance.Empty.BackColor.IsEmpty)
+            // a transparent colour leaves the window's (the DataGridView paints it black)
+            if (Appearance.Empty.Options.UseBackColor && Appearance.Empty.BackColor.A == 255)
             {
                 InnerGrid.BackgroundColor = Appearance.Empty.BackColor;
             }
@@ -1133,6 +1137,11 @@ namespace DevExpress.XtraTreeList
             if (Appearance.FocusedRow.Options.UseForeColor && !OptionsSelection.MultiSelect)
             {
                 InnerGrid.DefaultCellStyle.SelectionForeColor = Appearance.FocusedRow.ForeColor;
+            }
+            // a selection colour of its own without a text colour keeps the rows' text colour (as the skins' light selections do)
+            if ((Appearance.SelectedRow.Options.UseBackColor || Appearance.FocusedRow.Options.UseBackColor) && !Appearance.SelectedRow.Options.UseForeColor && !Appearance.FocusedRow.Options.UseForeColor)
+            {
+                InnerGrid.DefaultCellStyle.SelectionForeColor = InnerGrid.DefaultCellStyle.ForeColor.IsEmpty ? SystemColors.ControlText : InnerGrid.DefaultCellStyle.ForeColor;
             }
             InnerGrid.Invalidate();
         }
@@ -1206,9 +1215,11 @@ namespace DevExpress.XtraTreeList
             }
             else
             {
-                e.Value = GetNodeDisplayText(node, column);
+                e.Value = IsHtml(column) ? HtmlCellText.Plain(GetNodeDisplayText(node, column)) : GetNodeDisplayText(node, column);
             }
         }
+
+        private static bool IsHtml(TreeListColumn column) => column?.ColumnEdit?.AllowHtmlDraw == DefaultBoolean.True;
 
         private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
@@ -1274,11 +1285,20 @@ namespace DevExpress.XtraTreeList
         private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             var node = GetNodeByVisibleIndex(e.RowIndex);
+            var column = e.ColumnIndex < 0 ? null : InnerGrid.Columns[e.ColumnIndex].Tag as TreeListColumn;
+            if (node != null && IsHtml(column))
+            {
+                HtmlCellText.Paint(e, GetNodeDisplayText(node, column), column.ColumnEdit.HtmlImages as ImageCollection, e.ColumnIndex == 0 ? ContentOffset(node) : 0);
+                e.Handled = true;
+            }
             if (node == null || e.ColumnIndex != 0)
             {
                 return;
             }
-            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            if (!e.Handled)
+            {
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            }
             var bounds = e.CellBounds;
             var x = bounds.X + LevelOffset(node);
             var middle = bounds.Y + bounds.Height / 2;
