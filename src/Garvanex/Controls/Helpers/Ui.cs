@@ -81,11 +81,12 @@ namespace Garvanex.Controls.Helpers
         }
 
         /// <summary>
-        /// Lets <paramref name="edit"/> show HTML-formatted text.
+        /// Lets <paramref name="edit"/> show HTML-formatted text with the <paramref name="images"/> it names.
         /// </summary>
         public static RepositoryItem AllowHtmlDraw(this RepositoryItem edit, ImageCollection images)
         {
             edit.AllowHtmlDraw = DefaultBoolean.True;
+            edit.HtmlImages = images;
             return edit;
         }
 
