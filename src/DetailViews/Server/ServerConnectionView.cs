@@ -91,7 +91,10 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             var row = _table.RowCount++;
             _table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             _table.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left }, 0, row);
-            editor.Dock = DockStyle.Fill;
+            if (editor is SimpleButton)
+                editor.AutoSize = true;
+            else
+                editor.Dock = DockStyle.Fill;
             _table.Controls.Add(editor, 1, row);
         }
 
