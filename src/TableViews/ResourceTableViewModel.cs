@@ -107,7 +107,8 @@ namespace Garvanex.Shell.Views.TableViews
 
         /// <summary>
         /// The rows shown when the table is opened for one resource: those of the whole table that
-        /// are its members (the children of its relations).
+        /// are its members (the children of its relations), and the resource itself when it is no
+        /// group (a row navigated to on its own page).
         /// </summary>
         protected virtual async Task<GetDataResponse> GetResourceData(IResource resource, GetDataOptions options, CancellationToken cancellationToken)
         {
@@ -124,6 +125,11 @@ namespace Garvanex.Shell.Views.TableViews
             }
 
             var memberIds = new HashSet<int>(new LookupData(relations).GetRelationsByParentIdLookup()[resource.Id].Select(x => x.ChildId));
+            if (!Garvanex.Shell.Data.ServerModelHelpers.GetIsGroup(resource.Type))
+            {
+                memberIds.Add(resource.Id);
+            }
+
             return new GetDataResponse(all.Data.Where(x => memberIds.Contains(x.Id)).ToList())
             {
                 IsSorted = all.IsSorted,

@@ -118,6 +118,27 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A device row's default command (a double click) shows the device on its own page.
+        /// </summary>
+        [Fact]
+        public void ADoubleClickedDeviceRowShowsTheDeviceOnItsPage()
+        {
+            string[] shown = null;
+            DevicesTableItem row = null;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                row = table.Items.First(x => x.ItemType == ResourceType.Device);
+                table.ItemDefaultCommand.Execute(row);
+                var page = (DevicesTableViewModel)run.Main.CurrentPageViewModel;
+                Assert.True(await Within(page.RefreshAsync(), 20));
+                shown = page.Items.Select(x => x.Title).ToArray();
+            });
+
+            Assert.Equal(new[] { row.Title }, shown);
+        }
+
+        /// <summary>
         /// A device's new title, saved through its detail view, reads back from the server after the cache reloads.
         /// </summary>
         [Fact]
