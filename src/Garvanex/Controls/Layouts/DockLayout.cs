@@ -8,8 +8,8 @@ namespace Garvanex.Controls.Layouts
     /// The preferred size of a container from its docked children, reckoned as the .NET Framework's
     /// default layout does: Top and Bottom children add their heights, Left and Right children their
     /// widths, and each one widens or heightens what it wraps to its own preferred size (a child
-    /// that doesn't size itself counts with its height at the top or bottom, and with its width and
-    /// height at a side);
+    /// that doesn't size itself counts with its height at the top or bottom and its width at a side,
+    /// as the side it is stretched along is its container's);
     /// undocked children reach to their bounds. (Mono counts neither the widths of Top and Bottom
     /// children nor Fill children that don't size themselves.)
     /// </summary>
@@ -34,7 +34,7 @@ namespace Garvanex.Controls.Layouts
                 if (child.Dock == DockStyle.Top || child.Dock == DockStyle.Bottom)
                     docked = new Size(Math.Max(docked.Width, size.Width), docked.Height + (child.AutoSize ? size.Height : child.Height));
                 else if (child.Dock == DockStyle.Left || child.Dock == DockStyle.Right)
-                    docked = new Size(docked.Width + (child.AutoSize ? size.Width : child.Width), Math.Max(docked.Height, child.AutoSize ? size.Height : child.Height));
+                    docked = new Size(docked.Width + (child.AutoSize ? size.Width : child.Width), Math.Max(docked.Height, child.AutoSize ? size.Height : 0));
                 else
                     docked = new Size(Math.Max(docked.Width, size.Width), Math.Max(docked.Height, size.Height));
             }

@@ -9,7 +9,8 @@ namespace Garvanex.Controls.UserControls
 {
     /// <summary>
     /// One step of a wizard's step list: its image, name and description, on the done colour once
-    /// the step is done (<see cref="IsDone"/>) and on the undone colour before.
+    /// the step is done (<see cref="IsDone"/>) and on the undone colour before. The description may
+    /// hold HTML tags (a line break as "<br>").
     /// </summary>
     public class CscWizardItem : CscXtraUserControl
     {
@@ -22,7 +23,7 @@ namespace Garvanex.Controls.UserControls
 
         public CscWizardItem()
         {
-            _description = new CscLabel { Name = "_description", Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical };
+            _description = new CscLabel { Name = "_description", Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical, AllowHtmlString = true };
             _description.CscControlProperties.ControlStyle = ControlStyleKind.Description;
             _step = new CscLabel { Name = "_step", Dock = DockStyle.Top, AutoSizeMode = LabelAutoSizeMode.Vertical };
             _step.CscControlProperties.ControlStyle = ControlStyleKind.Caption;
