@@ -20,6 +20,13 @@ namespace Garvanex.Controls.Controls
         [DefaultValue(false)]
         public bool ShowPopupMenu { get; set; }
 
+        /// <summary>The text, its [Tags] given as the product strings they name (see <see cref="UiGlobals.ToUi"/>).</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value.ToUi(); }
+        }
+
         /// <summary>Whether clicking a link of the HTML text opens it.</summary>
         [DefaultValue(false)]
         public bool OpenHyperlinks { get; set; }
