@@ -117,6 +117,13 @@ namespace DevExpress.XtraEditors
             MaskBox.Enabled = Enabled;
         }
 
+        /// <summary>An editor out of the tab order keeps its text box out of it too.</summary>
+        protected override void OnTabStopChanged(EventArgs e)
+        {
+            base.OnTabStopChanged(e);
+            MaskBox.TabStop = TabStop;
+        }
+
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);
