@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
@@ -13,11 +14,15 @@ namespace Garvanex.Controls.UserControls
     {
         private readonly CscIconTextEdit _iconTextEdit;
         private readonly CscSimpleButton _simpleButton;
+        private static readonly Image ButtonImage = new Bitmap(16, 16);
         private bool _isButtonVisible = true;
 
         public CscIconTextEditButton()
         {
             _simpleButton = new CscSimpleButton { Name = "SimpleButton", Dock = DockStyle.Right, AutoSize = true };
+            // A button without text shows its image (a blank placeholder: the image files are not part of the sources).
+            _simpleButton.TextChanged += (s, e) => UpdateButtonImage();
+            UpdateButtonImage();
             _iconTextEdit = new CscIconTextEdit { Name = "IconTextEdit", Dock = DockStyle.Fill };
             Controls.Add(_iconTextEdit);
             Controls.Add(_simpleButton);
@@ -59,6 +64,12 @@ namespace Garvanex.Controls.UserControls
                 _isButtonVisible = value;
                 _simpleButton.Visible = value;
             }
+        }
+
+        private void UpdateButtonImage()
+        {
+            _simpleButton.Image = string.IsNullOrEmpty(_simpleButton.Text) ? ButtonImage : null;
+            PerformLayout();
         }
 
         public Padding ButtonPadding
