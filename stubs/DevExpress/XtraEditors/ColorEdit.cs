@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraEditors ColorEdit: a colour editor (Color); its drop-down button opens the WinForms colour dialog.
+// Stand-in for DevExpress XtraEditors ColorEdit: a colour editor (Color) whose box shows the colour (opaque: a text box takes no transparent colour); its drop-down button opens the WinForms colour dialog.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -40,6 +40,7 @@ namespace DevExpress.XtraEditors
                     SetEditValue(Properties.StoreColorAsInteger ? (object)dialog.Color.ToArgb() : dialog.Color, true);
                 }
             }
+            Focus();
         }
 
         protected override object ParseText(string text)
@@ -51,7 +52,7 @@ namespace DevExpress.XtraEditors
         protected override void UpdateDisplay()
         {
             base.UpdateDisplay();
-            MaskBox.BackColor = Color.IsEmpty ? SystemColors.Window : Color;
+            MaskBox.BackColor = Color.IsEmpty ? SystemColors.Window : Color.FromArgb(255, Color);
             MaskBox.ForeColor = Color.IsEmpty || Color.GetBrightness() > 0.5f ? Color.Black : Color.White;
         }
     }
