@@ -10,12 +10,14 @@ namespace DevExpress.XtraEditors
 {
     public class PopupBaseEdit : ButtonEdit
     {
-        private ToolStripDropDown _dropDown;
+        private PopupDropDown _dropDown;
         private PopupCloseMode _closeMode;
 
         public PopupBaseEdit()
         {
             KeyDown += OnPopupKeyDown;
+            // Alt+Down reaches KeyDown only as an input key (the form would take it otherwise).
+            PreviewKeyDown += (s, e) => e.IsInputKey |= e.Alt && e.KeyCode == Keys.Down;
             MaskBox.Click += (s, e) =>
             {
                 if (MaskBox.ReadOnly && !Properties.ReadOnly)
@@ -55,7 +57,7 @@ namespace DevExpress.XtraEditors
                 return;
             }
             _closeMode = PopupCloseMode.Normal;
-            _dropDown = new ToolStripDropDown { AutoClose = true, Padding = Padding.Empty };
+            _dropDown = new PopupDropDown(this) { AutoClose = true, Padding = Padding.Empty };
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             _dropDown.Items.Add(host);
             _dropDown.Closed += OnDropDownClosed;
@@ -81,7 +83,8 @@ namespace DevExpress.XtraEditors
                 return;
             }
             _closeMode = mode;
-            _dropDown.Close();
+            _dropDown.Dismiss();
+            Focus();
         }
 
         protected override void OnButtonPressed(EditorButton button)
@@ -118,6 +121,36 @@ namespace DevExpress.XtraEditors
             if (dropDown != null)
             {
                 BeginInvokeSafe(dropDown.Dispose);
+            }
+        }
+
+        /// <summary>The popup's window: keys go to the control it holds (a list chooses with the arrow keys and Enter), not to the window's items; Escape cancels the popup.</summary>
+        private sealed class PopupDropDown : ToolStripDropDown
+        {
+            private readonly PopupBaseEdit _owner;
+
+            public PopupDropDown(PopupBaseEdit owner)
+            {
+                _owner = owner;
+            }
+
+            /// <summary>Closes the window as Escape does, which gives the keys back to the form (Mono's Close leaves them with the closed window).</summary>
+            public void Dismiss()
+            {
+                if (!base.ProcessDialogKey(Keys.Escape))
+                {
+                    Close();
+                }
+            }
+
+            protected override bool ProcessDialogKey(Keys keyData)
+            {
+                if (keyData != Keys.Escape)
+                {
+                    return false;
+                }
+                _owner.CancelPopup();
+                return true;
             }
         }
 
