@@ -14,6 +14,14 @@ namespace DevExpress.XtraEditors
             MaskBox.AcceptsReturn = true;
             MaskBox.ScrollBars = ScrollBars.Vertical;
             Size = new Size(100, 96);
+            // Mono's text box takes a one-line height again when its window is made; it fills the editor again.
+            MaskBox.SizeChanged += (s, e) =>
+            {
+                if (MaskBox.Height != ClientSize.Height)
+                {
+                    PerformLayout();
+                }
+            };
         }
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
