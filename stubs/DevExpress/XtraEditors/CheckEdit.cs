@@ -18,6 +18,8 @@ namespace DevExpress.XtraEditors
             _checkBox.CheckStateChanged += OnCheckBoxStateChanged;
             ForwardEvents(_checkBox);
             Controls.Add(_checkBox);
+            // The editor takes no focus itself, its check box does (as a text editor's text box).
+            SetStyle(ControlStyles.Selectable, false);
             Size = new Size(75, 19);
             SetEditValueSilently(false);
             ApplyCheckBoxSettings();

@@ -29,6 +29,8 @@ namespace DevExpress.XtraEditors
             };
             ForwardEvents(MaskBox);
             Controls.Add(MaskBox);
+            // The editor takes no focus itself, its text box does: Shift+Tab from the box would land on the editor, which gives it back to the box.
+            SetStyle(ControlStyles.Selectable, false);
             Size = new Size(100, MaskBox.PreferredHeight);
             ApplyTextBoxSettings();
         }

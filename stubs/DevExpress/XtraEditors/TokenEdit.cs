@@ -27,6 +27,8 @@ namespace DevExpress.XtraEditors
             };
             ForwardEvents(_textBox);
             Controls.Add(_textBox);
+            // The editor takes no focus itself, its text box does (as a text editor's).
+            SetStyle(ControlStyles.Selectable, false);
             Size = new Size(100, _textBox.PreferredHeight);
         }
 

@@ -191,8 +191,6 @@ namespace Garvanex.Controls.UserControls
             Controls.Add(_errorHolder);
             Padding = new Padding(0, 0, 0, 1);
             Height = 30;
-            // The header takes no focus itself, so a view's first field gets it (its search box and buttons still do).
-            SetStyle(System.Windows.Forms.ControlStyles.Selectable, false);
         }
 
         [Localizable(true)]
