@@ -59,7 +59,9 @@ namespace DevExpress.XtraEditors
                 list.Items.Add(new PopupListItem(item, GetDisplayText(item)));
             }
             list.Width = Math.Max(Width, 60);
-            list.Height = Math.Max(1, Math.Min(items.Count, Properties.DropDownRows)) * list.ItemHeight + 4;
+            var shown = Math.Max(1, Math.Min(items.Count, Properties.DropDownRows));
+            list.Height = shown * list.ItemHeight + 4;
+            list.HandleCreated += (s, e) => list.Height = shown * list.ItemHeight + 4;
             list.SelectedIndex = items.IndexOf(EditValue);
             list.Click += (s, e) => Choose(list);
             list.KeyDown += (s, e) =>

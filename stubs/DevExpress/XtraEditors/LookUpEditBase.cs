@@ -64,7 +64,9 @@ namespace DevExpress.XtraEditors
                 list.Items.Add(new PopupListItem(Properties.GetKeyValue(row), Properties.GetRowDisplayText(row)));
             }
             list.Width = Math.Max(Width, 60);
-            list.Height = Math.Max(1, Math.Min(rows.Count, Properties.DropDownRows)) * list.ItemHeight + 4;
+            var shown = Math.Max(1, Math.Min(rows.Count, Properties.DropDownRows));
+            list.Height = shown * list.ItemHeight + 4;
+            list.HandleCreated += (s, e) => list.Height = shown * list.ItemHeight + 4;
             list.SelectedIndex = ItemIndex;
             list.Click += (s, e) => Choose(list);
             list.KeyDown += (s, e) =>

@@ -62,6 +62,8 @@ namespace DevExpress.XtraEditors
             _dropDown.Items.Add(host);
             _dropDown.Closed += OnDropDownClosed;
             _dropDown.Show(this, new Point(0, Height));
+            // The drop-down gives its font to what it holds, which may take another size then (a calendar, a list's rows).
+            host.Size = content.Size;
             content.Focus();
             Properties.RaisePopup(this);
             Popup?.Invoke(this, EventArgs.Empty);
