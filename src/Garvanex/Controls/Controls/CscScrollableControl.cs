@@ -17,7 +17,7 @@ namespace Garvanex.Controls.Controls
         public CscScrollableControl()
         {
             AutoScroll = true;
-            _panel = new Panel
+            _panel = new ContentPanel
             {
                 Name = "Panel",
                 Dock = DockStyle.Top,
@@ -78,6 +78,18 @@ namespace Garvanex.Controls.Controls
                 _controlDockStyle = value;
                 _panel.Dock = value;
                 _panel.AutoSize = value != DockStyle.Fill;
+            }
+        }
+
+        /// <summary>
+        /// The panel of the scrolled content, measured from its docked content as on .NET (Mono's
+        /// panel counts no width of a part docked to its top, so content docked to the left had none).
+        /// </summary>
+        private sealed class ContentPanel : Panel
+        {
+            public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+            {
+                return Layouts.DockLayout.GetPreferredSize(this);
             }
         }
     }
