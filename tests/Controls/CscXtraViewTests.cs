@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using Garvanex.Controls.Controls;
+using Garvanex.Controls.UserControls;
 using Xunit;
 
 namespace Garvanex.Shell.Tests.Controls
@@ -47,6 +49,20 @@ namespace Garvanex.Shell.Tests.Controls
                     view.ViewModel = viewModel;
 
                     Assert.Equal(1, bindings);
+                }
+            });
+        }
+
+        [Fact]
+        public void AWizardStepIsAsHighAsItsCaptionAndDescriptionAfterItWasHigher()
+        {
+            UiThread.Run(() =>
+            {
+                // The step's image stands docked to its left, as high as the step.
+                using (var item = new CscWizardItem { Step = "Step 1: Server", Description = "First line", Width = 300, Height = 300 })
+                {
+                    item.PerformLayout();
+                    Assert.InRange(item.GetPreferredSize(Size.Empty).Height, 2 * item.Font.Height, 100);
                 }
             });
         }
