@@ -75,6 +75,9 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
 
+        /// <summary>An editor of one line (AutoHeight) is as high as its text box, however high a layout made it; a memo keeps its height.</summary>
+        public override Size GetPreferredSize(Size proposedSize) => Properties.AutoHeight && !(this is MemoEdit) ? new Size(Width, MaskBox.PreferredHeight) : base.GetPreferredSize(proposedSize);
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);

@@ -21,6 +21,8 @@ namespace Garvanex.Controls.UserControls
             Controls.Add(_timeEdit);
             Controls.Add(_dateEdit);
             Height = _dateEdit.Height;
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             _dateEdit.EditValueChanged += Part_EditValueChanged;
             _timeEdit.EditValueChanged += Part_EditValueChanged;
         }
