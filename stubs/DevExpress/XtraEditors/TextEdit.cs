@@ -122,11 +122,11 @@ namespace DevExpress.XtraEditors
             MaskBox.Enabled = Enabled;
         }
 
-        /// <summary>An editor out of the tab order keeps its text box out of it too.</summary>
+        /// <summary>An editor out of the tab order, or one that takes no focus (AllowFocused), keeps its text box out of it too.</summary>
         protected override void OnTabStopChanged(EventArgs e)
         {
             base.OnTabStopChanged(e);
-            MaskBox.TabStop = TabStop;
+            MaskBox.TabStop = TabStop && Properties.AllowFocused;
         }
 
         protected override void OnFontChanged(EventArgs e)
@@ -169,6 +169,7 @@ namespace DevExpress.XtraEditors
             MaskBox.UseSystemPasswordChar = properties.UseSystemPasswordChar;
             MaskBox.PasswordChar = properties.PasswordChar;
             MaskBox.CharacterCasing = properties.CharacterCasing;
+            MaskBox.TabStop = TabStop && properties.AllowFocused;
             MaskBox.BorderStyle = properties.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             if (properties.Appearance.Options.UseTextOptions)
             {
