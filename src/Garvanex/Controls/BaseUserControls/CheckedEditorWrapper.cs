@@ -15,7 +15,7 @@ namespace Garvanex.Controls.BaseUserControls
 
         public CheckedEditorWrapper()
         {
-            _checkEdit = new CscCheckEdit { Name = "CheckEdit", Dock = DockStyle.Top };
+            _checkEdit = new CscCheckEdit { Name = "CheckEdit", Dock = DockStyle.Top, AutoSize = true };
             CaptionLabel.Visible = false;
             Controls.Add(_checkEdit);
             _checkEdit.CheckedChanged += (s, e) => UpdateContentEnabled();

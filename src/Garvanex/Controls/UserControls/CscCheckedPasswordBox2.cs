@@ -23,7 +23,7 @@ namespace Garvanex.Controls.UserControls
 
         public CscCheckedPasswordBox2()
         {
-            _checkEdit = new CscCheckEdit { Name = "CheckEdit", Dock = DockStyle.Top };
+            _checkEdit = new CscCheckEdit { Name = "CheckEdit", Dock = DockStyle.Top, AutoSize = true };
             _textEdit2 = new CscTextEdit { Name = "TextEdit2", Dock = DockStyle.Top, Visible = false };
             _textEdit2.Properties.UseSystemPasswordChar = true;
             _textEdit = new CscTextEdit { Name = "TextEdit", Dock = DockStyle.Top };
