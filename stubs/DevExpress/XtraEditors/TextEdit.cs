@@ -29,6 +29,8 @@ namespace DevExpress.XtraEditors
             };
             ForwardEvents(MaskBox);
             Controls.Add(MaskBox);
+            // The editor takes no focus itself, its text box does: Shift+Tab from the box would land on the editor, which gives it back to the box.
+            SetStyle(ControlStyles.Selectable, false);
             Size = new Size(100, MaskBox.PreferredHeight);
             ApplyTextBoxSettings();
         }
@@ -72,6 +74,9 @@ namespace DevExpress.XtraEditors
         public void ScrollToCaret() => MaskBox.ScrollToCaret();
 
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
+
+        /// <summary>An editor of one line (AutoHeight) is as high as its text box, however high a layout made it; a memo keeps its height.</summary>
+        public override Size GetPreferredSize(Size proposedSize) => Properties.AutoHeight && !(this is MemoEdit) ? new Size(Width, MaskBox.PreferredHeight) : base.GetPreferredSize(proposedSize);
 
         protected override void OnGotFocus(EventArgs e)
         {
@@ -117,6 +122,13 @@ namespace DevExpress.XtraEditors
             MaskBox.Enabled = Enabled;
         }
 
+        /// <summary>An editor out of the tab order, or one that takes no focus (AllowFocused), keeps its text box out of it too.</summary>
+        protected override void OnTabStopChanged(EventArgs e)
+        {
+            base.OnTabStopChanged(e);
+            MaskBox.TabStop = TabStop && Properties.AllowFocused;
+        }
+
         protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);
@@ -157,6 +169,7 @@ namespace DevExpress.XtraEditors
             MaskBox.UseSystemPasswordChar = properties.UseSystemPasswordChar;
             MaskBox.PasswordChar = properties.PasswordChar;
             MaskBox.CharacterCasing = properties.CharacterCasing;
+            MaskBox.TabStop = TabStop && properties.AllowFocused;
             MaskBox.BorderStyle = properties.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             if (properties.Appearance.Options.UseTextOptions)
             {
