@@ -89,10 +89,6 @@ namespace Garvanex.Controls.Layouts
                     SetRowSpan(control, _resourceSettings.GetRowSpan(control));
                 }
                 _resourceSettings = null;
-                // The resources here keep no tab order beside the cells: the fields take it from their cells, row by row.
-                var tabIndex = 0;
-                foreach (var control in Controls.Cast<Control>().OrderBy(x => GetCellPosition(x).Row).ThenBy(x => GetCellPosition(x).Column).ToList())
-                    control.TabIndex = tabIndex++;
             }
             base.OnLayout(levent);
         }
