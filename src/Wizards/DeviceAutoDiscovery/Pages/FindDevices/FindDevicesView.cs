@@ -21,6 +21,9 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices
             ViewModelBinding += View_ViewModelBinding;
             ViewModelUnbinding += View_ViewModelUnbinding;
             _networkAdapters.ItemCheck += _networkAdapters_ItemCheck;
+            _isScanNetworkAdapter.Click += ScanKind_Click;
+            _isScanIpRange.Click += ScanKind_Click;
+            _isScanAttachedDevicesOnly.Click += ScanKind_Click;
             ViewModel = viewModel;
         }
 
@@ -41,9 +44,9 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices
             ControlBindings.AddOneWayBinding(_server, x => x.Text, viewModel, x => x.ServerTitle);
             ControlBindings.AddCommandBinding(_changeServer, viewModel, x => x.ChangeServerCommand);
 
-            ControlBindings.AddBinding(_isScanNetworkAdapter, x => x.Checked, viewModel, x => x.IsScanNetworkAdapter);
-            ControlBindings.AddBinding(_isScanIpRange, x => x.Checked, viewModel, x => x.IsScanIpRange);
-            ControlBindings.AddBinding(_isScanAttachedDevicesOnly, x => x.Checked, viewModel, x => x.IsScanAttachedDevicesOnly);
+            ControlBindings.AddOneWayBinding(_isScanNetworkAdapter, x => x.Checked, viewModel, x => x.IsScanNetworkAdapter);
+            ControlBindings.AddOneWayBinding(_isScanIpRange, x => x.Checked, viewModel, x => x.IsScanIpRange);
+            ControlBindings.AddOneWayBinding(_isScanAttachedDevicesOnly, x => x.Checked, viewModel, x => x.IsScanAttachedDevicesOnly);
             ControlBindings.AddOneWayBinding(_networkAdapters, x => x.Enabled, viewModel, x => x.IsScanNetworkAdapter);
             ControlBindings.AddBinding(_fromIp, x => x.Text, viewModel, x => x.FromIp);
             ControlBindings.AddBinding(_toIp, x => x.Text, viewModel, x => x.ToIp);
@@ -92,6 +95,18 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices
                 _networkAdapters.EndUpdate();
                 _isUpdatingAdapters = false;
             }
+        }
+
+        /// <summary>
+        /// The radio button clicked picks the one kind of scan in the view model; the buttons only show
+        /// it (checking themselves, the one clicked was unchecked by the bindings' refresh in between).
+        /// </summary>
+        private void ScanKind_Click(object sender, EventArgs e)
+        {
+            var viewModel = (FindDevicesViewModel)ViewModel;
+            viewModel.IsScanNetworkAdapter = sender == _isScanNetworkAdapter;
+            viewModel.IsScanIpRange = sender == _isScanIpRange;
+            viewModel.IsScanAttachedDevicesOnly = sender == _isScanAttachedDevicesOnly;
         }
 
         private void _networkAdapters_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -144,12 +159,12 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.FindDevices
             _footer = new FlowLayoutPanel { AutoSize = true, Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Name = "_footer", Padding = new Padding(6) };
             _server = new TextBox { Name = "_server", ReadOnly = true, Width = 300 };
             _changeServer = new Button { AutoSize = true, Name = "_changeServer", Text = "..." };
-            _isScanNetworkAdapter = new RadioButton { AutoSize = true, Name = "_isScanNetworkAdapter", Text = "Scan network adapters" };
+            _isScanNetworkAdapter = new RadioButton { AutoCheck = false, AutoSize = true, Name = "_isScanNetworkAdapter", Text = "Scan network adapters" };
             _networkAdapters = new CheckedListBox { CheckOnClick = true, Height = 90, Name = "_networkAdapters", Width = 360 };
-            _isScanIpRange = new RadioButton { AutoSize = true, Name = "_isScanIpRange", Text = "Scan address range" };
+            _isScanIpRange = new RadioButton { AutoCheck = false, AutoSize = true, Name = "_isScanIpRange", Text = "Scan address range" };
             _fromIp = new TextBox { Name = "_fromIp", Width = 160 };
             _toIp = new TextBox { Name = "_toIp", Width = 160 };
-            _isScanAttachedDevicesOnly = new RadioButton { AutoSize = true, Name = "_isScanAttachedDevicesOnly", Text = "Attached devices only" };
+            _isScanAttachedDevicesOnly = new RadioButton { AutoCheck = false, AutoSize = true, Name = "_isScanAttachedDevicesOnly", Text = "Attached devices only" };
             _credentials = new TextBox { Name = "_credentials", Width = 360 };
             _ports = new TextBox { Name = "_ports", Width = 360 };
             _resetButton = new Button { AutoSize = true, Name = "_resetButton", Text = "Reset" };
