@@ -168,10 +168,8 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.ChannelDetail
             {
                 _table.Controls.Add(rows[i], 0, i);
             }
-            _table.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _table.Dock = DockStyle.Top;
             _table.AutoSize = true;
-            _table.Location = new System.Drawing.Point(0, 0);
-            _table.Size = new System.Drawing.Size(431, 600);
             _table.Name = "_table";
 
             _countLabel.Name = "_countLabel";

@@ -129,10 +129,8 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.MotionDetector
             {
                 _table.Controls.Add(rows[i], 0, i);
             }
-            _table.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            _table.Dock = DockStyle.Top;
             _table.AutoSize = true;
-            _table.Location = new System.Drawing.Point(0, 0);
-            _table.Size = new System.Drawing.Size(431, 300);
             _table.Name = "_table";
 
             Controls.Add(_table);
