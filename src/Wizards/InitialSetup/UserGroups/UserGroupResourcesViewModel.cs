@@ -41,8 +41,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             {
                 _current = value;
 
-                // A null verb list is treated as empty, so no resources are listed.
-                var types = ServerModelHelpers.GetVerbs(_current.Type, ResourceType.Unknown) ?? new List<PermissionDefinition>();
+                // No current group or a null verb list is treated as empty, so no resources are listed.
+                var types = (_current == null ? null : ServerModelHelpers.GetVerbs(_current.Type, ResourceType.Unknown)) ?? new List<PermissionDefinition>();
 
                 var items = _dataSet.Resources
                    .Where(x => types.Select(t => t.To).Contains(x.CsObject.Type))

@@ -195,6 +195,13 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
             _gridView.FillSearchableEventArgs(e);
         }
 
+        protected override void BindViewModel()
+        {
+            GridViewBinder.SetRowVisibilityByDataSourceRowIndex(UserGroupTableViewModel.GetIsItemVisible);
+            GridViewHandler.DataSource = UserGroupTableViewModel;
+            UserGroupTableViewModel.Searching += UserGroupTableViewModel_Searching;
+        }
+
         protected override void UnbindViewModel()
         {
             GridViewBinder.ResetVisibility();

@@ -80,8 +80,8 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
                 {
                     _resources.Clear();
 
-                    // With no current user, the list stays empty.
-                    if (_current != null)
+                    // With no current user, or no membership the server allows, the list stays empty.
+                    if (_current != null && _resourcePredicate != null)
                     {
                         var collection = _dataSet.Resources.Select(x => x.CsObject).Where(_resourcePredicate);
 

@@ -74,6 +74,12 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users {
             _gridView.FillSearchableEventArgs(e);
         }
 
+        protected override void BindViewModel() {
+            GridViewBinder.SetRowVisibilityByDataSourceRowIndex(UserTableViewModel.GetIsItemVisible);
+            GridViewHandler.DataSource = UserTableViewModel;
+            UserTableViewModel.Searching += UserTableViewModel_Searching;
+        }
+
         /// <summary>
         /// Reverses the binding so the view keeps no hold on the old items or view model.
         /// </summary>
