@@ -53,14 +53,14 @@ namespace Garvanex.Shell.Tests.Shell
                             return;
                         }
 
-                        // The device discovery searches an address (the stand-in contacts nothing) and ends.
-                        search.IsScanNetworkAdapter = false;
-                        search.IsScanIpRange = true;
+                        // The device discovery searches an address range, chosen with its radio button (the stand-in
+                        // contacts nothing), and ends.
+                        All(form).OfType<RadioButton>().Single(x => x.Name == "_isScanIpRange").PerformClick();
                         search.FromIp = search.ToIp = "192.0.2.1";
                         run.Answer = dialog =>
                         {
                             var discovery = ViewModel<DeviceAutoDiscoveryViewModel>(dialog);
-                            opened.Add("found " + (Until(() => !discovery.IsSearching) ? discovery.FoundDevices.Count : -1));
+                            opened.Add((search.IsScanIpRange && !search.IsScanNetworkAdapter ? "range, found " : "found ") + (Until(() => !discovery.IsSearching) ? discovery.FoundDevices.Count : -1));
                             discovery.CancelCommand.Execute(null);
                         };
                         search.OkCommand.Execute(null);
@@ -97,7 +97,7 @@ namespace Garvanex.Shell.Tests.Shell
                 user = Globals.CurrentSession.DataReader.GetCache<User>().Values.FirstOrDefault(x => x.Title == login)?.Title;
             }));
 
-            Assert.Equal(new[] { "MultipleDeviceView", "CopyMultipleDeviceView", "FindDevicesView", "found 0", "ServerAutoDiscoveryView", "EventsActionRulesConfiguratorView", "WizardView", "Skipped", "Skipped", "Completed", "Skipped" }, opened);
+            Assert.Equal(new[] { "MultipleDeviceView", "CopyMultipleDeviceView", "FindDevicesView", "range, found 0", "ServerAutoDiscoveryView", "EventsActionRulesConfiguratorView", "WizardView", "Skipped", "Skipped", "Completed", "Skipped" }, opened);
             Assert.Equal(login, user);
         }
 
@@ -114,7 +114,11 @@ namespace Garvanex.Shell.Tests.Shell
                 {
                     var configurator = ViewModel<EventsActionRulesConfiguratorViewModel>(form);
                     var ruled = configurator.RulesViewModel.Items.Select(x => x.Rule.EventId).ToList();
-                    configurator.EventsViewModel.SetSelectedItems(configurator.EventsViewModel.Items.Where(x => !ruled.Contains(x.Item.Id)).Take(1).ToList());
+                    // The event is picked in the events grid, as a user clicks its row.
+                    var events = All(form).OfType<EventsView>().Single().Controls.OfType<DevExpress.XtraGrid.GridControl>().Single();
+                    var view = (DevExpress.XtraGrid.Views.Base.ColumnView)events.MainView;
+                    var row = view.GetVisibleIndex(view.GetRowHandle(configurator.EventsViewModel.Items.IndexOf(configurator.EventsViewModel.Items.First(x => !ruled.Contains(x.Item.Id)))));
+                    events.InnerGrid.CurrentCell = events.InnerGrid.Rows[row].Cells.Cast<DataGridViewCell>().First(x => x.Visible);
                     configurator.AddEventCommand.Execute(null);
                     configurator.ActionsViewModel.SetSelectedItems(configurator.ActionsViewModel.Items.Take(1).ToList());
                     configurator.AddActionCommand.Execute(null);
