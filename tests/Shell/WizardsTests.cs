@@ -86,6 +86,9 @@ namespace Garvanex.Shell.Tests.Shell
                         editor.Login = login;
                         editor.Password = editor.Password2 = "Secret-123";
                         editor.ApplyCommand.Execute(null);
+                        // The user made is listed in the dialog's table of users.
+                        Application.DoEvents();
+                        opened.Add("users listed " + All(dialog).OfType<UserTableView>().Single().Controls.OfType<DevExpress.XtraGrid.GridControl>().Single().InnerGrid.Rows.Count);
                         users.OkCommand.Execute(null);
                     }, skip);
                     wizard.ExitCommand.Execute(null);
@@ -97,7 +100,7 @@ namespace Garvanex.Shell.Tests.Shell
                 user = Globals.CurrentSession.DataReader.GetCache<User>().Values.FirstOrDefault(x => x.Title == login)?.Title;
             }));
 
-            Assert.Equal(new[] { "MultipleDeviceView", "CopyMultipleDeviceView", "FindDevicesView", "range, found 0", "ServerAutoDiscoveryView", "EventsActionRulesConfiguratorView", "WizardView", "Skipped", "Skipped", "Completed", "Skipped" }, opened);
+            Assert.Equal(new[] { "MultipleDeviceView", "CopyMultipleDeviceView", "FindDevicesView", "range, found 0", "ServerAutoDiscoveryView", "EventsActionRulesConfiguratorView", "WizardView", "Skipped", "Skipped", "users listed 1", "Completed", "Skipped" }, opened);
             Assert.Equal(login, user);
         }
 
