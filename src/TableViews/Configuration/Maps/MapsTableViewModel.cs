@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Csc.Data;
 using Csc.Infrastructure.Annotations;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using CentralServer;
@@ -14,6 +15,27 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Maps
     [Id("{9D9D9E6B-DB9F-4C18-9129-035A4377BF89}")]
     public class MapsTableViewModel : ConfigurationResourceTableViewModel<MapsTableItem>
     {
+        public MapsTableViewModel()
+        {
+            foreach (var create in new (CSObjectTypes Type, System.Action Execute)[]
+                     {
+                         (CSObjectTypes.Map, ExecuteCreateMapCommand),
+                         (CSObjectTypes.GeoMap, ExecuteCreateGeoMapCommand),
+                         (CSObjectTypes.MapGroup, ExecuteCreateGroupCommand),
+                     })
+            {
+                Actions.Add(new UserAction(create.Execute)
+                {
+                    Text = Garvanex.Shell.Data.ServerModelHelpers.GetCsObjectInfo(create.Type).NewItemCommandTitle,
+                    ActionType = UserActionType.Create,
+                    Restrictions = { new ObjectTypesRestriction(create.Type) }
+                });
+            }
+
+            AddDefaultEditAction();
+            AddDefaultDeleteAction();
+        }
+
         protected void ExecuteCreateGeoMapCommand()
         {
             // New resources are created under the current context's parent group.
