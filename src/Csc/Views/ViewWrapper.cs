@@ -54,6 +54,8 @@ namespace Csc.Views
                 _view = value;
                 if (_view != null)
                 {
+                    // The wrapper is as large as the view it wraps (its designed size) below its header.
+                    Size = new System.Drawing.Size(_view.Width, _view.Height + _header.Height);
                     _view.Dock = DockStyle.Fill;
                     Controls.Add(_view);
                     _view.BringToFront();

@@ -38,13 +38,20 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         public static void FitToView(Form form, Control view)
         {
+            var area = Screen.FromControl(form).WorkingArea;
+            if (form.WindowState == FormWindowState.Maximized)
+            {
+                // As large as the screen's working area also where no window manager maximizes it.
+                form.StartPosition = FormStartPosition.Manual;
+                form.Bounds = area;
+            }
+
             if (view == null || form.WindowState != FormWindowState.Normal)
             {
                 return;
             }
 
             var needed = GetNeededSize(view);
-            var area = Screen.FromControl(form).WorkingArea;
             var border = form.Size - form.ClientSize;
             var before = form.Size;
             form.ClientSize = new Size(Math.Min(Math.Max(form.ClientSize.Width, needed.Width), area.Width - border.Width),
