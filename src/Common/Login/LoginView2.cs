@@ -174,6 +174,7 @@ namespace Garvanex.Shell.Views.Common.Login
             _cancelButton.CscControlProperties.ControlStyle = ControlStyleKind.FooterSecondaryCommand;
             _cancelButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FooterSecondaryCommand;
             _cancelButton.Name = "_cancelButton";
+            _cancelButton.TabIndex = 1;
             _cancelButton.Text = "Cancel";
             // 
             // _okButton
@@ -181,6 +182,7 @@ namespace Garvanex.Shell.Views.Common.Login
             _okButton.CscControlProperties.ControlStyle = ControlStyleKind.FooterSecondaryCommand;
             _okButton.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.FooterSecondaryCommand;
             _okButton.Name = "_okButton";
+            _okButton.TabIndex = 0;
             _okButton.Text = "OK";
             // 
             // _leftCommandPanel
