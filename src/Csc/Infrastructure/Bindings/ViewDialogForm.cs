@@ -34,7 +34,7 @@ namespace Csc.Infrastructure.Bindings
 
         /// <summary>
         /// Grows the form's client area, within the screen's working area, to the size that shows the
-        /// view; a centered form stays centered.
+        /// view; a centered form stays centered, within the working area.
         /// </summary>
         public static void FitToView(Form form, Control view)
         {
@@ -53,12 +53,14 @@ namespace Csc.Infrastructure.Bindings
 
             var needed = GetNeededSize(view);
             var border = form.Size - form.ClientSize;
-            var before = form.Size;
             form.ClientSize = new Size(Math.Min(Math.Max(form.ClientSize.Width, needed.Width), area.Width - border.Width),
                 Math.Min(Math.Max(form.ClientSize.Height, needed.Height), area.Height - border.Height));
             if (form.StartPosition == FormStartPosition.CenterParent || form.StartPosition == FormStartPosition.CenterScreen)
             {
-                var location = form.Location - new Size((form.Width - before.Width) / 2, (form.Height - before.Height) / 2);
+                // Centered on its owner (or the screen) here, within the working area, as Mono centers a form after loading it.
+                var over = form.StartPosition == FormStartPosition.CenterParent && form.Owner != null ? form.Owner.Bounds : area;
+                var location = new Point(over.Left + (over.Width - form.Width) / 2, over.Top + (over.Height - form.Height) / 2);
+                form.StartPosition = FormStartPosition.Manual;
                 form.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - form.Width)), Math.Max(area.Top, Math.Min(location.Y, area.Bottom - form.Height)));
             }
         }
