@@ -53,15 +53,25 @@ namespace Csc.Infrastructure.Bindings
 
             var needed = GetNeededSize(view);
             var border = form.Size - form.ClientSize;
-            form.ClientSize = new Size(Math.Min(Math.Max(form.ClientSize.Width, needed.Width), area.Width - border.Width),
+            var before = form.Size;
+            var client = new Size(Math.Min(Math.Max(form.ClientSize.Width, needed.Width), area.Width - border.Width),
                 Math.Min(Math.Max(form.ClientSize.Height, needed.Height), area.Height - border.Height));
+            form.ClientSize = client;
+            // Its size is the one just given (Mono's form tells its new size only once its window has taken it).
+            var size = client + border;
+            var location = form.Location - new Size((size.Width - before.Width) / 2, (size.Height - before.Height) / 2);
             if (form.StartPosition == FormStartPosition.CenterParent || form.StartPosition == FormStartPosition.CenterScreen)
             {
-                // Centered on its owner (or the screen) here, within the working area, as Mono centers a form after loading it.
+                // Centered on its owner (or the screen) here, as Mono centers a form only after loading it.
                 var over = form.StartPosition == FormStartPosition.CenterParent && form.Owner != null ? form.Owner.Bounds : area;
-                var location = new Point(over.Left + (over.Width - form.Width) / 2, over.Top + (over.Height - form.Height) / 2);
+                location = new Point(over.Left + (over.Width - size.Width) / 2, over.Top + (over.Height - size.Height) / 2);
                 form.StartPosition = FormStartPosition.Manual;
-                form.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - form.Width)), Math.Max(area.Top, Math.Min(location.Y, area.Bottom - form.Height)));
+            }
+
+            if (form.StartPosition == FormStartPosition.Manual)
+            {
+                // Within the working area; a form placed before it grew keeps its center.
+                form.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - size.Width)), Math.Max(area.Top, Math.Min(location.Y, area.Bottom - size.Height)));
             }
         }
 
