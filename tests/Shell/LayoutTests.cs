@@ -51,6 +51,50 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(offenders.Count == 0, string.Join(Environment.NewLine, offenders));
         }
 
+        // From the host, Tab goes to the authorization, the user, the password and then OK, as they stand.
+        [Fact]
+        public void TheLoginDialogsTabGoesThroughItsFieldsAsTheyStand()
+        {
+            var fields = new[] { "_hostWrapper", "_auth", "_user", "_pass", "_okButton" };
+            var order = new List<string>();
+            UiThread.Run(() =>
+            {
+                Globals.QuickConnectionData = null;
+                var timer = new Timer { Interval = 200, Enabled = true };
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<ViewDialog>().FirstOrDefault(x => x.Visible);
+                    if (dialog == null)
+                    {
+                        return;
+                    }
+
+                    timer.Stop();
+                    Descendants(dialog).First(x => x.Name == fields[0]).Controls.Cast<Control>().SelectMany(Descendants).OfType<TextBoxBase>().First().Focus();
+                    for (var i = 0; i < fields.Length; i++)
+                    {
+                        var focused = Descendants(dialog).FirstOrDefault(x => x.Focused);
+                        var field = focused;
+                        while (field != null && !fields.Contains(field.Name))
+                        {
+                            field = field.Parent;
+                        }
+
+                        order.Add(field?.Name);
+                        // The Tab key as the focused control takes it.
+                        var tab = Message.Create(focused?.Handle ?? IntPtr.Zero, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                        focused?.PreProcessMessage(ref tab);
+                        Application.DoEvents();
+                    }
+
+                    dialog.Close();
+                };
+                ConsoleApplication.Start(new string[0]);
+                timer.Dispose();
+            });
+            Assert.Equal(fields, order);
+        }
+
         // The devices page with its create drop-down, and a device's detail view on its Details page.
         [Fact]
         public void TheDevicesPageAndADevicesDetailViewShowTheirFieldsAndButtons()
