@@ -266,7 +266,7 @@ namespace Garvanex.Shell.Views.Common.Login
             Controls.Add(_footer);
             MinimumSize = new System.Drawing.Size(400, 0);
             Name = "LoginView2";
-            Size = new System.Drawing.Size(400, 300);
+            Size = new System.Drawing.Size(400, 226);
             _footer.Panel.ResumeLayout(false);
             _footer.Panel.PerformLayout();
             _footer.ResumeLayout(false);
