@@ -34,25 +34,44 @@ namespace Csc.Infrastructure.Bindings
 
         /// <summary>
         /// Grows the form's client area, within the screen's working area, to the size that shows the
-        /// view; a centered form stays centered.
+        /// view; a centered form stays centered, within the working area.
         /// </summary>
         public static void FitToView(Form form, Control view)
         {
+            var area = Screen.FromControl(form).WorkingArea;
+            if (form.WindowState == FormWindowState.Maximized)
+            {
+                // As large as the screen's working area also where no window manager maximizes it.
+                form.StartPosition = FormStartPosition.Manual;
+                form.Bounds = area;
+            }
+
             if (view == null || form.WindowState != FormWindowState.Normal)
             {
                 return;
             }
 
             var needed = GetNeededSize(view);
-            var area = Screen.FromControl(form).WorkingArea;
             var border = form.Size - form.ClientSize;
             var before = form.Size;
-            form.ClientSize = new Size(Math.Min(Math.Max(form.ClientSize.Width, needed.Width), area.Width - border.Width),
+            var client = new Size(Math.Min(Math.Max(form.ClientSize.Width, needed.Width), area.Width - border.Width),
                 Math.Min(Math.Max(form.ClientSize.Height, needed.Height), area.Height - border.Height));
+            form.ClientSize = client;
+            // Its size is the one just given (Mono's form tells its new size only once its window has taken it).
+            var size = client + border;
+            var location = form.Location - new Size((size.Width - before.Width) / 2, (size.Height - before.Height) / 2);
             if (form.StartPosition == FormStartPosition.CenterParent || form.StartPosition == FormStartPosition.CenterScreen)
             {
-                var location = form.Location - new Size((form.Width - before.Width) / 2, (form.Height - before.Height) / 2);
-                form.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - form.Width)), Math.Max(area.Top, Math.Min(location.Y, area.Bottom - form.Height)));
+                // Centered on its owner (or the screen) here, as Mono centers a form only after loading it.
+                var over = form.StartPosition == FormStartPosition.CenterParent && form.Owner != null ? form.Owner.Bounds : area;
+                location = new Point(over.Left + (over.Width - size.Width) / 2, over.Top + (over.Height - size.Height) / 2);
+                form.StartPosition = FormStartPosition.Manual;
+            }
+
+            if (form.StartPosition == FormStartPosition.Manual)
+            {
+                // Within the working area; a form placed before it grew keeps its center.
+                form.Location = new Point(Math.Max(area.Left, Math.Min(location.X, area.Right - size.Width)), Math.Max(area.Top, Math.Min(location.Y, area.Bottom - size.Height)));
             }
         }
 
