@@ -52,12 +52,12 @@ namespace Garvanex.Shell.Tests.Shell
             {
                 Open(run, run.Main.CyberSecurityCommand, form =>
                 {
-                    rules = Tree(form).CyberSecurityItems.Count(x => x.Item != null);
                     Tree(form).CyberSecurityLevel = CyberSecurityLevel.Medium;
+                    rules = Tree(form).CyberSecurityItems.Count(x => x.Item != null);
                 }, ok: true);
                 Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.Policies });
                 readBack = Globals.CurrentSession.DataReader.GetCache<Policies>(default(DatabaseType)).Values.FirstOrDefault()?.GetCyberSecuritySettings();
-                Open(run, run.Main.CyberSecurityCommand, form => Tree(form).CyberSecurityLevel = CyberSecurityLevel.Basic, ok: true);
+                Open(run, run.Main.CyberSecurityCommand, form => Tree(form).CyberSecurityLevel = CyberSecurityLevel.None, ok: true);
             });
             Assert.True(rules > 0, "the cyber security dialog lists no rule");
             Assert.Equal(CyberSecurityLevel.Medium, readBack?.Level);
