@@ -14,8 +14,8 @@ namespace Garvanex.Shell.Views.MainView
 {
     /// <summary>
     /// The console's main view: the categories and their pages on the left, the current page on
-    /// the right under a bar with back and forward, the path of the page, the user and the
-    /// subscription warning; the menu above opens the console's own dialogs. Each page's view
+    /// the right under a bar with back and forward, the path of the page, the search of its rows,
+    /// the user and the subscription warning; the menu above opens the console's own dialogs. Each page's view
     /// is made once, from the type its View attribute names, and kept while the main view lives.
     /// </summary>
     public class MainView : CscXtraView
@@ -32,6 +32,7 @@ namespace Garvanex.Shell.Views.MainView
             ViewModelBinding += MainView_ViewModelBinding;
             ViewModelUnbinding += MainView_ViewModelUnbinding;
             _navigationTree.AfterSelect += _navigationTree_AfterSelect;
+            _searchControl.SearchTextChanged += (sender, e) => (MainViewModel?.CurrentPageViewModel as ISearchable)?.Search(e.SearchString);
         }
 
         public MainViewModel MainViewModel => ViewModel as MainViewModel;
@@ -247,6 +248,7 @@ namespace Garvanex.Shell.Views.MainView
         private Button _backButton;
         private Button _forwardButton;
         private Label _pathLabel;
+        private CscSearchControl _searchControl;
         private Label _userLabel;
         private Label _warningLabel;
         private FolderFilterMainView _folderFilterView;
@@ -262,6 +264,7 @@ namespace Garvanex.Shell.Views.MainView
             _backButton = new Button();
             _forwardButton = new Button();
             _pathLabel = new Label();
+            _searchControl = new CscSearchControl();
             _userLabel = new Label();
             _warningLabel = new Label();
             _folderFilterView = new FolderFilterMainView();
@@ -297,6 +300,7 @@ namespace Garvanex.Shell.Views.MainView
             // _headerPanel
             // 
             _headerPanel.Controls.Add(_pathLabel);
+            _headerPanel.Controls.Add(_searchControl);
             _headerPanel.Controls.Add(_warningLabel);
             _headerPanel.Controls.Add(_userLabel);
             _headerPanel.Controls.Add(_forwardButton);
@@ -328,6 +332,13 @@ namespace Garvanex.Shell.Views.MainView
             _pathLabel.Name = "_pathLabel";
             _pathLabel.Padding = new Padding(8, 0, 0, 0);
             _pathLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // _searchControl
+            // 
+            _searchControl.Dock = DockStyle.Right;
+            _searchControl.Name = "_searchControl";
+            _searchControl.Width = 200;
+            _searchControl.TabIndex = 2;
             // 
             // _warningLabel
             // 

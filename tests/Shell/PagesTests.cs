@@ -22,6 +22,7 @@ using Garvanex.Shell.Views.BulkEdit.MultipleChannel;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.DataSources;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Garvanex.Controls.Controls;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 
@@ -136,6 +137,25 @@ namespace Garvanex.Shell.Tests.Shell
             });
 
             Assert.Equal(new[] { row.Title }, shown);
+        }
+
+        /// <summary>
+        /// Text typed into the main view's search box leaves the page's grid with the rows that hold it.
+        /// </summary>
+        [Fact]
+        public void TheMainViewsSearchBoxFiltersThePagesRows()
+        {
+            int before = 0, after = 0;
+            RunConsole(async run =>
+            {
+                await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                before = ShownGrid().RowCount;
+                Descendants(Application.OpenForms.OfType<MainFormView>().First(x => x.Visible)).OfType<CscSearchControl>().Single(x => x.Name == "_searchControl" && x.Visible).Text = "Yard";
+                await Task.Delay(500);
+                after = ShownGrid().RowCount;
+            });
+
+            Assert.True(before > 1 && after == 1, before + " rows, then " + after);
         }
 
         /// <summary>
