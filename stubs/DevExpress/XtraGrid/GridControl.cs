@@ -25,7 +25,9 @@ namespace DevExpress.XtraGrid
         public GridControl()
         {
             LookAndFeel = new UserLookAndFeel(this);
-            InnerGrid = new DataGridView
+            // Tab and Shift+Tab go to the inner grid, not to this control (which would give the focus back to it)
+            SetStyle(ControlStyles.Selectable, false);
+            InnerGrid = new RowsDataGridView
             {
                 Dock = DockStyle.Fill,
                 VirtualMode = true,

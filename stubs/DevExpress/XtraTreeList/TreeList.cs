@@ -48,12 +48,14 @@ namespace DevExpress.XtraTreeList
         public TreeList()
         {
             LookAndFeel = new UserLookAndFeel(this);
+            // Tab and Shift+Tab go to the inner grid, not to this control (which would give the focus back to it)
+            SetStyle(ControlStyles.Selectable, false);
             Nodes = new TreeListNodes(this);
             Columns = new TreeListColumnCollection(this);
             Selection = new TreeListMultiSelection(this);
             NodesIterator = new TreeListNodesIterator(this);
             ViewInfo = new TreeListViewInfo(this);
-            InnerGrid = new DataGridView
+            InnerGrid = new RowsDataGridView
             {
                 Dock = DockStyle.Fill,
                 VirtualMode = true,
@@ -1596,9 +1598,14 @@ namespace DevExpress.XtraTreeList
             {
                 return;
             }
-            if (e.KeyCode == Keys.Right && _focusedNode.HasChildren && !_focusedNode.Expanded)
+            if ((e.KeyCode == Keys.Right || e.KeyCode == Keys.Add || e.KeyCode == Keys.Oemplus) && _focusedNode.HasChildren && !_focusedNode.Expanded)
             {
                 _focusedNode.Expanded = true;
+                e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Subtract || e.KeyCode == Keys.OemMinus)
+            {
+                _focusedNode.Expanded = false;
                 e.Handled = true;
             }
             else if (e.KeyCode == Keys.Left)
