@@ -25,11 +25,13 @@ namespace Garvanex.Controls.Grids.CustomGrid
         public CscGridView()
         {
             DoubleClick += CscGridView_DoubleClick;
+            FocusedRowChanged += CscGridView_FocusedRowChanged;
         }
 
         public CscGridView(GridControl gridControl) : base(gridControl)
         {
             DoubleClick += CscGridView_DoubleClick;
+            FocusedRowChanged += CscGridView_FocusedRowChanged;
         }
 
         public event EventHandler<RowDoubleClickedEventArgs> RowDoubleClicked;
@@ -318,6 +320,18 @@ namespace Garvanex.Controls.Grids.CustomGrid
                 return;
             MoveNext();
             e.Handled = true;
+        }
+
+        /// <summary>
+        /// With <see cref="AutoSelectFocusedRow"/>, a row focused without Ctrl or Shift (also by the grid itself, as after a
+        /// refresh) is the selected row.
+        /// </summary>
+        private void CscGridView_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
+        {
+            if (!AutoSelectFocusedRow || !IsDataRow(e.FocusedRowHandle) || IsRowSelected(e.FocusedRowHandle) || (System.Windows.Forms.Control.ModifierKeys & (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift)) != 0)
+                return;
+            ClearSelection();
+            SelectRow(e.FocusedRowHandle);
         }
 
         private void CscGridView_DoubleClick(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Controls.Grids.CustomGrid;
@@ -23,6 +24,8 @@ namespace Garvanex.Controls.Grids.Helpers
             _gridView = gridView;
             _gridView.ShowingEditor += GridView_ShowingEditor;
             _gridView.CustomDrawCell += GridView_CustomDrawCell;
+            _gridView.MouseDown += GridView_MouseDown;
+            _gridView.KeyDown += GridView_KeyDown;
         }
 
         /// <summary>
@@ -71,6 +74,38 @@ namespace Garvanex.Controls.Grids.Helpers
             {
                 e.Cancel = true;
             }
+        }
+
+        /// <summary>
+        /// In a grid that edits nothing (as the grids of these columns are), a click on the column's check box or Space
+        /// ticks or clears the box of an enabled row.
+        /// </summary>
+        private void GridView_MouseDown(object sender, MouseEventArgs e)
+        {
+            var hit = _gridView.CalcHitInfo(e.Location);
+            if (e.Button == MouseButtons.Left && hit.InRowCell && hit.Column == GridColumn)
+            {
+                Toggle(hit.RowHandle);
+            }
+        }
+
+        private void GridView_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == Keys.Space && Toggle(_gridView.FocusedRowHandle))
+            {
+                e.Handled = true;
+            }
+        }
+
+        private bool Toggle(int rowHandle)
+        {
+            if (_gridView.OptionsBehavior.Editable && !_gridView.OptionsBehavior.ReadOnly || !_gridView.IsDataRow(rowHandle) || !IsRowEnabled(_gridView.GetRow(rowHandle)))
+            {
+                return false;
+            }
+
+            _gridView.SetRowCellValue(rowHandle, GridColumn, !(_gridView.GetRowCellValue(rowHandle, GridColumn) is true));
+            return true;
         }
 
         private void GridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)

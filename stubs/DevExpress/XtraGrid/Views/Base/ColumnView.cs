@@ -499,9 +499,11 @@ namespace DevExpress.XtraGrid.Views.Base
             BindList(GridControl?.GetDataList());
             BuildRows();
             BuildGroups();
+            var selectedCount = _selected.Count;
             if (restore)
             {
-                var present = _list == null ? new HashSet<object>() : new HashSet<object>(_list.Cast<object>());
+                // a row the filter hides now is no longer selected
+                var present = new HashSet<object>(_rows.Select(x => _list[x]));
                 _selected.RemoveWhere(x => !present.Contains(x));
             }
             else
@@ -524,6 +526,10 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             SetFocusedRowHandle(newHandle, true);
             ShowSelection();
+            if (_selected.Count != selectedCount && IsMultiSelect)
+            {
+                SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+            }
             RaiseLayout();
         }
 
