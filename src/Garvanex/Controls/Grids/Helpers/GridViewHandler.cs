@@ -78,7 +78,7 @@ namespace Garvanex.Controls.Grids.Helpers
 
         public void SetFocusedItem(object item)
         {
-            var list = _model?.Items;
+            var list = Items;
             if (list == null)
                 return;
             int index = item == null ? -1 : list.IndexOf(item);
@@ -89,7 +89,7 @@ namespace Garvanex.Controls.Grids.Helpers
 
         public void SetSelectedItems(IEnumerable items)
         {
-            var list = _model?.Items;
+            var list = Items;
             if (list == null)
                 return;
             RunUpdating(() =>
@@ -151,11 +151,19 @@ namespace Garvanex.Controls.Grids.Helpers
         {
             if (_updating || _modelUpdates > 0 || _model == null)
                 return;
-            var list = _model.Items;
+            var list = Items;
             if (list == null)
                 return;
             var selected = GetSelectedIndexes().Where(x => x < list.Count).Select(x => list[x]).ToList();
             RunUpdating(() => _model.SetSelectedItems(selected));
+        }
+
+        /// <summary>
+        /// The model's rows, or, for a model that gives none (its owner gave the grid its rows), the grid's.
+        /// </summary>
+        private IList Items
+        {
+            get { return _model == null ? null : _model.Items ?? _gridView.DataSource as IList; }
         }
 
         private void RunUpdating(Action action)
