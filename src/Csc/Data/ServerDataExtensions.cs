@@ -124,6 +124,15 @@ namespace Csc.Data
             return CsObjectInfoMapByCsObjectTypes.TryGetValue(csObjectTypes, out var info) ? info.ImageType : ImageType.None;
         }
 
+        /// <summary>
+        /// The image of a kind's name, else of its last word: a device channel shows the channel's image, a layout
+        /// group the group's, a mail server the server's.
+        /// </summary>
+        private static ImageType GetImageType(string kindName)
+        {
+            return Enum.TryParse(kindName, out ImageType imageType) || Enum.TryParse(Regex.Match(kindName, "[A-Z][a-z]*$").Value, out imageType) ? imageType : ImageType.None;
+        }
+
         private static List<CsObjectInfo> CreateInfos()
         {
             // A kind's view is one of the console's object views (the views that edit an object
@@ -175,7 +184,7 @@ namespace Csc.Data
                     Name = name,
                     NewItemCommandTitle = "New " + name.ToLowerInvariant(),
                     TableName = type.Name,
-                    ImageType = Enum.TryParse(type.Name, out ImageType imageType) ? imageType : ImageType.None,
+                    ImageType = GetImageType(type.Name),
                     IsGroup = isGroup,
                     IsColorSource = typeof(Indicator).IsAssignableFrom(type),
                     IsNewAllowed = view != null,
@@ -198,7 +207,7 @@ namespace Csc.Data
                     Name = name,
                     NewItemCommandTitle = "New " + name.ToLowerInvariant(),
                     TableName = kind.ToString(),
-                    ImageType = Enum.TryParse(kind.ToString(), out ImageType imageType) ? imageType : ImageType.None,
+                    ImageType = GetImageType(kind.ToString()),
                     IsGroup = kind.ToString().EndsWith("Group", StringComparison.Ordinal)
                 });
             }
