@@ -159,11 +159,11 @@ namespace Garvanex.Controls.Grids.Helpers
         }
 
         /// <summary>
-        /// The rows: the model's, else those its owner gave the grid.
+        /// The model's rows, or, for a model that gives none (its owner gave the grid its rows), the grid's.
         /// </summary>
         private IList Items
         {
-            get { return _model == null ? null : _model.Items ?? _gridView.GridControl?.DataSource as IList; }
+            get { return _model == null ? null : _model.Items ?? _gridView.DataSource as IList; }
         }
 
         private void RunUpdating(Action action)
