@@ -191,5 +191,37 @@ namespace Garvanex.Shell.Tests.Infrastructure
             parent.DetectChanges();
             Assert.True(parent.IsChanged);
         }
+
+        private sealed class Handlers : ChangeableViewModel
+        {
+            private string _original;
+
+            public Handlers()
+            {
+                ChangesReset += (s, e) => _original = Current;
+            }
+
+            public string Current { get; set; }
+
+            [TrackChanges]
+            public bool IsListChanged => _original != Current;
+        }
+
+        /// <summary>
+        /// A tracked "list changed" flag that the view model clears on ChangesReset (the channel's message handlers)
+        /// counts as unchanged after the reset, and as changed once the list changes again.
+        /// </summary>
+        [Fact]
+        public void AFlagClearedOnChangesResetIsUnchangedAfterTheReset()
+        {
+            var item = new Handlers { Current = "[]" };
+            item.ResetChanges();
+            item.DetectChanges();
+            Assert.False(item.IsChanged);
+
+            item.Current = "[1]";
+            item.DetectChanges();
+            Assert.True(item.IsChanged);
+        }
     }
 }

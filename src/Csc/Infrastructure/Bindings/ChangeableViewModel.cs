@@ -59,7 +59,7 @@ namespace Csc.Infrastructure.Bindings
         public event EventHandler DetectingChanges;
 
         /// <summary>
-        /// Raised at the end of ResetChanges.
+        /// Raised within ResetChanges, before the original values are taken.
         /// </summary>
         public event EventHandler ChangesReset;
 
@@ -166,17 +166,13 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// Makes the current values the original ones, so the view model is unchanged.
+        /// Makes the current values the original ones, so the view model is unchanged. The sub-models, the reset
+        /// delegates, OnReset and ChangesReset run first: what they clear (a tracked "list changed" flag) is then
+        /// kept as unchanged.
         /// </summary>
         public virtual void ResetChanges()
         {
             _initialized = true;
-            foreach (var member in GetTrackedMembers())
-            {
-                _originalValues[member.Name] = member.Snapshot(this);
-            }
-
-            _changedProperties.Clear();
             foreach (var subModel in GetSubModels().OfType<IChangeable>())
             {
                 subModel.ResetChanges();
@@ -188,8 +184,14 @@ namespace Csc.Infrastructure.Bindings
             }
 
             OnReset();
-            IsChanged = false;
             ChangesReset?.Invoke(this, EventArgs.Empty);
+            foreach (var member in GetTrackedMembers())
+            {
+                _originalValues[member.Name] = member.Snapshot(this);
+            }
+
+            _changedProperties.Clear();
+            IsChanged = false;
         }
 
         /// <summary>
@@ -414,7 +416,7 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// Runs within ResetChanges, after the original values were taken.
+        /// Runs within ResetChanges, before the original values are taken.
         /// </summary>
         protected virtual void OnReset()
         {
