@@ -760,6 +760,9 @@ namespace CentralServer
             {
                 case Relation relation:
                     return relation.ParentId == parentId || relation.ChildId == parentId;
+                case UserProfile profile:
+                    // a user's or a group's profile names it by ResourceId
+                    return profile.ResourceId == parentId;
                 case Resource resource:
                     return resource.ParentId == parentId && resource.Id != parentId;
                 default:

@@ -65,5 +65,46 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(failures.Count == 0 && opened.Count == count, string.Join(Environment.NewLine, failures.Concat(missing.Except(opened).Select(x => x + ": no detail view opened"))));
             Assert.True(count >= 12, count + " objects of the seed's kinds");
         }
+
+        /// <summary>
+        /// Each object of the seed (its channels too) opens with nothing changed: no page is marked changed and Apply
+        /// is disabled until the user edits a field.
+        /// </summary>
+        [Fact]
+        public void EveryObjectOfTheSeedOpensUnchanged()
+        {
+            var changed = new List<string>();
+            var opened = 0;
+            var failures = ConsoleDriver.Run(run =>
+            {
+                var objects = Globals.CurrentSession.DataReader.GetData(SeedKinds.Concat(new[] { CSObjectTypes.DeviceChannel }).ToArray()).Values
+                    .SelectMany(x => x.Values.Cast<ICSObject>()).GroupBy(x => x.Id).Select(x => x.First()).ToList();
+                foreach (var csObject in objects)
+                {
+                    run.Name = csObject.ObjectType + " " + csObject.Id;
+                    run.Answer = form =>
+                    {
+                        // The pages the view makes once the program is idle are made and bound first.
+                        var started = DateTime.Now;
+                        for (; DateTime.Now - started < TimeSpan.FromSeconds(1); System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                        var viewModel = (BaseObjectViewModel)((ViewDialogForm)form).ViewModel;
+                        opened++;
+                        if (viewModel.ApplyCommand.CanExecute(null))
+                        {
+                            changed.Add(run.Name + ": " + string.Join(", ", viewModel.PageViewModelInfos.Values.Where(x => x.IsChanged).Select(x => x.PageViewType)));
+                        }
+
+                        form.Close();
+                    };
+                    Utils.EditCSObject(csObject);
+                }
+
+                return Task.CompletedTask;
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.True(opened >= 15, opened + " objects opened");
+            Assert.True(changed.Count == 0, "changed on opening: " + string.Join("; ", changed));
+        }
     }
 }
