@@ -223,5 +223,30 @@ namespace Garvanex.Shell.Tests.Infrastructure
             item.DetectChanges();
             Assert.True(item.IsChanged);
         }
+
+        private sealed class Rtsp : ChangeableViewModel
+        {
+            [TrackChanges]
+            private int? _port;
+
+            public int? Port
+            {
+                get => _port;
+                set => _port = value;
+            }
+        }
+
+        /// <summary>
+        /// A [TrackChanges] field counts as a tracked property does (the RTSP page's port, a storage's directories).
+        /// </summary>
+        [Fact]
+        public void ATrackedFieldCounts()
+        {
+            var item = new Rtsp { Port = 554 };
+            item.ResetChanges();
+            item.Port = 8554;
+            item.DetectChanges();
+            Assert.True(item.IsChanged);
+        }
     }
 }

@@ -12,8 +12,8 @@ using Csc.Infrastructure.Validation;
 namespace Csc.Infrastructure.Bindings
 {
     /// <summary>
-    /// A view model that knows whether it was edited. The values of its [TrackChanges] properties
-    /// (and of the members given to TrackChanges) are kept at ResetChanges; DetectChanges compares
+    /// A view model that knows whether it was edited. The values of its [TrackChanges] properties and
+    /// fields (and of the members given to TrackChanges) are kept at ResetChanges; DetectChanges compares
     /// the current values with them, asks the registered sub-models and IsChanged delegates, and
     /// sets IsChanged. UpdateState detects changes first, so a view model is up to date after each
     /// edit its view reports.
@@ -458,15 +458,25 @@ namespace Csc.Infrastructure.Bindings
             return TrackedProperties.GetOrAdd(GetType(), FindTrackedProperties).Concat(_extraMembers);
         }
 
+        /// <summary>
+        /// The [TrackChanges] properties and fields (a base class's private fields too) of the type.
+        /// </summary>
         private static TrackedMember[] FindTrackedProperties(Type type)
         {
+            var fields = new List<FieldInfo>();
+            for (var declaring = type; declaring != null; declaring = declaring.BaseType)
+            {
+                fields.AddRange(declaring.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+            }
+
             return type.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
-                .Select(p => new { Property = p, Attribute = p.GetCustomAttribute<TrackChangesAttribute>(true) })
+                .Select(p => new { p.Name, Getter = (Func<object, object>)p.GetValue, Attribute = p.GetCustomAttribute<TrackChangesAttribute>(true) })
+                .Concat(fields.Select(f => new { f.Name, Getter = (Func<object, object>)f.GetValue, Attribute = f.GetCustomAttribute<TrackChangesAttribute>() }))
                 .Where(x => x.Attribute != null)
-                .GroupBy(x => x.Property.Name)
+                .GroupBy(x => x.Name)
                 .Select(g => g.First())
-                .Select(x => new TrackedMember(x.Property.Name, x.Property.GetValue, x.Attribute))
+                .Select(x => new TrackedMember(x.Name, x.Getter, x.Attribute))
                 .ToArray();
         }
 
