@@ -161,7 +161,7 @@ namespace Garvanex.Shell.Views.Common
             }
 
             RaiseCommandsCanExecuteChanged();
-            DetectChanges();
+            UpdateState();
         }
 
         private void RaiseCommandsCanExecuteChanged()
