@@ -11,10 +11,12 @@ namespace DevExpress.XtraEditors
 {
     public class BaseEdit : BaseControl
     {
+        private static readonly ToolTip ErrorToolTip = new ToolTip { ShowAlways = true };
         private readonly RepositoryItem _properties;
         private object _editValue;
         private string _errorText = string.Empty;
         private int _lockEvents;
+        private PictureBox _errorMark;
 
         public BaseEdit()
         {
@@ -58,6 +60,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 _errorText = value ?? string.Empty;
+                ShowErrorMark();
                 Invalidate();
             }
         }
@@ -236,6 +239,23 @@ namespace DevExpress.XtraEditors
             {
                 TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             }
+        }
+
+        /// <summary>Shows the error as DevExpress does: an error icon at the editor's right side, the error text as its tool tip.</summary>
+        private void ShowErrorMark()
+        {
+            if (_errorMark == null)
+            {
+                if (_errorText.Length == 0)
+                {
+                    return;
+                }
+                _errorMark = new PictureBox { Name = "ErrorMark", Dock = DockStyle.Right, Width = 18, SizeMode = PictureBoxSizeMode.CenterImage };
+                _errorMark.Image = ErrorImage ?? new Bitmap(SystemIcons.Error.ToBitmap(), 16, 16);
+                Controls.Add(_errorMark);
+            }
+            _errorMark.Visible = _errorText.Length > 0;
+            ErrorToolTip.SetToolTip(_errorMark, _errorText);
         }
 
         /// <summary>Passes key and mouse events of an inner WinForms control on as this editor's events.</summary>

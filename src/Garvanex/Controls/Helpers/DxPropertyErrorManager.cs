@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Csc.Infrastructure.Bindings;
 using DevExpress.XtraEditors;
 using Garvanex.Controls.BaseUserControls;
 
@@ -33,10 +34,15 @@ namespace Garvanex.Controls.Helpers
             {
                 if (_dataSource is INotifyPropertyChanged oldSource)
                     oldSource.PropertyChanged -= DataSource_PropertyChanged;
+                if (_dataSource is ValidatableViewModel oldModel)
+                    oldModel.ValidationErrorRaised -= DataSource_PropertyChanged;
                 ClearErrors();
                 _dataSource = value;
                 if (_dataSource is INotifyPropertyChanged newSource)
                     newSource.PropertyChanged += DataSource_PropertyChanged;
+                // A failed OK validates without changing a property: the view model tells it by ValidationErrorRaised.
+                if (_dataSource is ValidatableViewModel newModel)
+                    newModel.ValidationErrorRaised += DataSource_PropertyChanged;
                 UpdateErrors();
             }
         }
@@ -112,7 +118,7 @@ namespace Garvanex.Controls.Helpers
             _editorsWithError.Clear();
         }
 
-        private void DataSource_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void DataSource_PropertyChanged(object sender, EventArgs e)
         {
             if (_owner.IsDisposed)
                 return;

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Csc.Infrastructure.Bindings;
 
 namespace Garvanex.Controls.Helpers
 {
@@ -27,9 +28,14 @@ namespace Garvanex.Controls.Helpers
             {
                 if (_dataSource is INotifyPropertyChanged oldSource)
                     oldSource.PropertyChanged -= DataSource_PropertyChanged;
+                if (_dataSource is ValidatableViewModel oldModel)
+                    oldModel.ValidationErrorRaised -= DataSource_PropertyChanged;
                 _dataSource = value;
                 if (_dataSource is INotifyPropertyChanged newSource)
                     newSource.PropertyChanged += DataSource_PropertyChanged;
+                // A failed OK validates without changing a property: the view model tells it by ValidationErrorRaised.
+                if (_dataSource is ValidatableViewModel newModel)
+                    newModel.ValidationErrorRaised += DataSource_PropertyChanged;
                 Update();
             }
         }
@@ -58,7 +64,7 @@ namespace Garvanex.Controls.Helpers
             _toolTip.SetToolTip(button, error.Length == 0 ? null : error);
         }
 
-        private void DataSource_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void DataSource_PropertyChanged(object sender, EventArgs e)
         {
             if (_owner.IsDisposed)
                 return;
