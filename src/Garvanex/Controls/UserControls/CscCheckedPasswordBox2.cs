@@ -23,12 +23,13 @@ namespace Garvanex.Controls.UserControls
 
         public CscCheckedPasswordBox2()
         {
-            _checkEdit = new CscCheckEdit { Name = "CheckEdit", Dock = DockStyle.Top, AutoSize = true };
-            _textEdit2 = new CscTextEdit { Name = "TextEdit2", Dock = DockStyle.Top, Visible = false };
+            _checkEdit = new CscCheckEdit { Name = "CheckEdit", Dock = DockStyle.Top, AutoSize = true, TabIndex = 0 };
+            _textEdit2 = new CscTextEdit { Name = "TextEdit2", Dock = DockStyle.Top, Visible = false, TabIndex = 1 };
             _textEdit2.Properties.UseSystemPasswordChar = true;
-            _textEdit = new CscTextEdit { Name = "TextEdit", Dock = DockStyle.Top };
+            _textEdit = new CscTextEdit { Name = "TextEdit", Dock = DockStyle.Top, TabIndex = 0 };
             _textEdit.Properties.UseSystemPasswordChar = true;
             _edits = new CscPanel { Name = "_edits", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, BorderStyle = BorderStyles.NoBorder };
+            // Tab goes from the check box to the password and its confirmation, as they stand from the top (the lower one is added first to dock under).
             _edits.Controls.Add(_textEdit2);
             _edits.Controls.Add(_textEdit);
             CaptionLabel.Visible = false;
