@@ -44,10 +44,19 @@ namespace DevExpress.XtraEditors
             var text = TextRenderer.MeasureText(Text ?? string.Empty, Font);
             var image = CurrentImage;
             var imageSize = image == null ? Size.Empty : ImageSize.IsEmpty ? image.Size : ImageSize;
-            var width = text.Width + imageSize.Width + (image != null && text.Width > 0 ? ImageToTextIndent : 0) + Padding.Horizontal + 8;
+            var indent = image != null && text.Width > 0 ? ImageToTextIndent : 0;
+            if (indent > 0 && IsImageAboveText)
+            {
+                return ApplySizeConstraints(new Size(Math.Max(text.Width, imageSize.Width) + Padding.Horizontal + 8, text.Height + indent + imageSize.Height + Padding.Vertical + 6));
+            }
+            var width = text.Width + imageSize.Width + indent + Padding.Horizontal + 8;
             var height = Math.Max(text.Height, imageSize.Height) + Padding.Vertical + 6;
             return ApplySizeConstraints(new Size(width, height));
         }
+
+        /// <summary>The image stands above the text (as PaintContent places it).</summary>
+        private bool IsImageAboveText => !(ImageToTextAlignment == ImageAlignToText.RightCenter || ImageLocation == ImageLocation.MiddleRight)
+                                         && (ImageToTextAlignment == ImageAlignToText.TopCenter || ImageLocation == ImageLocation.TopCenter);
 
         protected Image CurrentImage => _image ?? (ImageList != null && ImageIndex >= 0 ? ImageList.Images[ImageIndex] : null);
 
@@ -71,7 +80,7 @@ namespace DevExpress.XtraEditors
                 imageBounds = new Rectangle(bounds.Right - imageSize.Width, bounds.Y + (bounds.Height - imageSize.Height) / 2, imageSize.Width, imageSize.Height);
                 bounds.Width -= imageSize.Width + ImageToTextIndent;
             }
-            else if (ImageToTextAlignment == ImageAlignToText.TopCenter || ImageLocation == ImageLocation.TopCenter)
+            else if (IsImageAboveText)
             {
                 imageBounds = new Rectangle(bounds.X + (bounds.Width - imageSize.Width) / 2, bounds.Y, imageSize.Width, imageSize.Height);
                 bounds.Y += imageSize.Height + ImageToTextIndent;
