@@ -111,7 +111,10 @@ namespace DevExpress.XtraEditors
         /// <summary>Creates the label's appearance; a derived label may return a richer appearance type.</summary>
         protected virtual LabelControlAppearanceObject CreateAppearance() => new LabelControlAppearanceObject();
 
-        protected string PlainText => AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text ?? string.Empty, "<[^>]*>", string.Empty) : Text ?? string.Empty;
+        protected string PlainText => AllowHtmlString ? StripHtml(Text) : Text ?? string.Empty;
+
+        /// <summary>The text without its HTML tags: the stand-in draws HTML text plain.</summary>
+        internal static string StripHtml(string text) => System.Text.RegularExpressions.Regex.Replace(text ?? string.Empty, "<[^>]*>", string.Empty);
 
         protected override void OnTextChanged(EventArgs e)
         {

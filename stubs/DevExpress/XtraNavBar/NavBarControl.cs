@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar.ViewInfo;
 
 namespace DevExpress.XtraNavBar
@@ -25,6 +26,8 @@ namespace DevExpress.XtraNavBar
             Items = new NavBarItemCollection(this);
             _panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
             Controls.Add(_panel);
+            // Tab goes to the links and group buttons, not to the bar itself.
+            SetStyle(ControlStyles.Selectable, false);
             Size = new Size(160, 300);
         }
 
@@ -187,7 +190,8 @@ namespace DevExpress.XtraNavBar
             var width = Math.Max(20, _panel.ClientSize.Width - SystemInformation.VerticalScrollBarWidth);
             foreach (var group in Groups.Where(x => x.Visible))
             {
-                var header = new Button { Text = group.Caption, Image = group.SmallImage, ImageAlign = ContentAlignment.MiddleLeft, TextImageRelation = TextImageRelation.ImageBeforeText, Width = width, FlatStyle = FlatStyle.Flat, Tag = group, Margin = new Padding(0, 0, 0, 1), TextAlign = ContentAlignment.MiddleLeft };
+                var caption = LabelControl.StripHtml(group.Caption);
+                var header = new Button { Text = caption, Image = group.SmallImage, ImageAlign = ContentAlignment.MiddleLeft, TextImageRelation = TextImageRelation.ImageBeforeText, Width = width, Height = Math.Max(23, TextHeight(caption, width - 8 - (group.SmallImage?.Width ?? 0))), FlatStyle = FlatStyle.Flat, Tag = group, Margin = new Padding(0, 0, 0, 1), TextAlign = ContentAlignment.MiddleLeft };
                 header.Click += OnGroupHeaderClick;
                 _panel.Controls.Add(header);
                 var open = PaintStyleKind == NavBarViewKind.NavigationPane ? ReferenceEquals(group, _activeGroup) : group.Expanded || ReferenceEquals(group, _activeGroup);
@@ -198,18 +202,22 @@ namespace DevExpress.XtraNavBar
                 foreach (var link in group.ItemLinks.Where(x => x.Visible))
                 {
                     // A flat button rather than a link label: Mono's LinkLabel clips its text on the left by its left padding.
+                    // Captions in HTML show plain, as the label stand-in shows them; a long one wraps, right of the image that Mono
+                    // draws at the button's left (beside the image, ImageBeforeText, it clips a wrapped text on the right).
+                    var text = LabelControl.StripHtml(link.Caption);
+                    var indent = link.Item.SmallImage == null ? 8 : link.Item.SmallImage.Width + 8;
                     var label = new Button
                     {
-                        Text = link.Caption,
+                        Text = text,
                         Image = link.Item.SmallImage,
                         ImageAlign = ContentAlignment.MiddleLeft,
-                        TextImageRelation = TextImageRelation.ImageBeforeText,
+                        TextImageRelation = TextImageRelation.Overlay,
                         TextAlign = ContentAlignment.MiddleLeft,
                         FlatStyle = FlatStyle.Flat,
-                        Padding = new Padding(link.Item.SmallImage == null ? 8 : 4, 0, 0, 0),
+                        Padding = new Padding(indent, 0, 0, 0),
                         Margin = new Padding(0),
                         Width = width,
-                        Height = Math.Max(20, Font.Height + 8),
+                        Height = Math.Max(20, TextHeight(text, width - 8 - indent)),
                         Enabled = link.Enabled,
                         Tag = link
                     };
@@ -223,6 +231,9 @@ namespace DevExpress.XtraNavBar
             // The link or group that had the focus keeps it.
             _panel.Controls.Cast<Control>().FirstOrDefault(x => focused != null && x.Tag == focused)?.Focus();
         }
+
+        /// <summary>The height of a button whose caption wraps within the width (its text stands 4 px inside the button and lines apart).</summary>
+        private int TextHeight(string text, int width) => TextRenderer.MeasureText(text, Font, new Size(Math.Max(1, width), 0), TextFormatFlags.WordBreak).Height + 12;
 
         private void ShowSelection(Control label, NavBarItemLink link)
         {
