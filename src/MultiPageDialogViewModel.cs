@@ -1,3 +1,4 @@
+using System.Linq;
 using Csc.Infrastructure;
 using Csc.Infrastructure.Bindings;
 using Csc.Infrastructure.Bindings.Commands;
@@ -28,6 +29,10 @@ namespace Garvanex.Shell.Views
                 // Update runs only when SetSubmodel reports that the submodel actually changed.
                 if (this.SetSubmodel(ref this._multiPageViewModel, value, "MultiPageViewModel"))
                 {
+                    // An edit on a page (or a reload of the pages) updates the dialog's state, so
+                    // Apply follows IsChanged.
+                    foreach (var model in value?.Pages.Cast<CommandViewModel>().Concat(new[] { value }) ?? Enumerable.Empty<CommandViewModel>())
+                        model.StateChanged += (sender, e) => UpdateState();
                     Update();
                 }
             }

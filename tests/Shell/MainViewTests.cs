@@ -82,7 +82,7 @@ namespace Garvanex.Shell.Tests.Shell
         [Fact]
         public void AnAutomatedBackupSavedReadsBackFromTheServer()
         {
-            var (readBack, shownAgain) = ((AutoBackupConfigurationData)null, 0);
+            var (readBack, shownAgain, canApply) = ((AutoBackupConfigurationData)null, 0, false);
             Drive(run =>
             {
                 Open(run, run.Main.AutomatedBackupConfigurationCommand, form =>
@@ -91,10 +91,12 @@ namespace Garvanex.Shell.Tests.Shell
                     page.BackupState = true;
                     page.HistoryDepth = 21;
                     page.Directory = @"C:\Backup";
+                    canApply = ((MultiPageDialogViewModel)ViewModelOf(form)).ApplyCommand.CanExecute(null);
                 }, ok: true);
                 readBack = Globals.CurrentSession.DataManager.Do(x => x.GetAutoBackupConfiguration());
                 Open(run, run.Main.AutomatedBackupConfigurationCommand, form => shownAgain = Page<AutomatedBackupConfigurationPageViewModel>(form).HistoryDepth);
             });
+            Assert.True(canApply, "Apply stays disabled after an edit");
             Assert.Equal(21, readBack?.HistoryDepth);
             Assert.NotEqual(0, readBack.Interval);
             Assert.Equal(21, shownAgain);
