@@ -29,6 +29,8 @@ namespace Garvanex.Shell.Views.Common.Login
             _user = AddField("_user", Properties.Resources.Caption_User);
             _name = AddField("_name", Properties.Resources.TableColumn_Name);
             _server = AddField("_server", Properties.Resources.TableColumn_Server);
+            // Tab goes as the fields stand (top down), then OK and Cancel.
+            (_server.TabIndex, _name.TabIndex, _user.TabIndex, buttons.TabIndex, _okButton.TabIndex, _cancelButton.TabIndex) = (0, 1, 2, 3, 0, 1);
             _server.Properties.ReadOnly = true;
             Padding = new Padding(12);
             Name = "CloudConnectionView";

@@ -29,6 +29,8 @@ namespace Garvanex.Shell.Views.Common.Login
             _user = AddField("_user", Properties.Resources.Caption_User);
             _host = AddField("_host", Properties.Resources.TableColumn_Server);
             _name = AddField("_name", Properties.Resources.TableColumn_Name);
+            // Tab goes as the fields stand (top down), then OK and Cancel.
+            (_name.TabIndex, _host.TabIndex, _user.TabIndex, buttons.TabIndex, _okButton.TabIndex, _cancelButton.TabIndex) = (0, 1, 2, 3, 0, 1);
             Padding = new Padding(12);
             Name = "DirectConnectionView";
             Size = new System.Drawing.Size(380, 200);

@@ -38,6 +38,8 @@ namespace Garvanex.Shell.Views.Common.Login
             Controls.Add(buttons);
             Controls.Add(_token);
             Controls.Add(_tokenCaption);
+            // Tab goes from the token to OK and Cancel.
+            (_token.TabIndex, buttons.TabIndex, _okButton.TabIndex, _cancelButton.TabIndex) = (0, 1, 0, 1);
             Padding = new Padding(12);
             Name = "UserSecurityTokenInputView";
             Size = new System.Drawing.Size(360, 120);
