@@ -18,9 +18,10 @@ namespace DevExpress.Utils
 
         public AppearanceObject()
         {
+            Options.Changed += (s, e) => OnChanged();
         }
 
-        public AppearanceObject(AppearanceObject source)
+        public AppearanceObject(AppearanceObject source) : this()
         {
             Assign(source);
         }

@@ -4,7 +4,23 @@ namespace DevExpress.Utils
 {
     public class AppearanceOptions
     {
-        public bool UseBackColor { get; set; }
+        private bool _useBackColor;
+
+        /// <summary>Raised when UseBackColor changes, so an editor shows or drops its appearance's back colour.</summary>
+        internal event System.EventHandler Changed;
+
+        public bool UseBackColor
+        {
+            get => _useBackColor;
+            set
+            {
+                if (_useBackColor != value)
+                {
+                    _useBackColor = value;
+                    Changed?.Invoke(this, System.EventArgs.Empty);
+                }
+            }
+        }
 
         public bool UseForeColor { get; set; }
 

@@ -17,6 +17,7 @@ namespace DevExpress.XtraEditors
         private string _errorText = string.Empty;
         private int _lockEvents;
         private PictureBox _errorMark;
+        private bool _appearanceBackColor;
 
         public BaseEdit()
         {
@@ -192,6 +193,12 @@ namespace DevExpress.XtraEditors
             {
                 BackColor = appearance.BackColor;
             }
+            else if (_appearanceBackColor)
+            {
+                // The appearance's colour no longer applies (UseBackColor turned off): the editor shows its own again.
+                ResetBackColor();
+            }
+            _appearanceBackColor = appearance.Options.UseBackColor;
             if (appearance.Options.UseForeColor)
             {
                 ForeColor = appearance.ForeColor;

@@ -142,7 +142,14 @@ namespace DevExpress.XtraEditors
         protected override void OnBackColorChanged(EventArgs e)
         {
             base.OnBackColorChanged(e);
-            MaskBox.BackColor = BackColor;
+            if (Properties.Appearance.Options.UseBackColor)
+            {
+                MaskBox.BackColor = BackColor;
+            }
+            else
+            {
+                MaskBox.ResetBackColor();
+            }
         }
 
         protected override void OnForeColorChanged(EventArgs e)
