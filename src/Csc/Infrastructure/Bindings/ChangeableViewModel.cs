@@ -12,8 +12,8 @@ using Csc.Infrastructure.Validation;
 namespace Csc.Infrastructure.Bindings
 {
     /// <summary>
-    /// A view model that knows whether it was edited. The values of its [TrackChanges] properties
-    /// (and of the members given to TrackChanges) are kept at ResetChanges; DetectChanges compares
+    /// A view model that knows whether it was edited. The values of its [TrackChanges] properties and
+    /// fields (and of the members given to TrackChanges) are kept at ResetChanges; DetectChanges compares
     /// the current values with them, asks the registered sub-models and IsChanged delegates, and
     /// sets IsChanged. UpdateState detects changes first, so a view model is up to date after each
     /// edit its view reports.
@@ -59,7 +59,7 @@ namespace Csc.Infrastructure.Bindings
         public event EventHandler DetectingChanges;
 
         /// <summary>
-        /// Raised at the end of ResetChanges.
+        /// Raised within ResetChanges, before the original values are taken.
         /// </summary>
         public event EventHandler ChangesReset;
 
@@ -166,17 +166,13 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// Makes the current values the original ones, so the view model is unchanged.
+        /// Makes the current values the original ones, so the view model is unchanged. The sub-models, the reset
+        /// delegates, OnReset and ChangesReset run first: what they clear (a tracked "list changed" flag) is then
+        /// kept as unchanged.
         /// </summary>
         public virtual void ResetChanges()
         {
             _initialized = true;
-            foreach (var member in GetTrackedMembers())
-            {
-                _originalValues[member.Name] = member.Snapshot(this);
-            }
-
-            _changedProperties.Clear();
             foreach (var subModel in GetSubModels().OfType<IChangeable>())
             {
                 subModel.ResetChanges();
@@ -188,8 +184,14 @@ namespace Csc.Infrastructure.Bindings
             }
 
             OnReset();
-            IsChanged = false;
             ChangesReset?.Invoke(this, EventArgs.Empty);
+            foreach (var member in GetTrackedMembers())
+            {
+                _originalValues[member.Name] = member.Snapshot(this);
+            }
+
+            _changedProperties.Clear();
+            IsChanged = false;
         }
 
         /// <summary>
@@ -414,7 +416,7 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// Runs within ResetChanges, after the original values were taken.
+        /// Runs within ResetChanges, before the original values are taken.
         /// </summary>
         protected virtual void OnReset()
         {
@@ -456,15 +458,25 @@ namespace Csc.Infrastructure.Bindings
             return TrackedProperties.GetOrAdd(GetType(), FindTrackedProperties).Concat(_extraMembers);
         }
 
+        /// <summary>
+        /// The [TrackChanges] properties and fields (a base class's private fields too) of the type.
+        /// </summary>
         private static TrackedMember[] FindTrackedProperties(Type type)
         {
+            var fields = new List<FieldInfo>();
+            for (var declaring = type; declaring != null; declaring = declaring.BaseType)
+            {
+                fields.AddRange(declaring.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+            }
+
             return type.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
-                .Select(p => new { Property = p, Attribute = p.GetCustomAttribute<TrackChangesAttribute>(true) })
+                .Select(p => new { p.Name, Getter = (Func<object, object>)p.GetValue, Attribute = p.GetCustomAttribute<TrackChangesAttribute>(true) })
+                .Concat(fields.Select(f => new { f.Name, Getter = (Func<object, object>)f.GetValue, Attribute = f.GetCustomAttribute<TrackChangesAttribute>() }))
                 .Where(x => x.Attribute != null)
-                .GroupBy(x => x.Property.Name)
+                .GroupBy(x => x.Name)
                 .Select(g => g.First())
-                .Select(x => new TrackedMember(x.Property.Name, x.Property.GetValue, x.Attribute))
+                .Select(x => new TrackedMember(x.Name, x.Getter, x.Attribute))
                 .ToArray();
         }
 
