@@ -83,6 +83,26 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
         }
 
+        /// <summary>The track leaves room under it for the labels.</summary>
+        public override Rectangle DisplayRectangle => Properties.ShowLabels && Properties.Labels.Count > 0 ? new Rectangle(0, 0, ClientSize.Width, Math.Max(0, ClientSize.Height - Font.Height)) : base.DisplayRectangle;
+
+        /// <summary>Draws the labels under the track, each below its value's place (the thumb's half width in from either end).</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var properties = Properties;
+            if (!properties.ShowLabels || properties.Maximum <= properties.Minimum)
+            {
+                return;
+            }
+            const int inset = 13;
+            foreach (var label in properties.Labels.Where(x => x.Visible))
+            {
+                var x = inset + (Width - 2 * inset) * (label.Value - properties.Minimum) / (properties.Maximum - properties.Minimum);
+                TextRenderer.DrawText(e.Graphics, label.Label, Font, new Rectangle(x - 50, _trackBar.Bottom, 100, Height - _trackBar.Bottom), ForeColor, TextFormatFlags.HorizontalCenter);
+            }
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);
