@@ -95,6 +95,24 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(fields, order);
         }
 
+        // When a dialog of the menu closes, the keys go to the main window's control that had them before.
+        [Fact]
+        public void TheMainWindowTakesTheFocusBackWhenADialogCloses()
+        {
+            var focused = false;
+            var failures = Run(run =>
+            {
+                var tree = Descendants(Application.OpenForms.OfType<MainFormView>().First()).OfType<TreeView>().First();
+                tree.Focus();
+                run.Answer = form => form.Close();
+                run.Main.AboutCommand.Execute(null);
+                Application.DoEvents();
+                focused = tree.Focused;
+                return Task.CompletedTask;
+            });
+            Assert.True(failures.Count == 0 && focused, string.Join(Environment.NewLine, failures));
+        }
+
         // The devices page with its create drop-down, and a device's detail view on its Details page.
         [Fact]
         public void TheDevicesPageAndADevicesDetailViewShowTheirFieldsAndButtons()

@@ -26,6 +26,20 @@ namespace DevExpress.XtraEditors
 
         public UserLookAndFeel LookAndFeel { get; }
 
+        /// <summary>
+        /// A modal dialog disables the other forms while it shows; when it closes, Windows activates its owner again and
+        /// the owner focuses its last focused control. Mono asks a window manager for that activation, so without one no
+        /// control had the focus: the form focuses its last focused control itself when it is enabled again.
+        /// </summary>
+        protected override void OnEnabledChanged(System.EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled && Visible && ActiveControl != null && !ActiveControl.ContainsFocus)
+            {
+                ActiveControl.Focus();
+            }
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public DefaultBoolean AllowFormSkin { get; set; }
