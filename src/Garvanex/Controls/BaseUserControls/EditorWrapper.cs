@@ -178,8 +178,10 @@ namespace Garvanex.Controls.BaseUserControls
             var size = _panel.GetPreferredSize(Size.Empty);
             if (_isCaptionVisible && CaptionControl.Parent == this)
             {
+                // A caption wider than the field wraps, and the field is as high as its lines.
+                var width = proposedSize.Width > 0 && proposedSize.Width < int.MaxValue ? proposedSize.Width - Padding.Horizontal : System.Math.Max(size.Width, Width - Padding.Horizontal);
                 var caption = ((DevExpress.XtraEditors.BaseControl)CaptionControl).CalcBestSize();
-                size = new Size(System.Math.Max(size.Width, caption.Width), size.Height + caption.Height);
+                size = new Size(System.Math.Max(size.Width, caption.Width), size.Height + CaptionControl.GetPreferredSize(new Size(width, 0)).Height);
             }
             if (_isDescriptionVisible)
             {
