@@ -208,6 +208,9 @@ namespace Garvanex.Controls.BaseUserControls
         {
             if (_content != null)
                 _content.MaximumSize = _editMaximumSize;
+            // A check box that captions the field (a password that is set or not) is one of its editors.
+            if (CaptionControl is DevExpress.XtraEditors.BaseEdit edit)
+                edit.MaximumSize = _editMaximumSize;
         }
 
         /// <summary>
