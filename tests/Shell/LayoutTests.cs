@@ -95,6 +95,25 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(fields, order);
         }
 
+        // A selector that can create what it lists (the server's auth notifications) shows its New button in its footer.
+        [Fact]
+        public void ASelectorShowsItsNewButtonInItsFooter()
+        {
+            var offenders = new List<string>();
+            var failures = Run(run =>
+            {
+                run.Answer = form =>
+                {
+                    offenders.AddRange(Offenders(form));
+                    form.Close();
+                };
+                var id = 0;
+                Garvanex.Shell.Views.Common.Utils.SelectAuthNotification(ref id, new Csc.Data.ResourceContext(), true);
+                return Task.CompletedTask;
+            });
+            Assert.True(failures.Count == 0 && offenders.Count == 0, string.Join(Environment.NewLine, failures.Concat(offenders)));
+        }
+
         // When a dialog of the menu closes, the keys go to the main window's control that had them before.
         [Fact]
         public void TheMainWindowTakesTheFocusBackWhenADialogCloses()
