@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {0} - Server Events.
+        ///   Looks up a localized string similar to {0} - {1}.
         /// </summary>
         public static string RecordingServerConnecionEventDetailViewModel_GenerateTitle_Format {
             get {
@@ -430,7 +430,7 @@ namespace Garvanex.Shell.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {0} ({1}).
+        ///   Looks up a localized string similar to {0} {1} ({2}).
         /// </summary>
         public static string ResourceTableItem_ToString_Format {
             get {
@@ -683,7 +683,7 @@ namespace Garvanex.Shell.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {0} - Scheduled Event.
+        ///   Looks up a localized string similar to {0} - {1}.
         /// </summary>
         public static string ScheduledEventDetailViewModel_GenerateTitle_Format {
             get {
@@ -782,7 +782,7 @@ namespace Garvanex.Shell.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {0} - Send Mail.
+        ///   Looks up a localized string similar to {0} - {1}.
         /// </summary>
         public static string SendMailActionDetailViewModel_GenerateTitle_Format {
             get {

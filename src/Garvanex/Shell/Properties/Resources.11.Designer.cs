@@ -119,7 +119,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Stop audio stream on {0}.
+        ///   Looks up a localized string similar to {0} - {1}.
         /// </summary>
         public static string StopAudioOutputActionDetailViewModel_GenerateTitle_Format {
             get {
@@ -345,7 +345,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Keep storage system information UI updated... Do not modify unless requested by technical support (default=30).
+        ///   Looks up a localized string similar to {0:0.000} s.
         /// </summary>
         public static string StoragesTableView_ValueInSeondsFormat {
             get {
@@ -1200,7 +1200,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to View notifications for device {0}.
+        ///   Looks up a localized string similar to View notifications.
         /// </summary>
         public static string TableView_Notifications {
             get {
@@ -1245,7 +1245,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to View streams of device {0}.
+        ///   Looks up a localized string similar to View streams.
         /// </summary>
         public static string TableView_Streams {
             get {
@@ -1272,7 +1272,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to View tracks of device {0}.
+        ///   Looks up a localized string similar to View tracks.
         /// </summary>
         public static string TableView_Tracks {
             get {

@@ -170,7 +170,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Hot fixes}.
+        ///   Looks up a localized string similar to Hot fixes.
         /// </summary>
         public static string UpgradeSettingsViewModel_UpgradeSettingsViewModel_HotFixTasks {
             get {
@@ -1367,7 +1367,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to  &lt;b&gt;{0} more video channel licenses&lt;/b&gt; are required..
+        ///   Looks up a localized string similar to  {0}: &lt;b&gt;{1} more video channel licenses&lt;/b&gt; are required..
         /// </summary>
         public static string Utils_ExceedingLicensesMessageMoreChannelsRequiredFormat {
             get {
@@ -1376,7 +1376,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Signing in to &apos;{0}&apos;.
+        ///   Looks up a localized string similar to Signing in.
         /// </summary>
         public static string Utils_GetLoginData_Caption {
             get {
@@ -1466,7 +1466,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cameras compatible with &apos;{0}&apos;.
+        ///   Looks up a localized string similar to Cameras.
         /// </summary>
         public static string Utils_SelectChannel_TableCaption {
             get {
@@ -1511,7 +1511,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Data sources compatible with &apos;{0}&apos;.
+        ///   Looks up a localized string similar to Data sources.
         /// </summary>
         public static string Utils_SelectDataSource_TableCaption {
             get {

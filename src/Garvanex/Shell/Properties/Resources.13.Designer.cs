@@ -417,7 +417,8 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to An error occurred while updating objects.
+        ///   Looks up a localized string similar to An error occurred while updating objects. {0}
+        ///{2} (error {1}).
         /// </summary>
         public static string Utils_UpdateObjects_Error_Text {
             get {
@@ -426,7 +427,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Operation.
+        ///   Looks up a localized string similar to Operation on {0}.
         /// </summary>
         public static string Utils_UpdateObjects_OperationType_Default {
             get {
@@ -435,7 +436,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Deletion.
+        ///   Looks up a localized string similar to Deletion of {0}.
         /// </summary>
         public static string Utils_UpdateObjects_OperationType_Delete {
             get {
@@ -444,7 +445,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Creating.
+        ///   Looks up a localized string similar to Creating {0}.
         /// </summary>
         public static string Utils_UpdateObjects_OperationType_New {
             get {
@@ -453,7 +454,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Updating.
+        ///   Looks up a localized string similar to Updating {0}.
         /// </summary>
         public static string Utils_UpdateObjects_OperationType_Update {
             get {
@@ -474,10 +475,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &quot;{0}&quot; operation failed.
-        ///
-        ///List of objects to create and their owners:
-        ///{1}.
+        ///   Looks up a localized string similar to {0} &quot;{1}&quot;.
         /// </summary>
         public static string Utils_UpdateObjects_RequestOperationType_IsNew_Resource_Format {
             get {
@@ -486,10 +484,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &quot;{0}&quot; operation failed.
-        ///
-        ///List of objects to update and delete:
-        ///{1}.
+        ///   Looks up a localized string similar to {0} {1}.
         /// </summary>
         public static string Utils_UpdateObjects_RequestOperationType_NotNew_NoResource_Format {
             get {
@@ -498,10 +493,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &quot;{0}&quot; operation failed.
-        ///
-        ///List of objects to update and delete and their owners:
-        ///{1}.
+        ///   Looks up a localized string similar to {0} {1} &quot;{2}&quot;.
         /// </summary>
         public static string Utils_UpdateObjects_RequestOperationType_NotNew_Resource_Format {
             get {
@@ -582,7 +574,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Video analytics counter - {0}.
+        ///   Looks up a localized string similar to Video analytics counter - {0} - {1}.
         /// </summary>
         public static string VcaCounterDetailViewModel_GenerateTitle_Format {
             get {
@@ -609,7 +601,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Video analytics is enabled for {0} but can only work on x64 servers.
+        ///   Looks up a localized string similar to Video analytics is enabled but can only work on x64 servers.
         /// </summary>
         public static string VcaDetailViewModel_VideoAnalyticsx64Required_Format {
             get {
@@ -618,7 +610,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Video analytics event rule - {0}.
+        ///   Looks up a localized string similar to {0} - {1} - {2}.
         /// </summary>
         public static string VcaEventDetailViewModel_GenerateTitle_Format {
             get {
@@ -691,7 +683,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} time has crossed.
+        ///   Looks up a localized string similar to has crossed.
         /// </summary>
         public static string VideoAnalytics_Event_hasCrossed {
             get {
@@ -700,7 +692,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} time has crossed from A to B.
+        ///   Looks up a localized string similar to has crossed from A to B.
         /// </summary>
         public static string VideoAnalytics_Event_hasCrossedAB {
             get {
@@ -709,7 +701,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} time has crossed from B to A.
+        ///   Looks up a localized string similar to has crossed from B to A.
         /// </summary>
         public static string VideoAnalytics_Event_hasCrossedBA {
             get {
@@ -736,7 +728,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} time has entered or appeared.
+        ///   Looks up a localized string similar to has entered or appeared.
         /// </summary>
         public static string VideoAnalytics_Event_hasEnteredOrAppeared {
             get {
@@ -754,7 +746,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} time has left or disappeared.
+        ///   Looks up a localized string similar to has left or disappeared.
         /// </summary>
         public static string VideoAnalytics_Event_hasLeavedOrDisappeared {
             get {
@@ -876,7 +868,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} selected.
+        ///   Looks up a localized string similar to {0} of {1} selected.
         /// </summary>
         public static string VideoWallDetailViewModel_SelectionText_Format {
             get {
@@ -912,7 +904,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No screens.
+        ///   Looks up a localized string similar to {1}x{0}.
         /// </summary>
         public static string VideoWallsTableItem_Matrix_DefaultFormat {
             get {

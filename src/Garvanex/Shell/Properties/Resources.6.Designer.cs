@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Properties {
     public partial class Resources {
         
         /// <summary>
-        ///   Looks up a localized string similar to Steps: {0}.
+        ///   Looks up a localized string similar to Steps.
         /// </summary>
         public static string EnterpriseWizardViewModel_StepsDescription {
             get {
@@ -1032,7 +1032,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Event.
+        ///   Looks up a localized string similar to {0} - {1}.
         /// </summary>
         public static string ExternalEventDetailViewModel_GenerateTitle_Format {
             get {
@@ -1041,7 +1041,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Action.
+        ///   Looks up a localized string similar to {0} - {1} - {2}.
         /// </summary>
         public static string ExternalServiceActionDetailViewModel_GenerateTitle_Format {
             get {
@@ -1050,7 +1050,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to List of cameras available to the Camio account. Requires connection status &lt;i&gt;Cameras&lt;/i&gt; {0}..
+        ///   Looks up a localized string similar to List of cameras available to the Camio account. Requires connection status &lt;i&gt;Cameras&lt;/i&gt;..
         /// </summary>
         public static string ExternalServiceCamioCameras_Text {
             get {
@@ -1059,7 +1059,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to List of events available to the Camio account. Requires connection status &lt;i&gt;Events&lt;/i&gt; {0}..
+        ///   Looks up a localized string similar to List of events available to the Camio account. Requires connection status &lt;i&gt;Events&lt;/i&gt;..
         /// </summary>
         public static string ExternalServiceCamioEvents_Text {
             get {
@@ -1485,7 +1485,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Installation version is less than minimum expected version (required version is {0} or higher)..
+        ///   Looks up a localized string similar to Installation version {0} is less than minimum expected version (required version is {1} or higher)..
         /// </summary>
         public static string FileLocationsPageViewModel_ExecuteSelectFileCommand_InstalltionVersionIsLessThanExpected {
             get {

@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Available Video Channels.
+        ///   Looks up a localized string similar to Available Video Channels: {0} of {1}.
         /// </summary>
         public static string AboutViewModel_AvailableVideoChannels {
             get {
@@ -83,7 +83,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to License.
+        ///   Looks up a localized string similar to License: {0}.
         /// </summary>
         public static string AboutViewModel_License {
             get {
@@ -248,7 +248,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Access control panel {0}.
+        ///   Looks up a localized string similar to {0} - {1}.
         /// </summary>
         public static string AccessControlDoorEventDetailViewModel_GenerateTitle_Format {
             get {
@@ -554,7 +554,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Activate PTZ preset action - {0}.
+        ///   Looks up a localized string similar to {0} - {1} - {2}.
         /// </summary>
         public static string ActivatePtzPresetActionDetailViewModel_GenerateTitle_Format {
             get {
@@ -572,7 +572,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Activate recording profile action - {0}.
+        ///   Looks up a localized string similar to {0} - {1} - {2}.
         /// </summary>
         public static string ActivateRecordingProfileActionDetailViewModel_GenerateTitle_Format {
             get {
@@ -608,7 +608,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Unable to edit page properties.
+        ///   Looks up a localized string similar to Unable to edit page properties: {0}.
         /// </summary>
         public static string ActiveGuardEventsPageView_Unable_to_edit_page_properties {
             get {
@@ -1283,7 +1283,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Latest backup failed.
+        ///   Looks up a localized string similar to Latest backup failed: {0}.
         /// </summary>
         public static string AutomatedBackupStatusPageView_BackupFailed {
             get {
@@ -1328,7 +1328,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Bolid action {0}.
+        ///   Looks up a localized string similar to Bolid action {0} - {1}.
         /// </summary>
         public static string BolidOrionActionDetailViewModel_GenerateTitle_Format {
             get {
@@ -1337,7 +1337,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Bolid camera event detail- {0}.
+        ///   Looks up a localized string similar to Bolid camera event {0} - {1}.
         /// </summary>
         public static string BolidOrionCameraEventDetailViewModel_GenerateTitle_Format {
             get {
@@ -1454,7 +1454,7 @@ namespace Garvanex.Shell.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Unknown box.
+        ///   Looks up a localized string similar to Unknown box: {0}.
         /// </summary>
         public static string CamioCameraTableItem_CamioBox_Unknown_box {
             get {

@@ -1478,7 +1478,7 @@ namespace Garvanex.Shell.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Would you like to configure additional users and events in your VMS? {0}.
+        ///   Looks up a localized string similar to Would you like to configure additional users and events in your VMS?.
         /// </summary>
         public static string SmallBusinessWizardViewModel_ExecuteUsersStep_Question {
             // The text ends in a {0} placeholder, so it has to be used through string.Format.
