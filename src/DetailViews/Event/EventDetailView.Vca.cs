@@ -251,10 +251,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // unknown rather than using another channel's rules.
             _vcaRuleDefs = null;
 
-            if (_channel.ServerId == 0)
+            // Read once: closing the view (its source cleared) sets _channel to null while this runs.
+            var channel = _channel;
+            if ((channel?.ServerId ?? 0) == 0)
                 return;
 
-            ServerHelpers.TryExecute(_channel.ServerId, x => x.GetVcaRules(_channel), out _vcaRuleDefs, out Exception e);
+            ServerHelpers.TryExecute(channel.ServerId, x => x.GetVcaRules(channel), out _vcaRuleDefs, out Exception e);
         }
 
         private void LoadChannel()
