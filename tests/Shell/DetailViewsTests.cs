@@ -68,7 +68,8 @@ namespace Garvanex.Shell.Tests.Shell
 
         /// <summary>
         /// Each object of the seed (its channels too) opens with nothing changed: no page is marked changed and Apply
-        /// is disabled until the user edits a field.
+        /// is disabled until the user edits a field. Objects other tests made are left out: a user made in the setup
+        /// wizard without visiting its permissions page has no profile yet, and so opens changed.
         /// </summary>
         [Fact]
         public void EveryObjectOfTheSeedOpensUnchanged()
@@ -77,8 +78,9 @@ namespace Garvanex.Shell.Tests.Shell
             var opened = 0;
             var failures = ConsoleDriver.Run(run =>
             {
+                var seed = new System.IO.StreamReader(typeof(LocalServer).Assembly.GetManifestResourceStream("Garvanex.Stubs.seed.json")).ReadToEnd();
                 var objects = Globals.CurrentSession.DataReader.GetData(SeedKinds.Concat(new[] { CSObjectTypes.DeviceChannel }).ToArray()).Values
-                    .SelectMany(x => x.Values.Cast<ICSObject>()).GroupBy(x => x.Id).Select(x => x.First()).ToList();
+                    .SelectMany(x => x.Values.Cast<ICSObject>()).GroupBy(x => x.Id).Select(x => x.First()).Where(x => seed.Contains("\"Id\": " + x.Id + ",")).ToList();
                 foreach (var csObject in objects)
                 {
                     run.Name = csObject.ObjectType + " " + csObject.Id;
