@@ -223,6 +223,9 @@ namespace Csc.Infrastructure.Bindings
             if (viewModel != null)
             {
                 form.Text = viewModel.Caption;
+                // The caption follows the view model's (a detail view's tells whether it holds changes).
+                var notifying = viewModel as System.ComponentModel.INotifyPropertyChanged;
+                System.ComponentModel.PropertyChangedEventHandler captionChanged = (sender, e) => form.Text = viewModel.Caption;
                 if (viewModel.IconBitmap != null)
                 {
                     form.Icon = Icon.FromHandle(viewModel.IconBitmap.GetHicon());
@@ -238,6 +241,7 @@ namespace Csc.Infrastructure.Bindings
                     form.Close();
                 };
                 viewModel.RequestClose += requestClose;
+                if (notifying != null) notifying.PropertyChanged += captionChanged;
                 form.Shown += (sender, e) => (viewModel as DialogViewModel)?.OnShown();
                 form.FormClosing += (sender, e) =>
                 {
@@ -249,6 +253,7 @@ namespace Csc.Infrastructure.Bindings
                 form.FormClosed += (sender, e) =>
                 {
                     viewModel.RequestClose -= requestClose;
+                    if (notifying != null) notifying.PropertyChanged -= captionChanged;
                     if (form.DialogResult == DialogResult.OK && viewModel.Result != null)
                     {
                         // Closed by a button of the form rather than by the view model.
