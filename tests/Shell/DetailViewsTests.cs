@@ -108,5 +108,29 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(opened >= 15, opened + " objects opened");
             Assert.True(changed.Count == 0, "changed on opening: " + string.Join("; ", changed));
         }
+
+        /// <summary>
+        /// The seed's server, whose audit keeps no database, saves from its detail view: a new title reads back (and
+        /// the old one is saved again after it).
+        /// </summary>
+        [Fact]
+        public void AServersTitleSavedInItsDetailViewReadsBack()
+        {
+            var readBack = new List<string>();
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var server = Globals.CurrentSession.DataReader.GetCache<Server>().Values.First();
+                foreach (var title in new[] { "Renamed " + server.Title, server.Title })
+                {
+                    run.Answer = form => ConsoleDriver.Save(form, title);
+                    Utils.EditCSObject(server);
+                    await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.Server });
+                    readBack.Add(Globals.CurrentSession.DataReader.GetCachedItem<Server>(server.Id)?.Title);
+                }
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(new[] { "Renamed Local server", "Local server" }, readBack);
+        }
     }
 }

@@ -6,6 +6,7 @@ namespace VMSManagedDatabases.Serialization
 {
     public enum DatabaseType
     {
-        BuiltIn, SqlServer, PostgreSql, MySql, Sqlite
+        // a configuration that names no kind (as a new one, or one the console saved with none) has none
+        None, BuiltIn, SqlServer, PostgreSql, MySql, Sqlite
     }
 }
