@@ -39,6 +39,19 @@ namespace Garvanex.Shell.Tests.Infrastructure
             }
         }
 
+        /// <summary>A combo box's SelectedItem: no "SelectedItemChanged", only Validated.</summary>
+        private sealed class Picker
+        {
+            public event EventHandler Validated;
+
+            public object SelectedItem { get; set; }
+
+            public void Validate()
+            {
+                Validated?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
         private sealed class Model : ChangeableViewModel
         {
             private int _port;
@@ -88,6 +101,22 @@ namespace Garvanex.Shell.Tests.Infrastructure
                 bindings.Clear();
                 model.Port = 90;
                 Assert.Equal("not a number", editor.EditValue);
+            });
+        }
+
+        [Fact]
+        public void APropertyWithoutAChangeEventReachesTheViewModelOnceValidated()
+        {
+            UiThread.Run(() =>
+            {
+                var model = new Model { Port = 80 };
+                var picker = new Picker();
+                new ControlBindings(null).AddBinding(picker, x => x.SelectedItem, model, x => x.Port);
+                picker.SelectedItem = 81;
+                Assert.Equal(80, model.Port);
+
+                picker.Validate();
+                Assert.Equal(81, model.Port);
             });
         }
 

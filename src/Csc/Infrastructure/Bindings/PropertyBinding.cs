@@ -9,7 +9,7 @@ namespace Csc.Infrastructure.Bindings
     /// Links a control property with a view-model property. The view-model value goes to the
     /// control when bound and whenever the view model raises PropertyChanged for the property (or
     /// with an empty name); unless one-way, the control value goes to the view model when the
-    /// control raises "{Property}Changed" (or Validated, for DataSourceUpdateMode.OnValidation),
+    /// control raises "{Property}Changed" (or Validated, for DataSourceUpdateMode.OnValidation or a property without one),
     /// after which the view model's UpdateState runs.
     /// </summary>
     public class PropertyBinding : ControlBinding
@@ -48,7 +48,10 @@ namespace Csc.Infrastructure.Bindings
             {
                 _eventOwner = controlPath.GetOwner(control);
                 var eventName = updateMode == DataSourceUpdateMode.OnValidation ? "Validated" : controlPath.LastName + "Changed";
-                _changedEvent = _eventOwner?.GetType().GetEvent(eventName) ?? _eventOwner?.GetType().GetEvent(controlPath.LastName + "Changed");
+                // A property that announces no change of its own (a combo box's SelectedItem) is read once the control
+                // is validated, as Windows Forms' own binding does.
+                _changedEvent = _eventOwner?.GetType().GetEvent(eventName) ?? _eventOwner?.GetType().GetEvent(controlPath.LastName + "Changed")
+                    ?? _eventOwner?.GetType().GetEvent("Validated");
                 if (_changedEvent != null)
                 {
                     _changedHandler = Delegate.CreateDelegate(_changedEvent.EventHandlerType, this,
