@@ -110,11 +110,11 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
-        /// The seed's server, whose audit keeps no database, saves from its detail view: a new title reads back (and
-        /// the old one is saved again after it).
+        /// The seed's server, whose audit keeps no database, saves from its detail view: a new title and its storage
+        /// page's archive deletion read back (and the old ones are saved again after them).
         /// </summary>
         [Fact]
-        public void AServersTitleSavedInItsDetailViewReadsBack()
+        public void AServersTitleAndArchiveDeletionSavedInItsDetailViewReadBack()
         {
             var readBack = new List<string>();
             var failures = ConsoleDriver.Run(async run =>
@@ -122,15 +122,21 @@ namespace Garvanex.Shell.Tests.Shell
                 var server = Globals.CurrentSession.DataReader.GetCache<Server>().Values.First();
                 foreach (var title in new[] { "Renamed " + server.Title, server.Title })
                 {
-                    run.Answer = form => ConsoleDriver.Save(form, title);
+                    run.Answer = form =>
+                    {
+                        var storage = (Garvanex.Shell.Views.DetailViews.Server.StorageViewModel)((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Single(x => x.ViewModel is Garvanex.Shell.Views.DetailViews.Server.StorageViewModel).ViewModel;
+                        storage.IsArchiveDeletionEnabled = title != server.Title;
+                        ConsoleDriver.Save(form, title);
+                    };
                     Utils.EditCSObject(server);
-                    await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.Server });
-                    readBack.Add(Globals.CurrentSession.DataReader.GetCachedItem<Server>(server.Id)?.Title);
+                    await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.Server, CSObjectTypes.Policies });
+                    readBack.Add(Globals.CurrentSession.DataReader.GetCachedItem<Server>(server.Id)?.Title + ", " + Globals.CurrentSession.DataReader.GetCache<Policies>().Values
+                        .Single(x => x.ParentId == server.Id).GetSystemPolicies().IsArchiveDeletionEnabled);
                 }
             });
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
-            Assert.Equal(new[] { "Renamed Local server", "Local server" }, readBack);
+            Assert.Equal(new[] { "Renamed Local server, True", "Local server, False" }, readBack);
         }
     }
 }

@@ -162,7 +162,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _directories = _originalDirectories;
 
             // SingleOrDefault throws if the parent holds more than one policy holder.
-            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x=>x.ObjectType == CSObjectTypes.PolicyHolder );
+            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x=>x.ObjectType == CSObjectTypes.Policies);
 
             if (_policies != null)
             {
