@@ -68,7 +68,8 @@ namespace Garvanex.Shell.Tests.Shell
 
         /// <summary>
         /// Each object of the seed (its channels too) opens with nothing changed: no page is marked changed and Apply
-        /// is disabled until the user edits a field.
+        /// is disabled until the user edits a field. Objects other tests made are left out: a user made in the setup
+        /// wizard without visiting its permissions page has no profile yet, and so opens changed.
         /// </summary>
         [Fact]
         public void EveryObjectOfTheSeedOpensUnchanged()
@@ -77,8 +78,9 @@ namespace Garvanex.Shell.Tests.Shell
             var opened = 0;
             var failures = ConsoleDriver.Run(run =>
             {
+                var seed = new System.IO.StreamReader(typeof(LocalServer).Assembly.GetManifestResourceStream("Garvanex.Stubs.seed.json")).ReadToEnd();
                 var objects = Globals.CurrentSession.DataReader.GetData(SeedKinds.Concat(new[] { CSObjectTypes.DeviceChannel }).ToArray()).Values
-                    .SelectMany(x => x.Values.Cast<ICSObject>()).GroupBy(x => x.Id).Select(x => x.First()).ToList();
+                    .SelectMany(x => x.Values.Cast<ICSObject>()).GroupBy(x => x.Id).Select(x => x.First()).Where(x => seed.Contains("\"Id\": " + x.Id + ",")).ToList();
                 foreach (var csObject in objects)
                 {
                     run.Name = csObject.ObjectType + " " + csObject.Id;
@@ -105,6 +107,36 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(opened >= 15, opened + " objects opened");
             Assert.True(changed.Count == 0, "changed on opening: " + string.Join("; ", changed));
+        }
+
+        /// <summary>
+        /// The seed's server, whose audit keeps no database, saves from its detail view: a new title and its storage
+        /// page's archive deletion read back (and the old ones are saved again after them).
+        /// </summary>
+        [Fact]
+        public void AServersTitleAndArchiveDeletionSavedInItsDetailViewReadBack()
+        {
+            var readBack = new List<string>();
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var server = Globals.CurrentSession.DataReader.GetCache<Server>().Values.First();
+                foreach (var title in new[] { "Renamed " + server.Title, server.Title })
+                {
+                    run.Answer = form =>
+                    {
+                        var storage = (Garvanex.Shell.Views.DetailViews.Server.StorageViewModel)((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Single(x => x.ViewModel is Garvanex.Shell.Views.DetailViews.Server.StorageViewModel).ViewModel;
+                        storage.IsArchiveDeletionEnabled = title != server.Title;
+                        ConsoleDriver.Save(form, title);
+                    };
+                    Utils.EditCSObject(server);
+                    await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.Server, CSObjectTypes.Policies });
+                    readBack.Add(Globals.CurrentSession.DataReader.GetCachedItem<Server>(server.Id)?.Title + ", " + Globals.CurrentSession.DataReader.GetCache<Policies>().Values
+                        .Single(x => x.ParentId == server.Id).GetSystemPolicies().IsArchiveDeletionEnabled);
+                }
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(new[] { "Renamed Local server, True", "Local server, False" }, readBack);
         }
     }
 }
