@@ -57,6 +57,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 			this.SuspendLayout();
 
 			this.Header.IsButtonVisible = false;
+			this.Header.Text = "Details";
 			// 
 			// _container
 			// 
@@ -74,12 +75,15 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 			this._table.Controls.Add(this._title, 0, 0);
 			this._table.LineColor = System.Drawing.Color.Empty;
 			this._table.LineWidth = 0F;
+			this._table.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this._table.Location = new System.Drawing.Point(0, 0);
 			this._table.Name = "_table";
+			this._table.Size = new System.Drawing.Size(431, 150);
 			// 
 			// _model
 			// 
 			this._model.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this._model.Caption = "Model";
 			this._model.EditMaximumSize = new System.Drawing.Size(380, 0);
 			this._model.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
 			// 
@@ -98,6 +102,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 			// _server
 			// 
 			this._server.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this._server.Caption = "Server";
 			this._server.EditMaximumSize = new System.Drawing.Size(380, 0);
 			this._server.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
 			// 
@@ -116,6 +121,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 			// _title
 			// 
 			this._title.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+			this._title.Caption = "Title";
 			this._title.EditMaximumSize = new System.Drawing.Size(380, 0);
 			this._title.Location = new System.Drawing.Point(3, 9);
 			this._title.Name = "_title";

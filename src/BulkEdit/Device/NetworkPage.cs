@@ -64,6 +64,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
             SuspendLayout();
 
             Header.IsButtonVisible = false;
+            Header.Text = "Network";
 
             _table.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             _table.Location = new System.Drawing.Point(0, 28);

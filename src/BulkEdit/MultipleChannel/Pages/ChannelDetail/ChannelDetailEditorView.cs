@@ -163,6 +163,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.ChannelDetail
                 _videoLostTime, _buttons
             };
             _table.ColumnCount = 1;
+            _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             _table.RowCount = rows.Length;
             for (var i = 0; i < rows.Length; i++)
             {

@@ -124,6 +124,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.MotionDetector
 
             var rows = new Control[] { _updateMode, _sensitivity, _sensitivity2, _minimalFrameInterval, _useLowResolutionStream, _buttons };
             _table.ColumnCount = 1;
+            _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             _table.RowCount = rows.Length;
             for (var i = 0; i < rows.Length; i++)
             {
