@@ -98,7 +98,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             this._delete.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.ClientSite_ActionButton;
             this._delete.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Danger;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
-            this._delete.Image = ((System.Drawing.Image)(resources.GetObject("_delete.Image")));
+            this._delete.Image = global::Garvanex.Shell.Images.icon_16_delete;
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._delete.Inflate = 0;
             this._delete.IsRounded = false;
