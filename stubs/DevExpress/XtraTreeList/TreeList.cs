@@ -1096,6 +1096,7 @@ namespace DevExpress.XtraTreeList
                 gridColumn.Name = column.Name ?? column.FieldName;
                 gridColumn.HeaderText = column.Caption;
                 gridColumn.Width = Math.Max(column.MinWidth, column.Width);
+                gridColumn.FillWeight = gridColumn.Width;
                 gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                 gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;

@@ -1382,6 +1382,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 gridColumn.Name = column.Name ?? column.FieldName;
                 gridColumn.HeaderText = HeaderText(column);
                 gridColumn.Width = Math.Max(column.MinWidth, column.Width);
+                // the columns fill the grid's width in proportion to their widths
+                gridColumn.FillWeight = gridColumn.Width;
                 gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                 gridColumn.Resizable = column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
