@@ -75,8 +75,19 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
 
-        /// <summary>An editor of one line (AutoHeight) is as high as its text box, however high a layout made it; a memo keeps its height.</summary>
-        public override Size GetPreferredSize(Size proposedSize) => Properties.AutoHeight && !(this is MemoEdit) ? new Size(Width, MaskBox.PreferredHeight) : base.GetPreferredSize(proposedSize);
+        /// <summary>
+        /// An editor of one line (AutoHeight) is as high as its text box, however high a layout made it, and one of a set
+        /// height no lower than its box (Mono's one-line box takes the height its font needs); a memo keeps its height.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (this is MemoEdit)
+            {
+                return base.GetPreferredSize(proposedSize);
+            }
+            var size = Properties.AutoHeight ? new Size(Width, 0) : base.GetPreferredSize(proposedSize);
+            return new Size(size.Width, Math.Max(size.Height, MaskBox.PreferredHeight));
+        }
 
         protected override void OnGotFocus(EventArgs e)
         {
