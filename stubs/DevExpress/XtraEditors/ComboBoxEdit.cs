@@ -53,7 +53,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             var items = Properties.Sorted ? Properties.Items.Cast<object>().OrderBy(x => GetDisplayText(x)).ToList() : Properties.Items.Cast<object>().ToList();
-            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None };
+            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, Font = Font };
             foreach (var item in items)
             {
                 list.Items.Add(new PopupListItem(item, GetDisplayText(item)));

@@ -58,7 +58,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             var rows = Properties.GetRows().Cast<object>().ToList();
-            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None };
+            var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, Font = Font };
             foreach (var row in rows)
             {
                 list.Items.Add(new PopupListItem(Properties.GetKeyValue(row), Properties.GetRowDisplayText(row)));
