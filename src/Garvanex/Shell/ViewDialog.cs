@@ -14,6 +14,7 @@ namespace Garvanex.Shell
     {
         private Control _control;
         private IDialogViewModel _viewModel;
+        private Control _focused;
 
         public ViewDialog()
         {
@@ -99,6 +100,12 @@ namespace Garvanex.Shell
             // Sized to its view now; Mono's AutoSize form would leave the view docked to fill at its first size.
             AutoSize = false;
             base.OnLoad(e);
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            _focused = ViewDialogForm.Refocus(this, _focused);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

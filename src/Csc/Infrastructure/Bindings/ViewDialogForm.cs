@@ -13,6 +13,8 @@ namespace Csc.Infrastructure.Bindings
     /// </summary>
     public class ViewDialogForm : Form
     {
+        private Control _focused;
+
         /// <summary>
         /// The view model of the dialog shown (null when the view has none).
         /// </summary>
@@ -30,6 +32,38 @@ namespace Csc.Infrastructure.Bindings
         {
             FitToView(this, Controls.Cast<Control>().FirstOrDefault());
             base.OnLoad(e);
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            _focused = Refocus(this, _focused);
+        }
+
+        /// <summary>
+        /// A form disabled while a dialog it opened shows keeps its focused control and focuses it again when
+        /// enabled, as Windows does on activating it (Mono leaves that to a window manager, and its form's
+        /// ActiveControl misses a control focused by a click). Gives the control to keep.
+        /// </summary>
+        public static Control Refocus(Form form, Control focused)
+        {
+            if (!form.Enabled)
+            {
+                focused = form;
+                while (focused != null && !focused.Focused)
+                {
+                    focused = focused.Controls.Cast<Control>().FirstOrDefault(x => x.ContainsFocus);
+                }
+
+                return focused;
+            }
+
+            if (form.Visible && focused != null && !focused.IsDisposed && !focused.ContainsFocus)
+            {
+                focused.Focus();
+            }
+
+            return null;
         }
 
         /// <summary>
