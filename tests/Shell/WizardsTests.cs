@@ -174,6 +174,36 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(added.OrderBy(x => x), readBack.OrderBy(x => x));
         }
 
+        // In the device discovery's search, Tab goes from the server through the scan choices and the fields to the
+        // buttons, as they stand (the address range's fields are off while the adapters are scanned).
+        [Fact]
+        public void TheDeviceSearchsTabGoesThroughItsFieldsAsTheyStand()
+        {
+            var order = new List<string>();
+            Assert.Empty(Run(async run =>
+            {
+                var devices = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                run.Answer = form =>
+                {
+                    All(form).First(x => x.Name == "_server").Focus();
+                    for (var i = 0; i < 11; i++)
+                    {
+                        var focused = All(form).First(x => x.Focused);
+                        order.Add(focused.Name);
+                        var tab = Message.Create(focused.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                        focused.PreProcessMessage(ref tab);
+                        Application.DoEvents();
+                    }
+
+                    form.Close();
+                };
+                Action(devices, Texts.DevicesTableViewModel_Actions_DeviceAutodiscovery_Text).Execute(null);
+                Until(() => order.Count > 0);
+            }));
+
+            Assert.Equal(new[] { "_server", "_changeServer", "_isScanNetworkAdapter", "_networkAdapters", "_isScanIpRange", "_isScanAttachedDevicesOnly", "_credentials", "_ports", "_resetButton", "_okButton", "_cancelButton" }, order);
+        }
+
         private static UserAction Action<T>(BaseTableViewModel<T> table, string text) where T : class, ITableItem => table.Actions.First(x => x.Text == text);
 
         // Lets the console run until done (at most 40 s); false when it is not.
