@@ -763,6 +763,9 @@ namespace CentralServer
                 case UserProfile profile:
                     // a user's or a group's profile names it by ResourceId
                     return profile.ResourceId == parentId;
+                case UserFolderRelation folderRelation:
+                    // a user's or a group's folder access names it by UserOrGroupId
+                    return folderRelation.UserOrGroupId == parentId;
                 case Resource resource:
                     return resource.ParentId == parentId && resource.Id != parentId;
                 default:

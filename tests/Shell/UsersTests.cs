@@ -7,6 +7,7 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.Common.Folders.AssignedFolders;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 using Garvanex.Shell.Views.MainView;
@@ -60,6 +61,39 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.Equal(new[] { true, false }, readBack);
+        }
+
+        /// <summary>
+        /// A folder ticked on the folder access page of a user's detail view is ticked when the view opens again.
+        /// </summary>
+        [Fact]
+        public void AFolderGrantedOnAUsersFolderAccessPageReadsBack()
+        {
+            var readBack = false;
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var title = "user" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var request = new CentralServer.UpdateRequest();
+                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Insert, new User { Id = Globals.CurrentSession.IdGenerator.GetNextId(), Title = title, FolderId = 1, Enabled = true, Password = string.Empty }));
+                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                var table = await OpenPage<UsersTableViewModel>(run, ViewType.Users);
+                var user = table.Items.First(x => x.Title == title);
+                for (var opening = 0; opening < 2; opening++)
+                {
+                    run.Answer = form =>
+                    {
+                        var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
+                        var folders = (UserFoldersPageViewModel)viewModel.PageViewModelInfos[PageViewType.AccessibleFolders].ViewModel;
+                        readBack = folders.GetIsSelected(BuiltInResources.SystemFolderId);
+                        folders.SetIsSelected(BuiltInResources.SystemFolderId, true);
+                        viewModel.OkCommand.Execute(null);
+                    };
+                    Edit(table, user);
+                }
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.True(readBack);
         }
 
         /// <summary>
