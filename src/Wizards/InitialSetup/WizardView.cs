@@ -269,6 +269,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 			// _currentStepCaption
 			// 
 			_currentStepCaption.AutoEllipsis = true;
+			_currentStepCaption.AllowHtmlString = true;
 			resources.ApplyResources(_currentStepCaption, "_currentStepCaption");
 			_currentStepCaption.CscControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Label01;
 			_currentStepCaption.CscControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Label;

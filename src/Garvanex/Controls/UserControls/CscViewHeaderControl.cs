@@ -157,7 +157,8 @@ namespace Garvanex.Controls.UserControls
             {
                 Name = "_caption",
                 Dock = DockStyle.Fill,
-                AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None
+                AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None,
+                AllowHtmlString = true
             };
             _caption.CscControlProperties.ControlStyle = ControlStyleKind.Title;
             _controlPanel = new CscFlowLayoutPanel
@@ -315,7 +316,7 @@ namespace Garvanex.Controls.UserControls
             set { _drawLine = value; Invalidate(); }
         }
 
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool AllowHtmlString
         {
             get { return _caption.AllowHtmlString; }
