@@ -17,6 +17,7 @@ using Garvanex.Shell.Views.Wizards.InitialSetup;
 using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
 using Garvanex.Shell.Views.Wizards.MultipleDevices;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.AddDevices;
+using Garvanex.Shell.Views.Wizards.MultipleDevices.Pages.DeviceParameters;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 using Texts = Garvanex.Shell.Properties.Resources;
@@ -172,6 +173,41 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.True(added?.Count > 2, "the wizard added no devices");
             Assert.Equal(added.OrderBy(x => x), readBack.OrderBy(x => x));
+        }
+
+        // A host given to two devices of the multiple devices wizard is applied to both (counted up) once its confirmation's Yes is clicked
+        // (Yes stands beside No within the confirmation).
+        [Fact]
+        public void AHostAppliedToSeveralDevicesReachesEach()
+        {
+            List<string> hosts = null, offenders = null;
+            Assert.Empty(Run(async run =>
+            {
+                var devices = await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
+                run.Answer = form =>
+                {
+                    var wizard = ViewModel<MultipleDeviceViewModel>(form);
+                    var add = wizard.ViewModelMap.Values.OfType<AddDevicesViewModel>().Single();
+                    add.SelectedModel = add.Models.First(x => x.Capabilities.HasFlag(DeviceModelCapabilities.Network));
+                    add.Amount = 2;
+                    add.AddCommand.Execute(null);
+                    wizard.DevicesGridViewModel.SetSelectedItems(wizard.DevicesGridViewModel.Items);
+                    var parameters = wizard.ViewModelMap.Values.OfType<DeviceParametersViewModel>().Single();
+                    parameters.HostProperty.Value = "10.1.2.3";
+                    Nested(() => parameters.ApplyCommand.Execute(null), confirmation =>
+                    {
+                        offenders = LayoutTests.Offenders(confirmation);
+                        All(confirmation).OfType<Button>().Single(x => x.Text == "Yes").PerformClick();
+                    });
+                    hosts = wizard.DevicesGridViewModel.Items.Select(x => x.Host).ToList();
+                    wizard.OkCommand.Execute(null);
+                };
+                Action(devices, Texts.DevicesTableViewModel_Actions_CreateMultipleIpDevices_Text).Execute(null);
+                Until(() => hosts != null);
+            }));
+
+            Assert.Empty(offenders);
+            Assert.Equal(new[] { "10.1.2.3", "10.1.2.4" }, hosts);
         }
 
         // In the device discovery's search, Tab goes from the server through the scan choices and the fields to the

@@ -175,7 +175,7 @@ namespace Csc.Infrastructure.Bindings
                 layout.Controls.Add(details);
             }
 
-            var buttonPanel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Anchor = AnchorStyles.Right };
+            var buttonPanel = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Anchor = AnchorStyles.Right, WrapContents = false };
             var results = GetButtonResults(buttons);
             for (int i = results.Count - 1; i >= 0; i--)
             {

@@ -25,7 +25,8 @@ namespace Csc.Infrastructure.Bindings
                 Id = id;
                 Text = DialogUtils.DefaultCaption;
                 _remember = new CheckBox { Text = Csc.Properties.Resources.DialogUtils_DoNotAskAgain, AutoSize = true };
-                DialogUtils.FillMessageForm(this, label, fields, _remember, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogUtils.FillMessageForm(this, label, fields, _remember, MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
+                    new Dictionary<DialogResult, string> { { DialogResult.OK, "Yes" }, { DialogResult.Cancel, "No" } });
             }
 
             public string Id { get; }
