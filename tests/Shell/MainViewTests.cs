@@ -63,6 +63,20 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(CyberSecurityLevel.Medium, readBack?.Level);
         }
 
+        // Each level's rules find their issues in the server's settings: the seed's policies ask no password length, which Low's rule wants at 6.
+        [Fact]
+        public void TheCyberSecurityDialogCountsTheIssuesOfTheLevelShown()
+        {
+            int issues = -1;
+            Drive(run => Open(run, run.Main.CyberSecurityCommand, form =>
+            {
+                Tree(form).CyberSecurityLevel = CyberSecurityLevel.Low;
+                Pump(() => Tree(form).CyberSecurityItems.Any(x => x.CyberSecurityWarnings != null));
+                issues = Tree(form).CyberSecurityItems.Single(x => x.Item?.CyberSecurityId == CyberSecurityId.MinPasswordLength).ProblemCount;
+            }));
+            Assert.Equal(1, issues);
+        }
+
         [Fact]
         public void ARefreshIntervalSavedInTheSettingsReadsBack()
         {
