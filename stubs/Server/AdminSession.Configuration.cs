@@ -154,12 +154,13 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The address of the cloud service the server uses; the stand-in uses none (null).
+        /// The address of the cloud service the server uses, as its policies hold it (the seed's; null when none is).
         /// </summary>
         public string GetCloudServiceUrl()
         {
             ThrowIfClosed();
-            return null;
+            var policies = _server.GetObjects<Policies>().FirstOrDefault();
+            return policies != null && policies.EncodedParameters.TryGetValue("CloudServiceUrl", out var url) ? url : null;
         }
 
         /// <summary>

@@ -77,6 +77,28 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(1, issues);
         }
 
+        // The cloud connector's Cloud URL is the server's, so its connection settings save as they are edited.
+        [Fact]
+        public void ACloudConnectorConnectionSavedReadsBackFromTheServer()
+        {
+            int before = 0, readBack = 0;
+            int PublicPort() => Globals.CurrentSession.DataManager.Do(x => x.GetObjects<Connection>().First(c => c.ResourceId == BuiltInResources.CenralServerId).VmsPortPublic);
+            void SetPort(ConsoleRun run, int port) => Open(run, run.Main.CloudConnectorCommand, form =>
+            {
+                var page = Page<ConnectionSettingsPageViewModel>(form);
+                Pump(() => !page.IsLoading && page.Parent.CloudUrl != null);
+                page.PublicVmsPort = port;
+            }, ok: true);
+            Drive(run =>
+            {
+                before = PublicPort();
+                SetPort(run, before + 1);
+                readBack = PublicPort();
+                SetPort(run, before);
+            });
+            Assert.Equal(before + 1, readBack);
+        }
+
         [Fact]
         public void ARefreshIntervalSavedInTheSettingsReadsBack()
         {
