@@ -110,6 +110,29 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// The seed's two-channel encoder opens with its channels listed on its channels page, each at its index.
+        /// </summary>
+        [Fact]
+        public void ADevicesChannelsPageListsItsChannels()
+        {
+            var rows = new List<string>();
+            var failures = ConsoleDriver.Run(run =>
+            {
+                run.Answer = form =>
+                {
+                    var page = (Garvanex.Shell.Views.DetailViews.Device.DeviceChannelsPageViewModel)((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos[PageViewType.DeviceChannels].ViewModel;
+                    rows.AddRange(page.Items.Select(x => x.Index + " " + x.Title));
+                    form.Close();
+                };
+                Utils.EditCSObject(Globals.CurrentSession.DataReader.GetData<Device>().Values.Single(x => x.Title == "Yard encoder"));
+                return Task.CompletedTask;
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(new[] { "0 Yard north", "1 Yard south" }, rows);
+        }
+
+        /// <summary>
         /// The seed's server, whose audit keeps no database, saves from its detail view: a new title and its storage
         /// page's archive deletion read back (and the old ones are saved again after them).
         /// </summary>

@@ -298,7 +298,9 @@ namespace Csc.Data
             {
                 foreach (var csType in objectTypes)
                 {
-                    if (_typesByCsType.TryGetValue(csType, out var type))
+                    // A device channel template is the device's channel as the device's pages edit it;
+                    // the device's configuration templates are read from the device, never cached.
+                    if (_typesByCsType.TryGetValue(csType == CSObjectTypes.DeviceChannelTemplate ? CSObjectTypes.DeviceChannel : csType, out var type))
                     {
                         types.Add(type);
                     }
