@@ -1,6 +1,6 @@
 // Stand-in for the video management server's EventCategory values: the groups the event types are offered in (an event
-// type names its group in its [Display(GroupName)]). The stand-in's event types name none, so all fall in the default
-// group, which shows no text of its own (the selector then shows its "other events" caption).
+// type names its group in its [Display(GroupName)]), each describing itself as the selector's group caption. The
+// default group shows no text of its own (the selector then shows its "other events" caption).
 
 using System.ComponentModel;
 
@@ -10,5 +10,11 @@ namespace CentralServer
     {
         [Description("")]
         None,
+        [Description("Access control")]
+        AccessControl,
+        [Description("Bolid Orion")]
+        BolidOrion,
+        [Description("Conditions")]
+        Conditions,
     }
 }

@@ -17,6 +17,7 @@ using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
 using Garvanex.Shell.Views.TableViews.Audit.Filter;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Servers;
+using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 using DatabaseType = Garvanex.Shell.Views.Common.ExternalDatabases.DatabaseType;
@@ -169,6 +170,46 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(DatabaseType.SqlServer, audit?.DatabaseType);
             Assert.Contains("database=audit;server=localhost;user id=sa", audit.ConnectionString);
             Assert.True(icon != null && icon == channel.IconId, "the icon selector offers no icon, or its choice is not taken");
+        }
+
+        /// <summary>
+        /// The event type selector that opens over a new event groups each type under the category its [Display]
+        /// GroupName names, and a type naming none under the selector's other events caption.
+        /// </summary>
+        [Fact]
+        public void TheEventTypeSelectorGroupsTypesByTheirCategory()
+        {
+            List<CategorizedItemGridItem> offered = null;
+            EventHandler<DialogUtils.DialogShowingEventArgs> look = (sender, e) =>
+            {
+                if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                {
+                    offered = picker.Items.ToList();
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += look;
+            try
+            {
+                RunConsole(async run =>
+                {
+                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                    run.Answer = form => form.Close();
+                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                    await Until(() => offered != null);
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= look;
+            }
+
+            var condition = offered.First(x => Equals(x.Id, EventTypes.CounterCondition));
+            var other = offered.First(x => Equals(x.Id, EventTypes.DigitalInputEvent));
+            Assert.Equal(EventCategory.Conditions, condition.Category);
+            Assert.Contains("Conditions", condition.CategoryHtmlText);
+            Assert.Null(other.Category);
+            Assert.Contains(Properties.Resources.SelectEventType_OtherEvents, other.CategoryHtmlText);
         }
 
         private static T Vm<T>(Form form) => (T)((ViewDialogForm)form).ViewModel;
