@@ -133,6 +133,45 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// After Apply the channels page lists its rows anew: Detach on the row left selected detaches the listed row
+        /// (the grid shows it empty and Apply is offered again). The device's title is put back at the end.
+        /// </summary>
+        [Fact]
+        public void DetachAfterApplyDetachesTheListedRow()
+        {
+            var (shown, canApply) = (string.Empty, false);
+            var failures = ConsoleDriver.Run(run =>
+            {
+                run.Answer = form =>
+                {
+                    var viewModel = (BaseObjectViewModel)((ViewDialogForm)form).ViewModel;
+                    viewModel.ActiveViewType = PageViewType.DeviceChannels;
+                    Application.DoEvents();
+                    var grid = (DevExpress.XtraGrid.Views.Base.ColumnView)Descendants(form).OfType<Garvanex.Shell.Views.DetailViews.Device.DeviceChannelsPageView>().Single()
+                        .Controls.OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+                    grid.FocusedRowHandle = 1;
+                    var page = (Garvanex.Shell.Views.DetailViews.Device.DeviceChannelsPageViewModel)viewModel.PageViewModelInfos[PageViewType.DeviceChannels].ViewModel;
+                    var details = viewModel.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<ITitleProvider>().First();
+                    details.GetType().GetProperty(nameof(ITitleProvider.Title)).SetValue(details, "Yard encoder 2");
+                    viewModel.ApplyCommand.Execute(null);
+                    page.DetachCommand.Execute(null);
+                    shown = grid.GetRowCellDisplayText(1, "Title");
+                    canApply = viewModel.ApplyCommand.CanExecute(null);
+                    page.ResetCommand.Execute(null);
+                    ConsoleDriver.Save(form, "Yard encoder");
+                };
+                Utils.EditCSObject(Globals.CurrentSession.DataReader.GetData<Device>().Values.Single(x => x.Title == "Yard encoder"));
+                return Task.CompletedTask;
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal("None", shown);
+            Assert.True(canApply, "Apply stays disabled after Detach");
+        }
+
+        private static IEnumerable<Control> Descendants(Control control) => control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+
+        /// <summary>
         /// The seed's server, whose audit keeps no database, saves from its detail view: a new title and its storage
         /// page's archive deletion read back (and the old ones are saved again after them).
         /// </summary>

@@ -30,6 +30,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private IList _list;
         private IBindingList _bindingList;
         private int _focusedRowHandle = GridControl.InvalidRowHandle;
+        private object _focusedRow;
         private bool _syncing;
         private bool _columnsDirty = true;
         private string _findFilterText = string.Empty;
@@ -1445,12 +1446,14 @@ namespace DevExpress.XtraGrid.Views.Base
                     _syncing = false;
                 }
             }
-            if (_focusedRowHandle == rowHandle)
+            // the same handle on another object (the list was reset) is a focus change too
+            if (_focusedRowHandle == rowHandle && ReferenceEquals(_focusedRow, GetRow(rowHandle)))
             {
                 return;
             }
             var previous = _focusedRowHandle;
             _focusedRowHandle = rowHandle;
+            _focusedRow = GetRow(rowHandle);
             if (!IsMultiSelect)
             {
                 _selected.Clear();
