@@ -191,6 +191,8 @@ namespace Garvanex.Controls.UserControls
             Controls.Add(_errorHolder);
             Padding = new Padding(0, 0, 0, 1);
             Height = 30;
+            // A caption, not a field: Tab and a dialog's first focus go to its commands only.
+            TabStop = false;
         }
 
         [Localizable(true)]
