@@ -51,11 +51,11 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(offenders.Count == 0, string.Join(Environment.NewLine, offenders));
         }
 
-        // From the host, Tab goes to the authorization, the user, the password and then OK, as they stand.
+        // From the host, Tab goes to the authorization, the user, the password, Advanced and then OK, as they stand.
         [Fact]
         public void TheLoginDialogsTabGoesThroughItsFieldsAsTheyStand()
         {
-            var fields = new[] { "_hostWrapper", "_auth", "_user", "_pass", "_okButton" };
+            var fields = new[] { "_hostWrapper", "_auth", "_user", "_pass", "_advanced", "_okButton" };
             var order = new List<string>();
             UiThread.Run(() =>
             {

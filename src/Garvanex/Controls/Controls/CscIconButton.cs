@@ -14,6 +14,13 @@ namespace Garvanex.Controls.Controls
     /// </summary>
     public class CscIconButton : LabelControl, ICscControl, IButtonControl
     {
+        public CscIconButton()
+        {
+            // A button: Tab reaches it, and Space or Enter clicks it.
+            SetStyle(System.Windows.Forms.ControlStyles.Selectable, true);
+            TabStop = true;
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public CscControlProperties CscControlProperties { get; } = new CscControlProperties();
 
@@ -40,6 +47,37 @@ namespace Garvanex.Controls.Controls
         {
             if (Enabled)
                 OnClick(EventArgs.Empty);
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return keyData == Keys.Enter || base.IsInputKey(keyData);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)
+                PerformClick();
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            Invalidate();
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Focused)
+                ControlPaint.DrawFocusRectangle(e.Graphics, ClientRectangle);
         }
 
         protected override void OnClick(EventArgs e)
