@@ -132,6 +132,35 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(failures.Count == 0 && focused, string.Join(Environment.NewLine, failures));
         }
 
+        // When a dialog opened from a menu dialog closes, the keys go to the menu dialog's field that had them before.
+        [Fact]
+        public void AMenuDialogTakesTheFocusBackWhenADialogItOpenedCloses()
+        {
+            var focused = false;
+            var failures = Run(run =>
+            {
+                run.Answer = form =>
+                {
+                    var field = Descendants(form).OfType<TextBoxBase>().Last(x => x.Visible);
+                    field.Focus();
+                    using (var nested = new Form())
+                    {
+                        var timer = new Timer { Interval = 200, Enabled = true };
+                        timer.Tick += (sender, e) => nested.Close();
+                        nested.ShowDialog(form);
+                        timer.Dispose();
+                    }
+
+                    Application.DoEvents();
+                    focused = field.Focused;
+                    form.Close();
+                };
+                run.Main.ChangePasswordCommand.Execute(null);
+                return Task.CompletedTask;
+            });
+            Assert.True(failures.Count == 0 && focused, string.Join(Environment.NewLine, failures));
+        }
+
         // The devices page with its create drop-down, and a device's detail view on its Details page.
         [Fact]
         public void TheDevicesPageAndADevicesDetailViewShowTheirFieldsAndButtons()
