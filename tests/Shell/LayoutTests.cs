@@ -51,11 +51,11 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(offenders.Count == 0, string.Join(Environment.NewLine, offenders));
         }
 
-        // From the host, Tab goes to the authorization, the user, the password and then OK, as they stand.
+        // From the host, Tab goes to the authorization, the user, the password, Advanced and then OK, as they stand.
         [Fact]
         public void TheLoginDialogsTabGoesThroughItsFieldsAsTheyStand()
         {
-            var fields = new[] { "_hostWrapper", "_auth", "_user", "_pass", "_okButton" };
+            var fields = new[] { "_hostWrapper", "_auth", "_user", "_pass", "_advanced", "_okButton" };
             var order = new List<string>();
             UiThread.Run(() =>
             {
@@ -127,6 +127,35 @@ namespace Garvanex.Shell.Tests.Shell
                 run.Main.AboutCommand.Execute(null);
                 Application.DoEvents();
                 focused = tree.Focused;
+                return Task.CompletedTask;
+            });
+            Assert.True(failures.Count == 0 && focused, string.Join(Environment.NewLine, failures));
+        }
+
+        // When a dialog opened from a menu dialog closes, the keys go to the menu dialog's field that had them before.
+        [Fact]
+        public void AMenuDialogTakesTheFocusBackWhenADialogItOpenedCloses()
+        {
+            var focused = false;
+            var failures = Run(run =>
+            {
+                run.Answer = form =>
+                {
+                    var field = Descendants(form).OfType<TextBoxBase>().Last(x => x.Visible);
+                    field.Focus();
+                    using (var nested = new Form())
+                    {
+                        var timer = new Timer { Interval = 200, Enabled = true };
+                        timer.Tick += (sender, e) => nested.Close();
+                        nested.ShowDialog(form);
+                        timer.Dispose();
+                    }
+
+                    Application.DoEvents();
+                    focused = field.Focused;
+                    form.Close();
+                };
+                run.Main.ChangePasswordCommand.Execute(null);
                 return Task.CompletedTask;
             });
             Assert.True(failures.Count == 0 && focused, string.Join(Environment.NewLine, failures));
