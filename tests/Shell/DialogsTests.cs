@@ -69,9 +69,10 @@ namespace Garvanex.Shell.Tests.Shell
                     table = await OpenPage<TableViewModel<AuditJournalTableItem>>(run, viewType);
                     AuditEntryDetailViewModel shown = null;
                     table.SetSelectedItems(table.Items.Take(1).ToList());
+                    var current = table.Current;
                     run.Answer = form => Close(form, shown = Vm<AuditEntryDetailDialogViewModel>(form).AuditEntryDetailViewModel);
                     table.Actions.First(x => (string)x.Tag == "View").Execute(null);
-                    Assert.True(table.Current != null && shown?.AuditJournalTableItem == table.Current && shown.Items.Count > 0, viewType + " shows no entry's details");
+                    Assert.True(current != null && shown?.AuditJournalTableItem == current && shown.Items.Count > 0, viewType + " shows no entry's details");
                 }
                 run.Answer = form =>
                 {
