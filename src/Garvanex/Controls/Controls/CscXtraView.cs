@@ -74,11 +74,13 @@ namespace Garvanex.Controls.Controls
 
         /// <summary>
         /// A view model set before the view has its handle is bound now: the view binds when it is
-        /// about to be shown, after its owner has prepared the view model (loaded its object).
+        /// about to be shown, after its owner has prepared the view model (loaded its object). It binds
+        /// once the window is made (not in OnHandleCreated, within it): Mono maps a window after that
+        /// call, so a binding that hides the view there would leave its window on screen.
         /// </summary>
-        protected override void OnHandleCreated(EventArgs e)
+        protected override void CreateHandle()
         {
-            base.OnHandleCreated(e);
+            base.CreateHandle();
             if (_viewModel != null && !IsBound)
                 Bind();
         }
