@@ -1,3 +1,5 @@
+using Csc.Data;
+using DevExpress.XtraEditors;
 using Garvanex.Controls.Controls;
 
 namespace Garvanex.Controls.UserControls
@@ -7,5 +9,10 @@ namespace Garvanex.Controls.UserControls
     /// </summary>
     public class CscSimpleInfoImageButton : CscIconButton
     {
+        public CscSimpleInfoImageButton()
+        {
+            Image = UiGlobals.ImageStore16.GetImage(ImageType.Info);
+            ImageAlignToText = ImageAlignToText.LeftCenter;
+        }
     }
 }
