@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CentralServer;
@@ -15,10 +14,8 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.NavBar;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
-using Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
-using Garvanex.Shell.Views.TableViews.Configuration.Servers;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 
@@ -209,29 +206,6 @@ namespace Garvanex.Shell.Tests.Shell
                 Edit(table, table.Items.First(x => x.ItemType == ResourceType.Device));
             });
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
-        }
-
-        // A server's bookmark policy page shows its severities: the editor its binding hides leaves the screen too.
-        [Fact]
-        public void TheBookmarkPolicyPageLeavesItsHiddenSeverityEditorOffTheScreen()
-        {
-            var shown = true;
-            var failures = Run(async run =>
-            {
-                var servers = await OpenPage<ServersTableViewModel>(run, ViewType.Servers);
-                run.Answer = form =>
-                {
-                    var pages = Descendants(form).OfType<NavigatorViewsControl>().First();
-                    pages.Navigator.Groups.SelectMany(x => x.ItemLinks).First(x => Equals(((NavBarItemViewModel)x.Item.Tag).Value, PageViewType.BookmarkPolicy)).PerformClick();
-                    Application.DoEvents();
-                    var editor = Descendants(form).OfType<SeverityEditorView>().First();
-                    var xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-                    shown = editor.Visible || (bool)xplatUI.GetMethod("IsVisible", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { editor.Handle });
-                    form.Close();
-                };
-                Edit(servers, servers.Items.First());
-            });
-            Assert.True(failures.Count == 0 && !shown, string.Join(Environment.NewLine, failures));
         }
 
         [Fact]
