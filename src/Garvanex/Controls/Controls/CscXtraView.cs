@@ -74,13 +74,11 @@ namespace Garvanex.Controls.Controls
 
         /// <summary>
         /// A view model set before the view has its handle is bound now: the view binds when it is
-        /// about to be shown, after its owner has prepared the view model (loaded its object). It binds
-        /// once the window is made (not in OnHandleCreated, within it): Mono maps a window after that
-        /// call, so a binding that hides the view there would leave its window on screen.
+        /// about to be shown, after its owner has prepared the view model (loaded its object).
         /// </summary>
-        protected override void CreateHandle()
+        protected override void OnHandleCreated(EventArgs e)
         {
-            base.CreateHandle();
+            base.OnHandleCreated(e);
             if (_viewModel != null && !IsBound)
                 Bind();
         }
