@@ -34,10 +34,7 @@ namespace Garvanex.Shell.Tests.Shell
             var readBack = new List<bool>();
             var failures = ConsoleDriver.Run(async run =>
             {
-                var title = "user" + Guid.NewGuid().ToString("N").Substring(0, 6);
-                var request = new CentralServer.UpdateRequest();
-                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Insert, new User { Id = Globals.CurrentSession.IdGenerator.GetNextId(), Title = title, FolderId = 1, Enabled = true, Password = string.Empty }));
-                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                var title = InsertUser();
                 var table = await OpenPage<UsersTableViewModel>(run, ViewType.Users);
                 var user = table.Items.First(x => x.Title == title);
                 var group = table.Items.First(x => x.ItemType == ResourceType.UserGroup).Id;
@@ -72,10 +69,7 @@ namespace Garvanex.Shell.Tests.Shell
             var readBack = false;
             var failures = ConsoleDriver.Run(async run =>
             {
-                var title = "user" + Guid.NewGuid().ToString("N").Substring(0, 6);
-                var request = new CentralServer.UpdateRequest();
-                request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Insert, new User { Id = Globals.CurrentSession.IdGenerator.GetNextId(), Title = title, FolderId = 1, Enabled = true, Password = string.Empty }));
-                Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+                var title = InsertUser();
                 var table = await OpenPage<UsersTableViewModel>(run, ViewType.Users);
                 var user = table.Items.First(x => x.Title == title);
                 for (var opening = 0; opening < 2; opening++)
@@ -117,6 +111,18 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.Equal(title, readBack);
+        }
+
+        /// <summary>
+        /// Saves a new enabled user in the root folder and gives its title.
+        /// </summary>
+        private static string InsertUser()
+        {
+            var title = "user" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var request = new CentralServer.UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Insert, new User { Id = Globals.CurrentSession.IdGenerator.GetNextId(), Title = title, FolderId = 1, Enabled = true, Password = string.Empty }));
+            Assert.Equal(0, Utils.UpdateObjects(request).ErrorCode);
+            return title;
         }
     }
 }
