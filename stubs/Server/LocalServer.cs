@@ -628,6 +628,15 @@ namespace CentralServer
                 }
             }
 
+            // a device's channel stands on the device's server (the request may bring the device after its channels)
+            foreach (var channel in copies.Select(x => x.Value).OfType<DeviceChannel>())
+            {
+                if (_objects.TryGetValue(channel.ParentId, out var device) && device is Device)
+                {
+                    channel.ServerId = ((Device)device).ParentId;
+                }
+            }
+
             change = new ObjectsChangedEventArgs(created, updated, deleted);
             return result;
         }
