@@ -82,13 +82,17 @@ namespace CentralServer
         /// <summary>
         /// The state of the servers (all, or those in the filter) and, with them, of their channels, as the
         /// stand-in knows it: a server is up since its session began; a channel's video is lost, since no device is
-        /// reached.
+        /// reached. Each directory of the server's storages is a recording disk, with the sizes of its disk where its
+        /// path exists on this machine, else an error; a channel that a recording configuration records has its
+        /// streams (main, and sub with a substream configuration), each in the first directory of its storage.
         /// </summary>
         public List<ServerStatus> GetServerStatuses(List<IResource> serverFilter = null, ServerStatusRequestFlags serverStatusRequestFlags = ServerStatusRequestFlags.None)
         {
             ThrowIfClosed();
             var ids = serverFilter?.Where(x => x != null).Select(x => x.Id).ToList();
             var channels = _server.GetObjects<DeviceChannel>();
+            var directories = _server.GetObjects<StorageDirectory>();
+            var configs = _server.GetObjects<RecordingConfig>();
             var list = new List<ServerStatus>();
             foreach (var server in _server.GetObjects<Server>())
             {
@@ -103,19 +107,59 @@ namespace CentralServer
                     ConnectionTime = StartTime.ToOADate(),
                     StatusTime = DateTime.Now.ToOADate()
                 };
+                foreach (var directory in directories.Where(x => x.ServerId == server.Id))
+                {
+                    var info = GetDirectoryInfo(directory, null);
+                    status.RecordingDiskStatuses.Add(new RecordingDiskStatus
+                    {
+                        StorageId = directory.StorageId,
+                        Path = directory.Path,
+                        TotalSpaceMB = info.TotalSpaceMB,
+                        FreeSpaceMB = info.FreeSpaceMB,
+                        UsedSpaceMB = info.TotalSpaceMB - info.FreeSpaceMB,
+                        QuotaMB = directory.QuotaSpace,
+                        IsEncryptionEnabled = directory.IsEncryptionEnabled,
+                        ErrorCode = info.Result == DirectoryInfoResult.Status.OK ? 0 : unchecked((int)(info.Result == DirectoryInfoResult.Status.NotFound ? ServerErrorCode.ObjectNotFound : ServerErrorCode.AccessDenied)),
+                        LastAvailabilityTime = info.Result == DirectoryInfoResult.Status.OK ? status.StatusTime : 0
+                    });
+                }
+
                 foreach (var channel in channels.Where(x => x.ServerId == server.Id))
                 {
-                    status.ChannelStatuses.Add(new ChannelStatus
+                    var channelStatus = new ChannelStatus
                     {
                         ResourceId = channel.Id,
                         IsVideoLost = true
-                    });
+                    };
+                    // a stream is named by what it records: its video and the kinds of data that go to its storage (the
+                    // substream's those the channel names for it, the main stream's the others)
+                    const RecordingStreamTypes kinds = RecordingStreamTypes.Audio | RecordingStreamTypes.VCA | RecordingStreamTypes.Motion | RecordingStreamTypes.Text;
+                    AddRecordingStream(channelStatus, configs.FirstOrDefault(x => x.Id == channel.RecordingGroupId), RecordingStreamTypes.VideoCompressed | (kinds & ~channel.SubStreamStorageStreamTypes), channel.MainStorageId, directories);
+                    AddRecordingStream(channelStatus, configs.FirstOrDefault(x => x.Id == channel.SubstreamRecordingGroupId), RecordingStreamTypes.VideoCompressed | (kinds & channel.SubStreamStorageStreamTypes), channel.SubStreamStorageId, directories);
+                    status.ChannelStatuses.Add(channelStatus);
                 }
 
                 list.Add(status);
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// Adds the stream that the configuration records (none without one): it writes to the first directory of
+        /// its storage and records nothing while no device is reached.
+        /// </summary>
+        private static void AddRecordingStream(ChannelStatus status, RecordingConfig config, RecordingStreamTypes type, int storageId, List<StorageDirectory> directories)
+        {
+            if (config != null)
+            {
+                status.RecordingStreamStatuses[type] = new RecordingStreamStatus
+                {
+                    RecordingStorageId = storageId,
+                    RecordingDirectory = directories.Where(x => x.StorageId == storageId).OrderBy(x => x.PriorityIndex).FirstOrDefault()?.Path,
+                    PrerecordingTimeMs = config.PrerecordingTime * 1000
+                };
+            }
         }
 
         /// <summary>
