@@ -796,7 +796,7 @@ namespace Garvanex.Shell.Views.TableViews
 			Ui.ScaleToContainer(clearFiltersButton, this);
 			_filterFlowLayoutPanel.Controls.Add(clearFiltersButton);
 			ControlBindings.AddOneWayBinding(clearFiltersButton, x => x.Text, TableViewModel.ClearAllFiltersCommand, x => x.Text);
-			ControlBindings.AddCommandBinding(clearFiltersButton, TableViewModel.ClearAllFiltersCommand, BindingOptions.Log);
+			ControlBindings.AddCommandBinding(clearFiltersButton, TableViewModel.ClearAllFiltersCommand, BindingOptions.Log | BindingOptions.Hide);
 
 			#endregion
 
@@ -1012,7 +1012,7 @@ namespace Garvanex.Shell.Views.TableViews
 				Ui.ScaleToContainer(deleteButton, this);
 				_commandFlowLayoutPanel.Controls.Add(deleteButton);
 				ControlBindings.AddBinding(deleteButton, x => x.Text, deleteAction, x => x.Text);
-				ControlBindings.AddCommandBinding(deleteButton, deleteAction, BindingOptions.Log);
+				ControlBindings.AddCommandBinding(deleteButton, deleteAction, BindingOptions.Log | BindingOptions.Hide);
 			}
 
 			#endregion
@@ -1037,7 +1037,7 @@ namespace Garvanex.Shell.Views.TableViews
 				Ui.ScaleToContainer(clearSelectionButton, this);
 				_commandFlowLayoutPanel.Controls.Add(clearSelectionButton);
 				ControlBindings.AddBinding(clearSelectionButton, x => x.Text, clearSelectionAction, x => x.Text);
-				ControlBindings.AddCommandBinding(clearSelectionButton, clearSelectionAction, BindingOptions.Log);
+				ControlBindings.AddCommandBinding(clearSelectionButton, clearSelectionAction, BindingOptions.Log | BindingOptions.Hide);
 			}
 
 			#endregion
