@@ -603,7 +603,7 @@ namespace Garvanex.Shell.Views.TableViews
                     x => x.Text);
                 ControlBindings.AddCommandBinding(
                     resetAllFiltersButton,
-                    TableViewModel.ClearAllFiltersCommand, BindingOptions.DefaultWithHandler);
+                    TableViewModel.ClearAllFiltersCommand, BindingOptions.DefaultWithHandler | BindingOptions.Hide);
             }
 
             {
@@ -774,7 +774,7 @@ namespace Garvanex.Shell.Views.TableViews
                     deleteButton.ScaleToContainer(this);
                     _commandFlowLayoutPanel.Controls.Add(deleteButton);
                     ControlBindings.AddBinding(deleteButton, x => x.Text, deleteAction, x => x.Text);
-                    ControlBindings.AddCommandBinding(deleteButton, deleteAction, BindingOptions.DefaultWithHandler);
+                    ControlBindings.AddCommandBinding(deleteButton, deleteAction, BindingOptions.DefaultWithHandler | BindingOptions.Hide);
                 }
 
                 var clearSelectionAction = TableViewModel.Actions.SingleOrDefault(x => x.ActionType == UserActionType.ClearSelection);
@@ -794,7 +794,7 @@ namespace Garvanex.Shell.Views.TableViews
                     clearSelectionButton.ScaleToContainer(this);
                     _commandFlowLayoutPanel.Controls.Add(clearSelectionButton);
                     ControlBindings.AddBinding(clearSelectionButton, x => x.Text, clearSelectionAction, x => x.Text);
-                    ControlBindings.AddCommandBinding(clearSelectionButton, clearSelectionAction, BindingOptions.DefaultWithHandler);
+                    ControlBindings.AddCommandBinding(clearSelectionButton, clearSelectionAction, BindingOptions.DefaultWithHandler | BindingOptions.Hide);
                 }
 
                 if (this.TableViewModel.GetService<IFolderFilter>() != null)

@@ -1,6 +1,7 @@
 using System;
 using Garvanex.Controls.Controls;
 using static Csc.Infrastructure.Bindings.ControlBindings;
+using Csc.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
@@ -33,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 		{
 			ActionsPageViewModel viewModel = (ActionsPageViewModel) ViewModel;
 
-			ControlBindings.AddCommandBinding(_refresh, viewModel, x => x.ReloadConfigurationCommand);
+			ControlBindings.AddCommandBinding(_refresh, viewModel, x => x.ReloadConfigurationCommand, BindingOptions.Hide);
 
 			_eventsTableView.ViewModel = ViewModel;
 
