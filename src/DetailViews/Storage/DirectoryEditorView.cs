@@ -68,6 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             AddRow(string.Empty, buttons);
             Controls.Add(_table);
             Name = "DirectoryEditorView";
+            Height = 305; // every row, Apply and Cancel included, without scrolling
             ResumeLayout(false);
 
             ViewModelBinding += DirectoryEditorView_ViewModelBinding;
