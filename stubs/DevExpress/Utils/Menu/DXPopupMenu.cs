@@ -1,6 +1,7 @@
 // Stand-in for DevExpress Utils.Menu DXPopupMenu: a popup menu of DX items, shown as a WinForms ContextMenuStrip; raises CloseUp when it closes.
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils.Menu
@@ -39,11 +40,19 @@ namespace DevExpress.Utils.Menu
             }
         }
 
-        public void Hide() => _strip?.Close();
+        /// <summary>Closes the strip as Mono dismisses its own menus: a shown strip stays Mono's keyboard capture, which its
+        /// main loop reads on each key and click, until it is dismissed; Close and Dispose leave it there.</summary>
+        public void Hide()
+        {
+            if (_strip != null)
+            {
+                typeof(ToolStrip).GetMethod("Dismiss", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(_strip, null);
+            }
+        }
 
         internal void ShowMenu(Control control, Point pos)
         {
-            _strip?.Dispose();
+            Dispose();
             OnBeforePopup();
             _strip = new ContextMenuStrip();
             AddItems(_strip.Items);
@@ -53,6 +62,7 @@ namespace DevExpress.Utils.Menu
 
         public void Dispose()
         {
+            Hide();
             _strip?.Dispose();
             _strip = null;
         }
