@@ -1457,9 +1457,9 @@ namespace Garvanex.Shell.Views.Common
 			return SelectAddableResource(ref resource,
 				Resources.Utils_SelectRecordingConfig_Caption,
 				Resources.Utils_SelectRecordingConfig_TableCaption,
-				x => x.Type == ResourceType.RecordingProfile,
+				x => x.Type == ResourceType.RecordingConfig,
 				null,
-				new List<ResourceType> {ResourceType.RecordingProfile},
+				new List<ResourceType> {ResourceType.RecordingConfig},
 				true,
 				null,
 				null);

@@ -1,6 +1,7 @@
 // Stand-in for the video management server's resource type codes, the kinds of resource an object can stand for. A
 // kind that is an object kind too has the number of its CSObjectTypes member (the console compares the two by
-// number); the others are numbered from 1000 on.
+// number); the others are numbered from 1000 on. A kind with two names (RecordingGroup and RecordingProfile, Schedule
+// and RecordingSchedule) has one number under both, with the same words.
 // A member whose name is not plain words describes itself ([Description]), as the console's formatter reads.
 
 using System.ComponentModel;
@@ -153,8 +154,8 @@ namespace CentralServer
         PolicyServices = 1048,
         [Description("Recording config")]
         RecordingConfig = 104,
-        [Description("Recording group")]
-        RecordingGroup = 1049,
+        [Description("Recording profile")]
+        RecordingGroup = RecordingProfile,
         [Description("Recording profile")]
         RecordingProfile = 105,
         [Description("Recording schedule")]
@@ -171,7 +172,8 @@ namespace CentralServer
         SP_QuickAccessItem = 1052,
         [Description("Quick access item source")]
         SP_QuickAccessItemSource = 1053,
-        Schedule = 178,
+        [Description("Recording schedule")]
+        Schedule = RecordingSchedule,
         [Description("Security area")]
         SecurityArea = 1054,
         [Description("Security output")]

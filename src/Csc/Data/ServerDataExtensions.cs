@@ -38,12 +38,12 @@ namespace Csc.Data
         }
 
         /// <summary>
-        /// The object kind of the resource type of the same name; <see cref="CSObjectTypes.Resource"/> for a resource
-        /// type that has no object kind of its own.
+        /// The object kind of the resource type's number (a kind with two names has one number); <see cref="CSObjectTypes.Resource"/>
+        /// for a resource type that has no object kind of its own.
         /// </summary>
         public static CSObjectTypes ToCSObjectTypes(this ResourceType resourceType)
         {
-            return Enum.TryParse(resourceType.ToString(), out CSObjectTypes value) ? value : CSObjectTypes.Resource;
+            return Enum.IsDefined(typeof(CSObjectTypes), (int)resourceType) ? (CSObjectTypes)(int)resourceType : CSObjectTypes.Resource;
         }
 
         public static ImageType GetImageType(this ResourceType resourceType)

@@ -1,11 +1,12 @@
 using System;
 using CentralServer;
 using Csc.Infrastructure.Utililities;
+using Csc.Infrastructure.Utililities.Controls;
 
 namespace Csc.Data.Formatters
 {
     /// <summary>
-    /// Shows an object kind by its name.
+    /// Shows an object kind by its name, another enum (a resource type) by its display name.
     /// </summary>
     public class CsObjectTypeFormatter : Formatter
     {
@@ -16,7 +17,7 @@ namespace Csc.Data.Formatters
                 return ServerDataExtensions.CsObjectInfoMapByCsObjectTypes.TryGetValue(type, out var info) ? info.Name : type.ToString();
             }
 
-            return arg?.ToString();
+            return arg is Enum value ? value.GetEnumDisplayName() : arg?.ToString();
         }
     }
 }
