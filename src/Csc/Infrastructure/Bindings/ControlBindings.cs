@@ -191,6 +191,14 @@ namespace Csc.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// The controls bound to the property of viewModel.
+        /// </summary>
+        public IEnumerable<object> GetControls(object viewModel, string propertyName)
+        {
+            return _items.OfType<PropertyBinding>().Select(x => x.GetControl(viewModel, propertyName)).Where(x => x != null);
+        }
+
+        /// <summary>
         /// Moves every view-model value to its control again.
         /// </summary>
         public void UpdateTargets()

@@ -75,6 +75,11 @@ namespace Csc.Infrastructure.Bindings
         /// </summary>
         public PropertyBinding Binding => this;
 
+        /// <summary>
+        /// The control, when the binding ties it to the property of source; else null.
+        /// </summary>
+        public object GetControl(object source, string propertyName) => _source == source && _sourcePath.FirstName == propertyName ? _control : null;
+
         public override void UpdateTarget()
         {
             if (_updating || IsDisposed)

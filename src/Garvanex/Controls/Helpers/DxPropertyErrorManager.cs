@@ -12,7 +12,8 @@ namespace Garvanex.Controls.Helpers
     /// <summary>
     /// Shows the validation errors of a view model (<see cref="DataSource"/>, an
     /// <see cref="IDataErrorInfo"/>) on the editors of a view: the error of property P goes to the
-    /// editor named "_p" (or "p", ignoring case; a captioned field passes it to its editor), is
+    /// editor named "_p" (or "p", ignoring case; a captioned field passes it to its editor), else to the editor
+    /// that the owner's bindings tie to P, is
     /// refreshed whenever the view model raises PropertyChanged, and is cleared when the property
     /// has no error any more or the manager is disposed.
     /// </summary>
@@ -73,7 +74,8 @@ namespace Garvanex.Controls.Helpers
         {
             var names = new[] { "_" + propertyName, propertyName };
             var control = FindControls(_owner)
-                .FirstOrDefault(x => names.Any(n => string.Equals(x.Name, n, StringComparison.OrdinalIgnoreCase)));
+                .FirstOrDefault(x => names.Any(n => string.Equals(x.Name, n, StringComparison.OrdinalIgnoreCase)))
+                ?? (_owner as Controls.CscXtraUserControl)?.ControlBindings.GetControls(_dataSource, propertyName).OfType<BaseEdit>().FirstOrDefault();
             if (control is BaseEdit edit)
                 return edit;
             if (control is EditorWrapper wrapper)
