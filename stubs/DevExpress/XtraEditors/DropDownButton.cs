@@ -1,4 +1,4 @@
-// Stand-in for DevExpress XtraEditors DropDownButton: a button with an arrow; clicking (or the arrow part of a split button) raises ShowDropDownControl and shows its DropDownControl under the button.
+// Stand-in for DevExpress XtraEditors DropDownButton: a button with an arrow; clicking (or the arrow part of a split button or of a shown arrow) raises ShowDropDownControl and shows its DropDownControl under the button.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors
 
         public IDXMenuManager MenuManager { get; set; }
 
-        public bool IsArrowButtonContainsCursor => DropDownArrowStyle == DropDownArrowStyle.SplitButton && PointToClient(Cursor.Position).X >= Width - ArrowWidth;
+        public bool IsArrowButtonContainsCursor => (DropDownArrowStyle == DropDownArrowStyle.SplitButton || DropDownArrowStyle == DropDownArrowStyle.Show) && PointToClient(Cursor.Position).X >= Width - ArrowWidth;
 
         /// <summary>Shows the drop-down under the button, after ShowDropDownControl handlers had their say.</summary>
         public void ShowDropDown()
@@ -37,7 +37,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnClick(EventArgs e)
         {
-            if (DropDownArrowStyle == DropDownArrowStyle.SplitButton && IsArrowButtonContainsCursor)
+            if (IsArrowButtonContainsCursor)
             {
                 ArrowButtonClick?.Invoke(this, EventArgs.Empty);
                 ShowDropDown();
