@@ -5,5 +5,7 @@ namespace CentralServer
     public class ClientUnitGroup : Resource
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.ClientUnitGroup;
+
+        protected override ResourceType DefaultType => ResourceType.WebPagesFolder;
     }
 }

@@ -736,11 +736,13 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The object is of a requested type; the resource list types ask for every resource, Relations for the relations.
+        /// The object is of a requested type; the resource list types ask for every resource, Relations for the relations,
+        /// WebPages and WebPagesFolder for the client units and their groups.
         /// </summary>
         private static bool Matches(CSObject item, HashSet<CSObjectTypes> types)
         {
-            if (types.Contains(item.ObjectType) || (item is Relation && types.Contains(CSObjectTypes.Relations)))
+            if (types.Contains(item.ObjectType) || (item is Relation && types.Contains(CSObjectTypes.Relations))
+                || (item is ClientUnit && types.Contains(CSObjectTypes.WebPages)) || (item is ClientUnitGroup && types.Contains(CSObjectTypes.WebPagesFolder)))
             {
                 return true;
             }

@@ -5,9 +5,15 @@ using System.Text.RegularExpressions;
 using CentralServer;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Report.AuditReport;
+using Garvanex.Shell.Views.DetailViews.WebPage;
 
 namespace Csc.Data
 {
+    using CountersReportView = Garvanex.Shell.Views.DetailViews.Report.CountersReport.ReportView;
+    using ExternalServicesReportView = Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport.ReportView;
+    using Resources = Garvanex.Shell.Properties.Resources;
+
     /// <summary>
     /// The console's knowledge of the server's object kinds, one <see cref="CsObjectInfo"/> each, found from the
     /// object classes of the server's client library and the console's own views (a kind's view is the console
@@ -72,8 +78,51 @@ namespace Csc.Data
             return CsObjectInfoMapByCsObjectTypes.TryGetValue(csObjectTypes, out var info) ? info.Type : null;
         }
 
+        /// <summary>
+        /// A kind's create entries: the new object of the kind in its view; a report of each kind in its own view; a web
+        /// page (a client unit, which the web page view edits as the channel it is) tagged for its licence check, and a
+        /// folder of them; an external database as the video analytics history database that the external databases'
+        /// create asks for by its id, beside the time series database.
+        /// </summary>
         public static IEnumerable<CsObjectCreationParameters> CreateDefaultCsObjectCreationParameters(this CSObjectTypes csObjectTypes)
         {
+            switch (csObjectTypes)
+            {
+                case CSObjectTypes.ReportConfig:
+                    yield return new CsObjectCreationParameters { CsObjectType = csObjectTypes, Text = Resources.ServerModelHelpers_CsObjectInfos_New_audit_report, ViewType = typeof(AuditReportView) };
+                    yield return new CsObjectCreationParameters { CsObjectType = csObjectTypes, Text = Resources.ServerModelHelpers_CsObjectInfos_New_counters_report, ViewType = typeof(CountersReportView) };
+                    yield return new CsObjectCreationParameters
+                    {
+                        CsObjectType = csObjectTypes, Text = Resources.ServerModelHelpers_CsObjectInfos_New_external_services_report, ViewType = typeof(ExternalServicesReportView)
+                    };
+                    yield break;
+                case CSObjectTypes.WebPages:
+                    yield return new CsObjectCreationParameters
+                    {
+                        CsObjectType = csObjectTypes, Text = Resources.ServerModelHelpers_CsObjectInfos_New_web_page, ViewType = typeof(WebPageView), Tag = "WebPage",
+                        ContextAction = x => x.Source = new ClientUnit()
+                    };
+                    yield break;
+                case CSObjectTypes.WebPagesFolder:
+                    yield return new CsObjectCreationParameters
+                    {
+                        CsObjectType = csObjectTypes, Text = Resources.ServerModelHelpers_CsObjectInfos_New_Folder, ViewType = CsObjectInfoMapByType[typeof(ClientUnitGroup)].DefaultViewType
+                    };
+                    yield break;
+                case CSObjectTypes.ExternalDatabase:
+                    yield return new CsObjectCreationParameters
+                    {
+                        CsObjectType = csObjectTypes, Id = "VAHistory", Text = Resources.ServerModelHelpers_CsObjectInfos_New_VAHistoryExternalDatabase,
+                        ViewType = CsObjectInfoMapByCsObjectTypes[csObjectTypes].DefaultViewType, AfterCreate = x => ((ExternalDatabase)x).Type = ExternalDatabase.ExternalDatabaseType.History
+                    };
+                    yield return new CsObjectCreationParameters
+                    {
+                        CsObjectType = CSObjectTypes.TimeSeriesDatabase, Text = Resources.ServerModelHelpers_CsObjectInfos_New_TimeSeriesDatabase,
+                        ViewType = CsObjectInfoMapByCsObjectTypes[CSObjectTypes.TimeSeriesDatabase].DefaultViewType
+                    };
+                    yield break;
+            }
+
             if (!CsObjectInfoMapByCsObjectTypes.TryGetValue(csObjectTypes, out var info) || !info.IsNewAllowed)
             {
                 yield break;
