@@ -10,7 +10,7 @@ namespace Garvanex.Controls.Grids.Helpers
     /// <summary>
     /// Reads and writes the rows, current item and selection of a grid's model, which is either an
     /// <see cref="IBaseGridViewModel"/> or a model with the same public members (ItemsSource,
-    /// Current, CurrentChanged, GetSelectedItems, SetSelectedItems), as the table view models are.
+    /// Current, CurrentChanged, GetSelectedItems, SetSelectedItems, SelectedItemsChanged), as the table view models are.
     /// </summary>
     internal sealed class GridModelAdapter
     {
@@ -19,6 +19,7 @@ namespace Garvanex.Controls.Grids.Helpers
         private readonly PropertyInfo _itemsSource;
         private readonly PropertyInfo _current;
         private readonly EventInfo _currentChanged;
+        private readonly EventInfo _selectedItemsChanged;
         private readonly MethodInfo _getSelectedItems;
         private readonly MethodInfo _setSelectedItems;
 
@@ -32,6 +33,7 @@ namespace Garvanex.Controls.Grids.Helpers
             _itemsSource = GetProperty(type, "ItemsSource");
             _current = GetProperty(type, "Current");
             _currentChanged = type.GetEvent("CurrentChanged", BindingFlags.Public | BindingFlags.Instance);
+            _selectedItemsChanged = type.GetEvent("SelectedItemsChanged", BindingFlags.Public | BindingFlags.Instance);
             _getSelectedItems = type.GetMethod("GetSelectedItems", BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
             _setSelectedItems = type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
                 .FirstOrDefault(x => x.Name == "SetSelectedItems" && x.GetParameters().Length == 1);
@@ -105,6 +107,22 @@ namespace Garvanex.Controls.Grids.Helpers
                 _gridModel.CurrentChanged -= handler;
             else
                 _currentChanged?.RemoveEventHandler(_model, handler);
+        }
+
+        public void AddSelectedItemsChanged(EventHandler handler)
+        {
+            if (_gridModel != null)
+                _gridModel.SelectedItemsChanged += handler;
+            else
+                _selectedItemsChanged?.AddEventHandler(_model, handler);
+        }
+
+        public void RemoveSelectedItemsChanged(EventHandler handler)
+        {
+            if (_gridModel != null)
+                _gridModel.SelectedItemsChanged -= handler;
+            else
+                _selectedItemsChanged?.RemoveEventHandler(_model, handler);
         }
 
         public IList GetSelectedItems()

@@ -39,6 +39,7 @@ namespace Garvanex.Controls.Grids.Helpers
                 if (ReferenceEquals(_model?.Model, value))
                     return;
                 _model?.RemoveCurrentChanged(DataSource_CurrentChanged);
+                _model?.RemoveSelectedItemsChanged(DataSource_SelectedItemsChanged);
                 if (_model?.Model is IUpdateNotifier oldNotifier)
                 {
                     oldNotifier.BeginUpdate -= Model_BeginUpdate;
@@ -47,6 +48,7 @@ namespace Garvanex.Controls.Grids.Helpers
                 _modelUpdates = 0;
                 _model = value == null ? null : new GridModelAdapter(value);
                 _model?.AddCurrentChanged(DataSource_CurrentChanged);
+                _model?.AddSelectedItemsChanged(DataSource_SelectedItemsChanged);
                 if (value is IUpdateNotifier notifier)
                 {
                     notifier.BeginUpdate += Model_BeginUpdate;
@@ -89,6 +91,17 @@ namespace Garvanex.Controls.Grids.Helpers
 
         public void SetSelectedItems(IEnumerable items)
         {
+            if (Items == null)
+                return;
+            ShowSelectedItems(items);
+            _model.SetSelectedItems(items);
+        }
+
+        /// <summary>
+        /// Selects the items' rows in the grid, and no others.
+        /// </summary>
+        private void ShowSelectedItems(IEnumerable items)
+        {
             var list = Items;
             if (list == null)
                 return;
@@ -102,7 +115,6 @@ namespace Garvanex.Controls.Grids.Helpers
                         _gridView.SelectRow(_gridView.GetRowHandle(index));
                 }
             });
-            _model.SetSelectedItems(items);
         }
 
         /// <summary>
@@ -120,6 +132,16 @@ namespace Garvanex.Controls.Grids.Helpers
         {
             if (!_updating && _modelUpdates == 0)
                 SetFocusedItem(_model.Current);
+        }
+
+        /// <summary>
+        /// A selection that the model made itself (a new row focused, Clear selection) shows in the grid, so that the
+        /// grid's next change of its rows passes the selection back.
+        /// </summary>
+        private void DataSource_SelectedItemsChanged(object sender, EventArgs e)
+        {
+            if (!_updating)
+                ShowSelectedItems(_model.GetSelectedItems());
         }
 
         /// <summary>

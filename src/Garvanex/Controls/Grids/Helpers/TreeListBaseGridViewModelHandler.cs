@@ -50,8 +50,10 @@ namespace Garvanex.Controls.Grids.Helpers
                 if (ReferenceEquals(_model?.Model, value))
                     return;
                 _model?.RemoveCurrentChanged(ViewModel_CurrentChanged);
+                _model?.RemoveSelectedItemsChanged(ViewModel_SelectedItemsChanged);
                 _model = value == null ? null : new GridModelAdapter(value);
                 _model?.AddCurrentChanged(ViewModel_CurrentChanged);
+                _model?.AddSelectedItemsChanged(ViewModel_SelectedItemsChanged);
             }
         }
 
@@ -108,6 +110,12 @@ namespace Garvanex.Controls.Grids.Helpers
         {
             if (!_updating)
                 PullCurrent();
+        }
+
+        private void ViewModel_SelectedItemsChanged(object sender, EventArgs e)
+        {
+            if (!_updating)
+                PullSelection();
         }
 
         private void Run(Action action)
