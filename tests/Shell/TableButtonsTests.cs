@@ -49,6 +49,7 @@ namespace Garvanex.Shell.Tests.Shell
                     await Task.Delay(100);
                     deleted = table.Items.All(x => x.Id != row.Id);
                 }
+                Assert.Equal(0, table.SelectedCount);
             });
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
