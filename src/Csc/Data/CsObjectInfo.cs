@@ -45,13 +45,13 @@ namespace Csc.Data
 
         /// <summary>
         /// The view that edits the object: the kind's own view; a channel's is the view of its kind of channel, the
-        /// web page view for a channel of a web page model, else the channel view.
+        /// web page view for a web page (a client unit, or a channel of a web page model), else the channel view.
         /// </summary>
         public Type GetEditViewType(ICSObject csObject)
         {
             if (csObject is DeviceChannel channel)
             {
-                return channel.GetDeviceModel()?.Capabilities.HasFlag(DeviceModelCapabilities.Web) == true ? typeof(WebPageView) : typeof(ChannelView);
+                return channel is ClientUnit || channel.GetDeviceModel()?.Capabilities.HasFlag(DeviceModelCapabilities.Web) == true ? typeof(WebPageView) : typeof(ChannelView);
             }
 
             return DefaultViewType;
