@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Report.AuditReport;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Folders;
 using Garvanex.Shell.Views.TableViews.Configuration.Reports;
@@ -48,26 +49,33 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
-        /// A counter report made with the Reports page's create action and a web page made with the Web pages page's
-        /// are saved and listed on their pages.
+        /// An audit report made with the Reports page's create action and a web page made with the Web pages page's
+        /// are saved and listed on their pages; Edit opens the report in the audit report's view.
         /// </summary>
         [Fact]
         public void AReportAndAWebPageAreCreatedAndListed()
         {
             string title = "Report " + Guid.NewGuid().ToString("N").Substring(0, 6);
             bool reportListed = false, webPageListed = false;
+            Type editedIn = null;
             var failures = ConsoleDriver.Run(async run =>
             {
                 var reports = await OpenPage<ReportsTableViewModel>(run, ViewType.Reports);
                 run.Answer = form =>
                 {
-                    var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
-                    viewModel.GetType().GetProperty(nameof(ITitleProvider.Title)).SetValue(viewModel, title);
-                    viewModel.OkCommand.Execute(null);
+                    // A new audit report starts automatic, which asks for a mail server and recipients.
+                    ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<AuditReportDetailViewModel>().Single().IsAutomatic = false;
+                    Save(form, title);
                 };
-                reports.Actions.Single(x => x.Text == Properties.Resources.ServerModelHelpers_CsObjectInfos_New_counters_report).Execute(null);
+                reports.Actions.Single(x => x.Text == Properties.Resources.ServerModelHelpers_CsObjectInfos_New_audit_report).Execute(null);
                 await reports.RefreshAsync();
                 reportListed = reports.Items.Any(x => x.Title == title);
+                run.Answer = form =>
+                {
+                    editedIn = ((ViewDialogForm)form).ViewModel.GetType();
+                    ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).OkCommand.Execute(null);
+                };
+                Edit(reports, reports.Items.Single(x => x.Title == title));
 
                 var webPages = await OpenPage<WebPagesTableViewModel>(run, ViewType.WebPages);
                 var listed = webPages.Items.Select(x => x.Id).ToList();
@@ -79,6 +87,7 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(reportListed, "the new report is not listed");
+            Assert.Equal(typeof(AuditReportViewModel), editedIn);
             Assert.True(webPageListed, "the new web page is not listed");
         }
     }

@@ -2,10 +2,14 @@ using System;
 using CentralServer;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Channel;
+using Garvanex.Shell.Views.DetailViews.Report.AuditReport;
 using Garvanex.Shell.Views.DetailViews.WebPage;
 
 namespace Csc.Data
 {
+    using CountersReportView = Garvanex.Shell.Views.DetailViews.Report.CountersReport.ReportView;
+    using ExternalServicesReportView = Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport.ReportView;
+
     /// <summary>
     /// What the console knows of one kind of server object: its class and type code, its name, icon and table, the
     /// view that makes and edits it, and which resources a group of it holds.
@@ -45,13 +49,20 @@ namespace Csc.Data
 
         /// <summary>
         /// The view that edits the object: the kind's own view; a channel's is the view of its kind of channel, the
-        /// web page view for a web page (a client unit, or a channel of a web page model), else the channel view.
+        /// web page view for a web page (a client unit, or a channel of a web page model), else the channel view; a
+        /// report's is the view of its kind of report (none for a map report).
         /// </summary>
         public Type GetEditViewType(ICSObject csObject)
         {
             if (csObject is DeviceChannel channel)
             {
                 return channel is ClientUnit || channel.GetDeviceModel()?.Capabilities.HasFlag(DeviceModelCapabilities.Web) == true ? typeof(WebPageView) : typeof(ChannelView);
+            }
+
+            if (csObject is ReportConfig report)
+            {
+                return report.ReportType == ReportTypes.Audit ? typeof(AuditReportView) : report.ReportType == ReportTypes.PeriodicCounter ? typeof(CountersReportView)
+                    : report.ReportType == ReportTypes.ExternalServices ? typeof(ExternalServicesReportView) : null;
             }
 
             return DefaultViewType;
