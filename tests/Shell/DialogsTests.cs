@@ -38,7 +38,8 @@ namespace Garvanex.Shell.Tests.Shell
             RunConsole(async run =>
             {
                 var table = await OpenPage<MonitorDevices.DevicesTableViewModel>(run, ViewType.MonitorDevices);
-                table.SetSelectedItems(new[] { table.Items.OfType<MonitorDevices.DevicesResourceTableItem>().First(x => x.Device?.ParentId > 0) });
+                void Select() => table.SetSelectedItems(new[] { table.Items.OfType<MonitorDevices.DevicesResourceTableItem>().First(x => x.Device?.ParentId > 0) });
+                Select();
                 var showLog = table.Actions.First(x => x.Name == "ShowLog");
                 // The log window is not modal: it stays open while it polls the log (each line once), and closes below.
                 run.Answer = form => (shown = form).DialogResult = DialogResult.OK;
@@ -48,6 +49,8 @@ namespace Garvanex.Shell.Tests.Shell
                 later = shown == null ? -1 : Vm<LogViewModel>(shown).Items.Count;
                 offered.Add(showLog.CanExecute(null));
                 shown?.Close();
+                // the page's refresh, while the log was open, may have rebuilt its rows and so cleared the selection
+                Select();
                 offered.Add(showLog.CanExecute(null));
             });
             Assert.True(entries > 0, "the log window read no entries");
