@@ -125,7 +125,8 @@ namespace Garvanex.Shell.Tests.Shell
                 await Until(() => selected);
                 run.Answer = form => Vm<CreateReplicationViewModel>(form).OkCommand.Execute(null);
                 create.Execute(null);
-                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.DeviceChannel });
+                // The replica's device too: the page's own refresh after the create may not have read it yet.
+                await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.DeviceChannel, CSObjectTypes.Device });
                 replica = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.FirstOrDefault(x => x.ReplicationChannelId == source.Id);
                 // Taken off again, as the other tests share the server.
                 Utils.UpdateObjects(new CentralServer.UpdateRequest { UpdateRequestObjects = { new UpdateRequestObject(RequestOperationType.Delete, replica), new UpdateRequestObject(RequestOperationType.Delete, Globals.CurrentSession.DataReader.GetCachedItem<Device>(replica.ParentId)) } });
