@@ -296,6 +296,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 				VariableId.Value = _data.VariableName;
 				switch (_valueType)
 				{
+				case VariableValueTypes.None:
 				case VariableValueTypes.Boolean:
 					Parameter1.Value = string.Empty;
 					Parameter2.Value = null;

@@ -113,13 +113,15 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
                 // The dialog view model is created once and reused, so later tests keep the state
                 // of earlier ones.
                 var viewModel = _testDialogViewModel ?? (_testDialogViewModel = new TestDialogViewModel());
-                viewModel.TestMultiPageViewModel.QueryCommand.Execute(null);
-                // The dialog opens only when the query reports success. Result is cast directly to
-                // bool, so a null value throws.
+                // The query dialog asks for the query; the matches run and show only when it is
+                // confirmed. Result is cast directly to bool, so a null value throws.
+                DialogUtils.ShowDialogView(new TestQueryView { ViewModel = viewModel.TestMultiPageViewModel.TestQueryViewModel });
                 if (!(bool)viewModel.TestMultiPageViewModel.TestQueryViewModel.Result)
                 {
                     return;
                 }
+
+                viewModel.TestMultiPageViewModel.QueryCommand.Execute(null);
 
                 var content = new TestDialogView
                 {

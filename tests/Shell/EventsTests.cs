@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CentralServer;
+using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Event;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.EventsActions.Events;
+using Garvanex.Shell.Views.TableViews.EventsActions.Subjects;
+using Garvanex.Shell.Views.TableViews.EventsActions.Tags;
+using Xunit;
+using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
+
+namespace Garvanex.Shell.Tests.Shell
+{
+    /// <summary>
+    /// Behind the licence, the jobs of the events and actions pages.
+    /// </summary>
+    public class EventsTests
+    {
+        /// <summary>
+        /// A new event whose type is picked as an OPC client variable opens its OPC page (before, loading the page of a
+        /// new event, whose condition has no value type yet, threw and the event could not be made).
+        /// </summary>
+        [Fact]
+        public void ANewOpcClientVariableEventOpensItsPage()
+        {
+            bool shown = false;
+            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            {
+                if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                {
+                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.OpcClientVariable));
+                    picker.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += pick;
+            try
+            {
+                RunConsole(async run =>
+                {
+                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                    table.SetSelectedItems(new EventsTableItem[0]);
+                    run.Answer = form =>
+                    {
+                        shown = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values
+                            .Any(x => x.IsVisible && x.ViewModel is OpcClientEventDetailViewModel);
+                        form.Close();
+                    };
+                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= pick;
+            }
+
+            Assert.True(shown, "the new OPC client variable event shows no OPC page");
+        }
+
+        /// <summary>
+        /// The subjects page's Test asks for the query in its query dialog; run, the matches dialog lists the tag that
+        /// the query names (before, the query dialog never opened and Test did nothing).
+        /// </summary>
+        [Fact]
+        public void TheSubjectsTestRunsTheQueryAndShowsTheMatchingTag()
+        {
+            string tag = "Gold " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            bool asked = false;
+            TestDialogViewModel matches = null;
+            RunConsole(async run =>
+            {
+                var tags = await OpenPage<TagsTableViewModel>(run, ViewType.Tags);
+                run.Answer = form => Save(form, tag);
+                tags.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+
+                var subjects = await OpenPage<SubjectsTableViewModel>(run, ViewType.Subjects);
+                run.Answer = form =>
+                {
+                    var query = (TestQueryViewModel)((IView)form.Controls.OfType<Control>().SelectMany(All).OfType<TestQueryView>().First()).ViewModel;
+                    asked = true;
+                    query.Text = "a car of " + tag;
+                    run.Answer = next =>
+                    {
+                        matches = (TestDialogViewModel)((IView)next.Controls.OfType<Control>().SelectMany(All).OfType<TestDialogView>().First()).ViewModel;
+                        next.Close();
+                    };
+                    query.OkCommand.Execute(null);
+                };
+                subjects.Actions.First(x => x.Name == "Test").Execute(null);
+                for (var i = 0; i < 50 && (matches == null || matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items.Count == 0); i++)
+                {
+                    await Task.Delay(100);
+                }
+            });
+
+            Assert.True(asked, "Test asked for no query");
+            Assert.True(matches != null, "Test showed no matches");
+            Assert.Contains(matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items, x => x.Title == tag);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+
+        private static void RunConsole(Func<ConsoleRun, Task> drive)
+        {
+            var failures = ConsoleDriver.Run(drive);
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+        }
+    }
+}
