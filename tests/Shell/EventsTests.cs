@@ -64,6 +64,50 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A new recording server connection event shows its fields named and as wide as the others (before, its view had
+        /// no layout or captions: five unnamed boxes a few letters wide).
+        /// </summary>
+        [Fact]
+        public void ANewRecordingServerConnectionEventShowsItsNamedFields()
+        {
+            Garvanex.Controls.UserControls.CscIconEditBox server = null;
+            int titleWidth = 0;
+            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            {
+                if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                {
+                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.RecordingServerConnection));
+                    picker.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += pick;
+            try
+            {
+                RunConsole(async run =>
+                {
+                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                    table.SetSelectedItems(new EventsTableItem[0]);
+                    run.Answer = form =>
+                    {
+                        form.PerformLayout();
+                        server = (Garvanex.Controls.UserControls.CscIconEditBox)form.Controls.Find("_recordingServer", true).First();
+                        titleWidth = form.Controls.Find("_title", true).First().Width;
+                        form.Close();
+                    };
+                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= pick;
+            }
+
+            Assert.Equal("Recording server", server.Caption);
+            Assert.True(server.Width > 200 && server.Width == titleWidth, "the recording server field is " + server.Width + " wide, the title " + titleWidth);
+        }
+
+        /// <summary>
         /// The subjects page's Test asks for the query in its query dialog; run, the matches dialog lists the tag that
         /// the query names (before, the query dialog never opened and Test did nothing).
         /// </summary>
