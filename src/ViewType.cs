@@ -265,14 +265,11 @@ namespace Garvanex.Shell.Views
         [ViewCategory(CategoryType.Configuration)]
         OnvifServers,
 
-        /// <summary>
-        /// ExternalDatabases has no ViewCategory, unlike every other page that has a permission.
-        /// Any code that groups pages by category will not place it in Configuration.
-        /// </summary>
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ExternalDatabases))]
         [ImageType(Csc.Data.ImageType.Database)]
         [RequiredPermission(AdminPermissions.Servers)]
         [View(typeof(TableViews.Configuration.ExternalDatabases.ExternalDatabasesTableView))]
+        [ViewCategory(CategoryType.Configuration)]
         ExternalDatabases,
 
         [Display(ResourceType = typeof(Resources), Name = nameof(Resources.ViewType_ControlPanels))]

@@ -7,6 +7,7 @@ using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Report.AuditReport;
 using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.ExternalDatabases;
 using Garvanex.Shell.Views.TableViews.Configuration.Folders;
 using Garvanex.Shell.Views.TableViews.Configuration.Reports;
 using Garvanex.Shell.Views.TableViews.Configuration.WebPages;
@@ -22,7 +23,7 @@ namespace Garvanex.Shell.Tests.Shell
     {
         /// <summary>
         /// Every page whose view model asks for the default create entries of its kinds offers at least one create action
-        /// (Reports and Web pages offered none).
+        /// (Reports and Web pages offered none; External databases was in no category of the main view).
         /// </summary>
         [Fact]
         public void EveryPageAskingForDefaultCreateEntriesOffersOne()
@@ -30,7 +31,7 @@ namespace Garvanex.Shell.Tests.Shell
             var without = new List<ViewType>();
             var failures = ConsoleDriver.Run(run =>
             {
-                foreach (var viewType in new[] { ViewType.Reports, ViewType.WebPages, ViewType.AccessControl, ViewType.ControlPanels, ViewType.Users, ViewType.Folders, ViewType.Variables, ViewType.Tags, ViewType.Subjects })
+                foreach (var viewType in new[] { ViewType.Reports, ViewType.WebPages, ViewType.ExternalDatabases, ViewType.AccessControl, ViewType.ControlPanels, ViewType.Users, ViewType.Folders, ViewType.Variables, ViewType.Tags, ViewType.Subjects })
                 {
                     run.Main.ShowView(viewType);
                     var page = run.Main.CurrentPageViewModel is FoldersTreeViewModel2 folders ? folders.FoldersTreeViewModel : run.Main.CurrentPageViewModel;
@@ -49,14 +50,15 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
-        /// An audit report made with the Reports page's create action and a web page made with the Web pages page's
-        /// are saved and listed on their pages; Edit opens the report in the audit report's view.
+        /// An audit report made with the Reports page's create action, a web page made with the Web pages page's and a
+        /// history database made with the External databases page's are saved and listed on their pages; Edit opens the
+        /// report in the audit report's view.
         /// </summary>
         [Fact]
         public void AReportAndAWebPageAreCreatedAndListed()
         {
             string title = "Report " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            bool reportListed = false, webPageListed = false;
+            bool reportListed = false, webPageListed = false, databaseListed = false;
             Type editedIn = null;
             var failures = ConsoleDriver.Run(async run =>
             {
@@ -83,12 +85,19 @@ namespace Garvanex.Shell.Tests.Shell
                 webPages.Actions.Single(x => x.Text == Properties.Resources.ServerModelHelpers_CsObjectInfos_New_web_page).Execute(null);
                 await webPages.RefreshAsync();
                 webPageListed = webPages.Items.Any(x => !listed.Contains(x.Id));
+
+                var databases = await OpenPage<ExternalDatabasesTableViewModel>(run, ViewType.ExternalDatabases);
+                run.Answer = form => Save(form, title);
+                databases.Actions.Single(x => x.ActionType == UserActionType.Create).Execute(null);
+                await databases.RefreshAsync();
+                databaseListed = databases.Items.Any(x => ((CentralServer.ExternalDatabase)x.CsObject).Title == title && x.ExternalDatabaseType == CentralServer.ExternalDatabase.ExternalDatabaseType.History);
             });
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(reportListed, "the new report is not listed");
             Assert.Equal(typeof(AuditReportViewModel), editedIn);
             Assert.True(webPageListed, "the new web page is not listed");
+            Assert.True(databaseListed, "the new history database is not listed");
         }
     }
 }
