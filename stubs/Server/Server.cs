@@ -112,7 +112,7 @@ namespace CentralServer
 
         public string NtpServer { get; set; }
 
-        public ConfigMode NtpServerMode { get; set; }
+        public ConfigMode NtpServerMode { get; set; } = ConfigMode.CS;
 
         public TimeSpan NtpServerUpdateInterval { get; set; }
 

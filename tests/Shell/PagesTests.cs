@@ -151,7 +151,8 @@ namespace Garvanex.Shell.Tests.Shell
                 await OpenPage<DevicesTableViewModel>(run, ViewType.Devices);
                 before = ShownGrid().RowCount;
                 Descendants(Application.OpenForms.OfType<MainFormView>().First(x => x.Visible)).OfType<CscSearchControl>().Single(x => x.Name == "_searchControl" && x.Visible).Text = "Yard";
-                await Task.Delay(500);
+                // the search filters the rows after a short pause of the typing
+                for (var i = 0; i < 50 && ShownGrid().RowCount != 1; i++) await Task.Delay(100);
                 after = ShownGrid().RowCount;
             });
 
