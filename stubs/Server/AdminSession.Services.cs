@@ -139,10 +139,30 @@ namespace CentralServer
                     status.ChannelStatuses.Add(channelStatus);
                 }
 
+                // no device, broker, Modbus slave, mail server or database is reached: each of those the server
+                // serves (mail servers and databases on the central server) reports that it is not available
+                foreach (var device in _server.GetObjects<Device>().Where(x => x.ParentId == server.Id))
+                {
+                    status.DeviceStatuses.Add(new DeviceStatus { ResourceId = device.Id, ConfigurationUpdateResult = unchecked((int)ServerErrorCode.ServerNotAvailable), ConfigurationUpdateResultText = "The device is not reached" });
+                }
+
+                var central = server.Roles.HasFlag(ServerRoles.CentralServer);
+                status.MqttClientStatuses.AddRange(_server.GetObjects<MqttClient>().Where(x => x.ServerId == server.Id).Select(x => NotReached(x.Id, status.StatusTime)));
+                status.ModbusClientStatuses.AddRange(_server.GetObjects<ModbusClient>().Where(x => x.ServerId == server.Id).Select(x => NotReached(x.Id, status.StatusTime)));
+                status.MailSenderStatuses.AddRange(_server.GetObjects<MailServer>().Where(x => central).Select(x => NotReached(x.Id, status.StatusTime)));
+                status.DatabaseStatuses.AddRange(_server.GetObjects<TimeSeriesDatabase>().Where(x => central).Select(x => NotReached(x.Id, status.StatusTime)));
                 list.Add(status);
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// The state of an item that the server does not reach.
+        /// </summary>
+        private static GenericStatus NotReached(int id, double time)
+        {
+            return new GenericStatus { Id = id, Time = DateTime.FromOADate(time), Problems = { new StatusProblem { Error = ServerErrorCode.ServerNotAvailable, ErrorText = "Not reached", IsCritical = true } } };
         }
 
         /// <summary>
