@@ -31,7 +31,7 @@ namespace Csc.Infrastructure.Extensions
         public static List<LookupEntry<TKey>> ToLookupEntryList<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key, Func<T, string> text,
             ICustomFormatter entryDisplayFormatter = null)
         {
-            return items.Select(x => new LookupEntry<TKey>(key(x), text != null ? text(x) : key(x).FormatWith(entryDisplayFormatter))).ToList();
+            return Follow(items, () => items.Select(x => new LookupEntry<TKey>(key(x), text != null ? text(x) : key(x).FormatWith(entryDisplayFormatter))));
         }
 
         /// <summary>
@@ -41,7 +41,26 @@ namespace Csc.Infrastructure.Extensions
         public static List<LookupEntry<TKey>> ToLookupEntryList<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key, ICustomFormatter entryDisplayFormatter,
             string format = null)
         {
-            return items.Select(x => new LookupEntry<TKey>(key(x), x.FormatWith(entryDisplayFormatter, format))).ToList();
+            return Follow(items, () => items.Select(x => new LookupEntry<TKey>(key(x), x.FormatWith(entryDisplayFormatter, format))));
+        }
+
+        /// <summary>
+        /// The entries as a list; over a binding list (a view model's inputs, modes, profiles…) the list is refilled
+        /// in place when the items change, so an editor given it as its data source offers the items read later.
+        /// </summary>
+        private static List<LookupEntry<TKey>> Follow<TKey>(object items, Func<IEnumerable<LookupEntry<TKey>>> entries)
+        {
+            var list = entries().ToList();
+            if (items is System.ComponentModel.IBindingList source)
+            {
+                source.ListChanged += (sender, e) =>
+                {
+                    list.Clear();
+                    list.AddRange(entries());
+                };
+            }
+
+            return list;
         }
     }
 }

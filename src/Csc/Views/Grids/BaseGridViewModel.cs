@@ -245,6 +245,12 @@ namespace Csc.Views.Grids
 
         protected void OnStateChanged()
         {
+            // The commands a grid offers (add, edit, remove…) follow its rows and selection.
+            foreach (var property in GetType().GetProperties(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+                .Where(p => typeof(Csc.Infrastructure.Bindings.Commands.ICommand).IsAssignableFrom(p.PropertyType) && p.GetIndexParameters().Length == 0))
+            {
+                Csc.Infrastructure.Bindings.Commands.CommandExtensions.SetCanExecute(property.GetValue(this) as Csc.Infrastructure.Bindings.Commands.ICommand);
+            }
             StateChanged?.Invoke(this, EventArgs.Empty);
         }
 
