@@ -329,8 +329,8 @@ namespace CentralServer
         /// <summary>
         /// What a channel's device offers (inputs, outputs, counters, metadata…). The stand-in reaches no device: a
         /// channel of a camera or encoder model offers what such a device plainly has, one digital input, one digital
-        /// output and its attached audio input (id 0); other channels offer nothing. An unknown channel is refused with
-        /// ObjectNotFound.
+        /// output, its attached audio input (id 0), one analytics counter and one number variable; other channels offer
+        /// nothing. An unknown channel is refused with ObjectNotFound.
         /// </summary>
         public ChannelConfigurationDefinitions GetChannelConfigurationDefinitions(int channelId, ChannelConfigurationDefinitions.DefinitionFlags flags)
         {
@@ -348,6 +348,8 @@ namespace CentralServer
                 definitions.DigitalInputs.Add(new ChannelDigitalInput { Id = 0, Title = "Input 1", IsEnabled = true });
                 definitions.DigitalOutputs.Add(new DeviceDigitalOutput { Id = 0, Title = "Output 1", IsEnabled = true });
                 definitions.AudioInputs.Add(new ChannelAudioInput { Id = 0, ChannelId = channel.Id, Type = AudioInputType.Attached, AttachedAudioInput = "Audio input 1" });
+                definitions.VcaCounters.Add(new ChannelVcaCounter { Id = "counter1", Title = "Counter 1" });
+                definitions.Variables.Add(new ChannelVariable { Id = "variable1", Title = "Variable 1", ValueType = VariableValueTypes.Number });
             }
 
             return definitions;

@@ -378,6 +378,27 @@ namespace CentralServer
                     AdminPermissions = Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>().ToList(),
                     AllowedObjectTypes = Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().ToList(),
                     RelationTypes = RelationTypes.ToDictionary(x => x.Key, x => x.Value.ToList()),
+                    // What users and user groups may be granted on the objects they watch (each permission with those it needs).
+                    ResourcesPermissions = new List<ResourcesPermission>
+                    {
+                        new ResourcesPermission
+                        {
+                            ResourceTypes = { ResourceType.User, ResourceType.UserGroup },
+                            Items =
+                            {
+                                new ResourcesPermission.Item
+                                {
+                                    ResourceTypes = { ResourceType.DeviceChannel, ResourceType.Device, ResourceType.Layout, ResourceType.Map },
+                                    PermissionDict =
+                                    {
+                                        { UserPermissions.CanView, new List<UserPermissions>() },
+                                        { UserPermissions.ViewAndOpen, new List<UserPermissions> { UserPermissions.CanView } },
+                                        { UserPermissions.All, new List<UserPermissions> { UserPermissions.CanView, UserPermissions.ViewAndOpen } },
+                                    },
+                                },
+                            },
+                        },
+                    },
                     ServerVersion = typeof(LocalServer).Assembly.GetName().Version
                 };
             }
@@ -777,6 +798,9 @@ namespace CentralServer
                 case UserFolderRelation folderRelation:
                     // a user's or a group's folder access names it by UserOrGroupId
                     return folderRelation.UserOrGroupId == parentId;
+                case ResourceFolderRelation link:
+                    // a resource's link into a folder names both
+                    return link.FolderId == parentId || link.ResourceId == parentId;
                 case Resource resource:
                     return resource.ParentId == parentId && resource.Id != parentId;
                 default:
