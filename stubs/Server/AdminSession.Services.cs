@@ -139,10 +139,30 @@ namespace CentralServer
                     status.ChannelStatuses.Add(channelStatus);
                 }
 
+                // no device, broker, Modbus slave, mail server or database is reached: each of those the server
+                // serves (mail servers and databases on the central server) reports that it is not available
+                foreach (var device in _server.GetObjects<Device>().Where(x => x.ParentId == server.Id))
+                {
+                    status.DeviceStatuses.Add(new DeviceStatus { ResourceId = device.Id, ConfigurationUpdateResult = unchecked((int)ServerErrorCode.ServerNotAvailable), ConfigurationUpdateResultText = "The device is not reached" });
+                }
+
+                var central = server.Roles.HasFlag(ServerRoles.CentralServer);
+                status.MqttClientStatuses.AddRange(_server.GetObjects<MqttClient>().Where(x => x.ServerId == server.Id).Select(x => NotReached(x.Id, status.StatusTime)));
+                status.ModbusClientStatuses.AddRange(_server.GetObjects<ModbusClient>().Where(x => x.ServerId == server.Id).Select(x => NotReached(x.Id, status.StatusTime)));
+                status.MailSenderStatuses.AddRange(_server.GetObjects<MailServer>().Where(x => central).Select(x => NotReached(x.Id, status.StatusTime)));
+                status.DatabaseStatuses.AddRange(_server.GetObjects<TimeSeriesDatabase>().Where(x => central).Select(x => NotReached(x.Id, status.StatusTime)));
                 list.Add(status);
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// The state of an item that the server does not reach.
+        /// </summary>
+        private static GenericStatus NotReached(int id, double time)
+        {
+            return new GenericStatus { Id = id, Time = DateTime.FromOADate(time), Problems = { new StatusProblem { Error = ServerErrorCode.ServerNotAvailable, ErrorText = "Not reached", IsCritical = true } } };
         }
 
         /// <summary>
@@ -309,8 +329,8 @@ namespace CentralServer
         /// <summary>
         /// What a channel's device offers (inputs, outputs, counters, metadata…). The stand-in reaches no device: a
         /// channel of a camera or encoder model offers what such a device plainly has, one digital input, one digital
-        /// output and its attached audio input (id 0); other channels offer nothing. An unknown channel is refused with
-        /// ObjectNotFound.
+        /// output, its attached audio input (id 0), one analytics counter and one number variable; other channels offer
+        /// nothing. An unknown channel is refused with ObjectNotFound.
         /// </summary>
         public ChannelConfigurationDefinitions GetChannelConfigurationDefinitions(int channelId, ChannelConfigurationDefinitions.DefinitionFlags flags)
         {
@@ -328,6 +348,8 @@ namespace CentralServer
                 definitions.DigitalInputs.Add(new ChannelDigitalInput { Id = 0, Title = "Input 1", IsEnabled = true });
                 definitions.DigitalOutputs.Add(new DeviceDigitalOutput { Id = 0, Title = "Output 1", IsEnabled = true });
                 definitions.AudioInputs.Add(new ChannelAudioInput { Id = 0, ChannelId = channel.Id, Type = AudioInputType.Attached, AttachedAudioInput = "Audio input 1" });
+                definitions.VcaCounters.Add(new ChannelVcaCounter { Id = "counter1", Title = "Counter 1" });
+                definitions.Variables.Add(new ChannelVariable { Id = "variable1", Title = "Variable 1", ValueType = VariableValueTypes.Number });
             }
 
             return definitions;
