@@ -4,10 +4,13 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using CentralServer;
 using Csc.Infrastructure.Bindings;
+using Garvanex.Shell.Data;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Event;
+using Garvanex.Shell.Views.DetailViews.VcaCounter;
+using Garvanex.Shell.Views.TableViews.EventsActions.Counters;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
 using Garvanex.Shell.Views.TableViews.EventsActions.Subjects;
@@ -108,6 +111,101 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A new digital input event, once its source channel is chosen, offers that channel's inputs in its Input list
+        /// (before, the list stayed as empty as it was before the source was chosen).
+        /// </summary>
+        [Fact]
+        public void ANewDigitalInputEventOffersItsSourcesInputs()
+        {
+            int offered = -1;
+            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            {
+                var model = (e.Form as ViewDialogForm)?.ViewModel;
+                if (model is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                {
+                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.DigitalInputEvent));
+                    picker.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+                else if (model is GridSelectorViewModelBase selector)
+                {
+                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && ((DeviceChannel)x).Title == "Entrance");
+                    selector.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += pick;
+            try
+            {
+                RunConsole(async run =>
+                {
+                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                    table.SetSelectedItems(new EventsTableItem[0]);
+                    run.Answer = form =>
+                    {
+                        Page<DigitalInputEventDetailViewModel>(form).ChangeSourceCommand.Execute(null);
+                        var input = (Garvanex.Controls.UserControls.CscLookupEditBox)form.Controls.Find("_input", true).First();
+                        offered = ((System.Collections.IList)input.LookUpEdit.Properties.DataSource).Count;
+                        form.Close();
+                    };
+                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= pick;
+            }
+
+            Assert.Equal(1, offered);
+        }
+
+        /// <summary>
+        /// A new VCA counter on a channel takes the counter its camera offers and is listed with it (before, the camera
+        /// offered none and the counter could not be saved).
+        /// </summary>
+        [Fact]
+        public void ANewVcaCounterTakesItsCamerasCounter()
+        {
+            string title = "Hall " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            {
+                if ((e.Form as ViewDialogForm)?.ViewModel is GridSelectorViewModelBase selector)
+                {
+                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && ((DeviceChannel)x).Title == "Entrance");
+                    selector.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += pick;
+            try
+            {
+                RunConsole(async run =>
+                {
+                    var table = await OpenPage<CountersTableViewModel>(run, ViewType.Counters);
+                    run.Answer = form =>
+                    {
+                        var page = Page<VcaCounterDetailViewModel>(form);
+                        page.SelectChannelIdCommand.Execute(null);
+                        for (var i = 0; i < 50 && page.VcaCounter == null; i++)
+                        {
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(100);
+                        }
+
+                        Save(form, title);
+                    };
+                    table.Actions.First(x => x.Text == CSObjectTypes.VcaCounter.GetCsObjectInfo().NewItemCommandTitle).Execute(null);
+                    await table.RefreshAsync();
+                    Assert.Contains(table.Items, x => x.Title == title && x.VcaCounterName == "Counter 1");
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= pick;
+            }
+        }
+
+        /// <summary>
         /// The subjects page's Test asks for the query in its query dialog; run, the matches dialog lists the tag that
         /// the query names (before, the query dialog never opened and Test did nothing).
         /// </summary>
@@ -147,6 +245,8 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(matches != null, "Test showed no matches");
             Assert.Contains(matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items, x => x.Title == tag);
         }
+
+        private static T Page<T>(Form form) => ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<T>().First();
 
         private static System.Collections.Generic.IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
 
