@@ -102,7 +102,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup
 
         private bool CanExecuteSkipNextStepCommand()
         {
-            return false;
+            return _stepIndex < WizardViewModelSteps.Count;
         }
 
         private void ExecuteSkipNextStepCommand()

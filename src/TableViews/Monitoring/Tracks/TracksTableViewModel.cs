@@ -20,17 +20,6 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Tracks
     {
         public TracksTableViewModel()
         {
-            Filters.Add(new TableFilter<TracksTableItem>
-                            {
-                                GetIsVisible = x => x.Status == TableItemStatus.Critical,
-                                ComposeText =
-                                    count =>
-                                    string.Format(
-                                        Resources.MonitorinTableViewModel_Filters_Critical_Format, count)
-                            });
-
-            Actions.Add(CreateExportToCsvAction());
-
             SupportsNotification = true;
         }
 
