@@ -12,6 +12,12 @@ namespace CentralServer
 
         public void SetGenericRtmpConfig(GenericRtmpConfig configuration)
         {
+            SetConfig(configuration, SharedChannelTypes.Generic);
+        }
+
+        private void SetConfig(GenericRtmpConfig configuration, SharedChannelTypes type)
+        {
+            Type = type;
             configuration.Encode(this);
         }
 
@@ -24,7 +30,7 @@ namespace CentralServer
 
         public void SetYoutubeConfig(GenericRtmpConfig configuration)
         {
-            SetGenericRtmpConfig(configuration);
+            SetConfig(configuration, SharedChannelTypes.Youtube);
         }
 
         public GenericRtmpConfig GetConfigAsWowza()
@@ -34,7 +40,7 @@ namespace CentralServer
 
         public void SetWowzaConfig(GenericRtmpConfig configuration)
         {
-            SetGenericRtmpConfig(configuration);
+            SetConfig(configuration, SharedChannelTypes.Wowza);
         }
     }
 }

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Controls.Controls;
@@ -8,12 +11,15 @@ namespace Csc.Views
     /// <summary>
     /// A place in a screen whose content depends on the view model: ViewModelBinding handlers put
     /// the right control into <see cref="Control"/>. With <see cref="UseDefaultBindings"/> set, a
-    /// binding that chose no control shows <see cref="DefaultControl"/>, which gets the view model
-    /// when it is a view, and loses it on unbinding.
+    /// view model naming its view (<see cref="ViewAttribute"/>) shows that view, made once per type;
+    /// a binding that chose no control shows <see cref="DefaultControl"/>. The shown view gets the
+    /// view model, and loses it on unbinding.
     /// </summary>
     public class PlaceHolderView : CscXtraView
     {
         private Control _control;
+
+        private readonly Dictionary<Type, Control> _views = new Dictionary<Type, Control>();
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Control Control
@@ -50,17 +56,28 @@ namespace Csc.Views
 
         private void BindDefault()
         {
-            if (!UseDefaultBindings || DefaultControl == null)
+            if (!UseDefaultBindings)
                 return;
-            if (Control == null)
+            var viewType = ViewModel?.GetType().GetCustomAttributes(typeof(ViewAttribute), true).Cast<ViewAttribute>().FirstOrDefault()?.ViewType;
+            if (viewType != null)
+            {
+                if (!_views.TryGetValue(viewType, out var view))
+                    _views[viewType] = view = (Control)Activator.CreateInstance(viewType);
+                Control = view;
+            }
+            else if (Control == null || _views.ContainsValue(Control))
                 Control = DefaultControl;
-            if (Control == DefaultControl && DefaultControl is IView view)
-                view.ViewModel = ViewModel;
+            if (IsDefault && Control is IView shown)
+                shown.ViewModel = ViewModel;
+            // The bound view shows the fields of its view model: an auto-sized holder's container lays it out again.
+            Parent?.PerformLayout();
         }
+
+        private bool IsDefault => Control != null && (Control == DefaultControl || _views.ContainsValue(Control));
 
         private void UnbindDefault()
         {
-            if (UseDefaultBindings && Control == DefaultControl && DefaultControl is IView view)
+            if (UseDefaultBindings && IsDefault && Control is IView view)
                 view.ViewModel = null;
         }
     }

@@ -56,7 +56,8 @@ namespace DevExpress.Utils.Menu
             OnBeforePopup();
             _strip = new ContextMenuStrip();
             AddItems(_strip.Items);
-            _strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+            // a strip closes before the clicked item's Click runs: CloseUp follows the click, as the suite's does
+            _strip.Closed += (s, e) => control.BeginInvoke(new Action(() => CloseUp?.Invoke(this, EventArgs.Empty)));
             _strip.Show(control, pos);
         }
 
