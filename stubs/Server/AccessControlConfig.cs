@@ -6,6 +6,8 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.AccessControlConfig;
 
+        protected override ResourceType DefaultType => ResourceType.AccessControl;
+
         public AccessControlTypes AccessControlType { get; set; }
 
         public string Host { get; set; }

@@ -62,12 +62,12 @@ namespace CentralServer
         }
 
         /// <summary>
-        /// The serial ports of the server's computer; the stand-in has none.
+        /// The serial ports of the server's computer: the stand-in runs on this one.
         /// </summary>
         public List<string> GetComPortList()
         {
             ThrowIfClosed();
-            return new List<string>();
+            return new List<string>(System.IO.Ports.SerialPort.GetPortNames());
         }
 
         /// <summary>

@@ -6,6 +6,8 @@ namespace CentralServer
     {
         public override CSObjectTypes ObjectType => CSObjectTypes.BolidOrionConfig;
 
+        protected override ResourceType DefaultType => ResourceType.BolidOrion;
+
         public AccessControlTypes AccessControlType { get; set; }
 
         public string Host { get; set; }

@@ -15,57 +15,31 @@ namespace CentralServer
         VcaEvent,
         Global,
         Scheduled,
-        [Display(Name = "Data source event")]
+        [Display(Name = "Data source")]
         DataSourceEvent,
-        [Display(Name = "Bolid Orion camera event", GroupName = nameof(EventCategory.BolidOrion))]
+        [Display(Name = "Bolid Orion camera zone", GroupName = nameof(EventCategory.BolidOrion))]
         BolidOrionCameraEvent,
-        [Display(Name = "Access control door event", GroupName = nameof(EventCategory.AccessControl))]
+        [Display(Name = "Access control door", GroupName = nameof(EventCategory.AccessControl))]
         AccessControlDoorEvent,
-        [Display(Name = "Condition", GroupName = nameof(EventCategory.Conditions))]
+        [Display(Name = "Channel condition", GroupName = nameof(EventCategory.Conditions))]
         Condition,
         [Display(Name = "Digital input event")]
         DigitalInputEvent,
-        [Display(Name = "Bolid Orion", GroupName = nameof(EventCategory.BolidOrion))]
+        [Display(Name = "Bolid Orion part", GroupName = nameof(EventCategory.BolidOrion))]
         BolidOrion,
-        [Display(Name = "OPC client")]
+        [Display(Name = "OPC client variable")]
         OpcClient,
         Unknown,
         None,
-        [Display(Name = "External service alarm")]
-        ExternalServiceAlarm,
-        [Display(Name = "Counter value changed to value")]
+        [Display(Name = "Access control update alarm", GroupName = nameof(EventCategory.AccessControl))]
+        AccessControlUpdateAlarm,
+        [Display(Name = "Counter condition", GroupName = nameof(EventCategory.Conditions))]
         CounterValueChangedToValue,
-        [Display(Name = "VCA rule")]
+        [Display(Name = "Device encoder")]
         VcaRule,
         [Display(Name = "External service")]
         ExternalService,
-        [Display(Name = "Channel condition", GroupName = nameof(EventCategory.Conditions))]
-        ChannelCondition,
-        [Display(Name = "Counter condition", GroupName = nameof(EventCategory.Conditions))]
-        CounterCondition,
-        [Display(Name = "Bolid Orion camera zone", GroupName = nameof(EventCategory.BolidOrion))]
-        IpoCameraZone,
-        [Display(Name = "Bolid Orion part", GroupName = nameof(EventCategory.BolidOrion))]
-        IpoPart,
-        [Display(Name = "Access control door", GroupName = nameof(EventCategory.AccessControl))]
-        AccessControlDoor,
-        [Display(Name = "Access control security zone", GroupName = nameof(EventCategory.AccessControl))]
-        AccessControlSecurityZone,
-        [Display(Name = "Access control security partition", GroupName = nameof(EventCategory.AccessControl))]
-        AccessControlSecurityPartition,
-        [Display(Name = "Access control security output", GroupName = nameof(EventCategory.AccessControl))]
-        AccessControlSecurityOutput,
-        [Display(Name = "Access control update alarm", GroupName = nameof(EventCategory.AccessControl))]
-        AccessControlUpdateAlarm,
-        [Display(Name = "OPC client variable")]
-        OpcClientVariable,
         External,
-        [Display(Name = "Video wall")]
-        VideoWall,
-        [Display(Name = "Data source")]
-        DataSource,
-        [Display(Name = "Recording server connection")]
-        RecordingServerConnection,
         [Display(Name = "Variable condition", GroupName = nameof(EventCategory.Conditions))]
         VariableCondition,
         [Display(Name = "Tags matched event")]
@@ -74,16 +48,14 @@ namespace CentralServer
         MqttClient,
         [Display(Name = "SMS message received")]
         SmsMessageReceived,
-        [Display(Name = "Device encoder")]
-        IpoDeviceEncoder,
         Modbus,
-        [Display(Name = "Video wall element refresh requested")]
+        [Display(Name = "Video wall")]
         VideoWallElementRefreshRequested,
-        [Display(Name = "Security output")]
+        [Display(Name = "Access control security output", GroupName = nameof(EventCategory.AccessControl))]
         SecurityOutput,
-        [Display(Name = "Security partition")]
+        [Display(Name = "Access control security partition", GroupName = nameof(EventCategory.AccessControl))]
         SecurityPartition,
-        [Display(Name = "Security zone")]
+        [Display(Name = "Access control security zone", GroupName = nameof(EventCategory.AccessControl))]
         SecurityZone,
         Undefined,
         [Display(Name = "Event warm boot cluster")]
@@ -94,5 +66,36 @@ namespace CentralServer
         // the event of a channel's analytics rule, as the event detail view names it
         [Display(Name = "Video content analytics")]
         VideoContentAnalytics = VcaEvent,
+
+        // the names the event type selector and the event view give the kinds above, and the number the console
+        // gives a recording server connection event
+        [Display(Name = "Channel condition", GroupName = nameof(EventCategory.Conditions))]
+        ChannelCondition = Condition,
+        [Display(Name = "Counter condition", GroupName = nameof(EventCategory.Conditions))]
+        CounterCondition = CounterValueChangedToValue,
+        [Display(Name = "Bolid Orion camera zone", GroupName = nameof(EventCategory.BolidOrion))]
+        IpoCameraZone = BolidOrionCameraEvent,
+        [Display(Name = "Bolid Orion part", GroupName = nameof(EventCategory.BolidOrion))]
+        IpoPart = BolidOrion,
+        [Display(Name = "Access control door", GroupName = nameof(EventCategory.AccessControl))]
+        AccessControlDoor = AccessControlDoorEvent,
+        [Display(Name = "Access control security zone", GroupName = nameof(EventCategory.AccessControl))]
+        AccessControlSecurityZone = SecurityZone,
+        [Display(Name = "Access control security partition", GroupName = nameof(EventCategory.AccessControl))]
+        AccessControlSecurityPartition = SecurityPartition,
+        [Display(Name = "Access control security output", GroupName = nameof(EventCategory.AccessControl))]
+        AccessControlSecurityOutput = SecurityOutput,
+        [Display(Name = "OPC client variable")]
+        OpcClientVariable = OpcClient,
+        [Display(Name = "Video wall")]
+        VideoWall = VideoWallElementRefreshRequested,
+        [Display(Name = "Data source")]
+        DataSource = DataSourceEvent,
+        [Display(Name = "Device encoder")]
+        IpoDeviceEncoder = VcaRule,
+        [Display(Name = "External service")]
+        ExternalServiceAlarm = ExternalService,
+        [Display(Name = "Recording server connection")]
+        RecordingServerConnection = 20201,
     }
 }

@@ -72,6 +72,58 @@ namespace CentralServer
             [ResourceType.DataChannelGroup] = new[] { ResourceType.DataChannel }
         };
 
+        // The kinds an event may come from, event kind -> source kinds: a channel's inputs, analytics and conditions, the
+        // counters, variables, data sources, services, modems, video walls, servers and access control items.
+        private static readonly Dictionary<EventTypes, ResourceType[]> EventSourceTypes = new Dictionary<EventTypes, ResourceType[]>
+        {
+            [EventTypes.DigitalInputEvent] = new[] { ResourceType.DeviceChannel },
+            [EventTypes.VcaEvent] = new[] { ResourceType.DeviceChannel },
+            [EventTypes.ChannelCondition] = new[] { ResourceType.DeviceChannel },
+            [EventTypes.CounterCondition] = new[] { ResourceType.SoftwareCounter, ResourceType.VcaCounter },
+            [EventTypes.VariableCondition] = new[] { ResourceType.Variable },
+            [EventTypes.DataSource] = new[] { ResourceType.DataSource },
+            [EventTypes.ExternalService] = new[] { ResourceType.ExternalService },
+            [EventTypes.SmsMessageReceived] = new[] { ResourceType.GsmModem },
+            [EventTypes.VideoWall] = new[] { ResourceType.VideoWall },
+            [EventTypes.RecordingServerConnection] = new[] { ResourceType.Server },
+            [EventTypes.AccessControlDoor] = new[] { ResourceType.DoorConfig },
+            [EventTypes.AccessControlSecurityZone] = new[] { ResourceType.SecurityZoneConfig },
+            [EventTypes.AccessControlSecurityPartition] = new[] { ResourceType.SecurityPartitionConfig },
+            [EventTypes.AccessControlSecurityOutput] = new[] { ResourceType.SecurityOutputConfig }
+        };
+
+        // The kinds an action may act on, action kind -> target kinds: a device's outputs, a channel's inputs, PTZ,
+        // recording, bookmarks, snapshots and audio, the indicators, services, modems and access control items.
+        private static readonly Dictionary<ActionTypes, ResourceType[]> ActionTargetTypes = new Dictionary<ActionTypes, ResourceType[]>
+        {
+            [ActionTypes.ControlDigitalOutput] = new[] { ResourceType.Device },
+            [ActionTypes.EnableDisableDigitalOutput] = new[] { ResourceType.Device },
+            [ActionTypes.EnableDisableDigitalInput] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.ActivatePtzTour] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.ActivatePtzPreset] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.RaiseAndLowertPtzPin] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.ActivateRecordingProfile] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.ActivateSubstreamRecordingProfile] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.CreateBookmark] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.CreateSnapshot] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.ExportSnapshot] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.StartAudioOutput] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.StopAudioOutput] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.Channel] = new[] { ResourceType.DeviceChannel },
+            [ActionTypes.ResetIndicator] = new[] { ResourceType.Indicator },
+            [ActionTypes.IndicatorStateChange] = new[] { ResourceType.Indicator },
+            [ActionTypes.ExternalService] = new[] { ResourceType.ExternalService },
+            [ActionTypes.SendSms] = new[] { ResourceType.GsmModem },
+            [ActionTypes.ControlAccessControlDoor] = new[] { ResourceType.DoorConfig },
+            [ActionTypes.AccessControlDoorMode] = new[] { ResourceType.DoorConfig },
+            [ActionTypes.ControlAccessControlPartition] = new[] { ResourceType.SecurityPartitionConfig },
+            [ActionTypes.AccessControlSecurityPartitionState] = new[] { ResourceType.SecurityPartitionConfig },
+            [ActionTypes.ControlAccessControlZone] = new[] { ResourceType.SecurityZoneConfig },
+            [ActionTypes.AccessControlSecurityZoneState] = new[] { ResourceType.SecurityZoneConfig },
+            [ActionTypes.ControlAccessControlOutput] = new[] { ResourceType.SecurityOutputConfig },
+            [ActionTypes.AccessControlSecurityOutputState] = new[] { ResourceType.SecurityOutputConfig }
+        };
+
         private readonly object _sync = new object();
         private readonly Dictionary<int, CSObject> _objects = new Dictionary<int, CSObject>();
         private readonly List<AdminSession> _sessions = new List<AdminSession>();
@@ -399,6 +451,8 @@ namespace CentralServer
                             },
                         },
                     },
+                    EventSourceTypes = EventSourceTypes.ToDictionary(x => x.Key, x => x.Value.ToList()),
+                    ActionTargetTypes = ActionTargetTypes.ToDictionary(x => x.Key, x => x.Value.ToList()),
                     ServerVersion = typeof(LocalServer).Assembly.GetName().Version
                 };
             }

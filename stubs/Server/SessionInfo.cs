@@ -31,6 +31,16 @@ namespace CentralServer
         public Dictionary<ResourceType, List<ResourceType>> RelationTypes { get; set; }
 
         /// <summary>
+        /// The kinds of resource an event of each kind may come from; null when the server sends none.
+        /// </summary>
+        public Dictionary<EventTypes, List<ResourceType>> EventSourceTypes { get; set; }
+
+        /// <summary>
+        /// The kinds of resource an action of each kind may act on; null when the server sends none.
+        /// </summary>
+        public Dictionary<ActionTypes, List<ResourceType>> ActionTargetTypes { get; set; }
+
+        /// <summary>
         /// The version of the server's software.
         /// </summary>
         public System.Version ServerVersion { get; set; }

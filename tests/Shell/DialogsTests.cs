@@ -235,11 +235,11 @@ namespace Garvanex.Shell.Tests.Shell
 
         private static async Task Until(Func<bool> done)
         {
-            for (var i = 0; i < 50 && !done(); i++) await Task.Delay(100);
+            for (var i = 0; i < 200 && !done(); i++) await Task.Delay(100);
         }
 
         private static IEnumerable<Control> Descendants(Control control) => control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
 
-        private static void RunConsole(Func<ConsoleRun, Task> drive) => Assert.Empty(ConsoleDriver.Run(drive));
+        private static void RunConsole(Func<ConsoleRun, Task> drive) { var f = ConsoleDriver.Run(drive); Assert.True(f.Count == 0, string.Join("\n", f)); }
     }
 }

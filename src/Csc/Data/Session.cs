@@ -99,8 +99,8 @@ namespace Csc.Data
         public ServerVersionInfo ServerVersionInfo => Connection.ServerVersionInfo;
 
         /// <summary>
-        /// For each kind of action, the kinds of resource it may act on: those the configured actions
-        /// of that kind aim at, in the order of the resource types.
+        /// For each kind of action, the kinds of resource it may act on: those the server names for it
+        /// and those the configured actions of that kind aim at, in the order of the resource types.
         /// </summary>
         public IDictionary<ActionTypes, IList<ResourceType>> ActionTypeMap
         {
@@ -109,15 +109,17 @@ namespace Csc.Data
                 var resources = DataReader.GetCache<Resource>();
                 return DataReader.GetCache<CentralServer.Action>().Values
                     .Where(x => resources.ContainsKey(x.TargetId))
+                    .Select(x => new { x.ActionType, resources[x.TargetId].Type })
+                    .Concat((_actionTargetTypes ?? new Dictionary<ActionTypes, List<ResourceType>>()).SelectMany(x => x.Value.Select(t => new { ActionType = x.Key, Type = t })))
                     .GroupBy(x => x.ActionType)
                     .OrderBy(x => x.Key)
-                    .ToDictionary(x => x.Key, x => (IList<ResourceType>)x.Select(a => resources[a.TargetId].Type).Distinct().OrderBy(t => t).ToList());
+                    .ToDictionary(x => x.Key, x => (IList<ResourceType>)x.Select(a => a.Type).Distinct().OrderBy(t => t).ToList());
             }
         }
 
         /// <summary>
-        /// For each kind of event, the kinds of resource it may come from: the sources of the
-        /// configured events of that kind, keyed in the order of the event types.
+        /// For each kind of event, the kinds of resource it may come from: those the server names for it and the
+        /// sources of the configured events of that kind, keyed in the order of the event types.
         /// </summary>
         public IDictionary<EventTypes, IList<ResourceType>> EventTypeMap
         {
@@ -126,9 +128,11 @@ namespace Csc.Data
                 var resources = DataReader.GetCache<Resource>();
                 return DataReader.GetCache<Event>().Values
                     .Where(x => resources.ContainsKey(x.SourceId))
+                    .Select(x => new { x.EventType, resources[x.SourceId].Type })
+                    .Concat((_eventSourceTypes ?? new Dictionary<EventTypes, List<ResourceType>>()).SelectMany(x => x.Value.Select(t => new { EventType = x.Key, Type = t })))
                     .GroupBy(x => x.EventType)
                     .OrderBy(x => x.Key)
-                    .ToDictionary(x => x.Key, x => (IList<ResourceType>)x.Select(e => resources[e.SourceId].Type).Distinct().OrderBy(t => t).ToList());
+                    .ToDictionary(x => x.Key, x => (IList<ResourceType>)x.Select(e => e.Type).Distinct().OrderBy(t => t).ToList());
             }
         }
 
@@ -360,6 +364,10 @@ namespace Csc.Data
             return _current ?? throw new Csc.Infrastructure.Exceptions.CscException(Properties.Resources.CscConnection_Connection_failed);
         }
 
+        private Dictionary<EventTypes, List<ResourceType>> _eventSourceTypes;
+
+        private Dictionary<ActionTypes, List<ResourceType>> _actionTargetTypes;
+
         private void ReadSessionInfo()
         {
             var info = DataManager.Do(x => x.GetSessionInfo());
@@ -370,6 +378,8 @@ namespace Csc.Data
             AllowedObjectTypes = new SortedSet<CSObjectTypes>(info.AllowedObjectTypes ?? Enumerable.Empty<CSObjectTypes>());
             ResourcesPermissions = info.ResourcesPermissions;
             RelationTypes = info.RelationTypes?.SelectMany(x => x.Value.Select(child => new RelationType(x.Key, child))).ToList();
+            _eventSourceTypes = info.EventSourceTypes;
+            _actionTargetTypes = info.ActionTargetTypes;
             UpdateFeatures();
         }
 
