@@ -507,15 +507,14 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
                 // outlive a text replacement.
                 _marks.Clear();
 
-                // Single() requires exactly one TransactionBegin mapping item and throws on zero
-                // or several. When the rule text is empty or there is no document, GetRanges
-                // returns null and no marks are added.
+                // A profile without a TransactionBegin mapping item, its rule text empty or no
+                // document: GetRanges returns null and no marks are added.
                 var markBegin =
-                    GetRanges(_model.DataProfileEditor.GetMappingsTableItems((CentralServer.PosConfigRuleFlags.TransactionBegin)).Single().RuleEditor.Text)
+                    GetRanges(_model.DataProfileEditor.GetMappingsTableItems((CentralServer.PosConfigRuleFlags.TransactionBegin)).SingleOrDefault()?.RuleEditor.Text)
                         ?.Select(x => new Mark(MarkType.BeginTransaction, x)) ?? Enumerable.Empty<Mark>();
 
                 var markEnd =
-                    GetRanges(_model.DataProfileEditor.GetMappingsTableItems((CentralServer.PosConfigRuleFlags.TransactionEnd)).Single().RuleEditor.Text)
+                    GetRanges(_model.DataProfileEditor.GetMappingsTableItems((CentralServer.PosConfigRuleFlags.TransactionEnd)).SingleOrDefault()?.RuleEditor.Text)
                         ?.Select(x => new Mark(MarkType.EndTransaction, x)) ?? Enumerable.Empty<Mark>();
 
                 // Marks are kept sorted by start offset and painted in that order. Because the
