@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -6,8 +7,14 @@ using CentralServer;
 using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy;
 using Garvanex.Shell.Views.DetailViews.DataSourceProfile;
+using Garvanex.Shell.Views.DetailViews.SharedChannel;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.AccessControl;
 using Garvanex.Shell.Views.TableViews.Configuration.DataSources;
+using Garvanex.Shell.Views.TableViews.Configuration.SharedChannels;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 
@@ -54,6 +61,110 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(saved != null, "the new profile is not listed");
             Assert.Equal(437, saved.GetConfigAsPos().CharacterSet);
+        }
+
+        /// <summary>
+        /// A shared channel made for a video platform keeps its sharing type and stream address: Edit reopens it with
+        /// them (the server kept no type, so it reopened as a generic target with an empty address).
+        /// </summary>
+        [Fact]
+        public void ASharedChannelReopensWithItsTypeAndAddress()
+        {
+            string url = "rtmp://localhost/live/" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            SharedChannelTypes? type = null;
+            string reopened = null;
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var table = await OpenPage<SharedChannelsTableViewModel>(run, ViewType.SharedChannels);
+                var listed = table.Items.Select(x => x.Id).ToList();
+                var channel = Globals.CurrentSession.DataReader.GetData(new[] { CSObjectTypes.DeviceChannel }).Values.SelectMany(x => x.Values.Cast<ICSObject>()).First();
+                run.Answer = form =>
+                {
+                    var dialog = (SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel;
+                    var details = dialog.SharedChannelViewModel.SharedChannelDetailViewModel;
+                    details.SharedChannelType = SharedChannelTypes.Youtube;
+                    details.SourceChannel.Value = channel.Id;
+                    details.Url = url;
+                    dialog.OkCommand.Execute(null);
+                };
+                table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                await table.RefreshAsync();
+                run.Answer = form =>
+                {
+                    var details = ((SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel).SharedChannelViewModel.SharedChannelDetailViewModel;
+                    type = details.SharedChannelType;
+                    reopened = details.Url;
+                    form.Close();
+                };
+                Edit(table, table.Items.Single(x => !listed.Contains(x.Id)));
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(SharedChannelTypes.Youtube, type);
+            Assert.Equal(url, reopened);
+        }
+
+        /// <summary>
+        /// A new access control config of a type that connects by address shows that type's connection fields under
+        /// the type (the place for them stayed empty), and is saved and listed with the host given there.
+        /// </summary>
+        [Fact]
+        public void AnAccessControlConfigShowsItsConnectionFields()
+        {
+            string title = "ACS " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            bool shown = false;
+            string host = null;
+            // Closing a new config asks to complete its definitions: later.
+            EventHandler<DialogUtils.DialogShowingEventArgs> later = (sender, e) =>
+            {
+                if (e.Form.GetType().Name == "MessageBoxForm")
+                {
+                    e.Form.DialogResult = DialogResult.No;
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += later;
+            List<string> failures;
+            try
+            {
+                failures = ConsoleDriver.Run(async run =>
+                {
+                    var table = await OpenPage<AccessControlTableViewModel>(run, ViewType.AccessControl);
+                    run.Answer = form =>
+                    {
+                        var viewModel = (AccessControlConfigViewModel)((ViewDialogForm)form).ViewModel;
+                        viewModel.AccessControlType = AccessControlTypes.Gallagher;
+                        for (var started = DateTime.Now; DateTime.Now - started < TimeSpan.FromSeconds(0.5); System.Threading.Thread.Sleep(20))
+                        {
+                            Application.DoEvents();
+                        }
+
+                        var field = All(form).FirstOrDefault(x => x.Name == "_host");
+                        shown = field != null && field.Visible && field.Height > 0 && All(form).First(x => x.Name == "_placeHolder").Height > field.Bottom;
+                        var legacy = (LegacyConfigViewModel)viewModel.ConfigModel;
+                        legacy.Host = "localhost";
+                        legacy.Port = 8443;
+                        viewModel.Title = title;
+                        viewModel.OkCommand.Execute(null);
+                    };
+                    table.Actions.Single(x => x.Text == Garvanex.Shell.Data.ServerModelHelpers.GetCsObjectInfo(ObjectTypeNames.ACCESS_CONTROL).NewItemCommandTitle).Execute(null);
+                    await table.RefreshAsync();
+                    host = table.Items.FirstOrDefault(x => x.Title == title)?.Host;
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= later;
+            }
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.True(shown, "the host field does not show");
+            Assert.Equal("localhost", host);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
         }
     }
 }
