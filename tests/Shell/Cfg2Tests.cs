@@ -9,6 +9,7 @@ using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy;
+using Garvanex.Shell.Views.DetailViews.BolidOrionConfig;
 using Garvanex.Shell.Views.DetailViews.DataSourceProfile;
 using Garvanex.Shell.Views.DetailViews.SharedChannel;
 using Garvanex.Shell.Views.TableViews;
@@ -106,14 +107,15 @@ namespace Garvanex.Shell.Tests.Shell
 
         /// <summary>
         /// A new access control config of a type that connects by address shows that type's connection fields under
-        /// the type (the place for them stayed empty), and is saved and listed with the host given there.
+        /// the type (the place for them stayed empty), and is saved and listed with the host given there; a Bolid
+        /// Orion config is listed with its host and port (its row left them empty).
         /// </summary>
         [Fact]
         public void AnAccessControlConfigShowsItsConnectionFields()
         {
             string title = "ACS " + Guid.NewGuid().ToString("N").Substring(0, 6);
             bool shown = false;
-            string host = null;
+            string host = null, orion = null;
             // Closing a new config asks to complete its definitions: later.
             EventHandler<DialogUtils.DialogShowingEventArgs> later = (sender, e) =>
             {
@@ -150,6 +152,18 @@ namespace Garvanex.Shell.Tests.Shell
                     table.Actions.Single(x => x.Text == Garvanex.Shell.Data.ServerModelHelpers.GetCsObjectInfo(ObjectTypeNames.ACCESS_CONTROL).NewItemCommandTitle).Execute(null);
                     await table.RefreshAsync();
                     host = table.Items.FirstOrDefault(x => x.Title == title)?.Host;
+                    run.Answer = form =>
+                    {
+                        var viewModel = (BolidOrionConfigViewModel)((ViewDialogForm)form).ViewModel;
+                        viewModel.Title = title + " Orion";
+                        viewModel.Host = "localhost";
+                        viewModel.Port = 4000;
+                        viewModel.OkCommand.Execute(null);
+                    };
+                    table.Actions.Single(x => x.Text == Garvanex.Shell.Data.ServerModelHelpers.GetCsObjectInfo(ObjectTypeNames.BOLID_ORION).NewItemCommandTitle).Execute(null);
+                    await table.RefreshAsync();
+                    var row = table.Items.FirstOrDefault(x => x.Title == title + " Orion");
+                    orion = row?.Host + ":" + row?.Port;
                 });
             }
             finally
@@ -160,6 +174,7 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(shown, "the host field does not show");
             Assert.Equal("localhost", host);
+            Assert.Equal("localhost:4000", orion);
         }
 
         private static System.Collections.Generic.IEnumerable<Control> All(Control control)

@@ -52,6 +52,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.AccessControl
 			: base(config)
 		{
 			AccessControlType = config.AccessControlType;
+			Host = config.Host;
+			Port = config.Port == 0 ? (int?)null : config.Port;
 		}
 
 		public AccessControlTypes? AccessControlType { get; private set; }
