@@ -8,8 +8,10 @@ using Garvanex.Shell.Data;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Action;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.VcaCounter;
+using Garvanex.Shell.Views.TableViews.EventsActions.Actions;
 using Garvanex.Shell.Views.TableViews.EventsActions.Counters;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.EventsActions.Events;
@@ -203,6 +205,116 @@ namespace Garvanex.Shell.Tests.Shell
             {
                 DialogUtils.DialogShowing -= pick;
             }
+        }
+
+        /// <summary>
+        /// A saved recording server connection event lists under its kind and reopens in its own page (before, it was
+        /// saved under a number the stand-in's event kinds did not know, listed as "20201" and reopened as unknown).
+        /// </summary>
+        [Fact]
+        public void ARecordingServerConnectionEventReopensInItsPage()
+        {
+            string title = "Link " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string typeWords = null;
+            bool reopened = false;
+            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            {
+                if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                {
+                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.RecordingServerConnection));
+                    picker.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += pick;
+            try
+            {
+                RunConsole(async run =>
+                {
+                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                    table.SetSelectedItems(new EventsTableItem[0]);
+                    run.Answer = form => Save(form, title);
+                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                    await table.RefreshAsync();
+                    var row = table.Items.First(x => x.Title == title);
+                    typeWords = Globals.Formatters.EnumDisplayNameFormatter.Format(null, row.EventType, null);
+                    run.Answer = form =>
+                    {
+                        reopened = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values
+                            .Any(x => x.IsVisible && x.ViewModel is RecordingServerConnectionEventDetailViewModel);
+                        form.Close();
+                    };
+                    Edit(table, row);
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= pick;
+            }
+
+            Assert.Equal("Recording server connection", typeWords);
+            Assert.True(reopened, "the saved event does not reopen in its recording server connection page");
+        }
+
+        /// <summary>
+        /// The source of a new channel condition event and the target of a new PTZ preset action are chosen among the
+        /// channels (before, no event or action of those kinds was configured, so their selectors did not open).
+        /// </summary>
+        [Fact]
+        public void ANewConditionsSourceAndAPtzPresetsTargetAreChannels()
+        {
+            int source = 0, target = 0, entrance = -1;
+            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            {
+                var model = (e.Form as ViewDialogForm)?.ViewModel;
+                if (model is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                {
+                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.ChannelCondition) || Equals(x.Id, ActionTypes.ActivatePtzPreset));
+                    picker.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+                else if (model is GridSelectorViewModelBase selector)
+                {
+                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && ((DeviceChannel)x).Title == "Entrance");
+                    selector.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += pick;
+            try
+            {
+                RunConsole(async run =>
+                {
+                    var events = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                    entrance = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.First(x => x.Title == "Entrance").Id;
+                    events.SetSelectedItems(new EventsTableItem[0]);
+                    run.Answer = form =>
+                    {
+                        var page = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Where(x => x.IsVisible).Select(x => x.ViewModel).OfType<EventDetailViewModel>().First();
+                        page.ChangeSourceCommand.Execute(null);
+                        source = page.SourceId;
+                        form.Close();
+                    };
+                    events.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                    var actions = await OpenPage<ActionsTableViewModel>(run, ViewType.Actions);
+                    actions.SetSelectedItems(new ActionsTableItem[0]);
+                    run.Answer = form =>
+                    {
+                        var page = Page<ActivatePtzPresetActionDetailViewModel>(form);
+                        page.ChangeTargetCommand.Execute(null);
+                        target = page.TargetId;
+                        form.Close();
+                    };
+                    actions.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= pick;
+            }
+
+            Assert.Equal(entrance, source);
+            Assert.Equal(entrance, target);
         }
 
         /// <summary>
