@@ -1,5 +1,6 @@
 // Stand-in for the video management server's archive requests. The stand-in records no video: each storage lists
-// the channels that record to it, with no streams; protected intervals are kept per track in memory.
+// the channels that record to it, with an empty main stream where a recording configuration records it; protected
+// intervals are kept per track in memory.
 
 using System;
 using System.Collections.Generic;
@@ -18,6 +19,7 @@ namespace CentralServer
             ThrowIfClosed();
             var channels = _server.GetObjects<DeviceChannel>();
             var storages = _server.GetObjects<ServerStorage>();
+            var directories = _server.GetObjects<StorageDirectory>();
             var now = DateTime.Now;
             return _server.GetObjects<Server>()
                 .Where(x => serverId == 0 || x.Id == serverId)
@@ -28,12 +30,15 @@ namespace CentralServer
                     Storages = storages.Where(x => x.ServerId == server.Id).Select(storage => new ArchiveStatistic.Storage
                     {
                         ServerId = server.Id,
-                        Path = storage.Title,
+                        // a channel writes to the first directory of its storage (see AddRecordingStream)
+                        Path = directories.Where(x => x.StorageId == storage.Id).OrderBy(x => x.PriorityIndex).FirstOrDefault()?.Path ?? storage.Title,
                         Channels = channels.Where(x => x.MainStorageId == storage.Id).Select(channel => new ArchiveStatistic.Channel
                         {
                             ParentId = channel.SourceGuid.ToString("D"),
                             Title = channel.Title,
-                            ServerId = server.Id
+                            ServerId = server.Id,
+                            // the main stream, while a recording configuration records it (nothing recorded yet)
+                            Streams = channel.RecordingGroupId == 0 ? new List<ArchiveStatistic.Stream>() : new List<ArchiveStatistic.Stream> { new ArchiveStatistic.Stream { Type = RecordingStreamTypes.VideoCompressed } }
                         }).ToList()
                     }).ToList()
                 })

@@ -1,4 +1,5 @@
-// Stand-in for the video management server's object type codes: one value for each kind of configuration object.
+// Stand-in for the video management server's object type codes: one value for each kind of configuration object;
+// Storage is the storage's other name (ServerStorage), the numbers after it stay.
 
 namespace CentralServer
 {
@@ -140,8 +141,8 @@ namespace CentralServer
         Shortcut,
         SoftwareCounter,
         SolrConfig,
-        Storage,
-        StorageChannel,
+        Storage = ServerStorage,
+        StorageChannel = SolrConfig + 2,
         StorageDevice,
         StorageDirectory,
         StorageEvent,

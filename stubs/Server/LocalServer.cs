@@ -444,8 +444,8 @@ namespace CentralServer
                                     PermissionDict =
                                     {
                                         { UserPermissions.CanView, new List<UserPermissions>() },
-                                        { UserPermissions.ViewAndOpen, new List<UserPermissions> { UserPermissions.CanView } },
-                                        { UserPermissions.All, new List<UserPermissions> { UserPermissions.CanView, UserPermissions.ViewAndOpen } },
+                                        { UserPermissions.ViewAndOpen, new List<UserPermissions>() },
+                                        { UserPermissions.All, new List<UserPermissions>() },
                                     },
                                 },
                             },
@@ -681,6 +681,14 @@ namespace CentralServer
                 switch (pair.Key.OperationType)
                 {
                     case RequestOperationType.New:
+                        // a permission names a recipient and a resource: what it adds and removes changes the one kept for the pair
+                        if (copy is Permission permission && _objects.Values.OfType<Permission>().FirstOrDefault(x => x.RecipientId == permission.RecipientId && x.ResourceId == permission.ResourceId) is Permission kept)
+                        {
+                            kept.AddedFlags = (kept.AddedFlags | permission.AddedFlags) & ~permission.RemovedFlags;
+                            updated.Add(kept.GetCsId());
+                            break;
+                        }
+
                         _objects[copy.Id] = copy;
                         created.Add(copy.GetCsId());
                         break;
@@ -826,7 +834,9 @@ namespace CentralServer
         private static bool Matches(CSObject item, HashSet<CSObjectTypes> types)
         {
             if (types.Contains(item.ObjectType) || (item is Relation && types.Contains(CSObjectTypes.Relations))
-                || (item is ClientUnit && types.Contains(CSObjectTypes.WebPages)) || (item is ClientUnitGroup && types.Contains(CSObjectTypes.WebPagesFolder)))
+                || (item is Permission && types.Contains(CSObjectTypes.Permissions)) || (item is ClientUnit && types.Contains(CSObjectTypes.WebPages)) || (item is ClientUnitGroup && types.Contains(CSObjectTypes.WebPagesFolder))
+                || (item is DeviceChannel && types.Contains(CSObjectTypes.ChannelType)) || (item is Event && types.Contains(CSObjectTypes.ANDriverEvent))
+                || (item is Action && types.Contains(CSObjectTypes.ANDriverAction)))
             {
                 return true;
             }
@@ -852,6 +862,9 @@ namespace CentralServer
                 case UserFolderRelation folderRelation:
                     // a user's or a group's folder access names it by UserOrGroupId
                     return folderRelation.UserOrGroupId == parentId;
+                case Permission permission:
+                    // a permission names its recipient and its resource
+                    return permission.RecipientId == parentId || permission.ResourceId == parentId;
                 case ResourceFolderRelation link:
                     // a resource's link into a folder names both
                     return link.FolderId == parentId || link.ResourceId == parentId;

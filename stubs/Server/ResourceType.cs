@@ -10,7 +10,7 @@ namespace CentralServer
 {
     public enum ResourceType
     {
-        None = 0,
+        None = -1,
         Unknown = 1,
         [Description("Access control door")]
         AC_DOOR = 1000,

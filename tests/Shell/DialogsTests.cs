@@ -124,12 +124,14 @@ namespace Garvanex.Shell.Tests.Shell
                 create.Execute(null);
                 await Until(() => selected);
                 run.Answer = form => Vm<CreateReplicationViewModel>(form).OkCommand.Execute(null);
+                // the page may have rebuilt its rows meanwhile (a refresh clears the selection)
+                table.SetSelectedItems(table.Items.Where(x => x.Id == source.Id).ToList());
                 create.Execute(null);
                 // The replica's device too: the page's own refresh after the create may not have read it yet.
                 await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.DeviceChannel, CSObjectTypes.Device });
                 replica = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.FirstOrDefault(x => x.ReplicationChannelId == source.Id);
                 // Taken off again, as the other tests share the server.
-                Utils.UpdateObjects(new CentralServer.UpdateRequest { UpdateRequestObjects = { new UpdateRequestObject(RequestOperationType.Delete, replica), new UpdateRequestObject(RequestOperationType.Delete, Globals.CurrentSession.DataReader.GetCachedItem<Device>(replica.ParentId)) } });
+                if (replica != null) Utils.UpdateObjects(new CentralServer.UpdateRequest { UpdateRequestObjects = { new UpdateRequestObject(RequestOperationType.Delete, replica), new UpdateRequestObject(RequestOperationType.Delete, Globals.CurrentSession.DataReader.GetCachedItem<Device>(replica.ParentId)) } });
                 run.Answer = warning => Close(warning, run.Answer = form => Close(form, video = Vm<VideoDialogViewModel>(form)));
                 table.SetSelectedItems(new[] { row });
                 table.Actions.First(x => x.Text == Properties.Resources.TableViewModel_Actions_ShowVideo_Text).Execute(null);

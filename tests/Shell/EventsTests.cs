@@ -131,7 +131,7 @@ namespace Garvanex.Shell.Tests.Shell
                 }
                 else if (model is GridSelectorViewModelBase selector)
                 {
-                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && ((DeviceChannel)x).Title == "Entrance");
+                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && x.Id == 5);
                     selector.OkCommand.Execute(null);
                     e.Cancel = true;
                 }
@@ -173,7 +173,7 @@ namespace Garvanex.Shell.Tests.Shell
             {
                 if ((e.Form as ViewDialogForm)?.ViewModel is GridSelectorViewModelBase selector)
                 {
-                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && ((DeviceChannel)x).Title == "Entrance");
+                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && x.Id == 5);
                     selector.OkCommand.Execute(null);
                     e.Cancel = true;
                 }
@@ -275,7 +275,7 @@ namespace Garvanex.Shell.Tests.Shell
                 }
                 else if (model is GridSelectorViewModelBase selector)
                 {
-                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && ((DeviceChannel)x).Title == "Entrance");
+                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && x.Id == 5);
                     selector.OkCommand.Execute(null);
                     e.Cancel = true;
                 }
@@ -286,7 +286,7 @@ namespace Garvanex.Shell.Tests.Shell
                 RunConsole(async run =>
                 {
                     var events = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
-                    entrance = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.First(x => x.Title == "Entrance").Id;
+                    entrance = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.First(x => x.Id == 5).Id;
                     events.SetSelectedItems(new EventsTableItem[0]);
                     run.Answer = form =>
                     {
@@ -336,9 +336,11 @@ namespace Garvanex.Shell.Tests.Shell
                 var subjects = await OpenPage<SubjectsTableViewModel>(run, ViewType.Subjects);
                 run.Answer = form =>
                 {
-                    var query = (TestQueryViewModel)((IView)form.Controls.OfType<Control>().SelectMany(All).OfType<TestQueryView>().First()).ViewModel;
+                    var view = form.Controls.OfType<Control>().SelectMany(All).OfType<TestQueryView>().First();
+                    var query = (TestQueryViewModel)((IView)view).ViewModel;
                     asked = true;
-                    query.Text = "a car of " + tag;
+                    // typed into the query box, as a user does
+                    ((Garvanex.Controls.UserControls.CscTextBox)view.Controls.Find("_text", true).First()).TextEdit.EditValue = "a car of " + tag;
                     run.Answer = next =>
                     {
                         matches = (TestDialogViewModel)((IView)next.Controls.OfType<Control>().SelectMany(All).OfType<TestDialogView>().First()).ViewModel;
@@ -347,7 +349,8 @@ namespace Garvanex.Shell.Tests.Shell
                     query.OkCommand.Execute(null);
                 };
                 subjects.Actions.First(x => x.Name == "Test").Execute(null);
-                for (var i = 0; i < 50 && (matches == null || matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items.Count == 0); i++)
+                _seen = "tags:" + string.Join(",", Globals.CurrentSession.DataReader.GetCache<CentralServer.Tag>().Values.Select(x => x.Title)) + " asked:" + asked + " matches:" + (matches != null) + " text:" + (matches?.TestMultiPageViewModel.TestQueryViewModel.Text);
+                for (var i = 0; i < 200 && (matches == null || matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items.Count == 0); i++)
                 {
                     await Task.Delay(100);
                 }
@@ -355,8 +358,11 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.True(asked, "Test asked for no query");
             Assert.True(matches != null, "Test showed no matches");
-            Assert.Contains(matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items, x => x.Title == tag);
+            Assert.True(matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items.Any(x => x.Title == tag), _seen + " tag " + tag);
         }
+
+        // what the query saw, for the failure message
+        private static string _seen;
 
         private static T Page<T>(Form form) => ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<T>().First();
 

@@ -230,13 +230,14 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private void ActionViewModel_Shown(object sender, EventArgs e)
         {
             // Opens the type picker each time the view is shown. The command's CanExecute
-            // predicate is true only for new actions, since the type of a saved action is fixed.
+            // predicate is true only for new actions whose context leaves the type open, since the
+            // type of a saved action is fixed.
             SelectActionTypeCommand.Execute(null);
         }
 
         private bool CanExecuteSelectActionTypeCommand()
         {
-            return CsObject.IsNew();
+            return CsObject.IsNew() && Context?.IsActionTypeFixed != true;
         }
         private void ExecuteSelectActionTypeCommand()
         {
