@@ -148,6 +148,8 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 
 			RecipientId = user.Id;
 			Recipient = user;
+			// The permissions page follows the recipient (these properties announce no change of their own).
+			OnPropertyChanged(nameof(RecipientId));
 			Update();
 		}
 
@@ -164,6 +166,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 
 			ResourceId = resource.Id;
 			Resource = resource;
+			OnPropertyChanged(nameof(ResourceId));
 			Update();
 		}
 	}
