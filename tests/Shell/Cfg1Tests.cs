@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Tests.Shell
             {
                 if ((e.Form as ViewDialogForm)?.ViewModel is SelectSingleResourceSelectorViewModel selector)
                 {
-                    selector.Current = selector.Items.First(x => x.Title == "Administrators" || x.Title == "Entrance");
+                    selector.Current = selector.Items.First(x => x.Title == "Administrators" || x.Type == ResourceType.DeviceChannel);
                     selector.OkCommand.Execute(null);
                     e.Cancel = true;
                 }
@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Tests.Shell
             {
                 if ((e.Form as ViewDialogForm)?.ViewModel is SelectSingleResourceSelectorViewModel selector)
                 {
-                    selector.Current = selector.Items.First(x => x.Title == "Entrance camera");
+                    selector.Current = selector.Items.First(x => x.Type == ResourceType.Device);
                     selector.OkCommand.Execute(null);
                     e.Cancel = true;
                 }
