@@ -6,10 +6,12 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Channel;
 using Garvanex.Shell.Views.DetailViews.EventSchedule;
 using Garvanex.Shell.Views.DetailViews.ScheduledPermission;
 using Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders;
 using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Folders;
 using Garvanex.Shell.Views.TableViews.EventsActions.EventSchedules;
 using Garvanex.Shell.Views.TableViews.Configuration.ScheduledPermissions;
@@ -153,6 +155,34 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.False(editBefore, "Edit is enabled with no interval selected");
             Assert.True(editAfter, "Edit stays disabled with the interval selected");
             Assert.True(removeAfter, "Remove stays disabled with the interval selected");
+        }
+
+        /// <summary>
+        /// A channel's motion detector page shows the channel's mode among those it offers, and a detector picked there
+        /// shows its sensitivity.
+        /// </summary>
+        [Fact]
+        public void AChannelsMotionDetectorPageOffersItsModeAndItsSettings()
+        {
+            bool? offered = null, sensitivity = null;
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var table = await OpenPage<ChannelsTableViewModel>(run, ViewType.Channels);
+                run.Answer = form =>
+                {
+                    var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
+                    ((ICscObjectViewModel)viewModel).ActiveViewType = PageViewType.MotionDetector;
+                    var page = viewModel.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<MotionDetectorDetailViewModel>().First();
+                    offered = page.ApplicableModes.Any(x => Equals(x.Key, page.Mode));
+                    page.Mode = (MotionDetectorModes)page.ApplicableModes[1].Key;
+                    sensitivity = page.IsSensitivityApplicable;
+                    viewModel.CancelCommand.Execute(null);
+                };
+                Edit(table, table.Items.First());
+            });
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.True(offered, "the channel's motion detector mode is not among the page's modes");
+            Assert.True(sensitivity, "the detector picked shows no sensitivity");
         }
 
         private static ResourceFolderRelationViewModel Links(Form form)
