@@ -251,6 +251,10 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			catch (OperationCanceledException)
 			{
 			}
+			catch (CloudConnectorAdministration.CloudServiceUnreachableException exception)
+			{
+				DialogUtils.ShowError(exception.Message);
+			}
 			finally
 			{
 				_isCloudCommandExecuting = false;
