@@ -160,15 +160,19 @@ namespace Garvanex.Shell.Tests.Shell
                 request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Update, channel));
                 Assert.Equal(ErrorCode.NoError, Utils.UpdateObjects(request).ErrorCode);
                 var storages = await OpenPage<StoragesTableViewModel>(run, ViewType.MonitorStorages);
-                run.Answer = form =>
+                // the storage's rows, one per directory: the streams show under the directory its channels write to
+                foreach (var row in storages.Items.Where(x => x.CsObject.Id == 3).ToList())
                 {
-                    var detail = ((ArchiveStatsEntryDetailDialogViewModel)((ViewDialogForm)form).ViewModel).InnerModel;
-                    Until(() => detail.Items.Count > 0);
-                    streams = detail.Items.Count;
-                    form.Close();
-                };
-                storages.SetSelectedItems(new[] { storages.Items.First(x => x.Path == path) });
-                storages.Actions.First(x => Equals(x.Tag, "Details")).Execute(null);
+                    run.Answer = form =>
+                    {
+                        var detail = ((ArchiveStatsEntryDetailDialogViewModel)((ViewDialogForm)form).ViewModel).InnerModel;
+                        Until(() => detail.Items.Count > 0, 10);
+                        streams = Math.Max(streams, detail.Items.Count);
+                        form.Close();
+                    };
+                    storages.SetSelectedItems(new[] { row });
+                    storages.Actions.First(x => Equals(x.Tag, "Details")).Execute(null);
+                }
             }));
 
             Assert.True(streams > 0, "View streams lists no stream");
@@ -179,9 +183,9 @@ namespace Garvanex.Shell.Tests.Shell
             return control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
         }
 
-        private static void Until(Func<bool> condition)
+        private static void Until(Func<bool> condition, int tries = 100)
         {
-            for (var i = 0; i < 100 && !condition(); i++)
+            for (var i = 0; i < tries && !condition(); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
