@@ -9,12 +9,15 @@ using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Channel;
 using Garvanex.Shell.Views.DetailViews.EventSchedule;
 using Garvanex.Shell.Views.DetailViews.ScheduledPermission;
+using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
+using Garvanex.Shell.Views.DetailViews.User;
 using Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Folders;
 using Garvanex.Shell.Views.TableViews.EventsActions.EventSchedules;
 using Garvanex.Shell.Views.TableViews.Configuration.ScheduledPermissions;
+using Garvanex.Shell.Views.TableViews.Configuration.Users;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 
@@ -183,6 +186,49 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.True(offered, "the channel's motion detector mode is not among the page's modes");
             Assert.True(sensitivity, "the detector picked shows no sensitivity");
+        }
+
+        /// <summary>
+        /// On a new user's resources page a permission ticked on a channel is saved, and the page shows it ticked when the
+        /// user's detail view opens again.
+        /// </summary>
+        [Fact]
+        public void AUsersPermissionOnAChannelReadsBack()
+        {
+            var title = "perm" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            bool? reopened = null;
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var table = await OpenPage<UsersTableViewModel>(run, ViewType.Users);
+                run.Answer = form =>
+                {
+                    var page = Permissions(form);
+                    page.SelectedResource = page.Resources.First(x => x.Type == ResourceType.DeviceChannel);
+                    page.PermissionGridItems.First(x => x.Permission == UserPermissions.CanView).IsSelected = true;
+                    var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
+                    viewModel.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<UserDetailViewModel>().First().Login = title;
+                    viewModel.OkCommand.Execute(null);
+                };
+                table.Actions.First(x => x.ActionType == UserActionType.Create && x.IsDefault).Execute(null);
+                await table.RefreshAsync();
+                run.Answer = form =>
+                {
+                    var page = Permissions(form);
+                    page.SelectedResource = page.Resources.First(x => x.Type == ResourceType.DeviceChannel && page.GetIsSelected(x));
+                    reopened = page.PermissionGridItems.First(x => x.Permission == UserPermissions.CanView).IsSelected;
+                    ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).CancelCommand.Execute(null);
+                };
+                Edit(table, table.Items.First(x => x.Title == title));
+            });
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.True(reopened, "the permission granted on the channel is not ticked again");
+        }
+
+        private static UserResourcesViewModel Permissions(Form form)
+        {
+            var viewModel = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
+            ((ICscObjectViewModel)viewModel).ActiveViewType = PageViewType.UserResources;
+            return viewModel.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<UserResourcesViewModel>().First();
         }
 
         private static ResourceFolderRelationViewModel Links(Form form)
