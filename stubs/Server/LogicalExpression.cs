@@ -33,7 +33,14 @@ namespace CentralServer
                     return Left.Matches(item) || Right.Matches(item);
             }
 
-            var value = item.GetType().GetProperty(Terminal)?.GetValue(item);
+            // a property that a kind hides with its own (an external database's Type) is read as the entity declares it
+            System.Reflection.PropertyInfo property = null;
+            for (var type = item.GetType(); type != null; type = type.BaseType)
+            {
+                property = type.GetProperty(Terminal, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly) ?? property;
+            }
+
+            var value = property?.GetValue(item);
             var equal = value != null && (string.Equals(Convert.ToString(value), Dyadic, StringComparison.OrdinalIgnoreCase)
                                           || value is Enum && string.Equals(Convert.ToInt64(value).ToString(), Dyadic, StringComparison.Ordinal));
             return Comparison == ComparisonOperator.Equal ? equal : !equal;

@@ -349,7 +349,6 @@ namespace Garvanex.Shell.Tests.Shell
                     query.OkCommand.Execute(null);
                 };
                 subjects.Actions.First(x => x.Name == "Test").Execute(null);
-                _seen = "tags:" + string.Join(",", Globals.CurrentSession.DataReader.GetCache<CentralServer.Tag>().Values.Select(x => x.Title)) + " asked:" + asked + " matches:" + (matches != null) + " text:" + (matches?.TestMultiPageViewModel.TestQueryViewModel.Text);
                 for (var i = 0; i < 200 && (matches == null || matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items.Count == 0); i++)
                 {
                     await Task.Delay(100);
@@ -358,11 +357,8 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.True(asked, "Test asked for no query");
             Assert.True(matches != null, "Test showed no matches");
-            Assert.True(matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items.Any(x => x.Title == tag), _seen + " tag " + tag);
+            Assert.Contains(matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items, x => x.Title == tag);
         }
-
-        // what the query saw, for the failure message
-        private static string _seen;
 
         private static T Page<T>(Form form) => ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<T>().First();
 

@@ -9,7 +9,6 @@ using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.TableViews;
-using Garvanex.Shell.Views.MainView.CloudConnector;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
 using Garvanex.Shell.Views.Wizards.InitialSetup;
 using Garvanex.Shell.Views.Wizards.InitialSetup.EventsActions;
@@ -19,8 +18,8 @@ using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
 namespace Garvanex.Shell.Tests.Shell
 {
     /// <summary>
-    /// Behind the licence: the storage columns of the channels pages, the setup wizard's events and actions step, the
-    /// cloud connector's Register server and Monitoring → Storages → View streams.
+    /// Behind the licence: the storage columns of the channels pages, the setup wizard's events and actions step and
+    /// Monitoring → Storages → View streams.
     /// </summary>
     public class MiscTests
     {
@@ -103,43 +102,6 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.Equal(new[] { title }, seen);
             Assert.Contains(rules, x => x.EventId == SystemId.EventRecordingError && x.SourceId == SystemId.BuiltInCentralServerId);
-        }
-
-        // Cloud connector → Register server → a provider → OK tells that the cloud service cannot be reached.
-        [Fact]
-        public void RegisterServerTellsTheCloudIsUnreachable()
-        {
-            var told = new List<string>();
-            Assert.Empty(Run(run =>
-            {
-                run.Answer = form =>
-                {
-                    var page = Descendants(form).OfType<LocalServerSettingsPageView>().Single();
-                    var viewModel = (LocalServerSettingsPageViewModel)page.ViewModel;
-                    Until(() => viewModel.RegisterServerCommand.CanExecute(null));
-                    Nested(() =>
-                    {
-                        viewModel.RegisterServerCommand.Execute(null);
-                        Until(() => told.Count > 0);
-                    }, dialog =>
-                    {
-                        if ((dialog as ViewDialogForm)?.ViewModel is AuthProviderSelectorDialogViewModel provider)
-                        {
-                            provider.OkCommand.Execute(null);
-                        }
-                        else
-                        {
-                            told.Add(Convert.ToString(dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(dialog)));
-                            dialog.DialogResult = DialogResult.OK;
-                        }
-                    });
-                    form.Close();
-                };
-                run.Main.CloudConnectorCommand.Execute(null);
-                return Task.CompletedTask;
-            }));
-
-            Assert.Contains(told, x => x.Contains("cannot be reached"));
         }
 
         // A directory of the seed's storage and a channel recorded to it: Monitoring → Storages → View streams lists the

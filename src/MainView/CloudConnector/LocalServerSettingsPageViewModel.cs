@@ -251,10 +251,6 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			catch (OperationCanceledException)
 			{
 			}
-			catch (CloudConnectorAdministration.CloudServiceUnreachableException exception)
-			{
-				DialogUtils.ShowError(exception.Message);
-			}
 			finally
 			{
 				_isCloudCommandExecuting = false;
