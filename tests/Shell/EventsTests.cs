@@ -69,50 +69,6 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
-        /// A new recording server connection event shows its fields named and as wide as the others (before, its view had
-        /// no layout or captions: five unnamed boxes a few letters wide).
-        /// </summary>
-        [Fact]
-        public void ANewRecordingServerConnectionEventShowsItsNamedFields()
-        {
-            Garvanex.Controls.UserControls.CscIconEditBox server = null;
-            int titleWidth = 0;
-            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
-            {
-                if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
-                {
-                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.RecordingServerConnection));
-                    picker.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-            };
-            DialogUtils.DialogShowing += pick;
-            try
-            {
-                RunConsole(async run =>
-                {
-                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
-                    table.SetSelectedItems(new EventsTableItem[0]);
-                    run.Answer = form =>
-                    {
-                        form.PerformLayout();
-                        server = (Garvanex.Controls.UserControls.CscIconEditBox)form.Controls.Find("_recordingServer", true).First();
-                        titleWidth = form.Controls.Find("_title", true).First().Width;
-                        form.Close();
-                    };
-                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
-                });
-            }
-            finally
-            {
-                DialogUtils.DialogShowing -= pick;
-            }
-
-            Assert.Equal("Recording server", server.Caption);
-            Assert.True(server.Width > 200 && server.Width == titleWidth, "the recording server field is " + server.Width + " wide, the title " + titleWidth);
-        }
-
-        /// <summary>
         /// A new digital input event, once its source channel is chosen, offers that channel's inputs in its Input list
         /// (before, the list stayed as empty as it was before the source was chosen).
         /// </summary>
@@ -208,8 +164,10 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
-        /// A saved recording server connection event lists under its kind and reopens in its own page (before, it was
-        /// saved under a number the stand-in's event kinds did not know, listed as "20201" and reopened as unknown).
+        /// A new recording server connection event shows its fields named and as wide as the others (before, its view had
+        /// no layout or captions: five unnamed boxes a few letters wide); saved, it lists under its kind and reopens in
+        /// its own page (before, it was saved under a number the stand-in's event kinds did not know, listed as "20201"
+        /// and reopened as unknown).
         /// </summary>
         [Fact]
         public void ARecordingServerConnectionEventReopensInItsPage()
@@ -217,6 +175,8 @@ namespace Garvanex.Shell.Tests.Shell
             string title = "Link " + Guid.NewGuid().ToString("N").Substring(0, 6);
             string typeWords = null;
             bool reopened = false;
+            Garvanex.Controls.UserControls.CscIconEditBox server = null;
+            int titleWidth = 0;
             EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
             {
                 if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
@@ -233,7 +193,13 @@ namespace Garvanex.Shell.Tests.Shell
                 {
                     var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
                     table.SetSelectedItems(new EventsTableItem[0]);
-                    run.Answer = form => Save(form, title);
+                    run.Answer = form =>
+                    {
+                        form.PerformLayout();
+                        server = (Garvanex.Controls.UserControls.CscIconEditBox)form.Controls.Find("_recordingServer", true).First();
+                        titleWidth = form.Controls.Find("_title", true).First().Width;
+                        Save(form, title);
+                    };
                     table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
                     await table.RefreshAsync();
                     var row = table.Items.First(x => x.Title == title);
@@ -252,6 +218,8 @@ namespace Garvanex.Shell.Tests.Shell
                 DialogUtils.DialogShowing -= pick;
             }
 
+            Assert.Equal("Recording server", server.Caption);
+            Assert.True(server.Width > 200 && server.Width == titleWidth, "the recording server field is " + server.Width + " wide, the title " + titleWidth);
             Assert.Equal("Recording server connection", typeWords);
             Assert.True(reopened, "the saved event does not reopen in its recording server connection page");
         }
