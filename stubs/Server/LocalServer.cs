@@ -674,6 +674,9 @@ namespace CentralServer
             var created = new List<CsId>();
             var updated = new List<CsId>();
             var deleted = new List<CsId>();
+            // an object that the request deletes stays deleted: an update of it in the same request (a channel's detach
+            // from its device beside its delete) is dropped with it
+            var deletes = new HashSet<int>(copies.Where(x => x.Key.OperationType == RequestOperationType.Delete).Select(x => x.Value.Id));
             foreach (var pair in copies)
             {
                 var copy = pair.Value;
@@ -693,6 +696,11 @@ namespace CentralServer
                         created.Add(copy.GetCsId());
                         break;
                     case RequestOperationType.Update:
+                        if (deletes.Contains(copy.Id))
+                        {
+                            break;
+                        }
+
                         if (copy is User user && user.Password == null && _objects[copy.Id] is User old)
                         {
                             user.Password = old.Password;
