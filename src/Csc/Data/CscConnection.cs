@@ -176,9 +176,10 @@ namespace Csc.Data
             var user = User;
             var password = Password;
             var twoFactorAuthToken = TwoFactorAuthToken;
-            var isCloud = IsCloudConnection;
+            var cloudAccessToken = IsCloudConnection ? CloudAccessToken : null;
+            var serverUid = ServerUid;
             var autoAuthorize = AutoAuthorize;
-            Task.Run(() => RunConnect(attempt, host, user, password, twoFactorAuthToken, isCloud, autoAuthorize));
+            Task.Run(() => RunConnect(attempt, host, user, password, twoFactorAuthToken, cloudAccessToken, serverUid, autoAuthorize));
         }
 
         /// <summary>
@@ -387,14 +388,26 @@ namespace Csc.Data
             }
         }
 
-        private void RunConnect(int attempt, string host, string user, string password, string twoFactorAuthToken, bool isCloud, bool autoAuthorize)
+        /// <summary>
+        /// A cloud connection (a cloud access token) reaches the server picked at login through the cloud connector
+        /// client; any other reaches the host.
+        /// </summary>
+        private void RunConnect(int attempt, string host, string user, string password, string twoFactorAuthToken, string cloudAccessToken, string serverUid, bool autoAuthorize)
         {
             ServerClient client = null;
             ServerErrorCode result;
             try
             {
-                // The cloud relay is not served here: a cloud connection finds no server.
-                result = isCloud ? ServerErrorCode.ServerNotAvailable : ServerClient.Connect(host, out client);
+                if (cloudAccessToken != null)
+                {
+                    var cloud = new CloudConnectorClient.Client();
+                    cloud.SetClientToken(cloudAccessToken);
+                    result = cloud.Connect(serverUid, out client);
+                }
+                else
+                {
+                    result = ServerClient.Connect(host, out client);
+                }
             }
             catch (CSException e)
             {

@@ -1,5 +1,5 @@
-// Stand-in for the cloud connector service's client library. This stand-in reaches no network: the cloud service is
-// never reachable from it, so every call that would talk to the service fails with CloudServiceUnreachableException.
+// Stand-in for the cloud connector service's client library. It reaches no network: its sign-in and administration
+// client work with the cloud service that runs in the console's process (CloudService).
 using System;
 
 namespace CloudConnectorAdministration
