@@ -14,11 +14,50 @@ using Xunit;
 namespace Garvanex.Shell.Tests.Shell
 {
     /// <summary>
-    /// A server registered with the cloud on the cloud connector's Local server page is listed for its client token by
-    /// the login's cloud connection and reached through it.
+    /// The cloud connector's Local server page registers the server with the cloud and unregisters it again; a server
+    /// registered there is listed for its client token by the login's cloud connection and reached through it.
     /// </summary>
-    public class CloudLoginTests
+    public class CloudTests
     {
+        // Register server (Microsoft, OK) stores the issued key pair in the server's policies and shows the client
+        // token; Un register server (Yes) clears the key again.
+        [Fact]
+        public void RegisterServerStoresItsKeysInThePoliciesAndUnregisterClearsThem()
+        {
+            string registeredKey = null, token = null, clearedKey = "not read";
+            string ApiKey()
+            {
+                Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.Policies });
+                return Globals.CurrentSession.DataReader.GetCache<Policies>(default(DatabaseType)).Values.FirstOrDefault()?.GetCloudServiceConfiguration()?.ApiKey;
+            }
+
+            var failures = ConsoleDriver.Run(run =>
+            {
+                OnLocalServerPage(run, page =>
+                {
+                    // A registration that an earlier test of this process left goes first.
+                    if (page.IsServerRegistered)
+                    {
+                        page.UnRegisterServerCommand.Execute(null);
+                        Pump(() => page.RegisterServerCommand.CanExecute(null));
+                    }
+
+                    page.RegisterServerCommand.Execute(null);
+                    Pump(() => page.ClientToken != null && page.UnRegisterServerCommand.CanExecute(null));
+                    (registeredKey, token) = (ApiKey(), page.ClientToken);
+                    page.UnRegisterServerCommand.Execute(null);
+                    Pump(() => page.RegisterServerCommand.CanExecute(null));
+                    clearedKey = ApiKey();
+                });
+                return Task.CompletedTask;
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.False(string.IsNullOrEmpty(registeredKey), "no cloud service key in the policies after Register server");
+            Assert.False(string.IsNullOrEmpty(token), "no client token shown after Register server");
+            Assert.True(string.IsNullOrEmpty(clearedKey), "the cloud service key stays in the policies after Un register server");
+        }
+
         // Register server gives the client token; the cloud connection's token selector takes it, its server selector
         // lists the server, and a login on the connection picked opens an admin session on it. Once Un register
         // server has removed the registration, the same connection no longer reaches the server.
