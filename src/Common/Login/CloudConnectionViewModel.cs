@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.Common.Login
 
         public CloudConnectionViewModel()
         {
-            Caption = Properties.Resources.ConnectionsViewModel_Cloud_connection;
+            Caption = Properties.Resources.CloudConnectionViewModel_Caption;
             OkCommand = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand);
             CancelCommand = new HardCommand(() => Close(false), () => true);
             ConnectionData = new ConnectionData { ConnectionType = ConnectionType.Cloud };
@@ -101,7 +101,7 @@ namespace Garvanex.Shell.Views.Common.Login
             {
                 Caption = Properties.Resources.TableColumn_Server
             };
-            if (!DialogUtils.ShowDialogView(new CloudServerSelectorView { ViewModel = serversViewModel }).Coerce() || serversViewModel.Current == null)
+            if (!DialogUtils.ShowDialogView(new CloudServerSelectorView { ViewModel = serversViewModel, TableCaption = Properties.Resources.TableColumn_Server }).Coerce() || serversViewModel.Current == null)
             {
                 return false;
             }

@@ -433,7 +433,7 @@ namespace Csc.Data
                     return;
                 }
 
-                ConnectedHost = host;
+                ConnectedHost = client.Host;
                 client.Disconnected += (sender, e) => OnServerLost(client);
                 if (!autoAuthorize)
                 {
