@@ -35,35 +35,18 @@ namespace Garvanex.Shell.Tests.Shell
         public void ANewOpcClientVariableEventOpensItsPage()
         {
             bool shown = false;
-            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            RunPicking(async run =>
             {
-                if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                table.SetSelectedItems(new EventsTableItem[0]);
+                run.Answer = form =>
                 {
-                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.OpcClientVariable));
-                    picker.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-            };
-            DialogUtils.DialogShowing += pick;
-            try
-            {
-                RunConsole(async run =>
-                {
-                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
-                    table.SetSelectedItems(new EventsTableItem[0]);
-                    run.Answer = form =>
-                    {
-                        shown = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values
-                            .Any(x => x.IsVisible && x.ViewModel is OpcClientEventDetailViewModel);
-                        form.Close();
-                    };
-                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
-                });
-            }
-            finally
-            {
-                DialogUtils.DialogShowing -= pick;
-            }
+                    shown = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values
+                        .Any(x => x.IsVisible && x.ViewModel is OpcClientEventDetailViewModel);
+                    form.Close();
+                };
+                table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+            }, EventTypes.OpcClientVariable);
 
             Assert.True(shown, "the new OPC client variable event shows no OPC page");
         }
@@ -76,43 +59,19 @@ namespace Garvanex.Shell.Tests.Shell
         public void ANewDigitalInputEventOffersItsSourcesInputs()
         {
             int offered = -1;
-            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            RunPicking(async run =>
             {
-                var model = (e.Form as ViewDialogForm)?.ViewModel;
-                if (model is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                table.SetSelectedItems(new EventsTableItem[0]);
+                run.Answer = form =>
                 {
-                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.DigitalInputEvent));
-                    picker.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-                else if (model is GridSelectorViewModelBase selector)
-                {
-                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && x.Id == 5);
-                    selector.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-            };
-            DialogUtils.DialogShowing += pick;
-            try
-            {
-                RunConsole(async run =>
-                {
-                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
-                    table.SetSelectedItems(new EventsTableItem[0]);
-                    run.Answer = form =>
-                    {
-                        Page<DigitalInputEventDetailViewModel>(form).ChangeSourceCommand.Execute(null);
-                        var input = (Garvanex.Controls.UserControls.CscLookupEditBox)form.Controls.Find("_input", true).First();
-                        offered = ((System.Collections.IList)input.LookUpEdit.Properties.DataSource).Count;
-                        form.Close();
-                    };
-                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
-                });
-            }
-            finally
-            {
-                DialogUtils.DialogShowing -= pick;
-            }
+                    Page<DigitalInputEventDetailViewModel>(form).ChangeSourceCommand.Execute(null);
+                    var input = (Garvanex.Controls.UserControls.CscLookupEditBox)form.Controls.Find("_input", true).First();
+                    offered = ((System.Collections.IList)input.LookUpEdit.Properties.DataSource).Count;
+                    form.Close();
+                };
+                table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+            }, EventTypes.DigitalInputEvent);
 
             Assert.Equal(1, offered);
         }
@@ -125,42 +84,25 @@ namespace Garvanex.Shell.Tests.Shell
         public void ANewVcaCounterTakesItsCamerasCounter()
         {
             string title = "Hall " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            RunPicking(async run =>
             {
-                if ((e.Form as ViewDialogForm)?.ViewModel is GridSelectorViewModelBase selector)
+                var table = await OpenPage<CountersTableViewModel>(run, ViewType.Counters);
+                run.Answer = form =>
                 {
-                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && x.Id == 5);
-                    selector.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-            };
-            DialogUtils.DialogShowing += pick;
-            try
-            {
-                RunConsole(async run =>
-                {
-                    var table = await OpenPage<CountersTableViewModel>(run, ViewType.Counters);
-                    run.Answer = form =>
+                    var page = Page<VcaCounterDetailViewModel>(form);
+                    page.SelectChannelIdCommand.Execute(null);
+                    for (var i = 0; i < 50 && page.VcaCounter == null; i++)
                     {
-                        var page = Page<VcaCounterDetailViewModel>(form);
-                        page.SelectChannelIdCommand.Execute(null);
-                        for (var i = 0; i < 50 && page.VcaCounter == null; i++)
-                        {
-                            Application.DoEvents();
-                            System.Threading.Thread.Sleep(100);
-                        }
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(100);
+                    }
 
-                        Save(form, title);
-                    };
-                    table.Actions.First(x => x.Text == CSObjectTypes.VcaCounter.GetCsObjectInfo().NewItemCommandTitle).Execute(null);
-                    await table.RefreshAsync();
-                    Assert.Contains(table.Items, x => x.Title == title && x.VcaCounterName == "Counter 1");
-                });
-            }
-            finally
-            {
-                DialogUtils.DialogShowing -= pick;
-            }
+                    Save(form, title);
+                };
+                table.Actions.First(x => x.Text == CSObjectTypes.VcaCounter.GetCsObjectInfo().NewItemCommandTitle).Execute(null);
+                await table.RefreshAsync();
+                Assert.Contains(table.Items, x => x.Title == title && x.VcaCounterName == "Counter 1");
+            });
         }
 
         /// <summary>
@@ -177,46 +119,29 @@ namespace Garvanex.Shell.Tests.Shell
             bool reopened = false;
             Garvanex.Controls.UserControls.CscIconEditBox server = null;
             int titleWidth = 0;
-            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            RunPicking(async run =>
             {
-                if ((e.Form as ViewDialogForm)?.ViewModel is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                table.SetSelectedItems(new EventsTableItem[0]);
+                run.Answer = form =>
                 {
-                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.RecordingServerConnection));
-                    picker.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-            };
-            DialogUtils.DialogShowing += pick;
-            try
-            {
-                RunConsole(async run =>
+                    form.PerformLayout();
+                    server = (Garvanex.Controls.UserControls.CscIconEditBox)form.Controls.Find("_recordingServer", true).First();
+                    titleWidth = form.Controls.Find("_title", true).First().Width;
+                    Save(form, title);
+                };
+                table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                await table.RefreshAsync();
+                var row = table.Items.First(x => x.Title == title);
+                typeWords = Globals.Formatters.EnumDisplayNameFormatter.Format(null, row.EventType, null);
+                run.Answer = form =>
                 {
-                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
-                    table.SetSelectedItems(new EventsTableItem[0]);
-                    run.Answer = form =>
-                    {
-                        form.PerformLayout();
-                        server = (Garvanex.Controls.UserControls.CscIconEditBox)form.Controls.Find("_recordingServer", true).First();
-                        titleWidth = form.Controls.Find("_title", true).First().Width;
-                        Save(form, title);
-                    };
-                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
-                    await table.RefreshAsync();
-                    var row = table.Items.First(x => x.Title == title);
-                    typeWords = Globals.Formatters.EnumDisplayNameFormatter.Format(null, row.EventType, null);
-                    run.Answer = form =>
-                    {
-                        reopened = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values
-                            .Any(x => x.IsVisible && x.ViewModel is RecordingServerConnectionEventDetailViewModel);
-                        form.Close();
-                    };
-                    Edit(table, row);
-                });
-            }
-            finally
-            {
-                DialogUtils.DialogShowing -= pick;
-            }
+                    reopened = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values
+                        .Any(x => x.IsVisible && x.ViewModel is RecordingServerConnectionEventDetailViewModel);
+                    form.Close();
+                };
+                Edit(table, row);
+            }, EventTypes.RecordingServerConnection);
 
             Assert.Equal("Recording server", server.Caption);
             Assert.True(server.Width > 200 && server.Width == titleWidth, "the recording server field is " + server.Width + " wide, the title " + titleWidth);
@@ -232,54 +157,30 @@ namespace Garvanex.Shell.Tests.Shell
         public void ANewConditionsSourceAndAPtzPresetsTargetAreChannels()
         {
             int source = 0, target = 0, entrance = -1;
-            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            RunPicking(async run =>
             {
-                var model = (e.Form as ViewDialogForm)?.ViewModel;
-                if (model is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                var events = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                entrance = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.First(x => x.Id == 5).Id;
+                events.SetSelectedItems(new EventsTableItem[0]);
+                run.Answer = form =>
                 {
-                    picker.Current = picker.Items.First(x => Equals(x.Id, EventTypes.ChannelCondition) || Equals(x.Id, ActionTypes.ActivatePtzPreset));
-                    picker.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-                else if (model is GridSelectorViewModelBase selector)
+                    var page = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Where(x => x.IsVisible).Select(x => x.ViewModel).OfType<EventDetailViewModel>().First();
+                    page.ChangeSourceCommand.Execute(null);
+                    source = page.SourceId;
+                    form.Close();
+                };
+                events.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                var actions = await OpenPage<ActionsTableViewModel>(run, ViewType.Actions);
+                actions.SetSelectedItems(new ActionsTableItem[0]);
+                run.Answer = form =>
                 {
-                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && x.Id == 5);
-                    selector.OkCommand.Execute(null);
-                    e.Cancel = true;
-                }
-            };
-            DialogUtils.DialogShowing += pick;
-            try
-            {
-                RunConsole(async run =>
-                {
-                    var events = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
-                    entrance = Globals.CurrentSession.DataReader.GetCache<DeviceChannel>().Values.First(x => x.Id == 5).Id;
-                    events.SetSelectedItems(new EventsTableItem[0]);
-                    run.Answer = form =>
-                    {
-                        var page = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Where(x => x.IsVisible).Select(x => x.ViewModel).OfType<EventDetailViewModel>().First();
-                        page.ChangeSourceCommand.Execute(null);
-                        source = page.SourceId;
-                        form.Close();
-                    };
-                    events.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
-                    var actions = await OpenPage<ActionsTableViewModel>(run, ViewType.Actions);
-                    actions.SetSelectedItems(new ActionsTableItem[0]);
-                    run.Answer = form =>
-                    {
-                        var page = Page<ActivatePtzPresetActionDetailViewModel>(form);
-                        page.ChangeTargetCommand.Execute(null);
-                        target = page.TargetId;
-                        form.Close();
-                    };
-                    actions.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
-                });
-            }
-            finally
-            {
-                DialogUtils.DialogShowing -= pick;
-            }
+                    var page = Page<ActivatePtzPresetActionDetailViewModel>(form);
+                    page.ChangeTargetCommand.Execute(null);
+                    target = page.TargetId;
+                    form.Close();
+                };
+                actions.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+            }, EventTypes.ChannelCondition, ActionTypes.ActivatePtzPreset);
 
             Assert.Equal(entrance, source);
             Assert.Equal(entrance, target);
@@ -331,6 +232,39 @@ namespace Garvanex.Shell.Tests.Shell
         private static T Page<T>(Form form) => ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<T>().First();
 
         private static System.Collections.Generic.IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+
+        /// <summary>
+        /// Runs the console with the dialogs that a new event or action opens answered as a user would: the type picker
+        /// takes the first of the kinds given, a source or target selector the seed's Entrance channel (id 5).
+        /// </summary>
+        private static void RunPicking(Func<ConsoleRun, Task> drive, params object[] kinds)
+        {
+            EventHandler<DialogUtils.DialogShowingEventArgs> pick = (sender, e) =>
+            {
+                var model = (e.Form as ViewDialogForm)?.ViewModel;
+                if (model is SingleItemSelectorViewModel<CategorizedItemGridItem> picker)
+                {
+                    picker.Current = picker.Items.First(x => kinds.Any(kind => Equals(x.Id, kind)));
+                    picker.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+                else if (model is GridSelectorViewModelBase selector)
+                {
+                    selector.Current = selector.Items.Cast<ICSObject>().First(x => x is DeviceChannel && x.Id == 5);
+                    selector.OkCommand.Execute(null);
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += pick;
+            try
+            {
+                RunConsole(drive);
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= pick;
+            }
+        }
 
         private static void RunConsole(Func<ConsoleRun, Task> drive)
         {

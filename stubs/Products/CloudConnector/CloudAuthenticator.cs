@@ -12,7 +12,7 @@ namespace CloudConnectorAdministration
         /// <summary>
         /// The stand-in's account, signed in when no login hint is given.
         /// </summary>
-        public const string StandInEmail = "admin@cloud.stand-in.test";
+        private const string StandInEmail = "admin@cloud.stand-in.test";
 
         public CloudAuthenticator(AuthenticationProviderType providerType, Uri cloudUri)
         {
