@@ -92,7 +92,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 
 		private bool CanExecuteSelectServerCommand()
 		{
-			return true;
+			return _parent.BulkData.CanChangeParentId;
 		}
 
 		private void ExecuteSelectDeviceModelCommand()
