@@ -810,7 +810,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel
             ChannelsGridItem.ResetOriginalValue(nameof(MainstreamBitrateLimit));
             ChannelsGridItem.ResetOriginalValue(nameof(MainstreamFrameRateLimit));
             ChannelsGridItem.ResetOriginalValue(nameof(MainstreamGovLength));
-            ChannelsGridItem.ResetOriginalValue(nameof(MainstreamProfile));
+            ChannelsGridItem.ResetOriginalValue(nameof(MainstreamResolution));
             ChannelsGridItem.ResetOriginalValue(nameof(MainstreamNormalizedQuality));
             ChannelsGridItem.ResetOriginalValue(nameof(SubstreamProfile));
             ChannelsGridItem.ResetOriginalValue(nameof(SubstreamVideoEncoding));
@@ -818,7 +818,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel
             ChannelsGridItem.ResetOriginalValue(nameof(SubstreamBitrateLimit));
             ChannelsGridItem.ResetOriginalValue(nameof(SubstreamFrameRateLimit));
             ChannelsGridItem.ResetOriginalValue(nameof(SubstreamGovLength));
-            ChannelsGridItem.ResetOriginalValue(nameof(SubstreamProfile));
+            ChannelsGridItem.ResetOriginalValue(nameof(SubstreamResolution));
             ChannelsGridItem.ResetOriginalValue(nameof(SubstreamNormalizedQuality));
         }
 
