@@ -255,7 +255,7 @@ namespace Garvanex.Shell.Views.BulkEdit.MultipleChannel
                                                                        orderby x
                                                                        select x).FirstOrDefault();
                 ActiveViewType = multipleChannelViewType;
-                ((IValidatableGridViewModel)_activeGridViewModel).ActivateError();
+                gridViewType.Value.ActivateError();
 
                 return;
             }
