@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.Common
         {
             var gridView = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
             var viewModel = (GridSelectorViewModelBase<CategorizedItemGridItem>)ViewModel;
-            var item = (CategorizedItemGridItem)gridView.GetRow(e.RowHandle);
+            var item = (CategorizedItemGridItem)gridView.GetRow(gridView.GetDataRowHandleByGroupRowHandle(e.RowHandle));
             // If no row object is returned, the grid's default group text stays.
             if(item != null)
             {

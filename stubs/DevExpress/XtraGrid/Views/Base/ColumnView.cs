@@ -589,6 +589,9 @@ namespace DevExpress.XtraGrid.Views.Base
             return group.Children.Count > 0 ? group.Children[childIndex].Handle : group.FirstDataHandle + childIndex;
         }
 
+        /// <summary>The first data row of a group row; a data row handle is its own.</summary>
+        public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) => IsGroupHandle(groupRowHandle) ? _groupRows[groupRowHandle].FirstDataHandle : groupRowHandle;
+
         /// <summary>The value a group row groups by; for a data row, its value in the column.</summary>
         public object GetGroupRowValue(int rowHandle, GridColumn column)
         {
