@@ -436,6 +436,16 @@ namespace Garvanex.Shell.Views.Common
 
                 _customControlsPanel.Controls.Add(button);
 
+                // The button and its popup menu belong to this binding only, so they are removed
+                // again when the bindings are cleared on unbinding.
+                ControlBindings.Register(new DisposeAction(() =>
+                {
+                    button.ShowDropDownControl -= createDropDownButton_ShowDropDownControl;
+                    _customControlsPanel.Controls.Remove(button);
+                    button.Dispose();
+                    _dxCreatePopupMenu = null;
+                }));
+
                 // Called with an empty sequence when only one create action exists, which leaves
                 // the popup menu null so the drop-down handler does nothing.
                 InitializeCreatePopupMenu(actions.Where(x => !Equals(x, defaultAction)));
