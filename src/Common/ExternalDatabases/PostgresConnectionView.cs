@@ -158,9 +158,9 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
     {
       // Values are trimmed here only, and a null Port becomes 5432, e.g. "Port=5432".
       var port = (Port ?? DefaultPort).ToString();
-      var host = Host?.Trim();
-      var database = Database?.Trim();
-      var username = Username?.Trim();
+      var host = Escape(Host?.Trim());
+      var database = Escape(Database?.Trim());
+      var username = Escape(Username?.Trim());
       var password = Escape(Password?.Trim());
 
       return $"User id={username};Password={password};Host={host};Port={port};Database={database};Pooling=true;Minimum Pool Size=5;Maximum Pool Size=100;";
@@ -179,7 +179,11 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
 
     private string Escape(string text)
     {
-      return text;
+      if (string.IsNullOrEmpty(text) || text.IndexOfAny(new[] { ';', '\'', '"' }) < 0)
+      {
+        return text;
+      }
+      return "\"" + text.Replace("\"", "\"\"") + "\"";
     }
 
     #region Overrides of GenericDatabaseSetupViewModel
