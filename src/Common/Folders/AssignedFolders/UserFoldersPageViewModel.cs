@@ -43,6 +43,11 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
         /// </summary>
         private Dictionary<int, UserFolderRelation> _userFolderRelations;
 
+        /// <summary>
+        /// Relations already walked by LoadPermissions for the current root group.
+        /// </summary>
+        private readonly HashSet<Relation> _loadPermissionsVisited = new HashSet<Relation>(RelationComparer.Default);
+
         #endregion
 
         #region Properties
@@ -84,7 +89,10 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
 
             // Inherited folders are rebuilt from the groups currently selected in the membership
             // page.
-            AddGroups(_groupCollection);
+            if (_groupCollection != null)
+            {
+                AddGroups(_groupCollection);
+            }
         }
 
         public void Save(ICSObject resource, UpdateRequest request)
@@ -242,6 +250,7 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
                         ParentId = group.Id
                     };
 
+                    _loadPermissionsVisited.Clear();
                     LoadPermissions(group, relation, lookupData);
                     // Each group gets its own visited set, so ancestors shared with another root
                     // are still recorded under this root.
@@ -279,6 +288,11 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
             if (user.Type != ResourceType.User && user.Type != ResourceType.Group)
             {
                 return;
+            }
+
+            if (!_loadPermissionsVisited.Add(sourceRelation))
+            {
+                return; //Cycle
             }
             
             var relationsById = lookupData.GetRelationsByChildIdLookup();
