@@ -140,7 +140,12 @@ namespace Garvanex.Shell.Views.Common.JsonTree
 				copiedStrings = filteredNodes.Select(x => x.GetLine());
 			}
 
-			Clipboard.SetText(String.Join(Environment.NewLine, copiedStrings));
+			var text = String.Join(Environment.NewLine, copiedStrings);
+
+			if (String.IsNullOrEmpty(text))
+				return;
+
+			Clipboard.SetText(text);
 		}
 
 		void LogView_ViewModelBinding(object sender, EventArgs e)
