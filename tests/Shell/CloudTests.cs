@@ -88,6 +88,7 @@ namespace Garvanex.Shell.Tests.Shell
                         selector.OkCommand.Execute(null);
                     };
                     ((CloudTokenSelectorViewModel)((ViewDialogForm)form).ViewModel).TokenText = token;
+                    Pump(() => form.DialogResult != DialogResult.None);
                 };
                 var connection = new CloudConnectionViewModel();
                 Assert.True(await connection.SelectCloudServerAsync(), "no cloud server was picked");

@@ -5,6 +5,7 @@ namespace Garvanex.Shell.Views.Common.Login
 
     using System;
     using System.Threading;
+    using System.Threading.Tasks;
 
     /// <summary>
     /// View model used to select a cloud token dialog.
@@ -69,8 +70,7 @@ namespace Garvanex.Shell.Views.Common.Login
         }
 
         /// <summary>
-        /// The body has no await, so the check runs to the end on the calling thread before the
-        /// setter returns.
+        /// The check runs on a worker thread and is awaited, so the setter returns before it ends.
         /// </summary>
         private async void ParseToken(string token)
         {
@@ -96,7 +96,9 @@ namespace Garvanex.Shell.Views.Common.Login
                     {
                         var cancellationToken = cancellationTokenSource.Token;
 
-                        var validated = CloudConnectorClient.Client.ValidateToken(token);
+                        var validated = await Task.Run(() => CloudConnectorClient.Client.ValidateToken(token), cancellationToken);
+
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         if (!validated)
                         {
