@@ -118,6 +118,14 @@ namespace Garvanex.Shell.Views.Common.Login
 			return IsBusy == false && string.IsNullOrEmpty(Code) == false;
 		}
 
+		/// <summary>
+		/// Every close, also from the title bar, stops the countdown loop.
+		/// </summary>
+		protected override void OnRequestClose(ClosingEventArgs e)
+		{
+			_updateCancellationTokenSource?.Cancel();
+		}
+
 		private void ExecuteCancelCommand()
 		{
 			_cancellationTokenSource.Cancel();
