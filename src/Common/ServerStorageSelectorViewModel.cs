@@ -122,8 +122,9 @@ namespace Garvanex.Shell.Views.Common
           // The flag is set before the first await, so a second delete request is refused while
           // this one is still pending.
           _isExecuting = true;
-          var updateRequest = await Utils.CreateDeleteRequestWithDependenciesAsync(new[] { Current }, Current.DatabaseType,
-            Current.DatabaseType == DatabaseType.Local, (x) => GetDeletionDialogId(Current, x));
+          var current = Current;
+          var updateRequest = await Utils.CreateDeleteRequestWithDependenciesAsync(new[] { current }, current.DatabaseType,
+            current.DatabaseType == DatabaseType.Local, (x) => GetDeletionDialogId(current, x));
           // A null request ends the deletion here. Nothing is saved, and the finally block still
           // resets the flag.
           if (updateRequest == null)
@@ -132,7 +133,7 @@ namespace Garvanex.Shell.Views.Common
             }
           //confirmation is deeply inside the delete command => create update request, then run it separately
           //this call will also update unsaved data before saving
-          var result = await Utils.UpdateObjectsAsync(updateRequest, Current.DatabaseType,
+          var result = await Utils.UpdateObjectsAsync(updateRequest, current.DatabaseType,
             CancellationToken.None);
           // If the update fails or returns nothing, the list is left as it is.
           if (result == null || result.ErrorCode != ErrorCode.NoError)
