@@ -478,6 +478,11 @@ namespace Garvanex.Shell.Views.Common.TokenEdit
             // Selected items can be from a different items collection than our own, so we take care of that by adding items
             if (_selectedItems != null)
             {
+                if (_items == null)
+                {
+                    _items = new Dictionary<object, TokenItem>();
+                }
+
                 foreach (var item in _selectedItems)
                 {
                     if (!_items.ContainsKey(item.Id))
