@@ -76,7 +76,7 @@ public class AccessControlTreeListView : Garvanex.Controls.Controls.CscXtraView,
     set => this._tree.OptionsSelection.MultiSelect = value;
   }
 
-  [DefaultValue(false)]
+  [DefaultValue(true)]
   public bool ShowColumns
   {
     get => this._tree.OptionsView.ShowColumns;
