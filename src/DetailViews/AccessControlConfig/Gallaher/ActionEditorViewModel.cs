@@ -220,7 +220,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 
             // Looks up the door only when one is set, so the dialog opens with nothing preselected
             // otherwise.
-            initialItem = !string.IsNullOrEmpty(Door) ? AccessControlContext.Doors.GetValueOrDefault(Door) : null;
+            initialItem = !string.IsNullOrEmpty(Door) ? AccessControlContext.Doors?.GetValueOrDefault(Door) : null;
             // The list is copied before the "None" entry is inserted, so the shared definition
             // list is left as it was.
             var doors = AccessControlContext.AccessControlDefinition?.Doors?.ToList() ?? new List<AccessControlItem>();
@@ -261,7 +261,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Gallaher
 
             // Unlike the door selector, this list offers no "None" entry, so a type can be
             // replaced but not cleared here.
-            initialItem = !string.IsNullOrEmpty(Type) ? AccessControlContext.EventTypes.GetValueOrDefault(Type) : null;
+            initialItem = !string.IsNullOrEmpty(Type) ? AccessControlContext.EventTypes?.GetValueOrDefault(Type) : null;
             viewModel = new SingleItemSelectorViewModel<AccessControlItem>(AccessControlContext.AccessControlDefinition?.EventTypes?.ToList() ?? new List<AccessControlItem>())
             {
                 Current = initialItem
