@@ -86,6 +86,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private void LoadChannel()
         {
             _channel = Globals.CurrentSession.DataManager.LoadObjectEx<DeviceChannel>(TargetId);
+            _task = null;
             _ptzPresets.Clear();
             LoadServerDataCommand.Execute(null);
         }
@@ -97,24 +98,31 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         private void ExecuteLoadServerDataCommand()
         {
-            _task = Task.Factory.StartNew(GetObjectData).HandleAndShowException();
+            var channel = _channel;
+            List<PTZPresetDef> defs = null;
+            _task = Task.Factory.StartNew(() => defs = GetPresetDefs(channel)).HandleAndShowException();
             // Runs on the synchronization context of the calling thread, so the preset list and
             // DataReceived are touched there and not on the worker.
-            _task.ContinueWith(NotifyUiTask, TaskScheduler.FromCurrentSynchronizationContext());
+            _task.ContinueWith(t =>
+            {
+                if (_task == t) _ptzPresetDefs = defs;
+                NotifyUiTask(t);
+            }, TaskScheduler.FromCurrentSynchronizationContext());
             UpdateState();
         }
 
-        private void GetObjectData()
+        private static List<PTZPresetDef> GetPresetDefs(DeviceChannel channel)
         {
-            // Cleared first so a channel without a server ends with an empty list rather than the
+            // Null for a channel without a server, so the list ends empty rather than holding the
             // previous result.
-            _ptzPresetDefs = null;
-            if (_channel.ServerId != 0)
+            List<PTZPresetDef> defs = null;
+            if (channel.ServerId != 0)
             {
-                ServerHelpers.TryExecute<List<PTZPresetDef>>(_channel.ServerId,
-                   x => x.GetPTZPresets(_channel),
-                   out _ptzPresetDefs, out var _);
+                ServerHelpers.TryExecute<List<PTZPresetDef>>(channel.ServerId,
+                   x => x.GetPTZPresets(channel),
+                   out defs, out var _);
             }
+            return defs;
         }
 
         private void NotifyUiTask(Task parent)
