@@ -120,11 +120,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 x => x.RequestTimeoutSeconds);
             // The timeout and send-to boxes are enabled by the same RequestUserDescription flag as
             // the check box above, so they follow its state.
-            ControlBindings.AddBinding(_requestTimeOut,
+            ControlBindings.AddOneWayBinding(_requestTimeOut,
                 x => x.Enabled,
                 vm,
                 x => x.RequestUserDescription);
-            ControlBindings.AddBinding(_sendTo,
+            ControlBindings.AddOneWayBinding(_sendTo,
                 x => x.Enabled,
                 vm,
                 x => x.RequestUserDescription);
