@@ -156,11 +156,11 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             get
             {
-                // This returns false only when there is no parent view model. If the parent exists
-                // but has no Device, reading viewModel.Device.ModelId throws.
+                // This returns false when there is no parent view model or the parent has no
+                // Device.
                 var viewModel = (ChannelViewModel) ParentViewModel;
 
-                if (viewModel == null)
+                if (viewModel?.Device == null)
                     return false;
 
                 // The device model is looked up in the cached configuration data by the device's
