@@ -368,7 +368,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
                             // A model without time support is not asked for NTP or timezone
                             // definitions. This matches the hidden ChannelOutputs page.
-                            if (this.DeviceModel.Capabilities.HasFlag(DeviceModelCapabilities.NoTime))
+                            if (this.DeviceModel?.Capabilities.HasFlag(DeviceModelCapabilities.NoTime) == true)
                             {
                                 EnumHelpers.SetFlag(ref flags, ChannelConfigurationDefinitions.DefinitionFlags.NtpServers, false);
                                 EnumHelpers.SetFlag(ref flags, ChannelConfigurationDefinitions.DefinitionFlags.TimezoneHandling, false);
@@ -377,7 +377,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                             // A model without recording support is not asked for recording
                             // configuration or days-to-keep. This matches the hidden ChannelInputs
                             // page.
-                            if (this.DeviceModel.Capabilities.HasFlag(DeviceModelCapabilities.NoRecording))
+                            if (this.DeviceModel?.Capabilities.HasFlag(DeviceModelCapabilities.NoRecording) == true)
                             {
                                 EnumHelpers.SetFlag(ref flags, ChannelConfigurationDefinitions.DefinitionFlags.RecordingConfiguration, false);
                                 EnumHelpers.SetFlag(ref flags, ChannelConfigurationDefinitions.DefinitionFlags.RecordingDaysToKeep, false);
