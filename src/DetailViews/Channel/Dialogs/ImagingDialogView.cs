@@ -219,7 +219,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
                     }
                     catch (Exception ex)
                     {
-                        // Ignore
+                        DialogUtils.ShowError(ex.Message);
                     }
                     finally
                     {
@@ -272,7 +272,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Dialogs
                     }
                     catch (Exception ex)
                     {
-                        // Ignore
+                        DialogUtils.ShowError(ex.Message);
                     }
                     finally
                     {
