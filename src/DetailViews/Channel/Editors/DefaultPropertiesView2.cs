@@ -46,7 +46,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         /// </summary>
         private void BindCommands(BindingList<UiCommand> commands)
         {
+            var oldButtons = _commandPanel.Controls.OfType<Control>().ToArray();
             _commandPanel.Controls.Clear();
+            foreach (var oldButton in oldButtons)
+                oldButton.Dispose();
             if (commands != null)
                 foreach (var command in commands)
                 {
