@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
             _tree.Tree.NodeChanged += Tree_NodeChanged;
             _bottomBindings = new ControlBindings(_bottom);
 
-            // Stays hidden until ListCommands reports a change that leaves at least one command.
+            // Stays hidden until the bound ListCommands holds at least one command.
             _bottom.Visible = false;
         }
 
@@ -64,6 +64,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
             // The separator line is shown and hidden together with the bottom button panel.
             ControlBindings.AddOneWayBinding(_bottomLine, x => x.Visible, _bottom, x => x.Visible);
             viewModel.ListCommands.ListChanged += ListCommands_ListChanged;
+            ListCommands_ListChanged(viewModel.ListCommands, new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         private void ElementsTableView_ViewModelUnbinding(object sender, System.EventArgs e)
