@@ -49,7 +49,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
                 () => ResetCommand?.Execute(null),
                 () => ResetCommand?.CanExecute(null) ?? false))
             {
-                Text = Resources.GarvanexObjectView_ApplyButtonText
+                Text = "Reset"
             });
         }
 
