@@ -136,6 +136,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             catch (OperationCanceledException)
             {
             }
+            catch (Exception)
+            {
+                // The read failed; the options stay as they were and the view is refreshed below.
+            }
             finally
             {
                 Update();
