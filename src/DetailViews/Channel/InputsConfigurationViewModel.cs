@@ -150,6 +150,11 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 				// A cancelled read leaves IsDataReceived false.
 				return;
 			}
+			catch ( Exception )
+			{
+				// A failed read leaves IsDataReceived false, so the warning stays up.
+				return;
+			}
 			finally
 			{
 				Update();
