@@ -109,9 +109,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         private void AddTopicCondition(MessageHandler messageHandler, XPathHelper messageHelper)
         {
             // The prefix comes from the message's own namespace declarations, so the XPath uses
-            // whatever prefix the camera chose for this namespace.
+            // whatever prefix the camera chose for this namespace. A default namespace uses "wsnt".
             var prefix = messageHelper.XmlNamespaceResolver?.LookupPrefix("http://docs.oasis-open.org/wsn/b-2");
-            var topicElement = messageHelper.XDocument.XPathSelectElement($"//{prefix}NotificationMessage/{prefix}Topic", messageHelper.XmlNamespaceResolver);
+            if (string.IsNullOrEmpty(prefix))
+                prefix = "wsnt";
+            var topicResolver = new XmlNamespaceManager(new NameTable());
+            topicResolver.AddNamespace(prefix, "http://docs.oasis-open.org/wsn/b-2");
+            prefix += ":";
+            var topicElement = messageHelper.XDocument.XPathSelectElement($"//{prefix}NotificationMessage/{prefix}Topic", topicResolver);
             if (topicElement == null)
                 return;
 
