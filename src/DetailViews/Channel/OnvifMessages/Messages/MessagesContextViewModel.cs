@@ -124,7 +124,17 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
       IList<MessageHandler> messageHandlers)
     {
       // XDocument.Parse throws on null or malformed Xml.
-      var pathHelper = new XPathHelper(System.Xml.Linq.XDocument.Parse(messageListItem.Message.Xml));
+      System.Xml.Linq.XDocument document;
+      try
+      {
+        document = System.Xml.Linq.XDocument.Parse(messageListItem.Message.Xml);
+      }
+      catch (Exception ex) when (ex is System.Xml.XmlException || ex is ArgumentNullException)
+      {
+        return string.Empty;
+      }
+
+      var pathHelper = new XPathHelper(document);
 
       var appliedMessageHandlers = new List<MessageHandler>();
 
@@ -170,7 +180,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
       
       var channel = Channel;
       if (channel == null)
+      {
+        await Task.Delay(1000, cancellationToken);
         return;
+      }
       
       // Sends back the session and index from the last response. The first request sends (null,
       // 0).
@@ -190,11 +203,17 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
       await channel.ServerId.ExecuteAsync(x => x.ExecuteDeviceChannelCommand(channel.Id, json, out responseJson), cancellationToken);
       // A response for another command is dropped and leaves the cursor unchanged.
       if (DeviceCommandResponse.ParseDeviceCommand(responseJson) != DeviceCommand.GetMessages)
+      {
+        await Task.Delay(1000, cancellationToken);
         return;
+      }
 
       var response = DeviceCommandResponse.ParseResponse<DeviceCommandResponse.GetMessagesResponse>(responseJson);
       if (response == null)
+      {
+        await Task.Delay(1000, cancellationToken);
         return;
+      }
 
       var messages = response.Messages.ToList();
 
