@@ -76,7 +76,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
 
         protected void AddName(XElement xElement, IXmlNamespaceResolver namespaceManager)
         {
-            var prefix = xElement.Name.NamespaceName != "" ? "" : xElement.GetPrefixOfNamespace(xElement.Name.Namespace) ?? namespaceManager.LookupPrefix(xElement.Name.Namespace.NamespaceName) ?? "";
+            var prefix = xElement.Name.NamespaceName == "" ? "" : xElement.GetPrefixOfNamespace(xElement.Name.Namespace) ?? namespaceManager.LookupPrefix(xElement.Name.Namespace.NamespaceName) ?? "";
             var prefixWithColon = string.IsNullOrEmpty(prefix) ? "" : prefix + ":";
 
             if (string.IsNullOrEmpty(Text) == false)
