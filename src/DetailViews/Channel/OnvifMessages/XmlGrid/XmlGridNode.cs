@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.XmlGrid
     {
         public XmlGridNode(XElement xElement) : base(xElement)
         {
-            var prefix = xElement.Name.NamespaceName != "" ? "" : xElement.GetPrefixOfNamespace(xElement.Name.Namespace) ?? "";
+            var prefix = xElement.Name.NamespaceName == "" ? "" : xElement.GetPrefixOfNamespace(xElement.Name.Namespace) ?? "";
             var prefixWithColon = string.IsNullOrEmpty(prefix) ? "" : prefix + ":";
 
             Text += prefixWithColon + xElement.Name.LocalName;
