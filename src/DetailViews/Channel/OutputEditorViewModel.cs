@@ -84,9 +84,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // The 1 to 30 range applies only when DelayMode is Int; in any other mode an
             // out-of-range PulseTime still passes.
             AddValidationRule( () => PulseTime, () => this, x => DelayMode != PulseDelayMode.Int || (x.PulseTime >= 1 && x.PulseTime <= 30), x => string.Format( Resources.GenericValidation_FieldOutOfRange_ErrorFormat ) );
-            // Unlike PulseTime, this rule ignores DelayMode, so PulseTimeFloat must be above zero
-            // in every mode, 0 included as a failure.
-            AddValidationRule( () => PulseTimeFloat, () => this, x => x.PulseTimeFloat > 0f, x => string.Format( Resources.GenericValidation_FieldOutOfRange_ErrorFormat ) );
+            // PulseTimeFloat must be above zero, 0 included as a failure, only when DelayMode is
+            // Float or List.
+            AddValidationRule( () => PulseTimeFloat, () => this, x => ( DelayMode != PulseDelayMode.Float && DelayMode != PulseDelayMode.List ) || x.PulseTimeFloat > 0f, x => string.Format( Resources.GenericValidation_FieldOutOfRange_ErrorFormat ) );
             // With no item the Modes list is empty, so the rule is skipped rather than failing
             // every mode.
             AddValidationRule( () => Mode, () => this, x => _tableItem == null || Modes.Contains( Mode ), x => string.Format( Resources.GenericValidation_FieldValueNotInList_ErrorFormat ) );
