@@ -181,6 +181,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             catch (OperationCanceledException)
             {
             }
+            catch (Exception)
+            {
+                // A failed read leaves IsDataReceived false.
+            }
             finally
             {
                 Update();
