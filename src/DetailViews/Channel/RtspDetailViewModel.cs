@@ -294,6 +294,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             {
                 // Do nothing
             }
+            catch (Exception)
+            {
+                // The read failed; the page keeps its current options.
+            }
             finally
             {
                 Update();
