@@ -363,7 +363,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 				if (profile == null)
 					return;
 
-				var videoEncoderConfigurationOptions = profile.VideoEncoderConfigurationOptions.FirstOrDefault(x => x.Encoding == Encoding);
+				var videoEncoderConfigurationOptions = profile.VideoEncoderConfigurationOptions?.FirstOrDefault(x => x.Encoding == Encoding);
 				if (videoEncoderConfigurationOptions == null)
 					return;
 
@@ -424,7 +424,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 				Encodings.Add(null);
 
 				var profile = _videoSourceConfiguration?.ProfileConfigurations.FirstOrDefault(x => x.Token == Profile);
-				if (profile != null)
+				if (profile?.VideoEncoderConfigurationOptions != null)
 				{
 					foreach (var item in profile.VideoEncoderConfigurationOptions)
 						Encodings.Add(item.Encoding);
