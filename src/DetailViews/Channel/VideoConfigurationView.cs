@@ -324,6 +324,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             catch (OperationCanceledException)
             {
             }
+            catch (Exception)
+            {
+                // The options stay as they were when the camera cannot be read.
+            }
             finally
             {
                 Update();
