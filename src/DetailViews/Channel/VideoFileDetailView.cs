@@ -217,7 +217,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // 
             resources.ApplyResources(this._table, "_table");
             this._table.Controls.Add(this._substreamPath, 0, 2);
-            this._table.Controls.Add(this._substreamDelay, 0, 2);
+            this._table.Controls.Add(this._substreamDelay, 1, 2);
             this._table.Controls.Add(this._delay, 0, 1);
             this._table.Controls.Add(this._path, 0, 0);
             this._table.LineColor = System.Drawing.Color.Empty;
