@@ -34,13 +34,15 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 
 		private async void LoadAdminItems(CancellationToken cancellationToken)
 		{
-			TaskCompletionSource<Dictionary<string, ControlPanelItem>> tcs = new TaskCompletionSource<Dictionary<string, ControlPanelItem>>();
-			// Each load swaps in a fresh source. Callers already awaiting the previous one still
-			// get the previous result.
+			TaskCompletionSource<Dictionary<string, ControlPanelItem>> tcs = _tcs.Task.IsCompleted ? new TaskCompletionSource<Dictionary<string, ControlPanelItem>>() : _tcs;
+			// Each load swaps in a fresh source once the previous one is completed. Callers already
+			// awaiting a completed source still get the previous result.
 			_tcs = tcs;
 
 			// The fetch runs on a pool thread. Any failure or cancellation is passed to awaiting
 			// callers through the source instead of being thrown here.
+			try
+			{
 			await Task.Run(() =>
 			{
 				try
@@ -57,6 +59,11 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel
 					tcs.TrySetException(ex);
 				}
 			}, cancellationToken);
+			}
+			catch (OperationCanceledException)
+			{
+				tcs.TrySetCanceled();
+			}
 		}
 
 		public async Task<Dictionary<string, ControlPanelItem>> GetControlPanelItemsAsync()
