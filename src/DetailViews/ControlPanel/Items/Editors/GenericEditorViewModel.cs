@@ -49,10 +49,10 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items.Editors
 			}
             set
 			{
-				// When SetField2 reports a change, the title goes straight to the item and Saved
-				// fires, per edit and not only on Apply.
+				// When SetField2 reports a change, the state is refreshed; the title reaches the item
+				// and Saved fires only on Apply.
 				if (SetField2(ref _title, value))
-					Save();
+					UpdateState();
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.ControlPanel.Items.Editors
             set
 			{
 				if (SetField2(ref _iconId, value))
-					Save();
+					UpdateState();
 			}
 		}
         
