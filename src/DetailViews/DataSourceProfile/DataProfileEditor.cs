@@ -183,7 +183,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 
         bool CanExecuteDetectLineEndingCommand()
         {
-            return LineEndings.Any(lookupEntry => this.Text.Contains((string)lookupEntry.Key));
+            return this.Text != null && BuiltInLineEndings.Any(ending => this.Text.Contains(ending));
         }
 
 
