@@ -251,7 +251,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
                       ViewHeaderControlMode = CscViewHeaderControl.ViewHeaderControlMode.ImageAndCaption
                     };
       // OK is refused unless the current row is a field rather than a group node.
-      viewModel.ExecutingOkCommand += (o, e) => { e.Cancel = itemsTable.Current.ItemType != ItemType.Field; };
+      viewModel.ExecutingOkCommand += (o, e) => { e.Cancel = itemsTable.Current?.ItemType != ItemType.Field; };
       // Preselects the stored field, or nothing if its id is not in the schema.
       itemsTable.Current = itemsTable.Items.FirstOrDefault(x => x.Id == FieldId);
       DialogUtils.ShowDialogView(wrapper);
