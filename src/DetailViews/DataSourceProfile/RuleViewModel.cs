@@ -131,7 +131,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
             if (!IsCaseSensitive)
                 flags |= PosConfigRuleFlags.CaseInsensitive;
 
-            if (IsRegExp)
+            if (!IsRegExp)
                 flags |= PosConfigRuleFlags.PlainText;
 
             if (IsDetailVariable)
@@ -151,7 +151,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
             // Type is readonly, so a rule of another type cannot be loaded; it throws instead.
             if (!rule.Flags.HasFlag(_type))
                 throw new System.InvalidOperationException(string.Format("Rule does not contain {0}", _type));
-            IsRegExp = rule.Flags.HasFlag(PosConfigRuleFlags.PlainText);
+            IsRegExp = !rule.Flags.HasFlag(PosConfigRuleFlags.PlainText);
             // Inverse of GetRule: a missing CaseInsensitive flag reads as case-sensitive.
             IsCaseSensitive = !rule.Flags.HasFlag(PosConfigRuleFlags.CaseInsensitive);
             Text = rule.Text;
