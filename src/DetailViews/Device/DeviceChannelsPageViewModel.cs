@@ -504,10 +504,10 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 					}
 
 					string channelTitle = CsObjectHelpers.ComposeDeviceChannelTitle(
-						this._detailsViewModel.DeviceModel.Title,
+						this._detailsViewModel.DeviceModel?.Title ?? string.Empty,
 						this._detailsViewModel.Title,
 						item.DeviceChannel.Index + 1,
-						this._detailsViewModel.DeviceModel.ChannelCount > 1 || item.DeviceChannel.Index > 0);
+						(this._detailsViewModel.DeviceModel?.ChannelCount ?? 0) > 1 || item.DeviceChannel.Index > 0);
 
 					string uniqueTitle = uniqueStringsManager.GetUniqueValue<DeviceChannel, string>(
 						new[] { memoryUsableCache },
