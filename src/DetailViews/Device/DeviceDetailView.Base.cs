@@ -271,7 +271,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 
             // System, built-in and driverless models are never offered. An existing device may
             // only switch to a model with the same channel count, so its channels keep matching.
-            if (Utils.SelectDeviceModel(x => (x.Capabilities & (DeviceModelCapabilities.System | DeviceModelCapabilities.BuiltIn | DeviceModelCapabilities.NoDriver)) == 0 && (IsNew || x.ChannelCount == DeviceModel.ChannelCount),
+            if (Utils.SelectDeviceModel(x => (x.Capabilities & (DeviceModelCapabilities.System | DeviceModelCapabilities.BuiltIn | DeviceModelCapabilities.NoDriver)) == 0 && (IsNew || DeviceModel is null || x.ChannelCount == DeviceModel.ChannelCount),
                                         ref model,
                                         true))
             {
