@@ -125,7 +125,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
 
         private void LoadNetworkInterface(string token)
         {
-            NetworkInterface = token;
+            SetProperty2(ref _networkInterface, token, nameof(NetworkInterface));
             var settings = _response.NetworkInterfaceSettings?.FirstOrDefault(x => x.Token == token);
 
             if (settings == null)
@@ -153,7 +153,17 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Dialogs
         public string NetworkInterface
         {
             get => _networkInterface;
-            set => SetProperty2(ref _networkInterface, value, nameof(NetworkInterface));
+            set
+            {
+                if (_response != null && value != _networkInterface)
+                {
+                    LoadNetworkInterface(value);
+                }
+                else
+                {
+                    SetProperty2(ref _networkInterface, value, nameof(NetworkInterface));
+                }
+            }
         }
 
         public string IPAddress
