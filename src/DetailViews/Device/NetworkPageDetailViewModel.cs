@@ -305,7 +305,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
         {
             // Requires a web-capable model, a host that passes validation, and a URL that can be
             // built.
-            if (!DeviceViewModel.DeviceDetailViewModel.DeviceModel.Capabilities.HasFlag(DeviceModelCapabilities.Web))
+            if (!(DeviceViewModel.DeviceDetailViewModel.DeviceModel?.Capabilities.HasFlag(DeviceModelCapabilities.Web) ?? false))
             {
                 return false;
             }
@@ -334,7 +334,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             {
                 return false;
             }
-            if (!(DeviceViewModel.DeviceDetailViewModel?.DeviceModel.Capabilities.HasFlag(DeviceModelCapabilities.Web) ?? false))
+            if (!(DeviceViewModel.DeviceDetailViewModel?.DeviceModel?.Capabilities.HasFlag(DeviceModelCapabilities.Web) ?? false))
             {
                 return false;
             }
@@ -363,7 +363,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
 
         /// <summary>
         /// Any failure while setting up the ping releases what was acquired so far and then
-        /// rethrows; completion arrives later through OnHostPingComplete, not here.
+        /// shows the error; completion arrives later through OnHostPingComplete, not here.
         /// </summary>
         public async void ExecutePingDeviceCommand()
         {
@@ -385,10 +385,10 @@ namespace Garvanex.Shell.Views.DetailViews.Device
                 };
                 pingQuery.StartPing(_pingInfo.Host, 5000);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 StopPingingDevice(false);
-                throw;
+                DialogUtils.ShowError(ex.Message);
             }
         }
 
