@@ -103,6 +103,7 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
             catch (Exception ex)
             {
                 DialogUtils.ShowExceptionDialog(ex);
+                return;
             }
 
             _cert.PivateKey = cert.PrivateKey;
