@@ -63,7 +63,8 @@ namespace Garvanex.Shell.Views.DetailViews.DigitalCertificate
                     Info = _resource.IsNew() ? "No certificate" : "Failed to load certificate";
                     _certMessage = _resource.IsNew() ? "No certificate is loaded" : "Invalid certificate";
                 }
-                CertificateHelper.ValidateCertificate(_resource);
+                if (!CertificateHelper.ValidateCertificate(_resource) && _certMessage == null)
+                    _certMessage = "Invalid certificate";
             }
             catch
             {
