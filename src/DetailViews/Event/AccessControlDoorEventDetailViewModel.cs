@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
@@ -90,6 +91,15 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 {
                     _accessControlEvent = new AccessControlEvent(viewModel.Current.CodeString, viewModel.Current.Description);
                 }
+            }
+            catch (OperationCanceledException)
+            {
+                // Cancelled: the previous code is kept.
+            }
+            catch (Exception ex)
+            {
+                // The request failed: the previous code is kept.
+                DialogUtils.ShowError(ex.Message);
             }
             finally
             {
