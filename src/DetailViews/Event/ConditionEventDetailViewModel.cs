@@ -79,9 +79,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 switch (ValueType)
                 {
                     case VariableValueTypes.Double:
-                        // Uses the current culture, as Save does, so text that passes here also
-                        // converts there. A null string converts to 0 and passes.
-                        Convert.ToDouble(_value);
+                        // Uses the invariant culture, as Load and Save do, so text that passes here
+                        // also converts there. A null string converts to 0 and passes.
+                        Convert.ToDouble(_value, CultureInfo.InvariantCulture);
                         format = null;
                         return true;
                     case VariableValueTypes.String:
@@ -146,7 +146,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             get => _valueType;
             set
             {
-                if (!PropertyChangedNotifier.SetField(ref _valueType, value))
+                if (!PropertyChangedNotifier.SetField(ref _valueType, value) && Operators.Count > 0)
                 {
                     return;
                 }
@@ -252,7 +252,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 case VariableValueTypes.None:
                     break;
                 case VariableValueTypes.Double:
-                    conditionData.DoubleValue = Convert.ToDouble(Value);
+                    conditionData.DoubleValue = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
                     break;
                 case VariableValueTypes.String:
                     conditionData.StringValue = Value;
