@@ -182,7 +182,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       {
         case VariableValueTypes.Double:
           // Conversion throws on text that fails ValidateValue.
-          data.DoubleValue = Convert.ToDouble(Value);
+          data.DoubleValue = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
           break;
         case VariableValueTypes.String:
           data.StringValue = Value;
@@ -222,7 +222,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         switch (type)
         {
           case VariableValueTypes.Double:
-            Convert.ToDouble(_value);
+            Convert.ToDouble(_value, CultureInfo.InvariantCulture);
             format = null;
             return true;
           case VariableValueTypes.String:
