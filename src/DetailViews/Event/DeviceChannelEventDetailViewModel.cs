@@ -200,9 +200,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             _channelEventDefs = null;
             if (_channel.ServerId != 0)
             {
+                Task<ChannelConfigurationDefinitions> task = null;
                 try
                 {
-                    Task<ChannelConfigurationDefinitions> task = ServerHelpers.ExecuteAsync(_channel.ServerId,
+                    task = ServerHelpers.ExecuteAsync(_channel.ServerId,
                         x => x.GetChannelConfigurationDefinitions(_channel.Id,
                             ChannelConfigurationDefinitions.DefinitionFlags.VcaRule),
                         CancellationToken.None);
@@ -240,7 +241,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 }
                 catch
                 {
-
+                    if (_task == task)
+                    {
+                        _task = null;
+                    }
                 }
                 finally
                 {
