@@ -90,7 +90,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         public string EventId
         {
             get { return _eventId; }
-            set { SetField2(ref _eventId, value); }
+            set
+            {
+                if (!string.Equals(_eventId, value, StringComparison.Ordinal))
+                    EventTitle = _services.Where(x => x.ParentId == GroupId).SelectMany(x => x.GetTargetEventList()).FirstOrDefault(x => string.Equals(x.Id, value, StringComparison.Ordinal))?.Title;
+                SetField2(ref _eventId, value);
+            }
         }
 
         /// <summary>
