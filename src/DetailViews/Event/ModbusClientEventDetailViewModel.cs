@@ -278,7 +278,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 DataModel = DataModel,
                 Size = (uint)(IsSizeApplicable ? Size : 0),
                 Operator = Operator,
-                Value = (uint) Convert.ToInt32(Parameter1.Value),
+                Value = (uint) (Parameter1.IsVisible ? Convert.ToInt32(Parameter1.Value) : 0),
                 Value2 = (uint) (Parameter2.IsVisible ? Convert.ToInt32(Parameter2.Value) : 0)
             }, evt);
         }
