@@ -266,6 +266,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 					}
 				}
 			}
+			catch (Exception)
+			{
+				DialogUtils.ShowError(Resources.OpcClientEventDetailViewModel_ExecuteSelectVariableIdCommand_ConnectionFailedText, Resources.OpcClientEventDetailViewModel_ExecuteSelectVariableIdCommand_ConnectionFailedCaption, Resources.ErrorCaption);
+			}
 			finally
 			{
 				_busy = false;
@@ -347,10 +351,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			switch (ValueType)
 			{
 			case VariableValueTypes.Double:
-				conditionData.DoubleValue = Convert.ToDouble(Parameter1.Value);
+				conditionData.DoubleValue = Convert.ToDouble(Parameter1.Value, CultureInfo.InvariantCulture);
 				if (Parameter2.IsVisible)
 				{
-					conditionData.DoubleValue2 = Convert.ToDouble(Parameter2.Value);
+					conditionData.DoubleValue2 = Convert.ToDouble(Parameter2.Value, CultureInfo.InvariantCulture);
 				}
 				break;
 			case VariableValueTypes.String:
@@ -359,7 +363,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			case VariableValueTypes.Int32:
 			case VariableValueTypes.Int64:
 				// Int64 values are stored through Convert.ToInt32 as well, so validation has
-				// already limited them to a small range.
+				// already limited them to the Int32 range.
 				conditionData.IntValue = Convert.ToInt32(Parameter1.Value);
 				if (Parameter2.IsVisible)
 				{
@@ -443,7 +447,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 						value = null;
 						return false;
 					}
-					value = Convert.ToDouble(parameter.Value);
+					value = Convert.ToDouble(parameter.Value, CultureInfo.InvariantCulture);
 					format = null;
 					return true;
 				case VariableValueTypes.String:
@@ -467,11 +471,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 						value = null;
 						return false;
 					}
-					value = Convert.ToInt32(parameter.Value);
-					// Int64 limits are read as Int32 and accepted only when they compare equal to
-					// 0, 1 or -1; any other number, including one that fits in Int32, fails here
-					// with the out-of-range message.
-					if (value.CompareTo(0) != 0 && value.CompareTo(1) != 0 && value.CompareTo(-1) != 0)
+					value = Convert.ToInt64(parameter.Value);
+					// Int64 limits are read as Int64 and accepted only when they fit in Int32,
+					// because Save stores them as Int32; any other number fails here with the
+					// out-of-range message.
+					if (value.CompareTo((long)int.MinValue) < 0 || value.CompareTo((long)int.MaxValue) > 0)
 					{
 						format = Resources.GenericValidation_FieldOutOfRange_ErrorFormat;
 						return false;
