@@ -245,10 +245,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			{
 				case VariableValueTypes.Double:
 					{
-						// Parsed with the current culture while Load formats with the invariant
-						// one, so a value can round-trip differently on machines whose decimal
-						// separator is a comma.
-						data.DoubleValue = Convert.ToDouble(Value);
+						// Parsed with the invariant culture, matching the format used by Load.
+						data.DoubleValue = Convert.ToDouble(
+							Value,
+							CultureInfo.InvariantCulture);
 						break;
 					}
 				case VariableValueTypes.Binary:
@@ -320,7 +320,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 				{
 					case VariableValueTypes.Double:
 						{
-							Convert.ToDouble(_value);
+							Convert.ToDouble(_value, CultureInfo.InvariantCulture);
 							break;
 						}
 
