@@ -107,6 +107,12 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 
         private void ReportDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
         {
+            EventScheduleDetailViewModel viewModel = this.ViewModel as EventScheduleDetailViewModel;
+            if (viewModel != null)
+            {
+                viewModel.Items.ListChanged -= this.Items_ListChanged;
+            }
+
             _gridEditor.ViewModel = null;
             ControlBindings.Clear();
         }
