@@ -87,7 +87,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
                                                             scheduleVm, x => x.IsCustomDay, x =>
             {
                 if (!x)
-                    return Enumerable.Range(0, 6).ToLookupEntryList(xi => xi,
+                    return Enumerable.Range(0, 7).ToLookupEntryList(xi => xi,
                                                     Globals.Formatters.DayFormatter);
 
                 return Enumerable.Range(7, 12).ToLookupEntryList(xi => xi,
