@@ -67,6 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
             TestDatabaseCommand = new HardCommand(ExecuteTestDatabaseCommand, CanExecuteTestDatabaseCommand);
             CreateDatabaseCommand = new HardCommand(ExecuteCreateDatabaseCommand, CanExecuteCreateDatabaseCommand);
             ResetDatabaseCommand = new HardCommand(ExecuteResetDatabaseCommand, CanExecuteResetDatabaseCommand);
+            RepairDatabaseCommand = new HardCommand(ExecuteRepairDatabaseCommand, CanExecuteRepairDatabaseCommand);
             // The title must contain at least one non-whitespace character.
             AddValidationRule<ExternalDatabaseDetailViewModel, string>(() => Title,
                 () => this,
