@@ -189,8 +189,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
 
         /// <summary>
         /// Runs fire-and-forget because it is async void, so Load returns before the service
-        /// answers. Every exception, cancellation included, is swallowed here; IsDataReceived stays
-        /// false unless the whole read succeeds.
+        /// answers. Cancellation is swallowed here and any other exception is shown through
+        /// DataErrorMessage; IsDataReceived stays false unless the whole read succeeds.
         /// </summary>
         private async void ReadData()
         {
@@ -233,8 +233,9 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
             catch (OperationCanceledException)
             {
             }
-            catch
+            catch (Exception e)
             {
+                DataErrorMessage = e.Message;
             }
             finally
             {
