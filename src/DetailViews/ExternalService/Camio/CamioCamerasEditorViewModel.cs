@@ -43,8 +43,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 			// The empty string is the value set when there are no items; null, meaning mixed
 			// boxes, passes this rule.
 			AddValidationRule(() => BoxId, () => this, x => BoxId != "", x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
-			// BoxId must match a box in the parent's list.
-			AddValidationRule(() => BoxId, () => this, x => Parent.CamioBoxes.Any(b => b.Identifier == BoxId), x => string.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat));
+			// A non-null BoxId must match a box in the parent's list.
+			AddValidationRule(() => BoxId, () => this, x => BoxId == null || Parent.CamioBoxes.Any(b => b.Identifier == BoxId), x => string.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat));
 
 			Items = new List<CamioCameraTableItem>();
 
