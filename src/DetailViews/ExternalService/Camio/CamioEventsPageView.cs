@@ -82,6 +82,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
                 return;
 
             _events.Clear();
+            TableViewModel.Items.Clear();
 
             var camioServiceConfiguration = CentralServer.ParameterHelper.DecodeAsCamioServiceConfiguration(externalService);
             // Sorted by Identifier because GetList also sorts by Id, so SequenceEqual compares
