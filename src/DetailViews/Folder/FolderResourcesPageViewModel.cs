@@ -76,6 +76,11 @@ namespace Garvanex.Shell.Views.DetailViews.Folder
                 // A cancelled refresh clears the table instead of leaving a partial or stale list.
                 ResourceTable.Items.Clear();
             }
+            catch (Exception)
+            {
+                // A failed refresh also clears the table, so the error does not escape the async void method.
+                ResourceTable.Items.Clear();
+            }
             finally
             {
                 _isBusy = false;
