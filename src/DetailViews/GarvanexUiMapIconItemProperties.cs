@@ -143,7 +143,7 @@ namespace Garvanex.Shell.Views.DetailViews
         public virtual int IconScale
         {
             // Icon scale factor shown as a percentage, e.g. 0.5 becomes 50.
-            get { return (int)(System.Math.Round(Owner.IconScale, 2) * 100.0); }
+            get { return (int)System.Math.Round(System.Math.Round(Owner.IconScale, 2) * 100.0); }
             set
             {
                 // Stored as a factor rounded to two decimals, e.g. 150 becomes 1.5.
@@ -205,7 +205,7 @@ namespace Garvanex.Shell.Views.DetailViews
         public virtual int TextScale
         {
             // Same percentage conversion as IconScale, applied to the shared MapItem.TextScale.
-            get { return (int)(System.Math.Round(((MapItem) Owner).TextScale, 2) * 100.0); }
+            get { return (int)System.Math.Round(System.Math.Round(((MapItem) Owner).TextScale, 2) * 100.0); }
             set
             {
                 ((MapItem) Owner).TextScale = System.Math.Round((value / 100.0), 2);
