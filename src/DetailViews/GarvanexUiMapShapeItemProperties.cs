@@ -168,9 +168,9 @@ namespace Garvanex.Shell.Views.DetailViews
 				DefaultBoolean.Default, DefaultBoolean.Default)]
 		public virtual int TextScale
 		{
-			// Scale factor shown as a percentage, e.g. 1.25 becomes 125; the cast truncates after
-			// rounding to two decimals.
-			get { return (int) (System.Math.Round(((MapItem) Owner).TextScale, 2)*100.0); }
+			// Scale factor shown as a percentage, e.g. 1.25 becomes 125, rounded to the nearest
+			// whole percent.
+			get { return (int) System.Math.Round(((MapItem) Owner).TextScale*100.0); }
 			set
 			{
 				((MapItem) Owner).TextScale = System.Math.Round((value/100.0), 2);
