@@ -225,12 +225,14 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
                                   (EarthCircumferenceMeters / Owner.SceneData.Bounds.Width), 1);
                 set
                 {
-                    // Clamped to 0..1000 metres. Normalizing a zero-length vector cannot restore a
-                    // direction, so a zero radius may not grow back.
+                    // Clamped to 0..1000 metres. A zero-length vector has no direction, so it
+                    // takes the diagonal direction that Initialize uses.
                     value = Math.Max(0, value);
                     value = Math.Min(1000, value);
 
                     Vector vector = Owner.RadiusVector;
+                    if (vector.Length == 0)
+                        vector = new Vector(1, 1);
                     vector.Normalize();
                     vector *= value / (EarthCircumferenceMeters / Owner.SceneData.Bounds.Width);
 
