@@ -190,6 +190,10 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem.CustomCommands.Editors
             entry.PauseMs = PauseMs;
             entry.AnswerTimeoutMs = AnswerTimeoutMs;
             entry.IsCritical = IsCritical;
+            if (_item != null && _item.Object == null)
+            {
+                _item.Object = entry;
+            }
             // Saved is raised after the entry holds the new values. Read then re-baselines, so
             // IsChanged turns false and Apply is disabled.
             OnSaved();
