@@ -164,7 +164,7 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             // The sub-model saves first, then its States are assigned to the target.
             IndicatorStatesPageViewModel.Save();
             var states = IndicatorStatesPageViewModel.States;
-            target.States = states;
+            target.States = new List<CentralServer.Indicator.State>(states);
         }
 
         [TrackChanges]
