@@ -187,7 +187,6 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
             onvifServer.ServerId = this.ServerId;
             onvifServer.UserName = this.Username;
             onvifServer.ListenPort = this.ListenPort;
-            onvifServer.Password = this.Password;
             onvifServer.IsEnabled = this.IsEnabled;
 
             // Password is copied only while the box is checked.
