@@ -278,7 +278,7 @@ namespace Garvanex.Shell.Views.DetailViews.Report.CountersReport
             var counterId = 0;
 
             _originalCounters.Clear();
-            foreach ( var counter in reportConfig.Counters.OrderBy( x => x.DeviceCounterId ).ThenBy( x => x.ChannelId ) )
+            foreach ( var counter in reportConfig.Counters.OrderBy( x => x.ChannelId ).ThenBy( x => x.DeviceCounterId ) )
                 _originalCounters.Add( new Counter { ChannelId = counter.ChannelId, DeviceCounterId = counter.DeviceCounterId, Name = counter.Name, IsSelected = true, Id = counterId++ } );
             // Server counters are deduplicated by the (ChannelId, DeviceCounterId) pair, so each
             // pair appears once.
