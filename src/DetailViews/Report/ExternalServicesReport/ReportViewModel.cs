@@ -517,15 +517,17 @@ namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
                             else if (filter.Name == CustomRequestData.GenderName)
                             {
                                 // Values were written as strings by GetReportRequestCriterion. An
-                                // id with no matching entry in Genders becomes a null element.
+                                // id with no matching entry in Genders is dropped.
                                 ExternalServicesFilterViewModel.Gender = ((List<object>)filter.Values).Cast<string>()
                                     .Select(v => ExternalServicesFilterViewModel.Genders.FirstOrDefault(x => Equals(x.Id, v)))
+                                    .Where(x => x != null)
                                     .ToArray();
                             }
                             else if (filter.Name == CustomRequestData.SentimentName)
                             {
                                 ExternalServicesFilterViewModel.Sentiment = ((List<object>)filter.Values).Cast<string>()
                                     .Select(v => ExternalServicesFilterViewModel.Sentiments.FirstOrDefault(x => Equals(x.Id, v)))
+                                    .Where(x => x != null)
                                     .ToArray();
                             }
                         }
