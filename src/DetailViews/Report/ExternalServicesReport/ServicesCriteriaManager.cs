@@ -169,9 +169,9 @@ namespace Garvanex.Shell.Views.DetailViews.Report.ExternalServicesReport
 
             public TokenSource GetTokenSource(object tokenItemId)
             {
-                // Ids are compared as objects with ==, which is a reference comparison, so a
-                // string id equal in value but a different instance finds nothing.
-                var tokenItemData = _tokenItemDatas.FirstOrDefault(x => x.Value.TokenItem.Id == tokenItemId).Value;
+                // Ids are compared by value with object.Equals, so a string id equal in value
+                // but a different instance still matches.
+                var tokenItemData = _tokenItemDatas.FirstOrDefault(x => Equals(x.Value.TokenItem.Id, tokenItemId)).Value;
                 return tokenItemData == null ? null : tokenItemData.TokenSource;
             }
 
