@@ -127,6 +127,11 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityZoneConfig
 					Title = vm.Current.Title;
 				}
 			}
+			catch (System.Exception ex)
+			{
+				// The failure is shown; the fields stay as they were.
+				DialogUtils.ShowExceptionDialog(ex);
+			}
 			finally
 			{
 				// In finally so a failed fetch never leaves the selector blocked.
