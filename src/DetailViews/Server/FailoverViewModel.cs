@@ -222,13 +222,20 @@ namespace Garvanex.Shell.Views.DetailViews.Server {
         public void Load(ICSObject resource, ObjectResult response) {
             _resource = (CentralServer.Server)resource.Clone();
 
-            // Id 0 means no cluster, so no lookup is made and the current value stays.
+            // Id 0 means no cluster, so no lookup is made and the "no cluster" placeholder is used.
             if(_resource.FailoverClusterId != 0) {
                 _faioverCluster = Globals.CurrentSession.DataReader.GetCachedItem<Resource>(_resource.FailoverClusterId);
+            } else {
+                _faioverCluster = new DefaultResource(CSObjectTypes.ResourceType_None,
+                                                      ResourceType.ResourceType_None,
+                                                      Garvanex.Shell.Properties.Resources.None,
+                                                      0);
             }
 
             if(_resource.FailoverServerId != 0) {
                 _failoverServer = Globals.CurrentSession.DataReader.GetCachedItem<Resource>(_resource.FailoverServerId);
+            } else {
+                _failoverServer = null;
             }
 
             // Integer division drops sub-second parts: 90,500 ms loads as 90 s and saves back as
