@@ -261,7 +261,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             var internetHttpPort = vm.InternetHttpPort;
 
             var serverAddress = new Address(resource.Host);
-            var newAddress = (serverAddress.Host != internetIp) ? new Address(serverIp, serverHttpPort) : new Address(internetIp, internetHttpPort);
+            var newAddress = (serverAddress.Host != internetIp) ? new Address(serverIp, serverRalsavelPort) : new Address(internetIp, internetRalsavelPort);
 
             try
             {
