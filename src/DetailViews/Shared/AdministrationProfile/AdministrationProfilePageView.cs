@@ -444,10 +444,10 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile
 						return;
 					}
 
-					// A locked permission is forced back to its selected or inherited state, so
+					// A locked permission is forced back to its selected state, so
 					// clicks and recursive checking cannot change it.
 					if (!_nodeSource.IsEditable && !NodeSource.IsCategory) {
-						value = (_nodeSource.IsSelected || _nodeSource.IsInherited) ? CheckState.Checked : CheckState.Unchecked;
+						value = _nodeSource.IsSelected ? CheckState.Checked : CheckState.Unchecked;
 					}
 
 					// A permission has no partial state, so an indeterminate request becomes
