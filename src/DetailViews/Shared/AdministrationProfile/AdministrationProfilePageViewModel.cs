@@ -101,7 +101,8 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile
             ResetChanges();
             UpdateState();
 
-            AddGroups(_groupCollection);
+            if (_groupCollection != null)
+                AddGroups(_groupCollection);
         }
 
         public void Save(ICSObject resource, UpdateRequest request)
