@@ -49,7 +49,10 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
                 base.Load(resource, response);
                 // Groups are added after the base load so the inherited rights sit on top of the
                 // loaded direct ones.
-                AddGroups(_groupCollection);
+                if (_groupCollection != null)
+                {
+                    AddGroups(_groupCollection);
+                }
                 ResetChanges();
             }
         }
