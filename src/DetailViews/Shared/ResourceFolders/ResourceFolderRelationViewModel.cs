@@ -105,6 +105,9 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders
 				break;
 			}
 
+			// The baseline follows the sorted row order so it lines up with the grid rows.
+			_relations = rows.Select( x => x.CreateResourceFolderRelation() ).ToList();
+
 			Csc.Infrastructure.Bindings.Helpers.Reset( TableViewModel.Items, rows );
 
 			// Cleared after Reset because Reset itself raises ListChanged, which would otherwise
