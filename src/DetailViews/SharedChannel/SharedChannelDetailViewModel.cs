@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.SharedChannel {
 					case SharedChannelTypes.Youtube:
 						return false;
 					default:
-						return false;
+						return true;
 				}
 			}
 		}
