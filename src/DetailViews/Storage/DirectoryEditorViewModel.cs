@@ -177,7 +177,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage {
         }
 
         bool CanExecuteChangeEncryptionCommand(EncryptionCipher encryptionCipher) {
-            return !IsNew;
+            return HasItem && !IsNew;
         }
 
         bool CanExecuteChangeEncryptionPasswordCommand() {
