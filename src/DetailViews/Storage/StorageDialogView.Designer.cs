@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers.MessageHandlerDialogView));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StorageDialogView));
             this.SuspendLayout();
             // 
             // LeftCommandPanel
