@@ -28,8 +28,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 
         protected override void BeginSave(CentralServer.TimeSeriesDatabase resource, DetailViews.UpdateRequest request)
         {
-            DbConfig = new VMSTimeSeriesDatabases.Serialization.DbConfig() { MaximumDaysToKeep = 366 };
-            ClientConfig = new ClientConfig() { DataSchema = DbConfig.DbSchema?.ToDataSchema() };
+            DbConfig = DbConfig ?? new VMSTimeSeriesDatabases.Serialization.DbConfig() { MaximumDaysToKeep = 366 };
+            ClientConfig = ClientConfig ?? new ClientConfig() { DataSchema = DbConfig.DbSchema?.ToDataSchema() };
         }
 
         protected override void FinalizeSave(CentralServer.TimeSeriesDatabase resource, DetailViews.UpdateRequest updateRequest)
