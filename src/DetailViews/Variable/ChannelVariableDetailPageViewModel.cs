@@ -149,6 +149,8 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
             // then refetched for the new channel.
             VariableDef = null;
             Update();
+            _counterCts?.Cancel();
+            _counterCts = null;
             if (CanExecuteGetCameraDataCommand())
             {
                 ExecuteGetCameraDataCommand(true);
@@ -177,12 +179,14 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
             _variableDefs.Clear();
             // This source is the only in-flight marker. While it is non-null, the fetch and
             // select-variable commands are disabled and a second call returns at once.
-            _counterCts = new CancellationTokenSource();
+            var cts = new CancellationTokenSource();
+            _counterCts = cts;
             try
             {
-                using (_counterCts)
+                using (cts)
                 {
-                    var configurationDef = await GetChannelConfigurationDefinitions(ParentId, _counterCts.Token);
+                    var configurationDef = await GetChannelConfigurationDefinitions(ParentId, cts.Token);
+                    cts.Token.ThrowIfCancellationRequested();
                     // The server's variable Id becomes the token that the validation and the
                     // selector compare.
                     var variableDefs = configurationDef.Variables.Select(x => new VariableDef(x.Id, x.Title, x.ValueType));
@@ -202,9 +206,9 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
             }
             finally
             {
-                // Reset whatever the outcome, so the commands become available again. The using
-                // block has already disposed the source by this point.
-                _counterCts = null;
+                // Reset whatever the outcome, unless a newer fetch has taken over, so the commands
+                // become available again. The using block has already disposed the source by this point.
+                if (_counterCts == cts) _counterCts = null;
             }
 
             Update();
