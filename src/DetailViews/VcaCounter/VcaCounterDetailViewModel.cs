@@ -200,13 +200,15 @@ namespace Garvanex.Shell.Views.DetailViews.VcaCounter
             // Cleared first so counters from the previous channel are never offered for the new
             // one.
             VcaCounters.Clear();
-            _counterCts = new CancellationTokenSource();
+            CancellationTokenSource cts = new CancellationTokenSource();
+            _counterCts = cts;
 
             try
             {
-                using (_counterCts)
+                using (cts)
                 {
-                    List<ChannelVcaCounter> counters = (await GetChannelConfigurationDefinitions(ParentId, _counterCts.Token)).VcaCounters;
+                    List<ChannelVcaCounter> counters = (await GetChannelConfigurationDefinitions(ParentId, cts.Token)).VcaCounters;
+                    cts.Token.ThrowIfCancellationRequested();
                     VcaCounters.AddRange(counters);
                 }
 
@@ -234,8 +236,11 @@ namespace Garvanex.Shell.Views.DetailViews.VcaCounter
             finally
             {
                 // Reset in finally so the commands are enabled again after success, cancellation
-                // or failure.
-                _counterCts = null;
+                // or failure, unless a newer load has already replaced it.
+                if (_counterCts == cts)
+                {
+                    _counterCts = null;
+                }
             }
             Update();
         }
@@ -310,6 +315,7 @@ namespace Garvanex.Shell.Views.DetailViews.VcaCounter
 
             // Cancels a load still running for the previous channel.
             _counterCts?.Cancel();
+            _counterCts = null;
 
             ParentId = activeUnit.Id;
             // The old counter belongs to the previous channel. The reload then defaults to the new
