@@ -365,6 +365,9 @@ namespace Garvanex.Shell.Helpers {
             // The object type selects the metadata (name and image) used when no title can be read
             // from the object.
             var info = csObject.ObjectType.GetCsObjectInfo();
+            if (info == null) {
+                return ComposeTitleWithId(csObject.Id, csObject.ObjectType.ToString()).EscapeHtmlTags(html);
+            }
             return GetDisplayString(csObject, info, set, html, image);
         }
 
