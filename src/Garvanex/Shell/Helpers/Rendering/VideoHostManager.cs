@@ -60,6 +60,7 @@ namespace Garvanex.Shell.Helpers.Rendering
 
             IsDisposed = true;
             _control.Resize -= VideoTest_Resize;
+            _videoSource.Created -= _videoSource_Created;
             DisposableCollection.Dispose();
         }
 
@@ -119,6 +120,8 @@ namespace Garvanex.Shell.Helpers.Rendering
             DisposableCollection.Add(_renderer);
             // The new source starts without the setting, so the stored value is applied again.
             _viewPortSource.SetMaintainAspectRatio(_maintainAspectRatio);
+            if (_useLowResolutionStream)
+                _videoSource.SetSubstreamMode(SubstreamMode.UseSubstream1);
 
             _viewPortSources = new ViewPortSources
             {
