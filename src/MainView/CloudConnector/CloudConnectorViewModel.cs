@@ -136,12 +136,21 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			var loadTaskCompletionSource = new TaskCompletionSource<bool>();
 			_loadTaskCompletionSource = loadTaskCompletionSource;
 
-			var cloudUrl = await Globals.CurrentSession.DataManager.DoAsync(x => x.GetCloudServiceUrl());
-			// The fetched URL is used only if nothing has set CloudUrl yet, so an earlier value is
-			// kept.
-			if (CloudUrl == null)
+			try
 			{
-				CloudUrl = cloudUrl;
+				var cloudUrl = await Globals.CurrentSession.DataManager.DoAsync(x => x.GetCloudServiceUrl());
+				// The fetched URL is used only if nothing has set CloudUrl yet, so an earlier value is
+				// kept.
+				if (CloudUrl == null)
+				{
+					CloudUrl = cloudUrl;
+				}
+			}
+			catch (Exception ex)
+			{
+				// Shown here; the load still completes, as the status page's waiters catch only
+				// cancellation.
+				DialogUtils.ShowExceptionDialog(ex);
 			}
 
 			loadTaskCompletionSource.TrySetResult(true);
