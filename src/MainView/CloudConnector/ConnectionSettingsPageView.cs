@@ -147,17 +147,25 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			request.ObjectTypes.Add(
 				CentralServer.CSObjectTypes.Connection);
 
-			var response = await Globals.CurrentSession.DataManager.GetObjectsAsync(request);
+			try
+			{
+				var response = await Globals.CurrentSession.DataManager.GetObjectsAsync(request);
 
-			// Single throws if the response holds no connection or more than one.
-			this._connection = response.GetCsObjects<CentralServer.Connection>()
-				.Single();
+				// Single throws if the response holds no connection or more than one.
+				this._connection = response.GetCsObjects<CentralServer.Connection>()
+					.Single();
 
-			// The full flag set is kept so Save writes back bits this page does not edit.
-			this._flags = this._connection.CloudFlags;
-			this.UseUpnp =
-				this._connection.CloudFlags.HasFlag(CentralServer.Connection.CloudConfigurationFlags.EnableUpnp);
-			this.PublicVmsPort = this._connection.VmsPortPublic;
+				// The full flag set is kept so Save writes back bits this page does not edit.
+				this._flags = this._connection.CloudFlags;
+				this.UseUpnp =
+					this._connection.CloudFlags.HasFlag(CentralServer.Connection.CloudConfigurationFlags.EnableUpnp);
+				this.PublicVmsPort = this._connection.VmsPortPublic;
+			}
+			catch (Exception)
+			{
+				// Nothing was loaded to edit, so the page stays disabled.
+				return;
+			}
 
 			this.IsLoading = false;
 
@@ -170,6 +178,9 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 		public void
 		Save(Garvanex.Shell.Views.DetailViews.UpdateRequest request)
 		{
+			if (this._connection == null)
+				return;
+
 			this._connection.VmsPortPublic = this.PublicVmsPort;
 			// _flags reflects the editors only after OnUpdating has run.
 			this._connection.CloudFlags = this._flags;
