@@ -251,6 +251,10 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			catch (OperationCanceledException)
 			{
 			}
+			catch (Exception ex)
+			{
+				DialogUtils.ShowExceptionDialog(ex);
+			}
 			finally
 			{
 				_isCloudCommandExecuting = false;
@@ -324,6 +328,10 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			}
 			catch (OperationCanceledException)
 			{
+			}
+			catch (Exception ex)
+			{
+				DialogUtils.ShowExceptionDialog(ex);
 			}
 			finally
 			{
@@ -404,6 +412,10 @@ namespace Garvanex.Shell.Views.MainView.CloudConnector
 			}
 			catch (OperationCanceledException)
 			{
+			}
+			catch (Exception ex)
+			{
+				DialogUtils.ShowExceptionDialog(ex);
 			}
 			finally
 			{
