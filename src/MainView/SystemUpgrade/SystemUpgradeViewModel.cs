@@ -119,12 +119,12 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
 
 					InstallationPackages = packages;
 
-					// A null status empties the grid and ends the loop, even if more refreshes
-					// were requested.
+					// A null status empties the grid and ends this pass; the loop goes on only if
+					// more refreshes were requested.
 					if (status == null)
 					{
 						UpgradeTasks.Clear();
-						break;
+						continue;
 					}
 
 					var list = new List<UpgradeTaskGridItem>();
