@@ -32,6 +32,8 @@ namespace Garvanex.Shell.Views
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public bool Rebind { get; set; }
 
+		private readonly List<Control> _pageViews = new List<Control>();
+
 		protected override void BindViewModel()
 		{
 			// Groups and items are added between SuspendBind and ResumeBind so the nav bar binds
@@ -55,6 +57,7 @@ namespace Garvanex.Shell.Views
 			{
 				Control view = (Control)CreateView(pageViewModel);
 				this._navigatableViews.ViewCollection.Controls.Add(view);
+				_pageViews.Add(view);
 				dic.Add(pageViewModel.NavBarItem.Value, view);
 			}
 
@@ -98,6 +101,12 @@ namespace Garvanex.Shell.Views
 			this._navigatableViews.NavBarManager.NavigationItems.Clear();
 			this._navigatableViews.NavBarManager.ResumeBind(false);
 			ControlBindings.Clear();
+			foreach (var view in _pageViews)
+			{
+				this._navigatableViews.ViewCollection.Controls.Remove(view);
+				view.Dispose();
+			}
+			_pageViews.Clear();
 		}
 
 		/// <summary>
