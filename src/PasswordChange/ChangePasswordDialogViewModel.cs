@@ -95,7 +95,13 @@ namespace Garvanex.Shell.Views.PasswordChange
 			try {
 				// The policy is reloaded on every OK so the password is checked against the
 				// server's current rules.
-				await LoadUserPasswordPoliciesAsync();
+				try {
+					await LoadUserPasswordPoliciesAsync();
+				}
+				catch (Exception) {
+					// A failed load leaves no policy, so the validation below rejects the password.
+					_policy = null;
+				}
 
 				if (!Validate()) {
 					RaiseValidationError();
