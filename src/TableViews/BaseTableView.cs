@@ -1064,6 +1064,7 @@ namespace Garvanex.Shell.Views.TableViews
 				Ui.ScaleToContainer(toggleButton, this);
 				_rightCommandFlow.Controls.Add(toggleButton);
 				_foldersToggleButton = toggleButton;
+				BaseTableView_VisibleChanged(this, EventArgs.Empty);
 			}
 			#endregion
 
@@ -1146,6 +1147,13 @@ namespace Garvanex.Shell.Views.TableViews
 			}
 
 			foreach (var control in _commandFlowLayoutPanel.Controls.OfType<Control>().ToList())
+			{
+				control.Dispose();
+			}
+
+			_foldersToggleButtonBindings.Clear();
+			_foldersToggleButton = null;
+			foreach (var control in _rightCommandFlow.Controls.OfType<Control>().ToList())
 			{
 				control.Dispose();
 			}
