@@ -84,6 +84,7 @@ namespace Garvanex.Shell.Views.TableViews
             Resize += Parent_Resize;
             _tree.Resize += Parent_Resize;
             _tree.Layout += _gridView_Layout;
+            _tree.PrintInitialize += _gridView_PrintInitialize;
 
             _progressPanel.Caption = Properties.Resources.TableView_Progress_Caption;
             _progressPanel.Description = Properties.Resources.TableView_Progress_Description;
@@ -155,17 +156,17 @@ namespace Garvanex.Shell.Views.TableViews
         /// </summary>
         public void Export(ExportParameters parameters, System.IO.Stream stream)
         {
-            GridOptionsPrint optionsPrint = null;
-            GridOptionsSelection optionsSelection = null;
+            TreeListOptionsPrint optionsPrint = null;
+            TreeListOptionsSelection optionsSelection = null;
             // The parameters are kept in a field because the page settings are applied later, in
             // the print-initialize handler, during export.
             _currentExportParameters = parameters;
             try
             {
-                optionsPrint = new GridOptionsPrint();
+                optionsPrint = new TreeListOptionsPrint();
                 optionsPrint.Assign(_tree.OptionsPrint);
 
-                optionsSelection = new GridOptionsSelection();
+                optionsSelection = new TreeListOptionsSelection();
                 optionsSelection.Assign(_tree.OptionsSelection);
 
                 // A null option means the tree's current setting is kept.
@@ -822,6 +823,7 @@ namespace Garvanex.Shell.Views.TableViews
                     folderToggleButton.ScaleToContainer(this);
                     _rightCommandFlow.Controls.Add(folderToggleButton);
                     _foldersToggleButton = folderToggleButton;
+                    BaseTableView_VisibleChanged(this, EventArgs.Empty);
                 }
 
                 _panel.Enabled = TableViewModel.IsEnabled;
@@ -919,6 +921,13 @@ namespace Garvanex.Shell.Views.TableViews
             foreach (var handler in _userActionGroupHandlers)
             {
                 handler.Dispose();
+            }
+
+            if (_foldersToggleButton != null)
+            {
+                _foldersToggleButtonBindings.Clear();
+                _foldersToggleButton.Dispose();
+                _foldersToggleButton = null;
             }
 
             ControlBindings.Clear();
