@@ -214,14 +214,14 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 			// filters it locally instead of issuing a separate server request.
 			var devicesCache = await GetResourceData(options, cancellationToken);
 
-			var data = devicesCache.Data;
+			var data = devicesCache?.Data;
 			if (resource.Type == ResourceType.Device)
 			{
 				// data can be null when the server returned nothing, in which case the response
 				// carries null rather than an empty list.
 				return new GetDataResponse(data?.Where(x => x.ItemType == ResourceType.DeviceChannel && x.DeviceChannel.ParentId == resource.Id).ToList())
 				{
-					IsSorted = devicesCache.IsSorted
+					IsSorted = devicesCache?.IsSorted ?? false
 				};
 			}
 
