@@ -20,6 +20,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
     {
         private bool _isBusy;
 
+        private int _refreshVersion;
+
         public ResourceTable ResourceTable { get; } = new ResourceTable();
 
         public FoldersTreeViewModel2()
@@ -94,6 +96,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
         {
             // The busy flag is raised and published before the first await. The finally block
             // always clears it, even when loading fails.
+            var version = ++_refreshVersion;
+
             _isBusy = true;
 
             Update();
@@ -129,17 +133,26 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
                 }, cancellationToken);
 
                 // All items are replaced in one reset instead of item by item.
-                ResourceTable.Items.Reset(items);
+                if (version == _refreshVersion)
+                    ResourceTable.Items.Reset(items);
             }
             catch (OperationCanceledException)
             {
                 ResourceTable.Items.Clear();
             }
+            catch (Exception)
+            {
+                if (version == _refreshVersion)
+                    ResourceTable.Items.Clear();
+            }
             finally
             {
-                _isBusy = false;
+                if (version == _refreshVersion)
+                {
+                    _isBusy = false;
 
-                Update();
+                    Update();
+                }
             }
         }
 
