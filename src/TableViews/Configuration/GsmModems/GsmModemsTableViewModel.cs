@@ -154,6 +154,10 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.GsmModems
       catch (OperationCanceledException)
       {
       }
+      catch (Exception ex)
+      {
+        DialogUtils.ShowWarning("GSM modem test failed", ex.Message, "GSM modem test");
+      }
       finally
       {
         // Reset in finally so the Test action becomes available again after success, failure or
