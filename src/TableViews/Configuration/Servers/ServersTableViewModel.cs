@@ -231,6 +231,10 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers
 			if (resource.Type == ResourceType.Network)
 			{
 				var response = await GetResourceData(options, cancellationToken);
+				if (response == null)
+				{
+					return null;
+				}
 
 				// For a network, the full list is loaded and then narrowed to servers in that
 				// network, so groups never appear.
@@ -336,7 +340,14 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Servers
 			// warnings are cleared.
 			if (Properties.Settings.Default.ShowCyberSecurityWarnings)
 			{
-				cyberSecurityResult = await CalculateCyberSecurity(Globals.CurrentSession, _response, cancellationToken);
+				try
+				{
+					cyberSecurityResult = await CalculateCyberSecurity(Globals.CurrentSession, _response, cancellationToken);
+				}
+				catch (OperationCanceledException)
+				{
+					return;
+				}
 			}
 
 			foreach (var item in Items)
