@@ -123,6 +123,10 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Opc
                         string.Format(Resources.OpcTableViewModel_ExecuteTestOpcClientCommand_OPC_client_test_returned_format, err, err.FormatWith(Globals.Formatters.ResultFormatter)));
                 }
             }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowInformation(Resources.OpcTableViewModel_ExecuteTestOpcClientCommand_OPC_client_test, ex.Message);
+            }
             finally
             {
                 // This runs even when the test throws, so the busy flag is always cleared.
