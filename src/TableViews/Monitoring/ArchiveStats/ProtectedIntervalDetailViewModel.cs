@@ -38,6 +38,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
         /// </summary>
         private readonly Dictionary<ManagedManageArchiveHandler, ManagedManageArchiveHandler> _handlers = new Dictionary<ManagedManageArchiveHandler, ManagedManageArchiveHandler>();
         private readonly object _lock = new object();
+        private int _refreshPass;
         /// <summary>
         /// Captured on construction, so the view model must be created on the UI thread for
         /// progress posts to reach it.
@@ -219,12 +220,14 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 
                         var handler = new ManagedManageArchiveHandler(interval, request);
                         var result = 0;
-                        // A nonzero result means the request was not accepted, so no handler is
-                        // registered and the row stays selectable.
+                        AddHanlder(handler);
+                        // A nonzero result means the request was not accepted, so the handler is
+                        // removed and the row stays selectable.
                         connection.DataManager.Do(x => result = x.SendManageArchiveRequest(request, handler));
 
                         if (result != 0)
                         {
+                            RemoveHandler(handler);
                             interval.Error = result;
                             interval.State = ProtectedIntervalItemState.None;
 
@@ -232,8 +235,6 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 
                             continue;
                         }
-
-                        AddHanlder(handler);
 
                         // Deleting disables the action for this row until progress reports an
                         // error or end of data.
@@ -262,11 +263,14 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 
         private async Task OnDataRefreshedAsync(CancellationToken cancellationToken)
         {
+            var pass = 0;
+            var passHandlers = new List<ManagedManageArchiveHandler>();
             try
             {
                 lock (_lock)
                 {
                     _cancel = false;
+                    pass = ++_refreshPass;
                 }
 
                 // Iterates a copy because progress callbacks remove and add rows while this loop
@@ -316,7 +320,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
                         {
                             // A newer refresh or Release has started; leaving now keeps stale
                             // requests from being sent.
-                            if (_cancel)
+                            if (_cancel || pass != _refreshPass)
                                 return;
                         }
 
@@ -335,6 +339,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
                         // Registered before sending so a reply that arrives during the send is not
                         // lost.
                         AddHanlder(handler);
+                        passHandlers.Add(handler);
 
                         item.State = ProtectedIntervalItemState.Reading;
 
@@ -366,6 +371,11 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
                     if (_cancel)
                     {
                         RemoveHandlers();
+                    }
+                    else if (pass != _refreshPass)
+                    {
+                        foreach (var passHandler in passHandlers)
+                            RemoveHandler(passHandler);
                     }
                 }
             }
