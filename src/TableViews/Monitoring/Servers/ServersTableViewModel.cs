@@ -206,7 +206,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
             int resourceId = item.ServerStatus.ResourceId;
             // This is a synchronous server call on the UI thread; if no status comes back for the
             // id, the dialog gets null.
-            var status = Globals.CurrentSession.DataManager.Do(x => x.GetServerStatuses(new List<IResource> { new Resource { Id = resourceId } }, (ServerStatusRequestFlags)928)).FirstOrDefault(x => x.ResourceId == resourceId);
+            var status = Globals.CurrentSession.DataManager.Do(x => x.GetServerStatuses(new List<IResource> { new Resource { Id = resourceId } }, (ServerStatusRequestFlags)928))?.FirstOrDefault(x => x.ResourceId == resourceId);
 
             NotificationsEntryDetailDialogViewModel viewModel = new NotificationsEntryDetailDialogViewModel(new NotificationsEntryDetailViewModel(item, status));
             DialogUtils.ShowDialogView(new NotificationsEntryDetailView() { ViewModel = viewModel });
