@@ -98,6 +98,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
             // once. The finally block clears it even if RemoveClips throws.
             _isBusy = true;
             Update();
+            var removed = new HashSet<int>();
             try
             {
                 // The selection is captured before the await, so later selection changes don't
@@ -115,10 +116,17 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
                         var chunkCount = System.Math.Min(500, ids.Length - ixTarget);
                         var chunk = new System.ArraySegment<int>(ids, ixTarget, chunkCount).ToList();
                         sharedClipsAdmin.RemoveClips(chunk);
+                        removed.UnionWith(chunk);
                     }
                 });
                 // Drops the deleted rows locally instead of reloading from the server.
                 SetData(Items.Except(selected).ToList());
+            }
+            catch (System.Exception ex)
+            {
+                Csc.Infrastructure.Bindings.DialogUtils.ShowError(ex.Message);
+                // Keeps the rows whose chunks were not removed before the failure.
+                SetData(Items.Where(x => !removed.Contains(x.SharedClip.Id)).ToList());
             }
             finally
             {
