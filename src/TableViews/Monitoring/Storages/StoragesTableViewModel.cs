@@ -93,7 +93,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
                 {
                     // Null when the archive statistics have no entry for this resource id; every
                     // storage on this server then gets a null archive storage.
-                    var server = archiveStatisticsList.FirstOrDefault(x => x.Id == serverStatus.ResourceId);
+                    var server = archiveStatisticsList?.FirstOrDefault(x => x.Id == serverStatus.ResourceId);
                     foreach (RecordingDiskStatus status in serverStatus.RecordingDiskStatuses)
                     {
                         ServerStorage serverStorage;
