@@ -69,7 +69,7 @@ namespace Garvanex.Shell.Views.TableViews
                             : Serializer
                                 .Default
                                 .Deserialize<Dictionary<string, Dictionary<Int32, Dictionary<Int32, WarningType[]>>>>(warnings)
-                                ?.ToDictionary(x => x.Key, x => Convert(x.Value));
+                                ?.ToDictionary(x => x.Key, x => x.Value != null ? Convert(x.Value) : null);
                     }
                 }
                 catch
