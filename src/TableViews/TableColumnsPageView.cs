@@ -28,7 +28,7 @@ namespace Garvanex.Shell.Views.TableViews
             ViewModelUnbinding += TableColumnsPageView_ViewModelUnbinding;
             _selectedGridView.GridViewBinder.UseColumn<TableColumnsGridItem, string>(_leftTitle, GridColumnType.SimpleText, x => x.Title);
             _selectedGridView.GridViewBinder.UseColumn<TableColumnsGridItem, bool?>(_leftFreeze, GridColumnType.CheckBox, x => x.Freeze).FormatWith(Globals.Formatters.YesNoFormatter).AlignCellText(DevExpress.Utils.HorzAlignment.Center);
-            _selectedGridView.GridViewBinder.UseColumn<TableColumnsGridItem, string>(_rightTitle, GridColumnType.SimpleText, x => x.Title);
+            _availableGridView.GridViewBinder.UseColumn<TableColumnsGridItem, string>(_rightTitle, GridColumnType.SimpleText, x => x.Title);
             _selectedGridView.RowCellStyle += _selectedGridView_RowCellStyle;
             _selectedGridView.RowDoubleClicked += SelectedGridViewOnRowDoubleClicked;
             _availableGridView.RowDoubleClicked += AvailableGridView_RowDoubleClicked;
