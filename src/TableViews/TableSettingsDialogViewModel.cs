@@ -89,7 +89,7 @@ namespace Garvanex.Shell.Views.TableViews {
     /// SetDefaultColumns must be called first. A null list makes SetColumns throw.
     /// </summary>
     private void ExecuteResetCommand() {
-      SetColumns(_defaultColumns);
+      SetColumns(_defaultColumns?.Select(x => x.Clone()).ToList());
     }
   }
 
