@@ -39,6 +39,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
         private MultipleDeviceGridViewType _activeGridViewType;
         private MultipleDevicesPageViewModel _activePageViewModel;
         private MultipleDeviceViewType _activeViewType;
+        private bool _cacheUpdated;
 
         public CopyMultipleDeviceViewModel()
             : this(CopyMultipleDeviceParams.FromSession(), new ResourceUniqueStringsManager())
@@ -443,6 +444,11 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                 }
             }
 
+            if (!_cacheUpdated)
+            {
+                return;
+            }
+
             // BinaryData is grouped by owning resource. Each source's data is cloned for every
             // copy, with a new Id and its ResourceId moved to the copy.
             var localBinarydata = _localCache.GetEntityMap<BinaryData>()
@@ -510,7 +516,9 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
 
             var dataResult = Globals.CurrentSession.DataManager.GetObjects(request);
 
-            // dataResult is used without a null check here, unlike in AddDevices.
+            // If the fetch returns nothing, the cache is left as it is and the dialog stays open.
+            _cacheUpdated = dataResult != null;
+            if (dataResult == null) return;
             foreach (var device in dataResult.GetCsObjects<Device>())
             {
                 _localCache.AddOrUpdateItem(device);
