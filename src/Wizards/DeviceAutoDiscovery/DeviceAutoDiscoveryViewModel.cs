@@ -491,7 +491,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                     {
                         // A failure while processing results faults the awaited task. The await
                         // rethrows it, the generic catch stops the scan, and success stays false.
-                        _taskCompletionSource.SetException(exp);
+                        _taskCompletionSource.TrySetException(exp);
                     }
                 });
             }
@@ -503,11 +503,11 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery
                     try
                     {
                         _owner.ProcessFoundDevices(list);
-                        _taskCompletionSource.SetResult(true);
+                        _taskCompletionSource.TrySetResult(true);
                     }
                     catch (Exception exp)
                     {
-                        _taskCompletionSource.SetException(exp);
+                        _taskCompletionSource.TrySetException(exp);
                     }
                 });
             }
