@@ -171,7 +171,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids
 
 			// Suspicious devices get a Linen background on every cell of the row, not just one
 			// column.
-			if (row.IsSuspicious)
+			if (row?.IsSuspicious == true)
 				e.Appearance.BackColor = System.Drawing.Color.Linen;
 		}
 
