@@ -183,14 +183,13 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
 
         private bool CanExecuteChangeModelCommand()
         {
-            return Items.Count > 0;
+            return Items.Count == 1;
         }
 
         private void ExecuteChangeModelCommand()
         {
-            // Single() throws unless exactly one item is selected, but
-            // CanExecuteChangeModelCommand only checks for a non-empty selection. Changing the
-            // model therefore relies on the view offering this command only when one device is
+            // Single() throws unless exactly one item is selected, and
+            // CanExecuteChangeModelCommand enables this command only when exactly one device is
             // selected. The model list comes from that one item's Models.
             DeviceGridItem item = Items.Single();
             DeviceModelWrapper value = new DeviceModelWrapper(ModelProperty.Value);
