@@ -256,7 +256,10 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 
 				if(action == -1) action = i;
 				if (gridItem.ResourceId == resourceId)
+				{
+					action = i;
 					break;
+				}
 			}
 
 			if (action != -1)
