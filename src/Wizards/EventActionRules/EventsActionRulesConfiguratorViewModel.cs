@@ -175,7 +175,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 
         private bool CanExecuteAddActionCommand()
         {
-            return ActionsViewModel.GetSelectedItems().Any() && RulesViewModel.GetSelectedItems().Any();
+            return ActionsViewModel.GetSelectedItems().Count() == 1 && RulesViewModel.GetSelectedItems().Any();
         }
 
         private bool CanExecuteAddEventCommand()
@@ -195,7 +195,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 
         private bool CanExecuteReplaceActionCommand()
         {
-            return ActionsViewModel.GetSelectedItems().Any() && RulesViewModel.GetSelectedItems().Any();
+            return ActionsViewModel.GetSelectedItems().Count() == 1 && RulesViewModel.GetSelectedItems().Any();
         }
 
         private UpdateRequest CreateUpdateRequest()
@@ -219,8 +219,8 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
         private void ExecuteAddActionCommand()
         {
             var ruleGridItems = RulesViewModel.GetSelectedItems().ToList();
-            // Single throws unless exactly one action is selected; the CanExecute check only
-            // guarantees at least one.
+            // Single throws unless exactly one action is selected; the CanExecute check
+            // guarantees exactly one.
             var action = ActionsViewModel.GetSelectedItems()
                 .Single();
 
@@ -358,8 +358,8 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
         private void ExecuteReplaceActionCommand()
         {
             var ruleGridItems = RulesViewModel.GetSelectedItems().ToList();
-            // Single throws unless exactly one action is selected; the CanExecute check only
-            // guarantees at least one.
+            // Single throws unless exactly one action is selected; the CanExecute check
+            // guarantees exactly one.
             var action = ActionsViewModel.GetSelectedItems()
                 .Single();
 
