@@ -341,10 +341,9 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
             {
                 foreach (var item in selection)
                 {
-                    // When allowNone is true, the picker is given the option of no channel, yet
-                    // this line still reads selectedResource.Id, so it relies on the picker not
-                    // returning true with a null resource.
-                    item.Rule.ActionParameterId = selectedResource.Id;
+                    // When allowNone is true, the picker is given the option of no channel; a
+                    // null resource is stored as 0, meaning no channel.
+                    item.Rule.ActionParameterId = selectedResource?.Id ?? 0;
                 }
 
                 return true;
