@@ -161,6 +161,7 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup {
 				CSObjectTypes.StorageDevice,
 				CSObjectTypes.Camera,
 				CSObjectTypes.IoDevice,
+				CSObjectTypes.Server,
 			});
 			UpdateDataSet(dataSet, entitySet);
 
