@@ -55,9 +55,9 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 			Validation = ValidationType.Explicit;
 			AddValidationRule<UserEditorViewModel, string>(() => Login, () => this, x => !string.IsNullOrWhiteSpace(x.Login), x => Resources.UserEditorViewModel_NameField_Error);
 			AddValidationRule<UserEditorViewModel, string>(() => FullName, () => this, x => !string.IsNullOrWhiteSpace(x.FullName), x => Resources.UserEditorViewModel_TitleField_Error);
-			// A password is required only for a new user; an existing user may leave it empty and
-			// keep the stored one.
-			AddValidationRule<UserEditorViewModel, string>(() => Password, () => this, x => !IsNew || !string.IsNullOrEmpty(x.Password), x => Resources.UserEditorViewModel_PasswordField_Error);
+			// A password is required for a new user and whenever one is being set; an existing user
+			// that sets none keeps the stored one.
+			AddValidationRule<UserEditorViewModel, string>(() => Password, () => this, x => (!IsNew && !IsSetPassword) || !string.IsNullOrEmpty(x.Password), x => Resources.UserEditorViewModel_PasswordField_Error);
 			// Checked only while a password is being set. Null and empty count as equal, so a
 			// blank confirmation matches a blank password.
 			AddValidationRule<UserEditorViewModel, string>(() => Password2, () => this, x => !IsSetPassword || Equals(x.Password ?? string.Empty, x.Password2 ?? string.Empty), x => Resources.UserEditorViewModel_Password2Field_Error);
