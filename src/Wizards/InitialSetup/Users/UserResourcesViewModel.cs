@@ -77,7 +77,15 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
 
                 // Prefers the first resource the user has no permission row for, and falls back to
                 // the first resource. The result is null when the list is empty.
-                SelectedResource = _resources.FirstOrDefault(x => GetIsSelected(x) == false) ?? _resources.FirstOrDefault();
+                var next = _resources.FirstOrDefault(x => GetIsSelected(x) == false) ?? _resources.FirstOrDefault();
+
+                // The same resource for a new user still needs its grid rebuilt for that user.
+                if (next != null && Equals(next, _selectedResource))
+                {
+                    _selectedResource = null;
+                }
+
+                SelectedResource = next;
             }
         }
 
