@@ -199,10 +199,9 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices
             {
                 if (!model.Value.IsValid)
                 {
-                    // Only pages flagged IsDefault are searched, so the IsDefault test in the next
-                    // line always picks the first match; if no default page exists for this grid,
-                    // First() throws.
-                    var viewModels = ViewModelMap.Values.Where(x => x.IsDefault && x.MultipleDeviceGridViewType == model.Key).ToArray();
+                    // All pages of this grid are searched; the page flagged IsDefault is preferred,
+                    // otherwise the first page of this grid is used.
+                    var viewModels = ViewModelMap.Values.Where(x => x.MultipleDeviceGridViewType == model.Key).ToArray();
                     var viewModel = viewModels.FirstOrDefault(x => x.IsDefault) ?? viewModels.First();
 
                     // Setting ActiveViewType raises ActiveViewChanged and, when the grid type
