@@ -238,6 +238,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             {
                 //ignore the exception
             }
+            catch (Exception)
+            {
+                // A failed read leaves the options as they were.
+            }
             finally
             {
                 // This refreshes the page even after cancellation, so it always shows the latest
