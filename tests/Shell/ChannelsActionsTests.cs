@@ -45,6 +45,40 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A camera channel's output renamed in its outputs page's editor is listed there with the new title once
+        /// applied (an output without a float pulse failed its pulse time check, so Apply changed nothing).
+        /// </summary>
+        [Fact]
+        public void AnOutputRenamedOnAChannelsOutputsPageIsListedWithItsNewTitle()
+        {
+            string title = "Output " + Guid.NewGuid().ToString("N").Substring(0, 6), listed = null;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<ChannelsTableViewModel>(run, ViewType.Channels);
+                run.Answer = form =>
+                {
+                    var viewModel = (ChannelViewModel)((ViewDialogForm)form).ViewModel;
+                    viewModel.ActiveViewType = PageViewType.ChannelOutputs;
+                    var page = (OutputsConfigurationViewModel)viewModel.PageViewModelInfos[PageViewType.ChannelOutputs].ViewModel;
+                    for (var started = DateTime.Now; !page.IsDataReceived && DateTime.Now - started < TimeSpan.FromSeconds(5); System.Threading.Thread.Sleep(20))
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                    }
+
+                    var row = (OutputsTableItem)page.GridViewModel.ItemsSource[0];
+                    page.GridViewModel.Current = row;
+                    page.EditorViewModel.Title = title;
+                    page.EditorViewModel.ApplyCommand.Execute(null);
+                    listed = row.Output.Title;
+                    form.Close();
+                };
+                Edit(table, table.Items.First(x => (x.Resource as DeviceChannel)?.ParentId == 4));
+            });
+
+            Assert.Equal(title, listed);
+        }
+
+        /// <summary>
         /// An action's new title, saved through its detail view, reads back after the cache reloads.
         /// </summary>
         [Fact]
