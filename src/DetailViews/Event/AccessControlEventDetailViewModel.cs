@@ -80,6 +80,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                     _accessControlEvent = new AccessControlEvent(vm.Current.CodeString, vm.Current.Description);
                 }
             }
+            catch (OperationCanceledException)
+            {
+            }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowError(ex.Message);
+            }
             finally
             {
                 _busy = false;
