@@ -175,6 +175,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             catch (OperationCanceledException)
             {
             }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowError(ex.Message);
+            }
             finally
             {
                 // Runs on success, cancellation or error, so the command is always re-enabled.
