@@ -351,7 +351,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			switch (ValueType)
 			{
 			case VariableValueTypes.Double:
-				conditionData.DoubleValue = Convert.ToDouble(Parameter1.Value, CultureInfo.InvariantCulture);
+				conditionData.DoubleValue = Parameter1.IsVisible ? Convert.ToDouble(Parameter1.Value, CultureInfo.InvariantCulture) : 0;
 				if (Parameter2.IsVisible)
 				{
 					conditionData.DoubleValue2 = Convert.ToDouble(Parameter2.Value, CultureInfo.InvariantCulture);
@@ -364,7 +364,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			case VariableValueTypes.Int64:
 				// Int64 values are stored through Convert.ToInt32 as well, so validation has
 				// already limited them to the Int32 range.
-				conditionData.IntValue = Convert.ToInt32(Parameter1.Value);
+				conditionData.IntValue = Parameter1.IsVisible ? Convert.ToInt32(Parameter1.Value) : 0;
 				if (Parameter2.IsVisible)
 				{
 					conditionData.IntValue2 = Convert.ToInt32(Parameter2.Value);
