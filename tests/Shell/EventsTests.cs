@@ -187,6 +187,49 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A channel condition on a fractional value, renamed and saved again where the decimal separator is a comma, keeps
+        /// its value (before, the value shown as "1.5" was read back in that culture and saved as 15).
+        /// </summary>
+        [Fact]
+        public void AConditionsFractionalValueKeepsItUnderACommaCulture()
+        {
+            string title = "Level " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            double? value = null;
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                RunPicking(async run =>
+                {
+                    var table = await OpenPage<EventsTableViewModel>(run, ViewType.Events);
+                    table.SetSelectedItems(new EventsTableItem[0]);
+                    run.Answer = form =>
+                    {
+                        var page = Page<ConditionEventDetailViewModel>(form);
+                        page.ChangeSourceCommand.Execute(null);
+                        page.Variable = "level";
+                        page.ValueType = VariableValueTypes.Double;
+                        page.Value = "1.5";
+                        Save(form, title);
+                    };
+                    table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                    await table.RefreshAsync();
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    run.Answer = form => Save(form, title + " 2");
+                    Edit(table, table.Items.First(x => x.Title == title));
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    await table.RefreshAsync();
+                    value = Globals.CurrentSession.DataReader.GetData<Event>().Values.First(x => x.Title == title + " 2").DecodeAsConditionData().DoubleValue;
+                }, EventTypes.ChannelCondition);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(1.5, value);
+        }
+
+        /// <summary>
         /// The subjects page's Test asks for the query in its query dialog; run, the matches dialog lists the tag that
         /// the query names (before, the query dialog never opened and Test did nothing).
         /// </summary>
