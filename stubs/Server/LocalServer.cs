@@ -649,7 +649,7 @@ namespace CentralServer
             var copies = new List<KeyValuePair<UpdateRequestObject, CSObject>>();
             foreach (var entry in entries)
             {
-                var copy = (CSObject)Copy((CSObject)entry.CSObject);
+                var copy = (CSObject)((CSObject)entry.CSObject).Clone();
                 if (entry.OperationType == RequestOperationType.New)
                 {
                     if (copy.Id <= 0 || _objects.ContainsKey(copy.Id))
