@@ -52,7 +52,11 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.UserGroups
 
                 // Prefers the first resource the group has no permission row for yet, then the
                 // first resource. It is null when the list is empty.
-                SelectedResource = _resources.FirstOrDefault(x => !GetIsSelected(x)) ?? _resources.FirstOrDefault();
+                var next = _resources.FirstOrDefault(x => !GetIsSelected(x)) ?? _resources.FirstOrDefault();
+                // The same resource for another group still needs its grid rebuilt for that group.
+                if (Equals(next, _selectedResource))
+                    _selectedResource = null;
+                SelectedResource = next;
             }
         }
 
