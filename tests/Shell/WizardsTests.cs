@@ -105,6 +105,45 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal(login, user);
         }
 
+        // In the quick setup's users step, a user made and then given "set password" with both fields left blank is
+        // not applied: the user logs in with the password it was made with, not with an empty one.
+        [Fact]
+        public void AUserReopenedWithABlankPasswordKeepsItsOwn()
+        {
+            string login = "user" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            ServerErrorCode[] logins = null;
+            Assert.Empty(Run(run =>
+            {
+                run.Answer = form =>
+                {
+                    var wizard = ViewModel<WizardViewModel>(form);
+                    Action<Form> skip = dialog => { if (dialog is ViewDialogForm) dialog.Close(); else dialog.DialogResult = DialogResult.Yes; };
+                    Nested(() => wizard.Steps.Take(3).ToList().ForEach(step => wizard.ExecuteNextStepCommand.Execute(null)), skip, skip, skip, skip, dialog => dialog.DialogResult = DialogResult.No, dialog =>
+                    {
+                        var users = ViewModel<UserWizardDialogViewModel>(dialog);
+                        var editor = users.MultiPageViewModel.Pages.OfType<UserDetailPageViewModel>().Single().EditorViewModel;
+                        editor.Login = login;
+                        editor.IsEnabled = true;
+                        editor.Password = editor.Password2 = "Secret-123";
+                        editor.ApplyCommand.Execute(null);
+                        editor.IsSetPassword = true;
+                        editor.Password2 = string.Empty;
+                        editor.ApplyCommand.Execute(null);
+                        users.OkCommand.Execute(null);
+                    });
+                    wizard.ExitCommand.Execute(null);
+                };
+                All(Application.OpenForms.OfType<MainFormView>().Single()).OfType<MenuStrip>().Single()
+                    .Items.Cast<ToolStripItem>().Single(x => x.Text == Texts.MainView_Setup_Wizard_Caption).PerformClick();
+                ServerClient.Connect("localhost", out var client);
+                logins = new[] { client.Login(login, "Secret-123", null, out _), client.Login(login, string.Empty, null, out _) };
+                client.Close();
+                return System.Threading.Tasks.Task.CompletedTask;
+            }));
+
+            Assert.Equal(new[] { ServerErrorCode.Succeeded, ServerErrorCode.AccessDenied }, logins);
+        }
+
         // In the rules page's configurator an event with no rule, an action, a pause and a new condition make a rule.
         [Fact]
         public void ARuleMadeInTheConfiguratorReadsBack()
