@@ -462,9 +462,16 @@ namespace Garvanex.Shell.Views.DetailViews.User
         {
             // The call runs off the UI thread. The rest of the method resumes on the calling
             // context, where the validator is updated and Update is called.
-            var policies = await Task.Run(() => Globals.CurrentSession.Connection.GetCurrentSession().Client.GetUserPasswordPolicies(), cancellationToken).WaitAsync(cancellationToken);
-            _passwordValidator.UserPasswordPolicies = policies;
-            Update();
+            try
+            {
+                var policies = await Task.Run(() => Globals.CurrentSession.Connection.GetCurrentSession().Client.GetUserPasswordPolicies(), cancellationToken).WaitAsync(cancellationToken);
+                _passwordValidator.UserPasswordPolicies = policies;
+                Update();
+            }
+            catch (Exception)
+            {
+                // On a failed load the validator goes on without the policies.
+            }
         }
 
         private void ResetTokenInternal()
