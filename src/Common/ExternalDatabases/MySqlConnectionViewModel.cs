@@ -134,9 +134,9 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
         public override string GetConnectionString()
         {
             var port = (Port ?? DefaultPort).ToString();
-            var host = Host?.Trim();
-            var database = Database?.Trim();
-            var dbUser = Username?.Trim();
+            var host = Escape(Host?.Trim());
+            var database = Escape(Database?.Trim());
+            var dbUser = Escape(Username?.Trim());
             var dbPass = Escape(Password?.Trim());
 
             return $"Persist Security Info=False;database={database};server={host};Port={port};user id={dbUser};Password={dbPass};Pooling=true;Min Pool Size=5;Max Pool Size=100";
@@ -159,6 +159,10 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
 
         private string Escape(string text)
         {
+            if (text is null)
+                return null;
+            if (text.Contains("'") || text.Contains("\"") || text.Contains(";"))
+                return $"\"{text.Replace("\"", "\"\"")}\"";
             return text;
         }
 

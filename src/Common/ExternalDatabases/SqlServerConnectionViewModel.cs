@@ -117,9 +117,9 @@ namespace Garvanex.Shell.Views.Common.ExternalDatabases
             // Null, the default port or -1 give no suffix. For example, Server " host " with Port
             // 1500 gives "host,1500", while Port 1433 gives "host".
             string portInfo = Port is null || Port.Value == DefaultPort || Port.Value == -1 ? null : $",{Port.Value}";
-            string server = $"{Server?.Trim()}{portInfo}";
-            string database = Database?.Trim();
-            string username = Username?.Trim();
+            string server = Escape($"{Server?.Trim()}{portInfo}");
+            string database = Escape(Database?.Trim());
+            string username = Escape(Username?.Trim());
             // The password is trimmed before escaping, so leading and trailing spaces never reach
             // the connection string.
             string password = Escape(Password?.Trim());
