@@ -122,18 +122,19 @@ namespace Garvanex.Shell.Views.Common
 			_isExecuting = true;
 			try
 			{
+				var current = Current;
 				var request = await Utils.CreateDeleteRequestWithDependenciesAsync(
-					new ICSObject[] {Current },
-					Current.DatabaseType,
-					Current.DatabaseType == DatabaseType.System,
-					hasDependencies => GetDeletionDialogId(Current, hasDependencies));
+					new ICSObject[] {current },
+					current.DatabaseType,
+					current.DatabaseType == DatabaseType.System,
+					hasDependencies => GetDeletionDialogId(current, hasDependencies));
 
 				// A null request means nothing should be deleted.
 				if (request is null)
 					return;
 
 
-				var result = await Utils.UpdateObjectsAsync(request, Current.DatabaseType);
+				var result = await Utils.UpdateObjectsAsync(request, current.DatabaseType);
 				// Data is reloaded only when the server reports error code 0.
 				if (result is not null && result.ErrorCode == 0)
 					RefreshData();
