@@ -357,7 +357,16 @@ namespace Garvanex.Shell.Views.MainView
         private static async void ChangePassword()
         {
             var connection = Globals.CurrentSession.Connection;
-            var password = await ConsoleApplication.ChangePasswordAsync(connection);
+            string password;
+            try
+            {
+                password = await ConsoleApplication.ChangePasswordAsync(connection);
+            }
+            catch (Exception exception)
+            {
+                DialogUtils.ShowError(exception.Message);
+                return;
+            }
             if (password != null)
             {
                 connection.Password = password;
