@@ -114,6 +114,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
         void ReportDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
         {
             ((RecordingScheduleDetailViewModel) ViewModel).RecordingProfiles.ListChanged -= RecordingProfiles_ListChanged;
+            ((RecordingScheduleDetailViewModel) ViewModel).Items.ListChanged -= Items_ListChanged;
             _gridEditor.ViewModel = null;
             ControlBindings.Clear();
         }
