@@ -11,10 +11,12 @@ using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy;
 using Garvanex.Shell.Views.DetailViews.BolidOrionConfig;
 using Garvanex.Shell.Views.DetailViews.DataSourceProfile;
+using Garvanex.Shell.Views.DetailViews.OnvifServer;
 using Garvanex.Shell.Views.DetailViews.SharedChannel;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.AccessControl;
 using Garvanex.Shell.Views.TableViews.Configuration.DataSources;
+using Garvanex.Shell.Views.TableViews.Configuration.OnvifServers;
 using Garvanex.Shell.Views.TableViews.Configuration.SharedChannels;
 using Xunit;
 using static Garvanex.Shell.Tests.Shell.ConsoleDriver;
@@ -180,6 +182,39 @@ namespace Garvanex.Shell.Tests.Shell
         private static System.Collections.Generic.IEnumerable<Control> All(Control control)
         {
             return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+        }
+
+        /// <summary>
+        /// An ONVIF server saved again with only a new title, its password box left unticked, keeps the password it was
+        /// made with (the save wrote the empty box over it).
+        /// </summary>
+        [Fact]
+        public void AnOnvifServerKeepsItsPasswordWhenSavedWithoutANewOne()
+        {
+            string title = "Onvif " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string password = null;
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var table = await OpenPage<OnvifServersTableViewModel>(run, ViewType.OnvifServers);
+                run.Answer = form =>
+                {
+                    var details = ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<OnvifServerDetailViewModel>().Single();
+                    details.ServerId = Globals.CurrentSession.Server.Id;
+                    details.Username = "onvif";
+                    details.ListenPort = 8081;
+                    details.Password = "Onvif#Pass2024";
+                    Save(form, title);
+                };
+                table.Actions.First(x => x.ActionType == UserActionType.Create && x.IsDefault).Execute(null);
+                await table.RefreshAsync();
+                run.Answer = form => Save(form, title + " renamed");
+                Edit(table, table.Items.Single(x => x.Title == title));
+                await table.RefreshAsync();
+                password = ((CentralServer.OnvifServer)table.Items.Single(x => x.Title == title + " renamed").Resource).Password;
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal("Onvif#Pass2024", password);
         }
     }
 }
