@@ -161,6 +161,50 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A new event schedule interval that starts on a week day offers every week day as its end, Saturday too (the
+        /// end list stopped at Friday).
+        /// </summary>
+        [Fact]
+        public void AnEventSchedulesIntervalCanEndOnSaturday()
+        {
+            string ends = null;
+            EventHandler<DialogUtils.DialogShowingEventArgs> look = (sender, e) =>
+            {
+                var dayTo = e.Form.Controls.Find("_dayTo", true).OfType<Garvanex.Controls.UserControls.CscLookupEditBox>().FirstOrDefault();
+                if (dayTo != null)
+                {
+                    e.Form.Shown += (s, a) =>
+                    {
+                        ends = string.Join(",", ((System.Collections.IEnumerable)dayTo.Edit.Properties.DataSource).Cast<Csc.Infrastructure.Utililities.ILookupEntry>().Select(x => x.Key));
+                        e.Form.Close();
+                    };
+                }
+            };
+            DialogUtils.DialogShowing += look;
+            try
+            {
+                var failures = ConsoleDriver.Run(async run =>
+                {
+                    var table = await OpenPage<EventSchedulesTableViewModel>(run, ViewType.EventSchedules);
+                    run.Answer = form =>
+                    {
+                        ((IButtonControl)form.Controls.Find("_changeEditor", true)[0]).PerformClick();
+                        ((IButtonControl)form.Controls.Find("_add", true)[0]).PerformClick();
+                        ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).CancelCommand.Execute(null);
+                    };
+                    table.Actions.First(x => x.ActionType == UserActionType.Create && x.IsDefault).Execute(null);
+                });
+                Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= look;
+            }
+
+            Assert.Equal("0,1,2,3,4,5,6", ends);
+        }
+
+        /// <summary>
         /// A channel's motion detector page shows the channel's mode among those it offers, and a detector picked there
         /// shows its sensitivity.
         /// </summary>
