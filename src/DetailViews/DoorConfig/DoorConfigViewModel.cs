@@ -164,6 +164,10 @@ namespace Garvanex.Shell.Views.DetailViews.DoorConfig
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowExceptionDialog(ex);
+            }
             finally
             {
                 _busy = false;

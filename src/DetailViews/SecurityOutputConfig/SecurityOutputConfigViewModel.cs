@@ -225,6 +225,10 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityOutputConfig
                     Title = viewModel.Current.Title;
                 }
             }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowExceptionDialog(ex);
+            }
             finally
             {
                 // Runs in finally so a failed fetch or dialog cannot leave the system selector

@@ -222,6 +222,10 @@ namespace Garvanex.Shell.Views.DetailViews.SecurityPartitionConfig
                     Title = dialog.Current.Title;
                 }
             }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowExceptionDialog(ex);
+            }
             finally
             {
                 // In finally so the command is re-enabled even if the fetch or the dialog throws.
