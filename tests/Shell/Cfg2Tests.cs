@@ -108,6 +108,46 @@ namespace Garvanex.Shell.Tests.Shell
         }
 
         /// <summary>
+        /// A generic shared channel saved with authentication on and a user name reopens with them (Save wrote no
+        /// credentials for any type).
+        /// </summary>
+        [Fact]
+        public void AGenericSharedChannelKeepsItsUserName()
+        {
+            string user = "operator" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string reopened = null;
+            var failures = ConsoleDriver.Run(async run =>
+            {
+                var table = await OpenPage<SharedChannelsTableViewModel>(run, ViewType.SharedChannels);
+                var listed = table.Items.Select(x => x.Id).ToList();
+                var channel = Globals.CurrentSession.DataReader.GetData(new[] { CSObjectTypes.DeviceChannel }).Values.SelectMany(x => x.Values.Cast<ICSObject>()).First();
+                run.Answer = form =>
+                {
+                    var dialog = (SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel;
+                    var details = dialog.SharedChannelViewModel.SharedChannelDetailViewModel;
+                    details.SharedChannelType = SharedChannelTypes.Generic;
+                    details.SourceChannel.Value = channel.Id;
+                    details.Url = "rtmp://localhost/live/" + user;
+                    details.UseAuthentication = true;
+                    details.Username = user;
+                    details.Password = "secret";
+                    dialog.OkCommand.Execute(null);
+                };
+                table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
+                await table.RefreshAsync();
+                run.Answer = form =>
+                {
+                    reopened = ((SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel).SharedChannelViewModel.SharedChannelDetailViewModel.Username;
+                    form.Close();
+                };
+                Edit(table, table.Items.Single(x => !listed.Contains(x.Id)));
+            });
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(user, reopened);
+        }
+
+        /// <summary>
         /// A new access control config of a type that connects by address shows that type's connection fields under
         /// the type (the place for them stayed empty), and is saved and listed with the host given there; a Bolid
         /// Orion config is listed with its host and port (its row left them empty).
