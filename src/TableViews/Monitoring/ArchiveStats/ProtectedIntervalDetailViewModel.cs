@@ -118,7 +118,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
         /// <summary>
         /// A handler is subscribed once; a second call with the same instance does nothing.
         /// </summary>
-        private void AddHanlder(ManagedManageArchiveHandler source)
+        private void AddHandler(ManagedManageArchiveHandler source)
         {
             if (_handlers.ContainsKey(source))
                 return;
@@ -220,7 +220,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 
                         var handler = new ManagedManageArchiveHandler(interval, request);
                         var result = 0;
-                        AddHanlder(handler);
+                        AddHandler(handler);
                         // A nonzero result means the request was not accepted, so the handler is
                         // removed and the row stays selectable.
                         connection.DataManager.Do(x => result = x.SendManageArchiveRequest(request, handler));
@@ -338,7 +338,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 
                         // Registered before sending so a reply that arrives during the send is not
                         // lost.
-                        AddHanlder(handler);
+                        AddHandler(handler);
                         passHandlers.Add(handler);
 
                         item.State = ProtectedIntervalItemState.Reading;
