@@ -192,12 +192,12 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
             /// Builds a new BitmapInfo each time instead of changing the old one. An empty colour
             /// is stored as null, which means no tint.
             /// </summary>
-            private void UpdateBitmapInfo(BitmapInfoUiProperties source, Action<Csc.D2D.BitmapInfo> udpater)
+            private void UpdateBitmapInfo(BitmapInfoUiProperties source, Action<Csc.D2D.BitmapInfo> updater)
             {
                 SharpDX.Color? color = source.IconColor.IsEmpty ? (SharpDX.Color?) null : source.IconColor.ToColor();
                 var info = new Csc.D2D.BitmapInfo(source.IconId, color);
 
-                udpater(info);
+                updater(info);
 
                 OnUpdated();
             }

@@ -183,13 +183,13 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             /// empty stays unset. A new BitmapInfo is built on each change, and OnUpdated runs
             /// after the owner is updated.
             /// </summary>
-            private void UpdateBitmapInfo(BitmapInfoUiProperties source, System.Action<BitmapInfo> udpater)
+            private void UpdateBitmapInfo(BitmapInfoUiProperties source, System.Action<BitmapInfo> updater)
             {
                 var color = source.IconColor.IsEmpty ? (SharpDX.Color?)null : source.IconColor.ToColor();
                 var id    = source.IconId;
                 var info  = new BitmapInfo(id, color);
 
-                udpater(info);
+                updater(info);
                 OnUpdated();
             }
 
