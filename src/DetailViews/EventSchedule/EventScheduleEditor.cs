@@ -71,12 +71,12 @@ namespace Garvanex.Shell.Views.DetailViews.EventSchedule
 
 			foreach (var day in _schedule.ScheduleScene.CustomDayRows)
 			{
-				var daySheduleItems = day.Intervals
+				var dayScheduleItems = day.Intervals
 					.Where(x => x.Value != 0)
 					.Select(item => new ScheduleItem(ConversionHelpers.FromUiToServerSeconds1((Int32)item.Start.TotalSeconds, 86400) + day.Day * 86400, ConversionHelpers.FromUiToServerSeconds1((Int32)item.End.TotalSeconds, 86400) + day.Day * 86400, item.Value))
 					.OrderBy(x => x.StartTime)
 					.ToList();
-				items1.AddRange(daySheduleItems);
+				items1.AddRange(dayScheduleItems);
 			}
 
 			return items1;

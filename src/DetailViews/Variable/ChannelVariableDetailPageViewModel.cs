@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
         public ChannelVariableDetailPageViewModel()
         {
             SelectParentIdCommand = new HardCommand(ExecuteSelectParentIdCommand, CanExecuteSelectParentIdCommand);
-            SelectVariableCommand = new HardCommand(ExecuteSelectVariableCommand, CanExecuteSelectVaraibleCommand);
+            SelectVariableCommand = new HardCommand(ExecuteSelectVariableCommand, CanExecuteSelectVariableCommand);
             GetCameraDataCommand = new HardCommand(() => ExecuteGetCameraDataCommand(false),
                 CanExecuteGetCameraDataCommand);
 
@@ -162,12 +162,12 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
             return _counterCts == null && ParentId != 0;
         }
 
-        private bool CanExecuteSelectVaraibleCommand()
+        private bool CanExecuteSelectVariableCommand()
         {
             return _counterCts == null;
         }
 
-        private async void ExecuteGetCameraDataCommand(bool ignoreErros)
+        private async void ExecuteGetCameraDataCommand(bool ignoreErrors)
         {
             if (_counterCts != null)
             {
@@ -199,7 +199,7 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
             }
             catch (Exception e)
             {
-                if (!ignoreErros)
+                if (!ignoreErrors)
                 {
                     Csc.Infrastructure.Bindings.DialogUtils.ShowError(e.Message);
                 }

@@ -341,8 +341,8 @@ namespace Garvanex.Shell
             var resourceId = GetId(arg).GetValueOrDefault();
             // Id 0 has no folder relations, so the lookup is skipped.
             if (resourceId == 0) return null;
-            var cachceLookupData = Globals.CurrentSession.DataReader.GetLookupData(DatabaseType.Remote);
-            var resourceFolderRelationLookupByResourceId = cachceLookupData.GetResourceFolderRelationsByResourceIdLookup();
+            var cacheLookupData = Globals.CurrentSession.DataReader.GetLookupData(DatabaseType.Remote);
+            var resourceFolderRelationLookupByResourceId = cacheLookupData.GetResourceFolderRelationsByResourceIdLookup();
             
             if (resourceFolderRelationLookupByResourceId == null)
             {
@@ -360,8 +360,8 @@ namespace Garvanex.Shell
             var resourceId = GetId(arg).GetValueOrDefault();
             if (resourceId == 0) return null;
 
-            var cachceLookupData = Globals.CurrentSession.DataReader.GetLookupData(DatabaseType.Remote);
-            var resourceFolderRelationLookupByResourceId = cachceLookupData.GetResourceFolderRelationsByResourceIdLookup();
+            var cacheLookupData = Globals.CurrentSession.DataReader.GetLookupData(DatabaseType.Remote);
+            var resourceFolderRelationLookupByResourceId = cacheLookupData.GetResourceFolderRelationsByResourceIdLookup();
             
 
             if (resourceFolderRelationLookupByResourceId == null)

@@ -25,9 +25,9 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
         public readonly EntitySet PersistedSet;
         public readonly EntitySet LocalSet;
 
-        private readonly BindingList<ChannelsGridItem> _chanellGridItems;
+        private readonly BindingList<ChannelsGridItem> _channelGridItems;
 
-        private readonly Validator<ChannelsGridItem> _chanellGridItemValidator;
+        private readonly Validator<ChannelsGridItem> _channelGridItemValidator;
         private readonly BindingList<DevicesGridItem> _deviceGridItems;
         private readonly Validator<DevicesGridItem> _deviceGridItemValidator;
         private readonly Dictionary<MultipleDeviceGridViewType, IValidatableGridViewModel> _gridViewModelMap;
@@ -72,10 +72,10 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                     ValidationHelpers.IsValidIpAddress(x.Host),
                 x => Resources.DevicesGridViewModel_HostField_NotValidError);
 
-            _chanellGridItemValidator = new Validator<ChannelsGridItem>();
-            _chanellGridItemValidator.AddRule(x => !string.IsNullOrWhiteSpace(x.DeviceChannel.Title),
+            _channelGridItemValidator = new Validator<ChannelsGridItem>();
+            _channelGridItemValidator.AddRule(x => !string.IsNullOrWhiteSpace(x.DeviceChannel.Title),
                 x => Resources.ChannelsGridViewModel_TitleField_Error);
-            _chanellGridItemValidator.AddRule(x => IsChannelTitleUnique(x),
+            _channelGridItemValidator.AddRule(x => IsChannelTitleUnique(x),
            x => Resources.ChannelsGridViewModel_TitleField_Duplicated_Error);
 
             _localCache = new EntitySet();
@@ -106,11 +106,11 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
             // channel rows below.
             var channelsLookup = persistedChannels.ToLookup(x => x.ParentId);
 
-            _chanellGridItems = new BindingList<ChannelsGridItem>();
+            _channelGridItems = new BindingList<ChannelsGridItem>();
             foreach (var devicesGridItem in _deviceGridItems)
             foreach (var channel in channelsLookup[devicesGridItem.Source.Id])
             {
-                    _chanellGridItems.Add(new ChannelsGridItem(_chanellGridItemValidator, channel.CloneEx(), channel, devicesGridItem));
+                    _channelGridItems.Add(new ChannelsGridItem(_channelGridItemValidator, channel.CloneEx(), channel, devicesGridItem));
             }
 
             _gridViewModelMap = new Dictionary<MultipleDeviceGridViewType, IValidatableGridViewModel>
@@ -127,7 +127,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
             CancelCommand = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand);
 
             _deviceGridItems.ListChanged += _devices_ListChanged;
-            _chanellGridItems.ListChanged += _channels_ListChanged;
+            _channelGridItems.ListChanged += _channels_ListChanged;
 
             // Set up all the pane information
             var channelConfigViewModel = new MultipleDevicesGridPageViewModel(MultipleDeviceGridViewType.Channels)
@@ -199,7 +199,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
 
         public BindingList<ChannelsGridItem> ChannelGridItems
         {
-            get { return _chanellGridItems; }
+            get { return _channelGridItems; }
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
 
             // ListChanged is suspended while many rows are added. Otherwise UpdateState would run
             // on every add.
-            using (_chanellGridItems.SuspendListChangedEvents())
+            using (_channelGridItems.SuspendListChangedEvents())
             using (_deviceGridItems.SuspendListChangedEvents())
             {
                 var channelDeviceLookup =
@@ -336,7 +336,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                         newChannel.SourceGuid = Guid.NewGuid();
                         newChannel.Title = CsObjectHelpers.ComposeDeviceChannelTitle(source.Title, device.Title, currentChanelCopy, isMultiChannel);
                         LocalSet.AddItem(newChannel);
-                        _chanellGridItems.Add(new ChannelsGridItem(_chanellGridItemValidator, newChannel, channel,
+                        _channelGridItems.Add(new ChannelsGridItem(_channelGridItemValidator, newChannel, channel,
                             newDevicesGridItem));
                     }
                 }
@@ -354,13 +354,13 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
                 for (var i = 0; i < devices.Count; i++)
                 {
                     var device = devices[i];
-                    // ToList takes a snapshot, so _chanellGridItems can be changed while looping.
+                    // ToList takes a snapshot, so _channelGridItems can be changed while looping.
                     foreach (
                         var modelChildDeviceChannelGridItem in
-                            _chanellGridItems.Where(x => x.DevicesGridItem == device).ToList())
+                            _channelGridItems.Where(x => x.DevicesGridItem == device).ToList())
                     {
                         LocalSet.RemoveItem<DeviceChannel>(modelChildDeviceChannelGridItem.DeviceChannel.Id);
-                        _chanellGridItems.Remove(modelChildDeviceChannelGridItem);
+                        _channelGridItems.Remove(modelChildDeviceChannelGridItem);
                     }
 
                     LocalSet.RemoveItem<Device>(device.Device.Id);

@@ -71,11 +71,11 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Maps
 
             var maps = data.GetReadOnlyEntityMap<Map>();
             var geomaps = data.GetReadOnlyEntityMap<GeoMap>();
-            var mapGrops = data.GetReadOnlyEntityMap<MapGroup>();
+            var mapGroups = data.GetReadOnlyEntityMap<MapGroup>();
             var tableData = new List<MapsTableItem>();
             tableData.AddRange(maps.Select(x => new MapsTableItem(x.Value)));
             tableData.AddRange(geomaps.Select(x => new MapsTableItem(x.Value)));
-            tableData.AddRange(mapGrops.Select(x => new MapsTableItem(x.Value)));
+            tableData.AddRange(mapGroups.Select(x => new MapsTableItem(x.Value)));
             return new GetDataResponse(tableData);
         }
 

@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.SharedChannels
 			Actions.Add(
 				new UserAction(
 					ExecuteCreateNewSharedChannelCommand,
-					CanExecuteCreateNewSharedChannnelCommand)
+					CanExecuteCreateNewSharedChannelCommand)
 				{
 					Text = Data.ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.SharedChannel).NewItemCommandTitle,
 					ActionType = UserActionType.Create,
@@ -138,7 +138,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.SharedChannels
 			return new GetDataResponse(items);
 		}
 
-		private bool CanExecuteCreateNewSharedChannnelCommand()
+		private bool CanExecuteCreateNewSharedChannelCommand()
 		{
 			return true;
 		}
