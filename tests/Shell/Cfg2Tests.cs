@@ -76,30 +76,10 @@ namespace Garvanex.Shell.Tests.Shell
             string url = "rtmp://localhost/live/" + Guid.NewGuid().ToString("N").Substring(0, 6);
             SharedChannelTypes? type = null;
             string reopened = null;
-            var failures = ConsoleDriver.Run(async run =>
+            var failures = CreateAndReopenSharedChannel(SharedChannelTypes.Youtube, details => details.Url = url, details =>
             {
-                var table = await OpenPage<SharedChannelsTableViewModel>(run, ViewType.SharedChannels);
-                var listed = table.Items.Select(x => x.Id).ToList();
-                var channel = Globals.CurrentSession.DataReader.GetData(new[] { CSObjectTypes.DeviceChannel }).Values.SelectMany(x => x.Values.Cast<ICSObject>()).First();
-                run.Answer = form =>
-                {
-                    var dialog = (SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel;
-                    var details = dialog.SharedChannelViewModel.SharedChannelDetailViewModel;
-                    details.SharedChannelType = SharedChannelTypes.Youtube;
-                    details.SourceChannel.Value = channel.Id;
-                    details.Url = url;
-                    dialog.OkCommand.Execute(null);
-                };
-                table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
-                await table.RefreshAsync();
-                run.Answer = form =>
-                {
-                    var details = ((SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel).SharedChannelViewModel.SharedChannelDetailViewModel;
-                    type = details.SharedChannelType;
-                    reopened = details.Url;
-                    form.Close();
-                };
-                Edit(table, table.Items.Single(x => !listed.Contains(x.Id)));
+                type = details.SharedChannelType;
+                reopened = details.Url;
             });
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
@@ -116,7 +96,25 @@ namespace Garvanex.Shell.Tests.Shell
         {
             string user = "operator" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string reopened = null;
-            var failures = ConsoleDriver.Run(async run =>
+            var failures = CreateAndReopenSharedChannel(SharedChannelTypes.Generic, details =>
+            {
+                details.Url = "rtmp://localhost/live/" + user;
+                details.UseAuthentication = true;
+                details.Username = user;
+                details.Password = "secret";
+            }, details => reopened = details.Username);
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal(user, reopened);
+        }
+
+        /// <summary>
+        /// Creates a shared channel of the given type from a channel on the Shared channels page, filled in by
+        /// <paramref name="fill"/>, then reopens it with Edit and hands its details to <paramref name="read"/>.
+        /// </summary>
+        private static List<string> CreateAndReopenSharedChannel(SharedChannelTypes type, Action<SharedChannelDetailViewModel> fill, Action<SharedChannelDetailViewModel> read)
+        {
+            return ConsoleDriver.Run(async run =>
             {
                 var table = await OpenPage<SharedChannelsTableViewModel>(run, ViewType.SharedChannels);
                 var listed = table.Items.Select(x => x.Id).ToList();
@@ -125,26 +123,20 @@ namespace Garvanex.Shell.Tests.Shell
                 {
                     var dialog = (SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel;
                     var details = dialog.SharedChannelViewModel.SharedChannelDetailViewModel;
-                    details.SharedChannelType = SharedChannelTypes.Generic;
+                    details.SharedChannelType = type;
                     details.SourceChannel.Value = channel.Id;
-                    details.Url = "rtmp://localhost/live/" + user;
-                    details.UseAuthentication = true;
-                    details.Username = user;
-                    details.Password = "secret";
+                    fill(details);
                     dialog.OkCommand.Execute(null);
                 };
                 table.Actions.First(x => x.ActionType == UserActionType.Create).Execute(null);
                 await table.RefreshAsync();
                 run.Answer = form =>
                 {
-                    reopened = ((SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel).SharedChannelViewModel.SharedChannelDetailViewModel.Username;
+                    read(((SharedChannelDialogViewModel)((ViewDialogForm)form).ViewModel).SharedChannelViewModel.SharedChannelDetailViewModel);
                     form.Close();
                 };
                 Edit(table, table.Items.Single(x => !listed.Contains(x.Id)));
             });
-
-            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
-            Assert.Equal(user, reopened);
         }
 
         /// <summary>
