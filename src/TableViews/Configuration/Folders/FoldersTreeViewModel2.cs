@@ -94,8 +94,8 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Folders
 
         private async void ExecuteRefreshCommand()
         {
-            // The busy flag is raised and published before the first await. The finally block
-            // always clears it, even when loading fails.
+            // The busy flag is raised and published before the first await. The finally block of
+            // the latest refresh clears it, even when loading fails.
             var version = ++_refreshVersion;
 
             _isBusy = true;
