@@ -272,6 +272,31 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Contains(matches.TestMultiPageViewModel.TagsPageViewModel.TagsGridViewModel.Items, x => x.Title == tag);
         }
 
+        /// <summary>
+        /// The subjects test's query is refused while one runs, so two runs don't mix their rows in the matches; once
+        /// its grids are filled it can run again (before, it stayed enabled while the matches were looked up).
+        /// </summary>
+        [Fact]
+        public void TheSubjectsTestQueryIsRefusedWhileOneRuns()
+        {
+            bool enabledWhileRunning = true, enabledAfter = false;
+            RunConsole(async run =>
+            {
+                var matches = new TestDialogViewModel().TestMultiPageViewModel;
+                matches.QueryCommand.Execute(null);
+                enabledWhileRunning = matches.QueryCommand.CanExecute(null);
+                for (var i = 0; i < 100 && !matches.QueryCommand.CanExecute(null); i++)
+                {
+                    await Task.Delay(100);
+                }
+
+                enabledAfter = matches.QueryCommand.CanExecute(null);
+            });
+
+            Assert.False(enabledWhileRunning, "the query could run again while one ran");
+            Assert.True(enabledAfter, "the query stayed refused after its run");
+        }
+
         private static T Page<T>(Form form) => ((ICSObjectViewModel)((ViewDialogForm)form).ViewModel).PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<T>().First();
 
         private static System.Collections.Generic.IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));

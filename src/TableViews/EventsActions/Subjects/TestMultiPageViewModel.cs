@@ -82,6 +82,10 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
 
         private async void ExecuteQueryCommand()
         {
+            // The flag disables the command until the tags grid has been refreshed, so a second run
+            // is refused while this one looks up. SetCanExecute sends the new state to bound controls.
+            _isQueryCommandExecuting = true;
+            QueryCommand.SetCanExecute();
             var request = new TaggingTestRequest()
             {
                 Query = TestQueryViewModel.Text,
@@ -115,10 +119,6 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
                 }
             };
 
-            // The flag disables the command until the tags grid has been refreshed. SetCanExecute
-            // sends the new state to bound controls.
-            _isQueryCommandExecuting = true;
-            QueryCommand.SetCanExecute();
             var tags = await Session.CurrentGetDataAsync(x => x.Get(DatabaseType.Administration, tagsRequest));
 
             // Tag rows come straight from the test result's resources, not from the fetched ones,
