@@ -86,47 +86,58 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Subjects
             // is refused while this one looks up. SetCanExecute sends the new state to bound controls.
             _isQueryCommandExecuting = true;
             QueryCommand.SetCanExecute();
-            var request = new TaggingTestRequest()
+            try
             {
-                Query = TestQueryViewModel.Text,
-                MaxResults = TestQueryViewModel.MaxResults
-            };
-
-            var result = await Session.CurrentGetDataAsync(x => x.TestTagging(request));
-            // Full resources are fetched by the Ids the tagging test returned, so the subject list
-            // shows only what this lookup returns.
-            var getResourcesResult = await Session.GetResourcesAsync(result.Resources.Select(x => x.Id));
-
-            // Type descending, then Title: Type 2 rows come before Type 1, and rows of equal type
-            // are alphabetical. The sequence is lazy, so each of the two enumerations below
-            // creates new ResourceTableItem objects.
-            var subjects = getResourcesResult.Results.Select(resource => new ResourceTableItem(resource)).OrderByDescending(x => x.Resource.Type).ThenBy(x => x.Resource.Title);
-            Subjects.Refresh(subjects.Select(x => x.Resource));
-            SubjectsPageViewModel.ResourcesGridViewModel.Refresh(subjects);
-
-            var tagsRequest = new ObjectRequestEx(DatabaseType.Administration)
-            {
-                Get = new GetRequest()
+                var request = new TaggingTestRequest()
                 {
-                    EntityType = DatabaseEntityType.Resource.ToString(),
-                    Filter = new LogicalExpression()
+                    Query = TestQueryViewModel.Text,
+                    MaxResults = TestQueryViewModel.MaxResults
+                };
+
+                var result = await Session.CurrentGetDataAsync(x => x.TestTagging(request));
+                // Full resources are fetched by the Ids the tagging test returned, so the subject list
+                // shows only what this lookup returns.
+                var getResourcesResult = await Session.GetResourcesAsync(result.Resources.Select(x => x.Id));
+
+                // Type descending, then Title: Type 2 rows come before Type 1, and rows of equal type
+                // are alphabetical. The sequence is lazy, so each of the two enumerations below
+                // creates new ResourceTableItem objects.
+                var subjects = getResourcesResult.Results.Select(resource => new ResourceTableItem(resource)).OrderByDescending(x => x.Resource.Type).ThenBy(x => x.Resource.Title);
+                Subjects.Refresh(subjects.Select(x => x.Resource));
+                SubjectsPageViewModel.ResourcesGridViewModel.Refresh(subjects);
+
+                var tagsRequest = new ObjectRequestEx(DatabaseType.Administration)
+                {
+                    Get = new GetRequest()
                     {
-                        Type = LogicalExpressionType.Terminal,
-                        Terminal = "Type",
-                        Comparison = ComparisonOperator.Equal,
-                        Dyadic = "1"
+                        EntityType = DatabaseEntityType.Resource.ToString(),
+                        Filter = new LogicalExpression()
+                        {
+                            Type = LogicalExpressionType.Terminal,
+                            Terminal = "Type",
+                            Comparison = ComparisonOperator.Equal,
+                            Dyadic = "1"
+                        }
                     }
-                }
-            };
+                };
 
-            var tags = await Session.CurrentGetDataAsync(x => x.Get(DatabaseType.Administration, tagsRequest));
+                var tags = await Session.CurrentGetDataAsync(x => x.Get(DatabaseType.Administration, tagsRequest));
 
-            // Tag rows come straight from the test result's resources, not from the fetched ones,
-            // and use the same ordering as subjects.
-            IEnumerable<TagsTableItem> tagsTableItems = result.Resources.Select(x => new TagsTableItem(x)).OrderByDescending(x => x.Resource.Type).ThenBy(x => x.Resource.Title);
-            TagsPageViewModel.TagsGridViewModel.Refresh(tagsTableItems);
-            _isQueryCommandExecuting = false;
-            QueryCommand.SetCanExecute();
+                // Tag rows come straight from the test result's resources, not from the fetched ones,
+                // and use the same ordering as subjects.
+                IEnumerable<TagsTableItem> tagsTableItems = result.Resources.Select(x => new TagsTableItem(x)).OrderByDescending(x => x.Resource.Type).ThenBy(x => x.Resource.Title);
+                TagsPageViewModel.TagsGridViewModel.Refresh(tagsTableItems);
+            }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowExceptionDialog(ex);
+            }
+            finally
+            {
+                // Cleared on a failure too, so the query can run again.
+                _isQueryCommandExecuting = false;
+                QueryCommand.SetCanExecute();
+            }
         }
     }
 }
