@@ -247,6 +247,10 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Servers
                     DialogUtils.ShowDialogView(new SharedClipDetailView() { ViewModel = viewModel });
                 }
             }
+            catch (Exception ex)
+            {
+                DialogUtils.ShowExceptionDialog(ex);
+            }
             finally
             {
                 // Runs even on failure, so the action is enabled again.
