@@ -152,13 +152,25 @@ namespace Garvanex.Shell.Views.DetailViews.Report
 
             ReportSession t;
 
-            if (_test)
+            try
             {
-                t = await Globals.CurrentSession.DataManager.DoAsync(x => x.CreateReport(null, _reportConfig.Id, this));
+                if (_test)
+                {
+                    t = await Globals.CurrentSession.DataManager.DoAsync(x => x.CreateReport(null, _reportConfig.Id, this));
+                }
+                else
+                {
+                    t = await Globals.CurrentSession.DataManager.DoAsync(x => x.CreateReport(_reportConfig, 0, this));
+                }
             }
-            else
+            catch (Exception ex)
             {
-                t = await Globals.CurrentSession.DataManager.DoAsync(x => x.CreateReport(_reportConfig, 0, this));
+                // No session was created: the run ends (marquee stopped, unsubscribed) and the
+                // failure is shown.
+                Stop(ReportState.Cancelled);
+                UpdateState();
+                DialogUtils.ShowExceptionDialog(ex);
+                return;
             }
 
             // Rechecked after the await. If the run was stopped meanwhile, the new session is
