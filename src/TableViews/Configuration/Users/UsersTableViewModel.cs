@@ -252,7 +252,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Users
 
         /// <summary>
         /// This is async void, so an exception here is not seen by the DataRefreshed raiser; a
-        /// cancellation exception also ends the method without updating anything.
+        /// cancellation by a newer refresh ends the method quietly without updating anything.
         /// </summary>
         private async void UpdateStatus(IList<UsersTableItem> items, CancellationToken cancellationToken = default)
         {
@@ -261,14 +261,22 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Users
 
             var sw = System.Diagnostics.Stopwatch.StartNew();
 
-            var statuses = await CalculateStatusAsync(Globals.CurrentSession, cancellationToken);
-
+            Dictionary<int, TableItemStatus> statuses;
             Dictionary<int, CyberSecurityWarning[]> cyberSecurityWarnings = null;
-            // Policy checks run only when the user setting is on and at least one policy item is
-            // configured.
-            if (Garvanex.Shell.Properties.Settings.Default.ShowCyberSecurityWarnings && Globals.CurrentCyberSecuritySettings.Items.Any())
+            try
             {
-                cyberSecurityWarnings = await CalculateCyberSecurity(Globals.CurrentSession, cancellationToken);
+                statuses = await CalculateStatusAsync(Globals.CurrentSession, cancellationToken);
+
+                // Policy checks run only when the user setting is on and at least one policy item is
+                // configured.
+                if (Garvanex.Shell.Properties.Settings.Default.ShowCyberSecurityWarnings && Globals.CurrentCyberSecuritySettings.Items.Any())
+                {
+                    cyberSecurityWarnings = await CalculateCyberSecurity(Globals.CurrentSession, cancellationToken);
+                }
+            }
+            catch (System.OperationCanceledException)
+            {
+                return;
             }
 
             foreach (var item in items)
