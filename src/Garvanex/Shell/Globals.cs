@@ -151,7 +151,7 @@ namespace Garvanex.Shell
         /// <summary>
         /// Requires a current session. A request for the session's own server returns the shared
         /// session connection. Any other server gets a new connection built from a copy of the
-        /// session's arguments, with auto-reconnect off.
+        /// session's arguments, with auto-reconnect off, as a direct (not cloud) connection.
         /// </summary>
         public static CscConnection GetConnection(int serverId)
         {
@@ -167,6 +167,7 @@ namespace Garvanex.Shell
             connectionArgs.AutoReconnect = false;
             connectionArgs.Host = server.Host;
             connectionArgs.ServerUid = server.Key;
+            connectionArgs.IsCloudConnection = false;
 
             return CscConnection.CreateConnection(connectionArgs);
         }
