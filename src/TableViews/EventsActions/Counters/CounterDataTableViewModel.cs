@@ -151,6 +151,12 @@ namespace Garvanex.Shell.Views.TableViews.EventsActions.Counters
             catch (OperationCanceledException)
             {
             }
+            catch (Exception ex)
+            {
+                // Getting a row's server connection failed: shown, and the rows not reached stay
+                // Queued, as on cancellation.
+                DialogUtils.ShowExceptionDialog(ex);
+            }
             finally
             {
                 this.Update();
