@@ -16,9 +16,12 @@ using Garvanex.Controls;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase;
+using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors;
 using Garvanex.Shell.Views.MainView;
 using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.BulkEdit.MultipleChannel;
+using Garvanex.Shell.ViewModels.Concrete.TimeSeriesDatabase;
 using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.DataSources;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
@@ -268,6 +271,36 @@ namespace Garvanex.Shell.Tests.Shell
             });
 
             Assert.True(shown?.Count > 0 && shown.All(x => !x.Contains("<") && x.Contains("(")), "the tree shows " + string.Join(" | ", shown ?? new List<string>()));
+        }
+
+        /// <summary>
+        /// A new array field of a time series database, whose editor shows the list box, keeps the tick once it is added.
+        /// </summary>
+        [Fact]
+        public void ATimeSeriesDatabasesArrayFieldKeepsItsListTick()
+        {
+            bool? isList = null;
+            RunConsole(async run =>
+            {
+                var table = await OpenPage<DataSourcesTableViewModel>(run, ViewType.DataSources);
+                run.Answer = form =>
+                {
+                    var pages = (ICSObjectViewModel)((ViewDialogForm)form).ViewModel;
+                    pages.ActiveViewType = PageViewType.TimeSeriesDatabaseConfiguration;
+                    Application.DoEvents();
+                    var schema = pages.PageViewModelInfos.Values.Select(x => x.ViewModel).OfType<TimeSeriesDatabaseConfigurationViewModel>().Single().DbSchemaViewModel;
+                    schema.CreateFieldCommand.Execute(null);
+                    var editor = (DbFieldEditorViewModel)schema.EditorViewModel;
+                    editor.DataType = VMSTimeSeriesDatabases.Serialization.DataType.Array;
+                    editor.IsList = true;
+                    editor.ApplyCommand.Execute(null);
+                    isList = schema.ItemsTable.Items.Select(x => x.Object).OfType<DbFieldViewModel>().Single(x => x.DataType == VMSTimeSeriesDatabases.Serialization.DataType.Array).IsList;
+                    form.Close();
+                };
+                table.Actions.First(x => x.Text == ServerModelHelpers.GetCsObjectInfo(CSObjectTypes.TimeSeriesDatabase).NewItemCommandTitle).Execute(null);
+            });
+
+            Assert.True(isList, "the array field's list tick is " + isList);
         }
 
         /// <summary>

@@ -299,9 +299,9 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
             data.TableName = TableName ?? throw new InvalidOperationException();
             data.DisplayName = DisplayName?.Trim();
             data.DataType = DataType ?? throw new InvalidOperationException();
-            // The list flag is stored only for ByteArray fields; any other data type always saves
-            // as not a list, whatever the editor shows.
-            data.IsList = IsList.GetValueOrDefault() && data.DataType == VMSTimeSeriesDatabases.Serialization.DataType.ByteArray;
+            // The list flag is stored only for Array fields, the only type whose editor shows it;
+            // any other data type always saves as not a list.
+            data.IsList = IsList.GetValueOrDefault() && data.DataType == VMSTimeSeriesDatabases.Serialization.DataType.Array;
             data.ColumnAlias = ColumnAlias ?? throw new InvalidOperationException();
             // Once saved, the field is no longer marked as new.
             data.IsNew = false;
