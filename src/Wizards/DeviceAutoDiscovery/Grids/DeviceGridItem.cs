@@ -225,14 +225,13 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids
 					{
 						Device.ConfigFlags = DeviceModelCapabilities.None;
 						_deviceModel = null;
+						Channels.Clear();
 						if (!_isTitleUpdated)
 						{
 							// The model is null here, so the composed title falls back to the
 							// unknown-device text with the host.
 							DeviceTitle = ComposeDeviceTitle(_deviceModel);
 						}
-
-						Channels.Clear();
 					}
 				}
 			}
