@@ -4,6 +4,8 @@ namespace CentralServer
 {
     public class AccessControlInnerRangeConfig
     {
+        public string ApiKey { get; set; }
+
         public uint ConnectionTimeoutSeconds { get; set; }
 
         public string PathPrefix { get; set; }

@@ -35,6 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
             this.ControlBindings.AddBinding(this._password.CheckEdit, c => c.EditValue, model.PasswordBlock, m => m.IsPasswordSet.Value);
             this.ControlBindings.AddBinding(this._password.TextEdit, c => c.EditValue, model.PasswordBlock, m => m.Password1.Value);
             this.ControlBindings.AddBinding(this._pathPrefix.Edit, c => c.EditValue, model, m => m.PathPrefix);
+            this.ControlBindings.AddBinding(this._apiKey.Edit, c => c.EditValue, model, m => m.ApiKey);
             this.ControlBindings.AddBinding(this._connectionTimeout.Edit, c => c.EditValue, model, m => m.ConnectionTimeout);
             this.ControlBindings.AddBinding(this._tempUnlockTime.Edit, c => c.EditValue, model, m => m.TempUnlockTime);
             this.ControlBindings.AddBinding(this._https.Edit, c => c.EditValue, model, m => m.Secure);
@@ -45,6 +46,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
             model.FieldNames[nameof(InnerRangeIntegritiConfigViewModel.Port)] = this._port.Caption;
             model.FieldNames[nameof(InnerRangeIntegritiConfigViewModel.Username)] = this._username.Caption;
             model.FieldNames[nameof(InnerRangeIntegritiConfigViewModel.PathPrefix)] = this._pathPrefix.Caption;
+            model.FieldNames[nameof(InnerRangeIntegritiConfigViewModel.ApiKey)] = this._apiKey.Caption;
             model.FieldNames[nameof(InnerRangeIntegritiConfigViewModel.ConnectionTimeout)] = this._connectionTimeout.Caption;
             model.FieldNames[nameof(InnerRangeIntegritiConfigViewModel.TempUnlockTime)] = this._tempUnlockTime.Caption;
             model.FieldNames[nameof(InnerRangeIntegritiConfigViewModel.Secure)] = this._https.Caption;

@@ -121,6 +121,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
             [UsedImplicitly]
             set => this.SetProperty2(ref this._username, value, nameof(this.Username));
         }
+
+        [TrackChanges]
+        public string ApiKey
+        {
+            get => this._apiKey;
+            [UsedImplicitly]
+            set => this.SetProperty2(ref this._apiKey, value, nameof(this.ApiKey));
+        }
         #endregion
         #region ------------------------------------------ Public Methods --------------------------------------------
 
@@ -135,6 +143,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
             var config = resource.DecodeAsAccessControlInnerRangeConfig();
 
             this.PathPrefix = config.PathPrefix;
+            this.ApiKey = config.ApiKey;
             this.ConnectionTimeout = (int)config.ConnectionTimeoutSeconds;
             this.TempUnlockTime = (int)config.TempUnlockSeconds;
             this.Secure = config.Secure;
@@ -174,6 +183,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
             ParameterHelper.Encode(new AccessControlInnerRangeConfig
             {
                 PathPrefix = this.PathPrefix,
+                ApiKey = this.ApiKey,
                 ConnectionTimeoutSeconds = (uint)this.ConnectionTimeout,
                 TempUnlockSeconds = (uint)this.TempUnlockTime,
                 Secure = this.Secure,
