@@ -211,6 +211,63 @@ namespace Garvanex.Shell.Tests.Shell
             Assert.Equal("localhost:4000", orion);
         }
 
+        /// <summary>
+        /// An Inner Range Integriti config saved with an API key reopens with it (the key's field was bound to nothing,
+        /// so the key was neither saved nor shown).
+        /// </summary>
+        [Fact]
+        public void AnInnerRangeConfigKeepsItsApiKey()
+        {
+            string title = "Integriti " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string reopened = null;
+            EventHandler<DialogUtils.DialogShowingEventArgs> later = (sender, e) =>
+            {
+                if (e.Form.GetType().Name == "MessageBoxForm")
+                {
+                    e.Form.DialogResult = DialogResult.No;
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += later;
+            List<string> failures;
+            try
+            {
+                failures = ConsoleDriver.Run(async run =>
+                {
+                    var table = await OpenPage<AccessControlTableViewModel>(run, ViewType.AccessControl);
+                    run.Answer = form =>
+                    {
+                        var viewModel = (AccessControlConfigViewModel)((ViewDialogForm)form).ViewModel;
+                        viewModel.AccessControlType = AccessControlTypes.InnerRangeIntegriti;
+                        for (var started = DateTime.Now; DateTime.Now - started < TimeSpan.FromSeconds(0.5); System.Threading.Thread.Sleep(20))
+                        {
+                            Application.DoEvents();
+                        }
+
+                        ((Garvanex.Controls.UserControls.CscTextBox)All(form).First(x => x.Name == "_apiKey")).Edit.EditValue = "key " + title;
+                        ((Garvanex.Controls.UserControls.CscTextBox)All(form).First(x => x.Name == "_host")).Edit.EditValue = "localhost";
+                        viewModel.Title = title;
+                        viewModel.OkCommand.Execute(null);
+                    };
+                    table.Actions.Single(x => x.Text == Garvanex.Shell.Data.ServerModelHelpers.GetCsObjectInfo(ObjectTypeNames.ACCESS_CONTROL).NewItemCommandTitle).Execute(null);
+                    await table.RefreshAsync();
+                    run.Answer = form =>
+                    {
+                        reopened = ((Garvanex.Controls.UserControls.CscTextBox)All(form).First(x => x.Name == "_apiKey")).Edit.Text;
+                        form.Close();
+                    };
+                    Edit(table, table.Items.Single(x => x.Title == title));
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= later;
+            }
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.Equal("key " + title, reopened);
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> All(Control control)
         {
             return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
