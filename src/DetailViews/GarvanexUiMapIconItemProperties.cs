@@ -20,11 +20,31 @@ namespace Garvanex.Shell.Views.DetailViews
     /// <typeparam name="T"></typeparam>
     internal class GarvanexUiMapIconItemProperties<T> : UiProperties<T> where T : MapIconItem
     {
+        #region Methods
+
+        /// <summary>
+        /// Writes the outline toggles back to the owner; a disabled toggle clears the outline to null.
+        /// </summary>
+        public override void UpdateOwner()
+        {
+            base.UpdateOwner();
+
+            Owner.IconOutlineColor = IconOutlineColor.Enabled
+                ? HelpersD2D.ToColor(IconOutlineColor.Color)
+                : (SharpDX.Color?) null;
+
+            Owner.TitleOutlineColor = TitleOutlineColor.Enabled
+                ? HelpersD2D.ToColor(TitleOutlineColor.Color)
+                : (SharpDX.Color?) null;
+        }
+
+        #endregion
+
         #region Constructors
 
         /// <summary>
-        /// Outline toggles start disabled with LightGray when the owner has no value; nothing in
-        /// this class writes them back to the owner.
+        /// Outline toggles start disabled with LightGray when the owner has no value; UpdateOwner
+        /// writes them back to the owner.
         /// </summary>
         public GarvanexUiMapIconItemProperties(T owner) : base(owner)
         {
