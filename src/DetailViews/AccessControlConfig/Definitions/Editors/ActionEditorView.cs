@@ -17,8 +17,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
     /// </summary>
     public partial class ActionEditorView : Controls.Controls.CscXtraView
     {
-        private readonly string _typeDisplayName;
-
         /// <summary>
         /// Created.
         /// </summary>
@@ -32,9 +30,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
             _table.LineWidth = .2f;
             _table.LineColor = ColorTools.ChangeColorBrightness(UiGlobals.DisabledTextColor, .9f);
             _table.DrawLines = true;
-            // Keep the designer caption before the binding below replaces _type.Text. The
-            // converter reuses it as the title beside the type image on every update.
-            _typeDisplayName = _type.Text;
             _parameters.DataSourceChanged += _parameters_DataSourceChanged;
             ViewModelBinding += OnViewModelBinding;
             ViewModelUnbinding += OnViewModelUnbinding;
@@ -61,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
                 var type = ServerModelHelpers.GetCsObjectInfo(x);
                 return CsObjectHelpers.CombineImageTitle(
                     Csc.Infrastructure.Tools.DxHtmlTools.CreateImageTag(type.ImageType),
-                    DxHtmlTools.EscapeHtmlTags(_typeDisplayName));
+                    DxHtmlTools.EscapeHtmlTags(type.Name));
             });
             ControlBindings.AddBinding(_title, x => x.EditValue, vm, x => x.DisplayName);
             ControlBindings.AddBinding(_showInMonitor, x => x.EditValue, vm, x => x.IsVisibleInMonitor);
