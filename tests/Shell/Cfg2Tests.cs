@@ -8,6 +8,8 @@ using Csc.Infrastructure.Bindings;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Editors;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy;
 using Garvanex.Shell.Views.DetailViews.BolidOrionConfig;
 using Garvanex.Shell.Views.DetailViews.DataSourceProfile;
@@ -266,6 +268,66 @@ namespace Garvanex.Shell.Tests.Shell
 
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.Equal("key " + title, reopened);
+        }
+
+        /// <summary>
+        /// An action in an access control config's definitions shows, beside its icon, the name of the kind of object it
+        /// acts on (it showed the word "Type" for every kind).
+        /// </summary>
+        [Fact]
+        public void AnAccessControlActionShowsTheKindItActsOn()
+        {
+            string title = "ACS " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string shown = null;
+            EventHandler<DialogUtils.DialogShowingEventArgs> later = (sender, e) =>
+            {
+                if (e.Form.GetType().Name == "MessageBoxForm")
+                {
+                    e.Form.DialogResult = DialogResult.No;
+                    e.Cancel = true;
+                }
+            };
+            DialogUtils.DialogShowing += later;
+            List<string> failures;
+            try
+            {
+                failures = ConsoleDriver.Run(async run =>
+                {
+                    var session = Globals.CurrentSession;
+                    var config = new AccessControlConfig
+                    {
+                        Id = session.IdGenerator.GetNextId(),
+                        Title = title,
+                        FolderId = session.SafeDefaultFolderId,
+                        AccessControlType = AccessControlTypes.Gallagher,
+                        Definitions = ParameterHelper.Encode(new SecurityDefinitions { Actions = { new SecurityAction { Type = ResourceType.Door, Token = "open", Title = "Open", Params = new string[0] } } })
+                    };
+                    session.DataManager.UpdateObjects(DatabaseType.Configuration, new List<CentralServer.UpdateRequest> { new CentralServer.UpdateRequest { UpdateRequestObjects = { config.ToUpdateRequestObject() } } });
+                    var table = await OpenPage<AccessControlTableViewModel>(run, ViewType.AccessControl);
+                    run.Answer = form =>
+                    {
+                        var viewModel = (AccessControlConfigViewModel)((ViewDialogForm)form).ViewModel;
+                        viewModel.ActiveViewType = PageViewType.AccessControlDefinitions;
+                        var items = viewModel.DefinitionsPageViewModel.ItemsTable;
+                        items.Current = items.Items.OfType<Item.ActionItem>().Single();
+                        for (var started = DateTime.Now; DateTime.Now - started < TimeSpan.FromSeconds(0.5); System.Threading.Thread.Sleep(20))
+                        {
+                            Application.DoEvents();
+                        }
+
+                        shown = All(All(form).OfType<ActionEditorView>().Single()).First(x => x.Name == "_type").Text;
+                        form.Close();
+                    };
+                    Edit(table, table.Items.Single(x => x.Title == title));
+                });
+            }
+            finally
+            {
+                DialogUtils.DialogShowing -= later;
+            }
+
+            Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+            Assert.EndsWith(">" + Garvanex.Shell.Data.ServerModelHelpers.GetCsObjectInfo(ResourceType.Door).Name, shown);
         }
 
         private static System.Collections.Generic.IEnumerable<Control> All(Control control)
