@@ -31,8 +31,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
 
 	partial class StatusEditorView
 	{
-		private readonly string _typeDisplayName;
-
 		/// <summary>
 		/// Initializes a new instance of the <see cref="StatusEditorView" /> class.
 		/// </summary>
@@ -53,10 +51,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
 			Ui.AllowHtmlDraw(_severity.GridLookUpEdit.Properties, UiGlobals.ImageStore16.ImageCollection);
 			// Keeps the popup height matched to the rows that remain after a column filter.
 			_severity.GridLookUpEdit.Properties.View.ColumnFilterChanged += View_ColumnFilterChanged;
-
-			// Keep the designer caption before the binding below replaces _type.Text; each update
-			// combines the icon with this saved caption, so the text never nests inside itself.
-			_typeDisplayName = _type.Text;
 		}
 
 		protected override void BindViewModel()
@@ -71,7 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
 				vm,
 				x => x.ResourceType,
 				x => x.GetCsObjectInfo().ImageType.CreateImageTag()
-				   .CombineImageTitle(_typeDisplayName.EscapeHtmlTags()));
+				   .CombineImageTitle(x.GetCsObjectInfo().Name.EscapeHtmlTags()));
 
 			ControlBindings.AddBinding(_title, x => x.EditValue, vm, x => x.DisplayName);
 			ControlBindings.AddBinding(_showInMonitor, x => x.EditValue, vm, x => x.IsVisibleInMonitor);
